@@ -1,0 +1,11 @@
+using System;
+
+[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false)]
+internal sealed class AssemblyBuildDateAttribute : Attribute
+{
+    public AssemblyBuildDateAttribute(string date)
+    {
+        BuildDate = date;
+    }
+    public string BuildDate { get; private set; }
+}

@@ -1,0 +1,12 @@
+using NORDABEX.UMS.Client.Utils;
+
+namespace NORDABEX.UMS.Client.Common
+{
+    public interface ISearch
+    {
+        /// <summary>
+        /// The search type selects how searchValue is read.
+        /// </summary>
+        void Search(Enumerations.SearchType enmSearchType, string searchValue) ;
+    }
+}

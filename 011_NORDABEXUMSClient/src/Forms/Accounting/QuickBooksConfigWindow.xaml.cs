@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+namespace NORDABEX.UMS.Client.Forms.Accounting {
+    /// <summary>
+    /// Interaction logic for QuickBooksConfigWindow.xaml
+    /// </summary>
+    public partial class QuickBooksConfigWindow : NORDABEX.UMS.Client.Presentation.NordabexWindow {
+        public QuickBooksConfigWindow() {
+            // Builds the window from its XAML, which adds no content to the base window.
+            InitializeComponent();
+        }
+    }
+}

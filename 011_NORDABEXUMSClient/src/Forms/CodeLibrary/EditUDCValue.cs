@@ -1,0 +1,143 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.NordabexForms;
+using NORDABEX.UMS.FWK.UI.Grid;
+using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.ExceptionManager;
+using NORDABEX.UMS.FWK.Window;
+using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.FWK.UI.Structures;
+
+namespace NORDABEX.UMS.Client.Forms.CodeLibrary
+{
+    public partial class EditUDCValue : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseEditForm
+    {
+        #region Constructor
+
+        public EditUDCValue()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+        
+        #region Overridden Base Members
+
+        public override void FormLoad()
+        {
+            try
+            {
+                base.FormLoad();
+                base.SetDataBindings();             
+                chkIsDefault.Enabled = this.IsDefaultEnabled;
+                chkIsDefault.Checked = this.IsDefault;
+                // Copies the flag into the bound row so the saved data matches the checkbox even
+                // if the user never touches it.
+                DataSource.Tables["UDCValue"].Rows[0]["IsDefault"] = this.IsDefault;
+            }
+            catch(FacadeException exp)
+            {
+                MessageBox.Show(this, exp.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            catch(Exception exp)
+            {
+                MessageBox.Show(this, CustomMessage.Get(exp), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+        }
+
+        protected override bool Save()
+        {
+            try
+            {
+                // A parent in edit mode takes the row into its own data and saves it later;
+                // otherwise the value goes straight to the server.
+                if (FormParent.FormMode == NordabexFormMode.Edit)
+                {
+                    FormParent.MergeInfo(DataSource);
+                    FormParent.Refresh();
+                }
+                else
+                {
+                    if (base.FormMode == NordabexFormMode.Edit)
+                    {
+                        DataSource.Tables["UDCValue"].Rows[0]["UDCID"] = intudcid;
+                    }
+                    // Adds the column only once, so saving twice with the same DataSource does not
+                    // throw on a duplicate column.
+                    if (DataSource.Tables["UDCValue"].Columns.Contains("UserAltered") == false)
+                    {
+                        DataSource.Tables["UDCValue"].Columns.Add("UserAltered", typeof(int));
+                    }
+                    DataSource.Tables["UDCValue"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+
+                    string strUDCValXml = DataSource.GetXml();
+                    NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.ICodeLibrary>(delegate(NORDABEX.UMS.Interfaces.ICodeLibrary objCodeLibrary)
+                    {
+                        objCodeLibrary.EditUDCVal(strUDCValXml);
+                    });
+                }
+                return true;
+            }
+            catch (FacadeException exp)
+            {
+                MessageBox.Show(this, CustomMessage.Get(exp, eprValidate, this), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            catch (Exception exp)
+            {
+                MessageBox.Show(this, CustomMessage.Get(exp, Enumerations.ErrorType.Save), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return false;
+            }
+            // Reached after a FacadeException, so that failure also keeps the dialog from
+            // reporting success.
+            return false;
+        }
+
+        public override bool IsValidData()
+        {
+            // Duplicates are only checked against the parent grid when the parent is in edit mode;
+            // otherwise validation always passes and dtbUDCVal is never read.
+            if (FormParent.FormMode == NordabexFormMode.Edit)
+            {
+                DataRow[] drow = new DataRow[1];
+                // Escapes single quotes for the DataTable filter syntax, so a value like O'Brien
+                // matches instead of breaking the expression. Leading and trailing spaces are
+                // trimmed before comparing.
+                drow = dtbUDCVal.Select("UDCVal = '" + ltgUDCVal.TextBoxText.Trim().Replace("'", "''") + "'");
+                // When editing, the row being edited is already in the parent table, so one match
+                // is itself and only more than one counts as a duplicate. A new value must match
+                // nothing.
+                if (EditValue == true)
+                {
+                    if (drow.Length > 1)
+                    {
+                        SetError(ltgUDCVal, Globalization.GetMessage(((int)MessageList.UDCValueExists).ToString()));
+                        return false;
+                    }
+                    else
+                    {
+                        base.ClearError(ltgUDCVal);
+                        return true;
+                    }
+                }
+                else
+                {
+                    if (drow.Length > 0)
+                    {
+                        SetError(ltgUDCVal, Globalization.GetMessage(((int)MessageList.UDCValueExists).ToString()));
+                        return false;
+                    }
+                    else
+                    {
+                        base.ClearError(ltgUDCVal);
+                        return true;
+                    }
+                }
+            }
+            else
+                return true;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace NORDABEX.UMS.Client.Forms.Customer
+{
+    internal enum VerifyDeletePaymentTokenResult
+    {
+        NoToken,
+        /// <summary>
+        /// Sits between NoToken and TokenDeleted.
+        /// </summary>
+        RestoreState,
+        TokenDeleted
+    }
+}

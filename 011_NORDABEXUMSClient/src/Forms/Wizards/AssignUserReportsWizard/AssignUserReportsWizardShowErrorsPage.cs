@@ -1,0 +1,31 @@
+using NORDABEX.UMS.Client.Common.Controls.Wizards;
+using NORDABEX.UMS.Client.Controls.Wizards.AssignUserReportWizard;
+using NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard;
+
+namespace NORDABEX.UMS.Client.Forms.Wizards.AssignUserReportsWizard
+{
+    /// <summary>
+    /// Windows Forms wizard page that hosts the WPF control listing errors from the assignment.
+    /// </summary>
+    public class AssignUserReportsWizardShowErrorsPage : WizardPageWPFControl
+    {
+        private readonly AssignUserReportsWizardShowErrorsPageControl _contentControl;
+
+        public AssignUserReportsWizardShowErrorsPage()
+        {
+            _contentControl = new AssignUserReportsWizardShowErrorsPageControl
+            {
+                OwnerForm = this
+            };
+            Content = _contentControl;
+        }
+
+        protected override void SetViewModelCore(ViewModels.Wizards.WizardPageViewModel PageModel)
+        {
+            base.SetViewModelCore(PageModel);
+            // The base call runs first so ViewModel is already set when the hosted control
+            // receives it.
+            _contentControl.ViewModel = (ViewModels.IUmsViewModel)ViewModel;
+        }
+    }
+}

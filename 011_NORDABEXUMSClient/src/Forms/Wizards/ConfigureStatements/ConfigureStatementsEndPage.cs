@@ -1,0 +1,47 @@
+using System.Windows.Forms;
+using NORDABEX.UMS.Client.Common.Controls.Wizards;
+using NORDABEX.UMS.Client.Controls;
+using NORDABEX.UMS.Client.Controls.Wizards.ConfigureStatements;
+using NORDABEX.UMS.Client.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Wizards;
+
+namespace NORDABEX.UMS.Client.Forms.Wizards.ConfigureStatements
+{
+    /// <summary>
+    /// Provides the control of page where the configure statements Ending Information
+    /// </summary>
+
+    public class ConfigureStatementsEndPage : WizardPageWPFControl
+    {
+
+        /// <summary>
+        /// This field is set once in the constructor, so the same inner control shows every view
+        /// model the page is given.
+        /// </summary>
+        readonly ConfigureStatementsEndPageControl ContentControl;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ConfigureStatementsEndPage"/> class.
+        /// </summary>
+        public ConfigureStatementsEndPage()
+        {
+            ContentControl = new ConfigureStatementsEndPageControl();
+            // The inner control is given this page as its owner before it becomes the content.
+            ContentControl.OwnerForm = this;
+            Content = ContentControl;
+
+        }
+
+        /// <summary>
+        /// Sets the View Model.
+        /// </summary>
+        /// <param name="PageModel">The Page View Model.</param>
+        protected override void SetViewModelCore(WizardPageViewModel PageModel)
+        {
+            base.SetViewModelCore(PageModel);
+            // The base stores the page model first, so the inner control gets the model that was
+            // just set and not the earlier one.
+            ContentControl.ViewModel = ViewModel;
+        }
+    }
+}

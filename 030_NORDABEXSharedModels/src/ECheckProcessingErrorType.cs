@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.Shared.Models
+{
+    /// <summary>
+    /// Serialized by name, so renaming a member breaks existing peers while reordering does not.
+    /// </summary>
+    [DataContract, Serializable]
+    public enum ECheckProcessingErrorType
+    {
+        /// <summary>
+        /// None is the default value (0), so a result that never set ErrorType reads as no error.
+        /// </summary>
+        [EnumMember]
+        None,
+        [EnumMember]
+        PaymentGatewayNotSupported,
+        [EnumMember]
+        ErrorHandlingRequest,
+        [EnumMember]
+        PaymentGateWayConfigNotFound,
+        [EnumMember]
+        PaymentGatewayBadHttpRequest
+    }
+}

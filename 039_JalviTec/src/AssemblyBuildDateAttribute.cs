@@ -1,0 +1,15 @@
+using System;
+using System.Reflection;
+
+[assembly: AssemblyBuildDate("2020/12/08")]
+
+[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false)]
+internal sealed class AssemblyBuildDateAttribute : Attribute
+{
+    public string BuildDate { get; private set; }
+
+    public AssemblyBuildDateAttribute(string date)
+    {
+        BuildDate = date;
+    }
+}

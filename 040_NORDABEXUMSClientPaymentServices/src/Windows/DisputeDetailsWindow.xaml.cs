@@ -1,0 +1,26 @@
+using NORDABEX.UMS.Client.Presentation;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NORDABEX.UMS.Client.PaymentServicesDashboard.Windows
+{
+    /// <summary>
+    ///  Interaction logic for DisputeDetailsWindow.xaml
+    /// </summary>
+    public partial class DisputeDetailsWindow : NordabexWindow
+    {
+        #region Constructors and Destructors
+
+        /// <summary>
+        /// Class constructor
+        /// </summary>
+        public DisputeDetailsWindow()
+        {
+            // This loads the XAML-defined layout and must run before any named element of the
+            // window is accessed.
+            this.InitializeComponent();
+        }
+
+        #endregion
+    }
+}

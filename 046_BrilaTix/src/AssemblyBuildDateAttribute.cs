@@ -1,0 +1,15 @@
+using System;
+
+/// <summary>
+/// Holds a single build-date string, at most one per assembly.
+/// </summary>
+[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false)]
+internal sealed class AssemblyBuildDateAttribute : Attribute
+{
+    public string BuildDate { get; private set; }
+
+    public AssemblyBuildDateAttribute(string date)
+    {
+        BuildDate = date;
+    }
+}

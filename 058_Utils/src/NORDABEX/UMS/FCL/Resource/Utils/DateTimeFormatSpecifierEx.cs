@@ -1,0 +1,50 @@
+namespace NORDABEX.UMS.FCL.Resource.Utils
+{
+    public enum DateTimeFormatSpecifier
+    {
+        None,
+        DefaultDate,        // yyyyMMdd
+        RoundTrip,          // o
+        Sortable,           // s
+        UniversalSortable,  // u
+        LongDate,           // D
+        ShortDate,          // d
+        GeneralLongDateTime,// G
+        GeneralShortDateTime// g
+    }
+
+    public static class DateTimeFormatSpecifierEx
+    {
+        /// <summary>
+        /// Maps a style to its standard format text. With includeColon, the result follows a
+        /// composite placeholder index, e.g. "{0" + ":yyyyMMdd" + "}".
+        /// </summary>
+        public static string ToFormatSpecifierString(this DateTimeFormatSpecifier formatSpecifier, bool includeColon = false)
+        {
+            switch (formatSpecifier)
+            {
+                // The only custom pattern; the rest are single-letter standard specifiers.
+                case DateTimeFormatSpecifier.DefaultDate:
+                    return (includeColon ? ":" : string.Empty) + "yyyyMMdd";
+                case DateTimeFormatSpecifier.RoundTrip:
+                    return (includeColon ? ":" : string.Empty) + "o";
+                case DateTimeFormatSpecifier.Sortable:
+                    return (includeColon ? ":" : string.Empty) + "s";
+                case DateTimeFormatSpecifier.UniversalSortable:
+                    return (includeColon ? ":" : string.Empty) + "u";
+                case DateTimeFormatSpecifier.LongDate:
+                    return (includeColon ? ":" : string.Empty) + "D";
+                case DateTimeFormatSpecifier.ShortDate:
+                    return (includeColon ? ":" : string.Empty) + "d";
+                case DateTimeFormatSpecifier.GeneralLongDateTime:
+                    return (includeColon ? ":" : string.Empty) + "G";
+                case DateTimeFormatSpecifier.GeneralShortDateTime:
+                    return (includeColon ? ":" : string.Empty) + "g";
+                // None and any undefined value give an empty string, and no colon even when
+                // includeColon is true, so "{0}" stays valid.
+                default:
+                    return string.Empty;
+            }
+        }
+    }
+}

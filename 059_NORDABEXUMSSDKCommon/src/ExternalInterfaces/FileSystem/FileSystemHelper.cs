@@ -1,0 +1,29 @@
+using NORDABEX.UMS.SDK.Common.ExternalInterfaces.FileSystem.Internal;
+using NORDABEX.UMS.Shared.Models.FileTransfers;
+using System;
+
+namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.FileSystem
+{
+    public static class FileSystemHelper
+    {
+        /// <summary>
+        /// FTP and SFTP share one connector. Protocols with no case throw, so a new protocol needs
+        /// a branch here.
+        /// </summary>
+        public static IFileServer Create(this FileServerConfiguration config)
+        {
+            switch (config.Protocol)
+            {
+                case FileProtocol.Network:
+                    return new NetworkFileServer(config);
+                case FileProtocol.FTP:
+                case FileProtocol.SFTP:
+                    return new FtpFileServer(config);
+                case FileProtocol.SSH:
+                    return new SshFileServer(config);
+                default:
+                    throw new NotImplementedException($"The file server provider for {config.Protocol} protocol is not implemented");
+            }
+        }
+    }
+}

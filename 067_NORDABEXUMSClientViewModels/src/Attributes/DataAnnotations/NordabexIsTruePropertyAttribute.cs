@@ -1,0 +1,121 @@
+#region using
+
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Reflection;
+
+using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+
+#endregion
+
+namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
+{
+    /// <summary>
+    /// Constrains the boolean value to be true as defined by another property
+    /// </summary>
+    [AttributeUsage(validOn: AttributeTargets.Property, AllowMultiple = true, Inherited = true)]
+    public class NordabexIsTruePropertyAttribute
+        : ValidationAttribute, INordabexAnnotationAttribute, IInstanceValidationAttribute
+    {
+        #region Properties
+
+        public string PropertyName
+        {
+            get { return _PropertyName; }
+        }
+
+        #endregion
+
+        #region INordabexAnnotationAttribute Members
+
+        public ClientExceptionName ClientExceptionName
+        {
+            get { return _ClientExceptionName; }
+        }
+        public string[] ReplacementText
+        {
+            get { return _ReplacementText; }
+        }
+
+        #endregion
+
+        #region Constructors
+
+        public NordabexIsTruePropertyAttribute(
+            string PropertyName,
+            ClientExceptionName ClientExceptionName, params string[] ReplacementText)
+        {
+            if (string.IsNullOrEmpty(value: PropertyName))
+            {
+                throw new ArgumentNullException(paramName: "PropertyName");
+            }
+
+            _PropertyName = PropertyName;
+            _ClientExceptionName = ClientExceptionName;
+            _ReplacementText = ReplacementText;
+        }
+
+        /// <summary>
+        /// Unlike the other constructor, this one does not check propertyName, so a null or empty
+        /// name fails only at validation time.
+        /// </summary>
+        public NordabexIsTruePropertyAttribute(string propertyName, string errorText)
+        {
+            _PropertyName = propertyName;
+            _ClientExceptionName = ClientExceptionName.CustomMessage;
+            _ReplacementText = new string[] { errorText };
+        }
+
+        #endregion
+
+        #region IInstanceValidationAttribute Members
+
+        /// <summary>
+        /// The validated value is ignored; only the named property decides the result.
+        /// </summary>
+        public bool IsValid(object instance, object value)
+        {
+            // Get the property which to check for true
+            PropertyInfo Property = instance.GetType().GetProperty(
+                  name: PropertyName
+                , bindingAttr: BindingFlags.Instance
+                              | BindingFlags.Static
+                              | BindingFlags.Public
+                              | BindingFlags.NonPublic);
+            if (Property == null)
+            {
+                throw new InvalidOperationException(
+                    message: "Cannot find property " + PropertyName);
+            }
+            if (!Property.CanRead)
+            {
+                throw new InvalidOperationException(
+                    message: "Cannot read property + " + PropertyName);
+            }
+
+            // Get the property value from the instance and see if it is true
+            bool EqualsMe = (bool)Property.GetValue(instance, null);
+
+            return EqualsMe == true;
+        }
+        #endregion
+
+        #region IsValid Interface
+
+        public override bool IsValid(object value)
+        {
+            throw new NotSupportedException();
+        }
+
+        #endregion
+
+        #region Fields
+
+        private readonly string _PropertyName;
+        private readonly ClientExceptionName _ClientExceptionName;
+        private readonly string[] _ReplacementText;
+
+        #endregion
+    }
+}

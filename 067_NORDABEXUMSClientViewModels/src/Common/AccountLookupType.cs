@@ -1,0 +1,17 @@
+namespace NORDABEX.UMS.Client.ViewModels.Common
+{
+    public enum AccountLookupType
+    {
+        /// <summary>
+        /// None is zero, so a default or unset value means no lookup type is chosen.
+        /// </summary>
+        None = 0,
+        Account,
+        Location,
+        BillGroup,
+        PhoneNumber,
+        AccountOnly,
+        LocationOnly
+    }
+    
+}

@@ -1,0 +1,26 @@
+using NORDABEX.UMS.Client.ViewModels.Collections;
+using NORDABEX.UMS.Shared.Models.Common;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace NORDABEX.UMS.Client.ViewModels.Common
+{
+    [System.Serializable]
+    public class CommunicationPreferenceActivityViewModelCollection : DeepObservableCollection<CommunicationPreferenceActivityViewModel>
+    {
+        /// <summary>
+        /// Wraps existing view models as they are.
+        /// </summary>
+        public CommunicationPreferenceActivityViewModelCollection(IEnumerable<CommunicationPreferenceActivityViewModel> list)
+            : base(list)
+        { }
+
+        /// <summary>
+        /// Each model yields a new, empty view model; no field of the model is copied here.
+        /// </summary>
+        public CommunicationPreferenceActivityViewModelCollection(IEnumerable<CommunicationPreferenceActivity> list)
+            : this(list.Select(p => new CommunicationPreferenceActivityViewModel()))
+        { }
+
+    }
+}

@@ -1,0 +1,29 @@
+using NORDABEX.UMS.Client.ViewModels.Collections;
+using NORDABEX.UMS.Shared.Models;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace NORDABEX.UMS.Client.ViewModels.Common.Information
+{
+    [System.Serializable]
+    public class PhoneTypeViewModelCollection : DeepObservableCollection<PhoneTypeViewModel>
+    {
+
+        /// <summary>
+        /// The supplied view models are passed straight to the base collection.
+        /// </summary>
+        public PhoneTypeViewModelCollection(IEnumerable<PhoneTypeViewModel> list)
+            : base(list)
+        {
+        }
+
+        /// <summary>
+        /// Only the count carries over. Each source PhoneType produces a blank view model with ID 0
+        /// and no description.
+        /// </summary>
+        public PhoneTypeViewModelCollection(IEnumerable<PhoneType> list)
+            : this(list.Select(p => new PhoneTypeViewModel()))
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace NORDABEX.UMS.Client.ViewModels.Common
+{
+    public enum SetupFilterType
+    {
+        /// <summary>
+        /// None is zero, so an unset filter reads as no filter rather than AllRecords.
+        /// </summary>
+        None = 0,
+        AllRecords,
+        AccountNo,
+        LocationNo,
+        TransactionDate,
+        Amount
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace NORDABEX.UMS.Client.ViewModels.Models
+{
+    public enum FieldPropertyCompareType
+	{
+		/// <summary>
+		/// Default comes first, so a zero or unset value compares the default way.
+		/// </summary>
+		Default,
+		DateTime,
+		Integer,
+		Decimal,
+		Currency,
+		MonthYear,
+		Boolean,
+		Custom
+	}
+}

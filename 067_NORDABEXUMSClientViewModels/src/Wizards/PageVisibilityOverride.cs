@@ -1,0 +1,16 @@
+namespace NORDABEX.UMS.Client.ViewModels.Wizards
+{
+    /// <summary>
+    /// Enumeration of Override Page Visibility. The default is None, indicating
+    /// you want the publisher to use defaults.
+    /// </summary>
+    public enum PageVisibilityOverride
+    {
+        /// <summary>
+        /// None is zero, so unless set otherwise the publisher keeps its default visibility.
+        /// </summary>
+        None,
+        Visible,
+        Hidden
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using System.Windows.Markup;
+
+namespace Nordabex.Ums.Deployment.Shared.Converters
+{
+    /// <summary>
+    /// One shared instance of T per converter type is created on first use and returned to every
+    /// later XAML use, so converters must hold no per-use state.
+    /// </summary>
+    public abstract class ValueConverterMarkupExtension<T> : MarkupExtension, IValueConverter where T : class, IValueConverter, new()
+    {
+        private static T _converter;
+
+        public abstract object Convert(object value, Type targetType, object parameter, CultureInfo culture);
+        public abstract object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
+
+        public override object ProvideValue(IServiceProvider serviceProvider)
+        {
+            if (_converter == null)
+            {
+                _converter = new T();
+            }
+
+            return _converter;
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+
+namespace NORDABEX.UMS.FWK.UI
+{
+    #region Enumeration Constants
+
+    /// <summary>
+    /// Enum to dictate the alignment of MultipleButton Pannels
+    /// </summary>
+    public enum ButtonAlignment
+    {
+        Horizontal,
+        Vertical
+    }
+
+    /// <summary>
+    /// The minimum permission required for the UI element to be accessible/active/visible
+    /// </summary>
+    public enum AccessPermission
+    {
+        /// <summary>
+        /// Each permission level includes the bits of the one below it (1, 3, 7, 15), so checking
+        /// for a lower level with a bitwise AND also succeeds for any higher level.
+        /// </summary>
+        None = 0,
+        View = 1,
+        Add = 3,
+        Modify = 7,
+        Delete = 15
+    }
+
+    /// <summary>
+    /// Enum to dictate the selection mode of Gridview List
+    /// </summary>
+    public enum GridSelectionMode
+    {
+        Row,
+        Cell
+    }
+
+    /// <summary>
+    /// The data type to use for the NordabexInputControl
+    /// </summary>
+    public enum DataType
+    {
+        String,
+        Integer,
+        Decimal,
+        Currency,
+        Date,
+        Percentage,
+        Compare
+    }
+
+    public enum FormMode 
+    { 
+        NoMode, 
+        Add, 
+        Edit, 
+        Delete, 
+        View, 
+        Clone
+    }
+
+    public enum FileMode
+    {
+        Open,
+        Save,
+        FolderBrowser
+    }
+
+    public enum MoveDirection
+    {
+        First,
+        Up,
+        Down,
+        Last
+    }
+
+    public enum PrintScreenOptions
+    {
+        None,
+        PrintToPrinter,
+        CopyToClipBoard,
+        SaveToFile
+    }
+
+    public enum ShowWindowStyle
+    {
+        None,
+        ModalDialog,
+        NonModalSingleton,
+        NonModalMultipleInstance
+    }
+
+    /// <summary>
+    /// Validation Expressions
+    /// </summary>
+    public enum StringValidationExpression
+    {
+        /// <summary>
+        /// Values are set explicitly and are not in order, with gaps such as 4 to 6 and 18 to 20,
+        /// so they may be stored or mapped elsewhere; do not renumber.
+        /// </summary>
+        Email = 0,
+        ZipCode = 1,
+        TelePhone = 2,
+        AlphaNumeric = 3,
+        URL = 7,
+        CreditCard = 8,
+        NumericWithHyphen = 17,
+        Numeric = 25,
+        AlphaNumericWithUnderScore = 9,
+        AlphaNumericWithHyphen = 10,
+        AlphaNumericWithSpace = 11,
+        Alphabets = 12,
+        LowerCase = 13,
+        UpperCase = 14,
+        /// <summary>
+        /// Custom sits at 15, between the named patterns and None at 16.
+        /// </summary>
+        Custom = 15,
+        None = 16,
+        AlphaNumericWithUnderScoreSpace = 21,
+        HttpsUrl = 22
+    }
+
+    #endregion
+
+    #region Event Delegates
+
+    public delegate void ControlStateChangedEventHandler(object sender, EventArgs e);
+    public delegate void PropertyCompareEventHandler(object sender, PropertyCompareEventArgs e);
+    public delegate void SelectedItemsChangedHandler();
+
+    public delegate void NordabexPrintHandler(object sender, NordabexPrintEventArgs e);
+
+    /// <summary>
+    /// Generic sort delegate used by IListSort&lt;T&gt;.ListSorting.
+    /// </summary>
+    public delegate void SortingEventHandler<T>(object sender, SortingEventArgs<T> e);
+
+    #endregion
+
+}

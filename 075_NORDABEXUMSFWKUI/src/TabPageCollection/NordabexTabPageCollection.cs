@@ -1,0 +1,39 @@
+using System.Collections;
+using System.Windows.Forms;
+using NORDABEX.UMS.FWK.UI.TabPage;
+
+namespace NORDABEX.UMS.FWK.UI.TabPageCollection
+    {
+    /// <summary>
+    /// Tab page collection typed to NordabexTabPage.
+    /// </summary>
+    public class NordabexTabPageCollection: TabControl.TabPageCollection, IList
+    {
+        private TabControl owner;
+        private Control.ControlCollection collection;
+        public NordabexTabPageCollection(TabControl owner) : base (owner)
+        {
+            this.owner = owner;
+            collection = owner.Controls;
+        }
+        public new NordabexTabPage this[int index]
+        {
+            get
+            {
+                // A page of any other type throws InvalidCastException here.
+                return (NordabexTabPage)base[index];
+            }
+            set
+            {
+                base[index] = value;
+            }
+        }
+        /// <summary>
+        /// Accepts only NordabexTabPage.
+        /// </summary>
+        public void Add(NordabexTabPage c)
+        {
+		    base.Add(c);
+        }
+}
+}

@@ -1,0 +1,20 @@
+namespace NORDABEX.UMS.FWK.UI.TableStyle
+{
+    #region enum TableHighLightType
+    /// <summary>
+    /// Specifies the HighLight type of the cells.
+    /// </summary>
+    public enum TableHighLightType
+    {
+    	/// <summary>
+ 		/// for the current row HighLight
+ 		/// </summary>
+        Row = 1,
+
+		/// <summary>
+		/// for the Cell only HighLight
+		/// </summary>
+        Cell = 2
+    }
+    #endregion
+}

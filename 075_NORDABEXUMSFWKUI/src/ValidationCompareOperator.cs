@@ -1,0 +1,23 @@
+namespace NORDABEX.UMS.FWK.UI
+{
+    #region ValidationsCompareOperatorKind
+    /// <summary>
+    /// None is 0 and is the default value. The other operators use explicit, non-contiguous codes,
+    /// so casting an arbitrary int can produce an undefined operator.
+    /// </summary>
+    public enum ValidationCompareOperator
+    {
+        None = 0x0,
+        Equal = 216,
+        NotEqual = 217,
+        GreaterThan = 218,
+        GreaterThanEqual = 219,
+        LessThan = 220,
+        LessThanEqual = 221,
+        /// <summary>
+        /// This value is far from the other operators' numbers; compare it by member, not by range.
+        /// </summary>
+        EitherOne = 438
+    }
+    #endregion
+}

@@ -1,0 +1,17 @@
+using Nordabex.Providers.Payments.LormeRex.Models;
+
+namespace Nordabex.Providers.Payments.LormeRex.Extensions
+{
+	public static class StripeChargeEx
+	{
+		/// <summary>
+		/// A null result, null metadata or a missing key all give null.
+		/// </summary>
+		public static string TryGetMetadata(this DisputeCharge result, string key)
+		{
+			string value = null;
+			result?.metadata?.TryGetValue(key, out value);
+			return value;
+		}
+	}
+}

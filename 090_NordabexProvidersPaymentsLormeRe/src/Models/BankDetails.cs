@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Nordabex.Providers.Payments.LormeRex.Models
+{
+	/// <summary>
+	/// Shared by BankToken and StripePaymentSource through their bank_account property. metadata
+	/// may be null.
+	/// </summary>
+	public class BankDetails
+	{
+		public string id { get; set; }
+		public string account_holder_name { get; set; }
+		public string bank_name { get; set; }
+		public string fingerprint { get; set; }
+		public string last4 { get; set; }
+		public string routing_number { get; set; }
+		public string account_number { get; set; }
+		public Dictionary<string, string> metadata { get; set; }
+		public string currency { get; set; }
+		public string country { get; set; }
+		public string status { get; set; }
+	}
+}

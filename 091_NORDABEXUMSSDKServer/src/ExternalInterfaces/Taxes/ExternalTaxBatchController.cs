@@ -1,0 +1,12 @@
+namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.Taxes
+{
+    using NORDABEX.UMS.Process;
+
+    #region ExternalTaxBatchController
+
+    public class ExternalTaxBatchController : ProcessControllerEx
+    {
+    }
+
+    #endregion
+}

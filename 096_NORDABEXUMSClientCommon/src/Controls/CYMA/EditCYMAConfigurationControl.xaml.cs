@@ -1,0 +1,18 @@
+using NORDABEX.UMS.Client.Presentation;
+using NORDABEX.UMS.Client.Presentation.ViewModel;
+using NORDABEX.UMS.Client.UMSFramework;
+using NORDABEX.UMS.Client.ViewModels.CYMA;
+
+namespace NORDABEX.UMS.Client.Common.Controls.CYMA
+{
+    public partial class EditCYMAConfigurationControl
+    {
+        /// <summary>
+        /// Builds the visual tree declared in the XAML.
+        /// </summary>
+        public EditCYMAConfigurationControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

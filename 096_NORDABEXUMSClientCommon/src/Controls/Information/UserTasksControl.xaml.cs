@@ -1,0 +1,23 @@
+using System.Web;
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Controls;
+using NORDABEX.UMS.Client.Common.ViewModels.Information;
+using NORDABEX.UMS.ExceptionManager;
+using NORDABEX.UMS.Client.Utils.Enumerations;
+using NORDABEX.UMS.Client.UI.ResourceManager;
+using NORDABEX.UMS.Client.UMSFramework;
+
+namespace NORDABEX.UMS.Client.Common.Controls.Information
+{
+    public partial class UserTasksControl
+    {
+        /// <summary>
+        /// Builds the visual tree declared in the XAML.
+        /// </summary>
+        public UserTasksControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using NORDABEX.UMS.Client.Presentation;
+using NORDABEX.UMS.Client.Common.Controls.Inventory.MassAddInventoryItemWizard.ViewModels;
+using NORDABEX.UMS.Client.Common.Controls.Inventory.ViewModels;
+using NORDABEX.UMS.Shared.Models.Meters;
+using NORDABEX.UMS.Shared.Models.Lookup;
+
+namespace NORDABEX.UMS.Client.Common.Controls.Inventory.MassAddInventoryItemWizard.Pages
+{
+    public partial class ImportStartPageControl : NordabexUserControl
+    {
+        public ImportStartPageControl()
+        {
+            // Builds the two combo boxes and the date picker from the XAML; any named element read
+            // before this call is null.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Windows;
+using System.Windows.Controls;
+using NORDABEX.UMS.Shared.Constants;
+using NORDABEX.UMS.Client.Presentation.Helpers;
+using NORDABEX.UMS.Client.Presentation.Windows;
+using NORDABEX.UMS.Client.Presentation;
+using NORDABEX.UMS.UMSViewModels;
+using NORDABEX.UMS.Client.Common.Controls.Location;
+using NORDABEX.UMS.Client.Interfaces;
+using NORDABEX.UMS.Client.Utilities;
+using NORDABEX.UMS.Client.Utilities.Shared;
+using WpfHelpers = NORDABEX.UMS.Client.Presentation.Helpers.WpfHelpers;
+
+namespace NORDABEX.UMS.Client.Common.Controls.Location.ProxyVoting
+{
+    /// <summary>
+    /// Interaction logic for ProxyVotingControlPanelPrintBallotsControl.xaml
+    /// </summary>
+    public partial class ProxyVotingControlPanelPrintBallotsControl : UserControl
+    {
+	    /// <summary>
+	    /// Only the preview, print and export buttons are built; none has a click handler attached
+	    /// here.
+	    /// </summary>
+	    public ProxyVotingControlPanelPrintBallotsControl()
+	    {
+		    InitializeComponent();
+	    }
+    }
+}

@@ -1,0 +1,17 @@
+using NORDABEX.UMS.Client.Presentation;
+using NORDABEX.UMS.Client.Presentation.ViewModel;
+using NORDABEX.UMS.Client.UMSFramework;
+using NORDABEX.UMS.Client.ViewModels.MiscellaneousTransactions;
+
+namespace NORDABEX.UMS.Client.Common.Controls.MiscellaneousTransactions
+{
+    public partial class MiscellaneousTransactionWizardPageControl
+    {
+        public MiscellaneousTransactionWizardPageControl()
+        {
+            // Builds the visual tree declared in the XAML, so no named element can be used before
+            // this call returns.
+            InitializeComponent();
+        }
+    }
+}

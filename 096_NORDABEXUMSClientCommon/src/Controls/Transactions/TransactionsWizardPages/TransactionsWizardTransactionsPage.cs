@@ -1,0 +1,68 @@
+using System.Windows;
+using NORDABEX.UMS.FWK.UI;
+using System.Windows.Forms;
+using NORDABEX.UMS.Client.ServiceApis;
+using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
+using NORDABEX.UMS.FWK.UI.Enums;
+using NORDABEX.UMS.Client.Common.ViewModels.Transactions;
+using System.ServiceModel;
+using NORDABEX.UMS.Client.Common.Controls.Wizards;
+using NORDABEX.UMS.Client.Presentation.Controls.DataGridView;
+using NORDABEX.UMS.Client.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Wizards;
+using NORDABEX.UMS.Client.Utils.Helpers;
+using NORDABEX.UMS.Shared.Constants;
+using NORDABEX.UMS.Shared.Interfaces;
+using NORDABEX.UMS.Shared.Models;
+using UMSViewModels;
+using NORDABEX.UMS.Client.Presentation;
+using NORDABEX.UMS.Client.Common.Helpers;
+using NORDABEX.UMS.Shared.Models.OpenItemSearch;
+using NORDABEX.UMS.Client.Common.ViewModels.Receipts;
+using NORDABEX.UMS.Client.Common.Forms.Receipts;
+using NORDABEX.UMS.Client.Common.ViewModels;
+using NORDABEX.UMS.Client.Common.Helpers.Receipts;
+using NORDABEX.UMS.Client.Common.Printing;
+using NORDABEX.UMS.Client.Common.Views;
+using NORDABEX.UMS.Client.Common.Views.Receipts;
+using NORDABEX.UMS.Client.Common.Views.DrawerAssignment;
+using NORDABEX.UMS.Client.Settings;
+using NORDABEX.UMS.Shared.Enums.PrintingReports;
+using NORDABEX.UMS.Client.Common.Forms;
+using NORDABEX.UMS.Client.Common.Forms.Customer;
+using NORDABEX.UMS.Shared.Enums.Security;
+using NORDABEX.UMS.Shared.Enums;
+using NORDABEX.UMS.Client.Common.Helpers.DrawerAssignment;
+using Clipboard = System.Windows.Forms.Clipboard;
+using Message = System.Windows.Forms.Message;
+using NORDABEX.UMS.Shared.Enums.Payments;
+using GeoCoordinate = NORDABEX.UMS.Shared.Models.OpenItemSearch.GeoCoordinate;
+using LogManager = NORDABEX.UMS.Client.Utils.Managers.LogManager;
+
+namespace NORDABEX.UMS.Client.Common.Controls.Transactions.TransactionsWizardPages
+{
+	/// <summary>
+	/// Wizard page host for the transactions list; it forwards its view model to the WPF content it
+	/// owns.
+	/// </summary>
+	public class TransactionsWizardTransactionsPage : WizardPageWPFControl
+	{
+		private readonly TransactionsWizardTransactionsPageControl ContentControl;
+
+		public TransactionsWizardTransactionsPage()
+		{
+			// The content is built once here and kept for the life of the page, so view model
+			// changes reach that same instance.
+			ContentControl = new TransactionsWizardTransactionsPageControl { OwnerForm = this };
+			Content = ContentControl;
+		}
+		#region Overrides
+		protected override void SetViewModelCore(WizardPageViewModel PageModel)
+		{
+			// ViewModel is read after the base call, which is where it gets set from PageModel.
+			base.SetViewModelCore(PageModel);
+			ContentControl.ViewModel = ViewModel;
+		}
+		#endregion
+	}
+}

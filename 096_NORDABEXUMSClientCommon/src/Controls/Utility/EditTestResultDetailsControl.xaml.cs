@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+using NORDABEX.UMS.Shared.Constants;
+using NORDABEX.UMS.Client.Presentation.Helpers;
+using NORDABEX.UMS.Client.Presentation.Windows;
+using NORDABEX.UMS.UMSViewModels;
+using NORDABEX.UMS.Client.Utilities;
+
+namespace NORDABEX.UMS.Client.Common.Controls.Utility
+{
+    /// <summary>
+    /// Interaction logic for EditTestResultDetailsControl.xaml
+    /// </summary>
+    public partial class EditTestResultDetailsControl : UserControl
+    {
+        /// <summary>
+        /// The XAML holds just an empty grid, so the control shows nothing until content is added
+        /// to it.
+        /// </summary>
+        public EditTestResultDetailsControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

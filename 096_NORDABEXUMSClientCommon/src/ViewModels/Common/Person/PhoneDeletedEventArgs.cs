@@ -1,0 +1,11 @@
+using System;
+
+namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Person
+{
+    /// <summary>
+    /// Marker event data for a deleted phone. It carries no payload.
+    /// </summary>
+    public class PhoneDeletedEventArgs: EventArgs
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
+{
+  /// <summary>
+  /// Whether a payment has been exported; Pending is the default.
+  /// </summary>
+  public enum ExportFlag
+  {
+    Pending = 0,
+    Exported
+  }
+}

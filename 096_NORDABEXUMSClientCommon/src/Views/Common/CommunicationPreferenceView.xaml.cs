@@ -1,0 +1,28 @@
+namespace NORDABEX.UMS.Client.Common.Views.Common
+{
+    using NORDABEX.UMS.Client.Presentation;
+    using NORDABEX.UMS.Client.Utils;
+    using NORDABEX.UMS.FWK.UI;
+    using NORDABEX.UMS.Shared.MessageJob;
+    using NORDABEX.UMS.Shared.Utils;
+    using System.Windows;
+    using System.Windows.Controls;
+    /// <summary>
+    /// Interaction logic for CommunicationPreferenceView.xaml
+    /// </summary>
+    public partial class CommunicationPreferenceView : NordabexUserControl
+    {
+        public CommunicationPreferenceView()
+        {
+            // The XAML for this view defines only an empty grid.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Handler body is empty, so clicking this button has no effect.
+        /// </summary>
+        private void ImageButton_Click(object sender, RoutedEventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace NORDABEX.UMS.Client.Common.Views.Common
+{
+    using NORDABEX.UMS.Client.Presentation;
+    using NORDABEX.UMS.Client.Common.Commands.Common;
+    using NORDABEX.UMS.Client.Utils;
+    using NORDABEX.UMS.FWK.UI;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media.Animation;
+    using NORDABEX.UMS.Shared.Utils;
+    using NORDABEX.UMS.Client.ViewModels.Common;
+    using NORDABEX.UMS.Client.ViewModels.Common.Email;
+    using NORDABEX.UMS.Client.ViewModels.Common.Email.Document;
+    using System.Windows.Controls.Primitives;
+
+    /// <summary>
+    /// Interaction logic for ComposeEmailSendView.xaml
+    /// </summary>
+    public partial class ComposeEmailSendView : NordabexUserControl
+    {
+        /// <summary>
+        /// Constructor only loads the XAML; behaviour comes from whatever DataContext the host
+        /// assigns.
+        /// </summary>
+        public ComposeEmailSendView()
+        {
+            // The XAML for this view is an empty grid, so this control has no bound content of its
+            // own.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using NORDABEX.UMS.Client.Presentation;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NORDABEX.UMS.Client.Common.Windows.Customer
+{
+	/// <summary>
+	/// Interaction logic for ResetCustomerLoginWindow.xaml
+	/// </summary>
+	public partial class ResetCustomerLoginWindow : NordabexWindow
+	{
+		/// <summary>
+		/// Builds the controls declared in the XAML; named elements stay null until this runs.
+		/// </summary>
+		public ResetCustomerLoginWindow()
+		{
+			this.InitializeComponent();
+        }
+	}
+}

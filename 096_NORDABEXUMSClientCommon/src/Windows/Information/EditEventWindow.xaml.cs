@@ -1,0 +1,30 @@
+using NORDABEX.UMS.Client.CustomControls;
+using NORDABEX.UMS.Client.CustomControls.Converters;
+using NORDABEX.UMS.Client.CustomControls.DataEntryControls;
+using NORDABEX.UMS.Client.Presentation;
+using NORDABEX.UMS.Client.Presentation.Models;
+using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.Client.ViewModels.Collections;
+using NORDABEX.UMS.Client.ViewModels.Information;
+using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.Shared.Models;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NORDABEX.UMS.Client.Common.Windows.Information
+{
+    /// <summary>
+    /// Interaction logic for EditEventWindow.xaml
+    /// </summary>
+    public partial class EditEventWindow : NordabexWindow
+    {
+        /// <summary>
+        /// Builds the window from its XAML; controls and named elements exist only after
+        /// InitializeComponent returns, so any setup that touches them must come after this call.
+        /// </summary>
+        public EditEventWindow()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

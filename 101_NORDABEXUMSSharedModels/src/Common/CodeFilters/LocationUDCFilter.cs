@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.Common.CodeFilters
+{
+    [Serializable]
+    [DataContract]
+    public class LocationUDCFilter
+    {
+        /// <summary>
+        /// Matches CustomerUDCFilter, but is keyed by LocationID.
+        /// </summary>
+        [DataMember]
+        public int UDCID { get; set; }
+
+        [DataMember]
+        public string Caption { get; set; }
+
+        [DataMember]
+        public int UDCVALID { get; set; }
+
+        [DataMember]
+        public string UDCVAL { get; set; }
+
+        [DataMember]
+        public int IsDisplay { get; set; }
+
+        [DataMember]
+        public int LocationID { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+using NORDABEX.Shared.Models;
+
+namespace NORDABEX.UMS.Shared.Models.Common
+{
+    [Serializable]
+    [DataContract]
+    public partial class FormulaItemFormula : FormulaItem
+    {
+
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+using NORDABEX.Shared.Models;
+
+namespace NORDABEX.UMS.Shared.Models.Common
+{
+    [Serializable]
+    [DataContract]
+    public partial class FormulaVariable : FormulaItem
+    {
+        [DataMember]
+        public virtual Variable Variable { get; set; }
+    }
+}

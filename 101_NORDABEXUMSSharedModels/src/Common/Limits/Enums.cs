@@ -1,0 +1,260 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.Common.Limits
+{
+	[DataContract]
+	[Serializable]
+	public enum ActiveServicesMissingMeterOption
+	{
+		[EnumMember]
+		InActive = 0,
+		
+		[EnumMember]
+		Active = 1,
+		
+		[EnumMember]
+		Both = 2
+	}
+
+	[DataContract]
+	[Serializable]
+	public enum ActiveServicesOption
+	{
+		[EnumMember]
+		InActive = 0,
+		
+		[EnumMember]
+		Active = 1,
+		
+		[EnumMember]
+		Both = 2
+	}
+
+	/// <summary>
+	/// Flags: All is 3, that is Customer | Contacts, so it equals both bits set rather than a
+	/// separate option.
+	/// </summary>
+	[DataContract]
+	[Serializable]
+	[Flags]
+	public enum AddressesToInclude : byte
+	{
+		[EnumMember]
+		None = 0,
+		
+		[EnumMember]
+		Customer = 1,
+		
+		[EnumMember]
+		Contacts = 2,
+		
+		[EnumMember]
+		All = 3
+	}
+
+	/// <summary>
+	/// Not a data contract. Values 0-4 are process steps; 29, 93, 123 and 142 are the values of the
+	/// report actions and are kept as they stand, so they must not be renumbered.
+	/// </summary>
+	public enum BillingProcessAction : byte
+    {
+		None = 0,
+		
+		Calculate = 1,
+		
+		Review = 2,
+
+		Post = 3,
+
+		PostAndCreateStatements = 4,
+
+		ExceptionsReport = 29,
+
+		EditListReport = 93,
+
+		EditListReport2 = 123,
+
+		ChargeEditListReport = 142
+	}
+
+	/// <summary>
+	/// Flags with no zero member and no Serializable attribute; Both is 3, that is CurrentBalance |
+	/// ZeroBalance, so a default value of 0 matches no named option.
+	/// </summary>
+	[DataContract]
+	[Flags]
+	public enum DepositRegisterBalanceOptions : byte
+	{
+		[EnumMember]
+		CurrentBalance = 1,
+
+		[EnumMember]
+		ZeroBalance = 2,
+
+		[EnumMember]
+		Both = 3
+	}
+
+	/// <summary>
+	/// Last is 0, so a default-initialised value selects Last, not Next.
+	/// </summary>
+	[DataContract]
+	[Serializable]
+	public enum DeviceTestingScheduleDateOption
+	{
+		[EnumMember]
+		Next = 1,
+		
+		[EnumMember]
+		Last = 0
+	}
+
+	/// <summary>
+	/// Both is 3, that is NotExported | Exported.
+	/// </summary>
+	[DataContract]
+	[Serializable]
+	[Flags]
+	public enum GeneralLedgerIncludeOptions : byte
+	{
+		[EnumMember]
+		None = 0,
+
+		[EnumMember]
+		NotExported = 1,
+
+		[EnumMember]
+		Exported = 2,
+
+		[EnumMember]
+		Both = 3
+	}
+
+	[DataContract]
+	[Serializable]
+	public enum GeneralLedgerReportOption : byte
+	{
+		[EnumMember]
+		TransactionDate = 1,
+
+		[EnumMember]
+		SessionNo = 2
+	}
+
+	[DataContract]
+	[Serializable]
+	public enum InventorySearchFilter : byte
+	{
+		[EnumMember]
+		None = 0,
+
+		[EnumMember]
+		AllRecords = 1,
+
+		[EnumMember]
+		Manufacturer = 2,
+
+		[EnumMember]
+		ItemType = 3,
+
+		[EnumMember]
+		ModelNo = 4,
+
+		[EnumMember]
+		ModelDesc = 5,
+
+		[EnumMember]
+		SerialNo = 6,
+
+		[EnumMember]
+		ManufacturerModelNo = 7,
+
+		[EnumMember]
+		ManufacturerSerialNo = 8
+	}
+
+	[DataContract]
+	[Serializable]
+	public enum LimitType
+	{
+		[EnumMember]
+		None = 0,
+
+		[EnumMember]
+		ActiveCompany = 1,
+
+		[EnumMember]
+		CustomerLocation = 2,
+
+		[EnumMember]
+		Route = 3,
+
+		[EnumMember]
+		Cycle = 4,
+
+		[EnumMember]
+		Billgroup = 5,
+
+		[EnumMember]
+		Community = 6
+	}
+
+	/// <summary>
+	/// Starts at 1, so 0 matches neither Credit nor Charge.
+	/// </summary>
+	[DataContract]
+	[Serializable]
+	public enum MiscellaneousTransactionOption
+	{
+		[EnumMember]
+		Credit = 1,
+		
+		[EnumMember]
+		Charge = 2
+	}
+
+	[DataContract]
+	[Serializable]
+	public enum PostingTotalsOption
+	{
+		[EnumMember]
+		SessionNo = 1,
+		
+		[EnumMember]
+		DateRange = 2
+	}
+
+	/// <summary>
+	/// Both is 3, that is BillingTransaction | DepositTransaction; not a byte enum, unlike the
+	/// other flag sets in this file.
+	/// </summary>
+	[DataContract]
+	[Serializable]
+	[Flags]
+	public enum TransactionOptions
+	{
+		[EnumMember]
+		None = 0,
+
+		[EnumMember]
+		BillingTransaction = 1,
+
+		[EnumMember]
+		DepositTransaction = 2,
+
+		[EnumMember]
+		Both = 3
+	}
+
+	[DataContract]
+	[Serializable]
+	public enum TransactionReversalOption
+	{
+		[EnumMember]
+		SessionNo = 1,
+		
+		[EnumMember]
+		TranMasterID = 2
+	}
+}

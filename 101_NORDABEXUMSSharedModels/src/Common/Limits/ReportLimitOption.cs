@@ -1,0 +1,33 @@
+using NORDABEX.UMS.Shared.Models.Admin;
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.Common.Limits
+{
+    /// <summary>
+    /// Base for report filters, adding report identity, view and sort order to the common filter.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class ReportLimitOption : LimitOption
+    {
+        /// <summary>
+        /// Reads and writes through Company, so Company must be set before this is read or
+        /// assigned, including during deserialization, or a null reference is thrown.
+        /// </summary>
+        [DataMember]
+        public int CompanyID { get { return Company.CompanyID; } set { Company.CompanyID = value; } }
+
+        [DataMember]
+        public int ReportTypeID { get; set; }
+
+        [DataMember]
+        public int ReportQueryID { get; set; }
+
+        [DataMember]
+        public ReportViewEnum ReportView { get; set; }
+
+        [DataMember]
+        public string SortOrder { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.Companies
+{
+    /// <summary>
+    /// Zero means no file format is chosen; the other values select the layout used.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public enum ACHTypeType
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        NACHA = 1,
+        [EnumMember]
+        NPS = 2,
+        [EnumMember]
+        FEP = 3
+    }
+}

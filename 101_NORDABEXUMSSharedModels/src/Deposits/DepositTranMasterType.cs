@@ -1,0 +1,126 @@
+using System;
+using System.Runtime.Serialization;
+using NORDABEX.UMS.Shared.Models.Common;
+
+namespace NORDABEX.UMS.Shared.Models.Deposits
+{
+    /// <summary>
+    /// Represents Deposit Tran Master Type entity in the model
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class DepositTranMasterType : DescriptionBase
+    {
+
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DepositTranMasterType"/> class.
+        /// </summary>
+        public DepositTranMasterType()
+            : base()
+        { }
+
+        /// <summary>
+        /// Gets or sets the deposit tran master type identifier.
+        /// </summary>
+        /// <value>
+        /// The deposit tran master type  identifier.
+        /// </value>
+        [DataMember]
+        public virtual Int32 DepositTranMasterTypeID
+        {
+            get
+            {
+                // The type identifier is the shared ModelID from DescriptionBase.
+                return ModelID;
+            }
+            set
+            {
+                ModelID = value;
+            }
+        }
+
+
+        /// <summary>
+        /// Assists with the comparing of the Deposit tran master type
+        /// </summary>
+        /// <param name="p1">The p1.</param>
+        /// <param name="p2">The p2.</param>
+        /// <returns></returns>
+        public static Boolean operator ==(DepositTranMasterType p1, DepositMasterTranType p2)
+        {
+            // A null model never equals any DepositMasterTranType value. The cast to Object avoids
+            // recursing into this operator.
+            if ((Object)p1 == null)
+            {
+                return false;
+            }
+            // The enum is compared by its integer value, so the enum numbering must match the
+            // stored identifiers.
+            return (p1.DepositTranMasterTypeID == (int)p2);
+        }
+
+        /// <summary>
+        /// Assists with the comparing of the Deposit tran master type 
+        /// </summary>
+        /// <param name="p1">The p1.</param>
+        /// <param name="p2">The p2.</param>
+        /// <returns></returns>
+        public static Boolean operator !=(DepositTranMasterType p1, DepositMasterTranType p2)
+        {
+            if ((Object)p1 == null)
+            {
+                return false;
+            }
+            return (p1.DepositTranMasterTypeID != (int)p2);
+        }
+
+        /// <summary>
+        /// Assists with the comparing of the Deposit tran master type
+        /// </summary>
+        /// <param name="p1">The p1.</param>
+        /// <param name="p2">The p2.</param>
+        /// <returns></returns>
+        public static Boolean operator ==(DepositMasterTranType p1, DepositTranMasterType p2)
+        {
+            // The reversed operand order delegates to the overload above.
+            return (p2 == p1);
+        }
+
+        /// <summary>
+        /// Assists with the comparing of the Deposit tran master type 
+        /// </summary>
+        /// <param name="p1">The p1.</param>
+        /// <param name="p2">The p2.</param>
+        /// <returns></returns>
+        public static Boolean operator !=(DepositMasterTranType p1, DepositTranMasterType p2)
+        {
+            return (p2 != p1);
+        }
+
+        /// <summary>
+        /// Serves as the default hash function.
+        /// </summary>
+        /// <returns>
+        /// A hash code for the current <see cref="T:System.Object" />.
+        /// </returns>
+        public override int GetHashCode()
+        {
+            // Equals and GetHashCode are overridden only to go with the custom operators, and both
+            // defer to the base class.
+            return base.GetHashCode();
+        }
+
+        /// <summary>
+        /// Determines whether the specified <see cref="System.Object" />, is equal to this instance.
+        /// </summary>
+        /// <param name="obj">The <see cref="System.Object" /> to compare with this instance.</param>
+        /// <returns>
+        ///   <c>true</c> if the specified <see cref="System.Object" /> is equal to this instance; otherwise, <c>false</c>.
+        /// </returns>
+        public override bool Equals(object obj)
+        {
+            return base.Equals(obj);
+        }
+    }
+}

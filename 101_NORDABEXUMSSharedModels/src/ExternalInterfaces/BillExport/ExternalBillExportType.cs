@@ -1,0 +1,11 @@
+namespace NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport
+{
+    /// <summary>
+    /// Zero means no external bill export is configured.
+    /// </summary>
+    public enum ExternalBillExportType
+    {
+        None = 0,
+        OSG = 1
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.FileConfiguration
+{
+    /// <summary>
+    /// The number is stored with each file configuration, so new contexts must take new numbers.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public enum FileConfigContextEnum
+    {
+        [EnumMember]
+        None = 0,
+
+        [EnumMember]
+        AmrExport = 1,
+
+        [EnumMember]
+        AmrImport = 2,
+
+        [EnumMember]
+        AmrImportProcessorB = 3
+    }
+}

@@ -1,0 +1,41 @@
+using System.Runtime.Serialization;
+using System;
+
+namespace NORDABEX.UMS.Shared.Models.Rates
+{
+    /// <summary>
+    /// The lowest-N and highest-N members rely on a count kept elsewhere. No member is zero, so an
+    /// unset value matches none of these.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public enum AverageAggregationType
+    {
+        [EnumMember]
+        Default = 1,
+
+        [EnumMember]
+        Minimum = 2,
+
+        [EnumMember]
+        Maximum = 3,
+
+        [EnumMember]
+        Sum = 4,
+
+        [EnumMember]
+        AverageLowestN = 5,
+
+        [EnumMember]
+        AverageHighestN = 6,
+
+        [EnumMember]
+        SumLowestN = 7,
+
+        [EnumMember]
+        SumHighestN = 8,
+
+        [EnumMember]
+        Custom = 9
+    }
+}

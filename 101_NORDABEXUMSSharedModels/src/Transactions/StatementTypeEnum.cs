@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.Transactions
+{
+    /// <summary>
+    /// Starts at 1, so zero, the default for an unset field, names no statement type.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public enum StatementTypeEnum
+    {
+        [EnumMember] Bill = 1,
+        [EnumMember] Miscellaneous = 2
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.Transactions
+{
+    /// <summary>
+    /// None is zero and is the default, so an unset value gives no particular sort field.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public enum TransactionsSortType
+    {
+        [EnumMember] None = 0,
+        [EnumMember] AccountNo = 1,
+        [EnumMember] LocationNo = 2,
+        [EnumMember] Name = 3,
+        [EnumMember] Address = 4,
+        [EnumMember] ZIPCode = 5
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.UI
+{
+    /// <summary>
+    /// The MenuItemType type.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public enum MenuItemType
+    {
+        /// <summary>
+        /// None is zero, so an unset field or one whose value is missing from the message comes
+        /// back as None.
+        /// </summary>
+        [EnumMember]
+        None = 0,
+
+        /// <summary>
+        /// Represents a clickable Button used to trigger a executable routine.
+        /// </summary>
+        [EnumMember]
+        Button = 1,
+
+        /// <summary>
+        /// Represents a clickable popup used to group other Button(s) given additional organizational and UI options.
+        /// </summary>
+        [EnumMember]
+        Popup = 2,
+
+        /// <summary>
+        /// Represents a clickable checkbox.
+        /// </summary>
+        [EnumMember]
+        CheckBox = 3,
+
+        /// <summary>
+        /// Only the member name is carried in the data contract, so renaming this breaks exchange
+        /// with existing clients.
+        /// </summary>
+        [EnumMember]
+        ReservedPopup = 4,
+    }
+}

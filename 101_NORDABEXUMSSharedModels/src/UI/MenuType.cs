@@ -1,0 +1,46 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.Serialization;
+
+namespace NORDABEX.UMS.Shared.Models.UI
+{
+    /// <summary>
+    /// Kind of menu bar; the derived flags compare the ID with MenuBarType values.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    [DebuggerDisplay("{MenuTypeID} - {Description}")]
+    public class MenuType : ModelBase
+    {
+        /// <summary>
+        /// Backed by ModelBase.ModelID, and also read as a MenuBarType value.
+        /// </summary>
+        [DataMember] public int MenuTypeID { get { return this.ModelID; } set { this.ModelID = value; } }
+/*<remarks>MenuType Description</remarks>*/
+        [DataMember] public String Description { get; set; }
+
+        #region Derived properties
+/// <summary>
+/// Returns true if the type is MenuBar
+/// </summary>
+        public bool IsMenuBar { get { return MenuTypeID == (int)MenuBarType.MenuBar; } }
+
+/// <summary>
+/// Returns true if the type is one of the Toolbar types
+/// </summary>
+        public bool IsToolBar
+        {
+            // The four CommandBar sides count as toolbars; not a DataMember, so it is recomputed
+            // from the ID after deserialization.
+            get
+            {
+                return MenuTypeID == (int)MenuBarType.CommandBarTop
+                    || MenuTypeID == (int)MenuBarType.CommandBarLeft
+                    || MenuTypeID == (int)MenuBarType.CommandBarRight
+                    || MenuTypeID == (int)MenuBarType.CommandBarBottom;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+namespace NORDABEX.UMS.Shared.Models.UI
+{
+    /// <summary>
+    /// Lacks DataContract, so it is not a data contract member list.
+    /// </summary>
+    public enum ShowImageType
+    {
+        /// <summary>
+        /// Default zero means no image shown.
+        /// </summary>
+        None = 0,
+        Left = 1,
+        Right = 2
+    }
+}

@@ -1,0 +1,18 @@
+using System.Security;
+using NORDABEX.UMS.Shared.Pagination;
+using NORDABEX.UMS.Shared.ExceptionManager.Shared;
+
+namespace NORDABEX.UMS.Shared
+{
+	/// <summary>
+	/// Members carry implicit values 0 to 3 in declaration order, so inserting or reordering them
+	/// changes stored or serialized values.
+	/// </summary>
+	public enum Status
+	{
+		Success,
+		Information,
+		Warning,
+		Error
+	}
+}

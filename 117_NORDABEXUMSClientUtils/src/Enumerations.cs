@@ -1,0 +1,3118 @@
+using System.ComponentModel;
+using System;
+
+namespace NORDABEX.UMS.Client.Utils
+{
+    /// <summary>
+    /// Holds the fixed code lists used across the client. Many members take their numbers
+    /// implicitly from the one before them. Inserting, removing or reordering a member therefore
+    /// renumbers every implicit member after it, up to the next explicit value.
+    /// </summary>
+    public static class Enumerations
+    {
+        //Extension method to get bit wise value of enum.
+        public static int ToBitwiseValue(this InventoryType inventoryType)
+        {
+
+            // Maps a device kind to a single bit so several kinds can be combined in one int mask.
+            // It computes 2^(value-1): Meter (1) gives 1, BackFlow (2) gives 2, Transmitter (3)
+            // gives 4, Remote (4) gives 8. A value of 0 gives 0.5, which Convert.ToInt32 rounds to
+            // even, so the result is 0. A value of 32 or more exceeds int range, and
+            // Convert.ToInt32 then throws OverflowException.
+            return System.Convert.ToInt32(System.Math.Pow(2, (int)inventoryType - 1));
+        }
+
+        public enum AddressType
+        {
+            Customer = 1,
+
+            Location = 2,
+
+            Bank = 3,
+
+            Contact = 4,
+
+            TestingCompany = 5,
+
+            Company = 6,
+            CollectionCompany = 7
+        }
+
+        public enum AmrApplicationType
+        {
+            EZR = 1,
+            RMS = 2,
+            ABB = 3,
+            ANeptune = 4,
+            Badger = 5,
+            Connect = 6,
+            MVRS = 7,
+            Neptune = 8,
+            Radix = 9,
+            Sensus = 10,
+            NPTEQU = 11
+        }
+
+        public enum ArrangementFrequency
+        {
+            Weekly = 1,
+            Biweekly = 2,
+            Monthly = 3
+        }
+
+        public enum ArrangementStatus
+        {
+            Paid = 1,
+            Broken = 2,
+            Unpaid = 3,
+            Canceled = 4
+        }
+
+        public enum AutoPaymentDraftProcessAction
+        {
+            ReviewCalculations = 1,
+            ReviewACHFile = 2,
+            ReviewDraftChecks = 3,
+            ProcessDraftChecks = 4,
+            CreateACHFile = 5,
+            ResetPreNotificationOption = 6,
+            EmailACHNotification = 7
+        }
+
+        public enum AutoPaymentProcessAction
+        {
+            ReviewCalculations = 1,
+            ProcessCreditCards = 2
+        }
+
+        public enum AutoPaymentType
+        {
+            CreditCards = 1,
+            Drafts = 2
+        }
+
+        public enum BatchLimitOptions
+        {
+            Batch = 1,
+            BatchDateRange = 2,
+            PaymentMethod = 3
+        }
+
+        public enum BillPeriod
+        {
+            Monthly = 1,
+            BiMonthly = 2,
+            Quarterly = 3,
+            SemiAnnual = 4,
+            Annual = 5
+        }
+
+        public enum BillPlanType
+        {
+            BudgetPlan = 1,
+            LevelizedPlan = 2,
+            ManualFixedPlan = 3
+        }
+
+        public enum BillProcessAction
+        {
+            Calculate = 1,
+            ReviewCalculations = 2,
+            Post = 3,
+            PostAndCreateStatement = 4,
+            BillingExceptions = 29,
+            BillEditListReport = 93,
+            BillEditListReport2 = 123,
+            ChargeEditListReport = 142
+        }
+
+        public enum BillStatus
+        {
+            /// <summary>
+            /// The Description text gives the display name when it is read through reflection; the
+            /// numbers 1 to 3 are the codes themselves.
+            /// </summary>
+            [Description("First")]
+            First = 1,
+
+            [Description("Current")]
+            Current = 2,
+
+            [Description("Final")]
+            Final = 3
+        }
+
+        public enum BillingExceptionsEvaluateOption
+        {
+            /// <summary>
+            /// No explicit values are given, so TotalBill is 0 and EachService is 1.
+            /// </summary>
+            TotalBill,
+
+            EachService
+        }
+
+        public enum BillingExeptionsPostedOption
+        {
+            /// <summary>
+            /// Implicit numbering gives UnPosted 0, Posted 1 and Both 2; reordering the members
+            /// changes these values.
+            /// </summary>
+            UnPosted,
+
+            Posted,
+
+            Both
+        }
+
+        public enum BillingType
+        {
+            /// <summary>
+            /// Regular is 0 and Cycle is 1, by position.
+            /// </summary>
+            Regular,
+            Cycle
+        }
+
+        public enum BudgetBillOption
+        {
+            Budget = 1,
+
+            Actual = 2
+        }
+
+        public enum CASSApplicationType
+        {
+            MRTK = 1
+        }
+
+        public enum ClientExceptionName
+        {
+            /// <summary>
+            /// The message codes count up from here: MSG_ISEMPTY is 100, MSG_ISNUMERIC is 101, and
+            /// so on. Each later explicit value restarts the count, so a code added in the middle
+            /// shifts every implicit code after it.
+            /// </summary>
+            MSG_ISEMPTY = 100,
+
+            MSG_ISNUMERIC,
+
+            MSG_ISINTEGER,
+
+            MSG_ISFLOAT,
+
+            MSG_ISCURRENCY,
+
+            MSG_ISDATEFORMAT,
+
+            MSG_ISDECIMAL,
+
+            MSG_ISGREATERTHANZERO,
+
+            MSG_ISMINIMUMLENGTH,
+
+            MSG_ISMAXIMUMLENGTH,
+
+            MSG_ISMINIMUMVALUE,
+
+            MSG_ISWITHINLENGTH,
+
+            MSG_ISWITHINRANGE,
+
+            MSG_ISTODATEGREATERTHANFROMDATE,
+
+            MSG_ISVALIDEXPRESSIONFORMAT,
+
+            MSG_INVALIDUSER,
+
+            MSG_ISACTIVEUSER,
+
+            MSG_NOPERMISSION,
+
+            MSG_LOGINFAILED,
+
+            MSG_PWDMISMATCH,
+
+            MSG_COMPANYEXISTS,
+
+            MSG_CLOSE_CONFIRM,
+
+            MSG_LAST_COMPANY,
+
+            MSG_VALIDATION_FAIL,
+
+            MSG_BILL_CYCLE_CHANGED,
+
+            MSG_UNIQUE_TIERNO,
+
+            MSG_SERIAL_VALUE_EXISTS,
+
+            MSG_UNIQUE_ITEM,
+
+            MSG_UNIQUE_CERTIFICATE,
+
+            MSG_USER_CANNOT_DELETE_HIMSELF,
+
+            MSG_TAXCODE_MUST_HAVE_ONE_DETAIL,
+
+            MSG_CANCEL_CONFIRM,
+
+            MSG_DELETE_CONFIRM,
+
+            MSG_DATE_EARLIER_THAN_SYSDATE,
+
+            MSG_DATE_GREATER_THAN_SYSDATE,
+
+            MSG_NO_ROW_SELECTED,
+
+            MSG_PENALTY_EXISTS_FOR_DEP_CODE,
+
+            MSG_SHUTTOFF_EXISTS_FOR_DEP_CODE,
+
+            MSG_NSF_EXISTS_FOR_DEP_CODE,
+
+            MSG_LATE_INT_EXISTS_FOR_DEP_CODE,
+
+            MSG_LIEN_EXISTS_FOR_DEP_CODE,
+
+            MSG_MIN_BILLS_EXISTS_FOR_DEP_CODE,
+
+            MSG_PENALTY_EXISTS_FOR_PYMT_PLAN,
+
+            MSG_LATE_INT_EXISTS_FOR_PYMT_PLAN,
+
+            MSG_NSF_EXISTS_FOR_PYMT_PLAN,
+
+            MSG_SHUTOFF_EXISTS_FOR_PYMT_PLAN,
+
+            MSG_LIENED_EXISTS_FOR_PYMT_PLAN,
+
+            MSG_ACC_NUMBER_NOT_MAPPED,
+
+            MSG_USER_NOT_ASSOCIATED,
+
+            MSG_CANNOT_CREATE_ADMIN,
+
+            MSG_EXIT_INSTALL_CONFIRM,
+
+            MSG_METER_DOES_NOT_EXIST,
+
+            MSG_SERVICE_DOES_NOT_EXIST,
+
+            MSG_SAVE_DEPOSIT_CHARGE,
+
+            MSG_UNIQUE_TO_ANOTHER,
+
+            MSG_MAKE_OWNER_CONFIRM,
+
+            MSG_MAIL_OR_EMAIL,
+
+            MSG_NO_CODE_DEFINED,
+
+            MSG_TAX_TYPE_NOT_SELECTED,
+
+            MSG_CALC_DETAILS_NOT_SELECTED,
+
+            MSG_ATLEAST_ONE_UDC_VALUE,
+
+            MSG_VOID_CONTRACT_CONFIRM,
+
+            MSG_TEMP_PROBLEM_RETRIEVING,
+
+            MSG_TEMP_PROBLEM_SAVING,
+
+            MSG_TEMP_PROBLEM_DELETING,
+
+            MSG_IS_GREATER_THAN,
+
+            MSG_IS_DATE_FORMAT_TYPE2,
+
+            MSG_IS_VLD_AMOUNT,
+
+            MSG_DATALOSTINSEARCH,
+
+            MSG_BRACKETMAXCONSTRAINT,
+
+            MSG_RATEFIXEDCONSTRAINT,
+
+            MSG_ATLEAST_ONE_MODEL_VALUE,
+
+            MSG_SERIALNUMBER_EMPTY,
+
+            MSG_EXIT_APP_CONFIRM,
+
+            MSG_REMOTE_CONNTECTION_FAILURE,
+
+            MSG_LOGOFF_CONFIRM,
+
+            MSG_ATLEAST_ONE_SERVICE_VALUE,
+
+            MSG_UNIQUE_UDCVALUES,
+
+            MSG_INVALID_DATEFORMAT,
+
+            MSG_ACTIVE_COMPANY_DELETE,
+
+            MSG_VALID_FEEDISTRIBUTION,
+
+            MSG_SYSTEM_ATLEAST_ONE_ADMIN,
+
+            MSG_VALID_USERNAME,
+
+            MSG_NODATAFOUND,
+
+            MSG_CANNOT_DELETE_ACTIVE_COMPANY,
+
+            MSG_INCOMPLETE_INVENTORY_DETAILS,
+
+            MSG_SERIAL_NO_EXCEEDED_MAXLENGTH,
+
+            DELETE_ALL_CONFIRM,
+
+            MSG_PAYMENT_GREATERTHAN_APPLIED,
+
+            MSG_SELECT_TRANSACTION_TYPE,
+
+            MSG_CUSTOM_FIELD_MASTER_HAS_NO_DETAILS,
+
+            MSG_SELECT_PAYMENT_TYPE,
+
+            MSG_SELECT_GLCODE,
+
+            MSG_SELECT_GLACCOUNT,
+
+            MSG_NEW_EFF_DATE_SHOULD_BE_GREATER_THAN_CURRENT_MAX_EFF_DATE,
+
+            /// <summary>
+            /// Explicit value. Members after this one do not depend on how many codes come before
+            /// it.
+            /// </summary>
+            MSG_NUMBERIC_CERTIFICATE = 195,
+
+            /// <summary>
+            /// Restarts the count at 200: MSG_ALPHANUMERIC is 201, MSG_ALPHANUMERIC_WITH_HYPHEN is
+            /// 202, and so on.
+            /// </summary>
+            MSG_ALPHABETS = 200,
+
+            MSG_ALPHANUMERIC,
+
+            MSG_ALPHANUMERIC_WITH_HYPHEN,
+
+            MSG_ALPHANUMERIC_WITH_SPACE,
+
+            MSG_ALPHANUMERIC_WITH_UNDERSCORE,
+
+            MSG_CREDITCARD_INVALID,
+
+            MSG_EMAIL_INVALID,
+
+            MSG_TELEPHONE_INVALID,
+
+            MSG_LOWERCASE,
+
+            MSG_CUSTOM,
+
+            MSG_INTEGER,
+
+            MSG_INTEGER_BETWEEN,
+
+            MSG_DECIMAL,
+
+            MSG_DECIMAL_BETWEEN,
+
+            MSG_PERCENTAGE,
+
+            MSG_PERCENTAGE_BETWEEN,
+
+            MSG_EQUAL,
+
+            MSG_NOT_EQUAL,
+
+            MSG_GREATER_THAN,
+
+            MSG_GREATER_THAN_OR_EQUAL,
+
+            MSG_LESS_THAN,
+
+            MSG_LESS_THAN_OR_EQUAL,
+
+            MSG_VALUE_SHOULD_BE_DATE,
+
+            MSG_COMPARISON_VALUE_REQD,
+
+            MSG_ANOTHER_EDIT_FORM_ALREADY_OPEN,
+
+            MSG_CLOSE_CHILD_FORMS,
+
+            MSG_ATLEAST_ONE_SERVICE_REQD,
+
+            MSG_ATLEAST_ONE_CONS_DETAIL_REQD,
+
+            MSG_ATLEAST_ONE_MFI_DETAIL_REQD,
+
+            MSG_ATLEAST_ONE_MIN_DETAIL_REQD,
+
+            MSG_ATLEAST_ONE_CONS_AND_MFI_REQD,
+
+            MSG_ATLEAST_ONE_CONS_AND_MIN_REQD,
+
+            MSG_INVALID_DECIMAL_FORMAT,
+
+            MSG_CUSTOMER_DOES_NOT_EXIST,
+
+            MSG_PRIMARY_ADRS_BLANK,
+
+            MSG_PRIMARY_PHONE_BLANK,
+
+            MSG_EXPIRE_MONTH_LESS_THAN_CURR_MONTH,
+
+            MSG_EXPIRE_YEAR_LESS_THAN_CURR_YEAR,
+
+            MSG_CANNOT_DELETE_PRIMARY_ADRS,
+
+            MSG_CANNOT_DELETE_PRIMARY_PHONE,
+
+            MSG_DIFFERENT_CYCLE_SELECTED,
+
+            MSG_NO_SERVICE_AVAILABLE_AT_LOCATION,
+
+            MSG_UTILITY_ALREADY_EXISTS_AT_LOCATION,
+
+            MSG_NO_RATES_AVAILABLE_FOR_SERVICE,
+
+            MSG_NEW_LOCATION_CREATED,
+
+            MSG_NEW_CUSTOMER_CREATED,
+
+            MSG_LOCATION_NO_WILL_BE_AUTOGENERATED,
+
+            MSG_ACCOUNT_NO_WILL_BE_AUTOGENERATED,
+
+            MSG_INVALID_EMAIL_ADDRESS,
+
+            MSG_CONFIRM_TEMPLATE_OVERWRITE,
+
+            MSG_CONFIRM_TEMPLATE_DELETE,
+
+            MSG_NOT_IN_VALID_CURRENCY_FORMAT,
+
+            MSG_BACKFLOW_SERIAL_NO_EMPTY,
+
+            MSG_METER_SERIAL_NO_EMPTY,
+
+            MSG_REMOTE_SERIAL_NO_EMPTY,
+
+            MSG_TRANSMITTER_SERIAL_NO_EMPTY,
+
+            MSG_DEVICE_WITH_SERIAL_NO_EXISTS,
+
+            MSG_CONFIRM_FORM_CLOSE,
+
+            MSG_CUSTOMER_DETAILS_EXISTS,
+
+            MSG_REQD_FIELDS_FOR_TEMPLATE,
+
+            MSG_INVALID_FOR_SMALLDATETIME,
+
+            MSG_CONFIRM_RATETYPE_CHANGE,
+
+            MSG_METER_BELONGS_TO_DIFF_SERVICE,
+
+            MSG_BACKFLOW_BELONGS_TO_DIFF_SERVICE,
+
+            MSG_TRANSMITTER_BELONGS_TO_DIFF_SERVICE,
+
+            MSG_REMOTE_BELONGS_TO_DIFF_SERVICE,
+
+            MSG_DEVICE_MEASURE_UNIT_NOT_LISTED,
+
+            MSG_DEVICE_APERTURE_NOT_LISTED,
+
+            MSG_INSTALL_CHANGED_OUT_METER,
+
+            MSG_INSTALL_DELETED_METER,
+
+            MSG_ISMINIMUMDIGITLENGTH,
+
+            MSG_CANNOT_DELETE_RECORD_BEING_EDITED,
+
+            MSG_CASS_SUCCESSFULLY_EXPORTED,
+
+            MSG_CASS_SUCCESSFULLY_IMPORTED,
+
+            MSG_DUPLICATE_PAYMENTS_IN_IMPORT,
+
+            MSG_CONFIRM_IMPORT_DUPLICATE_PAYMENTS,
+
+            MSG_LOCKBOX_SUCCESSFULLY_IMPORTED,
+
+            MSG_SELECT_INCLUDE_OPTION,
+
+            MSG_SELECT_PAYMENT_BATCH,
+
+            MSG_NO_RECORDS_TO_EXPORT,
+
+            MSG_PATH_DOESNOT_EXIST,
+
+            MSG_RECORDS_SUCCESSFULLY_EXPORTED,
+
+            MSG_SELECT_FILE,
+
+            MSG_FILE_DOESNOT_EXIST,
+
+            MSG_INVALID_FILE_PATH,
+
+            MSG_FOLDER_IS_READONLY,
+
+            MSG_REINSTATE_SHOULD_BE_LESS_THAN_WRITEOFF,
+
+            MSG_PERCENT_AND_BRACKET_MAX_NOT_IN_ORDER,
+
+            MSG_ATLEAST_ONE_WORKORDERTASK_REQD,
+
+            MSG_LOCATION_DOES_NOT_EXIST,
+
+            MSG_CUSTOMER_NOT_ASSOC_WITH_LOC,
+
+            MSG_REPORT_RETURNS_ZERO_RECORDS,
+
+            MSG_MODEL_NO_ALREADY_EXISTS,
+
+            MSG_NOOFLINES_MUST_BE_GREATER_THAN_ONE,
+
+            MSG_DELIMITER_CANNOT_BE_BLANK,
+
+            MSG_START_POS_CANT_BE_BLANK,
+
+            MSG_END_POS_CANT_BE_BLANK,
+
+            MSG_START_POS_MUST_BE_NUMERIC,
+
+            MSG_END_POS_MUST_BE_NUMERIC,
+
+            MSG_START_POS_CANT_BE_GREATER_THAN_END_POS,
+
+            MSG_SIZE_CANT_BE_BLANK,
+
+            MSG_SIZE_MUST_BE_NUMERIC,
+
+            MSG_CANT_HAVE_LINEBREAK_FOR_LAST_INCLD_FILE,
+
+            MSG_LINE_BREAK_MUST_BE_ONE_LESS_TO_TOTAL,
+
+            MSG_CANT_HAVE_LINEBREAK_IN_NONINCLUDED_FLD,
+
+            MSG_CONFIG_FILE_UPDATED_SUCCESSFULLY,
+
+            MSG_START_POS_SHOULD_BE_GREATER_THAN_ZERO,
+
+            MSG_END_POS_SHOULD_BE_GREATER_THAN_ZERO,
+
+            MSG_FIELD_DESC_CANT_BE_BLANK,
+
+            MSG_ATLEAST_ONE_FIELD_MUST_BE_INCLD,
+
+            MSG_FIELD_DESC_CANNOT_START_WITH_NUMBER,
+
+            MSG_FILLER_VALUE_INVALID,
+
+            MSG_APP_TYPE_CANNOT_START_WITH_NUMBER,
+
+            MSG_APP_TYPE_CANNOT_BE_BLANK,
+
+            MSG_CANT_ENTER_CONS_ADJ_WITHOUT_CONS,
+
+            MSG_WORKORDER_CREATED,
+
+            MSG_WORKORDERTASK_ALREADY_EXISTS,
+
+            MSG_REFUND_AMT_CANT_EXCEED_CREDIT_BAL,
+
+            MSG_ANOTHER_ADD_FORM_ALREADY_OPEN,
+
+            MSG_CASS_IMP_FAILED,
+
+            MSG_CONFIRM_ASSOC_COMPANY_DELETE,
+
+            MSG_ATLEAST_ONE_BILLTYPE_SHOULD_BE_SELECTED,
+
+            MSG_CUSTOMER_DOESNT_HAVE_UTILITIES,
+
+            MSG_SELECT_FILE_FORMAT,
+
+            MSG_MAX_VALUE_OF_SIZE,
+
+            MSG_MAX_VALUE_OF_START_POSN,
+
+            MSG_MAX_VALUE_OF_END_POSN,
+
+            MSG_NO_GL_ACCOUNTS_FOUND,
+
+            MSG_NO_DATA_TO_IMPORT,
+
+            MSG_SELECT_GL_LAYOUT,
+
+            MSG_CONFIRM_USER_DELETE,
+
+            MSG_USER_ASSOCIATED,
+
+            MSG_DATE_NOT_IN_POSTING_RANGE,
+
+            MSG_CREDIT_CARD_AUTHORIZATION_FAILED,
+
+            MSG_LOC_NOT_ASSOCIATED_WITH_CUSTOMER,
+
+            MSG_CREDITCARD_PROCESSING_SUSPENDED,
+
+            MSG_LOC_DOESNOT_HAVE_UTILITIES,
+
+            MSG_DISALLOWED_PAY_METHOD,
+
+            MSG_CUST_LOC_COMBI_DOES_NOT_EXIST,
+
+            MSG_SERVICES_USE_FROM_BUDGET_SERVICE,
+
+            MSG_NSF_CODE_NOT_CREATED,
+
+            MSG_CONFIRM_PYMNT_PLAN_DELETE,
+
+            MSG_CONFIRM_ALREADY_EXPORTED_GL_TRNS,
+
+            MSG_MDIFORM_CLOSE,
+
+            MSG_NO_RECORDS_MATCH_SPECIFIED_CRITERIA,
+
+            MSG_GREATER_THAN_AND_LESS_THAN,
+
+            MSG_EDIT_RECORDS_DELETED,
+
+            MSG_CREDITCARD_FAILED,
+
+            MSG_EMAIL_ADDRESS_DOES_NOT_EXISTS,
+
+            MSG_EITHER_INITIALFIXEDAMT_OR_PERCENT,
+
+            MSG_EITHER_DISCOUNTAMT_OR_PERCENT,
+
+            MSG_EITHER_FEEAMT_OR_PERCENT,
+
+            MSG_TRANDATE_SHOULD_BE_BETWEEN,
+
+            MSG_AND,
+
+            MSG_REFUND_AMOUNT_CANNOT_BE_0,
+
+            MSG_BATCH_COULD_NOT_BE_DELETED,
+
+            MSG_CREDIT_CARD_NOT_PRESENT,
+
+            MSG_NO_RECORDS_FOUND_FOR_THIS_ROUTE,
+
+            MSG_OPEN_WORKORDER_ASSOCIATED_WITH_THIS_METER_DO_YOU_WISH_TO_DELETE_IT,
+
+            MSG_CURRENT_METER_READ_CANNOT_EXCEED_NO_OF_DIALS,
+
+            MSG_PRIOR_METER_READ_CANNOT_EXCEED_NO_OF_DIALS,
+
+            MSG_REGENERATE_THE_BILL,
+
+            MSG_DELETING_ALL_TASKS_ASSOCIATED_WITH_THE_WORKORDER,
+
+            MSG_CREATE_SELECT_PURCHASING_COMPANY,
+
+            MSG_SELECT_ATLEAST_ONE_METER_SELECTION_MODIFIER,
+
+            MSG_ZERO_BALANCE_OPEN_CREDIT,
+
+            MSG_BILLPLAN_CUSTOMER,
+
+            MSG_TIER_CHANGED,
+
+            MSG_APERTURE_CHANGED,
+
+            MSG_MFI_CHANGED,
+
+            MSG_MINADVANCETRANSACTION_NOT_LESS_THAN_TRANSACTION_DATE,
+
+            MSG_STATEMENTDUEDATE_NOT_LESS_THAN_TRANSACTION_DATE,
+
+            MSG_METER_READINGS_EXPORTED,
+
+            MSG_TRANSACTION_DATE_NOT_LESS_THAN_PAYMENT_DATE,
+
+            MSG_ADJ_TRANSACTION_DATE_NOT_LESS_THAN_TRANSACTION_DATE,
+
+            MSG_ACH_SUCCESSFULLY_EXPORTED,
+
+            MSG_ACH_NO_RECORDS_TO_EXPORT,
+
+            MSG_SAVE_BEFORE_PROCED,
+
+            MSG_CUSTLOC_CANNOT_BE_EMPTY,
+
+            MSG_SELECT_CONSUMPTION_RATE,
+
+            MSG_CREATE_CUTOMERLOC_UTILITY,
+
+            MSG_SAVE_METER_BEFORE_PROCEED,
+
+            MSG_SAVE_BACKFLOW_BEFORE_PROCEED,
+
+            MSG_CUSTOMER_NOT_BILLGROUP,
+
+            MSG_SELECT_CUSTOMERS_TO_INCLUDE,
+
+            MSG_PROCESS_DRAFT_TO_REVIEW_ACHFILE,
+
+            MSG_ADD_ATLEAST_ONE_MISCFEE,
+
+            MSG_COMPANY_CHANGE_CONFIRM,
+
+            MSG_RECORD_POSTED_OR_DELETED_ANOTHER_USER,
+
+            MSG_TODATE_CANNOT_LESS_THAN_FROMDATE,
+
+            MSG_METERSIZE_UNIQUE,
+
+            MSG_MFIUNIQUE_ITEM,
+
+            MSG_PIDUPLICATE_FOUND,
+
+            MSG_SELECT_RECORDS_TO_IMPORT,
+
+            MSG_SELECT_ATLEAST_ONE_ROUTE,
+
+            MSG_SELECT_ATLEAST_ONE_CYCLE,
+
+            MSG_DUEDATE_LESS_THAN_FINALDATE,
+
+            MSG_MODIFY_POSTED_RECORDS,
+
+            MSG_SELECT_FINALBILL_OPTION,
+
+            MSG_WORKORDER_COMPLETED_OR_DELETED_ANOTHER_USER,
+
+            MSG_ERROR_CERITIFICATION_ADDRESS,
+
+            MSG_ADD_CERT_FAILED,
+
+            MSG_FETCH_ADDRESS,
+
+            MSG_WAIT_ADDRESS,
+
+            MSG_CERT_ADDRESS,
+
+            MSG_CERT_ADDRESS_OVER,
+
+            MSG_ISSUE_DATETIME_GREATERTHAN_OR_EQUAL_TO_PROCESS_DATETIME,
+
+            MSG_COMPLETE_DATETIME_GREATERTHAN_OR_EQUAL_TO_ISSUE_DATETIME,
+
+            /// <summary>
+            /// Pinned at 409. The following implicit codes run 410, 411, and so on.
+            /// </summary>
+            MSG_TOTAL_DOLLARS_SHOULD_BE_GREATER_THAN_ZERO = 409,
+
+            MSG_NO_MISCFEE_FOR_SERVICES_PRESENT_FOR_THIS_CUSTOMER_LOCATION,
+
+            MSG_NO_EXPORTFILE_CONFIGURED,
+
+            MSG_NO_IMPORTFILE_CONFIGURED,
+
+            MSG_NO_IMPORTFILEDIR_CONFIGURED,
+
+            MSG_ADDRESS_EXPORTED,
+
+            MSG_OLDPWD_WRONG,
+
+            MSG_STATEMENTDUEDATE_CANNOT_LESSTHAN_EQUAL_TO_TRANSACTIONDATE,
+
+            MSG_METERREADINGS_IMPORTED,
+
+            MSG_STATEMENTDUEDATE_CANNOT_LESSTHAN_STATEMENTDATE,
+
+            MSG_SELECT_METERED_SERVICE,
+
+            MSG_PAYMENTPLAN_TOOLTIP_TEXT,
+
+            MSG_SERVICES_NOT_EXISTS_AT_LOCATION,
+
+            /// <summary>
+            /// Pinned at 424, so MSG_PREVIEW_POSTING_REPORT is 425.
+            /// </summary>
+            MSG_CLEAR_THIS_FORM = 424,
+
+            MSG_PREVIEW_POSTING_REPORT,
+
+            MSG_CONTINUE_POSTING,
+
+            MSG_SELECT_DEPENDENT_SERVICE,
+
+            MSG_CLOSE_BATCH_CONFIRM,
+
+            MSG_SELECT_ONE_WORKORDER,
+
+            MSG_ALPHANUMERIC_WITH_UNDERSCORE_SPACE,
+
+            MSG_LOCKBOX_IMP_FAIL,
+
+            /// <summary>
+            /// Pinned at 433, so MSG_COMPANY_POSTING_INITIALDATE_VALUE is 434.
+            /// </summary>
+            MSG_INVALID_CARD_DETAILS = 433,
+
+            MSG_COMPANY_POSTING_INITIALDATE_VALUE,
+
+            MSG_NO_TEMPLATES_AVAILABLE,
+
+            MSG_UNIQUE_CONDITION,
+
+            MSG_CHANGEDOUT,
+
+            MSG_EITHER,
+
+            MSG_RATE_NOT_MFI,
+
+            MSG_TEMPLATE_CANNOT_BE_APPLIED,
+
+            MSG_SERVICE_CHANGE,
+
+            MSG_SAVE_DEV_BEFORE_PROCED,
+
+            MSG_VIEW_ADDED_CUST_INFO,
+
+            MSG_SAVE_MAS_BEFORE_PROCED,
+
+            MSG_NO_UTIL_SELECTED,
+
+            MSG_SELECT_UTILITY_SAVE,
+
+            MSG_BILLS_EXPORTED,
+
+            MSG_PREVIEW_BEFORE_IMPORT,
+
+            MSG_CONTINUE_IMPORT,
+
+            SELECT_FOUR_SERVICE,
+
+            MTRD_FROM_SELECTED,
+
+            MTRD_TWO_MTRD_SERVICE,
+
+            MSG_DELIQUENCY_DATA_EXPORTED,
+
+            MSG_NO_RECORDS_TO_EXPORTED,
+
+            MSG_DO_YOU_WANT_TO_CHANGE_INVENTORY_MASTER,
+
+            MSG_DRAFT_INFO_EXISTS,
+
+            MSG_APPLY_DRAFT_INFO_CHANGE_TO_ALL,
+
+            MSG_UNIQUE_DRAFT,
+
+            MSG_ACH_PAYMENT_PROCESSED,
+
+            MSG_APPLICATION_FATAL_ERROR,
+
+            MSG_APPLICATION_NOT_LICENSED,
+
+            MSG_APPLICATION_LICENSE_EXPIRED,
+
+            MSG_SELECT_MOVE_SWAP,
+
+            MSG_SELECT_NEW_LOCATION,
+
+            MSG_APPLICATION_SERVER_ERROR,
+
+            MSG_APPLICATION_UNKNOWN_ERROR,
+
+            MSG_LOCATION_LICENSE_LIMIT,
+
+            MSG_COMPANY_OPTION_CHANGED,
+
+            MailFailed,
+
+            MSG_CONVFEE_FAILED,
+
+            MSG_SYSTEMREPORT_DELETE,
+
+            MSG_SYSTEMCATEGORY_DELETE,
+
+            MSG_SELECT_USER,
+
+            /// <summary>
+            /// Pinned at 475, so MSG_TEMPERATURE_RANGE is 476.
+            /// </summary>
+            MSG_INVALID_TEMPERATURE = 475,
+
+            MSG_TEMPERATURE_RANGE,
+
+            MSG_TEMPERATURE_MAXMIN,
+
+            MSG_UNIQUE_TIERNOEFFDATE,
+
+            MSG_CYCLEBILLPERIOD_CHANGE,
+
+            MSG_RATECODE_CHANGE,
+
+            MSG_REPORT_MISSING,
+
+            MSG_CONFIRM_STATEMENT,
+
+            MSG_CONFIRM_RECURRING_PAY,
+
+            MSG_EXPIRATIONDATE_CANNOT_LESS_THAN_DATECREATED,
+
+            MSG_PRINT_POSTING_TOTALS_NOW,
+
+            /// <summary>
+            /// Pinned at 488, so MSG_MINDAYS_CANNOT_GREATER_THAN_AVGDAYS is 489.
+            /// </summary>
+            MSG_MAXDAYS_CANNOT_LESS_THAN_AVGDAYS = 488,
+
+            MSG_MINDAYS_CANNOT_GREATER_THAN_AVGDAYS,
+
+            MSG_CLEAR_CHILD_FORMS,
+
+            MSG_CONVFEE_CANNOT_GREATER_THAN_MAXAMOUNT,
+
+            MSG_CUSTOMER_WILL_BE_ADDED_AS_CURRENT_CUSTOMER,
+
+            MSG_CUSTOMER_MOVEIN,
+
+            /// <summary>
+            /// Pinned at 4931, so the three members after it are 4932, 4933 and 4934.
+            /// MSG_RESETCUSTOMERTEMP_LOGIN then sets the count back to 495.
+            /// </summary>
+            MSG_CUSTOMER_MOVEIN_WAITINGMIX = 4931,
+
+            MSG_CUSTOMER_MOVEIN_CANCOMPLETE,
+
+            MSG_CUSTOMER_MOVEIN_FINALUTILITY,
+
+            MSG_CUSTOMER_MOVEIN_REVIEWPROMPT,
+
+            /// <summary>
+            /// Restarts the count at 495, with MSG_RESETCUSTOMER_LOGIN at 496 and
+            /// MSG_RESETCUSTOMERAPPEND_LOGIN at 497.
+            /// </summary>
+            MSG_RESETCUSTOMERTEMP_LOGIN = 495,
+
+            MSG_RESETCUSTOMER_LOGIN,
+
+            MSG_RESETCUSTOMERAPPEND_LOGIN,
+
+            /// <summary>
+            /// Pinned at 499, so MSG_SELECT_CURRENT_CUSTOMER is 500.
+            /// </summary>
+            MSG_PLACE_CHECKS_INTHE_PRINTER = 499,
+
+            MSG_SELECT_CURRENT_CUSTOMER,
+
+            MSG_ORIGINAL_CHECK_SHALL_BE_VOIDED,
+
+            MSG_SELECT_ATLEAST_ONE_REFUND_RECORD,
+
+            MSG_ENDING_CHECKNO_MUST_BE_GREATER_THAN_OREQUAL_STARTING_CHECKNO,
+
+            MSG_DO_YOU_WANT_TO_VOID_THE_SELECTED_CHECK,
+
+            MSG_CHECKNO_DOESNOT_EXIST,
+
+            MSG_NO_REFUNDS_FOUND,
+
+            MSG_NO_ACTIVE_UTILITY_TO_FINAL,
+
+            MSG_UNPOSTED_TRAN_EXISTS,
+
+            MSG_RECALCULATE_BILL,
+
+            MSG_PROCESS_MASS_UPDATE_SERVICE_STATUS,
+
+            MSG_EMAIL_APPLICATION_DID_NOT_START,
+
+            MSG_APPLICATION_DID_NOT_START,
+
+            MSG_CALENDAR_FOLDER_ERROR,
+
+            MSG_TASK_FOLDER_ERROR,
+
+            MSG_CONVERT_SOC_TO_OC,
+
+            MSG_SELECT_ATLEAST_ONE_SOC,
+
+            MSG_NO_PRINTER_INSTALLED,
+
+            MSG_DEPSOITAMOUNT_ZERO,
+
+            MSG_INSTALLMENT_ATLEAST_ONE,
+
+            MSG_DATE_WITHIN_CURRENT_POSTING_DATE,
+
+            MSG_DEPOSITNO_EMPTY,
+
+            MSG_ATLEAST_ONE_UTILITY_SELECT,
+
+            MSG_ATLEAST_ONE_TRANSACTION_INCLUDE,
+
+            MSG_PROCESS_CANNOT_ACCESS,
+
+            MSG_DUPLICATE_EFFECTIVE_DATE,
+
+            MSG_USAGEFACTOR_VALUE,
+
+            MSG_USAGEFACTOR_DELETE,
+
+            /// <summary>
+            /// Pinned at 90017, the same number as ServerExceptionName.InsufficientData. The next
+            /// member sets the count back down to 528.
+            /// </summary>
+            MSG_INSUFFICIENTDATA = 90017,
+
+            /// <summary>
+            /// Restarts the count at 528. MSG_LOCATIONNO_DIFFERENT_THAN_ORIGINAL_LOCATIONNO is 529,
+            /// and so on.
+            /// </summary>
+            MSG_CONFIRM_TRANSFER_AMOUNT = 528,
+
+            MSG_LOCATIONNO_DIFFERENT_THAN_ORIGINAL_LOCATIONNO,
+
+            MSG_SELECT_TRANSFER_TO_SERVICE,
+
+            MSG_TEMP_PWD_CANT_MAIL,
+
+            MSG_NO_REC_ILGAS,
+
+            MSG_SELECT_ATLEAST_ONE_SERVICE_TRANSFER_BALANCE,
+
+            MSG_LOCATION_NOT_ASSOCIATED_WITH_CUSTOMER,
+
+            MSG_CUSTOMER_DOES_NOT_HAVE_UTILITY,
+
+            MSG_SELECT_SERVICE,
+
+            MSG_CUSTOMER_BILL_GROUP_CUSTOMER_WITHOUT_ANY_UTILITY,
+
+            MSG_NEW_CUSTOMER_CURRENT_OR_WAITING,
+
+            MSG_TRANSFER_BALANCE_GREATER_THAN_0,
+
+            MSG_NEW_LOCATION_CREATED_DETAILS,
+
+            MSG_SELECT_FILE_PATH,
+
+            MSG_SELECT_ATLEAST_ONE_PROPERTY,
+
+            MSG_PROPERTYTRANSACTIONS_SUCCESSFULLY_EXPORTED,
+
+            MSG_NO_BALANCE_TO_TRANSFER,
+
+            MSG_CONFIRM_TRANSFER_BALANCE,
+
+            MSG_NO_BAD_DEBT,
+
+            MSG_SAVE_LOCATION_BEFORE_TEMPLATE,
+
+            MSG_CONFIRM_COPY_CURRENT_READS,
+
+            MSG_READENDDATE_CANNOT_LESSTHAN_TRANSACTIONDATE,
+
+            MSG_CONTINUE_STATEMENT_GENERATION,
+
+            REPORT_SP_NOT_FOUND,
+
+            MSG_DUEDATE_LESS_THAN_TRANSACTIONDATE,
+
+            MSG_IS_PRIMARY_METER,
+
+            MSG_FINALDATE_CANNOTBE_GREATER_THAN_TRANSACTIONDATE,
+
+            MSG_FINALBILLDATE_CANNOTBE_GREATER_THAN_TRANSACTIONDATE,
+
+            MSG_TRANSACTIONDATE_CANNOTBE_GREATER_THAN_CURRENTDATE,
+
+            MSG_TRANSACTIONDATE_NOT_LESS_THAN_WRITEOFFDATE,
+
+            MODELNO_MANUFACTURER_DUPLICATE,
+
+            DATE_NOT_LESS_THAN_SYSDATE,
+
+            MSG_ACCOUNTNO_SHOULDBE_NONZERO,
+
+            MSG_LOCATIONNO_SHOULDBE_NONZERO,
+
+            MSG_MOVE_TO_SERVICE_MISMATCH,
+
+            /// <summary>
+            /// Pinned at 600, so MSG_PRINTSLIPVALIDATION_AGAIN is 601. The next member moves the
+            /// count back to 563.
+            /// </summary>
+            MSG_PRINTSLIPVALIDATION_NOT_SETUP = 600,
+
+            MSG_PRINTSLIPVALIDATION_AGAIN,
+
+            /// <summary>
+            /// Restarts the count at 563, so MSG_PROBLEM_WITH_DATA is 564.
+            /// </summary>
+            MSG_CONV_FEE_INVALID_FORMAT = 563,
+
+            MSG_PROBLEM_WITH_DATA,
+
+            MSG_DATA_EXCHANGE_ERR,
+
+            MSG_DATA_EXCHANGE_SUCCESS,
+
+            MSG_ADJUSTMENT_REASON_CODES_REQUIRED,
+
+            MSG_SELECT_METER_SIZE,
+
+            MSG_SELECT_ASSEMBLY_TYPE,
+
+            /// <summary>
+            /// Pinned at 571, so MSG_ATLEAST_ONE_CLASS_INCLUDE is 572.
+            /// </summary>
+            MSG_INACTIVE_DELETE = 571,
+
+            MSG_ATLEAST_ONE_CLASS_INCLUDE,
+
+            MSG_ATLEAST_ONE_BALANCETYPE_SHOULD_BE_SELECTED,
+
+            MSG_ASOF_DATE_BEFORE_BEGIN_DATE,
+
+            MSG_ATLEAST_ONE_AGINGPERIOD_MUST_BE_INCLD,
+
+            MSG_PERIOD_MIN_MAX_MUST_BE_DIFFERENT,
+
+            MSG_PERIOD_MAX_MUST_BE_GT_MIN,
+
+            /// <summary>
+            /// Pinned at 579, so MSG_STATEMENTDUEDATE_NOT_LESS_THAN_STATEMENTDATE is 580.
+            /// </summary>
+            MSG_DATA_OUT_OF_DATE = 579,
+
+            MSG_STATEMENTDUEDATE_NOT_LESS_THAN_STATEMENTDATE,
+
+            MSG_CONSECUTIVE_NO_REQUIRED,
+
+            MSG_CONSECUTIVE_NO_REQUIRES_INT,
+
+            MSG_CONSECUTIVE_NO_GREATER_THAN_ZERO,
+
+            /// <summary>
+            /// Pinned at 588. The member after it is pinned at 90588, and the count then returns to
+            /// 589.
+            /// </summary>
+            MSG_SAVE_NEW_STOCK_CERTIFICATE_WARNING = 588,
+            MSG_ADD_ANOTHER_STOCK_CERTIFICATE_WARNING = 90588,
+
+            /// <summary>
+            /// Restarts the count at 589, so MSG_NEW_CERTIFICATE_NO_REQUIRED is 590.
+            /// </summary>
+            MSG_REASSIGN_LOCATION_REQUIRED = 589,
+
+            MSG_NEW_CERTIFICATE_NO_REQUIRED,
+
+            /// <summary>
+            /// Pinned at 602, so MSG_MAKING_MOVED_METER_PRIMARY is 603 and
+            /// MSG_FINAL_BILL_POSTED_ELSEWHERE is 604.
+            /// </summary>
+            MSG_UNPOSTEDFINALBILL_EXISTS = 602,
+
+            MSG_MAKING_MOVED_METER_PRIMARY,
+
+            MSG_FINAL_BILL_POSTED_ELSEWHERE,
+
+            /// <summary>
+            /// Pinned at 610. The implicit codes after it count up from 611.
+            /// </summary>
+            MSG_WORK_ORDER_CODE_NOT_SELECTED = 610,
+
+            MSG_WORK_ORDER_EXPORT_CREATE_SUCCESS,
+
+            MSG_WORK_ORDER_EXPORT_NO_FILE,
+
+            MSG_WORK_ORDER_IMPORT_PROCESSED_SUCCESS,
+
+            MSG_WORK_ORDER_IMPORT_NO_RECORDS_PROCESSED,
+
+            MSG_WORK_ORDER_FILE_EXISTS_DELETE_PROMPT,
+
+            MSG_WORK_ORDER_ENTER_SELECT_DIFFERENT_FILE,
+
+            MSG_NO_OF_SUCCESSFULL_READS,
+
+            MSG_ALL_SUCCESSFULL_READS,
+
+            MSG_PULL_BILL_GROUP_CUSTOMER_PAYMENT,
+
+            MSG_FAILED_TO_GET_SERVICE_BALANCE,
+
+            MSG_CASS_ADDRESS_CHANGE,
+
+            MSG_CASS_ADDRESS_NOT_MATCHED,
+
+            MSG_MRTK_SELECT_ADDRESS_TYPE,
+
+            MSG_MRTK_PRINT_CORRECTIONS,
+
+            MSG_MRTK_UPDATE_ADDRESS_UMSNET,
+
+            MSG_CONFIRM_MASSADDSERVICE,
+
+            MSG_POSTFAILED_GLCODE_NOT_ASSOCIATED,
+
+            MSG_ACCOUNT_NO_EXISTS,
+
+            MSG_LOCATION_NO_EXISTS,
+
+            MSG_PRIMARY_METER_REMOVED_ANOTHER_PRIMARY_SELECTED,
+
+            MSG_CREDITREVIEW_PROVIDER_NOT_CONFIGURED,
+
+            MSG_BILLGROUP_CUSTOMER_DOES_NOT_HAVE_BALANCE,
+
+            MSG_MAILING_ADDRESS_STREET_TOO_LONG,
+
+            MSG_SELECT_GLACCOUNT_STATUS,
+
+            MSG_SELECT_CODEGROUP_TYPE,
+
+            MSG_SELECT_ATLEASTONE_CODETYPE,
+
+            MSG_PROCESS_ERROR_VIEW,
+
+            MSG_NOCOMMUNITY_ASSOCIATION,
+
+            MSG_NOROUTE_ASSOCIATION,
+
+            MSG_NOCOMMUNITY_ACCESSRIGHTS,
+
+            MSG_ROUTE_CANNOT_DELETE,
+
+            MSG_NORATE_ASSOCIATION,
+
+            MSG_PROPERTY_SERVICE_CANNOT_DELETE,
+
+            MSG_ONE_NSF_ALLOWED,
+
+            MSG_ONE_COLLECTION_ALLOWED,
+
+            MSG_NODELETE_DEFAULTCOLLECTIONCODE,
+
+            /// <summary>
+            /// Pinned at 900, so MSG_MISSING_SERVICES_TASK is 901. The next member sets the count
+            /// back to 647.
+            /// </summary>
+            MSG_ATLEAST_ONE_METER = 900,
+
+            MSG_MISSING_SERVICES_TASK,
+
+            /// <summary>
+            /// Restarts the count at 647, so MSG_NOTRANSACTIONDETAIL_FOUND is 648.
+            /// </summary>
+            MSG_SELECT_ATLEAST_ONE_COMMUNITY = 647,
+
+            MSG_NOTRANSACTIONDETAIL_FOUND,
+
+            MSG_NORATE_SELECTED,
+
+            MSG_NOCODE_SELECTED,
+
+            MSG_NODELETE_RATE_SELECTED,
+
+            MSG_ATLEAST_ONE_SOT_TASK,
+
+            MSG_UNIQUE_SERVICE,
+
+            MSG_UNIQUE_SERVICE_ORDER_CODE,
+
+            MSG_ADMIN_EXISTS,
+
+            MSG_EXTERNAL_APPLICATION_LAUNCH_FAILURE,
+
+            MSG_SELECT_ATLEASTONE_RECORD,
+
+            MSG_LOCATIONINACTIVATE_WARNING,
+
+            MSG_LOCATIONINACTIVATE_SUCCESS,
+
+            MSG_LOCATIONINACTIVATE_PARTIAL_SUCCESS,
+
+            MSG_LICENSELIMIT_WARNING,
+
+            MSG_CONFIRM_PROCESS_ACTIVE_COMPANY,
+
+            MSG_SEASONAL_SETTINGS_NOT_DEFINED,
+
+            MSG_FINALBILLCUSTOMER_TASKS,
+
+            MSG_UNIQUE_CYCLEPERIOD_DESC,
+
+            MSG_AUTOGENERATE_CYCLE,
+
+            MSG_REGENERATE_CYCLEPERIOD_WARNING,
+
+            MSG_CYCLEPERIOD_WITHIN_BILLPERIOD,
+
+            MSG_CYCLEPERIOD_DELETE_NOTALLOWED,
+
+            MSG_UNIQUE_CYCLEPERIOD_CODE,
+
+            MSG_CYCLEPERIOD_EDIT_NOTALLOWED,
+
+            MSG_CYCLEPERIOD_SELECT_BILLPERIOD,
+
+            MSG_GENERATE_CYCLEPERIOD_OUTOF_RANGE,
+
+            MSG_GENERATE_CYCLEPERIOD_ISEMPTY,
+
+            /// <summary>
+            /// Pinned at 675. MSG_MANUFACTURER_VALUE_EXISTS is pinned separately at 682.
+            /// </summary>
+            MSG_CONFIGURATION_WILL_BE_SAVED = 675,
+
+            /// <summary>
+            /// Restarts the count at 682, so MSG_CUSTOMER_MANDATORY_UDC is 683.
+            /// </summary>
+            MSG_MANUFACTURER_VALUE_EXISTS = 682,
+
+            MSG_CUSTOMER_MANDATORY_UDC,
+
+            MSG_CUSTOMER_MANDATORY_UDC_CANNOT_DELETE,
+
+            MSG_LOCATION_MANDATORY_UDC,
+
+            MSG_LOCATION_MANDATORY_UDC_CANNOT_DELETE,
+
+            MSG_METER_MANDATORY_UDC,
+
+            MSG_METER_MANDATORY_UDC_CANNOT_DELETE,
+
+            /// <summary>
+            /// Pinned at 6881. MSG_MANDATORY_UDC_CANNOT_CHANGE then sets the count back to 689.
+            /// </summary>
+            MSG_METER_MANDATORY_UDC_PLEASE_ADD = 6881,
+
+            /// <summary>
+            /// Restarts the count at 689, so MSG_MANDATORY_UDC_ASSOCIATED is 690.
+            /// </summary>
+            MSG_MANDATORY_UDC_CANNOT_CHANGE = 689,
+
+            MSG_MANDATORY_UDC_ASSOCIATED,
+
+            MSG_DEVICE_WITH_MANUFACTURER_NO_EXISTS,
+
+            MSG_ATLEAST_ONE_CHARGE_CALCULATION_REQD,
+
+            MSG_UNIQUE_SERVICE_DEPENDENT_RATE_TIER_TOCHARGE,
+
+            MSG_UNIQUE_SERVICE_DEPENDENT_RATE_TIER_EFFECTIVE_FROM,
+
+            MSG_SERVICE_DEPENDENT_RATE_TIERS_CANNOT_EDIT,
+
+            MSG_CYCLEPERIOD_DOES_NOT_EXIST,
+
+            MSG_MANDATORY_UDC_VALUE,
+
+            MSG_UNABLETOOPEN_MSRSWIPEDEVICES,
+
+            MSG_NODELETE_DEFAULTUDCCODE,
+
+            MSG_UNIQUE_ARRANGEMENT_WARNING_AT_COMPANY_LEVEL,
+
+            MSG_CANNOT_DISABLE_ARRANGEMENT_WARNING_AT_COMPANY_LEVEL,
+
+            MSG_ALREADY_HAS_OPEN_ARRANGEMENT,
+
+            MSG_CUSTOMER_HAS_UNPOSTED_TRANSACTIONS,
+
+            MSG_CUSTOMER_HAS_NO_OPEN_BALANCE,
+
+            MSG_PAID_ARRANGEMENT_EXISTS,
+
+            MSG_CUSTOMER_HAS_WAITING_STATUS,
+
+            MSG_CUSTOMER_HAS_FINAL_STATUS,
+
+            /// <summary>
+            /// Pinned at 710. The next member is pinned lower, at 708.
+            /// </summary>
+            MSG_CUSTOMER_HAS_ARRANGEMENT_ONADJUSTMENT = 710,
+
+            /// <summary>
+            /// Pinned at 708, so MSG_ON_ARRANGEMENT_TRANSFER_BAL takes 709.
+            /// </summary>
+            MSG_CUSTOMER_ON_ARRANGEMENT = 708,
+
+            MSG_ON_ARRANGEMENT_TRANSFER_BAL,
+            /// <summary>
+            /// Pinned at 90120. The next member sets the count back to 711.
+            /// </summary>
+            MSG_CREDIT_IS_FROZE = 90120,
+
+            /// <summary>
+            /// Restarts the count at 711, so MSG_WC_ALLOCATIONFACTOR_EFFECTIVEDATE_EXPIRYDATE is
+            /// 712.
+            /// </summary>
+            MSG_WC_ALLOCATIONDETAIL_DATERANGE_ISSUE = 711,
+
+            MSG_WC_ALLOCATIONFACTOR_EFFECTIVEDATE_EXPIRYDATE,
+
+            MSG_REPORT_DATA_EXPORTED,
+
+            MSG_CYCLEPERIOD_OUTSIDE_BILLPERIOD_PROMPT,
+
+            MSG_DO_NOT_ACCEPT_PAYMENTS,
+
+            MSG_DELETE_ALL_CONFIRM,
+
+            /// <summary>
+            /// Pinned at 717, so MSG_EMAIL_COMMUNITY_USER_LOGIN is 718.
+            /// </summary>
+            MSG_SELECT_AT_LEAST_ONE_EXCEPTION_TYPE = 717,
+
+            MSG_EMAIL_COMMUNITY_USER_LOGIN,
+
+            MSG_OPEN_FILE_NOW,
+
+            MSG_NO_MRTK_TEMPLATES_DEFINED,
+
+            MSG_MRTK_ADDRESS_UPDATE_COMPLETE,
+
+            MSG_CASS_DPV_WARNING,
+
+            /// <summary>
+            /// Pinned at 723, so MSG_TOTAL_CHARGES_CALCULATION_INVALID is 724 and
+            /// MSG_MRTK_NO_ERRORS is 725.
+            /// </summary>
+            MSG_CUSTOM_FIELD_VALUE_INVALID = 723,
+
+            MSG_TOTAL_CHARGES_CALCULATION_INVALID,
+
+            MSG_MRTK_NO_ERRORS,
+
+            MSG_DELETE_WILL_REMOVE_ASSOCIATION = 727,
+
+            /// <summary>
+            /// Pinned at 930, so MSG_CONFIRM_RESET_PROXY_VOTES is 931 and
+            /// MSG_MUST_SELECT_STOCK_CLASS is 932.
+            /// </summary>
+            MSG_MINSHAREAMOUNT_LESSTHAN_MAXSHAREAMOUNT = 930,
+
+            MSG_CONFIRM_RESET_PROXY_VOTES,
+
+            MSG_MUST_SELECT_STOCK_CLASS,
+
+            MSG_DEPOSITNO_REGENERATION_WARNING = 800,
+
+            MSG_VERIFY_AMS = 2500,
+
+            MSG_VERIFY_CHANGED_ACCOUNTS,
+
+            /// <summary>
+            /// Pinned at 2100. The next member is pinned at 1099, and the count resumes at 2101
+            /// after that.
+            /// </summary>
+            MSG_UNSAVED_CHANGES_IN_FORM = 2100,
+            MSG_UNSAVED_CHANGES_ASK_TO_CONT = 1099,
+
+            /// <summary>
+            /// Restarts the count at 2101. The members after it follow as 2102, 2103, and so on.
+            /// </summary>
+            MSG_PULL_BILL_GROUP_CUSTOMER_PAYMENT_FORMAT = 2101,
+
+            MSG_INVALID_SERVICE_BALANCE_APPLICATION,
+
+            MSG_DELETE_CONFIRM_FORMAT,
+
+            MSG_SELECTED_BATCH_NOT_CASH_NOR_CHECKS,
+
+            MSG_SELECTED_BATCH_NOT_CHECKS,
+
+            MSG_SELECTED_BATCH_NO_PAY_METHODS,
+
+            MSG_INVALID_DIRECTORY_NAME,
+
+            MSG_INVALID_FILE_NAME,
+
+            MSG_PROCESSED_ONE_RECORD,
+
+            MSG_PROCESSED_RECORDS,
+
+            MSG_PROCESS_FINISHED,
+
+            MSG_FILE_CONTENTS_EMPTY,
+
+            MSG_RESET_PRENOTIFICATION_FINISHED,
+
+            MSG_RESETTING_PRENOTIFICATION,
+
+            MSG_IO_FILE_ERROR_FORMAT,
+
+            MSG_CHOOSE_DIFFERENT_FILE_LOCATION,
+
+            MSG_BILLGROUP_CANNOT_BE_EMPTY,
+
+            MSG_VALIDATECHECKRESULT_ERROR,
+
+            MSG_VALIDATECHECKRESULT_NOTENABLED,
+
+            MSG_VALIDATECHECKRESULT_EMPTYPAYMENT,
+
+            MSG_SELECTED_BATCH_NOT_CREDIT_CARD,
+
+            MSG_SELECTED_BATCH_NOT_DRAFTS,
+
+            /// <summary>
+            /// Pinned at 2601, so MSG_SAVE_LOCATION_BEFORE_SAVE_TEMPLATE is 2602.
+            /// </summary>
+            MSG_ENTER_LOCATION_DETAILS_OF_TEMPLATE_BEFORE_SAVE = 2601,
+
+            MSG_SAVE_LOCATION_BEFORE_SAVE_TEMPLATE,
+
+            /// <summary>
+            /// The payment gateway codes count up from 3100: INCOMPLETE is 3101,
+            /// AUTHORIZATIONFAILURE is 3102, and so on.
+            /// </summary>
+            MSG_PAYMENTGATEWAYRESULT_DECLINED = 3100,
+
+            MSG_PAYMENTGATEWAYRESULT_INCOMPLETE,
+
+            MSG_PAYMENTGATEWAYRESULT_AUTHORIZATIONFAILURE,
+
+            MSG_PAYMENTGATEWAYRESULT_USERCANCELED,
+
+            MSG_PAYMENTGATEWAY_CANCEL_CONFIRM,
+
+            MSG_INVALIDHTTPSFORMAT,
+
+            MSG_RELAYSERVER_CANNOTCONNECT,
+
+            MSG_RELAYSERVER_CLEARCLIENTCREDENTIALS,
+
+            MSG_PAYMENTTOKEN_DELETETOKENFIRST,
+
+            MSG_CUSTOMERPAYMENTGATEWAY_UNDEFINED,
+
+            MSG_CUSTOMERPAYMENTGATEWAY_UNSUPPORTED,
+
+            MSG_ADD_SERVICES,
+
+            /// <summary>
+            /// Pinned at 3500, so MSG_OPEN_IN_EXISTING_CONTROL_PANEL is 3501.
+            /// </summary>
+            MSG_UNSAVED_CHANGES_OPEN_NEW_CONTROL_PANEL = 3500,
+
+            MSG_OPEN_IN_EXISTING_CONTROL_PANEL,
+
+            MSG_DELETE_CONFIRM_REMOVE_ASSOC = 3816,
+
+            /// <summary>
+            /// Pinned at 3992, so MSG_SPECIAL_CONDITION_DESCRIPTION_DUPLICATE is 3993.
+            /// </summary>
+            MSG_SPECIAL_CONDITION_CODE_DUPLICATE = 3992,
+
+            MSG_SPECIAL_CONDITION_DESCRIPTION_DUPLICATE,
+
+            /// <summary>
+            /// The stock class codes run 3203 to 3206.
+            /// </summary>
+            MSG_STOCK_CLASS_CODE_REQUIRED = 3203,
+
+            MSG_STOCK_CLASS_CODE_LENGTH_EXCEEDED,
+
+            MSG_STOCK_CLASS_DESC_REQUIRED,
+
+            MSG_STOCK_CLASS_DESC_LENGTH_EXCEEDED,
+
+            MSG_MUST_SELECT_WORK_ORDER = 3900,
+
+            /// <summary>
+            /// The codes from here count up from 4000, ending with
+            /// MSG_MUST_SPECIFY_X_IN_ORDER_TO_SPECIFY_Y at 4007.
+            /// </summary>
+            MSG_SYNTEL_WEB_SERVICE_CONNECT_FAIL = 4000,
+
+            MSG_SYNTEL_ACCOUNT_NOT_CONFIGURED,
+
+            MSG_SYNTEL_NOT_AUTHORIZED,
+
+            MSG_TRANSFER_PAYMENT_GREATER_THAN_0,
+
+            MSG_CONFIRM_TRANSFER_PAYMENT,
+
+            MSG_FROM_DATE_EARLIER_THAN_TO_DATE,
+
+            MSG_GENERAL_EXPORT_SUCCESS,
+
+            MSG_MUST_SPECIFY_X_IN_ORDER_TO_SPECIFY_Y,
+
+            MSG_CANCEL_MOVE_IN = 3820,
+
+            /// <summary>
+            /// Pinned at 777, between members pinned at 3820 and 3821.
+            /// </summary>
+            MSG_SELECT_ATLEAST_ONE_READ_TYPE_SELECTION_MODIFIER = 777,
+
+            MSG_MUST_BE_GREATER_THAN_ONE = 3821,
+
+            /// <summary>
+            /// Pinned at 4008. The implicit members after it run VoidTransactions 4009 through
+            /// ChangeReadTypeConfirmationMessage 4018.
+            /// </summary>
+            MSG_MUST_SELECT_UTILITY_STATUS = 4008,
+            VoidTransactions,
+            MSG_IMPORT_CONFIRM_FORMAT,
+            MSG_SELECTED_BATCH_DATE_NOT_IN_POSTING_RANGE,
+            MSG_LOCATION_IS_INACTIVE,
+
+            MSG_SELECT_AT_LEAST_ONE_RATE_USAGE_MEASUREMENT_TYPE,
+
+            MSG_SELECT_RATE_SERVICE_BEFORE_ADVANCED_TIER_OPTIONS,
+
+            CreditReviewProviderNotConfigured,
+            CreditReviewProviderCannotExport,
+            InactiveRegisterUtilizationMessage,
+            ChangeReadTypeConfirmationMessage,
+
+            /// <summary>
+            /// Pinned at 4021, so MSG_QUICKCUSTOMERUTILMOVEIN_WITHERRORS is 4022.
+            /// </summary>
+            MSG_QUICKCUSTOMERUTILMOVEIN_BASE = 4021,
+            MSG_QUICKCUSTOMERUTILMOVEIN_WITHERRORS,
+
+
+            /// <summary>
+            /// The unbilled usage codes are 8000, 8001 and 8002.
+            /// </summary>
+            MSG_DELETE_UNBILLED_USAGE = 8000,
+
+            MSG_DELETE_UNBILLED_USAGE_SUCCESS,
+
+            MSG_DELETEALL_UNBILLED_USAGE,
+
+            /// <summary>
+            /// Runs 9000 to 9002. MSG_USAEPAY_TOKENIZATION_WARNING then jumps to 736, and
+            /// MSG_DELETE_PERMISSIONS resumes the count at 9003.
+            /// </summary>
+            MSG_MAX_VALUE_MISC_FEE_DETAILS = 9000,
+
+            MSG_ISPOSITIVE,
+
+            MSG_MAX_TOTAL_MISC_FEE_DETAILS,
+
+            MSG_USAEPAY_TOKENIZATION_WARNING = 736,
+
+            /// <summary>
+            /// Restarts the count at 9003. The members after it run up to MSG_NO_RECORDS at 9009.
+            /// </summary>
+            MSG_DELETE_PERMISSIONS = 9003,
+
+            MSG_UNPOSTED_PAYMENTS_WITH_INTEREST,
+
+            MSG_CLEAR_ALL_UNBILLED_WARNING,
+
+            MSG_CHECKBOX_CLEAR_ALL_UNBILLED_WARNING,
+
+            MSG_NOTHING_TO_POST,
+
+            MSG_UNABLE_TO_LAUNCH_CITYWORKS,
+
+            MSG_NO_RECORDS,
+            /// <summary>
+            /// Pinned at 90018, the same number as ServerExceptionName.MeterModelExistsInMeter.
+            /// </summary>
+            MSG_FIPS_PAYMENT_PROVIDER_EXCEPTION = 90018,
+
+            /// <summary>
+            /// Counts up from 90020, so MSG_NO_MAIL_SERVER_CONFIG is 90024.
+            /// </summary>
+            MSG_MUST_SELECT_CUSTOMERS_TO_INCLUDE = 90020,
+
+            MSG_MUST_INCLUDE_SUBJECT,
+
+            MSG_MUST_INCLUDE_EMAIL_BODY,
+            MSG_EDIT_NO_MAIL_SERVER_CONFIG ,
+            MSG_NO_MAIL_SERVER_CONFIG,
+
+            /// <summary>
+            /// Pinned at 90030, so MSG_FAILED_AMS_SELECTION is 90031 and MSG_AMS_PROCESS_ERRORS is
+            /// 90032.
+            /// </summary>
+            MSG_USER_LICENSE_LIMIT = 90030,
+
+            MSG_FAILED_AMS_SELECTION,
+
+            MSG_AMS_PROCESS_ERRORS,
+
+            MSG_DUPLICATE_AMR_IMPORT = 90034,
+
+            MSG_AMS_SCHEDULED_BROADCAST_DATE_IN_PAST = 90050,
+
+            /// <summary>
+            /// Pinned at 999999, far outside the ranges used by the other codes.
+            /// </summary>
+            MSG_SCHEDULED_BROADCAST_SUCCESSFUL = 999999,
+
+            MSG_MAX_TOTAL_INSTALL_AMOUNT = 9011,
+            MSG_MUST_SELECT_COMM_TYPE = 4500,
+            MSG_REJECT_PAYMENT_REV_ON_DEP_REFUNDS = 90074,
+
+            /// <summary>
+            /// Pinned at 90089. The four members after it are 90090 to 90093.
+            /// </summary>
+            MSG_CONFIRM_TOGGLE_WEB_ACCOUNT_CREATION = 90089,
+            /// <summary>IsAllowed status has been changed successfully!</summary>
+            MSG_TOGGLE_WEB_ACCOUNT_CREATION_SUCCESS,
+            /// <summary>Failed to toggle IsAllowed status.</summary>
+            MSG_TOGGLE_WEB_ACCOUNT_CREATION_FAIL,
+            /// <summary>Web Account Creation is disabled. Please enable it to toggle IsAllowed status!</summary>
+            MSG_DISABLE_WEB_ACCOUNT_CREATION,
+            /// <summary>Web Account Creation setting is set to disable. Do you want to enable it now to toggle IsAllowed status?</summary>
+            MSG_ENABLE_WEB_ACCOUNT_CREATION,
+
+            /// <summary>
+            /// Pinned at 90094. The members after it run 90095 to 90097, up to the explicit 90098.
+            /// </summary>
+            MSG_AUTOPAY_DEFERRED_CHARGE_SELECTION = 90094,
+
+            MSG_SSNORDLNO_DETAILS_EXISTS,
+
+            MSG_ENTER_VALID_EMAIL_ADDRESS,
+
+            MSG_ENTER_REQUIRED_FORM_DETAILS,
+
+            /// <summary>
+            /// Pinned at 90098, so MSG_NON_PRIMARY_CUSTOMER_NSF_FEE is 90099.
+            /// </summary>
+            MSG_INSUFFICIENTPERMISSIONS = 90098,
+
+            MSG_NON_PRIMARY_CUSTOMER_NSF_FEE,
+
+            MSG_INVALID_TRAN_BALANCE_APPLICATION = 90115,
+
+            MSG_NO_MANUAL_DEPOSIT_OVERPAY = 90116,
+
+            MSG_N_UDCS_ADDED_FAILED = 90122,
+            MSG_SSNORDLNO_DETAILS_ACP_EXISTS = 90195,
+
+            /// <summary>
+            /// From here on, each code is pinned one by one in the 1000000 range. The numbers
+            /// skipped here are used by ClientMessageName, for example 1000017.
+            /// </summary>
+            MSG_DISK_TEMPLATE_UNAVAILABLE = 1000000,
+
+            MSG_FAILED_TO_PARSE_TEMPLATE = 1000001,
+
+            MSG_FAILED_TO_EMBED_IMAGE = 1000002,
+
+            MSG_SELECT_IMAGE_TO_EMBED = 1000003,
+
+            MSG_IMAGE_TYPE_FILTER = 1000004,
+
+            MSG_FAILED_DOCUMENT_TEMPLATE_CONVERSION = 1000005,
+
+            MSG_NOT_A_VALID_LINK_ADDRESS = 1000006,
+
+            MSG_NOT_A_VALID_IMAGE_URL = 1000007,
+
+            MSG_ENTER_VALID_IMAGE_URL = 1000008,
+
+            MSG_AT_LEAST_ONE_COMM_PREF_SELECTED = 1000009,
+            MSG_ACCOUNT_IN_FINAL_STATE_DO_CONTINUE = 1000011,
+            MSG_ERROR_PERSISTING_COMM_PREFS = 1000012,
+            /// <summary> Confirm before persisting email address to email preference to prevent admin from entering incorrect email address to customer communication preference.</summary>
+            MSG_NO_EMAIL_FOR_EMAIL_PREFERENCE = 1000013,
+            /// <summary> Confirm before persisting mobile phone to phone preference to prevent admin from entering incorrect mobile phone to customer communication preference.</summary>
+            MSG_NO_PHONE_FOR_PHONE_PREFERENCE = 1000014,
+            MSG_FAILED_TO_LOAD_COMMUNICATION_PREFERENCES = 1000015,
+            MSG_ADD_REVIEW_SERVICES = 1000016,
+            MSG_FAIL_QBO_DISCONNECT = 1000019,
+            MSG_UNEXPECTED_ERROR_QBO_DISCONNECT = 1000020,
+            MSG_CONNECT_QBO_SUCCESSFUL = 1000021,
+            MSG_PROMPT_ALLOW_QBO_CONNECT = 1000022,
+            MSG_INFO_NORDABEX_GL = 1000023,
+            MSG_INCOMPLETE_QBO_CONFIG = 1000024,
+            /// <summary> Inform that an unexpected error was encountered during a connect attempt.</summary>
+            MSG_QBO_UNEXPECTED_CONNECT_ERROR = 1000025,
+            MSG_QBO_REQUIRES_AUTH = 1000026,
+            MSG_QBO_READONLY = 1000027,
+            MSG_QBO_SUBSCRIPTION_UNKNOWN = 1000028,
+            MSG_SEARCH_REFRESH = 1000030,
+            /// <summary> Inform that export was completed with errors. </summary>
+            MSG_SUCCESS_WITH_ERRORS_REPORT = 1000031,
+            /// <summary> Inform that export failed with details in attached error report. </summary>
+            MSG_EXPORT_FAILED_REPORT = 1000032,
+            /// <summary> Inform that export failed with no error details available. </summary>
+            MSG_EXPORT_FAILED_NO_ERRORS = 1000033,
+            /// <summary> Inform that an unexpected failure was encountered during the export process. </summary>
+            MSG_GL_EXPORT_BAD_FAIL = 1000034,
+            /// <summary> Inform that no records are available to be reported in the error report. </summary>
+            MSG_ERROR_RECORDS_NOT_FOUND = 1000035,
+            /// <summary> Confirm you want to disconnect from QBO. </summary>
+            MSG_CONFIRM_QBO_DISCONNECT = 1000036,
+            MSG_QBO_UNKNOWN_CONNECT_RESULT = 1000037,
+
+            MSG_FAILED_TO_LOAD = 1000042,
+
+            MSG_MUST_SELECT_ONE_ROUTE_LOCATION = 1000045,
+            MSG_SEE_ERROR_LOGS_FOR_DETAILS = 1000051,
+            MSG_ROUTE_DETAIL_IN_USE = 1000052,
+            MSG_ADDRESS_ERRORS_ON_FORM_TO_CONTINUE = 1000053,
+            MSG_HOST_ROUTE_CANNOT_BE_SAME_AS_NEW_ROUTE = 1000054,
+            MSG_SELECT_ATLEAST_ONE_TO_REINSTATE = 1000056,
+            MSG_READDREMOVEDSERVICE = 1000057,
+            MSG_CONFIRM_QBO_DISCONNECT_OTHERCOMPANIES = 1000059,
+            MSG_SMART_CARD_LOGIN_FAILED = 1000060,
+            MSG_NO_VALID_CERT_FOUND = 1000061,
+            MSG_NO_USER_FOUND_MATCH_SMART_CARD = 1000062,
+            MSG_NO_EMAIL_FOUND_SMART_CARD = 1000063,
+            MSG_NUMBER_OF_OPEN_ACPS_EXCEEDED = 1000064,
+            /// <summary>Some records processed but with errors. Click OK to view processing logs</summary>
+            MSG_RECORDS_PROCESSED_WITH_ERRORS = 1000065,
+            /// <summary>Error retrieving Process Error from server. See logs for details.</summary>
+            MSG_ERROR_RETRIEVING_PROCESS_ERRORS = 1000066,
+
+            MSG_DEFAULT_TESTING_SCHEDULE_CONFIRM = 1000069,
+
+            MSG_CUSTOMER_HAS_BAD_DEBT = 1000070,
+        }
+
+        public enum ClientLabelName
+        {
+            /// <summary>
+            /// Open and Closed are 0 and 1. The other members use the numbers after them.
+            /// </summary>
+            Open = 0,
+            Closed = 1,
+            grpLoginDetails = 2,
+            mnuPaymentArrangementsReport = 3,
+            ldpFromDate = 4,
+            ldpDate = 5,
+            mnuDeviceTestingHistory = 6,
+            mnuDeviceTestingSchedule = 7,
+            mnuPaymentServicesDashboard = 8
+
+        }
+
+        public enum ClientMessageName
+        {
+            /// <summary>
+            /// Shares the 1000000 number range with ClientExceptionName. A new number here should
+            /// be one that the other enum does not already use.
+            /// </summary>
+            MSG_SUBSCRIBE_SMS_NOTIFICATIONS = 1000017,
+            /// <summary> Confirm that customer communication preferences settings should persist on all involved controls.</summary>
+            MSG_CONFIRM_EXISTING_CUSTOMER_PREFERENCES_PERSIST = 1000018,
+            MSG_SENSITIVE_DATA_WARNING = 1000038,
+            MSG_SENSITIVE_DATA_TITLE = 1000039,
+
+            MSG_ADD_REVIEW_COMM_PREFS = 1000040,
+            MSG_REFRESH_TRANSACTION_HISTORY_ACP = 1000041,
+            MSG_SPLIT_ROUTE_NAME = 1000043,
+            MSG_SPLIT_ROUTE_DESCRIPTION = 1000044,
+            MSG_WELCOME_ROUTE_CHANGE_WIZARD_NAME = 1000046,
+            MSG_WELCOME_ROUTE_CHANGE_WIZARD_DESCRIPTION = 1000047,
+            MSG_ADD_EDIT_ROUTE_INFO_NAME = 1000048,
+            MSG_ADD_EDIT_ROUTE_INFO_DESCRIPTION = 1000049,
+            MSG_CONFIRM_SPLIT_ROUTE = 1000050,
+            MSG_UPDATING_ROUTES = 1000055,
+            MSG_REMOVEALLWHENMOVEINGIN = 1000058,
+
+            /// <summary>
+            /// The bill export settings for this bill group's current company / division will
+            /// result in files being exported to an external 3rd party accounting system. Are
+            /// you sure that you want to do this?
+            /// </summary>
+            MSG_CONFIRM_EXTERNAL_BILL_EXPORT = 1000067,
+            /// <summary>Scheduled import/export process completed, but no result data found</summary>
+            MSG_PROCESS_COMPLETED_BUT_NO_RESULT_DATA_FOUND = 1000068
+            }
+
+        public enum CodeType
+        {
+            Adjustment = 1,
+            Collection = 2,
+            Miscellaneous = 3,
+            NSF = 4
+        }
+
+        public enum CommunicationPreferenceSetupPersonType
+        {
+            Customer = 1,
+            Contact = 2,
+            Company = 3
+        }
+
+        public enum ContractFinalMethod
+        {
+            BillRemainderOfContract = 1,
+            TransferToNextCustomer = 2
+        }
+
+        public enum ContractStatus
+        {
+            Billable = 1,
+            Pending = 2
+        }
+
+        public enum ContractType
+        {
+            Customer = 1,
+            Location = 2
+        }
+
+        public enum ControlPanelHistoryView
+        {
+            TransactionHistory = 1,
+            AgedReceivablesByDueDate = 2,
+            WorkOrders = 3,
+            Demographics = 4,
+            ContractPayment = 5,
+            BackflowResults = 6,
+            MeterReading = 7,
+            CustomerPayment = 8,
+            BudgetBilling = 9,
+            DepositHistory = 10,
+            AgedReceivablesByTranDate = 11,
+            AMSHistory = 12,
+            AQ2History = 13,
+            AccountStatusHistory = 14,
+            AccountLevelBudgetHistory = 15,
+            EmailHistory = 16
+        }
+
+        public enum ControlPanelPrintType
+        {
+            /// <summary>
+            /// Implicit numbering from 0, so EmailHistory is 13. Reordering the members changes the
+            /// values.
+            /// </summary>
+            TransactionHistory,
+
+            AgedReceivablesByDueDate,
+
+            WorkOrders,
+
+            ConsumptionHistory,
+
+            Charts,
+
+            Notes,
+
+            ContractBalance,
+
+            CustomerPayment,
+
+            MassChangeOfService,
+
+            ConvertSOCtoOC,
+
+            AgedReceivablesByTranDate,
+
+            PaymentArrangement,
+
+            AMSHistory,
+
+            EmailHistory
+        }
+
+        public enum ControlPanelTabPage
+        {
+            /// <summary>
+            /// Account is 0 and Notes is 5, by position.
+            /// </summary>
+            Account,
+
+            Location,
+
+            History,
+
+            Usage,
+
+            Charts,
+
+            Notes
+        }
+
+        public enum CreditCardType
+        {
+            VISA = 1,
+            Mastercard = 2,
+            AmEx = 3,
+            Discover = 4
+        }
+
+        public enum CreditReviewFilterType
+        {
+            CreditReviewProvider = 1,
+            Company = 2,
+            Customer = 3
+        }
+
+        public enum CustomerIs
+        {
+            Customer = 1,
+            Owner = 2
+        }
+
+        public enum CustomerType
+        {
+            Individual = 1,
+            Profit = 2,
+            NonProfit = 3,
+            Government = 4
+        }
+
+        public enum DateSelection
+        {
+            /// <summary>
+            /// StartDate is 0 and EndDate is 1.
+            /// </summary>
+            StartDate,
+
+            EndDate
+        }
+
+        public enum DelinquencyProcessAction
+        {
+            /// <summary>
+            /// Only Calculate is pinned, so the rest count up from 2. SendDelinquencyNotifications
+            /// is 15.
+            /// </summary>
+            Calculate = 1,
+
+            ReviewCalculations,
+
+            PreviewRegisterDetail,
+
+            Post,
+
+            PreviewRegisterCondensed,
+
+            PreviewRegisterSummary,
+
+            DelinquencyEditList,
+
+            PreviewNotice,
+
+            CompareDelinquency,
+
+            PreviewPreCalculatedShutoffDetail,
+
+            PreviewPreCalculatedShutoffCondensed,
+
+            PreviewPreCalculatedShutoffSummary,
+
+            PreviewUnPostedNotice,
+
+            ChangeAccountStatus,
+
+            SendDelinquencyNotifications
+        }
+
+        /// <summary>
+        /// The values 1 to 7 differ from DelqType, which uses Lien 3, ShutOff 4 and WriteOff 15.
+        /// The two enums are not interchangeable by number.
+        /// </summary>
+        public enum DelinquencyType
+        {
+            Penalty = 1,
+            Interest = 2,
+            Shutoff = 3,
+            BadDebtWriteoff = 4,
+            CollectionSold = 5,
+            Taxlien = 6,
+            Lienwriteoff = 7
+        }
+
+        public enum DelqType
+        {
+            Penalty = 1,
+            Interest = 2,
+            Lien = 3,
+            ShutOff = 4,
+            Collections = 5,
+            WriteOff = 15
+        }
+
+        public enum DemographicType
+        {
+            /// <summary>
+            /// Location is 2 and Account is 3, by position.
+            /// </summary>
+            Customer = 1,
+
+            Location,
+
+            Account
+        }
+
+        public enum DepositProcessAction
+        {
+            Calculate = 1,
+            ReviewCalculations = 2,
+            Post = 3,
+            UnpostedDepositRefundDetailed = 4,
+            UnpostedDepositRefundCondensed = 5,
+            UnpostedDepositRefundSummary = 6,
+            UnpostedDepositInterestSummary = 7,
+            UnpostedDepositInterestCondensed = 8
+        }
+
+        public enum DepositRefundType
+        {
+            NoRefund = 1,
+            RefundAll = 2,
+            RefundFixed = 3,
+            RefundPercent = 4
+        }
+
+        public enum DepositType
+        {
+            Customer = 1,
+
+            Location
+        }
+
+        public enum EBillType
+        {
+            Standard = 1,
+            Secured = 2
+        }
+
+        public enum EbillSecurityType
+        {
+            StandardEBill = 1,
+            /// <summary>
+            /// Takes 2 implicitly.
+            /// </summary>
+            SecureEBill
+        }
+
+        public enum ErrorType
+        {
+            /// <summary>
+            /// General is 0, through Validation at 3.
+            /// </summary>
+            General,
+
+            Save,
+
+            Delete,
+
+            Validation
+        }
+
+        public enum EstimateOption
+        {
+            /// <summary>
+            /// Starts at 1, so DateRange is 2 and PriorMonths is 3.
+            /// </summary>
+            None = 1,
+
+            DateRange,
+
+            PriorMonths
+        }
+
+        public enum ExceptionCondition
+        {
+            Penalties = 1,
+
+            LateInterest,
+
+            NSFs,
+
+            ShutOffs,
+
+            OnLien
+        }
+
+        public enum ExceptionType
+        {
+            Calculate = 1,
+
+            Refund
+        }
+
+        public enum ExportFormat
+        {
+            // Converting these to concrete values - some code relies on these having the original order and not used in databases.
+            MSWord = 5,
+            MSExcel = 3,
+            PDF = 2,
+            CrystalReport = 1,
+            HTML4 = 8,
+            Text = 7,
+            RTF = 6,
+            ExcelRecord = 4,
+            None = 0
+        }
+
+        public enum FeeCalculationMethod
+        {
+            CalculateForEachService = 1,
+
+            CalculateOnTotalBalance = 2
+        }
+
+        public enum FeeDistribution
+        {
+            ApplyFeeToFirstPayOff = 1,
+            ApplyFeeEvenlyToService = 2,
+            ApplyFeeAsAPercentageToService = 3,
+            ApplyToSpecificService = 4
+        }
+
+        public enum FinalDepositType
+        {
+            ApplyToAccount = 1,
+            ApplyToServices = 2,
+            DoNotApply = 3
+        }
+
+        public enum FormMode
+        {
+            /// <summary>
+            /// NoMode is 0, the default value of a FormMode field, through Clone at 5.
+            /// </summary>
+            NoMode,
+
+            Add,
+
+            Edit,
+
+            Delete,
+
+            View,
+
+            Clone
+        }
+
+        public enum GLCodeType
+        {
+            ChargeRelated = 1,
+
+            DepositRelated
+        }
+
+        public enum GridToolTip
+        {
+            TIP_PAYMENTPLAN
+        }
+
+        public enum HistoryNotesUdcTabOption
+        {
+            History = 1,
+            Notes = 2,
+            UDC = 3
+        }
+
+        public enum InterestApplication
+        {
+            ToAccount = 1,
+            ToDeposit = 2,
+            Refund = 3,
+            ApplyToService = 4
+        }
+
+        public enum InventorySearch
+        {
+            /// <summary>
+            /// NoValueSelected is -1, so Empty is 0, NoFilter is 1, and ManufacturerNo is 10.
+            /// </summary>
+            NoValueSelected = -1,
+
+            Empty,
+
+            NoFilter,
+
+            Manufacturer,
+
+            ItemType,
+
+            ModelNumber,
+
+            Description,
+
+            MeterSerialNo,
+
+            TransmitterSerialNo,
+
+            BackflowSerialNo,
+
+            RemoteSerialNo,
+
+            ManufacturerNo
+        }
+
+        public enum InventoryType
+        {
+            /// <summary>
+            /// Meter must stay at 1: ToBitwiseValue subtracts one before raising 2 to that power,
+            /// so Meter maps to bit 1.
+            /// </summary>
+            Meter = 1,
+
+            BackFlow,
+
+            Transmitter,
+
+            Remote
+        }
+
+        public enum IsActive
+        {
+            /// <summary>
+            /// InActive is 0, so a default IsActive value means inactive.
+            /// </summary>
+            IsActive = 1,
+
+            InActive = 0
+        }
+
+        public enum LimitOptions
+        {
+            /// <summary>
+            /// None is 0 and ActiveCompany is 1. The rest are pinned out of declaration order.
+            /// </summary>
+            None,
+
+            ActiveCompany,
+
+            BillGroup = 5,
+
+            CustomerLocation = 2,
+
+            Cycles = 4,
+
+            Routes = 3,
+
+            Community = 6
+        }
+
+        public enum MRTKMailingListOrder
+        {
+            AscendingOrder = 1,
+            DescendingOrder = 2
+        }
+
+        public enum MRTKReportDestination
+        {
+            PreviewReports = 1,
+            PrintReports = 2,
+            SaveReportsAsPDF = 3
+        }
+
+        public enum MassAddofServiceAction
+        {
+            /// <summary>
+            /// Process is 2 and PreviewEditList is 1, even though Process is listed first.
+            /// </summary>
+            Process = 2,
+
+            PreviewEditList = 1
+        }
+
+        public enum MeterReadType
+        {
+            ActualRead = 1,
+            CustomerRead,
+            OfficeEstimate,
+            ReaderEstimate
+        }
+
+        public enum NoEstimateOption
+        {
+            GenerateException = 1,
+
+            Fixed,
+
+            Base
+        }
+
+        public enum NoteCategoryType
+        {
+            General = 1,
+            Adjustment = 2,
+            Complaint = 3,
+            BudgetCustomer = 4,
+            Company = 5,
+            Cycle = 6,
+            Route = 7,
+            BillNote = 8,
+            Community = 9,
+            DocumentExpiration = 10,
+            PrintName = 11,
+            RevenueClass = 12,
+            ApplicationSetup = 15,
+            Email = 16
+        }
+
+        public enum NoteFor
+        {
+            Account = 1,
+            Customer = 2,
+            Location = 3
+        }
+
+        public enum NoteType
+        {
+            Location = 1,
+            Customer,
+            Meter,
+            Payment
+        }
+
+        public enum OptionFor
+        {
+            /// <summary>
+            /// All is 0 and First is 1. Regular (2) and Final (4) then follow powers of two, so the
+            /// values can be combined as bits, with All as the empty set.
+            /// </summary>
+            All,
+
+            First,
+
+            Regular = 2,
+
+            Final = 4
+        }
+
+        public enum OutboundResult
+        {
+            Human,
+
+            VoiceMail,
+
+            Busy,
+
+            NotAttempted,
+
+            RingNoAnswer,
+
+            Fax,
+
+            Modem,
+
+            OperatorIntercept,
+
+            Error
+        }
+
+        public enum PayDistribution
+        {
+            Manual = 1,
+            Automatic = 2,
+            Percentage = 3
+        }
+
+        public enum PaymentPlanCondition
+        {
+            Penalties = 1,
+
+            LateInterest,
+
+            NSFs,
+
+            ShutOffs,
+
+            OnLien,
+
+            MinNoOfBills
+        }
+
+        public enum Phase
+        {
+            First = 1,
+            Normal,
+            Final
+        }
+
+        public enum PhoneType
+        {
+            Home = 1,
+            Mobile,
+            Work
+        }
+
+        public enum PrintOn
+        {
+            None,
+
+            Statement,
+
+            Penalty,
+
+            Interest,
+
+            ShutOff,
+
+            /// <summary>
+            /// ShutOff is 4, and 5 is left unused. SeasonStartDelay is pinned at 6, so the members
+            /// after it run from 7 up to Popup at 15.
+            /// </summary>
+            SeasonStartDelay = 6,
+
+            SeasonEndDelay,
+
+            SeasonEarlyStart,
+
+            SeasonEarlyEnd,
+
+            Exemption,
+
+            BroadcastMessage,
+
+            WebBroadcastMessage,
+
+            Task,
+
+            Event,
+
+            Popup
+        }
+
+        public enum PrintOnFor
+        {
+            /// <summary>
+            /// All is 0 and Company is 1. Account through Meter continue the powers of two, so the
+            /// values can be combined as bits, with All as the empty set.
+            /// </summary>
+            All,
+
+            Company,
+
+            Account = 2,
+
+            Customer = 4,
+
+            Location = 8,
+
+            Meter = 16
+        }
+
+        public enum Priority
+        {
+            High = 1,
+            Normal,
+            Low
+        }
+
+        public enum Process
+        {
+            /// <summary>
+            /// Billing is 0 and Statement is 1.
+            /// </summary>
+            Billing,
+
+            Statement
+        }
+
+        public enum ProcessType
+        {
+            /// <summary>
+            /// Import is 0 and Export is 1.
+            /// </summary>
+            Import,
+
+            Export
+        }
+
+        public enum Prorate
+        {
+            None = 1,
+            MaximumOrMinimumExceeded,
+            MaximumExceeded,
+            MinimumExceeded
+        }
+
+        public enum RDType
+        {
+            Consumption = 1,
+            Min,
+            MFI,
+            CAR,
+            Occ,
+            SQF,
+            ServiceDependent,
+            Multiplier
+        }
+
+        public enum RateType
+        {
+            Fixed = 1,
+            MultipleFixedItemRate,
+            Consumption,
+            MinimumAndConsumption,
+            MultipleFixedItemAndConsumption,
+            CommodityAdjustmentRate,
+            ServiceDependantRate,
+            SurchargeRate,
+            ContractRate,
+            Occupancy,
+            SquareFootage,
+            OccupancyAndSquareFootage,
+            ConservationTierByAllocation,
+            ConservationTierByMonth,
+            Conservation
+        }
+
+        public enum RecurringAssociationType
+        {
+            Account = 1,
+            Customer,
+            Location
+        }
+
+        public enum ReportAction
+        {
+            /// <summary>
+            /// Preview is 0, through Process at 5.
+            /// </summary>
+            Preview,
+
+            Print,
+
+            Export,
+
+            Email,
+
+            Close,
+
+            Process
+        }
+
+        public enum SLIPType
+        {
+            Penalty = 1,
+            Interest,
+            Lien,
+            Shutoff
+        }
+
+        public enum SearchType
+        {
+            AccountNumber = 1,
+            CustomerName,
+            SocialSecurityNumber,
+            PhoneNumber,
+            TaxID,
+            LocationNumber,
+            LocationDescription,
+            StreetNumberStreetName,
+            StreetNameStreetNumber,
+            ParcelNumber,
+            MeterNumber,
+            DriverLicenseNumber,
+            InventoryItem,
+            Register,
+            /// <summary>
+            /// Register is 14 by position. The count then jumps to 17, so PermitNo is 18 and
+            /// ConversionID is 23. 15 and 16 are left unused.
+            /// </summary>
+            UnitNoStreetNameNoSufix = 17,
+            PermitNo,
+            ManufacturerNo,
+            CommunityName,
+            RegionSubdivisionName,
+            AlternateID,
+            ConversionID
+        }
+
+        public enum ServerExceptionName
+        {
+            /// <summary>
+            /// 2627, 547 and 515 are SQL Server error numbers: unique key violation, foreign key
+            /// conflict, and insert of NULL into a non-null column.
+            /// </summary>
+            PrimaryUniqueKeyViolation = 2627,
+            ForeignKeyViolation = 547,
+            CannotInsertNullValue = 515,
+            ModeParameterNotFound = 90000,
+            InformationIsAlreadyPresent = 90001,
+            DataHasBeenModifiedByAnotherUser = 90002,
+            DataHasBeenDeletedByAnotherUser = 90003,
+            DataNotFound = 90004,
+            AssociatedDataNotFound = 90005,
+            DataInUseCannotDelete = 90006,
+            TemporaryProblemRetrieving = 90007,
+            TemporaryProblemSaving = 90008,
+            TemporaryProblemDeleting = 90009,
+            UniquenessViolatedForCompany = 90010,
+            CannotInsertCaption = 90011,
+            CannotInsertFeeType = 90012,
+            CustomerExistsInCurrentStatus = 90013,
+            ServiceDoesnotExist = 90014,
+            CannotRemoveBillGroup = 90015,
+            TemplateDetailsAlreadyExists = 90016,
+            InsufficientData = 90017,
+            MeterModelExistsInMeter = 90018,
+            MeterModelExistsInRemote = 90019,
+            FailedToGetCustomerID = 90020,
+            FailedToGetPaymentMethodID = 90021,
+            FailedToGetServiceBalance = 90025,
+            GenericErrorMessage = 99999,
+            PIDuplicatesFound = 6000,
+            PIImportFileOutOfBalance = 6001,
+            PIPaymentTargetNotFound = 6002,
+            EISchemaValidationFailed = 6003,
+            EIApplicationTypeNotFound = 6004,
+            EIConfigInfoNotFound = 6005,
+            PIPaymentMethodMappingNotFound = 6006,
+            EIValidationFailedFieldsMismatch = 6008,
+            EIValidationFailedInvalidFormat = 6009,
+            EIValidationFailedSizeMismatch = 6010,
+            EIConfigErrorGeneralMissing = 6011,
+            EIConfigErrorDetailsMissing = 6012,
+            EIConfigErrorFieldsMissing = 6013,
+            EINoDataToExport = 6014,
+            EIAccountingPackageDetailsNotFound = 6015,
+            EIValidationFailedTrailerMissing = 6016,
+            EICompanyIdNotFound = 6017,
+            PIDefaultPaymentMethodNotFound = 6018,
+            ACCFileFormatDefinitionsNotFound = 6019,
+            ACCDataTypeDefinitionsNotFound = 6020,
+            EILoggedInCompDiffFromImpComp = 6021,
+            EIConfigFileNotFound = 6022,
+            DuplicatePayment = 6034,
+            CompanyOptionNotSet = 6035,
+            EILoggedInCompDiffFromImpCompGen = 6036,
+            YourPropertyManagerLogin = 70004,
+            CannotDeletePrimaryMeter = 90078,
+            MeterUpdateFailed = 90079,
+            AutogenerateDisabled = 90105,
+            NoBalanceToTransfer = 90109,
+            ModelNoManufacturerDuplicate = 90118,
+            NonZeroAccountNo = 90119,
+            NonZeroLocationNo = 90120,
+            GLCodeNotAssociated = 90123,
+            PostingDateRangeChange = 90125,
+            NoteHasAttachments=90175,
+            DuplicateCardTransaction = 90503,
+            MerchantServicesTurnKeyNotFound = 95503,
+            UserLicenseLimit = 90800,
+            FieldServiceTechLicenseLimit = 90802,
+            TransactionsAlreadyFullyRefunded = 900027,
+            RefundAmountsGreaterThanTransactionCreditBalances = 900028
+        }
+
+        public enum StatementProcessAction
+        {
+            /// <summary>
+            /// Only the first member is pinned, so ExportBillToAMS is 16. Reordering the members
+            /// shifts the values.
+            /// </summary>
+            CreateStatements = 1,
+
+            PrintStatementEditList,
+
+            CreatePrintStatementEditList,
+
+            PrintStatements,
+
+            SendStatements,
+
+            ExportStatement,
+
+            PreviewStatements,
+
+            ExportBillToFile,
+
+            PreviewBillToFile,
+
+            CompareBToFAndBR,
+
+            PrintAdjustedStatement,
+
+            PreviewAdjustedStatement,
+
+            ExportBillToXML,
+
+            PreviewZipCodeTotals,
+
+            CreateMiscStatements,
+
+            ExportBillToAMS
+        }
+
+        public enum StatementProcessSortBy
+        {
+            /// <summary>
+            /// CustomerNo is 1, so ZipcodeLocationNoCustomerNo is 6.
+            /// </summary>
+            CustomerNo = 1,
+
+            LocationNo,
+
+            Name,
+
+            ReadingSequence,
+
+            ZipcodeCustomerNoLocationNo,
+
+            ZipcodeLocationNoCustomerNo
+        }
+
+        public enum StatusInclusion
+        {
+            /// <summary>
+            /// Both is 0, so ActiveOnly is 1 and InactiveOnly is 2.
+            /// </summary>
+            Both = 0,
+
+            ActiveOnly,
+
+            InactiveOnly,
+        }
+
+        public enum TaxType
+        {
+            Federal = 1,
+            State,
+            County,
+            City,
+            Other
+        }
+
+        public enum TransactionType
+        {
+            /// <summary>
+            /// Only Adjustment is pinned, so every later type depends on its position: Payment is
+            /// 11 and DeferredCharge is 48. New types belong at the end.
+            /// </summary>
+            Adjustment = 1,
+
+            Rate,
+
+            Tax,
+
+            Discount,
+
+            Delinquency,
+
+            MiscChrg,
+
+            WorkOrderFee,
+
+            TaxLien,
+
+            DepositChrg,
+
+            NSFFee,
+
+            Payment,
+
+            DepositApplied,
+
+            DepositInterestApplied,
+
+            PaymentReversal,
+
+            WriteOff,
+
+            Collections,
+
+            DepositRefund,
+
+            InterestRefund,
+
+            Refund,
+
+            ServiceOpenCredit,
+
+            OpenCredit,
+
+            ReinstateDebt,
+
+            DepositInterest,
+
+            DepositAdjustment,
+
+            DepositPayment,
+
+            DepositPaymentReversal,
+
+            Contract,
+
+            ContractPrincipal,
+
+            ContractInterest,
+
+            ContractPayment,
+
+            ContractTransfer,
+
+            LienWriteOff,
+
+            ReconciliationChrg,
+
+            OpenApplied,
+
+            OpenPayment,
+
+            CollectionWriteOff,
+
+            DepositConsumed,
+            DepositInterestConsumed,
+            VoidContract,
+            ReinstateChrg,
+            Transfer,
+            ServiceFee,
+            OnlineFinalBillFee,
+            BillingAdjustment,
+            Rebate,
+            ContractReversal,
+            PaymentDiscountReversal,
+            DeferredCharge
+        }
+
+        public enum UDCType
+        {
+            Customer = 1,
+            Location,
+            Meter
+        }
+
+        public enum UMSSettings
+        {
+            /// <summary> For the last logged in user </summary>
+            [Obsolete("Moved to ClientSettingsManager")]
+            LastLoggedInUser = 1,
+            /// <summary> For Do not show changed company prompt checkbox value </summary>
+            [Obsolete("Moved to ClientSettingsManager")]
+            DoNotShowCompanyChangeMessage = 2,
+            /// <summary> For the View SOE taskpane show decision </summary>
+            [Obsolete("Moved to ClientSettingsManager")]
+            ShowTaskPane = 3,
+            /// <summary> For the last selected company display </summary>
+            Company = 4,
+            /// <summary> For the last selected skin </summary>
+            [Obsolete("Skins disabled in 4.0")]
+            Skin = 5,
+            /// <summary> For the last selected reports default printer </summary>
+            [Obsolete("No longer used.")]
+            DefaultPrinter = 6,
+            /// <summary> For Do not show changed company result prompt checkbox value </summary>
+            [Obsolete("No longer used.")]
+            DoNotShowCompanyChangeResult = 7,
+            /// <summary> Directory in which system files are to be stored</summary>
+            SystemFileStorageLocation = 8,
+            /// <summary> For the value of the client machine name</summary>
+            MachineName = 9,
+            /// <summary> For the value of the client machine ID </summary>
+            MachineID = 10
+        }
+
+        public enum UtilityStatus
+        {
+            /// <summary>
+            /// None is 0, the default value of a UtilityStatus field.
+            /// </summary>
+            None = 0,
+
+            Current = 1,
+
+            Waiting = 2,
+
+            Final = 3
+        }
+
+        public enum ValidMethods
+        {
+            /// <summary>
+            /// IsEmpty is 0, so IsPositive is 18 by position.
+            /// </summary>
+            IsEmpty = 0,
+
+            IsNumeric,
+
+            IsMinimumLength,
+
+            IsMaximumLength,
+
+            IsInt,
+
+            IsFloat,
+
+            IsCurrency,
+
+            IsDateFormat,
+
+            IsDecimal,
+
+            IsGreaterThanZero,
+
+            IsToDateGreaterThanFromDate,
+
+            IsWithInRange,
+
+            IsWithInLength,
+
+            IsMinimumValue,
+
+            IsValidExpressionFormat,
+
+            ValidateDeciamlPlaces,
+
+            IsMinimumDigitLength,
+
+            IsNumericString,
+
+            IsPositive
+        }
+
+        public enum ValidationPatterns
+        {
+            /// <summary>
+            /// Email is 0, so AlphaNumericWithUnderScoreSpace is 21 by position.
+            /// </summary>
+            Email = 0,
+
+            ZipCode,
+
+            TelePhone,
+
+            Alphanumeric,
+
+            UserNamePwd,
+
+            GLAccountNo,
+
+            GLDescription,
+
+            URL,
+
+            CreditCard,
+
+            AlphaNumericUnderScore,
+
+            AlphaNumericWithHyphen,
+
+            AlphaNumericWithHyphenSpace,
+
+            Alphabets,
+
+            LowerCase,
+
+            UpperCase,
+
+            AlphanumericWithDotAndSlash,
+
+            Numeric,
+
+            NumericWithHyphen,
+
+            AlphaNumericWithSpace,
+
+            PenaltyDescription,
+
+            AlphanumericWithHyphenPeriodSpace,
+
+            AlphaNumericWithUnderScoreSpace
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NORDABEX.UMS.Shared.Settings.Interfaces
+{
+    public interface ISettingsInitializerMetadata
+    {
+        string Identifier { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NORDABEX.UMS.Shared.Settings
+{
+    public enum SettingsType
+    {
+        Application
+    }
+}

@@ -1,0 +1,40 @@
+using NORDABEX.UMS.Client.Common.Controls.Wizards;
+using NORDABEX.UMS.Client.Common.Interfaces;
+using NORDABEX.UMS.Client.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Wizards;
+
+namespace NORDABEX.UMS.Client.UsageImport.Controls
+{
+	/// <summary>
+	/// Wizard page that hosts the review view and passes the page's view model on to it once the
+	/// wizard assigns one.
+	/// </summary>
+	public class UsageImportReviewPage : NORDABEX.UMS.Client.Common.Controls.Wizards.WizardPageWPFControl
+	{
+		public UsageImportReviewPage()
+			: base()
+		{
+			UsageImportReviewControl control = new UsageImportReviewControl
+			{
+				OwnerForm = this
+			};
+			Content = control;
+		}
+
+		
+
+		protected override void SetViewModelCore(WizardPageViewModel pageModel)
+		{
+			// The base call runs first so that ViewModel holds the new page model before it is
+			// cast and handed to the view.
+			base.SetViewModelCore(pageModel);
+
+			// Set the viewmodel in the control
+			if (Content is UsageImportReviewControl)
+			{
+				(Content as UsageImportReviewControl).ViewModel = (IUmsViewModel)ViewModel;
+			}
+		}
+
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+/// <summary>
+/// AllowMultiple is false, so an assembly carries at most one build date string.
+/// </summary>
+[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false)]
+internal sealed class AssemblyBuildDateAttribute : Attribute {
+	public string BuildDate { get; private set; }
+
+	public AssemblyBuildDateAttribute(String date) {
+		BuildDate = date;
+	}
+}

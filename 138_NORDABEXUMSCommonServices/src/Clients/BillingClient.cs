@@ -1,0 +1,45 @@
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using NORDABEX.UMS.Interfaces;
+
+namespace NORDABEX.UMS.Common.Services.Clients
+{
+    /// <summary>
+    /// Typed client for IBilling; every constructor forwards its arguments unchanged to
+    /// WcfChannelFactoryBase, which builds the endpoint.
+    /// </summary>
+    public class BillingClient : WcfChannelFactoryBase<IBilling>
+    {
+        #region Ctor
+        /// <summary>
+        /// Relies on the base class defaults to choose the endpoint.
+        /// </summary>
+        public BillingClient()
+        {
+        }
+
+        public BillingClient(string endpointConfigurationName)
+            : base(endpointConfigurationName)
+        {
+        }
+
+        public BillingClient(string endpointConfigurationName, string remoteAddress)
+            : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        public BillingClient(string endpointConfigurationName, EndpointAddress remoteAddress)
+            : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        /// <summary>
+        /// Supplies binding and address in code instead of a named configuration.
+        /// </summary>
+        public BillingClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress)
+            : base(binding, remoteAddress)
+        {
+        }
+        #endregion Ctor
+    }
+}

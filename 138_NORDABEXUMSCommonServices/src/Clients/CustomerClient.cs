@@ -1,0 +1,47 @@
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using NORDABEX.UMS.Interfaces;
+
+namespace NORDABEX.UMS.Common.Services.Clients
+{
+    /// <summary>
+    /// Typed client for ICustomer; every constructor forwards its arguments unchanged to
+    /// WcfChannelFactoryBase, which builds the endpoint.
+    /// </summary>
+    public class CustomerClient : WcfChannelFactoryBase<ICustomer>
+    {
+        #region Ctor
+        /// <summary>
+        /// Relies on the base class defaults to choose the endpoint.
+        /// </summary>
+        public CustomerClient()
+        {
+        }
+
+        public CustomerClient(string endpointConfigurationName)
+            : base(endpointConfigurationName)
+        {
+        }
+
+        public CustomerClient(string endpointConfigurationName, string remoteAddress)
+            : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        public CustomerClient(string endpointConfigurationName, EndpointAddress remoteAddress)
+            : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        /// <summary>
+        /// Supplies binding and address in code instead of a named configuration.
+        /// </summary>
+        public CustomerClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress)
+            : base(binding, remoteAddress)
+        {
+        }
+
+        #endregion Ctor
+
+    }
+}

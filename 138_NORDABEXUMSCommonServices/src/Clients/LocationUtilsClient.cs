@@ -1,0 +1,45 @@
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using NORDABEX.UMS.Interfaces;
+
+namespace NORDABEX.UMS.Common.Services.Clients
+{
+    /// <summary>
+    /// Typed client for ILocationUtils; every constructor forwards its arguments unchanged to
+    /// WcfChannelFactoryBase, which builds the endpoint.
+    /// </summary>
+    public class LocationUtilsClient : WcfChannelFactoryBase<ILocationUtils>
+    {
+        #region Ctor
+        /// <summary>
+        /// Relies on the base class defaults to choose the endpoint.
+        /// </summary>
+        public LocationUtilsClient()
+        {
+        }
+
+        public LocationUtilsClient(string endpointConfigurationName)
+            : base(endpointConfigurationName)
+        {
+        }
+
+        public LocationUtilsClient(string endpointConfigurationName, string remoteAddress)
+            : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        public LocationUtilsClient(string endpointConfigurationName, EndpointAddress remoteAddress)
+            : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        /// <summary>
+        /// Supplies binding and address in code instead of a named configuration.
+        /// </summary>
+        public LocationUtilsClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress)
+            : base(binding, remoteAddress)
+        {
+        }
+        #endregion Ctor
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+/// <summary>
+/// Applied once per assembly; the date is kept as the given string and never parsed here.
+/// </summary>
+[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false)]
+internal sealed class AssemblyBuildDateAttribute : Attribute
+{
+    public AssemblyBuildDateAttribute(string date)
+    {
+        this.BuildDate = date;
+    }
+
+    public string BuildDate { get; private set; }
+}

@@ -1,0 +1,3 @@
+namespace NORDABEX.UMS.SDK.Common.Wcf.Serialization
+{
+}
