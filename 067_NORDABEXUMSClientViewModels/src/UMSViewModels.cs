@@ -13,9 +13,9 @@ using System.Windows;
 using System.Windows.Forms;
 using NORDABEX.UMS.Shared.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace NORDABEX.UMS.Client.ViewModels

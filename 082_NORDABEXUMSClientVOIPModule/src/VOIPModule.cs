@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Common.Windows.Common;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Presentation.Properties;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.VOIPModule.Controllers;
 using NORDABEX.UMS.Client.VOIPModule.Windows;
 using NORDABEX.UMS.Common.VOIPModule;

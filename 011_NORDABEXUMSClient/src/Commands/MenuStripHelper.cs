@@ -3,7 +3,7 @@ using NORDABEX.UMS.Client.Commands.ToolStrips;
 using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.ToolStrip;
 using NORDABEX.UMS.FWK.UI.ToolStrip.ColorTables;
 using NORDABEX.UMS.Interfaces;

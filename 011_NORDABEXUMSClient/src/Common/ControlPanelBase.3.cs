@@ -49,7 +49,7 @@ using NORDABEX.UMS.DAL.Utils;
 using Nordabex.Ums.Shared;
 using NORDABEX.UMS.Client.Models.Customer;
 using NORDABEX.UMS.Shared.Interfaces;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Presentation.ViewModels.Account;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 

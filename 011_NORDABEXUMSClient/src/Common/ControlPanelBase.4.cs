@@ -6,7 +6,7 @@ using System.Linq;
 using System.Web;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

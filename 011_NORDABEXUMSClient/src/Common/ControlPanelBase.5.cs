@@ -15,7 +15,7 @@ using NORDABEX.UMS.Client.Forms.Payments;
 using NORDABEX.UMS.Client.Forms.Transactions;
 using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

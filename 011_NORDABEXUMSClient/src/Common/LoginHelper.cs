@@ -10,7 +10,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Common.Controllers.Admin.Security;
 using Convert = System.Convert;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Settings.Controllers;
 
 namespace NORDABEX.UMS.Client.Common

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.ExceptionManager;

@@ -1,4 +1,4 @@
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Rates;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;

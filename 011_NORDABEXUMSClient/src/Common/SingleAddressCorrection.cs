@@ -5,7 +5,7 @@ using System.Windows;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.FCL.Resource;
 using NORDABEX.UMS.Shared.Models;

@@ -16,7 +16,7 @@ using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.Client.ViewModels.Transactions.ReviewTransactions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.AccessManager;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

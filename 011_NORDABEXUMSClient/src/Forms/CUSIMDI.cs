@@ -28,7 +28,7 @@ using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Client.Forms.Customer;
 using NORDABEX.UMS.Client.Settings.Controllers;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Commands.ToolStrips;
 using NORDABEX.UMS.Addin.Client  ;
 using NORDABEX.UMS.Skins;

@@ -13,7 +13,7 @@ using NORDABEX.UMS.Client.Utils;
 using System.Windows.Forms;
 using NLog;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Commands;
 using NORDABEX.UMS.Client.Settings;

@@ -14,7 +14,7 @@ using NORDABEX.UMS.Client.Forms.Location;
 using NORDABEX.UMS.Client.Forms.Payments;
 using NORDABEX.UMS.Client.Forms.Reports;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using NORDABEX.UMS.Shared.Models.Search;

@@ -32,7 +32,7 @@ using NORDABEX.UMS.Client.Forms;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Serialization.Wcf.Infrastructure;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

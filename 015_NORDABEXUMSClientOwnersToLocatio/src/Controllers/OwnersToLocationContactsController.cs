@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.ExceptionManager;

@@ -4,7 +4,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client;
 using NORDABEX.UMS.Client.OwnersToLocationContacts.Controllers;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.FWK.UI;

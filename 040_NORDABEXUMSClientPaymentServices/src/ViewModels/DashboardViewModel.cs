@@ -14,7 +14,7 @@ using System.Linq;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using Nordabex.Providers.Payments.Core.Dtos;
 using NORDABEX.UMS.Client.PaymentServicesDashboard.Properties;
 using NORDABEX.UMS.ExceptionManager;

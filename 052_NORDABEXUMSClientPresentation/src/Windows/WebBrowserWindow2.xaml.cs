@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.Browser;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using Microsoft.Web.WebView2.Core;
 
 namespace NORDABEX.UMS.Client.Presentation.Windows

@@ -9,7 +9,7 @@ using NORDABEX.UMS.Common.WcfServices;
 using NORDABEX.UMS.Common.WcfServices.Interfaces;
 using System.Reflection;
 using NORDABEX.UMS.FCL.Utils;
-using NORDABEX.UMS.FCL.Utils.Enumerations;
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 using NORDABEX.UMS.Server.Services.Common.Parameters;
 
 namespace NORDABEX.UMS.Server.Services.Common.Controllers

@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using System.ComponentModel.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Collections;

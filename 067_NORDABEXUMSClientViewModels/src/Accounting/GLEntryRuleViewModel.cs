@@ -1,6 +1,6 @@
 using System.Linq.Expressions;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.Contracts;

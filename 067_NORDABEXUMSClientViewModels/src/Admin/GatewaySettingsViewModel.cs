@@ -3,7 +3,7 @@ using System;
 using AutoMapper;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.ExceptionManager;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.SDK.Common.Entities;

@@ -14,7 +14,7 @@ using System.Windows.Input;
 //===============================================
 // NORDABEX References
 //===============================================
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Constants;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

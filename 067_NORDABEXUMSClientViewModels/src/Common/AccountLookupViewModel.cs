@@ -6,7 +6,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     using System.Linq;
     using System.Threading;
     using FWK.UI;
-    using FWK.UI.ControlEnumerations;
+    using static FWK.UI.ControlEnumerations;
     using NORDABEX.UMS.Interfaces;
     using Shared.Models.Search.CustomerLocation;
     using Utils;

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common {

@@ -7,7 +7,7 @@ using System.Linq.Expressions;
 using NORDABEX.UMS.Client.ViewModels.Common.Notes;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Company
 {

@@ -3,7 +3,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.Linq.Expressions;
 
 namespace NORDABEX.UMS.Client.ViewModels.Company

@@ -1,7 +1,7 @@
 using System.Linq.Expressions;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Services;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Discounts;
 

@@ -4,7 +4,7 @@ using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.SDK.Common.Misc;
 using NORDABEX.UMS.SDK.Common.Utils.Helpers;
 using NORDABEX.UMS.SDK.Shared.Security;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.FCL.Resource.Constant;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Billing;

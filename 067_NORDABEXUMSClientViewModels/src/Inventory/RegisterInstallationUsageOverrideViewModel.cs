@@ -4,7 +4,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.ViewModels.Inventory
 {
-    using FWK.UI.ControlEnumerations;
+    using static FWK.UI.ControlEnumerations;
 
     /// <summary>
     /// Represents a simple view model register usage override

@@ -5,7 +5,7 @@ using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.ViewModels.Company;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Property;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using CompanyModel = NORDABEX.UMS.Shared.Models.Company;
 using CountryModel = NORDABEX.UMS.Shared.Models.Country;

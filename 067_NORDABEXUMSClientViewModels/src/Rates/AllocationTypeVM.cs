@@ -1,5 +1,5 @@
 using AutoMapper;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using System.ComponentModel;
 

@@ -5,7 +5,7 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.ViewModels.Services;
 using NORDABEX.UMS.FWK.ExceptionManager;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.ApplicationResource;
 using NORDABEX.UMS.SDK.Client;

@@ -1,7 +1,7 @@
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Linq.Expressions;

@@ -2,7 +2,7 @@ using System;
 using NORDABEX.UMS.Shared.Models.WaterConservation;
 
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.WaterConservation
 {

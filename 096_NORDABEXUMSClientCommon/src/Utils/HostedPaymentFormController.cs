@@ -1,7 +1,7 @@
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Presentation.Windows;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

@@ -1,7 +1,7 @@
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.Utils;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.CustomControls.ComponentModel.Composition;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.Utility;
 
 namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway

@@ -5,7 +5,7 @@ using System.Windows;
 
 using NORDABEX.UMS.Client.Common.ViewModels.Admin;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.ExceptionManager;

@@ -3,7 +3,7 @@ using System.Windows;
 using NORDABEX.UMS.Client.Common.Forms.Admin;
 using NORDABEX.UMS.Client.Common.ViewModels.Admin;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.ExceptionManager;
 

@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Admin;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
 {

@@ -2,7 +2,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
 {
 	using NORDABEX.UMS.Client.ViewModels;
 	using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-	using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+	using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 	using System;
 	using System.Windows.Input;
 

@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards.Frames;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;

@@ -7,7 +7,7 @@ using System.Windows.Input;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Commands;
 using NORDABEX.UMS.Client.Forms;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.UI;

@@ -13,7 +13,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.UI;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Commands.Managers
 {

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.FileExchange;
 using NORDABEX.UMS.Client.Views.FileExchange;
 using NORDABEX.UMS.ExceptionManager;

@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.Common.Extensions;
 using NORDABEX.UMS.Client.Forms.Inventory;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Views.Inventory;
 using NORDABEX.UMS.Interfaces;

@@ -3,7 +3,7 @@ using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Forms.Inventory;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.FWK.UI;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Client.ViewModels.Rates;

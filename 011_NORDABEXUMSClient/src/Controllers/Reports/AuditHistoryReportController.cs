@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Views.Reports;
 using NORDABEX.UMS.FWK.ModelView.Mapper;
 using NORDABEX.UMS.FWK.Services.Interfaces;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.MVC;
 using NORDABEX.UMS.FWK.UI.Views;

@@ -19,7 +19,7 @@ using NORDABEX.UMS.Shared.Models.Reports.MissingMeter;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.ViewModels;

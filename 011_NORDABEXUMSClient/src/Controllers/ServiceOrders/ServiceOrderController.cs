@@ -27,7 +27,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.ViewModels.Services;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.Client.Forms.Common;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.Controllers.ServiceOrders
 {

@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Transactions;
 using NORDABEX.UMS.Client.Forms.Transactions;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Forms.Transactions;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using Microsoft.Win32.SafeHandles;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Admin
 {

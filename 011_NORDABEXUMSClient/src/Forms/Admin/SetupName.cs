@@ -7,7 +7,7 @@ using Microsoft.Win32.SafeHandles;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ClientValidator;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ELDATO.Admin;
 using NORDABEX.UMS.Client.ELDATO.Common;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

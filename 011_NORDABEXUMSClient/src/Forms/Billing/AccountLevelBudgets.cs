@@ -10,7 +10,7 @@ using NORDABEX.UMS.Client.Core;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI; 
 using NORDABEX.UMS.Interfaces;
 

@@ -1,7 +1,7 @@
 using NORDABEX.UMS.Client.ModelConverters;
 using NORDABEX.UMS.Client.Presenters.Billing;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Views;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

@@ -4,7 +4,7 @@ using NORDABEX.UMS.Client.Forms.ExternalInterfaces;
 using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.AccountServices;

@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.Manager;
 using NORDABEX.UMS.Client.RestConsumers.Apis;
 using NORDABEX.UMS.Client.Tools;
 using NORDABEX.UMS.Client.UI.Forms.DepositMaster;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.ComboBox;

@@ -12,7 +12,7 @@ using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Billing

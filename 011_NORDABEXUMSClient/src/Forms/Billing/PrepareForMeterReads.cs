@@ -15,7 +15,7 @@ using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.CheckedListBox;
 using NORDABEX.UMS.FWK.UI.ComboBox;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;
@@ -26,7 +26,7 @@ using NORDABEX.UMS.FWK.UI.TabControl;
 using NORDABEX.UMS.FWK.UI.TabPage;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Inventory;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Billing

@@ -1,6 +1,6 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;

@@ -10,7 +10,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary

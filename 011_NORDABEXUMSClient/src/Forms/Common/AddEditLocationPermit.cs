@@ -8,7 +8,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {

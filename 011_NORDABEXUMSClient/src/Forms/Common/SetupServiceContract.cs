@@ -8,7 +8,7 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.Menu;
 using NORDABEX.UMS.Shared.Models;

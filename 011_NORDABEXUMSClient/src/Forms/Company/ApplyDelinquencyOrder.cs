@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using System.Data;

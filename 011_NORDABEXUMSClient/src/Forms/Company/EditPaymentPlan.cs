@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Common;
 using System.ServiceModel;
 using NORDABEX.UMS.FWK.UI.TabPage;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.Button;

@@ -10,7 +10,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Forms.Company

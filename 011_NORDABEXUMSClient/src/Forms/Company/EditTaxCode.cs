@@ -14,7 +14,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.StaticContents;
 using NORDABEX.UMS.FWK.UI.UserPermission.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;

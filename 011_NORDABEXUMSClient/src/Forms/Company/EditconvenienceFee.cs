@@ -2,7 +2,7 @@ using NORDABEX.UMS.AMS.Client;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controls.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common.ViewModels.Accounting;
 using NORDABEX.UMS.Client.Common.Windows.Accounting;
 using NORDABEX.UMS.Client.ExternalInterfaces.LormeRex;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

@@ -10,7 +10,7 @@ using NORDABEX.UMS.Client.ClientValidator;
 #region Custom Namespaces
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ELDATO.Company;
 using NORDABEX.UMS.Interfaces;
 using System.Runtime.CompilerServices;

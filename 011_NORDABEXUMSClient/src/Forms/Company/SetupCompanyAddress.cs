@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
 
 namespace NORDABEX.UMS.Client.Forms.Company

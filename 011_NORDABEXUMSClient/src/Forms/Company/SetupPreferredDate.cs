@@ -9,7 +9,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.Reports;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Forms.Common;

@@ -16,7 +16,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.Client.ELDATO.Company;
     using NORDABEX.UMS.Client.Common;
-    using NORDABEX.UMS.Client.Utils.Enumerations;
+    using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.Client.Presentation.Common;
 
     ///	<summary>

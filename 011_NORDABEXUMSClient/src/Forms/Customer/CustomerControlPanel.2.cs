@@ -6,7 +6,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Location;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

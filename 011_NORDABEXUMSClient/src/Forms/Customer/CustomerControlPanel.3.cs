@@ -13,7 +13,7 @@ using NORDABEX.UMS.Client.Reports.BillHistory;
 using NORDABEX.UMS.Client.Reports.CashBillFoldout;
 using NORDABEX.UMS.Client.Reports.RetailStatement;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Valid;
 using NORDABEX.UMS.Client.Validations.Bank;
 using NORDABEX.UMS.ExceptionManager;

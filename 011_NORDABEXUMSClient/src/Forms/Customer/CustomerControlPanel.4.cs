@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.Forms.Utilities;
 using NORDABEX.UMS.Client.Forms.Utilities.BaseForms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Utils.Configurations;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.CustomUserControls;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.Exceptions;

@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.Presentation.AddressCorrection.Interfaces;
 using NORDABEX.UMS.Client.Presentation.ViewModels;
 using NORDABEX.UMS.Client.Shared.Services.Interfaces;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Common.Exceptions;
 using NORDABEX.UMS.Common.GeoLocation;
 using NORDABEX.UMS.Common.GeoLocation.Models;

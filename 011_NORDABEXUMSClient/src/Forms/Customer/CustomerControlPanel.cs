@@ -19,7 +19,7 @@ using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 using NORDABEX.UMS.Client.Forms.Billing;
 using NORDABEX.UMS.Client.Forms.Customer.AccountTransfers;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.Shared.Interfaces.Facade;
 using NORDABEX.UMS.Shared.Interfaces.Facade.Payment;

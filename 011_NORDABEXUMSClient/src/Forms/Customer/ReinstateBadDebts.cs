@@ -8,7 +8,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Enumerations;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Interfaces;

@@ -50,7 +50,7 @@ using NORDABEX.UMS.Shared.Pagination.Models;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.Client.Utils;
 using Microsoft.Extensions.DependencyInjection;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Validation;
 using static NORDABEX.UMS.Client.Common.NordabexAddInMgr;
 using Xceed.Wpf.Toolkit.Core.Input;

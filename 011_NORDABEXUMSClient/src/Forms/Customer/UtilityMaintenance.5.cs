@@ -12,7 +12,7 @@ using NORDABEX.UMS.Client.Common.HelperClasses.CustomerHelpers;
 using NORDABEX.UMS.Client.Common.ViewModels.Utilities;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.NORDABEX.UMS.FWK.UI.Container;
 using NORDABEX.UMS.Client.NORDABEX.UMS.FWK.UI.RulesEngineManager;
 using NORDABEX.UMS.Client.NORDABEX.UMS.FWK.UI.ValidationHolder;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Assist;

@@ -9,7 +9,7 @@ using NORDABEX.UMS.Shared.Models.Accounting;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI;

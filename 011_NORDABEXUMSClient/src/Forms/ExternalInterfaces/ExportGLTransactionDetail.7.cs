@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.DynamicRuleEditor;
 using NORDABEX.UMS.Client.FWK.UI;
 using NORDABEX.UMS.Client.Reports.ExternalInterfaces;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Specialized;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

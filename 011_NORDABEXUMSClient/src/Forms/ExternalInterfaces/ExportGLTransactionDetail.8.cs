@@ -9,7 +9,7 @@ using NORDABEX.UMS.FWK.UI.NordabexTextGrp;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils;

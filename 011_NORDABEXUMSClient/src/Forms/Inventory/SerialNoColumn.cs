@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 
 namespace NORDABEX.UMS.Client.Forms.Inventory

@@ -15,7 +15,7 @@ using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.Data;
 using NORDABEX.UMS.FWK.UI.Grid;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.FWK.UI.Button;

@@ -6,7 +6,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 using FacadeException = NORDABEX.UMS.ExceptionManager.FacadeException;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using System.ComponentModel;
 using NORDABEX.UMS.ExceptionManager;

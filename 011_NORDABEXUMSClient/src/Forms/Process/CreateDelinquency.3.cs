@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Forms.Billing;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.TextBox;

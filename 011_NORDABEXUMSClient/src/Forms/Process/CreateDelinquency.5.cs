@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Common;
 using NORDABEX.UMS.Client.Forms.TransSearch;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Interfaces.Common;
@@ -22,7 +22,7 @@ using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.SoftwareUpdate.Shared;
 using Nordabex.Ums.Esri.Shared;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.DTO;
 
 namespace NORDABEX.UMS.Client.Forms.Process

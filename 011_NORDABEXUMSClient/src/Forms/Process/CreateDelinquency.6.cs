@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Common.Controllers.BillingHold;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Client.Common.Controllers;

@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controllers.MessageTemplates;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;

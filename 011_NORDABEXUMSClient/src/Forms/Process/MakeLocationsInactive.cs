@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
     using System.Windows.Forms;
     using NORDABEX.UMS.Client.Common;
     using NORDABEX.UMS.Client.Utils;
-    using NORDABEX.UMS.Client.Utils.Enumerations;
+    using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.Button;
     using NORDABEX.UMS.FWK.UI.NordabexForms;

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.ViewModels.Company;
 using NORDABEX.UMS.FWK.UI.Button;

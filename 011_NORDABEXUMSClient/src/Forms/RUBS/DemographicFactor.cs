@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.Common.Events;
 using NORDABEX.UMS.Client.Common.Global;
 using NORDABEX.UMS.Client.Common.Interface;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 

@@ -13,7 +13,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Client.Addin.Accounting;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models.Rates.BaseRates;
 
 using UtilErrorLogger = NORDABEX.UMS.Client.Facade.ErrorLoggerUtilFacade;

@@ -9,7 +9,7 @@ using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.ELDATO.Customer2;
 using NORDABEX.UMS.ELDATO.Rates;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ELDATO.Mailing;
 using NORDABEX.UMS.Client.Common;

@@ -21,7 +21,7 @@ using NORDABEX.UMS.Client.Controllers.Rates;
 using NORDABEX.UMS.Client.Presentation.Common.Windows.Rates;
 using NORDABEX.UMS.Client.Presentation.Common.ViewModels.Rates;
 using NORDABEX.UMS.Client.ViewModels.Rates;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ELDATO;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Constants;

@@ -10,7 +10,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ELDATO.Volumetric;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.DataGrid;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ELDATO.Rates;
 
 #endregion

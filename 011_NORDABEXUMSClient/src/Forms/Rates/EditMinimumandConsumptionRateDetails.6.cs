@@ -10,7 +10,7 @@ using NORDABEX.UMS.Client.Controllers.CustomFields;
 using NORDABEX.UMS.Client.Controllers.Rates;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.ErrorProvider.NordabexExceptionHandler;
 using NORDABEX.UMS.FWK.UI;

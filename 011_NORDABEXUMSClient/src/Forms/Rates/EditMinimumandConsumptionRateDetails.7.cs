@@ -3,7 +3,7 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Rates;

@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.ELDATO.Master;
 using NORDABEX.UMS.Client.ELDATO.Rates;
 using NORDABEX.UMS.Client.ELDATO.Transaction;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Worksets;
 using NORDABEX.UMS.ELDATO.Master;
 using NORDABEX.UMS.ExceptionManager;

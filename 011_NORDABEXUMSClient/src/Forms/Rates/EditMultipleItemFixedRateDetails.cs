@@ -22,7 +22,7 @@ using NORDABEX.UMS.Client.ELDATO.Rates;
 using NORDABEX.UMS.SDK.Entity;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ClientValidator;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;

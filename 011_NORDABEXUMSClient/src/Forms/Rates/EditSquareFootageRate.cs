@@ -14,7 +14,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
     using NORDABEX.UMS.Client.Common.Windows.Accounting;
     using NORDABEX.UMS.Client.Forms.CodeLibrary;
     using NORDABEX.UMS.Client.Utils;
-    using NORDABEX.UMS.Client.Utils.Enumerations;
+    using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.Client.ViewModels.Accounting;
     using NORDABEX.UMS.Shared.Models;
     using System;

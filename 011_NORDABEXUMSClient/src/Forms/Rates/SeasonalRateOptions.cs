@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Forms.BaseForms;
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using System.Resources;
 using NORDABEX.UMS.Client.Utils;

@@ -7,7 +7,7 @@ using CrystalDecisions.Shared;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 

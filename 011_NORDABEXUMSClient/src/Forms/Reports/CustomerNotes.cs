@@ -11,7 +11,7 @@ using System.Resources;
 using System.Reflection;
 using System.Linq.Expressions;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;

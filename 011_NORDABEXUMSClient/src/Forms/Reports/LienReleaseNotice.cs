@@ -12,7 +12,7 @@ using NORDABEX.UMS.Client.Forms.ExternalInterfaces;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.FWK.UI.TextBox;

@@ -18,7 +18,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.CheckedListBox;
 using NORDABEX.UMS.FWK.UI.ValidationProvider;
 using NORDABEX.UMS.FWK.UI.Label;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Reports

@@ -10,7 +10,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Forms.Controls;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.Shared.Models;

@@ -17,7 +17,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 	using NORDABEX.UMS.Client.Common;
 	using NORDABEX.UMS.Client.Settings;
 	using NORDABEX.UMS.Client.Utils;
-	using NORDABEX.UMS.Client.Utils.Enumerations;
+	using static NORDABEX.UMS.Client.Utils.Enumerations;
 	using NORDABEX.UMS.SDK.Common.Utils;
 	using NORDABEX.UMS.Interfaces;
 	using NORDABEX.UMS.ExceptionManager;

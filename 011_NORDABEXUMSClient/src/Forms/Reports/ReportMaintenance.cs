@@ -9,7 +9,7 @@ using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 

@@ -8,7 +8,7 @@ using NORDABEX.UMS.Interfaces;
 using CrystalDecisions.Shared;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.Xml;
 using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Client.Common.Controllers;

@@ -17,7 +17,7 @@ using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Settings.Infrastructure;
 using NORDABEX.UMS.Vendors.Infrastructure.Wcf;
 using System.Linq;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Reports

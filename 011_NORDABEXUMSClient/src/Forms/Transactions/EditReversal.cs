@@ -13,7 +13,7 @@ using System.Resources;
 
 using Nordabex.Ums.Security.Authorization;
 using NORDABEX.UMS.Shared.Models.Transactions;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using System.Linq;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions

@@ -3,12 +3,12 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
     using NORDABEX.UMS.Client.Common;
     using NORDABEX.UMS.Client.Forms.Reports;
     using NORDABEX.UMS.Client.Utils;
-    using NORDABEX.UMS.Client.Utils.Enumerations;
+    using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.ExceptionManager;
 
     using NORDABEX.UMS.FWK.Constants;
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
     using NORDABEX.UMS.FWK.UI.NordabexForms;
     using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
     using NORDABEX.UMS.FWK.UI.Grid;

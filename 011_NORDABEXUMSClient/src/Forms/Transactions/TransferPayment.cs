@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.SearchControl;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

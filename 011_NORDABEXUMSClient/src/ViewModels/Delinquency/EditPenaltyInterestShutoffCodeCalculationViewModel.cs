@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models.Delinquency;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 

@@ -1,6 +1,6 @@
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controls;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.Collections.Generic;
 using System.Linq;
 using NORDABEX.UMS.Client.Common;

@@ -1,5 +1,5 @@
 using System.Windows;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.BillingAccountChangeAudits;

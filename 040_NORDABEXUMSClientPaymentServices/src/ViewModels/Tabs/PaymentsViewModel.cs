@@ -14,7 +14,7 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs
     using NORDABEX.UMS.Client.ViewModels.Collections;
     using NORDABEX.UMS.ExceptionManager;
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
     using FileHelpers;
     using System;

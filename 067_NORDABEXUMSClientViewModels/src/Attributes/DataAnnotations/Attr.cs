@@ -1,4 +1,4 @@
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.Contracts;
 

@@ -1,5 +1,5 @@
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.Globalization;
 
 namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations

@@ -6,7 +6,7 @@ using System.Reflection;
 
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 #endregion
 

@@ -9,7 +9,7 @@ using System.IO;
 namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
 {
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
     /// <summary>
     /// Passes only when the value, turned into a string, names an existing file; the error code is

@@ -10,7 +10,7 @@ using System.Diagnostics.CodeAnalysis;
 namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
 {
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
     /// <summary>
     /// Specifies that the data field value is a string field that has a Guid viable value
     /// </summary>

@@ -2,7 +2,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils;
 using System;
 using System.ComponentModel.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
 {

@@ -7,7 +7,7 @@ using System.Globalization;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 #endregion
 

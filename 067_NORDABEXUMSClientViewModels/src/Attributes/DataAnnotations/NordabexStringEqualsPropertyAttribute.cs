@@ -4,7 +4,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 #endregion
 

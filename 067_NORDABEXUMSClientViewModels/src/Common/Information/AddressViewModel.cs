@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Diagnostics;

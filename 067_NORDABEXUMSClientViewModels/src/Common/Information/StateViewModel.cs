@@ -4,7 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using System.Collections.Generic;
 

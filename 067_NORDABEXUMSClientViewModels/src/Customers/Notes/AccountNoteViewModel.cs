@@ -10,7 +10,7 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Common.Notes;
 using NORDABEX.UMS.Client.ViewModels.Locations;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Customers;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

@@ -1,6 +1,6 @@
 using AutoMapper;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models.Inventory.ManageUnbilledUsage;
 using System;
 using System.Data.SqlTypes;

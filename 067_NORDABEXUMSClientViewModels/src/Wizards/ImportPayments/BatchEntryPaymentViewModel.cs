@@ -4,7 +4,7 @@ using System.Drawing;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.ControlInterface;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.ViewModels.Services;
 using NORDABEX.UMS.Client.ViewModels.Payments;

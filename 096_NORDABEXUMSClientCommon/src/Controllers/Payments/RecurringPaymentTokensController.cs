@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.Shared.Models;
 using NORDABEX.Shared.Payments.PaymentProcessing;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.PaymentGateWay;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;

@@ -6,7 +6,7 @@ using NORDABEX.UMS.Client.Common.Forms.Common;
 using NORDABEX.UMS.Client.Controls.Customer;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;

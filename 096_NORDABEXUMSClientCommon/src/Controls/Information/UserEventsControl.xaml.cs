@@ -4,7 +4,7 @@ using System.Windows.Interop;
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.Common.ViewModels.Information;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.UI.ResourceManager;
 using NORDABEX.UMS.Client.UMSFramework;
 

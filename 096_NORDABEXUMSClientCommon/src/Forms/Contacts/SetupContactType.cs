@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common.Controllers.Contact;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

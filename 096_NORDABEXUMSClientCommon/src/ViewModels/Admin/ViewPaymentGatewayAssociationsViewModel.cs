@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.CustomControls.Admin;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Linq.Expressions;
 using System.Threading;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Payments;

@@ -24,7 +24,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common.Notes;
 using System.Windows;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common.TreeViewDomainModel;
 using NORDABEX.UMS.ExceptionManager;
 using System.Windows.Data;
@@ -35,7 +35,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Applications.Attachments;
 using System.Collections.ObjectModel;
 using System.Threading;
 using System.Timers;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.SDK.Common;
 

@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Common.Forms.Location.StockModule;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Reports;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Company;

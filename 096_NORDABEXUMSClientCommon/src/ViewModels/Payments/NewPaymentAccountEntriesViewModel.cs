@@ -5,7 +5,7 @@ using NORDABEX.UMS.Client.Common.Windows.Common;
 using NORDABEX.UMS.Client.Common.Windows.Payments;
 using NORDABEX.UMS.Client.Common.Windows.Payments.EditPaymentDistribution;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Payments;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models.Reports;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Common.CodeFilters;

@@ -1,7 +1,7 @@
 namespace NORDABEX.UMS.Client.Common.ViewModels.Testers
 {
 	using NORDABEX.UMS.Client.Utils;
-	using NORDABEX.UMS.Client.Utils.Enumerations;
+	using static NORDABEX.UMS.Client.Utils.Enumerations;
 	using NORDABEX.UMS.Client.ViewModels;
 	using NORDABEX.UMS.Client.ViewModels.Operations;
 	using NORDABEX.UMS.Client.ViewModels.Utility;

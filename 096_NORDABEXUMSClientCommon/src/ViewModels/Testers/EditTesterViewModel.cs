@@ -8,7 +8,7 @@ using NORDABEX.UMS.Client.Common.Windows.Common.Email;
 using NORDABEX.UMS.Client.Common.Windows.Common.Phone;
 using NORDABEX.UMS.Client.Common.Windows.Testers;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

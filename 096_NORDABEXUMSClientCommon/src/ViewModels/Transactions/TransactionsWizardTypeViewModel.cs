@@ -11,7 +11,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
 
     using NORDABEX.UMS.Client.ViewModels.Common;
 
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
     using NORDABEX.UMS.Shared.Models.Common;
 

@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Customers;
 using NORDABEX.UMS.Client.ViewModels.Models;

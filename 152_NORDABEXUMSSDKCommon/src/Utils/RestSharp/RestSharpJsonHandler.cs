@@ -1,4 +1,4 @@
-using NORDABEX.UMS.FCL.Utils.Enumerations;
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Deserializers;

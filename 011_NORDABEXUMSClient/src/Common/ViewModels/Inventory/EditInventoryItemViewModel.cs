@@ -19,7 +19,7 @@ using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
 {

@@ -1,7 +1,7 @@
 using NORDABEX.UMS.Client.Common.Controllers;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.ExceptionManager;

@@ -4,7 +4,7 @@ using System;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common.Controls.Contacts;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common.Contact;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;

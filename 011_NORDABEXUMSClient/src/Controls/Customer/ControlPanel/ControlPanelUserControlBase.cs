@@ -1,10 +1,10 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 using NORDABEX.UMS.Client.Forms.Customer;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.TabPage;
 using NORDABEX.UMS.SDK.Common;

@@ -3,7 +3,7 @@ using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 using NORDABEX.UMS.Client.Forms.Wizards.CustomerArrangementWizard;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.Reports;
 using NORDABEX.UMS.FWK.UI;

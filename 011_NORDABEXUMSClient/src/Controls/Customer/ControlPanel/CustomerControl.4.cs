@@ -16,7 +16,7 @@ using NORDABEX.UMS.Client.Forms.Customer;
 using NORDABEX.UMS.Client.Forms.Reference;
 using NORDABEX.UMS.Client.Forms.Wizards.CustomerContactWizard;
 using NORDABEX.UMS.Client.Utils.Attributes;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.ViewModels.WrapUp;
 using NORDABEX.UMS.Client.ViewModels.WrapUp.Customer;

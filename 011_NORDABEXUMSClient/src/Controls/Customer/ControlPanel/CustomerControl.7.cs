@@ -4,7 +4,7 @@ using NORDABEX.UMS.Client.ELDATO.SharedModel;
 using NORDABEX.UMS.Client.Forms.Customer;
 using NORDABEX.UMS.Client.Forms.Location;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

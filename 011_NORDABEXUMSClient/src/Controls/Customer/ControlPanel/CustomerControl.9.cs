@@ -9,7 +9,7 @@ using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Client.Utils.Enums;
 using NORDABEX.UMS.Interfaces;

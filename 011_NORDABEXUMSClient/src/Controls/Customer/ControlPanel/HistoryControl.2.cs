@@ -6,7 +6,7 @@ using NORDABEX.UMS.Client.Presentation.Common.Controls.CrystalReports;
 using NORDABEX.UMS.Client.Presentation.Utils;
 using NORDABEX.UMS.Client.PresentationFactory;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Utils.EventArguments;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

@@ -14,7 +14,7 @@ using NORDABEX.UMS.Client.Controllers.AMS;
 using NORDABEX.UMS.Client.Controllers.Customer;
 using NORDABEX.UMS.Client.Testing;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

@@ -6,7 +6,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction;
 using NORDABEX.UMS.Client.Common.Windows.Transactions;
 using NORDABEX.UMS.Client.Forms.Transactions;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.ExceptionManager;

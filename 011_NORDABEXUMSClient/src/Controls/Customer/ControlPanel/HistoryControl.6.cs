@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI;

@@ -18,7 +18,7 @@ using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.Common.Cityworks;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;

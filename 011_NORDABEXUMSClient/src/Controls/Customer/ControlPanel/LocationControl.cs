@@ -16,7 +16,7 @@ using NORDABEX.UMS.Client.Forms.Location;
 using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Client.Properties;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;

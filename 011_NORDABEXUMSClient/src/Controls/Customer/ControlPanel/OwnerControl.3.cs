@@ -9,7 +9,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.ControlDataDispatcher;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;

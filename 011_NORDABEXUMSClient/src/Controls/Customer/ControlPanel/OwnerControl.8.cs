@@ -8,7 +8,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.Utils.Log;
 using Label = NORDABEX.UMS.FWK.UI.Label.Label;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using DataGrid = NORDABEX.UMS.FWK.UI.DataGrid.DataGrid;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel

@@ -5,7 +5,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     using System.Windows.Forms;
     using Utils;
     using Interfaces;
-    using FWK.UI.ControlEnumerations;
+    using static FWK.UI.ControlEnumerations;
     using FWK.UI;
     using FWK.UI.DataGridColumnStyles;
     using System.Diagnostics.CodeAnalysis;

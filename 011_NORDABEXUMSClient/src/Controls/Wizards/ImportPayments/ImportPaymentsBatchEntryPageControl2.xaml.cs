@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models.Payments;
 using System;
 using System.Linq;

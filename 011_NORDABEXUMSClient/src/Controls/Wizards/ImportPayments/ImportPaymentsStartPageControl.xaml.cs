@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Presentation.Controls.Wizards;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

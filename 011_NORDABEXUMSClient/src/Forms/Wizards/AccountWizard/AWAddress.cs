@@ -17,7 +17,7 @@ using NORDABEX.UMS.SDK.Exceptions;
 using NORDABEX.UMS.SDK.Source;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;

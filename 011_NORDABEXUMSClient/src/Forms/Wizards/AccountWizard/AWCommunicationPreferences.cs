@@ -3,7 +3,7 @@ using System.ComponentModel;
 using NORDABEX.UMS.Client.Forms.CommunicationPreferences;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Controllers.Wizards.AccountWizard;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI.Label;

@@ -16,7 +16,7 @@ using NORDABEX.UMS.Client.ViewModels.Rubs;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.AccessControl;
 using NORDABEX.UMS.FWK.UI.CheckBox;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexGrid;
 using NORDABEX.UMS.FWK.UI.GroupBox;

@@ -17,7 +17,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Common.Structure;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;

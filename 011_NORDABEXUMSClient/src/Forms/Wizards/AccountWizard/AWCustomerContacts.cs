@@ -6,13 +6,13 @@ using NORDABEX.UMS.Client.Controllers.Contacts;
 using NORDABEX.UMS.Client.Models;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Common.Contact;
 using NORDABEX.UMS.Client.Views.Contacts;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 

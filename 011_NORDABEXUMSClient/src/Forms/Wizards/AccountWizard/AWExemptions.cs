@@ -6,7 +6,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.DAL.Facade;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {

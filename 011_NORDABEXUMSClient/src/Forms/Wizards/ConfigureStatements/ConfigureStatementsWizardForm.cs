@@ -6,7 +6,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controls.Wizards;
 using NORDABEX.UMS.Client.Controls.Wizards.ConfigureStatements;
 using NORDABEX.UMS.Client.ELDATO;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

@@ -7,7 +7,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.CustomerArrangementWizard
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.Button;
     using NORDABEX.UMS.FWK.UI.CheckBox;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
     using NORDABEX.UMS.FWK.UI.Label;
     using System;
     using System.Data;

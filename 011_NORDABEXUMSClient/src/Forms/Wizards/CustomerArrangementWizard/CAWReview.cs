@@ -8,7 +8,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Reports;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.CustomerArrangementWizard

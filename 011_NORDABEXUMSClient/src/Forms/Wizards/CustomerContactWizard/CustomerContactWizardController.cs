@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Forms.Admin;
 using NORDABEX.UMS.Client.Common.Security;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Shared.Models;

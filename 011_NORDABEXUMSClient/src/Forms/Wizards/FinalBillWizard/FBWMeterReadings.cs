@@ -10,7 +10,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.TableStyle;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Utils.Extentions;
 #pragma warning disable 1591
 

@@ -16,7 +16,7 @@ using NORDABEX.UMS.FWK.UI.ViewModels;
 using NORDABEX.UMS.Client.Forms.Transactions;
 using NORDABEX.UMS.Client.Classes;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Wizard;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments;
 using NORDABEX.UMS.ExceptionManager;

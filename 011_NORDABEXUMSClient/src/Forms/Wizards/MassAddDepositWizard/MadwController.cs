@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Wizards.MassAddDepositWizard;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.Controllers;

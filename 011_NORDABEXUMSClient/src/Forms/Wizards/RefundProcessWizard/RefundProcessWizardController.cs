@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controls.Wizards.RefundProcess;
 using NORDABEX.UMS.Client.Forms.Transactions;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess;
 using NORDABEX.UMS.ExceptionManager;

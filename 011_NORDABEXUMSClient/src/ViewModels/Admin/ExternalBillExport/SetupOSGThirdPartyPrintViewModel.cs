@@ -3,7 +3,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin.ExternalBillExport
 	#region
 
 	using FWK.UI;
-	using FWK.UI.ControlEnumerations;
+	using static FWK.UI.ControlEnumerations;
 	using ResourceHolder = FWK.UI.ResourceHolder;
 	using Attributes.DataAnnotations;
 	using Nordabex.Ums.Security.Cryptography;

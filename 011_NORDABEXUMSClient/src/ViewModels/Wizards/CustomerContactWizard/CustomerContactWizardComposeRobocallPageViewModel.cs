@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.Client.ViewModels.Common;

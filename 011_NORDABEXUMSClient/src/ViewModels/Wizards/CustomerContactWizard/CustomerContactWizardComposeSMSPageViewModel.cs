@@ -6,7 +6,7 @@ using NORDABEX.UMS.Client.UserControls.CustomControls.Common;
 using NORDABEX.UMS.Client.UserControls.CustomControls.CustomerContactCenter;
 using NORDABEX.UMS.Client.UserControls.CustomControls.NotificationCenter;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.NotificationCenter;

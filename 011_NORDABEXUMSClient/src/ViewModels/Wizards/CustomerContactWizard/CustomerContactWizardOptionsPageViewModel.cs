@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Shared.Models.Notifications;

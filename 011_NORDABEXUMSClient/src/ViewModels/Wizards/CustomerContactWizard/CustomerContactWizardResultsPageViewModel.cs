@@ -12,7 +12,7 @@ using NORDABEX.UMS.Client.Common.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.CustomerContactWizard;

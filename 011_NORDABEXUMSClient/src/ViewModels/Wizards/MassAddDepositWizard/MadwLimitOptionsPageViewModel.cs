@@ -6,7 +6,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.Deposits;
 using System.Windows.Forms;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.MassAddDepositWizard

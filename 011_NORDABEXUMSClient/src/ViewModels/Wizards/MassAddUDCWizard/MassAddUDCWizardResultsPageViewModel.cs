@@ -12,7 +12,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.UDC;
 using NORDABEX.UMS.FWK.Reports;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;

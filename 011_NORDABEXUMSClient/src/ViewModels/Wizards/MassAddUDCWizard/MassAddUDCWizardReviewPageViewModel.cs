@@ -1,7 +1,7 @@
 using NORDABEX.UMS.Client.Resources;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Gateway.Interfaces;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.Common.Extensions;
 using NORDABEX.UMS.Client.Controls.Wizards.RouteChangeWizard;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Locations;
 using NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.Pages;
 using NORDABEX.UMS.FWK.UI;

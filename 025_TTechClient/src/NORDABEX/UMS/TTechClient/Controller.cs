@@ -8,7 +8,7 @@ using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Services;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 using Microsoft.VisualBasic.FileIO;
 using System.Resources;

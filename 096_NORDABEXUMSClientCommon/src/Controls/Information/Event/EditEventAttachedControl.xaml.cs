@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Presentation.ViewModel;
 using NORDABEX.UMS.Client.Shared.Enumerations;
 using NORDABEX.UMS.Client.UI.ResourceManager;
 using NORDABEX.UMS.Client.UMSFramework;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using Microsoft.Win32;
 using NORDABEX.UMS.SDK.Common;

@@ -10,7 +10,7 @@ using NORDABEX.UMS.Client.Common.Controllers.Admin.Security;
 using NORDABEX.UMS.Client.Common.ViewModels.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.ViewModels.Common;

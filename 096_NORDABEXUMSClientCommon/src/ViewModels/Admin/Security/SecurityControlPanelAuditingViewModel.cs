@@ -9,7 +9,7 @@ using System.Linq.Expressions;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Models;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.ViewModels;
@@ -21,7 +21,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models.Common.Admin.Security;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
 {

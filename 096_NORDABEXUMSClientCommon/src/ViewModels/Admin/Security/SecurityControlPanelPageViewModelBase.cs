@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.ViewModels.Models;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Skins;

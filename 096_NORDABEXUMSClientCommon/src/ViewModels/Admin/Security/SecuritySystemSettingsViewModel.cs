@@ -12,7 +12,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
     using System.Linq;
     using System;
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
     public partial class SecuritySystemSettingsViewModel : ViewModelBase
     {

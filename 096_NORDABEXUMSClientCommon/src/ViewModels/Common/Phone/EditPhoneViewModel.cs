@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Linq.Expressions;
 using System.Threading;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;

@@ -7,7 +7,7 @@ using CrystalDecisions.Shared;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Services.Validation;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Services;

@@ -39,7 +39,7 @@ using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.Client.ViewModels.Validation;
 using NORDABEX.UMS.FCL.Resource;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.ControlExtensions;
 using NORDABEX.UMS.FWK.UI.ControlExtensions.ControlEventArgs.Transactions;
 using NORDABEX.UMS.FWK.UI.Properties;

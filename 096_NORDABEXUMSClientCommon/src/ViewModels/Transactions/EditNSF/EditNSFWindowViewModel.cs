@@ -10,7 +10,7 @@ using NORDABEX.UMS.Security.Interfaces;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Launcher.Common;
 using NORDABEX.UMS.Client.Presentation.PluginManagement;
 using NORDABEX.UMS.Client.ViewModels.Transactions;

@@ -5,7 +5,7 @@ using NORDABEX.UMS.SDK.Client.Launcher;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransactions

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 using NORDABEX.UMS.SDK.Client;

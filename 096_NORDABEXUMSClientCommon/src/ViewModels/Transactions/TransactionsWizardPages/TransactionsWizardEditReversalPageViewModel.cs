@@ -15,7 +15,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardP
     using NORDABEX.UMS.Client.ViewModels.Wizards;
 
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
     using NORDABEX.UMS.Shared.Models;
     using NORDABEX.UMS.Shared.Models.Transactions;

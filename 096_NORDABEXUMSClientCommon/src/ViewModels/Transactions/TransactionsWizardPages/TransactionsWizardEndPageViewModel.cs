@@ -13,7 +13,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardP
     using NORDABEX.UMS.Client.ViewModels.Wizards;
 
     using NORDABEX.UMS.Client.Utils;
-    using NORDABEX.UMS.Client.Utils.Enumerations;
+    using static NORDABEX.UMS.Client.Utils.Enumerations;
 
     using NORDABEX.UMS.ExceptionManager;
 

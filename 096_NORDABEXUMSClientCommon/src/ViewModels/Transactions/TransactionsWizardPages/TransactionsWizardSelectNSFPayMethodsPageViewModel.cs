@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.Client.ViewModels.Transactions;

@@ -1,7 +1,7 @@
 using NORDABEX.SDK.Client.Extensions;
 using NORDABEX.UMS.Client.Presentation.ExceptionHelpers;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Annotations;
 using NORDABEX.UMS.Client.ViewModels.Attributes;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
@@ -10,7 +10,7 @@ using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
 using NORDABEX.UMS.Shared.Models;

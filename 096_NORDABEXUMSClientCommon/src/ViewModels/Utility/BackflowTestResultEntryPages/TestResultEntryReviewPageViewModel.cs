@@ -1,6 +1,6 @@
 using NORDABEX.UMS.Client.Presentation.ExceptionHelpers;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Client.ViewModels.Wizards;

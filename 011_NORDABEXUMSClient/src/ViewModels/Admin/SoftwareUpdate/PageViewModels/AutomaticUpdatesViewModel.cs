@@ -5,7 +5,7 @@ using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Models;
 using NORDABEX.UMS.FWK.SoftwareUpdate.Shared.Utilities;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

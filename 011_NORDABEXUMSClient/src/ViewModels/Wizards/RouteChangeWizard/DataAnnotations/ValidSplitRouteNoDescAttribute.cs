@@ -1,4 +1,4 @@
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.Pages;
 using System.ComponentModel.DataAnnotations;

@@ -1,5 +1,5 @@
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.Pages
 {

@@ -4,7 +4,7 @@ using NORDABEX.UMS.Client.ViewModels.Locations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common.Utils;

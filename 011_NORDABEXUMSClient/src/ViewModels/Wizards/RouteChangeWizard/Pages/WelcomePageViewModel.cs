@@ -1,5 +1,5 @@
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Settings;
 using System.Linq;
 using System.Windows.Input;

@@ -7,7 +7,7 @@ using CreditReviewClient = NORDABEX.UMS.SDK.Client.ExternalInterfaces.CreditRevi
 using System.Windows.Forms;
 using Utils = NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using System.Xml;
 
 namespace NORDABEX.UMS.OUE.Client

@@ -1,7 +1,7 @@
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.RUBSReportModule.Forms;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Services
 {

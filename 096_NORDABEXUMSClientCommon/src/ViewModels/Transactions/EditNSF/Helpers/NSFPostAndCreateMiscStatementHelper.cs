@@ -4,7 +4,7 @@ using System.Linq;
 using NORDABEX.UMS.Client.Common.Common;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

@@ -12,7 +12,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
 

@@ -13,7 +13,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FCL.Utils;
-using NORDABEX.UMS.FCL.Utils.Enumerations;
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Reports;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.MumuModule.Forms;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using UferrMassUtilityMultiplierUpdater = NORDABEX.UMS.Client.MumuModule.Forms.MassUtilityMultiplierUpdater;
 

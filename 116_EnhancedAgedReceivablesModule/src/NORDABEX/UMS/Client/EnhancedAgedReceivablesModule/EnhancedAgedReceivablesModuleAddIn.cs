@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using System;
 using System.Runtime.InteropServices;

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.ComponentModel.Composition;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Enumerations;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.ViewModels.TapFee;

@@ -3,7 +3,7 @@ using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using Nordabex.Ums.PaymentProviders.LormeRex.Client.ViewModels;

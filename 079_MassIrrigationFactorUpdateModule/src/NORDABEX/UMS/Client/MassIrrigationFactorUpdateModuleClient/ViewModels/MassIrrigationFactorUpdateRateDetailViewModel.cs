@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.ViewModels.Interfaces;
 
 using NORDABEX.UMS.Common.MassIrrigationFactorUpdateModuleCommon.Models;
 
-using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient.ViewModels
 {

@@ -23,7 +23,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     using NORDABEX.UMS.Client.ViewModels.Models;
     using NORDABEX.UMS.Client.Presentation.Controls.DataGridView;
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
     using NORDABEX.UMS.FWK.UI.DataGridView;
     using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
     using NORDABEX.UMS.Interfaces;
@@ -33,7 +33,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     using NORDABEX.UMS.SDK.Common;
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
     using NORDABEX.UMS.Client.Utils;
-    using NORDABEX.UMS.Client.Utils.Enumerations;
+    using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.ExceptionManager;
 
 
