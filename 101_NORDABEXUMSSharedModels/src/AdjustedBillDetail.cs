@@ -6,7 +6,6 @@ namespace NORDABEX.UMS.Shared.Models
     using NORDABEX.UMS.Shared.Models.Common;
     using NORDABEX.UMS.Shared.Models.Inventory;
 
-    using Service = Classifications.Service;
 
     /// <summary>
     /// One service or register line of an adjusted bill, keyed by LongModelID.

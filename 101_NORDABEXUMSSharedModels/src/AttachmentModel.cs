@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using NORDABEX.Shared.Models.Common;
 
 namespace NORDABEX.UMS.Shared.Models
 {

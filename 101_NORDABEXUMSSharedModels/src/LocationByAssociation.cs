@@ -1,5 +1,4 @@
 using System;
-using NORDABEX.Shared.Models.Common;
 using System.Runtime.Serialization;
 
 namespace NORDABEX.UMS.Shared.Models

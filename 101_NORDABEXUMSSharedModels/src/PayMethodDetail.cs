@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using StringExtensions = NORDABEX.UMS.Shared.Models.Utils.Extensions.StringEx;
 
 namespace NORDABEX.UMS.Shared.Models
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using RecPay = NORDABEX.UMS.Shared.Models.Payments;
 using System.Xml.Serialization;
-using NORDABEX.Shared.Models.SharedModels;
 using NORDABEX.UMS.Shared.Models.Utils.Extensions;
 
 namespace NORDABEX.UMS.Shared.Models

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Linq;
 using NORDABEX.UMS.Shared.Models.Utils.Extensions;
-using StringEx = NORDABEX.UMS.Shared.Models.Utils.Extensions.StringEx;
 
 namespace NORDABEX.UMS.Shared.Models
 {

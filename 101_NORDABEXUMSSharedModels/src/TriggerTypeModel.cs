@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Connections;
 using System;
 using System.Diagnostics;
 using System.Runtime.Serialization;

@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Shared.Models.Companies
     /// </summary>
     [Serializable]
     [System.Runtime.Serialization.DataContract]
-    public class PostDateRange : NORDABEX.UMS.Shared.Models.Common.ModelBase
+    public class PostDateRange : NORDABEX.UMS.Shared.Models.ModelBase
     {
         #region Properties
 

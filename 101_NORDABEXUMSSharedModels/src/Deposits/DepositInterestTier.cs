@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using NORDABEX.UMS.Shared.Models.Common;
-using DateValidate = NORDABEX.UMS.Shared.Validators.DateValidator;
 
 namespace NORDABEX.UMS.Shared.Models.Deposits
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using NORDABEX.UMS.Shared.Models.Admin;
 using NORDABEX.UMS.Shared.Models.Common;
-using DateValidate = NORDABEX.UMS.Shared.Validators.DateValidator;
 
 namespace NORDABEX.UMS.Shared.Models.Deposits
 {

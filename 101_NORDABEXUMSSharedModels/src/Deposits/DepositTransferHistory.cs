@@ -7,7 +7,7 @@ namespace NORDABEX.UMS.Shared.Models.Deposits
     /// </summary>
     [Serializable]
     [System.Runtime.Serialization.DataContract]
-    public class DepositTransferHistory : NORDABEX.UMS.Shared.Models.Common.ModelBase
+    public class DepositTransferHistory : NORDABEX.UMS.Shared.Models.ModelBase
     {
         #region Constructors
 

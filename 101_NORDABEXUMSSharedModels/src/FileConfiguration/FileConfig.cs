@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using NORDABEX.UMS.Shared.Models.CommandForce;
 using NORDABEX.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 

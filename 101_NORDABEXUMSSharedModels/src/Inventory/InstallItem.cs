@@ -1,5 +1,4 @@
 using NORDABEX.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Work;
 using System;
 using System.Runtime.Serialization;
 

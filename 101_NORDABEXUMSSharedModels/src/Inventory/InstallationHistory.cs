@@ -1,5 +1,4 @@
 using System;
-using NORDABEX.UMS.Shared.Models.Interfaces;
 using NORDABEX.UMS.Shared.Models.Common;
 
 

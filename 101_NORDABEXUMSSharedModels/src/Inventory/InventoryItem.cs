@@ -1,6 +1,5 @@
 using NORDABEX.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
-using NORDABEX.UMS.Shared.Models.Work;
 using System;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;

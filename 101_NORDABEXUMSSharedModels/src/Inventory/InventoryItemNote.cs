@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Shared.Models.Work;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Shared.Models.Work;
 using System;
 using System.Runtime.Serialization;
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using NORDABEX.UMS.Shared.Models.Common;
-using NORDABEX.UMS.Shared.Models.Interfaces;
 
 namespace NORDABEX.UMS.Shared.Models.Inventory
 {

@@ -1,5 +1,4 @@
 using System;
-using NORDABEX.UMS.Shared.Models.Meters;
 using System.Runtime.Serialization;
 
 namespace NORDABEX.UMS.Shared.Models.Inventory

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using NORDABEX.UMS.Shared.Models.Common.Gateway;
 
 namespace NORDABEX.UMS.Shared.Models.Payments
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using NORDABEX.UMS.Shared.Models.Common;
-using NORDABEX.UMS.Shared.Models.CustomerService;
 
 namespace NORDABEX.UMS.Shared.Models.Rates {
 

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using NORDABEX.UMS.Shared.Models.CustomerService;
 
 namespace NORDABEX.UMS.Shared.Models.Rates {
     /// <summary>

@@ -9,7 +9,6 @@ using NORDABEX.UMS.Shared.Models.Admin;
 using NORDABEX.UMS.Shared.Models.Admin.Security;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Common.Database;
-using NORDABEX.UMS.Shared.Models.Common.UI;
 using NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using NORDABEX.UMS.Shared.Models.UI;

@@ -4,7 +4,6 @@ using NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions;
               
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Shared;
-using NORDABEX.UMS.Shared.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Customers;
 using NORDABEX.UMS.Shared.Models.Utilities;

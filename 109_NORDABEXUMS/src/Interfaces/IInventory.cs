@@ -13,7 +13,6 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.Shared.WcfExtensions.ExceptionHandling.UmsExceptions;
 using NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions;
 
 

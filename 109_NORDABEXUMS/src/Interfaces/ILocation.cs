@@ -5,7 +5,6 @@ using System.Data;
 using System.ServiceModel;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System.ServiceModel.Channels;
-using NORDABEX.Shared.WcfExtensions.ExceptionHandling.UmsExceptions;
 using NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions;
 
 namespace NORDABEX.UMS.Interfaces

@@ -1,6 +1,5 @@
 using System.Security;
 using NORDABEX.UMS.Shared.Pagination;
-using NORDABEX.UMS.Shared.ExceptionManager.Shared;
 
 namespace NORDABEX.UMS.Shared
 {

@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Esri.Shared
     /// </summary>
     [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
     [Nordabex.Ums.Wcf.Infrastructure.Shared.WcfServicePath(EsriConstants.ServicePath)]
-    [WcfExtensions.ExceptionMarshallingBehavior]
+    [NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
     public interface IEsriService
     {
         #region Methods
