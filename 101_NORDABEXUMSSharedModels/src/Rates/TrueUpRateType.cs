@@ -8,6 +8,9 @@ namespace NORDABEX.UMS.Shared.Models.Rates
     [DataContract]
     public enum TrueUpRateType
     {
+        [EnumMember]
+        None = 0,
+
         /// <summary>
         /// The name CurrentRateForfeitExcess differs from its label, so displays must read the
         /// Description rather than the member name.

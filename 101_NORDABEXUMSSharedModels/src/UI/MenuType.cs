@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace NORDABEX.UMS.Shared.Models.UI
 {
     /// <summary>
-    /// Kind of menu bar; the derived flags compare the ID with MenuBarType values.
+    /// Kind of menu bar; the derived flags compare the ID with MenuTypeType values.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -13,7 +13,7 @@ namespace NORDABEX.UMS.Shared.Models.UI
     public class MenuType : ModelBase
     {
         /// <summary>
-        /// Backed by ModelBase.ModelID, and also read as a MenuBarType value.
+        /// Backed by ModelBase.ModelID, and also read as a MenuTypeType value.
         /// </summary>
         [DataMember] public int MenuTypeID { get { return this.ModelID; } set { this.ModelID = value; } }
 /*<remarks>MenuType Description</remarks>*/
@@ -23,7 +23,7 @@ namespace NORDABEX.UMS.Shared.Models.UI
 /// <summary>
 /// Returns true if the type is MenuBar
 /// </summary>
-        public bool IsMenuBar { get { return MenuTypeID == (int)MenuBarType.MenuBar; } }
+        public bool IsMenuBar { get { return MenuTypeID == (int)MenuTypeType.Menubar; } }
 
 /// <summary>
 /// Returns true if the type is one of the Toolbar types
@@ -34,10 +34,10 @@ namespace NORDABEX.UMS.Shared.Models.UI
             // from the ID after deserialization.
             get
             {
-                return MenuTypeID == (int)MenuBarType.CommandBarTop
-                    || MenuTypeID == (int)MenuBarType.CommandBarLeft
-                    || MenuTypeID == (int)MenuBarType.CommandBarRight
-                    || MenuTypeID == (int)MenuBarType.CommandBarBottom;
+                return MenuTypeID == (int)MenuTypeType.ToolbarTop
+                    || MenuTypeID == (int)MenuTypeType.ToolbarLeft
+                    || MenuTypeID == (int)MenuTypeType.ToolbarRight
+                    || MenuTypeID == (int)MenuTypeType.ToolbarBottom;
             }
         }
 

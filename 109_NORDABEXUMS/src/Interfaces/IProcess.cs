@@ -269,9 +269,9 @@ namespace NORDABEX.UMS.Interfaces
         int ProcessDeliquencyShutOffExport(string xmldata, DateTime chargeDueBefore, bool printDuplicate, bool ServiceWiseBreakUp, string strFilePath, int userid, int companyid, string ApplicationType, DateTime disconnectDate);
 
         // The last two parameters have defaults, so new parameters must be appended at the end to
-        // keep positional callers working. externalBillExportType defaults to ExportBills.
+        // keep positional callers working. externalBillExportType defaults to None (a plain bill export).
         [OperationContract]
-        int ProcessExportBill(string exportBillXml, string serviceXml, DateTime fromDate, DateTime toDate, string sortOrder, string filePath, bool creditBalance, bool zeroBalance, bool autoPayment, bool printDuplicate, bool includeEmails, bool suppressedStatements, bool allowSuppression, bool markAsPrinted, int userId, bool autoPayOnly = false, ExternalBillExportType externalBillExportType = ExternalBillExportType.ExportBills);
+        int ProcessExportBill(string exportBillXml, string serviceXml, DateTime fromDate, DateTime toDate, string sortOrder, string filePath, bool creditBalance, bool zeroBalance, bool autoPayment, bool printDuplicate, bool includeEmails, bool suppressedStatements, bool allowSuppression, bool markAsPrinted, int userId, bool autoPayOnly = false, ExternalBillExportType externalBillExportType = ExternalBillExportType.None);
 
         [OperationContract]
         int ProcessMoveInTransfer(string xmlData);
