@@ -146,7 +146,7 @@ namespace NORDABEX.UMS.Shared.Deployment
         /// <param name="enumValue"><see cref="Enum"/> whose description names the resource to retrieve.</param>
         /// <param name="replacements">Optional variable length array of replacement tokens to use in resource text value.</param>
         /// <returns>Resovled resource string with tokens replaced, if provided.</returns>
-        public static string GetEnumResourceMessage(Enum enumValue, params string[] replacements)
+        public static string GetEnumResourceMessage(this Enum enumValue, params string[] replacements)
         {
             var attr1 = GetEnumDescriptionAttribute(enumValue);
 

@@ -45,5 +45,10 @@ namespace Nordabex.Ums.Deployment.Shared
 		/// The state when the package is in an invalid state.
 		/// </summary>
 		Invalid,
+
+		/// <summary>
+		/// The state when a client package is already installed, so the bundle offers its removal.
+		/// </summary>
+		UninstallMode,
 	}
 }

@@ -1,6 +1,5 @@
 using Nordabex.Ums.Deployment.Shared.Commanding;
 using Nordabex.Ums.Deployment.Shared.Models;
-using Nordabex.Ums.Deployment.Shared.Properties;
 using Nordabex.Ums.Deployment.Shared.Utils;
 using NORDABEX.UMS.Shared.Deployment.Exceptions;
 using NORDABEX.UMS.Shared.Deployment.Models;

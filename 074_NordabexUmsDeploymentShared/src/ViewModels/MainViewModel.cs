@@ -1,7 +1,7 @@
 using Nordabex.Ums.Deployment.Shared.Commanding;
 using Nordabex.Ums.Deployment.Shared.Factories;
 using Nordabex.Ums.Deployment.Shared.Models;
-using Microsoft.Tools.WindowsInstallerXml;
+using Bootstrapper = Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using System;
 using System.Windows.Input;
 

@@ -38,7 +38,7 @@ namespace Nordabex.Ums.LanneRa
         {
             lock (UpdaterLock)
             {
-                return _UpdateStatus >= UpdateStatus.Available && _UpdateStatus <= UpdateStatus.ActivationInitializationAborted;
+                return _UpdateStatus >= UpdateStatus.Detected && _UpdateStatus <= UpdateStatus.Aborted;
             }
         }
 
@@ -64,7 +64,7 @@ namespace Nordabex.Ums.LanneRa
         public UpdateStatus DoUpdate(Guid applicationId, Version installedVersion, Uri updateUri)
         {
             logger.Info("Initializing update process");
-            var status = UpdateStatus.ActivationInitializing;
+            var status = UpdateStatus.Initializing;
 
             lock (UpdaterLock)
             {
@@ -77,7 +77,7 @@ namespace Nordabex.Ums.LanneRa
 
                     status = CheckUpdates(false);
 
-                    if (status == UpdateStatus.Available)
+                    if (status == UpdateStatus.Detected)
                     {
                         foreach (var m in _UpdateableManifests)
                         {
@@ -89,7 +89,7 @@ namespace Nordabex.Ums.LanneRa
                         _ApplicationUpdaterManager.Download(_UpdateableManifests.ToArray(), TimeSpan.MaxValue);
 
                         logger.Info("Preparing to update");
-                        status = UpdateStatus.ActivationStart;
+                        status = UpdateStatus.Applying;
                     }
                 }
                 catch (Exception e)
@@ -99,17 +99,17 @@ namespace Nordabex.Ums.LanneRa
                     else
                         logger.Error(e);
 
-                    status = UpdateStatus.ActivationError;
+                    status = UpdateStatus.Error;
                 }
                 finally
                 {
                     try
                     {
-                        if (status == UpdateStatus.ActivationStart)
+                        if (status == UpdateStatus.Applying)
                         {
                             if (CountRunningProcesses() > 0)
                             {
-                                status = UpdateStatus.ActivationInitializationAborted;
+                                status = UpdateStatus.Aborted;
                             }
                             else
                             {
@@ -119,7 +119,7 @@ namespace Nordabex.Ums.LanneRa
 
                                 logger.Info("Post-activation");
 
-                                if (_UpdateStatus == UpdateStatus.ActivationInitializationAborted)
+                                if (_UpdateStatus == UpdateStatus.Aborted)
                                 {
                                     logger.Info(
                                         "Update activation paused.  Some Client process sneaked in that needs to be killed.  You also probably now have an uncontrolled zombie process 'PostActivationExitProcessor' that you need to manually kill.");
@@ -155,16 +155,16 @@ namespace Nordabex.Ums.LanneRa
                 }
                 catch
                 {
-                    return UpdateStatus.ActivationError;
+                    return UpdateStatus.Error;
                 }
 
                 try
                 {
-                    var status = UpdateStatus.ActivationStart;
+                    var status = UpdateStatus.Applying;
 
                     if (CountRunningProcesses() > 0)
                     {
-                        status = UpdateStatus.ActivationInitializationAborted;
+                        status = UpdateStatus.Aborted;
                     }
                     else
                     {
@@ -175,7 +175,7 @@ namespace Nordabex.Ums.LanneRa
 
                         logger.Info("Post-activation");
 
-                        if (_UpdateStatus == UpdateStatus.ActivationInitializationAborted)
+                        if (_UpdateStatus == UpdateStatus.Aborted)
                         {
                             logger.Info(
                                 "Update activation paused.  Some Client process sneaked in that needs to be killed.  You also probably now have an uncontrolled zombie process 'PostActivationExitProcessor' that you need to manually kill.");
@@ -190,7 +190,7 @@ namespace Nordabex.Ums.LanneRa
                 {
                     logger.Error(e);
 
-                    return UpdateStatus.ActivationError;
+                    return UpdateStatus.Error;
                 }
                 finally
                 {
@@ -203,7 +203,7 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("Cancelling pending updates");
 
-            var status = UpdateStatus.ActivationError;
+            var status = UpdateStatus.Error;
 
             try
             {
@@ -213,7 +213,7 @@ namespace Nordabex.Ums.LanneRa
             {
                 logger.Error(e);
 
-                status = UpdateStatus.ActivationError;
+                status = UpdateStatus.Error;
             }
 
             try
@@ -229,7 +229,7 @@ namespace Nordabex.Ums.LanneRa
             {
                 logger.Error(e);
 
-                status = UpdateStatus.ActivationError;
+                status = UpdateStatus.Error;
             }
             finally
             {
@@ -326,7 +326,7 @@ namespace Nordabex.Ums.LanneRa
                 if (_UpdateableManifests.Count() > 0)
                 {
                     logger.Info("Available updates detected.");
-                    return UpdateStatus.Available;
+                    return UpdateStatus.Detected;
                 }
 
                 logger.Info("No updates detected.");
@@ -336,7 +336,7 @@ namespace Nordabex.Ums.LanneRa
             {
                 logger.Error(e);
 
-                return UpdateStatus.ActivationError;
+                return UpdateStatus.Error;
             }
             finally
             {
@@ -506,18 +506,18 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("ApplicationUpdaterManager event: DownloadStarted");
 
-            e.Cancel = e.Cancel && _UpdateStatus == UpdateStatus.Cancel;
+            e.Cancel = e.Cancel && _UpdateStatus == UpdateStatus.UserCancelling;
 
             if (!e.Cancel)
             {
-                _UpdateStatus = UpdateStatus.DownloadStart;
+                _UpdateStatus = UpdateStatus.DownloadStarted;
                 UpdaterStatusMessage = Properties.Resources.Event_DownloadStarted;
             }
         }
 
         private void DownloadProgress(object sender, DownloadProgressEventArgs e)
         {
-            e.Cancel = e.Cancel && _UpdateStatus == UpdateStatus.Cancel;
+            e.Cancel = e.Cancel && _UpdateStatus == UpdateStatus.UserCancelling;
 
             if (!e.Cancel)
             {
@@ -531,9 +531,9 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("ApplicationUpdaterManager event: DownloadCompleted");
 
-            if (_UpdateStatus != UpdateStatus.Cancel)
+            if (_UpdateStatus != UpdateStatus.UserCancelling)
             {
-                _UpdateStatus = UpdateStatus.DownloadComplete;
+                _UpdateStatus = UpdateStatus.DownloadCompleted;
                 UpdaterStatusMessage = Properties.Resources.Event_DownloadCompleted;
             }
         }
@@ -552,7 +552,7 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("ApplicationUpdaterManager event: ActivationInitializing");
 
-            _UpdateStatus = UpdateStatus.ActivationInitializing;
+            _UpdateStatus = UpdateStatus.Initializing;
             UpdaterStatusMessage = Properties.Resources.Event_ActivationInitializing;
         }
 
@@ -560,7 +560,7 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("ApplicationUpdaterManager event: ActivationStarted");
 
-            _UpdateStatus = UpdateStatus.ActivationStart;
+            _UpdateStatus = UpdateStatus.Applying;
             UpdaterStatusMessage = Properties.Resources.Event_ActivationStarted;
         }
 
@@ -568,7 +568,7 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("ApplicationUpdaterManager event: ActivationInitializationAborted");
 
-            _UpdateStatus = UpdateStatus.ActivationInitializationAborted;
+            _UpdateStatus = UpdateStatus.Aborted;
             UpdaterStatusMessage = Properties.Resources.Event_ActivationInitializationAborted;
         }
 
@@ -576,7 +576,7 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("ApplicationUpdaterManager event: ActivationError");
 
-            _UpdateStatus = UpdateStatus.ActivationError;
+            _UpdateStatus = UpdateStatus.Error;
             UpdaterStatusMessage = Properties.Resources.Event_ActivationError;
 
             logger.Error(e.Exception);
@@ -586,7 +586,7 @@ namespace Nordabex.Ums.LanneRa
         {
             logger.Info("ApplicationUpdaterManager event: ActivationCompleted");
 
-            _UpdateStatus = UpdateStatus.ActivationComplete;
+            _UpdateStatus = UpdateStatus.Completed;
             UpdaterStatusMessage = Properties.Resources.Event_ActivationCompleted;
         }
     }

@@ -5,6 +5,7 @@ using Nordabex.Ums.Deployment.Shared.Models;
 using Nordabex.Ums.Deployment.Shared.Utils;
 using Nordabex.Ums.Deployment.Shared.ViewModels;
 using Nordabex.Shared.Utilities;
+using Utilities = NORDABEX.UMS.Shared.Deployment.Utilities;
 using Microsoft.Deployment.WindowsInstaller;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using System;
