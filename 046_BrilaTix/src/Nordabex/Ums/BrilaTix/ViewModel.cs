@@ -407,7 +407,7 @@ namespace Nordabex.Ums.BrilaTix
                 // PendingUpdatesPendingReboot is the one non-final result that is not an error:
                 // HasPendingUpdates stays set, the window stays open and the next run calls Resume
                 // instead of DoUpdate.
-                if (status == UpdateStatus.PendingUpdatesPendingReboot) //Leave open so the service can resume updates after checking logon status.
+                if (status == UpdateStatus.Aborted) //Leave open so the service can resume updates after checking logon status.
                 {
                     this.HasPendingUpdates = true; //Handled in BackgroundWorker_RunWorkerCompleted
                 }
@@ -417,7 +417,7 @@ namespace Nordabex.Ums.BrilaTix
                     // Any status other than NoUpdatesNeeded or the pending-reboot case is turned
                     // into an exception, so it reaches SetError below and shows the Open Log
                     // button.
-                    if (status != UpdateStatus.NoUpdatesNeeded) //Update complete; pending reboot doesn't count.
+                    if (status != UpdateStatus.Completed) //Update complete; pending reboot doesn't count.
                     {
                         throw new Exception(string.Format(Resources.Error_ServiceError, status));
                     }
