@@ -1,4 +1,3 @@
-[assembly: Microsoft.Tools.WindowsInstallerXml.Bootstrapper.BootstrapperApplication(typeof(Nordabex.Ums.Deployment.Client.ClientDeploymentManager))]
 [assembly: System.Reflection.AssemblyCompany("Nordabex")]
 [assembly: System.Reflection.AssemblyConfiguration("Release")]
 [assembly: System.Reflection.AssemblyCopyright("Copyright 2024")]

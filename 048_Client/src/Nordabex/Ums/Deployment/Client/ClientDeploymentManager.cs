@@ -7,6 +7,8 @@ using Nordabex.Ums.Deployment.Shared.Factories;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using Nordabex.Ums.Deployment.Shared.ViewModels;
 
+[assembly: BootstrapperApplication(typeof(Nordabex.Ums.Deployment.Client.ClientDeploymentManager))]
+
 namespace Nordabex.Ums.Deployment.Client
 {
     /// <summary>
