@@ -1,3 +1,4 @@
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 namespace NORDABEX.UMS.FCL.Utils
 {
     public class CFilter
@@ -130,11 +131,11 @@ namespace NORDABEX.UMS.FCL.Utils
                             string strOpr = "";
                             if (xmlNode.Name == "ServiceRateCode")
                             {
-                                if (xmlNode.SelectSingleNode("EqualitySearchOptionsID").InnerText == ((int)EqualitySearchOptions.EqualTo).ToString())
+                                if (xmlNode.SelectSingleNode("EqualitySearchOptionsID").InnerText == ((int)EqualitySearchOptions.Equals).ToString())
                                 {
                                     strOpr = " = ";
                                 }
-                                else if (xmlNode.SelectSingleNode("EqualitySearchOptionsID").InnerText == ((int)EqualitySearchOptions.LessThan).ToString())//Less than
+                                else if (xmlNode.SelectSingleNode("EqualitySearchOptionsID").InnerText == ((int)EqualitySearchOptions.LesserThan).ToString())//Less than
                                 {
                                     strOpr = " < ";
                                 }

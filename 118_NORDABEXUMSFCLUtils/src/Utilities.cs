@@ -8,13 +8,11 @@ namespace NORDABEX.UMS.FCL.Utils
     using System.Xml.XPath;
     using System.IO;
     using System.Text;
-    using NORDABEX.UMS.Client.FCL.Shared;
-    using NORDABEX.UMS.Client.FCL.Shared.ClientHelper;
     using System.Xml.Serialization;
     using System.Collections.Generic;
     using System.Data.Common;
     using System.Transactions;
-    using static NORDABEX.UMS.Client.FCL.Shared.Enumerations;
+    using static NORDABEX.UMS.FCL.Utils.Enumerations;
 
     /// <summary>
     /// Utilities class

@@ -58,7 +58,7 @@ namespace NORDABEX.UMS.SDK.Common.ActiveDirectory
             var returnedPassword = string.Empty;
 
             // A cancelled or failed prompt returns false without validating.
-            if (!ActiveDirectorySecurity.GetCredentialsVistaAndUp(username, ref returnedUsername, ref returnedPassword))
+            if (!ActiveDirectorySecurity.GetCredentialsVistaAndUp(username, out returnedUsername, out returnedPassword))
             {
                 return false;
             }

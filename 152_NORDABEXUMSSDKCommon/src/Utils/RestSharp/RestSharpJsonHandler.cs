@@ -1,4 +1,4 @@
-using NORDABEX.UMS.FCL.Utils.Enumerations;
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Deserializers;
@@ -16,7 +16,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.RestSharp
         public string Namespace { get; set; }
         public string DateFormat { get; set; }
 
-        public string ContentType { get; set; } = DescriptiveEnum<global::NORDABEX.UMS.FCL.Utils.Enumerations.ContentType>.Entries[global::NORDABEX.UMS.FCL.Utils.Enumerations.ContentType.Json];
+        public string ContentType { get; set; } = DescriptiveEnum<global::NORDABEX.UMS.FCL.Utils.Enumerations.ContentType>.Entries[global::NORDABEX.UMS.FCL.Utils.Enumerations.ContentType.ApplicationJson];
 
         public T Deserialize<T>(IRestResponse response)
         {

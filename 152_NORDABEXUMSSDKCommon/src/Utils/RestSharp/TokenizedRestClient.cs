@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NORDABEX.UMS.FCL.Utils.Enumerations;
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 using RestSharp;
 using RestSharp.Deserializers;
 
@@ -26,7 +26,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.RestSharp
             _canRunTokenizerFunc = canRunTokenizerFunc;
             // JSON responses are read through RestSharpJsonHandler, which gives default values for
             // unreadable content.
-            AddHandler(Enumeration.GetValue(ContentType.Json), () => new RestSharpJsonHandler());
+            AddHandler(DescriptiveEnum<ContentType>.Entries[ContentType.ApplicationJson], () => new RestSharpJsonHandler());
             if (commonParameters != null && commonParameters.Any())
             {
                 foreach(var param in commonParameters)

@@ -40,10 +40,10 @@ namespace NORDABEX.UMS.Configuration.Client
                     _ServerAddress = value;
                     return;
                 }
-                // Once the address uses wsHttps, an incoming http address is switched back to
-                // wsHttps. This changes the incoming object itself before it is stored.
-                if (_ServerAddress.BindingType == ServiceBindingType.wsHttps && value.BindingType == ServiceBindingType.http)
-                    value.BindingType = ServiceBindingType.wsHttps;
+                // Once the address uses https, an incoming http address is switched back to
+                // https. This changes the incoming object itself before it is stored.
+                if (_ServerAddress.BindingType == ServiceBindingType.Https && value.BindingType == ServiceBindingType.Http)
+                    value.BindingType = ServiceBindingType.Https;
                 _ServerAddress = value;
             }
         }

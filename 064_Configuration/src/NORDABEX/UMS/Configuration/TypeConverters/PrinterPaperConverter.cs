@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.Configuration.TypeConverters
 				return new StandardValuesCollection(arlPaperSource);
 			else
 				arlPaperSource.Add(string.Empty);
-			PaperSources paperSources = printerSettings.PaperSources;
+			PrinterSettings.PaperSourceCollection paperSources = printerSettings.PaperSources;
 			IEnumerator SourceEnum = paperSources.GetEnumerator();
 			PaperSource	source = null;
 			while (SourceEnum.MoveNext())
@@ -82,7 +82,7 @@ namespace NORDABEX.UMS.Configuration.TypeConverters
 				return new StandardValuesCollection(arlPaperSource);
 			else
 				arlPaperSource.Add(string.Empty);
-			PaperSources paperSources = printerSettings.PaperSources;
+			PrinterSettings.PaperSourceCollection paperSources = printerSettings.PaperSources;
 			IEnumerator SourceEnum = paperSources.GetEnumerator();
 			PaperSource	source = null;
 			while (SourceEnum.MoveNext())

@@ -49,17 +49,16 @@ namespace NORDABEX.UMS.Configuration.TypeConverters
             }
             if (result != null)
             {
-                ServiceBindingType binding = ServiceBindingType.http;
-                // Any scheme other than https, tcp or net.tcp maps to http. This switch never
-                // produces wsHttps.
+                ServiceBindingType binding = ServiceBindingType.Http;
+                // Any scheme other than https, tcp or net.tcp maps to http.
                 switch (result.Scheme)
                 {
                     case "https":
-                        binding = ServiceBindingType.https;
+                        binding = ServiceBindingType.Https;
                         break;
                     case "tcp":
                     case "net.tcp":
-                        binding = ServiceBindingType.netTcp;
+                        binding = ServiceBindingType.Tcp;
                         break;
                 }
 
@@ -75,7 +74,7 @@ namespace NORDABEX.UMS.Configuration.TypeConverters
             // by default just return a default...
             var defaultServer = new ServerAddress
                                     {
-                                        BindingType = ServiceBindingType.http,
+                                        BindingType = ServiceBindingType.Http,
                                         Host = "localhost",
                                         Path = "umsserver",
                                         Port = 80

@@ -10,7 +10,10 @@ namespace NORDABEX.UMS.FCL.Resource.Utils
         LongDate,           // D
         ShortDate,          // d
         GeneralLongDateTime,// G
-        GeneralShortDateTime// g
+        GeneralShortDateTime,// g
+        DateMask,           // yyyyMMdd
+        DateTimeMask,       // yyyyMMdd HH:mm:ss
+        FullDateTime24HourPattern // MM/dd/yyyy HH:mm:ss
     }
 
     public static class DateTimeFormatSpecifierEx
@@ -40,6 +43,13 @@ namespace NORDABEX.UMS.FCL.Resource.Utils
                     return (includeColon ? ":" : string.Empty) + "G";
                 case DateTimeFormatSpecifier.GeneralShortDateTime:
                     return (includeColon ? ":" : string.Empty) + "g";
+                // The masks that SQL date literals and 24-hour grid columns are written with.
+                case DateTimeFormatSpecifier.DateMask:
+                    return (includeColon ? ":" : string.Empty) + "yyyyMMdd";
+                case DateTimeFormatSpecifier.DateTimeMask:
+                    return (includeColon ? ":" : string.Empty) + "yyyyMMdd HH:mm:ss";
+                case DateTimeFormatSpecifier.FullDateTime24HourPattern:
+                    return (includeColon ? ":" : string.Empty) + "MM/dd/yyyy HH:mm:ss";
                 // None and any undefined value give an empty string, and no colon even when
                 // includeColon is true, so "{0}" stays valid.
                 default:
