@@ -422,9 +422,9 @@ namespace NORDABEX.UMS.Client.Forms
 			try
 			{
 				MAPIReturnCode returnCode = MAPIUtils.CreateClientEmail(emailParameters);
-				// Codes above MapiUserAbort fall back to a mailto link, and so does any exception.
+				// Codes above UserAbort fall back to a mailto link, and so does any exception.
 				// Success and a user cancel are at or below it, so the user is not asked twice.
-				if (returnCode > MAPIReturnCode.MapiUserAbort)
+				if (returnCode > MAPIReturnCode.UserAbort)
 					SendEmailFallback();
 			}
 			catch (Exception ex)

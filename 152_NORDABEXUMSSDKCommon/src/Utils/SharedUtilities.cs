@@ -14,10 +14,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows;
-using NORDABEX.UMS.Server.FCL.Utils.Extensions;
 using Nordabex.Ums.Security.Cryptography;
-using NORDABEX.UMS.Shared.Models.Data;
-using NORDABEX.UMS.Shared.Models.Library;
 using Microsoft.Win32;
 using NLog;
 

@@ -365,7 +365,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Taskbar
                 case ProgressBarState.Normal:
                     state = TBPFLAG.TBPF_NORMAL;
                     break;
-                case ProgressBarState.Indeterminant:
+                case ProgressBarState.Indeterminate:
                     state = TBPFLAG.TBPF_INDETERMINATE;
                     break;
                 case ProgressBarState.Error:

@@ -76,7 +76,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
 		/// </summary>
 		public static MAPIReturnCode CreateClientEmail(CreateClientEmailParameters parameters)
 		{
-			MAPIReturnCode rc = MAPIReturnCode.SUCCESS_SUCCESS;
+			MAPIReturnCode rc = MAPIReturnCode.Success;
 			List<MapiRecipDesc> recips = new List<MapiRecipDesc>();
 			List<MapiFileDesc> fileDescList = new List<MapiFileDesc>();
 

@@ -1,0 +1,24 @@
+using System.Text;
+
+namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
+{
+    /// <summary>
+    /// StringBuilder extension methods.
+    /// </summary>
+    public static class StringBuilders
+    {
+        /// <summary>
+        /// Appends the value on a line of its own: a line break goes first when the builder already
+        /// holds text, so the first message starts without one.
+        /// </summary>
+        public static StringBuilder AppendInNewLine(this StringBuilder builder, string value)
+        {
+            if (builder.Length > 0)
+            {
+                builder.AppendLine();
+            }
+
+            return builder.Append(value);
+        }
+    }
+}
