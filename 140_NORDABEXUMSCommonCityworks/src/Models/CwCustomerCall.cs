@@ -1,6 +1,4 @@
-using NORDABEX.UMS.Common.WcfServices.Types;
 using NORDABEX.UMS.Common.Cityworks.Interfaces;
-using NORDABEX.UMS.Shared.Utils;
 using NORDABEX.UMS.Shared.Models;
 using System.Runtime.Serialization;
 

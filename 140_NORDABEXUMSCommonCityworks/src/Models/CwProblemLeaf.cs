@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using NORDABEX.UMS.Common.WcfServices.Types;
 using NORDABEX.UMS.Common.Cityworks.Interfaces;
-using NORDABEX.UMS.Shared.Utils;
 using NORDABEX.UMS.Shared.Models;
 using System.Runtime.Serialization;
 using System;

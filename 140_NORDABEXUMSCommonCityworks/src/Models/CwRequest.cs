@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Runtime.Serialization;

@@ -1,6 +1,4 @@
-using NORDABEX.UMS.Common.Cityworks.Constants;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Utils;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Interfaces;
 
 namespace NORDABEX.UMS.Common.Cityworks.Models
 {
