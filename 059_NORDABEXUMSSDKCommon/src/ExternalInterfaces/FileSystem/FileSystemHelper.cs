@@ -7,19 +7,19 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.FileSystem
     public static class FileSystemHelper
     {
         /// <summary>
-        /// FTP and SFTP share one connector. Protocols with no case throw, so a new protocol needs
+        /// FTP and FTPS share one connector. Protocols with no case throw, so a new protocol needs
         /// a branch here.
         /// </summary>
         public static IFileServer Create(this FileServerConfiguration config)
         {
             switch (config.Protocol)
             {
-                case FileProtocol.Network:
+                case FileProtocol.File:
                     return new NetworkFileServer(config);
                 case FileProtocol.FTP:
-                case FileProtocol.SFTP:
+                case FileProtocol.FTPS:
                     return new FtpFileServer(config);
-                case FileProtocol.SSH:
+                case FileProtocol.SFTP:
                     return new SshFileServer(config);
                 default:
                     throw new NotImplementedException($"The file server provider for {config.Protocol} protocol is not implemented");

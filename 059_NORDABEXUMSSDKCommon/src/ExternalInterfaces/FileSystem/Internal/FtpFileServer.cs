@@ -34,7 +34,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.FileSystem.Internal
             }
 
             // if FTP over SSL or not
-            request.EnableSsl = Configuration.Protocol == FileProtocol.FtpsEncrypted;
+            request.EnableSsl = Configuration.Protocol == FileProtocol.FTPS;
 
             using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
             {
@@ -67,7 +67,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.FileSystem.Internal
             }
 
             // if FTP over SSL or not
-            request.EnableSsl = Configuration.Protocol == FileProtocol.FtpsEncrypted;
+            request.EnableSsl = Configuration.Protocol == FileProtocol.FTPS;
 
             using (Stream ftpStream = request.GetRequestStream())
             {
@@ -115,7 +115,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.FileSystem.Internal
             }
 
             // if FTP over SSL or not
-            request.EnableSsl = this.Configuration.Protocol == FileProtocol.FtpsEncrypted;
+            request.EnableSsl = this.Configuration.Protocol == FileProtocol.FTPS;
 
             try
             {
