@@ -12,14 +12,14 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
   class CCardUtils
   {
     
-    public static com.usaepay.secure.ueSecurityToken InitUSAePayToken(VendorConfig VendorInfo)
+    public static NORDABEX.Utilities.PCI.USAePay.ueSecurityToken InitUSAePayToken(VendorConfig VendorInfo)
     {
-      com.usaepay.secure.ueSecurityToken token = new com.usaepay.secure.ueSecurityToken();
+      NORDABEX.Utilities.PCI.USAePay.ueSecurityToken token = new NORDABEX.Utilities.PCI.USAePay.ueSecurityToken();
       token.SourceKey = VendorInfo.LoginID;
       return token;
     }
 
-    public static com.usaepay.secure.usaepayService InitUSAePayClient(VendorConfig VendorInfo, com.usaepay.secure.ueSecurityToken Token)
+    public static com.usaepay.secure.usaepayService InitUSAePayClient(VendorConfig VendorInfo, NORDABEX.Utilities.PCI.USAePay.ueSecurityToken Token)
     {
       // The endpoint comes from remote settings; a sandbox Action selects the test URI, anything
       // else the live one.
@@ -36,7 +36,7 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
       string sourcekeypin = VendorInfo.PIN;
 
       //Build the request
-      com.usaepay.secure.ueHash hash = new com.usaepay.secure.ueHash();
+      NORDABEX.Utilities.PCI.USAePay.ueHash hash = new NORDABEX.Utilities.PCI.USAePay.ueHash();
       hash.Type = "md5";
       // A fresh GUID seed per client means Token.PinHash is overwritten each time it is
       // initialised.

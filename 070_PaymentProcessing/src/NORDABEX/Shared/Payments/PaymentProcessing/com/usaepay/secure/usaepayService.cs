@@ -5,6 +5,7 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing.com.usaepay.secure {
     using System.Web.Services.Protocols;
     using System;
     using System.Diagnostics;
+    using NORDABEX.Utilities.PCI.USAePay;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
