@@ -133,7 +133,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 Currency = dispute.currency,
                 Charge = new DashboardTransactionDto
                 {
-                    Amount = dispute.charge.amount / 100d,
+                    Amount = (double)dispute.charge.amount / 100d,
                     Created = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(dispute.charge.created),
                     Currency = dispute.charge.currency,
                     Description = dispute.charge.description,

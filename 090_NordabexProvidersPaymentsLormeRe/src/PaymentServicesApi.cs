@@ -8,6 +8,8 @@ using Nordabex.Extensions;
 using Nordabex.Extensions.Http;
 using Nordabex.Providers.Payments.LormeRex.Dtos;
 using Nordabex.Providers.Payments.LormeRex.Enumerations;
+using Nordabex.Providers.Payments.LormeRex.Models;
+using Nordabex.Providers.Payments.Core.Dtos;
 using Newtonsoft.Json;
 
 namespace Nordabex.Providers.Payments.LormeRex
@@ -466,7 +468,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 query: query);
         }
 
-        public async Task<StripeCustomerToken> GetTokenDataAsync(string accountId, string publishableKey, string token)
+        public async Task<StripeTokenInfo> GetTokenDataAsync(string accountId, string publishableKey, string token)
         {
             var url = "/customers/stripe/{account_id}/pk/{publishable_key}/token/{token}";
             var query = new Dictionary<string, string>();
@@ -476,12 +478,12 @@ namespace Nordabex.Providers.Payments.LormeRex
             var res = await GetAsync<StripeCustomerTokenResult>(url, query);
             // Only the inner result is returned, and a null response yields null rather than
             // throwing here.
-            return res?.result;
+            return res?.Result;
         }
 
-        public async Task<StripeCustomerToken> CreateCustomerTokenAsync(StripeWalletItemDto walletItem)
+        public async Task<StripeTokenInfo> CreateCustomerTokenAsync(StripeWalletItemDto walletItem)
         {
-            return await PostAsync<StripeWalletItemDto, StripeCustomerToken>("/customers", walletItem);
+            return await PostAsync<StripeWalletItemDto, StripeTokenInfo>("/customers", walletItem);
         }
 
         public async Task<StripeCustomerDto> GetCustomerAsync(string customerId)

@@ -26,6 +26,21 @@ namespace Nordabex.Providers.Payments.Core
         ThirdPartyFee                   = 512,
         SaveWalletNoPayment             = 1024,
         Disputes                        = 2048,
-        PortalHostedCardForm            = 4096
+        PortalHostedCardForm            = 4096,
+        /// <summary>
+        /// Feature flags a provider such as LormeRex declares for the billing system.
+        /// </summary>
+        HasPostPayments                 = 8192,
+        HasVault                        = 16384,
+        HasViewTransaction              = 32768,
+        HasReporting                    = 65536,
+        HasBankVaults                   = 131072,
+        HasConvenienceFees              = 262144,
+        HasRefunds                      = 524288,
+        HasDisputes                     = 1048576,
+        HasTransactionErrorMessageInResponse = 2097152,
+        HasCheckProcessing              = 4194304,
+        IgnoresVoid                     = 8388608,
+        IgnoresCapture                  = 16777216
     }
 }

@@ -13,7 +13,7 @@ namespace Nordabex.Providers.Payments.LormeRex.Models
 		/// May be null. Read it through TryGetMetadata, which returns null instead of throwing.
 		/// </summary>
 		public Dictionary<string, string> metadata { get; set; }
-		public Source source { get; set; }
+		public StripePaymentSource source { get; set; }
 		public string status { get; set; }
 	}
 }

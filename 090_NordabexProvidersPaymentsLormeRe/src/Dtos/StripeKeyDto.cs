@@ -1,0 +1,7 @@
+namespace Nordabex.Providers.Payments.LormeRex.Dtos
+{
+    public class StripeKeyDto
+    {
+        public string publishable { get; set; }
+    }
+}

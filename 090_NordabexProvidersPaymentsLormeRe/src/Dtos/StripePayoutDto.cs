@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Nordabex.Providers.Payments.LormeRex.Dtos
+{
+    public class StripePayoutDto
+    {
+        public List<StripePayoutHistoryDto> transactions { get; set; }
+    }
+}
