@@ -13,7 +13,7 @@ namespace Soltera.Web.Client {
 		/// constant.
 		/// </summary>
 		private const string FILE_NAME = "file_name";
-        private List<T> details;
+        protected List<T> details;
 
         internal ReportResponse(String queryString) : base(queryString) {}
         internal ReportResponse(int errorCode, string errorMessage) : base(errorCode, errorMessage) {}

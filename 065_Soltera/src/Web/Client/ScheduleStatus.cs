@@ -1,3 +1,4 @@
+using System;
 using Soltera.Data;
 
 namespace Soltera.Web.Client {
