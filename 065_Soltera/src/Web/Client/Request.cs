@@ -116,7 +116,7 @@ namespace Soltera.Web.Client
         internal static readonly String TOKEN_ID = VariableName.token_id.ToString();
         internal static readonly String TRANSACTION_DESCRIPTION = VariableName.transaction_description.ToString();
         internal static readonly String TRANSACTION_TIMESTAMP = VariableName.transaction_timestamp.ToString();
-        internal static readonly String TRANSACTION_TYPE = VariableName.transaction_timestamp.ToString();
+        internal static readonly String TRANSACTION_TYPE = VariableName.transaction_type.ToString();
 
         internal static readonly String FIRST_NAME = VariableName.first_name.ToString();
 		internal static readonly String LAST_NAME = VariableName.last_name.ToString();
