@@ -35,7 +35,7 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Shared
         /// Card-present credit or PIN debit uses the gateway's card-present credentials; every
         /// other case uses the regular settings. A null CardPresent counts as not present.
         /// </summary>
-        public static SolteraSetting ToSolteraSettings(this Gateway g, Authorization a)
+        public static SolteraSetting ToSolteraSettings(this Gateway g, NORDABEX.UMS.Shared.Models.Payments.Authorization a)
         {
             var paymethod = a.PayMethodDetail.PayMethod;
             if (
