@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web;
 using Soltera.Data;
 using Soltera.Web.Client;
@@ -55,6 +56,21 @@ namespace Program.Tests.Payments
                 Assert.False(response.Success());
                 Assert.True(response.Error);
                 Assert.Equal(40000, response.ErrorCode);
+            }
+        }
+        [Fact]
+        public void TransactionsReport_ReadsTheTransactionIdsOfTheCsvBody()
+        {
+            const string report = "transaction_id,transaction_amount,tender_type\r\nT-1,10.00,CARD\r\n\"T-2\",\"1,250.00\",ACH\r\n";
+            using (var gateway = new DecliningGatewayStandIn("text/csv", report, port: StandInPort))
+            {
+                var request = new TransactionsReportRequest { ReportFormat = ReportFormat.CSV };
+
+                TransactionsReportResponse response = SolteraGateway.Report.Transactions(request);
+
+                Assert.Equal("/api/rsapi/3.6.2/", gateway.LastPath);
+                Assert.True(response.Success());
+                Assert.Equal(new[] { "T-1", "T-2" }, response.Details.Select(d => d.TransactionID));
             }
         }
     }
