@@ -764,7 +764,7 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
                 }
                 else
                 {
-                    PaymentMethod[] pms = service.getCustomerPaymentMethods(token, CustomerToken);
+                    NORDABEX.Utilities.PCI.USAePay.PaymentMethod[] pms = service.getCustomerPaymentMethods(token, CustomerToken);
                     if ((pms == null) || (pms.Length == 0))
                     {
                         paymentToken = null;
