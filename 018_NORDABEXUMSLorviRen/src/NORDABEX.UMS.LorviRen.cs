@@ -86,7 +86,7 @@ namespace NORDABEX.UMS.LorviRen
   /// </summary>
   [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
   [WcfServicePath("DrabeRio")]
-  [WcfExtensions.ExceptionMarshallingBehavior]
+  [NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
   [ServiceKnownType(typeof(ModelCollection<Result>))]
   public interface IDrabeRio
   {

@@ -11,7 +11,7 @@ namespace NORDABEX.UMS.Common.OwnershipUpdate
     /// The service is published under the path in OwnershipUpdateConstants.ServicePath.
     /// </summary>
     [Nordabex.Ums.Wcf.Infrastructure.Shared.WcfServicePath(OwnershipUpdateConstants.ServicePath)]
-    [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces"),  WcfExtensions.ExceptionMarshallingBehavior, ServiceKnownType(typeof(ImportResult))]
+    [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces"),  NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior, ServiceKnownType(typeof(ImportResult))]
     public interface IOwnershipUpdate
     {
         /// <summary>

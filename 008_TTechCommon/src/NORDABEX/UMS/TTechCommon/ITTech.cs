@@ -7,7 +7,7 @@ namespace NORDABEX.UMS.TTechCommon
 {
     [WcfServicePath("ttech")]
     [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
-    [WcfExtensions.ExceptionMarshallingBehavior]
+    [NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
     public interface ITTech
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace NORDABEX.UMS.GlGasSalesAdjustmentCommon
 
     [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
     [WcfServicePath("GlGasSalesAdjustment")]
-    [WcfExtensions.ExceptionMarshallingBehavior]
+    [NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
     public interface IGlGasSalesAdjustment
     {
         /// <summary>

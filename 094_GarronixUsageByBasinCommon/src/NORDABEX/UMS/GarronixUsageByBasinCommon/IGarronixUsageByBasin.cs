@@ -13,7 +13,7 @@ namespace NORDABEX.UMS.GarronixUsageByBasinCommon
     /// </summary>
     [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
     [WcfServicePath("GarronixUsageByBasin")]
-    [WcfExtensions.ExceptionMarshallingBehavior]
+    [NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
     public interface IGarronixUsageByBasin
     {
         [OperationContract]

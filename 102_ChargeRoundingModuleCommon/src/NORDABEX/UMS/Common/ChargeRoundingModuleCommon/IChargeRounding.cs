@@ -11,7 +11,7 @@ namespace NORDABEX.UMS.Common.ChargeRoundingModuleCommon
     /// </summary>
     [ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
     [WcfServicePath(NORDABEX.UMS.Common.ChargeRoundingModuleCommon.ChargeRoundingConstants.ServicePath)]
-    [WcfExtensions.ExceptionMarshallingBehavior]
+    [NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
     public interface IChargeRounding
     {
         [OperationContract]
