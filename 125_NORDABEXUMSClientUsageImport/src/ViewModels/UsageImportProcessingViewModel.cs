@@ -214,6 +214,26 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
             return records.Values.ToList();
         }
 
+        /// <summary>
+        /// Reads the first sheet of the workbook into a 1-based [row, column] array, as Excel's
+        /// used range gives it.
+        /// </summary>
+        private object[,] GetCellsFromFile(string filePath)
+        {
+            var xlApp = new Excel.Application();
+            var xlWorkBook = xlApp.Workbooks.Open(filePath);
+            try
+            {
+                Excel.Worksheet xlWorkSheet = xlWorkBook.Worksheets[1];
+                return (object[,])xlWorkSheet.UsedRange.Value2;
+            }
+            finally
+            {
+                xlWorkBook.Close(false);
+                xlApp.Quit();
+            }
+        }
+
         private Dictionary<String, UsageAverageInfo> GetDataFromCells(object[,] cells, Dictionary<String, UsageAverageInfo> records, bool isNewReading)
         {
             string meterNumber = null;

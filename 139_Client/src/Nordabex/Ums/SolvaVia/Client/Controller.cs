@@ -204,6 +204,26 @@ namespace Nordabex.Ums.SolvaVia.Client
         }
 
         /// <summary>
+        /// Reads the first sheet of the workbook into a 1-based [row, column] array, as Excel's
+        /// used range gives it.
+        /// </summary>
+        private object[,] GetCellsFromFile(string filePath)
+        {
+            var xlApp = new Microsoft.Office.Interop.Excel.Application();
+            var xlWorkBook = xlApp.Workbooks.Open(filePath);
+            try
+            {
+                Microsoft.Office.Interop.Excel.Worksheet xlWorkSheet = xlWorkBook.Worksheets[1];
+                return (object[,])xlWorkSheet.UsedRange.Value2;
+            }
+            finally
+            {
+                xlWorkBook.Close(false);
+                xlApp.Quit();
+            }
+        }
+
+        /// <summary>
         /// read the data from the file, save to a list of customerdata models
         /// </summary>
         /// <returns></returns>
