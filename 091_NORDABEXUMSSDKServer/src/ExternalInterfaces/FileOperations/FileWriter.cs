@@ -4,8 +4,6 @@ using System.Data;
 using System.IO;
 using System.Text;
 
-using NORDABEX.UMS.SDK.Server.BusinessObjects;
-using NORDABEX.UMS.SDK.Server.Common;
 using NORDABEX.UMS.SDK.Server.ExternalInterfaces;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
 

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Text;
 
-using NORDABEX.UMS.SDK.Server.BusinessObjects;
 
 namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 {

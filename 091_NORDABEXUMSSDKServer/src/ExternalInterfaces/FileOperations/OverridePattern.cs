@@ -1,9 +1,6 @@
 using System;
 using System.Xml;
 using NORDABEX.UMS.SDK.Server.ExternalInterfaces;
-using NORDABEX.UMS.SDK.Server.BusinessObjects;
-using NORDABEX.UMS.SDK.Server.Common;
-using NORDABEX.UMS.SDK.Server.Xml;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
 using System.Globalization;
 

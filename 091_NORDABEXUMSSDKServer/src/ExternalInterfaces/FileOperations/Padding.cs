@@ -1,8 +1,6 @@
 using System;
 using System.Xml;
 using NORDABEX.UMS.SDK.Server.ExternalInterfaces;
-using NORDABEX.UMS.SDK.Server.BusinessObjects;
-using NORDABEX.UMS.SDK.Server.ExceptionHandling;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
 
 namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations

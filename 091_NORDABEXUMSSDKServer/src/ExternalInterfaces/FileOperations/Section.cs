@@ -3,10 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using NORDABEX.UMS.SDK.Server.ExternalInterfaces;
-using NORDABEX.UMS.SDK.Server.Common;
-using NORDABEX.UMS.SDK.Server.ExceptionHandling;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
 using NORDABEX.UMS.Shared.Models;
+using FileConfiguration = NORDABEX.UMS.Shared.Models.FileConfiguration;
 
 namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 {
@@ -34,10 +33,10 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 		public Section(FileDirection direction)
 		{
 			Direction = direction;
-			parType = FileConfiguration.SectionParsingTypeEnum.NONE;
+			parType = default(FileConfiguration.SectionParsingTypeEnum);
 			secSections = new SectionCollection();
 			fldFields = new FieldCollection();
-			tckType = FileConfiguration.TrackingTypeEnum.NONE;
+			tckType = FileConfiguration.TrackingTypeEnum.None;
 		}
 
 		public Section(XmlNode section, XmlNamespaceManager nsmgr, FileDirection direction)
@@ -72,7 +71,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 
 		public bool IsTrackingSection
 		{
-			get { return TrackingType != FileConfiguration.TrackingTypeEnum.NONE; }
+			get { return TrackingType != FileConfiguration.TrackingTypeEnum.None; }
 		}
 
 		public FileConfiguration.TrackingTypeEnum TrackingType
