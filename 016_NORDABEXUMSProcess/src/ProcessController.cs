@@ -216,20 +216,3 @@ namespace NORDABEX.UMS.Process
         }
     }
 }
-
-[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false)]
-sealed class AssemblyBuildDateAttribute : Attribute
-
-{
-
-    public string BuildDate { get; private set; }
-
-    public AssemblyBuildDateAttribute(string date)
-
-    {
-
-        this.BuildDate = date;
-
-    }
-
-}

@@ -4,21 +4,6 @@ using System.ServiceModel;
 using NORDABEX.UMS.Common.WcfServices;
 using NORDABEX.UMS.Common.WcfServices.Interfaces;
 
-/// <summary>
-/// Carries a build date string on the assembly; the text is stored as given, with no parsing or
-/// validation.
-/// </summary>
-[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false)]
-internal sealed class AssemblyBuildDateAttribute : Attribute
-{
-    public string BuildDate { get; private set; }
-
-    public AssemblyBuildDateAttribute(string date)
-    {
-        BuildDate = date;
-    }
-}
-
 namespace NORDABEX.UMS.Server.Services.Common
 {
     [MetadataAttribute]

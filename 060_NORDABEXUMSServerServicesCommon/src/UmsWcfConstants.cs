@@ -22,11 +22,11 @@ namespace NORDABEX.UMS.Server.Services.Common
         public static string GetBindingName(ServiceBindingType serviceBindingType) {
             switch (serviceBindingType)
             {
-                case ServiceBindingType.WSHttp:
+                case ServiceBindingType.Http:
                     return BINDING_WSHTTP;
-                case ServiceBindingType.WSHttps:
+                case ServiceBindingType.Https:
                     return BINDING_WSHTTP;
-                case ServiceBindingType.NetTcp:
+                case ServiceBindingType.Tcp:
                     return BINDING_TCP;
                 case ServiceBindingType.BasicHttp:
                     return BINDING_BASICHTTP;
@@ -46,11 +46,11 @@ namespace NORDABEX.UMS.Server.Services.Common
         {
             switch (serviceBindingType)
             {
-                case ServiceBindingType.WSHttp:
+                case ServiceBindingType.Http:
                     return BINDINGCONFIGURATION_HTTP;
-                case ServiceBindingType.WSHttps:
+                case ServiceBindingType.Https:
                     return BINDINGCONFIGURATION_HTTPS;
-                case ServiceBindingType.NetTcp:
+                case ServiceBindingType.Tcp:
                     return BINDINGCONFIGURATION_TCP;
                 case ServiceBindingType.BasicHttp:
                     return BINDINGCONFIGURATION_BASICHTTP;

@@ -9,7 +9,7 @@ using NORDABEX.UMS.Common.WcfServices;
 using NORDABEX.UMS.Common.WcfServices.Interfaces;
 using System.Reflection;
 using NORDABEX.UMS.FCL.Utils;
-using NORDABEX.UMS.FCL.Utils.Enumerations;
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 using NORDABEX.UMS.Server.Services.Common.Parameters;
 
 namespace NORDABEX.UMS.Server.Services.Common.Controllers
@@ -208,17 +208,17 @@ namespace NORDABEX.UMS.Server.Services.Common.Controllers
             // secure ones over https only, and TCP publishes neither.
             switch (serviceBindingType)
             {
-                case ServiceBindingType.WSHttp:
+                case ServiceBindingType.Http:
                 case ServiceBindingType.BasicHttp:
                     serviceMetadataBehavior.HttpGetEnabled = true;
                     serviceMetadataBehavior.HttpsGetEnabled = false;
                     break;
-                case ServiceBindingType.WSHttps:
+                case ServiceBindingType.Https:
                 case ServiceBindingType.BasicHttps:
                     serviceMetadataBehavior.HttpGetEnabled = false;
                     serviceMetadataBehavior.HttpsGetEnabled = true;
                     break;
-                case ServiceBindingType.NetTcp:
+                case ServiceBindingType.Tcp:
                     serviceMetadataBehavior.HttpGetEnabled = false;
                     serviceMetadataBehavior.HttpsGetEnabled = false;
                     break;
@@ -251,17 +251,17 @@ namespace NORDABEX.UMS.Server.Services.Common.Controllers
             Binding mexBinding = null;
             switch (serviceBindingType)
             {
-                case ServiceBindingType.WSHttp:
+                case ServiceBindingType.Http:
                 case ServiceBindingType.BasicHttp:
                     mexBinding = MetadataExchangeBindings.CreateMexHttpBinding();
                     break;
-                case ServiceBindingType.WSHttps:
+                case ServiceBindingType.Https:
                 case ServiceBindingType.BasicHttps:
                     mexBinding = MetadataExchangeBindings.CreateMexHttpsBinding();
                     break;
                 // The TCP metadata endpoint gets the same backlog and connection limits as the
                 // service binding, so it does not listen with other defaults.
-                case ServiceBindingType.NetTcp:
+                case ServiceBindingType.Tcp:
                     mexBinding = MetadataExchangeBindings.CreateMexTcpBinding();
                     CustomBinding customBinding = mexBinding as CustomBinding;
                     if (customBinding != null){
@@ -292,7 +292,7 @@ namespace NORDABEX.UMS.Server.Services.Common.Controllers
             Binding binding;
             switch (serviceBindingType)
             {
-                case ServiceBindingType.WSHttp:
+                case ServiceBindingType.Http:
                     // The "TeleWorks" contract always gets text encoding, whatever encoding the
                     // start parameters ask for.
                     binding = new WSHttpBinding(bindingConfigurationName)
@@ -310,7 +310,7 @@ namespace NORDABEX.UMS.Server.Services.Common.Controllers
                             this.StartParameters.MessageEncoding 
                     };
                     break;
-                case ServiceBindingType.WSHttps:
+                case ServiceBindingType.Https:
                     binding = new WSHttpBinding(bindingConfigurationName)
                     {
                         MessageEncoding =
@@ -329,7 +329,7 @@ namespace NORDABEX.UMS.Server.Services.Common.Controllers
                     };
                     this.SetupServiceCredentials(Service);
                     break;
-                case ServiceBindingType.NetTcp:
+                case ServiceBindingType.Tcp:
                     binding = new NetTcpBinding(bindingConfigurationName)
                     { 
                         ListenBacklog = this.ThrottleParameters.SocketListenBacklog,
