@@ -1,7 +1,7 @@
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FCL.DAL;
 using NORDABEX.UMS.FCL.Utils;
-using NORDABEX.UMS.FCL.Utils.Enumerations;
+using static NORDABEX.UMS.FCL.Utils.Enumerations;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS;
