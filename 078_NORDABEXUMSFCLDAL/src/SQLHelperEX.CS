@@ -40,7 +40,7 @@ namespace NORDABEX.UMS.FCL.DAL
 
         static SQLHelperEX()
         {
-            connectionString = SettingsManager.DefaultSettingsManager?.GetSettingValue(SettingsType.File, "connectionString");
+            connectionString = SettingsManager.DefaultSettingsManager?.GetSettingValue(SettingsType.Application, "connectionString");
             
             if (!string.IsNullOrEmpty(connectionString))
             {

@@ -88,7 +88,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces
             //start EI core process
             var info = new ProcessStartInfo(exeFilePath, exeFileArgs);
             info.CreateNoWindow = true;
-            var p = Process.Start(info);
+            var p = System.Diagnostics.Process.Start(info);
             // Blocks with no timeout until the program exits; its exit code is not checked.
             p.WaitForExit();
 

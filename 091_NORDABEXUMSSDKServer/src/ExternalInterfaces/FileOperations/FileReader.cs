@@ -106,6 +106,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
             private set;
         }
 
+        public DataTable GetErrorRecords()
+        {
+            return ErrorRecords;
+        }
+
         public string FileText
         {
             get;

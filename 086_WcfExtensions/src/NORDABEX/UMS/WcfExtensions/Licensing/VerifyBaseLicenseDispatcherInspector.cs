@@ -16,8 +16,8 @@ namespace NORDABEX.UMS.WcfExtensions.Licensing
         /// </summary>
         public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
         {
-            if (!Nordabex.Ums.Licensing.LicenseManager.ServerLicense.UmsLicense.IsLicensed) throw new ExceptionManager.FacadeException(FCL.Utils.Globalization.GetServerMessage(FCL.Utils.Enumerations.ServerExceptionName.ErrorLicensedNo));
-            if (Nordabex.Ums.Licensing.LicenseManager.ServerLicense.UmsLicense.IsExpired) throw new ExceptionManager.FacadeException(FCL.Utils.Globalization.GetServerMessage(FCL.Utils.Enumerations.ServerExceptionName.ErrorLicenseExpired));
+            if (!Nordabex.Ums.Licensing.LicenseManager.ServerLicense.UmsLicense.IsLicensed) throw new ExceptionManager.FacadeException(FCL.Utils.Globalization.GetServerMessage(FCL.Utils.Enumerations.ServerExceptionName.ApplicationNotLicensed));
+            if (Nordabex.Ums.Licensing.LicenseManager.ServerLicense.UmsLicense.IsExpired) throw new ExceptionManager.FacadeException(FCL.Utils.Globalization.GetServerMessage(FCL.Utils.Enumerations.ServerExceptionName.ApplicationLicenseExpired));
             return null;
         }
 

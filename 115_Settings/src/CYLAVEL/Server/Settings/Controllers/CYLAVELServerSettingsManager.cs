@@ -45,9 +45,9 @@ namespace CYLAVEL.Server.Settings.Controllers
         {
             get
             {
-                // BasicHttpBinding is the fallback when the stored value is missing or not an
+                // BasicHttp is the fallback when the stored value is missing or not an
                 // integer.
-                ServiceBindingType bindingType = ServiceBindingType.BasicHttpBinding;
+                ServiceBindingType bindingType = ServiceBindingType.BasicHttp;
                 try
                 {
                     int serviceBindingType;
