@@ -1,9 +1,8 @@
 namespace NORDABEX.UMS.Common.WcfServices.Interfaces
 {
     /// <summary>
-    /// Marks a class as a WCF service that the server hosts: WcfServiceExportAttribute exports
-    /// each service under this contract, and the services controller finds them by it, with
-    /// IWcfServiceMetadata as the export's metadata.
+    /// The contract under which every hosted WCF service is exported, so the services controller
+    /// can find it together with its <see cref="IWcfServiceMetadata"/>.
     /// </summary>
     public interface IWcfService
     {
