@@ -2,8 +2,6 @@ using NORDABEX.UMS.FCL.DAL;
 using NORDABEX.UMS.FCL.Utils;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
-using NORDABEX.UMS.Shared.Models.EnumHelpers;
-using NORDABEX.UMS.Shared.Models.Filters;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,8 +3,6 @@ using NORDABEX.UMS.FCL.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
-using NORDABEX.UMS.Shared.Models.EnumHelpers;
-using NORDABEX.UMS.Shared.Models.Filters;
 using NORDABEX.UMS.Shared.Models.Notifications;
 using System.Collections.Generic;
 using System.Data;
@@ -59,7 +57,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
         /// Inserts when BroadcastDetailID is 0, otherwise updates, and returns the stored detail
         /// ID.
         /// </summary>
-        public static int Save(BroadcastDetail broadcastDetail, int userAltered, IDataStore dataStore = null, CommunicationType communicationType=CommunicationType.NA)
+        public static int Save(BroadcastDetail broadcastDetail, int userAltered, IDataStore dataStore = null, CommunicationType communicationType=CommunicationType.None)
         {
 
             var parameters = DataStoreHelper.CreateParameters();
@@ -75,7 +73,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
             DataStoreHelper.AddInParameter(parameters, InputParameter.Seconds, broadcastDetail.Seconds);
             // For SMS the text-message number is stored in the phone column. Every other
             // communication type, including the NA default, stores the voice number.
-            DataStoreHelper.AddInParameter(parameters, InputParameter.PhoneNo, communicationType == CommunicationType.SMS ? broadcastDetail.SMSPhoneNumber : broadcastDetail.PhoneNumber);
+            DataStoreHelper.AddInParameter(parameters, InputParameter.PhoneNo, communicationType == CommunicationType.TextSMS ? broadcastDetail.SMSPhoneNumber : broadcastDetail.PhoneNumber);
             DataStoreHelper.AddInParameter(parameters, InputParameter.UserAltered, userAltered);
             DataStoreHelper.AddInParameter(parameters, InputParameter.CustomerID, broadcastDetail.CustomerID);
 
