@@ -13,7 +13,6 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using NORDABEX.UMS.SDK.Common.Utils;
 using System.Net.Http;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Shared.Common;
 
 #pragma warning disable CS1591
 namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.PaymentGateWay

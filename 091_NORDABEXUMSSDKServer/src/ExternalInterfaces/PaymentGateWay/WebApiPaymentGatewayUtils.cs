@@ -4,7 +4,6 @@ using NORDABEX.UMS.FCL.DAL;
 using NORDABEX.UMS.FCL.Utils;
 using NORDABEX.UMS.SDK.Server.BusinessObjects;
 using NORDABEX.UMS.SDK.Server.ExternalInterfaces.PaymentGateWay;
-using NORDABEX.UMS.Shared.Common;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
