@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common.Controls.Location;
-using NORDABEX.UMS.Client.Common.Events;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.Common.ViewModels.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Images;
@@ -20,7 +19,6 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Settings;
-using NORDABEX.UMS.Shared.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -21,7 +21,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using Screen = NORDABEX.UMS.Client.Common.Utils.ControlPanel.ACPSizeManager;
 

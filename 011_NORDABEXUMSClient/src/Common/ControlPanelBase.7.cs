@@ -3,35 +3,24 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.Addin.VOIP;
-using NORDABEX.UMS.Client.Utils.CallInterfaces;
 using NORDABEX.UMS.Client.ViewModels.Common;
-using NORDABEX.UMS.Exceptions;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using System;
-using NORDABEX.UMS.SDK.Client.Proxy.ElectronicPaymentServices;
-using NORDABEX.UMS.FWK.UI.NordabexObjectsInterfaces;
 using static NORDABEX.UMS.Client.Common.NORDABEXInit;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Search;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Services.CacheConfiguration;
 using NORDABEX.UMS.Interfaces;
 using static NORDABEX.UMS.Common.WS.Controllers.ServiceContract;
 using System.Linq;
 using System.ServiceModel;
-using NORDABEX.UMS.Client.Presentation.Utils.ActiveControlPanels;
-using NORDABEX.UMS.Client.Common.Utils.PaymentServices;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.FWK.UI.Panel;
-using NORDABEX.UMS.Client.Common.Utils.CIS;
-using NORDABEX.UMSS.Framework.UX.NORDABEXForms;
 using NORDABEX.UMS.FWK.UI.ToolStrip;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.PaymentServices;
 
 namespace NORDABEX.UMS.Client.Common
 {

@@ -8,7 +8,6 @@ using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Addressing;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.FCL.Resource;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using MessageBox = System.Windows.MessageBox;
 

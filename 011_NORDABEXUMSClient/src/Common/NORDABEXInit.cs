@@ -1,13 +1,10 @@
 namespace NORDABEX.UMS.Client.Common
 {
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.NordabexObjectsInterfaces;
     using NORDABEX.UMS.Interfaces;
-    using NORDABEX.UMS.SDK.Client.Proxy.ElectronicPaymentServices;
     using NORDABEX.UMS.SDK.Common.ExternalInterfaces.DocMgmtProviders;
     using NORDABEX.UMS.Shared.Models;
     using NORDABEX.UMS.Shared.Models.Licensing;
-    using NORDABEX.UMS.SoftwareUpdate.Addin;
     using System;
     using System.Data;
     using System.Drawing;

@@ -7,13 +7,11 @@ using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.FCL.Resource;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using MessageBox = System.Windows.MessageBox;
 using System.ServiceModel;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Addressing;
-using NORDABEX.UMS.SDK.Shared.Addressing;
 
 namespace NORDABEX.UMS.Client.Common
 {

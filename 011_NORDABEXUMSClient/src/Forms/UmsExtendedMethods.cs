@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.DataTablePopulators;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Billing;

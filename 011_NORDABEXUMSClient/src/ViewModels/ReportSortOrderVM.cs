@@ -1,9 +1,7 @@
 using System;
-using NORDABEX.UMS.Client.Common.BusinessRules;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Client.Common.UI;
 using NORDABEX.UMS.Client.Common.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;

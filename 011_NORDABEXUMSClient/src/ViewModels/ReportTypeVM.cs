@@ -1,6 +1,5 @@
 using NORDABEX.UMS.Client.Common.Views;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.Client.ViewModels.Reports;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
@@ -12,7 +11,6 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.ViewModels.Attributes;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using NORDABEX.UMS.Client.Common.BusinessRules;
 
 namespace NORDABEX.UMS.Client.ViewModels
 {

@@ -1,14 +1,9 @@
-using NORDABEX.UMS.Client.ActionRuleLogic;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controllers;
-using NORDABEX.UMS.Client.DataProvider;
-using NORDABEX.UMS.Client.Helpers;
 using NORDABEX.UMS.Client.Services;
-using NORDABEX.UMS.Client.ViewModels.Base;
 using NORDABEX.UMS.Client.ViewModels.Billing;
 using NORDABEX.UMS.Client.Views.Common;
 using NORDABEX.UMS.FWK.UI.Views;
-using NORDABEX.UMS.Shared.ExceptionManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;

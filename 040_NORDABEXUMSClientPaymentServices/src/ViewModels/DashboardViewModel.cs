@@ -4,7 +4,6 @@ using NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs;
 using NORDABEX.UMS.Client.PaymentServicesDashboard.Windows;
 using NORDABEX.UMS.Client.Utils;
 using Nordabex.Providers.Payments.Core.Abstractions;
-using NORDABEX.UMS.Shared.Interfaces.Tracking;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Nordabex.Providers.Payments.Core;
 using Nordabex.Providers.Payments.Core.Abstractions;
 using Nordabex.Providers.Payments.Core.Dtos;
-using Nordabex.Providers.Payments.Core.Extensions;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Client.PaymentServicesDashboard.Enumerations;
 using NORDABEX.UMS.Client.PaymentServicesDashboard.Utilities;

@@ -1,7 +1,5 @@
 using NORDABEX.UMS.Client.Common.Controls;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.Common.ViewModels.Forms.ConfigureModule;
-using NORDABEX.UMS.Client.Interfaces;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;

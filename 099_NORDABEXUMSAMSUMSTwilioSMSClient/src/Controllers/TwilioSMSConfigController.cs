@@ -12,7 +12,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.VisualElements;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Controllers

@@ -2,7 +2,6 @@ using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Forms;
 using NORDABEX.UMS.Client.Common.Commands;
 using NORDABEX.UMS.Client.Common.Controllers.Admin;
 using NORDABEX.UMS.Client.Common.Forms.Company;
-using NORDABEX.UMS.Client.Common.Settings.UserPreferences;
 using NORDABEX.UMS.Client.Controllers.Admin;
 using NORDABEX.UMS.Client.Common.Controllers.Companies;
 using NORDABEX.UMS.Client.Forms.Company;

@@ -2,7 +2,6 @@ using System.ComponentModel.Composition;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Commands;
 using NORDABEX.UMS.Client.Common.Commands;
-using NORDABEX.UMS.Client.Common.Managers;
 using NORDABEX.UMS.Client.Forms.RUBS;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.UI;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Commands;
 using NORDABEX.UMS.Client.Common.Commands;
-using NORDABEX.UMS.Client.Common.Managers;
-using NORDABEX.UMS.Client.Forms.Base.Search;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel.Composition;
-using NORDABEX.UMS.Shared.Interfaces;
 using System.Linq;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common.Commands;
-using NORDABEX.UMS.Client.Commands.Admin;
 using NORDABEX.UMS.Client.Forms.Admin;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.Client.Forms.Common;

@@ -10,17 +10,10 @@ namespace NORDABEX.UMS.Client.Commands.Managers
     using NORDABEX.UMS.Client.Common.Controllers.Reports;
     using NORDABEX.UMS.Client.Controllers.Transactions;
     using NORDABEX.UMS.Client.Forms.Reports;
-    using NORDABEX.UMS.Client.Interfaces;
-    using NORDABEX.UMS.Client.Reports.StandardReports;
-    using NORDABEX.UMS.Client.ServiceProxies;
-    using NORDABEX.UMS.FWK.Models;
-    using NORDABEX.UMS.FWK.Services;
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.Services.Reporting;
     using NORDABEX.UMS.SDK.Common;
     using NORDABEX.UMS.Shared.Models.Reports;
     using NORDABEX.UMS.Shared.Models.UI;
-    using NORDABEX.ServiceProviders;
     using NORDABEX.UMS.Client.Controllers.Reports;
     using NORDABEX.UMS.Client.Forms.ExternalInterfaces;
     #endregion

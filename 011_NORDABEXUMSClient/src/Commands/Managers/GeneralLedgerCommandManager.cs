@@ -4,9 +4,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
 
     using NORDABEX.UMS.Client.Common.Commands;
     using NORDABEX.UMS.Client.Controllers.Accounting;
-    using NORDABEX.UMS.Client.Extensibility;
     using NORDABEX.UMS.Client.Forms.CodeLibrary;
-    using NORDABEX.UMS.Client.Forms.ServiceProviders.Integration;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.SDK.Common;
     using NORDABEX.UMS.Shared.Models.UI;

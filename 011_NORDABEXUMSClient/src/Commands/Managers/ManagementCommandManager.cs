@@ -20,11 +20,9 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Forms.Utility;
 using NORDABEX.UMS.Client.Controllers.FileExchange;
-using NORDABEX.UMS.Client.Forms.Reports.AssignReportsToUsers;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.Client.Common.Controllers.Common;
 using NORDABEX.UMS.Client.Forms.Wizards.AssignUserReportsWizard;
-using NORDABEX.UMS.Client.Common.Settings;
 using NORDABEX.UMS.Shared.Models.UI;
 
 namespace NORDABEX.UMS.Client.Commands.Managers

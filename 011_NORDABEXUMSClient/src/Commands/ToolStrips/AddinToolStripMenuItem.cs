@@ -1,7 +1,5 @@
 using NORDABEX.UMS.Addin;
 using NORDABEX.UMS.Addin.Client;
-using NORDABEX.UMS.Addin.Host.Client;
-using NORDABEX.UMS.Client.Common.Addin;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;

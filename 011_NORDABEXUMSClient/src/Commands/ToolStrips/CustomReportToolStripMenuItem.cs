@@ -1,11 +1,8 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Commands;
-using NORDABEX.UMS.Client.UserControls.UIWindows.Dialogs;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.UtilsDB;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;

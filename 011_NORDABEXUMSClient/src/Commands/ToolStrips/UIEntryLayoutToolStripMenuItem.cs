@@ -1,8 +1,6 @@
 using NORDABEX.UMS.Client.Common.Commands;
-using NORDABEX.UMS.Client.UserControls.UIWindows.Dialogs;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Utils;
 using NORDABEX.UMS.Shared.Models.UI;
 using System;
 using System.Windows.Forms;

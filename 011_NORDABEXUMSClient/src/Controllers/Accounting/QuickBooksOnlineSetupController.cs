@@ -10,7 +10,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Client.Forms.Accounting;
-using NORDABEX.UMS.Client.Forms.ZFormsLegacy;
 
 namespace NORDABEX.UMS.Client.Controllers.Accounting
 {

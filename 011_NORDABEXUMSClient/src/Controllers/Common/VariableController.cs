@@ -14,8 +14,6 @@ using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
-using UMS.FWK.UI.Controllers;
-using UMS.FWK.UI.Controllers.Services;
 
 namespace NORDABEX.UMS.Client.Controllers.Common
 {

@@ -18,7 +18,6 @@ using NORDABEX.UMS.Shared.Models.Deposits;
 
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Views;
-using NORDABEX.UMS.FWK.UI.Controls;
 
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Forms.Payments;

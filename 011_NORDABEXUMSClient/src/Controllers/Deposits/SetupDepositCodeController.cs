@@ -1,7 +1,5 @@
 namespace NORDABEX.UMS.Client.Controllers.Deposits
 {
-    using NORDABEX.UMS.Client.Controllers.Accounts;
-    using NORDABEX.UMS.Client.Forms.Deposits;
     using NORDABEX.UMS.Client.Services;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.Client.ViewModels.Deposits;
@@ -10,7 +8,6 @@ namespace NORDABEX.UMS.Client.Controllers.Deposits
     using NORDABEX.UMS.FWK.UI.Controllers;
     using NORDABEX.UMS.FWK.UI.Views;
     using NORDABEX.UMS.Interfaces;
-    using NORDABEX.UMS.Resources;
     using System;
     using System.Linq;
 

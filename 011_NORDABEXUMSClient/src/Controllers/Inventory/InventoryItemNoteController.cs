@@ -11,7 +11,6 @@ using NORDABEX.UMS.Client.Common.Controllers.Common;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
-using NORDABEX.UMS.Client.ViewModels.Parcel;
 using NORDABEX.UMS.Client.Views.Inventory;
 using NORDABEX.UMS.Interfaces;
 

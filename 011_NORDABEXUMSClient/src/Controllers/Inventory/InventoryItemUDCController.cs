@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.Views.Inventory;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Controller;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Controllers.Decontamination;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Inventory;

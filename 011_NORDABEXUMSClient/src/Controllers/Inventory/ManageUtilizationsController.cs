@@ -1,6 +1,5 @@
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using NORDABEX.UMS.Client.Common.Properties;
 using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
@@ -13,8 +12,6 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using NORDABEX.UMS.Shared.Models.Search;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
-using NORDABEX.UMS.Shared.Reports.Billing;
-using NORDABEX.UMS.Shared.Reports.Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;

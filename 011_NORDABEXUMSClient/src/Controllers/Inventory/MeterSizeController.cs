@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Properties;
-using NORDABEX.UMS.Client.Resources;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Inventory;

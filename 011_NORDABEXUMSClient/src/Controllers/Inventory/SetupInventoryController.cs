@@ -23,9 +23,6 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
     using NORDABEX.UMS.Client.ViewModels.Common;
     using Nordabex.Ums.Wcf.Infrastructure.Shared;
     using NORDABEX.UMS.Interfaces;
-    using NORDABEX.UMS.Client.ViewModels.Codes;
-    using Nordabex.UMS.SDK.Utils;
-    using Nordabex.Utils;
 
     public class SetupInventoryController : UmsCodeSetupControllerBase<SetupInventoryViewModel>
     {

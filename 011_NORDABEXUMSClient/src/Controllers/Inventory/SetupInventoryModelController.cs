@@ -1,6 +1,4 @@
 using NORDABEX.UMS.Client.Common.Controllers;
-using NORDABEX.UMS.Client.Common.Controllers.NordabexControlled;
-using NORDABEX.UMS.Client.Common.ControlModels.Inventory;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Common.ViewModels.Inventory;
 using NORDABEX.UMS.Client.Forms.Inventory;
@@ -8,7 +6,6 @@ using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Attributes;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.FWK.UI.Views;
@@ -19,10 +16,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using NORDABEX.UMS.SDK.Shared.Config.Session;
 using NORDABEX.Shared.Models;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Ports;
 
 namespace NORDABEX.UMS.Client.Controllers.Inventory
 {

@@ -1,16 +1,12 @@
 using System;
 using System.Linq;
 using System.Text;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Forms.Inventory;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.FWK.UI.AccessManager;
-using NORDABEX.UMS.Client.Rest;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Client.Utils.Services;
 using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Controllers.Inventory

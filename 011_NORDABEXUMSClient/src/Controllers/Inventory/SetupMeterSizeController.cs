@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.Forms.Inventory;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
-using NORDABEX.UMS.Core;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

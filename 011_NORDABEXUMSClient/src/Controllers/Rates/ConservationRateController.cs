@@ -1,14 +1,11 @@
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using Nordabex.Ums.Wcf.Infrastructure.Shared.Tokens;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.Client.Controllers.Rates;
-using NORDABEX.UMS.Client.Controllers.Services;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Client.Forms.Rates;
 using NORDABEX.UMS.Client.Services;
-using NORDABEX.UMS.Client.Settings.utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Accounting;
 using NORDABEX.UMS.Client.ViewModels.Collections;

@@ -12,7 +12,6 @@ using NORDABEX.UMS.Client.ViewModels.Rates;
 using NORDABEX.UMS.Client.Views.Rates;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.Controllers;
-using NORDABEX.UMS.FWK.UI.Services;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Interfaces;

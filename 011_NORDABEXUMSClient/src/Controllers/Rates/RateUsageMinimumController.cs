@@ -10,7 +10,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Client.Services;
-using NORDABEX.UMS.FWK.UI.Controller;
 using ViewModelExtensions = NORDABEX.UMS.Client.ViewModels.ViewModelExtensions;
 
 namespace NORDABEX.UMS.Client.Controllers.Rates

@@ -18,7 +18,6 @@ using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Forms.Rates;
 using NORDABEX.UMS.Client.Views.Rates;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.UI.Controller;
 using NORDABEX.UMS.Shared.Reports;
 
 namespace NORDABEX.UMS.Client.Controllers.Rates

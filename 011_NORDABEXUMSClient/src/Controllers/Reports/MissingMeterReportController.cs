@@ -15,7 +15,6 @@ using NORDABEX.UMS.Shared.Models.Admin;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models.Reports;
-using NORDABEX.UMS.Shared.Models.Reports.MissingMeter;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;

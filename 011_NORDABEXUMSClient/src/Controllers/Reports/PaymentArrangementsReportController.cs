@@ -25,7 +25,6 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Views.Reports;
 using NORDABEX.UMS.SDK.Common.Utils;
-using NORDABEX.UMS.SDK.Shared;
 using NORDABEX.UMS.Shared.Reports;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using ReportStatuses = NORDABEX.UMS.Shared.Models.Common.ReportStatuses;

@@ -11,7 +11,6 @@ using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
-using NORDABEX.UMS.Client.Views.ServiceOrders;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

@@ -2,21 +2,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using NORDABEX.UMS.ApplicationProcessing.ViewModels;
-using NORDABEX.UMS.Billing.Shared;
-using NORDABEX.UMS.Client.Common.ModelConversionExtensions;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.Forms.Owner;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Controllers.Utility

@@ -5,12 +5,10 @@ using System.Linq.Expressions;
 
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Presentation.Common;
-using NORDABEX.UMS.Client.Presentation.Common.Enums;
 using NORDABEX.UMS.Client.Presentation.Controls.DataGridView;
 using NORDABEX.UMS.Client.Presentation.Controls.Button;
 
 using NORDABEX.UMS.Client.ViewModels;
-using NORDABEX.UMS.Client.ViewModels.Security;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Company;
 

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Client.Common.ViewModels.Location;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Presentation.Controls.DataGridView;
-using NORDABEX.UMS.Client.Presentation.ExtendMethods;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Locations;

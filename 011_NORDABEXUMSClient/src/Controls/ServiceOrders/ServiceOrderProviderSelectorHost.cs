@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Views.ServiceOrders;
 
 namespace NORDABEX.UMS.Client.Controls.ServiceOrders
 {

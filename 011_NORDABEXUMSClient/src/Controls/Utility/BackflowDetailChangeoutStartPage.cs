@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.Controls.Utility.BackflowDetailChangeout;
 using NORDABEX.UMS.Client.Common.Controls.Wizards;
 using NORDABEX.UMS.FWK.UI;
 

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Presentation.Forms;
-using NORDABEX.UMS.Client.Views.Accounting;
 
 namespace NORDABEX.UMS.Client.Forms.Accounting
 {

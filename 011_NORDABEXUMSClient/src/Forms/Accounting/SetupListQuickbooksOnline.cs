@@ -2,7 +2,6 @@ using System.ComponentModel;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Presentation.Forms;
 using System.Windows.Controls;
-using NORDABEX.UMS.Client.Views.Accounting;
 using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Accounting

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.Security;
 using NORDABEX.UMS.Client.Forms.Admin;
 using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Client.Views.Admin;

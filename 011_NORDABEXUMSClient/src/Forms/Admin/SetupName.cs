@@ -9,7 +9,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ClientValidator;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ELDATO.Admin;
-using NORDABEX.UMS.Client.ELDATO.Common;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

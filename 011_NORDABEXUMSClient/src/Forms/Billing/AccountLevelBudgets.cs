@@ -5,8 +5,6 @@ using System.Data;
 using System.Globalization;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.Core;
-using NORDABEX.UMS.Client.Core;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;

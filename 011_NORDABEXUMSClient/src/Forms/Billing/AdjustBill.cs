@@ -1,5 +1,3 @@
-using NORDABEX.UMS.Client.ModelConverters;
-using NORDABEX.UMS.Client.Presenters.Billing;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Views;

@@ -1,12 +1,9 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.CustomControls;
-using NORDABEX.UMS.Client.DTO;
-using NORDABEX.UMS.Client.Main;
 using NORDABEX.UMS.Client.Properties;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Windows.Forms;

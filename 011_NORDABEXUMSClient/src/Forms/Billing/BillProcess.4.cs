@@ -12,13 +12,9 @@ using CrystalDecisions.Shared;
 
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Common;
-using NORDABEX.UMS.Client.Common.Security;
-using NORDABEX.UMS.Client.Common.Session;
-using NORDABEX.UMS.Client.Common.ViewModel;
 using NORDABEX.UMS.Client.Forms.Billing;
 using NORDABEX.UMS.Client.Forms.ExternalInterfaces;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Extensions;
 
 using NORDABEX.UMS.ExceptionManager;
 

@@ -11,15 +11,11 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Reports;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.UI.LimitControls;
-using NORDABEX.UMS.Shared.CustomAttribute;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Client.Presentation.Forms;
-using NORDABEX.UMS.Client.Presentation.UserControls;
 using NordabexModels = NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Controls.Transactions;
-using NORDABEX.UMS.SDK.Common.ControlInterfaces.ViewModels;
 using NLog;
 
 namespace NORDABEX.UMS.Client.Forms.Billing

@@ -1,12 +1,10 @@
 using CrystalDecisions.Shared;
 using NORDABEX.UMS.Client.Forms.Reports;
-using NORDABEX.UMS.Client.UICode;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common;
-using NORDABEX.UMS.Utils;
 using System;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.ModelPresentations.Report.Billing.ReportOptions;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;

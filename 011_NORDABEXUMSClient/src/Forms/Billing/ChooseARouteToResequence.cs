@@ -12,7 +12,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 
-using NORDABEX.UMS.Client.Forms.RouteSetup;
 using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Billing

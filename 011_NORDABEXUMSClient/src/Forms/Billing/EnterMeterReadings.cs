@@ -8,7 +8,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.NordabexCombo;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Utils.ServerCommunication;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGrid;

@@ -10,7 +10,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
-using RentaTec;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

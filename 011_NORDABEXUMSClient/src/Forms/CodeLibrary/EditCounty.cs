@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
-using Nordabex.Presentation.Resource;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI;
 

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Client.Resource;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Forms.UMS;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

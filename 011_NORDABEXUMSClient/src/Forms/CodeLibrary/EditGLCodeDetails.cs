@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common.Controls.Admin;
-using NORDABEX.UMS.Client.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Collections.Generic;

@@ -4,16 +4,10 @@
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.NordabexComboBox;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.NordabexMask;
-using NORDABEX.UMS.FWK.UI.NordabexPanel;
-using NORDABEX.UMS.FWK.UI.NordabexTextBox;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.Panel;
-using NORDABEX.UMS.FWK.UI.ReportControl;
-using NORDABEX.UMS.FWK.UI.WizardControl;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;

@@ -7,7 +7,6 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
-using NORDABEX.UMS.FWK.UI.Dialog;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

@@ -10,7 +10,6 @@ using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Models.Common;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;

@@ -9,7 +9,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
 
 using NORDABEX.UMS.FWK;
-using NORDABEX.UMS.FWK.Utils;
 using NORDABEX.UMS.FWK.UI;
 using DataTable = System.Data.DataTable;
 

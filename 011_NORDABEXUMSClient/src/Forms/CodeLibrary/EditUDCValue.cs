@@ -3,12 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.Grid;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.Window;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.FWK.UI.Structures;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using System.Data;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Common.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK;
-using NORDABEX.UMS.Client.Utils.Contracts;
-using NORDABEX.UMS.Client.Utils.Exceptions;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
 

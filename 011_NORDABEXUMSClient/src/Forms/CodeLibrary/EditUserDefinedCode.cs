@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
-using NORDABEX.UMS.FWK.UI.DataNavigator;
-using NORDABEX.UMS.FWK.UI.TabStrip;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Common;

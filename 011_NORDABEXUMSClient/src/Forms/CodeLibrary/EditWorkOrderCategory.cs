@@ -5,7 +5,6 @@ using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.Shared;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Client.Utils;

@@ -6,14 +6,10 @@ using System.Windows.Forms;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Skins.Classes;
 using NORDABEX.UMS.FWK.UI.DataGrid;
-using NORDABEX.UMS.FWK.UI.CustomColumns;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.Facade.CodeLibrary;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Helper;
 using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary

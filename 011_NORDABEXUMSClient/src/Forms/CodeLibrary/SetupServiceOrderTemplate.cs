@@ -4,10 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.RichTextBoxIntegrator;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.FWK.Interfaces;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
@@ -15,7 +13,6 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.ELDATO.CodeLibraryCode;
 
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary

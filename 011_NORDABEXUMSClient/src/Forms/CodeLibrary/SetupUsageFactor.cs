@@ -9,7 +9,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.ClientSession;
 
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;

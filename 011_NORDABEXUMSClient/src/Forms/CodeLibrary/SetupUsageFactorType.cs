@@ -6,7 +6,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.EnhancedControls;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 

@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using System.Data;
 using NORDABEX.UMS.ExceptionManager;
 
-using NORDABEX.UMS.FWK.EventHandlers;
-using NORDABEX.UMS.FWK.Enumeration;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.Client.Common.Security;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;

@@ -6,14 +6,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.TimePicker;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.NordabexMaskBtnGrp;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.OKCancelBtnGrp;
 
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;

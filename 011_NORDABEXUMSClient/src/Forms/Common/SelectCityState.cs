@@ -2,9 +2,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 {
   using NORDABEX.UMS.Client.ViewModels;
   using NORDABEX.UMS.Client.Presentation.Forms;
-  using NORDABEX.UMS.Client.Views.Common.Location;
   using System.Windows.Forms;
-  using NORDABEX.UMS.Client.Common.ViewModels.Common.Location;
   using NORDABEX.UMS.Client.Common.ViewModels.Common.Address;
   using System;
 

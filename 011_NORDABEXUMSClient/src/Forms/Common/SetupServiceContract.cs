@@ -10,11 +10,9 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Interfaces;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.UI.Menu;
 using NORDABEX.UMS.Shared.Models;
 using System.Globalization;
 using ControlEnumerations = NORDABEX.UMS.Client.Utils.Enumerations.ControlEnumerations;
-using NORDABEX.UMS.Shared.Models.Contract;
 namespace NORDABEX.UMS.Client.Forms.Common
 {
 	/// <summary>

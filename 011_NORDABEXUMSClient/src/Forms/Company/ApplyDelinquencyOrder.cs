@@ -9,11 +9,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using System.Data;
-using NORDABEX.UMS.Client.Utils.PopUpDialogs;
-using NORDABEX.UMS.Client.Common.LookUp;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.Shared.Models.Company;
 using NORDABEX.UMS.Client.ViewModels;
 
 namespace NORDABEX.UMS.Client.Forms.Company

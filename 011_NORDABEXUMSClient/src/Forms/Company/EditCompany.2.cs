@@ -3,21 +3,10 @@ using System.ComponentModel.Composition;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.Common.Helpers;
 using NORDABEX.UMS.Client.ELDATO;
-using NORDABEX.UMS.Client.Forms.MyDashboard;
-using NORDABEX.UMS.Client.Grids.BillingGrids;
-using NORDABEX.UMS.Client.Interfaces;
 using NORDABEX.UMS.Client.Properties;
 using NORDABEX.UMS.FWK.UI.Button;
-using NORDABEX.UMS.FWK.UI.WindowsForm;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.Shared.ExceptionManager;
-using NORDABEX.UMS.Shared.Helpers;
-using NORDABEX.UMS.Shared.Interfaces;
-using NORDABEX.UMS.Shared.Properties;
 using NORDABEX.UMS.Shared.Settings;
-using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Forms.SMS;
 using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Company

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using T3017Proj.Control.TableLayoutPanelDesigner;
-using NORDABEX.SDK.Shared.Utilities;
 
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
@@ -10,42 +8,16 @@ using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.ListBox;
 
-using NORDABEX.UMS.FWK.UI.BusinessWrapper.FeeDistribution;
-using NORDABEX.UMS.FWK.UI.BusinessWrapper.SalesTax;
-using NORDABEX.UMS.UTIL.Common.Logging;
 
-using NORDABEX.UMS.Client.Common.DataSource;
-using NORDABEX.UMS.Client.EntityViewModel;
-using OBLAVIA.Client.Entity;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.SDK.Common.MessageIDs;
-using NORDABEX.UMS.CLIENT.EXTERNAL_INTERFACES.CompanyInterfaces;
-using NORDABEX.UMS.Client.EntityViewModel.Validation.Rules;
-using NORDABEX.UMS.Client.Common.DataSource.FormLaunchers;
-using NORDABEX.UMS.FWK.UI.NordabexBtnGrp.DateGrp;
-using NORDABEX.UMS.Client.Common.DataSource.ReportViewer;
-using NORDABEX.UMS.CLIENT.WPF.Controls.DocumentViewer;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using NORDABEX.Shared.Models;
 
-using NORDABEX.UMS.BUSINESSRULES.DataSource;
 
-using NORDABEX.UMS.Client.Common.Security;
-using OBLAVIA.Client.Entity.Validation.Rules;
-using NORDABEX.UMS.FWK.UI.ButtonClasses;
-using SDK.Shared;
-using org.w3.www._2005.atom;
-using doc32300.Entries;
-using NORDABEX.UMS.CLIENT.EXTERNAL_INTERFACES.Trust;
-using NORDABEX.UMS.CLIENT.EXTERNAL_INTERFACES;
-using NORDABEX.UMS.FWK.ExceptionManager;
 using DataSource = NORDABEX.UMS.Client.Common.DataSource;
-using NORDABEX.UMS.UTIL.Common.Utilities;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.VOIPModule;
-using NORDABEX.UMS.Client.Common.VOIP;
-using NORDABEX.UMS.Shared.Common.Extensions;
 using NORDABEX.UMS.Client.Common.Extensions;
 
 namespace NORDABEX.UMS.Client.Forms.Company

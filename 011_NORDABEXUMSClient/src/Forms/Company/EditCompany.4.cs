@@ -1,9 +1,5 @@
 using NORDABEX.UMS.FWK.UI.CheckBox;
-using NORDABEX.UMS.FWK.UI.CustomDatePicker;
 using NORDABEX.UMS.FWK.UI.DataGridView;
-using NORDABEX.UMS.FWK.UI.label;
-using NORDABEX.UMS.FWK.UI.MaskedTextBox;
-using NORDABEX.UMS.FWK.UI.NumericTextBox;
 using NORDABEX.UMS.FWK.UI.RadioButton;
 using NORDABEX.UMS.FWK.UI.TextBox;
 

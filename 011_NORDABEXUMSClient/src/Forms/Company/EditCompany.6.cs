@@ -8,16 +8,12 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.CustomControls;
 using System.IO;
 using NORDABEX.UMS.Client.Common.Forms;
-using NORDABEX.UMS.FWK.UI.NordabexWindow;
-using NORDABEX.UMS.Debugger;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Forms.RUBS;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.SiteConfiguration;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.FWK.Constants;
 using NORDABEX.UMS.SDK.Common;
 using System;
 using System.Data;

@@ -10,7 +10,6 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.AutoCompleteTextbox;
 using Nordabex.Providers.Payments.Core;
 using Nordabex.Ums.Client.ServiceProvider;
 using NORDABEX.UMS.Client.ViewModels;
@@ -21,7 +20,6 @@ using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using Newtonsoft.Json;
-using NORDABEX.Shared.Models.Subscription;
 using PaysourceEntity = Nordabex.Ums.Client.ServiceProvider.PaymentSource;
 
 namespace NORDABEX.UMS.Client.Forms.Company

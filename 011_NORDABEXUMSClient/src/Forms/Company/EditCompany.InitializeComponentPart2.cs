@@ -1,6 +1,4 @@
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ArrowComboBox;
-using NORDABEX.UMS.FWK.UI.CueTextBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using System.Drawing;

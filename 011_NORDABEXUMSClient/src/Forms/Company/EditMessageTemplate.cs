@@ -1,7 +1,6 @@
 using NORDABEX.UMS.AMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controllers.AMS;
-using NORDABEX.UMS.Client.Controls.MiscControls;
 using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;

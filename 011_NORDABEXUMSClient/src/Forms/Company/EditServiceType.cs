@@ -7,14 +7,10 @@ using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.BtnGrp;
 using NORDABEX.UMS.FWK.UI.CheckBox;
-using NORDABEX.UMS.FWK.UI.ComboBoxes;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.CustomDataSets;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.FWK.UI.ObjectChangeGroups;
 using NORDABEX.UMS.Interfaces;
 
 #endregion

@@ -5,14 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ServiceModel;
 
-using NORDABEX.UMS.FWK.DataSource;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.NordabexAttributes;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.StaticContents;
-using NORDABEX.UMS.FWK.UI.UserPermission.Common;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common;

@@ -5,7 +5,6 @@ using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common.ViewModels.Accounting;
 using NORDABEX.UMS.Client.Common.Windows.Accounting;
-using NORDABEX.UMS.Client.ExternalInterfaces.LormeRex;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Button;

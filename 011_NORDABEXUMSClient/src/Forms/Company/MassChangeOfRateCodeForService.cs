@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.FWK.UI.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 

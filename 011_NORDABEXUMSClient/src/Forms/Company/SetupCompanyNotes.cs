@@ -9,7 +9,6 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.MessageProvider;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;

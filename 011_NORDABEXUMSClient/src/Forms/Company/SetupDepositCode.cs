@@ -13,8 +13,6 @@ namespace NORDABEX.UMS.Client.Forms.Company
     using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
     using NORDABEX.UMS.Interfaces;
     using NORDABEX.UMS.Client.ClientValidator;
-    using NORDABEX.UMS.Models;
-    using NORDABEX.UMS.FWK.UI.ToolKits;
 
 		/// <summary>
 		/// Setup screen listing the current company's deposit codes; add, edit and delete go

@@ -14,11 +14,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
 	using NORDABEX.UMS.FWK.UI.NordabexForms;
 	using NORDABEX.UMS.FWK.UI.DataGrid;
     using NORDABEX.UMS.Client.ClientValidator;
-    using NORDABEX.UMS.Client.Forms.Members;
     using NORDABEX.UMS.ExceptionManager;
     using NORDABEX.UMS.Interfaces;
-    using NORDABEX.UMS.Client.Utils.TypedCaptions;
-    using NORDABEX.UMS.FWK.UI.ToolKits;
 		
 	/// <summary>
 	/// Edits a deposit's interest or refund exceptions in memory. Nothing is saved here: deleted

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Company;
 using NORDABEX.UMS.Client.Common.Windows.Company;
-using NORDABEX.UMS.Client.Forms.Main;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;

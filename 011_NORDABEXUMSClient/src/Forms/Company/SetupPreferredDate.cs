@@ -6,7 +6,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.Reports;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 using static NORDABEX.UMS.Client.Utils.Enumerations;

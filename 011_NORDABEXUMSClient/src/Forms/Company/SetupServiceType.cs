@@ -9,7 +9,6 @@ namespace NORDABEX.UMS.Client.Forms.Company
     using NORDABEX.UMS.FWK.UI.NordabexForms;
     using NORDABEX.UMS.FWK.UI.DataGrid;
     using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-    using NORDABEX.UMS.FWK.UI.Services;
     using NORDABEX.UMS.Interfaces;
     
     using NORDABEX.UMS.Addin;

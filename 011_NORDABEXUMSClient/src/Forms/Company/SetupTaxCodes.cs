@@ -1,13 +1,10 @@
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Presentation.Shared.Common.Interfaces;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.Attributes;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.Models.Exceptions;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -9,7 +9,6 @@ using NORDABEX.UMS.Client.Common.Windows.Common.Address;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
-using NORDABEX.UMS.FWK.CommonException;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

@@ -10,7 +10,6 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using System.Data;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.UI.DataBinding;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 namespace NORDABEX.UMS.Client.Forms.Customer

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.HelpProvider;
 using NORDABEX.UMS.FWK.UI.TabControl;
 using NORDABEX.UMS.FWK.UI.TabPage;
 

@@ -7,7 +7,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.Enumerations;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;

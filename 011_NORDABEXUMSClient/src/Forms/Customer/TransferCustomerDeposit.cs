@@ -9,7 +9,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.GridControls;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 

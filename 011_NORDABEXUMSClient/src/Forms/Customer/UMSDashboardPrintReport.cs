@@ -7,7 +7,6 @@ using System.Linq;
 using CrystalDecisions.Shared;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.Client.Presentation.Customer;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Reports;

@@ -1,6 +1,5 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Forms.Common;
-using NORDABEX.UMS.Client.MessageManager;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
@@ -13,7 +12,6 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.TabPage;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Location;
 using NORDABEX.UMS.Shared.Models.Location.MeterInfo;
 using NORDABEX.UMS.Shared.Models.Location.UtilitiesInformation;
 using NORDABEX.UMS.Shared.Models.Search;
@@ -22,22 +20,9 @@ using NORDABEX.UMS.Shared.Models.Utility.UserLocation;
 using System;
 using System.Data;
 using System.Linq;
-using NORDABEX.UMS.Title32.Consumption;
 using NORDABEX.UMS.Client.Forms.Location;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.CacheManager;
-using NordabexCommonModels.Models.Location;
-using NordabexCommonModels.Models;
-using NordabexCommonModels.Models.SearchQuery;
-using NordabexCommonModels.Models.Search;
-using NordabexCommonModels.Models.Payload;
-using NORDABEX.UMS.Client.Cache;
-using NordabexUxLibrary.Infrastructure;
-using Ums.Logging;
-using NORDABEX.UMS.Client.VirtualMeters;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.Client.CacheManager.Models;
-using NORDABEX.UMS.Cache.Manager;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

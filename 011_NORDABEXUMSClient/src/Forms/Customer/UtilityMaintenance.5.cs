@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controllers.Utilities;
-using NORDABEX.UMS.Client.Common.Controllers.Utilities.Helpers;
-using NORDABEX.UMS.Client.Common.HelperClasses.CustomerHelpers;
 using NORDABEX.UMS.Client.Common.ViewModels.Utilities;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.Client.Utils;

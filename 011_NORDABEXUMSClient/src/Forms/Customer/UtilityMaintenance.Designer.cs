@@ -4,12 +4,10 @@ namespace NORDABEX.UMS.Client.Forms.Customer {
     using System.Windows.Controls;
     using LiveCharts;
     using NORDABEX.UMS.Client.Common;
-    using NORDABEX.UMS.Client.Common.Views.Utilities;
     using NORDABEX.UMS.Client.Settings;
     using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
     using NORDABEX.UMS.FWK.UI.NordabexForms;
     using NORDABEX.UMS.FWK.UI.DataGrid;
-    using NORDABEX.UMS.Shared.Interfaces;
     using NORDABEX.UMS.Shared.Models;
 
     public partial class UtilityMaintenance : NordabexBaseEditForm, ISearch {

@@ -16,7 +16,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.DataGrid;
-using NORDABEX.UMS.FWK.UI.ColorManager;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Client.ExternalInterfaces;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 // = Product References ===========================
 //
-using NORDABEX.UMS.Shared.Enumerations.Chart;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
@@ -14,13 +13,6 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.TableColumn;
-using NORDABEX.UMS.FWK.UI.TableColumn.NordabexDataGrid;
-using NORDABEX.UMS.SDK.Shared;
-using NORDABEX.UMS.SDK.Shared.Dtos.Accounting;
-using NORDABEX.UMS.Shared.Enumerations;
-using NORDABEX.UMS.Shared.Enumerations.Accounting;
-using NORDABEX.UMS.Shared.Enumerations.ExternalInterfaces;
 using NORDABEX.UMS.Shared.Models.Accounting;
 using NORDABEX.UMS.Client.ExternalInterfaces.Accounting;
 //
@@ -28,13 +20,8 @@ using NORDABEX.UMS.Client.ExternalInterfaces.Accounting;
 //
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Nordabex.Ums.Client.ServiceProvider.ErpManagement;
-using Nordabex.Ums.Client.ServiceProvider.Extensions;
-using NORDABEX.UMS.SDK.Client.Portal.Accounting;
-using NORDABEX.UMS.Shared.Enumerations.ErpManagement.ExternalInterfaces;
 // = Project References ============================
 //
-using NORDABEX.UMS.FWK.UI.NordabexReports.NordabexReportClasses;
 using NORDABEX.UMS.FWK.UI.TableStyle;
 using GLInterfaceType = NORDABEX.UMS.Shared.Models.Accounting.GLInterfaceType;
 

@@ -1,13 +1,7 @@
-using NORDABEX.Common.Utilities;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.TableStyle;
-using NORDABEX.UMS.SDK.Client.ExternalInterface;
-using NORDABEX.UMS.SDK.Client.ExternalInterface.EventArgs;
-using NORDABEX.UMS.Shared.FCL.Resource.Enums;
-using NORDABEX.UMS.Shared.ExceptionManager;
-using NORDABEX.UMS.Shared.ExceptionManager.Exceptions;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.TableStyle;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.NordabexColors;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models.Accounting;

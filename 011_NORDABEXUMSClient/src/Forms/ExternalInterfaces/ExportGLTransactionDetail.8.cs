@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.NordabexTextGrp;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
@@ -18,11 +17,8 @@ using NORDABEX.UMS.Client.ExternalInterfaces.Accounting;
 using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.Client.Utils;
 
-using NORDABEX.UMS.Shared.Controllers;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Accounting;
-using NORDABEX.UMS.Shared.Models.NordabexModels;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Interfaces;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Shared.Models.ExternalInterfaces;

@@ -12,8 +12,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.ComboBox;
-using NORDABEX.UMS.FWK.UI.Data;
-using NORDABEX.UMS.FWK.UI.Grid;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;

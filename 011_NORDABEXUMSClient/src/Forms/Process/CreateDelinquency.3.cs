@@ -19,20 +19,13 @@ using NORDABEX.UMS.Client.Forms.Process;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
-using NORDABEX.UMS.Shared.Models.Services;
-using NORDABEX.UMS.SDK.Common.Common;
 using NORDABEX.UMS.Client.Controllers;
 
-using NORDABEX.Shared.Enumerations;
-using NORDABEX.Shared.Models.AMS;
-using NORDABEX.Shared.Models.Client;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils;
-using NORDABEX.UMS.FWK.Data;
 using NORDABEX.UMS.Shared.Models.Reports;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.WorkOrder;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
-using NORDABEX.UMS.Shared.Interfaces;
 
 #endregion
 

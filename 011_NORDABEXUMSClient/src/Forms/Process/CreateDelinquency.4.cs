@@ -1,6 +1,5 @@
 using CrystalDecisions.Shared;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Presentation.ViewModels;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Transactions;

@@ -5,25 +5,19 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using NORDABEX.Forms;
-using NORDABEX.Ready.Fwk;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Common;
-using NORDABEX.UMS.Client.Forms.TransSearch;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Interfaces.Common;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.SoftwareUpdate.Shared;
-using Nordabex.Ums.Esri.Shared;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.DTO;
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {

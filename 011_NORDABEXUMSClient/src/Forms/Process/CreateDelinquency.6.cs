@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.Controllers.BillingHold;
 
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Resources;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.Label;

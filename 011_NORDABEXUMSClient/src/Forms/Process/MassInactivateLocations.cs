@@ -5,7 +5,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.Resources;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.GroupBox;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.ComponentModel;
-using NORDABEX.UMS.FWK.Global;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;

@@ -10,16 +10,10 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Facade;
-using NORDABEX.UMS.FWK.Utils;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Validators;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controllers;
-using NORDABEX.UMS.Client.Common.Validators;
-using NORDABEX.UMS.Client.Common.Validators.HpBatchPay;
 using NORDABEX.UMS.Client.Forms.Company;
-using NORDABEX.UMS.SDK.Services;
 using NORDABEX.UMS.Shared.Models;
 
 #endregion Using statements

@@ -18,8 +18,6 @@ using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.SDK.Client.WebPagesApi.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Property
 {

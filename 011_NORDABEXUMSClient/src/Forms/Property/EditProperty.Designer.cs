@@ -12,19 +12,13 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.Client.DataAdapter;
 using NORDABEX.UMS.Client.PaymentServicesDashboard;
 using Nordabex.Providers.Payments.Core;
-using NORDABEX.UMS.Shared.FCL.Resource;
 using Nordabex.Ums.Client.ServiceProvider;
 
 
-using NORDABEX.UMS.Shared.Models.Payment;
-using NORDABEX.UMS.Client.ExternalInterfaces.Cityworks;
-using NORDABEX.UMS.SDK.Shared;
 using Newtonsoft.Json;
 using Nordabex.Providers.Payments.LormeRex;
-using NORDABEX.UMS.FWK.Managers;
 
 
 namespace NORDABEX.UMS.Client.Forms.Property

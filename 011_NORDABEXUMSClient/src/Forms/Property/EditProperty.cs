@@ -1,28 +1,16 @@
-using NORDABEX.UMS.Addin.DataAccess;
 using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ExternalInterfaces;
-using NORDABEX.UMS.Client.Main;
-using NORDABEX.UMS.Client.Presentation.Commands;
-using NORDABEX.UMS.Client.Settings.CompanySettings;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.KeyBoardListener.Keylisteners;
 using NORDABEX.UMS.Shared;
-using NORDABEX.UMS.Shared.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Settings;
-using NORDABEX.UMS.Shared.Utils;
-using LormeRex.Abstract;
-using LormeRex.Dto;
-using Nordabex.ums.Business;
-using Nordabex.ums.BusinessServices;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Net.Mail;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.Utils.ControlDataStorage;
 
 namespace NORDABEX.UMS.Client.Forms.Property
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.LookUpEdit;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Interfaces;

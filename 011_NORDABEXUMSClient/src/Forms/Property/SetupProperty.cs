@@ -1,6 +1,5 @@
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.UMSHelper;
 using NORDABEX.UMS.FWK.UI;
 using System;
 using System.Collections.Generic;
@@ -18,14 +17,11 @@ using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.NordabexCtrls;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Client.Forms.Reports;
 using NORDABEX.UMS.FWK.UI.DataGrid;
-using NORDABEX.UMS.Client.Clialog;
 
-using NORDABEX.UMS.Client.Clialog.SetupGeneral;
 
 
 namespace NORDABEX.UMS.Client.Forms.Property

@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.Events;
-using NORDABEX.UMS.Client.Common.Global;
-using NORDABEX.UMS.Client.Common.Interface;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
@@ -17,15 +14,12 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.NordabexLabel;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DateTimePicker;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.FWK.UI.GroupBox.NordabexTabGroupBox;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using System.ComponentModel.DataAnnotations;
-using NORDABEX.UMS.Client.ELDATO.Authorization;
 using NORDABEX.UMS.Client.ELDATO;
 
 namespace NORDABEX.UMS.Client.Forms.RUBS

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using cgCheckBox;
 
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
@@ -12,9 +11,7 @@ using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.Client.Addin.Accounting;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Shared.Models.Rates.BaseRates;
 
 using UtilErrorLogger = NORDABEX.UMS.Client.Facade.ErrorLoggerUtilFacade;
 using ClientErrorLogger = NORDABEX.UMS.Client.Facade.ClientErrorLoggerFacade;

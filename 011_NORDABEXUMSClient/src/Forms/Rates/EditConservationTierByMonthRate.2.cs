@@ -3,18 +3,12 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ELDATO.Rates;
-using NORDABEX.UMS.ELDATO.RatesUtils;
-using NORDABEX.UMS.FWK.Core;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.NordabexVariable;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.Helpers;
-using NORDABEXLoggerImpl;
-using NORDABEX.UMS.Client.Utils.DataExchange;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

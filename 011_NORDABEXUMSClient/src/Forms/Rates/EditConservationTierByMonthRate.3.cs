@@ -11,11 +11,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.ELDATO.Rates;
 using NORDABEX.UMS.Client.ELDATO.Rates;
-using NORDABEX.UMS.Entities.Common;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Security;
-using NORDABEX.UMS.SoftwareUpdate.Client;
-using NORDABEX.UMS.Client.Common.Customer;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -9,7 +9,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
-using NORDABEX.UMS.Skins.AppColors;
 using System;
 using System.Data;
 using System.Drawing;

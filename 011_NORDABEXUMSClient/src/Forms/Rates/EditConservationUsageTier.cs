@@ -12,7 +12,6 @@ using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 using ValidMethods = NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods;
 using NORDABEX.UMS.Client.ClientValidator;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.ELDATO.Bill;
 using NORDABEX.UMS.Client.ELDATO.Rates;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;

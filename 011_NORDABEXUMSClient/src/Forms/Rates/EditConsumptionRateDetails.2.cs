@@ -4,11 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Properties;
-using NORDABEX.UMS.CustomerModule.Shared.Enums;
-using NORDABEX.UMS.Shared.Enums;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.rate.tiers;
 using FM = NORDABEX.UMS.Client.Common.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Rates

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.ClientValidator;
 using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Controls.Select;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;

@@ -6,22 +6,13 @@ using System.Windows.Forms;
 
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ClientValidator;
-using NORDABEX.UMS.Client.MasterData;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Common;
-using NORDABEX.UMS.Controls.Helpers;
-using NORDABEX.UMS.ELDATO.AMS;
 using NORDABEX.UMS.ELDATO.Rates;
-using NORDABEX.UMS.FWK.Presentation;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DateTimePicker;
-using NORDABEX.UMS.FWK.UI.ListView;
-using NORDABEX.UMS.Shared.ExceptionManager;
-using NORDABEX.UMS.Client.Controls.UserDefinedFields;
-using NORDABEX.UMS.Client.Utils.Extension;
-using NORDABEX.UMS.SDK.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

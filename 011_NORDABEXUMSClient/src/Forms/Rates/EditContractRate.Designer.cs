@@ -1,8 +1,6 @@
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.CheckBox;
-using NORDABEX.UMS.FWK.UI.NordabexCombo;
-using NORDABEX.UMS.FWK.UI.NordabexText;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.TabPage;

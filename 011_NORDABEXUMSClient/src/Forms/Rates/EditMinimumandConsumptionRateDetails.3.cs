@@ -9,7 +9,6 @@ using NORDABEX.UMS.ELDATO.Rates;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.ExceptionManager;
 
-using NORDABEX.UMS.Shared.FCL.Resource;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 using fw = NORDABEX.UMS.SDK.Client;

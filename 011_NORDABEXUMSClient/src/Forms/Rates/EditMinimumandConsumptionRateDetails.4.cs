@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.ELDATO.Rates;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.ELDATO.Volumetric;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using static NORDABEX.UMS.Client.Utils.Enumerations;

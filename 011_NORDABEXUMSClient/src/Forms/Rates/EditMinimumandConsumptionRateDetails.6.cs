@@ -1,33 +1,22 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using NORDABEX.UMS.BusinessRules.Commons;
-using NORDABEX.UMS.BusinessRules.Rates;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Windows.Accounting;
-using NORDABEX.UMS.Client.Controllers.CodeLibrary;
-using NORDABEX.UMS.Client.Controllers.CustomFields;
 using NORDABEX.UMS.Client.Controllers.Rates;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.ErrorProvider.NordabexExceptionHandler;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
-using NORDABEX.UMS.FWK.UI.NordabexCustomControls;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.CustomControls;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.LogManager;
 using NORDABEX.UMS.Shared;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
-using NORDABEX.UMS.Shared.Models.Rates.RateManagementMinConsumption;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.SoftwareUpdate.Shared;
-using Ums.DTO.Payments;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -2,18 +2,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Controls.Calculation;
-using NORDABEX.UMS.Client.ELDATO.Master;
 using NORDABEX.UMS.Client.ELDATO.Rates;
-using NORDABEX.UMS.Client.ELDATO.Transaction;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Worksets;
-using NORDABEX.UMS.ELDATO.Master;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.Shell;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 

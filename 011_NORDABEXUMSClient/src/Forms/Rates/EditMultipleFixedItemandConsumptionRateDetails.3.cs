@@ -6,17 +6,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
     using NORDABEX.Shared.Models;
     using NORDABEX.UMS.Client.ELDATO.Rates;
     using NORDABEX.UMS.ELDATO.Rates;
-    using NORDABEX.UMS.FWK.UI.BasePanels;
-    using NORDABEX.UMS.FWK.UI.CustomControls;
     using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-    using NORDABEX.UMS.FWK.UI.NordabexComboBox;
     using NORDABEX.UMS.FWK.UI.NordabexForms;
-    using NORDABEX.UMS.FWK.UI.NordabexLabel;
-    using NORDABEX.UMS.FWK.UI.NordabexTextbox;
     using NORDABEX.UMS.FWK.UI.DataGrid;
     using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
     using NORDABEX.UMS.ExceptionManager;
-    using NORDABEX.UMS.FWK.UI.validation;
     using System;
     using System.Collections;
     using System.Data;

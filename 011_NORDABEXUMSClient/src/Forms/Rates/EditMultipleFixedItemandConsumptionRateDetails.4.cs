@@ -6,14 +6,11 @@ using System.Linq;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.ClientValidator;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.UI.Controls;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models.Rates;
-using NORDABEX.UMS.Shared.Utils;
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
     /// <summary>

@@ -8,7 +8,6 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.ComboBoxStyles;
 using NORDABEX.UMS.Client.Common.ViewModels.Accounting;
 using NORDABEX.UMS.Client.Common.Windows.Accounting;
 using NORDABEX.UMS.Client.ViewModels.Accounting;
@@ -20,10 +19,7 @@ using System.Resources;
 using NORDABEX.UMS.FWK.UI.CheckedListBox;
 using NORDABEX.UMS.Shared.Pagination;
 using NORDABEX.UMS.Client.ELDATO.Rates;
-using NORDABEX.UMS.Client.Common.Windows.Rates;
-using NORDABEX.UMS.Shared.Models.Constants.MessagesUtilities;
 using NORDABEX.UMS.Shared.Models.Rates;
-using Nordabex.Providers.Payments.NordabexOverrides.Shared.Constants;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -10,7 +10,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ELDATO.Rates;
 using NORDABEX.UMS.Shared.Models.Rates;
-using NORDABEX.UMS.Client.Common.FormRelated;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

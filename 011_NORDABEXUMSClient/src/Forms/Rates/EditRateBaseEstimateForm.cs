@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.FWK.Common;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using System;

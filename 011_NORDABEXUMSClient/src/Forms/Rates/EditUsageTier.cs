@@ -3,7 +3,6 @@ namespace NORDABEX.UMS.Client.Forms.Rates
     using System;
     using System.Data;
     using System.Windows.Forms;
-    using NORDABEX.UMS.Client.ControlCreator;
     using NORDABEX.UMS.Client.ELDATO.Rates;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.CheckBox;

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Forms.BaseForms;
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Validation;
 using System;
 using System.ComponentModel;
 namespace NORDABEX.UMS.Client.Forms.Reports

@@ -4,14 +4,9 @@ using System.Windows.Forms;
 using CrystalDecisions.Shared;
 
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Validation;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.RadioButton;
 using NORDABEX.UMS.FWK.UI.Button;
-using NORDABEX.UMS.BLL;
-using NORDABEX.UMS.BLL.ClassBuilders;
-using NORDABEX.UMS.Client.Forms.General;
-using NORDABEX.UMS.Client.Common.Log;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Utils;

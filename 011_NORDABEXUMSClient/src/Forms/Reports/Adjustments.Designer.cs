@@ -7,7 +7,6 @@ using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.FWK.UI.Enumerations;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,8 +7,6 @@ using CrystalDecisions.Shared;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.Util;
-using NORDABEX.UMS.Shared.Reports.Util;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.FWK.Globalization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

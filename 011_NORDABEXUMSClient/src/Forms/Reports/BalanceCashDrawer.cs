@@ -14,7 +14,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Client.Presentation.Forms.Reports;
 using NORDABEX.UMS.Shared.Models;
 using System.Text.RegularExpressions;
 using System.Globalization;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Controls.Base;
 using NORDABEX.UMS.Client.Controls.Reports;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;

@@ -7,7 +7,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.FWK.UI.NordabexGrid;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

@@ -23,7 +23,6 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.LinkLabel;
 using NORDABEX.UMS.FWK.UI.RadioButton;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Wcf.Infrastructure.Shared.User;
 
 namespace NORDABEX.UMS.Client.Forms.Reports {
     public class CollectionNotice : NordabexReportBaseForm {

@@ -8,7 +8,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.FWK.UI.UserControl;
 using NORDABEX.UMS.Interfaces;
 
 #endregion

@@ -13,7 +13,6 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.ListBox;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.FCL.UI.Resource;
 using CrystalDecisions.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Reports

@@ -12,7 +12,6 @@ using NORDABEX.UMS.Interfaces;
 
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.SDK.Security;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

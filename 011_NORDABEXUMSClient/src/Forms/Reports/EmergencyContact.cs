@@ -13,9 +13,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.AMS;
-using NORDABEX.UMS.Client.FrameworkExtensions;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS;
-using NORDABEX.UMS.Client.Forms.PaymentService.Settings;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

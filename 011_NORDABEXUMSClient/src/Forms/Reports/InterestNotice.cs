@@ -7,7 +7,6 @@ using System.Data;
 using System.Xml;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using NORDABEX.UMS.Client.Common.Utilities;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Common;

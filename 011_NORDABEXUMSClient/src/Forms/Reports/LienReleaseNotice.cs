@@ -16,7 +16,6 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.FWK.UI.TextBox;
-using NORDABEX.UMS.Shared.Models.CustomDataTable;
 using NORDABEX.UMS.Shared.Models.Notifications;
 using NordabexFWK = NORDABEX.UMS.FWK.UI;
 

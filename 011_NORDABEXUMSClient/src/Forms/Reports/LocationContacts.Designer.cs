@@ -8,7 +8,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Buttons;
 using NORDABEX.UMS.FWK.UI.CheckedListBox;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.ComboBox;

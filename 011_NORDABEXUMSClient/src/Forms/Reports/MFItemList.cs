@@ -7,25 +7,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using CrystalDecisions.Shared;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.Client.Forms;
-    using NORDABEX.UMS.SDK.Common.Wrappers;
     using NORDABEX.UMS.ExceptionManager;
-    using NORDABEX.UMS.Datastore.Common.Constants;
     using NORDABEX.UMS.Client.Common;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.FWK.UI.NordabexForms;
-    using NORDABEX.UMS.FWK.UI.Menu;
-    using NORDABEX.UMS.FWK.UI.ProgressBar;
     using NORDABEX.UMS.Interfaces;
-    using NORDABEX.UMS.Security;
-    using NORDABEX.UMS.SDK.Shared.Models;
-    using NORDABEX.UMS.SDK.Shared.Wrappers;
-    using NORDABEX.UMS.SDK.Shared.Models.Filters;
-    using NORDABEX.UMS.FWK.UI.MDIs;
     using ExceptionManager;
-    using NORDABEX.UMS.CustomUserSettings;
-    using NORDABEX.UMS.Shared.Models.Settings;
     using NORDABEX.UMS.Client.CustomControls;
-    using NORDABEX.UMS.FWK.UI.LinkButton;
 
     public partial class MFItemList : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {

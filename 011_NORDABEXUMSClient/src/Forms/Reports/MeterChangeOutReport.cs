@@ -15,10 +15,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.ComboBox;
-using NORDABEX.UMS.FWK.UI.Controls;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.FWK.UI.Utils;
-using NORDABEX.UMS.Models;
 using System.Linq;
 
 namespace NORDABEX.UMS.Client.Forms.Reports

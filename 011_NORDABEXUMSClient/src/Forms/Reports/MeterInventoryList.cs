@@ -13,7 +13,6 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Interfaces.Factories;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

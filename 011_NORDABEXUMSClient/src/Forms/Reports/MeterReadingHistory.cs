@@ -15,12 +15,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using NORDABEX.UMS.FWK.UI.GroupBox;
 
     using NORDABEX.UMS.Client.Utils;
-    using LinkLabel;
-    using TextBox;
 
     using NORDABEX.UMS.Interfaces;
     using NORDABEX.UMS.Client.Forms;
-    using NORDABEX.UMS.Client.CommonEnum;
     #endregion
     
     /// <summary>

@@ -6,7 +6,6 @@ using CrystalDecisions.Shared;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 
-using NORDABEX.UMS.SDK.Common.Extensions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

@@ -8,25 +8,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using Client.Utils;
     using CrystalDecisions.Shared;
     using NORDABEX.UMS.Client.Controllers;
-    using NORDABEX.UMS.SDK.Common.Wrappers;
-    using NORDABEX.UMS.Datastore.Common.Constants;
     using NORDABEX.UMS.ExceptionManager;
-    using NORDABEX.UMS.FWK.Constants;
     using NORDABEX.UMS.FWK.UI.NordabexForms;
-    using NORDABEX.UMS.FWK.UI.Menu;
-    using NORDABEX.UMS.FWK.UI.ProgressBar;
     using NORDABEX.UMS.Interfaces;
-    using NORDABEX.UMS.Security;
-    using NORDABEX.UMS.SDK.Shared.Models;
-    using NORDABEX.UMS.Shared.Models.Models.UserManagement;
-    using NORDABEX.UMS.SDK.Shared.Wrappers;
-    using Resources;
-    using NORDABEX.UMS.SDK.Shared.Models.Filters;
-    using NORDABEX.UMS.Report;
-    using NORDABEX.UMS.FWK.UI.MDIs;
     using ExceptionManager;
-    using NORDABEX.UMS.FWK.UI.CustomerFilter;
-    using NORDABEX.UMS.FWK.UI.EmployeeFilter;
     using NORDABEX.UMS.FWK.UI;
 
     public partial class MultiplePropertyGrouping : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm

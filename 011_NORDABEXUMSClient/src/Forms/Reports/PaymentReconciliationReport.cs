@@ -16,7 +16,6 @@ using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.CheckedListBox;
-using NORDABEX.UMS.FWK.UI.ValidationProvider;
 using NORDABEX.UMS.FWK.UI.Label;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;

@@ -12,7 +12,6 @@ using NORDABEX.UMS.Client.Common.Common;
 using NORDABEX.UMS.Client.Common.Controllers.MessageTemplates;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Forms.ExternalInterfaces;
-using NORDABEX.UMS.Client.Presentation.Common.Helpers;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;

@@ -8,14 +8,11 @@ using System.ComponentModel;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.UI.BtnGrp;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.FWK.UI.InfoBox;
-using NORDABEX.UMS.FWK.UI.Messages;
 using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports

@@ -10,11 +10,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using System.Windows.Forms;
     using NORDABEX.UMS.Client.Common;
     using NORDABEX.UMS.Client.ELDATO;
-    using NORDABEX.UMS.Client.ELDATO.Reports;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.ExceptionManager;
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.FWK.UI.Auxilliary;
     using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
     using NORDABEX.UMS.FWK.UI.NordabexForms;
     using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;

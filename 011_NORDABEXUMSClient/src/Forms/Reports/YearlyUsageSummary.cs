@@ -1,9 +1,7 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.FWK.UI.NordabexResource;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.Label;
-using NORDABEX.UMS.FWK.UI.MaskedTextBox;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.SDK;
 using System;
@@ -12,17 +10,12 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.ComboBox;
-using NORDABEX.UMS.NordabexReportFacade;
 using NORDABEX.UMS.Common.Cityworks;
 using NORDABEX.UMS.Client.ExternalInterfaces;
-using NORDABEX.UMS.CrystalReport.DC;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.Interfaces;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using NORDABEX.UMS.Client.Common.SharedObjects;
-using NORDABEX.UMS.Client.UMSViewModels;
-using RentaTec;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 

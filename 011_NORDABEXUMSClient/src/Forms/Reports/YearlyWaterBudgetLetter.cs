@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Interfaces.Models;
 using NORDABEX.UMS.FWK.UI;
 using System;
 using System.Data;

@@ -5,17 +5,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 
-using NORDABEX.UMS.FWK.Facade;
-using NORDABEX.UMS.FWK.BusinessFacade;
-using NORDABEX.UMS.FWK.UI.Library;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Models;
-using NORDABEX.UMS.Client.Utils.Extensions;
 using System.Linq;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions {

@@ -18,7 +18,6 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Search;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
-using NORDABEX.UMS.SDK.Client.DependencyInjection;
 
 #endregion
 #region NameSpace Declaration

@@ -7,11 +7,8 @@ using NORDABEX.UMS.FWK.UI;
 using System.Data;
 using System.Reflection;
 using System.Globalization;
-using NORDABEX.UMS.FWK.UI.HelperClasses;
-using NORDABEX.UMS.Client.UtilityClasses;
 using System.Resources;
 
-using Nordabex.Ums.Security.Authorization;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using System.Linq;

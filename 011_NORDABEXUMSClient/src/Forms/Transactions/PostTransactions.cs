@@ -18,7 +18,6 @@ using NORDABEX.UMS.FWK.UI.CheckedListBox;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.DataGridview;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.TextBox;

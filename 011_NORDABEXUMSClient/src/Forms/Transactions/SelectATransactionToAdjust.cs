@@ -14,7 +14,6 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.FCL.Resource;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 
 #endregion Namespace

@@ -6,19 +6,16 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
     using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.ExceptionManager;
 
-    using NORDABEX.UMS.FWK.Constants;
     using NORDABEX.UMS.FWK.UI;
     using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
     using NORDABEX.UMS.FWK.UI.NordabexForms;
     using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-    using NORDABEX.UMS.FWK.UI.Grid;
 
     using NORDABEX.UMS.Interfaces;
     using NORDABEX.UMS.SDK.Client;
     using NORDABEX.UMS.Shared.Models;
     using NORDABEX.UMS.Shared.Models.Common.Limits;
     using NORDABEX.UMS.Shared.Models.Transactions;
-    using NORDABEX.UMS.Shared.Settings.Constants;
 
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Shared;

@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.Client.Forms.Income;
 using NORDABEX.UMS.Client.Forms.Payments;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
@@ -26,7 +25,6 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Windows.Forms.Integration;
 using NORDABEX.UMS.Client.Common.Controls.Common;
-using NORDABEX.UMS.Shared.API;
 using NORDABEX.UMS.Shared.Models.Deposits;
 using NORDABEX.UMS.Client.Common.Utils;
 

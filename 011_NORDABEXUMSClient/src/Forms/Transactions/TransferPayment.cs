@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.SearchControl;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using static NORDABEX.UMS.Client.Utils.Enumerations;

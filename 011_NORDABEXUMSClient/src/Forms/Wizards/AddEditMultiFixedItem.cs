@@ -9,7 +9,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.FWK.UI.NordabexButtons;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

@@ -2,7 +2,6 @@ using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.FWK.UI.Controls;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;

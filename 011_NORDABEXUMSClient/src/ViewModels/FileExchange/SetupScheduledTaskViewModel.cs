@@ -1,5 +1,4 @@
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Controls;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.Collections.Generic;
 using System.Linq;

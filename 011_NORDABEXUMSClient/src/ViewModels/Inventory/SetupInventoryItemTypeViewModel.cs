@@ -1,5 +1,4 @@
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Controls;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,4 @@
-using NORDABEX.UMS.Client.ViewModels.Mapping;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Controls;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.BillingAccountChangeAudits;
 using NORDABEX.UMS.Shared.Models.Rates;
 
 namespace NORDABEX.UMS.Client.ViewModels.Rates

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.Client.ViewModels.Resources;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;

@@ -3,7 +3,6 @@
 using System.Windows.Controls;
 
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.ViewModels;
 
 #endregion Using Directives
 

@@ -8,10 +8,8 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Client.VOIPModule.ViewModels;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Client.Common.Controls;
 using NORDABEX.UMS.SDK.Common;
-using NORDABEX.UMS.Shared.Models.Pagers;
 using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.VOIPModule.ViewModels.IncomingCallWizardPages

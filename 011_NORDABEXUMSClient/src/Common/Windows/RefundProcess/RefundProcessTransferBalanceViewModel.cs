@@ -7,24 +7,17 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NORDABEX.UMS.Client.CustomControls.Common.Common;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.Client.ViewModels.Grid;
-using NORDABEX.UMS.Client.ViewModels.Tasks;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess;
 using NORDABEX.UMS.Client.Common.ViewModels.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.ViewModels.Common;
-using NORDABEX.UMS.Client.Common.ViewModels.Common.DateTimePattern;
-using NORDABEX.UMS.Client.ViewModels.Controls.CDIS;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.Common.ViewModels.Common.Collections;
 using NORDABEX.UMS.Shared.Models.RefundProcess;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.SDK.Common.Utils.Extensions.Linq;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.Common.Windows.RefundProcess

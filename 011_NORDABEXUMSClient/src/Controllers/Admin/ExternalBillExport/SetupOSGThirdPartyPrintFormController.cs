@@ -4,7 +4,6 @@ using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Admin.ExternalBillExport;
 using NORDABEX.UMS.Client.Views;
-using NORDABEX.UMS.Client.Views.Admin.ExternalBillExport;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;

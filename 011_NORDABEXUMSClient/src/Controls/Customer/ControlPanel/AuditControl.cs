@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Text;
 using System.IO;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Forms.Base;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.DataGrid;

@@ -11,7 +11,6 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using NORDABEX.UMS.Client.Utils.Enums;
 using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel

@@ -12,7 +12,6 @@ using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.DataGrid.EventArguments;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;

@@ -8,18 +8,9 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
-using NORDABEX.UMS.shared.Enums;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.Common.Logging;
 using NORDABEX.UMS.FWK.UI.DataGrid;
-using NORDABEX.UMS.AMS.UMSTwilio.SMS.Common.Models;
-using NORDABEX.UMS.FWK.UI.Theme;
-using NORDABEX.UMS.FWK.UI.ListView;
 using System.Windows;
-using NORDABEX.UMS.FWK.UI.Forms;
-using NORDABEX.UMS.FWK.UI.Grids;
-using NORDABEX.UMS.AQ2.Shared.Models;
-using NORDABEX.UMS.Client.AQ2Enhancement;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

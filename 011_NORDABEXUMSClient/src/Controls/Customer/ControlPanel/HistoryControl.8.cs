@@ -4,16 +4,11 @@ using CrystalDecisions.CrystalReports.Engine;
 
 using NORDABEX.UMS.Client.ClientValidator;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.Enums;
 using NORDABEX.UMS.Client.Common.Extensions;
 using NORDABEX.UMS.Client.Common.Forms;
-using NORDABEX.UMS.Client.Common.Forms.Addresses;
 using NORDABEX.UMS.Client.Common.Forms.Payments;
-using NORDABEX.UMS.Client.Common.ServiceInterface;
-using NORDABEX.UMS.Client.ELDATO.Controls.SortableTableControl.Config;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
-using NORDABEX.UMS.Client.ViewModels.Installments;
 using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.Common.Cityworks;
 using NORDABEX.UMS.ExceptionManager;
@@ -22,7 +17,6 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.Menus;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.FWK.UI.ToolStrip;
 using NORDABEX.UMS.Interfaces;
@@ -30,12 +24,9 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments;
 using NORDABEX.UMS.Shared.Models.Reports;
-using NORDABEX.UMS.Shared.Models.Services.UMSPayment;
 
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
-using LormeRex.ViewModels;
-using LormeRex.Views;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -12,7 +12,6 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     using UMS.Client.Common.Controllers;
     using UMS.Client.Forms.Customer;
     using UMS.Client.Utils;
-    using UMS.Client.Utils.Enumerations;
     using UMS.FWK.UI;
     using UMS.FWK.UI.Button;
 

@@ -1,4 +1,3 @@
-using NORDABEX.Shared.Models.Utilities;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Forms.Customer;
 using NORDABEX.UMS.Client.Presentation;

@@ -2,7 +2,6 @@
 
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel.CommonControls;
-using NORDABEX.UMS.Client.Forms.ControlPanel;
 using NORDABEX.UMS.Client.Forms.Customer;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

@@ -1,12 +1,10 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Xceed.Wpf.Toolkit.Core.Utilities;
 using NORDABEX.UMS.FWK.UI;
 using CheckBox = NORDABEX.UMS.FWK.UI.CheckBox.CheckBox;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Client.Utils.Log;
 using Label = NORDABEX.UMS.FWK.UI.Label.Label;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using DataGrid = NORDABEX.UMS.FWK.UI.DataGrid.DataGrid;

@@ -13,7 +13,6 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     using Forms.Customer;
     using ExceptionManager;
     using Common;
-    using Utils.Enumerations;
     using Common.Utils.ControlPanel;
 
     /// <summary>

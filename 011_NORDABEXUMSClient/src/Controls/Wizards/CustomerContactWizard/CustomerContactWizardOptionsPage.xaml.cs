@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Shared.Models.ViewModels.CustomerContactWizard;
 
 namespace NORDABEX.UMS.Client.Controls.Wizards.CustomerContactWizard
 {

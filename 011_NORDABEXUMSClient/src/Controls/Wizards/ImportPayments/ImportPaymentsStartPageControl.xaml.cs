@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.Presentation.Controls.Wizards;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;

@@ -13,8 +13,6 @@ using System.Data.OleDb;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.SDK.Common;
-using NORDABEX.UMS.SDK.Exceptions;
-using NORDABEX.UMS.SDK.Source;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
@@ -22,7 +20,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
-using NORDABEX.UMS.Client.Common.Models.Common.Address;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.Address;
 using NORDABEX.UMS.Client.Common.Windows.Common.Address;
 

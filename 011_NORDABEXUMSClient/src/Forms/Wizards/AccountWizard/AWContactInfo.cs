@@ -18,7 +18,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Common.Structure;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 

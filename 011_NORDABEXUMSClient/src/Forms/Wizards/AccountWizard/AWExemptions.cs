@@ -5,7 +5,6 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using NORDABEX.UMS.DAL.Facade;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard

@@ -18,10 +18,7 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
-using NORDABEX.UMS.Shared.Interfaces.Common;
 using NORDABEX.UMS.Skins;
-using CUSIUMS.Billing;
-using TridTransactions;
 
 #endregion Using Directives
 

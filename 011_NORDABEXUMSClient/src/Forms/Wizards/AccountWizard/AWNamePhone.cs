@@ -13,8 +13,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Client.Forms.Search;
-using NORDABEX.UMS.Client.Common.Exceptions;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using NORDABEX.UMS.Client.Forms.Location;

@@ -10,7 +10,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Forms.Location;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Classes;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

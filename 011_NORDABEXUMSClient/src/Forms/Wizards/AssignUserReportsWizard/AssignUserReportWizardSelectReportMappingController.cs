@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using System.Linq;
 using NORDABEX.UMS.Client.Controllers;
-using NORDABEX.UMS.Client.Presentation.Commands;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
@@ -14,9 +13,6 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Reports;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.CommonEventArgs;
-using NORDABEX.UMS.FWK.UI.Dialogs;
-using NORDABEX.UMS.FWK.UI.Panels;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AssignUserReportsWizard
 {

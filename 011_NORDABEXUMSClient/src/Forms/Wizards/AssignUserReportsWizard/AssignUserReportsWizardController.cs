@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.Security;
 using NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using System;

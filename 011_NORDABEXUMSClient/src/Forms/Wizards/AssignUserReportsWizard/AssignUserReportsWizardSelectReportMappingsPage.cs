@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common.Controls.Wizards;
-using NORDABEX.UMS.Client.Controls.Wizards.AssignUserReportWizard;
 using NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AssignUserReportsWizard

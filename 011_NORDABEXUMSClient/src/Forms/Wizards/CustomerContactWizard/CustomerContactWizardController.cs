@@ -1,6 +1,5 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Forms.Admin;
-using NORDABEX.UMS.Client.Common.Security;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;

@@ -11,7 +11,6 @@ using NORDABEX.UMS.FWK.UI.TableStyle;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Utils.Extentions;
 #pragma warning disable 1591
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard {

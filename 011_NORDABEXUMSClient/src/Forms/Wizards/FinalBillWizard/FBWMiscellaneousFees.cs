@@ -7,20 +7,15 @@ using System.Windows.Forms;
 
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.FWK.Data;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
-using NORDABEX.UMS.FWK.UI.ViewModels;
 using NORDABEX.UMS.Client.Forms.Transactions;
-using NORDABEX.UMS.Client.Classes;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.Wizard;
 
-using UMSViewModels.Transactions;
 using System.Globalization;
 
 #endregion

@@ -19,7 +19,6 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
 	using Company;
 	using FWK.UI;
 	using Shared.Models.Companies;
-	using USM.Models;
 	using Utils;
 	using Wizards.ImportPayments;
 

@@ -11,7 +11,6 @@ using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Client.Views.Reports;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Shared.Interfaces.Messages;
 using NORDABEX.UMS.Shared.Models.Common;
 using Keys = System.Windows.Forms.Keys;
 

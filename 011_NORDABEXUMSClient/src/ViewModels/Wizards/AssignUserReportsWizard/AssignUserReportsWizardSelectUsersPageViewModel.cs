@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.FWK.UI.MVVM;
 using NORDABEX.UMS.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -1,16 +1,7 @@
 #region Using Statements
 
-using NORDABEX.UMS.Client.Common.FormGenerator;
-using NORDABEX.UMS.Client.Common.GUIResources;
-using NORDABEX.UMS.Client.Utils.Compare;
-using NORDABEX.UMS.Client.ViewModels.CommonDialog;
-using NORDABEX.UMS.Client.ViewModels.Extentions;
-using NORDABEX.UMS.Client.ViewModels.Validation;
-using NORDABEX.UMS.SDK.Common.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Common.Utils.Hash;
 using NORDABEX.UMS.Shared.Reports;
-using RentaTec;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

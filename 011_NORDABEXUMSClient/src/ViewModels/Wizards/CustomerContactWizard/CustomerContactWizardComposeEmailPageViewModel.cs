@@ -1,4 +1,3 @@
-using CustomerContactWizard.Common;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Presentation.Behaviors;
 using NORDABEX.UMS.Client.Utils;

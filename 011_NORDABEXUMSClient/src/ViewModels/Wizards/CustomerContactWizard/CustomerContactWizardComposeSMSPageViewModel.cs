@@ -1,15 +1,8 @@
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.PresentationHost;
-using NORDABEX.UMS.Client.Presentation.Settings;
-using NORDABEX.UMS.Client.Presentation.Session;
-using NORDABEX.UMS.Client.UserControls.CustomControls.Common;
-using NORDABEX.UMS.Client.UserControls.CustomControls.CustomerContactCenter;
-using NORDABEX.UMS.Client.UserControls.CustomControls.NotificationCenter;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.Client.ViewModels.Common;
-using NORDABEX.UMS.Client.ViewModels.NotificationCenter;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

@@ -8,7 +8,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.FileFormatMappers;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
-using NORDABEX.UMS.Shared.Models.Specialized;
 using NORDABEX.UMS.Client.Common;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils;
-using NORDABEX.UMS.Client.Common.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
@@ -20,7 +19,6 @@ using NORDABEX.UMS.Shared.Models.Notifications;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.AMS;
-using NORDABEX.UMS.Shared.Models.Enumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 {

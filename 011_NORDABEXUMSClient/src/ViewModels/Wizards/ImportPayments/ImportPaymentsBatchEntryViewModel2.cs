@@ -17,7 +17,6 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.Common.ViewModels.Payments;
 using NORDABEX.UMS.Client.Forms.Customer;
-using NORDABEX.UMS.Client.Forms.Payment;
 using NORDABEX.UMS.Client.Forms.Transactions;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;

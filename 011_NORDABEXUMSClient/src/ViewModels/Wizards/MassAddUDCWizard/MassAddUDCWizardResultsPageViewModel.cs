@@ -10,7 +10,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.UDC;
-using NORDABEX.UMS.FWK.Reports;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
@@ -19,11 +18,9 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using NORDABEX.UMS.Shared.Models.MassAddUDCWizard;
 using NORDABEX.UMS.Shared.Models.UDCs;
-using DataAnnotationValidator;
 using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 using ThreadingHelper = NORDABEX.UMS.FWK.UI.ThreadingHelper;
-using NORDABEX.UMS.Client.Utils.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.MassAddUDCWizard
 {

@@ -10,12 +10,9 @@ using System.Windows.Forms;
 using System.Windows.Input;
 
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.CustomMessages;
-using NORDABEX.UMS.Client.Common.CustomMessages.MessageBoxes;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.Forms.Reports;
-using NORDABEX.UMS.Client.Skin;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Payments;
@@ -33,11 +30,6 @@ using NORDABEX.UMS.Shared.Models.RefundProcess;
 using NORDABEX.UMS.Shared.Models.Reports;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Shared.Reports;
-using NORDABEX.UMS.Shared.Options;
-using NORDABEX.UMS.Shared.Settings.Configs.Options;
-using NORDABEX.UMS.Shared.Settings.Enums;
-using NORDABEX.UMS.Shared.Settings.Keys.Documents;
-using NORDABEX.UMS.Shared.Settings.Keys.Security;
 using NORDABEX.UMS.Client.ViewModels;
 using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 

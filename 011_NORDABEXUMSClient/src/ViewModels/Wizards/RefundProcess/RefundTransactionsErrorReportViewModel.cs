@@ -1,6 +1,4 @@
-using NORDABEX.UMS.Client.ELDATO.RefundProcessReference;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.FWK.Common;
 using NORDABEX.UMS.Shared.Models.RefundProcess;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.ELDATO.RefundProcessReference;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.RefundProcess;

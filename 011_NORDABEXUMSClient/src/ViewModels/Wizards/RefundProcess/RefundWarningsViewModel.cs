@@ -1,12 +1,9 @@
 using System.Drawing;
 using System.Windows;
 using NORDABEX.UMS.Client.Common.Windows.RefundProcess;
-using NORDABEX.UMS.Client.ELDATO.RefundProcessReference;
-using NORDABEX.UMS.Client.Presentation.Wizards;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Properties;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.RefundProcess;

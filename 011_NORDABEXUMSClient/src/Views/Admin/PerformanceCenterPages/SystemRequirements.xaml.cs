@@ -2,7 +2,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Settings;
-using NORDABEX.UMS.UI;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NLog;
 using System;

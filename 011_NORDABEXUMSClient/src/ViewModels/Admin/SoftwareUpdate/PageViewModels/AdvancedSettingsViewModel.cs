@@ -1,7 +1,6 @@
 using Nordabex.Ums.Security.Cryptography;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Common.UmsLogger;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;

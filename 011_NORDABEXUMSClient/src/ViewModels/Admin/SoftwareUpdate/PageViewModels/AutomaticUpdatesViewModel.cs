@@ -1,9 +1,6 @@
-using NORDABEX.UMS.Client.CustomControls.Core.Utilities;
-using NORDABEX.UMS.Client.Presentation.Utilities;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Models;
-using NORDABEX.UMS.FWK.SoftwareUpdate.Shared.Utilities;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;

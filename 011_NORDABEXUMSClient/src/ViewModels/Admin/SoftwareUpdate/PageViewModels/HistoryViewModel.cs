@@ -1,6 +1,5 @@
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Shared.DataAnnotations;
 using NORDABEX.UMS.SoftwareUpdate.Shared.Models;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 

@@ -11,7 +11,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.SoftwareUpdate.Shared;
 using NORDABEX.UMS.SoftwareUpdate.Shared.Models;
-using NORDABEX.UMS.SoftwareUpdate.Shared.Models.HubAccessResponse;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SoftwareUpdate.Shared.Exceptions;

@@ -10,7 +10,6 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Locations;
-using NORDABEX.UMS.SDK.Common.Comparers;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 

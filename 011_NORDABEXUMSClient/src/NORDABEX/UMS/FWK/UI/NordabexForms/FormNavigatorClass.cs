@@ -5,24 +5,14 @@ using System.Drawing.Printing;
 
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Settings;
-using NORDABEX.UMS.Shared.ExceptionManager;
-using NORDABEX.UMS.Shared.Models.Security;
-using NORDABEX.UMS.Shared.CrystalReports;
-using NORDABEX.UMS.Shared.Models.LevyProcessing;
-using NORDABEX.UMS.Shared.Models.ViewModel;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Common.International;
-using NORDABEX.UMS.Shared.Models.UIModels;
-using NORDABEX.UMS.SDK.Common.ClientMessageLogics;
 using NORDABEX.UMS.Client.Presentation.Common;
-using NORDABEX.UMS.Client.Presentation.Utils;
 
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
 using UMSViewModels = NORDABEX.UMS.Shared.Interfaces.ViewModels;
-using Nordabex.Ums.Wcf.Infrastructure.Util;
 
 #endregion
 
