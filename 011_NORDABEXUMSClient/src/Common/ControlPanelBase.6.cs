@@ -23,7 +23,6 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using GWEnums = NORDABEX.UMS.Client.Common.Utils.Enumerations.GWEnums;
 
 #endregion
 

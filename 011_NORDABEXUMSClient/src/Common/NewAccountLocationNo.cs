@@ -7,7 +7,6 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.ExceptionManager;
-using Figure = NORDABEX.UMS.Client.ClientValidator.Figure;
 
 namespace NORDABEX.UMS.Client.Common
 {

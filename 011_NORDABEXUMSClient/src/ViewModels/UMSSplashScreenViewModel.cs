@@ -44,10 +44,8 @@ using NORDABEX.UMS.Shared.Models.UI;
 using NORDABEX.UMS.Shared.Settings;
 using NORDABEX.UMS.SoftwareUpdate.Shared;
 using Microsoft.Extensions.DependencyInjection;
-using DisposeResources = NORDABEX.UMS.Client.Common.NORDABEXInit.DisposeResources;
 using FacadeException = NORDABEX.UMS.ExceptionManager.FacadeException;
 using IAdministration = NORDABEX.UMS.Interfaces.IAdministration;
-using IMasterRequest = NORDABEX.UMS.FWK.Interfaces.IMasterRequest;
 using ISetting = NORDABEX.UMS.Interfaces.ISetting;
 
 namespace NORDABEX.UMS.Client.ViewModels

@@ -22,7 +22,6 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.ViewModels;
-using ReportStatuses = NORDABEX.UMS.Shared.Models.Common.ReportStatuses;
 #endregion
 
 namespace NORDABEX.UMS.Client.Controllers.Reports

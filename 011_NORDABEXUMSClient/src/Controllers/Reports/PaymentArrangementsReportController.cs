@@ -27,7 +27,6 @@ using NORDABEX.UMS.Client.Views.Reports;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Shared.Reports;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using ReportStatuses = NORDABEX.UMS.Shared.Models.Common.ReportStatuses;
 #endregion
 
 namespace NORDABEX.UMS.Client.Controllers.Reports

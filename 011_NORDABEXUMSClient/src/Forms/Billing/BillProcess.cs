@@ -23,9 +23,7 @@ using System.Windows.Forms;
 using System.IO.Compression;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.Button;
-using PrintExportResource = NORDABEX.UMS.FileResource.Reports.RubyPrintExportError;
 using ResourceKeys = NORDABEX.UMS.Client.Utils.ResourceKeys;
-using UmsResourceKeys = NORDABEX.UMS.Shared.FCL.Resource.ResourceKeys;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

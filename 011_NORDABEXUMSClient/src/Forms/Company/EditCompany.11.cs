@@ -26,8 +26,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
-using Resource = NORDABEX.UMS.Client.Common.Properties.Resource;
-using UmsControls = NORDABEX.UMS.Client.CustomControls;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -26,7 +26,6 @@ using NORDABEX.UMS.FWK.UI.TabPage;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Settings;
 using NordabexFWK = NORDABEX.UMS.FWK;
-using DataGridColumnStretchType=NORDABEX.UMS.FWK.UI.DataGrid.DataGridColumnStretchType;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -16,7 +16,6 @@ using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
-using GlobalSettings = NORDABEX.UMS.Client.Settings.GlobalSettings;
 using Globalization = NORDABEX.UMS.Client.Utils.Globalization;
 
 namespace NORDABEX.UMS.Client.Forms.Customer

@@ -34,7 +34,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonClientResource = NORDABEX.UMS.Client.Common.Properties.Resources;
 
-using SharedProperties = NORDABEX.UMS.Shared.Properties;
 #endregion
 
 namespace NORDABEX.UMS.Client.Forms.Customer

@@ -26,7 +26,6 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using DataRow = System.Data.DataRow;
 using DataRowState = System.Data.DataRowState;
-using SimpleMeasurementType = NORDABEX.UMS.Shared.Models.SimpleMeasurementType;
 using NORDABEX.UMS.Shared.Settings;
 
 

@@ -13,8 +13,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 
-using UtilErrorLogger = NORDABEX.UMS.Client.Facade.ErrorLoggerUtilFacade;
-using ClientErrorLogger = NORDABEX.UMS.Client.Facade.ClientErrorLoggerFacade;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

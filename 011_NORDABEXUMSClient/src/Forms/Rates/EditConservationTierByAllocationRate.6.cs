@@ -27,8 +27,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Forms;
-using NordabexLabelComboGroup = NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblCmbGrp;
-using NordabexLabelComboGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblCmbGrp;
 using Application = System.Windows.Application;
 using ComboBox = System.Windows.Forms.ComboBox;
 using DataGrid = System.Windows.Controls.DataGrid;

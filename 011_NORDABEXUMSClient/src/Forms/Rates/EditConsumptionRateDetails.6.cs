@@ -16,7 +16,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
-using GradientBorderStyle = NORDABEX.UMS.Client.Utils.Enumerations.GradientBorderStyle;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -24,7 +24,6 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Client.Common.ViewModels;
 using NORDABEX.UMS.Client.Presentation;
-using TextAlign = NORDABEX.UMS.FWK.UI.NordabexBtnGrp.TextAlign;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -19,8 +19,6 @@ using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Shared.Models.Reports;
-using NordabexMessageBox = NORDABEX.UMS.Client.Common.NordabexMessageBox;
-using DataManager = NORDABEX.UMS.Client.Common.DataManager;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Windows.Forms.Integration;

@@ -5,7 +5,6 @@ using System.Windows.Input;
 
 using NORDABEX.UMS.Client.Presentation;
 
-using NordabexTextBox = NORDABEX.UMS.Client.Presentation.Controls.TextBox.TextBox;
 
 namespace NORDABEX.UMS.Client.Views.Rates
 {

@@ -23,7 +23,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using LastUpdatedByTextBox = NORDABEX.UMS.Client.CustomControls.LastUpdatedByTextBox;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

@@ -28,9 +28,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using NordabexTabControl = NORDABEX.UMS.FWK.UI.TabControl.NordabexTabControl;
 using NORDABEX.UMS.FWK.UI.Button;
-using ValidationResult = NORDABEX.UMS.Client.Customer.ControlPanel.ChildForms.ValidationResult;
 using ICustomer = NORDABEX.UMS.Client.MobileApp.BLL.Contracts.IAM.ICustomer;
-using ICustomerAccountBusiness = NORDABEX.UMS.Client.MobileApp.BLL.Contracts.IAM.ICustomerAccountBusiness;
 using System.Drawing.Text;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 

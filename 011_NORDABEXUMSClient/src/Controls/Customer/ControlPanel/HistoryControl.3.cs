@@ -22,7 +22,6 @@ using NORDABEX.UMS.Shared.Models.Reports;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using FWKControlEnums = NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using Globalization = NORDABEX.UMS.Client.Utils.Globalization;
-using CrystalReportViewer = NORDABEX.UMS.Client.Utils.CrystalReportViewer;
 using RemoteObjects = NORDABEX.UMS.Client.Utils.RemoteObjects;
 using SharedModels = NORDABEX.UMS.Shared.Models;
 

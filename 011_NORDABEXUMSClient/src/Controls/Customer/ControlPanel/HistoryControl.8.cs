@@ -36,8 +36,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
 
-using MenuIcons = NORDABEX.UMS.Skins.MenuIcons;
-using ToolbarIcons = NORDABEX.UMS.Skins.ToolbarIcons;
 
 #endregion
 

@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
-using CheckBox = NORDABEX.UMS.FWK.UI.CheckBox.CheckBox;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using Label = NORDABEX.UMS.FWK.UI.Label.Label;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using DataGrid = NORDABEX.UMS.FWK.UI.DataGrid.DataGrid;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

@@ -25,8 +25,6 @@ using System.Windows.Input;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using static NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS.AMSServiceEnumerations;
-using MsgControlEnumerations = NORDABEX.UMS.FWK.UI.ControlEnumerations.MsgControlEnumerations;
-using MsgSeverityControlEnumerations = NORDABEX.UMS.FWK.UI.ControlEnumerations.MsgSeverityControlEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 {

@@ -12,7 +12,6 @@ using NORDABEX.UMS.Client.Presentation.Common;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
-using UMSViewModels = NORDABEX.UMS.Shared.Interfaces.ViewModels;
 
 #endregion
 
