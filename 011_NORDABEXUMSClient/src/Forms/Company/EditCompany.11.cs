@@ -1,19 +1,13 @@
-using Nordabex.Ums.Wcf.Infrastructure.ServiceModelExtensions;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Admin;
-using NORDABEX.UMS.Client.Common.Views.Admin.AccountCodeAdmin;
-using NORDABEX.UMS.Client.Common.Views.Admin.PaymentGatewaySetup;
 using NORDABEX.UMS.Client.Common.Windows.Admin;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.ViewModels;
-using NORDABEX.UMS.Client.Widgets.CustomerSearch;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ActionLabel;
-using NORDABEX.UMS.FWK.UI.AddressLabel;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.ComboBox;
@@ -26,16 +20,12 @@ using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.TabControl;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.FCL.Resource;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Settings;
 using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
-using Resource = NORDABEX.UMS.Client.Common.Properties.Resource;
-using UmsControls = NORDABEX.UMS.Client.CustomControls;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -1,6 +1,4 @@
-using Nordabex.Ums.Security.Common;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.Caching;
 using NORDABEX.UMS.Client.Common.Controllers;
 using NORDABEX.UMS.Client.Common.Controllers.Payments;
 using NORDABEX.UMS.Client.CustomControls;
@@ -12,28 +10,19 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.Renderers;
-using NORDABEX.UMS.FWK.UI.Renderers.RichTextBoxEx;
 using NORDABEX.UMS.FWK.UI.TextBox;
-using NORDABEX.UMS.FWK.UI.Utils;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.SDK.Common.Security;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Shared.Models.SDKApi;
-using NORDABEX.UMS.Shared.Interfaces.Models.PropertyInformation;
-using NORDABEX.UMS.Shared.Interfaces.Payments.RecurringPayments;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
 using NORDABEX.UMS.Skins;
-using NORDABEX.UMS.Skins.SkinObjects;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using LastUpdatedByTextBox = NORDABEX.UMS.Client.CustomControls.LastUpdatedByTextBox;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
