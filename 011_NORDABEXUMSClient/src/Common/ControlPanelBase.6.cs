@@ -4,18 +4,14 @@ using System;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using NORDABEX.Shared.Models.QuickSwitch;
 using NORDABEX.UMS.Client.Common.Controls.Customer;
 using NORDABEX.UMS.Client.Common.Controls.Location;
-using NORDABEX.UMS.Client.Common.Helpers;
 using NORDABEX.UMS.Client.Common.Utils;
-using NORDABEX.UMS.Client.Common.Utils.Control;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.Common.ViewModels.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Location;
 using NORDABEX.UMS.Client.Controls.Common;
-using NORDABEX.UMS.Client.Controls.SearchLookup.Base;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
@@ -26,9 +22,7 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Shared;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using GWEnums = NORDABEX.UMS.Client.Common.Utils.Enumerations.GWEnums;
 
 #endregion
 
