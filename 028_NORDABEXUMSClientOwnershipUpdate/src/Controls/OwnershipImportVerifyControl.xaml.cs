@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.OwnershipUpdate.Forms;
 using NORDABEX.UMS.Client.OwnershipUpdate.ViewModels;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.ViewModels;
-using NORDABEX.UMS.SDK.Common.Utils.Extensions.WinForms;
+using static NORDABEX.UMS.SDK.Common.Utils.Extensions.WinForms;
 using System;
 using System.Windows.Forms;
 

@@ -12,7 +12,7 @@ namespace Nordabex.Ums.SolvaVia.Shared
 	/// </summary>
 	[ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
 	[WcfServicePath("SolvaVia")]
-	[WcfExtensions.ExceptionMarshallingBehavior]
+	[NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
 	[ServiceKnownType(typeof(List<CustomerError>))]
 	[ServiceKnownType(typeof(CustomerError))]
 	public interface ISolvaVia : NORDABEX.UMS.Interfaces.IProcessBase

@@ -11,7 +11,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.ViewModels.TapFee;
 using NORDABEX.UMS.Client.Forms.TapFee;
-using NORDABEX.UMS.Addin.AddinEnumerations;
+using static NORDABEX.UMS.Addin.AddinEnumerations;
 
 namespace NORDABEX.UMS.Client.TapFeeModule
 {

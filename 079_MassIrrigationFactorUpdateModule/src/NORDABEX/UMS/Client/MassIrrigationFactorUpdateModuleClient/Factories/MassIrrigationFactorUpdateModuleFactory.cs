@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 
-using NORDABEX.UMS.Client.Utils.Extensions;
 using NORDABEX.UMS.Common.MassIrrigationFactorUpdate;
 using NORDABEX.UMS.Common.MassIrrigationFactorUpdateModuleCommon.Models;
 using NORDABEX.UMS.Shared.Models;
