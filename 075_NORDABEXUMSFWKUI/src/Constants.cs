@@ -69,14 +69,6 @@ namespace NORDABEX.UMS.FWK.UI
         FolderBrowser
     }
 
-    public enum MoveDirection
-    {
-        First,
-        Up,
-        Down,
-        Last
-    }
-
     public enum PrintScreenOptions
     {
         None,

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Collections;

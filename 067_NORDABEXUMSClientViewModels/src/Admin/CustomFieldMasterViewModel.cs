@@ -1,5 +1,6 @@
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using System.Linq;

@@ -1,6 +1,7 @@
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

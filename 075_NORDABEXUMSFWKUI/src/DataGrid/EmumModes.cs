@@ -10,4 +10,12 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
     public delegate void EnterKeyPressHandler();
     public delegate void SelectedRowChangedHandler();
     #endregion
+
+    public enum MoveDirection
+    {
+        First,
+        Up,
+        Down,
+        Last
+    }
 }

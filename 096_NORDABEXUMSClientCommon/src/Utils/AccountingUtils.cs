@@ -1,4 +1,3 @@
-using NORDABEX.Shared.Models;
 using NORDABEX.UMS.Client.Common.ViewModels.Accounting;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Collections;

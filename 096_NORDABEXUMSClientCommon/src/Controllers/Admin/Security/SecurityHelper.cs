@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin;
 
