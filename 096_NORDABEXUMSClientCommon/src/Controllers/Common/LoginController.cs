@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.Common.Controls.Common.Login;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.Login;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Services;

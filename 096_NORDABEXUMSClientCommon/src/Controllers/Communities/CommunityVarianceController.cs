@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.Common.Windows.Communities;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.ViewModels.Communities;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.Windows.Contact;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;

@@ -6,7 +6,6 @@ using Nordabex.Ums.Security.Cryptography;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.Shared.Models;
 using NORDABEX.Shared.Payments.PaymentProcessing;
-using NORDABEX.UMS.Client.Common.Properties;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.ExceptionManager;

@@ -9,7 +9,6 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Reports
     using System.Threading;
 
     using NORDABEX.UMS.Client.Common.ViewModels.Reports;
-    using NORDABEX.UMS.Client.Common.Windows.Reports;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.Controllers;

@@ -10,7 +10,6 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Reports
     using System.Windows.Input;
 
     using NORDABEX.UMS.Client.Common.ViewModels.Reports;
-    using NORDABEX.UMS.Client.Common.Windows.Reports;
     using NORDABEX.UMS.Client.Controllers;
     using NORDABEX.UMS.Client.Services;
     using NORDABEX.UMS.Client.ViewModels;

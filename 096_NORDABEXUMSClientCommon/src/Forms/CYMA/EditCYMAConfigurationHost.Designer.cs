@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.Forms.Financial.FinancialEntry;
 
  namespace NORDABEX.UMS.Client.Common.Forms.CYMA
 {

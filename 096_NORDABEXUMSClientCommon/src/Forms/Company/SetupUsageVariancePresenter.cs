@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.Common.Views.Companies;
 using NORDABEX.UMS.Client.Presentation.Forms;
 
 

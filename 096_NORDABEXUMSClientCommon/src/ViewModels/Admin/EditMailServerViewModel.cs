@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using NORDABEX.UMS.Client.Common.Controllers.Admin.General;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.ExceptionManager;

@@ -5,7 +5,7 @@ using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.Common.ViewModels;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Extensions;
+using static NORDABEX.UMS.Client.Utils.Extensions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System;

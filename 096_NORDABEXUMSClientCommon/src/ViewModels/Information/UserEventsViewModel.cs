@@ -19,19 +19,15 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common.Windows.Information;
 using NORDABEX.UMS.Client.Common.Forms.Information;
-using NORDABEX.UMS.Client.Common.ViewModels.Common.Notes;
 
 using System.Windows;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Common.TreeViewDomainModel;
 using NORDABEX.UMS.ExceptionManager;
 using System.Windows.Data;
 using System.ComponentModel;
 using NORDABEX.UMS.Client.ViewModels.Common.Notes;
-using NORDABEX.UMS.Client.Common.ViewModels.Clients.Record;
-using NORDABEX.UMS.Client.Common.ViewModels.Applications.Attachments;
 using System.Collections.ObjectModel;
 using System.Threading;
 using System.Timers;
@@ -42,7 +38,6 @@ using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.ExceptionManager.ExceptionDatabase;
 using static NORDABEX.UMS.Client.Utils.RemoteObjects;
 using NORDABEX.UMS.Shared.Models.Common;
-using NORDABEX.UMS.Client.Common.Services;
 
 #endregion
 

@@ -26,7 +26,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
-using NORDABEX.UMS.Client.Common.ViewModels.Payments.Dialogs;
 using DialogResult = System.Windows.Forms.DialogResult;
 using TextBox = System.Windows.Controls.TextBox;
 

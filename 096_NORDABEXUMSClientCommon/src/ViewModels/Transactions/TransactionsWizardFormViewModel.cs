@@ -15,7 +15,7 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Transactions;
-using NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
+using static NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
 using NORDABEX.UMS.Shared.Reports;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions

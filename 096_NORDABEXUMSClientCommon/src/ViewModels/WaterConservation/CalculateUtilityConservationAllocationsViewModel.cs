@@ -15,7 +15,7 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.WaterConservation;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.SDK.Common.Utils.Extensions.DataRecords;
+using static NORDABEX.UMS.SDK.Common.Utils.Extensions.DataRecords;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using NORDABEX.UMS.Shared.Models.WaterConservation;

@@ -1,7 +1,6 @@
 namespace NORDABEX.UMS.Client.Common.Views.Common
 {
     using NORDABEX.UMS.Client.Presentation;
-    using NORDABEX.UMS.Client.Common.Commands.Common;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.FWK.UI;
     using System.Windows;

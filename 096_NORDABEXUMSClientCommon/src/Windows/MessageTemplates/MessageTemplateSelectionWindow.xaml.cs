@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.ViewModels.MessageTemplates;
 using NORDABEX.UMS.Client.Presentation;
 using System.Windows;
 using System.Windows.Controls;

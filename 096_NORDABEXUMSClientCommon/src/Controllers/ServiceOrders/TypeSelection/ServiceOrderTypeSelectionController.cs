@@ -4,7 +4,6 @@ namespace NORDABEX.UMS.Client.Common.Controllers.ServiceOrders.TypeSelection
 
     using System.Windows.Forms;
 
-    using NORDABEX.UMS.Client.Common.Controls.ServiceOrders.TypeSelection;
     using NORDABEX.UMS.Client.Common.ViewModels.ServiceOrders.TypeSelection;
     using NORDABEX.UMS.Client.Controllers;
     using NORDABEX.UMS.Client.Services;

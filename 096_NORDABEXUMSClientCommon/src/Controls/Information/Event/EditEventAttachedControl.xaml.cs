@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using NORDABEX.UMS.Client.Common.Controls.Attachments;
 using NORDABEX.UMS.Client.Common.Controls.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Information;
 using NORDABEX.UMS.Client.Kernel;

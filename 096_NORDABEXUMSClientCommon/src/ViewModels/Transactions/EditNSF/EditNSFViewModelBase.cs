@@ -21,9 +21,7 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.Common.Windows.Reports.Customer;
 using NORDABEX.UMS.Client.Common.Windows.Transactions;
-using NORDABEX.UMS.Client.Common.Windows.Transactions.EditNSF;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Presentation.Views.AMS.Communication;
@@ -64,7 +62,6 @@ using Xceed.Wpf.Toolkit.Core.Converters;
 using Resources = NORDABEX.UMS.FWK.UI.Properties.Resources;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF;
-using NORDABEX.UMS.Client.Common.ViewModels.Customers;
 using NORDABEX.UMS.Utils;
 using Address = NORDABEX.UMS.Shared.Models.Address;
 

@@ -13,7 +13,6 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.Shared.Models.Snapshot;
 using NORDABEX.UMS.Client.Common.Utils;
-using NORDABEX.UMS.Client.Common.ViewModels.Transactions.NsfNotice;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditReversal;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;

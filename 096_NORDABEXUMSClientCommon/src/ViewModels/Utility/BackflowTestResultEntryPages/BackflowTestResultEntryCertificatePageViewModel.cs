@@ -2,7 +2,7 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
+using static NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
 using System.Collections.Generic;
 using System.Linq;
 

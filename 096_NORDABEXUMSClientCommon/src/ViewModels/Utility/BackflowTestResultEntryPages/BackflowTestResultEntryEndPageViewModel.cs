@@ -1,6 +1,4 @@
-using NORDABEX.UMS.Client.Common.Forms.BackflowTestResultEntry;
 using NORDABEX.UMS.Client.Common.Forms.Utility;
-using NORDABEX.UMS.Client.Common.LookupListManagers;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Collections;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.Forms.BackflowTestResultEntry;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
@@ -9,7 +8,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Linq.Expressions;
-using NORDABEX.UMS.Client.Common.LookupListManagers;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.SDK.Client;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.Forms.BackflowTestResultEntry;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
@@ -7,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using NORDABEX.UMS.Client.Common.LookupListManagers;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.Shared.Models;
 using System.Linq.Expressions;

@@ -6,7 +6,7 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
+using static NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryPages
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.Common.Controls.Inventory.MassAddInventoryItemWizard.ViewModels;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Inventory.MassAddInventoryItemWizard.Pages
 {

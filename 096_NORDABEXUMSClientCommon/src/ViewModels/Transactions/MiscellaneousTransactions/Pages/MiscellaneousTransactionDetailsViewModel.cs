@@ -1,5 +1,4 @@
 #nullable enable annotations
-using NORDABEX.UMS.Client.Common.Constants;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Wizards;

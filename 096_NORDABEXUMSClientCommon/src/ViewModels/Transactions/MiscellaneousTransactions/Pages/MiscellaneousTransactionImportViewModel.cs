@@ -1,4 +1,4 @@
-using NORDABEX.UMS.Client.Utils.Extensions;
+using static NORDABEX.UMS.Client.Utils.Extensions;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.ExceptionManager;

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common.Utils;
-using NORDABEX.UMS.Client.Common.Views.Transactions.MiscellaneousTransactions.Pages;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Shared.Models;
