@@ -24,7 +24,6 @@ using NORDABEX.UMS.FWK.UI.DataGridView;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models;
-using Xceed.Wpf.Toolkit;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
 {

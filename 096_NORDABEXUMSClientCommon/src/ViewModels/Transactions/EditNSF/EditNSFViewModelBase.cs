@@ -58,7 +58,6 @@ using NORDABEX.UMS.Shared.Settings;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.ExceptionManager;
 using Nordabex.Ums.Security;
-using Xceed.Wpf.Toolkit.Core.Converters;
 using Resources = NORDABEX.UMS.FWK.UI.Properties.Resources;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF;

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Enumerations = NORDABEX.UMS.Client.Utils.Enumerations;
 using System.ComponentModel;
 using System.Linq.Expressions;
-using Resources = NORDABEX.UMS.Client.Utils.CommonResources;
 
 namespace NORDABEX.UMS.Client.Controllers
 {

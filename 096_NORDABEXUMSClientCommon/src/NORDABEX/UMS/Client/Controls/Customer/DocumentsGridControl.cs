@@ -16,7 +16,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using UMS.CommonResources;
 
 namespace NORDABEX.UMS.Client.Controls.Customer
 {

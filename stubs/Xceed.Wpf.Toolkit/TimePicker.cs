@@ -1,0 +1,18 @@
+// Stand-in for Xceed.Wpf.Toolkit (not served): the toolkit's XAML namespace and the controls the client's
+// views declare in it. The real controls bring their own templates; these are plain controls.
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://schemas.xceed.com/wpf/xaml/toolkit", "Xceed.Wpf.Toolkit")]
+[assembly: XmlnsPrefix("http://schemas.xceed.com/wpf/xaml/toolkit", "xctk")]
+
+namespace Xceed.Wpf.Toolkit
+{
+    /// <summary>
+    /// A control for picking a time of day (declared by GatewayReconciliationSettingsView.xaml).
+    /// </summary>
+    public class TimePicker : Control
+    {
+    }
+}
