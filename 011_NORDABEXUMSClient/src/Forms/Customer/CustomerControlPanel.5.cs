@@ -1,41 +1,24 @@
 #region Using
 
-using NORDABEX.UMS.AMS.Client.AMSCommon;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Common.Constants;
 using NORDABEX.UMS.Client.Common.Controllers.Payments;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
-using NORDABEX.UMS.Client.Controls.Payments.ViewModels;
 using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Common;
-using NORDABEX.UMS.Client.Forms.Customer.ApplyDeposit;
-using NORDABEX.UMS.Client.Forms.CustomerNoteApprovalRequest;
-using NORDABEX.UMS.Client.Forms.Interface.AppColors;
 using NORDABEX.UMS.Client.Forms.Payments;
-using NORDABEX.UMS.Client.Presentation.Common.Constants;
-using NORDABEX.UMS.Client.Presentation.Subscribers;
 using NORDABEX.UMS.Client.Presentation.Windows;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.Exceptions;
-using NORDABEX.UMS.FWK.UI.GateWay;
-using NORDABEX.UMS.FWK.UI.IfClient;
-using NORDABEX.UMS.FWK.UI.ReportViewer;
 using NORDABEX.UMS.FWK.UI.TabPage;
-using NORDABEX.UMS.SDK.Client.RestSDK.WebApplications.AppColors;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.ClientValidator;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
-using NORDABEX.UMS.Shared.Models.AMS.AMSProject;
-using NORDABEX.UMS.Shared.Models.AppColors;
 using NORDABEX.UMS.Shared.Models.Common;
-using NORDABEX.UMS.Shared.Models.Enumerations;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
 using NORDABEX.UMS.Shared.Models.Reports;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
@@ -51,7 +34,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonClientResource = NORDABEX.UMS.Client.Common.Properties.Resources;
 
-using SharedProperties = NORDABEX.UMS.Shared.Properties;
 #endregion
 
 namespace NORDABEX.UMS.Client.Forms.Customer
