@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.ViewModels.Common;
-using NORDABEX.UMS.CommonModelEntities;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Shared.Models;
@@ -11,7 +10,6 @@ using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Module.PeakLimits.Client.ViewMessages;
 using NORDABEX.UMS.Server.AnnualOverage.Common;
 using NORDABEX.UMS.FWK.UI;
 
