@@ -1,6 +1,7 @@
 using NORDABEX.UMS.Shared.Models.VOIP;
 using System;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 
 namespace NORDABEX.UMS.Client.PhoneSystemModule.MitelEasyPop.Controllers
