@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
-using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.Security.Permissions;
 

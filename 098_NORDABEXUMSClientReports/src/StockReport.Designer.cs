@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Server.FCL.Utils;
 namespace NORDABEX.UMS.Client.Reports
 {
   using System;

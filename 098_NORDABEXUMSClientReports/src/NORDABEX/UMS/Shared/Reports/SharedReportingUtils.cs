@@ -79,14 +79,14 @@ namespace NORDABEX.UMS.Shared.Reports
         public static Type GetTypeFromName(string typeName)
         {
             // Type.GetType with a bare name only searches the calling assembly and mscorlib. The
-            // fallback adds the namespace and an assembly-qualified name.
+            // fallback adds the namespace and looks in the assembly that holds the report types.
             var reportType = Type.GetType(typeName);
 
             // If regular type coding failed, attempt to resolve the assembly.
             // This should only resolve against the NORDABEX.UMS.Client.Reports namespace.
             if (reportType == null)
             {
-                reportType = Type.GetType("NORDABEX.UMS.Client.Reports." + typeName + ", NORDABEX.UMS.Shared.Reports");
+                reportType = typeof(SharedReportingUtils).Assembly.GetType("NORDABEX.UMS.Client.Reports." + typeName);
             }
 
             return reportType;

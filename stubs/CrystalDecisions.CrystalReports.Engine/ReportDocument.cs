@@ -1,0 +1,221 @@
+// Stand-in for the Crystal Reports runtime (CrystalDecisions.CrystalReports.Engine): a report document.
+// There is no renderer here. The document keeps what the code hands it (the report's file or embedded
+// resource name, its data sources and its parameter values), and its export writes a plain text file
+// that lists them.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using CrystalDecisions.ReportAppServer.ClientDoc;
+using CrystalDecisions.Shared;
+
+namespace CrystalDecisions.CrystalReports.Engine
+{
+    public class ReportDocument : Component
+    {
+        private readonly ParameterFields parameterFields = new ParameterFields();
+        private readonly Database database = new Database();
+        private readonly ReportDefinition reportDefinition = new ReportDefinition();
+        private readonly DataDefinition dataDefinition;
+        private readonly Subreports subreports = new Subreports();
+        private readonly PrintOptions printOptions = new PrintOptions();
+        private readonly ISCDReportClientDocument reportClientDocument = new ISCDReportClientDocument();
+        private string name;
+
+        public ReportDocument()
+        {
+            dataDefinition = new DataDefinition(parameterFields);
+        }
+
+        /// <summary>The .rpt file given to Load, if any.</summary>
+        public string FileName { get; private set; }
+
+        /// <summary>The report's name: the file or resource name without its extension.</summary>
+        public virtual string Name
+        {
+            get { return name ?? Path.GetFileNameWithoutExtension(FileName ?? string.Empty); }
+            set { name = value; }
+        }
+
+        public bool IsSubreport { get; protected set; }
+
+        public ParameterFields ParameterFields
+        {
+            get { return parameterFields; }
+        }
+
+        public DataDefinition DataDefinition
+        {
+            get { return dataDefinition; }
+        }
+
+        public ReportDefinition ReportDefinition
+        {
+            get { return reportDefinition; }
+        }
+
+        public Database Database
+        {
+            get { return database; }
+        }
+
+        public Subreports Subreports
+        {
+            get { return subreports; }
+        }
+
+        public PrintOptions PrintOptions
+        {
+            get { return printOptions; }
+        }
+
+        public ISCDReportClientDocument ReportClientDocument
+        {
+            get { return reportClientDocument; }
+        }
+
+        /// <summary>Takes the report file. The file is not read: the stand-in has no report format.</summary>
+        public virtual void Load(string filename)
+        {
+            FileName = filename;
+        }
+
+        /// <summary>
+        /// Binds data to the report: each table of a DataSet to the report table of the same name, a single
+        /// DataTable or list to the report's first table. A report with no table yet takes the table's name.
+        /// </summary>
+        public void SetDataSource(object dataSource)
+        {
+            DataSet dataSet = dataSource as DataSet;
+            if (dataSet != null)
+            {
+                foreach (DataTable table in dataSet.Tables)
+                {
+                    database.Tables.GetOrAdd(table.TableName).SetDataSource(table);
+                }
+
+                return;
+            }
+
+            string tableName = dataSource is DataTable ? ((DataTable)dataSource).TableName : "Table";
+            Table first = database.Tables.Count > 0 ? database.Tables[0] : database.Tables.GetOrAdd(tableName);
+            first.SetDataSource(dataSource);
+        }
+
+        /// <summary>Gives a parameter one value, in place of any it held.</summary>
+        public void SetParameterValue(string name, object val)
+        {
+            ParameterField field = parameterFields.Find(name, null);
+            field.CurrentValues.Clear();
+            field.CurrentValues.Add(new ParameterDiscreteValue { Value = val });
+        }
+
+        /// <summary>Writes the export file: a text listing of what the report was given.</summary>
+        public virtual void ExportToDisk(ExportFormatType formatType, string fileName)
+        {
+            File.WriteAllText(fileName, Describe(formatType));
+        }
+
+        /// <summary>Releases the report; the stand-in holds nothing to release.</summary>
+        public void Close()
+        {
+        }
+
+        internal string Describe(ExportFormatType formatType)
+        {
+            StringBuilder text = new StringBuilder();
+            text.AppendLine("Report: " + Name);
+            ReportClass reportClass = this as ReportClass;
+            if (reportClass != null)
+            {
+                text.AppendLine("Resource: " + reportClass.FullResourceName);
+            }
+            else if (FileName != null)
+            {
+                text.AppendLine("File: " + FileName);
+            }
+
+            text.AppendLine("Format: " + formatType);
+            AppendContents(text, string.Empty);
+            foreach (ReportDocument subreport in subreports)
+            {
+                text.AppendLine("Subreport: " + subreport.Name);
+                subreport.AppendContents(text, "  ");
+            }
+
+            return text.ToString();
+        }
+
+        private void AppendContents(StringBuilder text, string indent)
+        {
+            text.AppendLine(indent + "Parameters:");
+            foreach (ParameterField field in parameterFields)
+            {
+                string values = string.Join(", ", field.CurrentValues.Cast<ParameterValue>().Select(v => FormatValue(v)));
+                text.AppendLine(indent + "  " + field.Name + " = " + values);
+            }
+
+            text.AppendLine(indent + "Data source:");
+            foreach (Table table in database.Tables)
+            {
+                text.AppendLine(indent + "  " + table.Name + ": " + table.RowCount.ToString(CultureInfo.InvariantCulture) + " rows");
+            }
+        }
+
+        private static string FormatValue(ParameterValue value)
+        {
+            ParameterDiscreteValue discrete = value as ParameterDiscreteValue;
+            return discrete == null ? Convert.ToString(value, CultureInfo.InvariantCulture) : Convert.ToString(discrete.Value, CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>A report compiled into an assembly, named by its embedded resource.</summary>
+    public class ReportClass : ReportDocument
+    {
+        public virtual string ResourceName { get; set; }
+
+        public virtual bool NewGenerator { get; set; }
+
+        public virtual string FullResourceName { get; set; }
+
+        public override string Name
+        {
+            get { return Path.GetFileNameWithoutExtension(ResourceName ?? string.Empty); }
+            set { }
+        }
+    }
+
+    /// <summary>The subreports of a report.</summary>
+    public class Subreports : IEnumerable
+    {
+        private readonly System.Collections.Generic.List<ReportDocument> reports = new System.Collections.Generic.List<ReportDocument>();
+
+        public int Count
+        {
+            get { return reports.Count; }
+        }
+
+        public ReportDocument this[int index]
+        {
+            get { return reports[index]; }
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return reports.GetEnumerator();
+        }
+    }
+
+    /// <summary>Thrown by the report engine.</summary>
+    public class EngineException : Exception
+    {
+        public EngineException(string message)
+            : base(message)
+        {
+        }
+    }
+}
