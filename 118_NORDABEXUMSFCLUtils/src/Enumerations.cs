@@ -440,6 +440,7 @@ namespace NORDABEX.UMS.FCL.Utils
             MSG_CHOOSE_DIFFERENT_FILE_LOCATION = 2116, 
             MSG_BILLGROUP_CANNOT_BE_EMPTY = 2117,
             //ach constants end
+            MSG_NO_FILE_EXPORT_PATH = 2118,
 
             //Payment Gateway Exceptions            
             MSG_PAYMENTGATEWAYRESULT_DECLINED=3100,

@@ -53,7 +53,7 @@ namespace NORDABEX.UMS.Shared.Reports
             // The suffixes DTL, SMR and CND must match the ones in
             // AppendReportViewAndFileExtension. Disk files and report types share one naming
             // scheme.
-            if (reportView != ReportView.None)
+            if (reportView != ReportView.NA)
             {
                 if (reportView == ReportView.Detail)
                 {
@@ -65,7 +65,7 @@ namespace NORDABEX.UMS.Shared.Reports
                     reportName += "SMR";
                 }
 
-                if (reportView == ReportView.Conduit)
+                if (reportView == ReportView.Condensed)
                 {
                     reportName += "CND";
                 }
@@ -115,13 +115,13 @@ namespace NORDABEX.UMS.Shared.Reports
                 case ReportView.Summary:
                     reportFilename = reportName + "SMR" + extension;
                     break;
-                case ReportView.Conduit:
+                case ReportView.Condensed:
                     reportFilename = reportName + "CND" + extension;
                     break;
                 case ReportView.Detail:
                     reportFilename = reportName + "DTL" + extension;
                     break;
-                case ReportView.None:
+                case ReportView.NA:
                 default:
                     reportFilename = reportName + extension;
                     break;
@@ -946,7 +946,7 @@ namespace NORDABEX.UMS.Shared.Reports
                 }
 
                 // Company name and report view are set after the XML loop, replacing any earlier
-                // value. ReportView.None gives an empty string.
+                // value. ReportView.NA gives an empty string.
                 field = report.ParameterFields.Find("prmCompanyName", null);
 
                 if (field != null)
@@ -963,7 +963,7 @@ namespace NORDABEX.UMS.Shared.Reports
                 {
                     field.CurrentValues.Clear();
                     dValue = new ParameterDiscreteValue();
-                    dValue.Value = reportView != ReportView.None
+                    dValue.Value = reportView != ReportView.NA
                             ? reportView.ToString()
                             : string.Empty;
                     field.CurrentValues.Add(dValue);
@@ -1120,7 +1120,7 @@ namespace NORDABEX.UMS.Shared.Reports
         /// </summary>
         public static ReportList ConvertToReportListModel(DataRow row)
         {
-            ReportType reportType = new Models.Reports.ReportType();
+            Models.Reports.ReportType reportType = new Models.Reports.ReportType();
             reportType.ReportTypeID = (int)row["ReportTypeID"];
 
             ReportList reportList = new ReportList

@@ -1,0 +1,42 @@
+using CrystalDecisions.CrystalReports.Engine;
+
+namespace NORDABEX.UMS.Client.Reports
+{
+    /// <summary>
+    /// Typed wrapper over InventoryItemHistoryReport.rpt, the report that CachedInventoryItemHistoryReport creates. The layout, sections and
+    /// parameters all come from the embedded report named by FullResourceName.
+    /// </summary>
+    public class InventoryItemHistoryReport : ReportClass
+    {
+        public InventoryItemHistoryReport()
+        {
+        }
+
+        /// <summary>
+        /// The report file name is fixed; assignments are ignored.
+        /// </summary>
+        public override string ResourceName
+        {
+            get { return "InventoryItemHistoryReport.rpt"; }
+            set { }
+        }
+
+        /// <summary>
+        /// Always true, and assignments are ignored.
+        /// </summary>
+        public override bool NewGenerator
+        {
+            get { return true; }
+            set { }
+        }
+
+        /// <summary>
+        /// The manifest name of the embedded .rpt; assignments are ignored.
+        /// </summary>
+        public override string FullResourceName
+        {
+            get { return "NORDABEX.UMS.Client.Reports.InventoryItemHistoryReport.rpt"; }
+            set { }
+        }
+    }
+}

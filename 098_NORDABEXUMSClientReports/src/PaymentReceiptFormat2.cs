@@ -1,0 +1,42 @@
+using CrystalDecisions.CrystalReports.Engine;
+
+namespace NORDABEX.UMS.Client.Reports
+{
+    /// <summary>
+    /// Typed wrapper over PaymentReceiptFormat2.rpt, the report that CachedPaymentReceiptFormat2 creates. The layout, sections and
+    /// parameters all come from the embedded report named by FullResourceName.
+    /// </summary>
+    public class PaymentReceiptFormat2 : ReportClass
+    {
+        public PaymentReceiptFormat2()
+        {
+        }
+
+        /// <summary>
+        /// The report file name is fixed; assignments are ignored.
+        /// </summary>
+        public override string ResourceName
+        {
+            get { return "PaymentReceiptFormat2.rpt"; }
+            set { }
+        }
+
+        /// <summary>
+        /// Always true, and assignments are ignored.
+        /// </summary>
+        public override bool NewGenerator
+        {
+            get { return true; }
+            set { }
+        }
+
+        /// <summary>
+        /// The manifest name of the embedded .rpt; assignments are ignored.
+        /// </summary>
+        public override string FullResourceName
+        {
+            get { return "NORDABEX.UMS.Client.Reports.PaymentReceiptFormat2.rpt"; }
+            set { }
+        }
+    }
+}
