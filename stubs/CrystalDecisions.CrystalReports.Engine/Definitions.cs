@@ -68,10 +68,10 @@ namespace CrystalDecisions.CrystalReports.Engine
         public string Name { get; private set; }
 
         /// <summary>What was bound last: a DataTable, a DataSet or a list.</summary>
-        public object DataSource { get; private set; }
+        private object DataSource { get; set; }
 
         /// <summary>The number of rows (or items) in the bound data.</summary>
-        public int RowCount
+        internal int RowCount
         {
             get
             {
@@ -134,11 +134,6 @@ namespace CrystalDecisions.CrystalReports.Engine
     {
         private readonly List<Section> sections = new List<Section>();
 
-        public int Count
-        {
-            get { return sections.Count; }
-        }
-
         public Section this[int index]
         {
             get { return sections[index]; }
@@ -153,18 +148,12 @@ namespace CrystalDecisions.CrystalReports.Engine
     /// <summary>A report section.</summary>
     public class Section
     {
-        public string Name { get; set; }
     }
 
     /// <summary>The objects placed on a report.</summary>
     public class ReportObjects : IEnumerable
     {
         private readonly List<ReportObject> objects = new List<ReportObject>();
-
-        public int Count
-        {
-            get { return objects.Count; }
-        }
 
         public IEnumerator GetEnumerator()
         {

@@ -32,7 +32,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         }
 
         /// <summary>The .rpt file given to Load, if any.</summary>
-        public string FileName { get; private set; }
+        private string FileName { get; set; }
 
         /// <summary>The report's name: the file or resource name without its extension.</summary>
         public virtual string Name

@@ -10,8 +10,8 @@ namespace CrystalDecisions.ReportAppServer.Controllers
     {
         private readonly PrintOutputOptions options = new PrintOutputOptions();
 
-        /// <summary>The options of the last PrintReport call, or null when nothing was printed.</summary>
-        public PrintReportOptions LastPrintJob { get; private set; }
+        // The options of the last PrintReport call; there is no printer to send the job to.
+        private PrintReportOptions lastPrintJob;
 
         public PrintOutputOptions GetPrintOptions()
         {
@@ -33,7 +33,7 @@ namespace CrystalDecisions.ReportAppServer.Controllers
 
         public void PrintReport(PrintReportOptions printReportOptions)
         {
-            LastPrintJob = printReportOptions;
+            lastPrintJob = printReportOptions;
         }
     }
 
@@ -50,11 +50,6 @@ namespace CrystalDecisions.ReportAppServer.Controllers
         public bool Collated { get; set; }
         public int NumberOfCopies { get; set; }
         public string PrinterName { get; set; }
-
-        public IList<KeyValuePair<int, int>> PrinterPageRanges
-        {
-            get { return pageRanges; }
-        }
 
         public void AddPrinterPageRange(int startPageN, int endPageN)
         {

@@ -107,11 +107,6 @@ namespace CrystalDecisions.Shared
     public class ParameterDiscreteValue : ParameterValue
     {
         public object Value { get; set; }
-
-        public override string ToString()
-        {
-            return Convert.ToString(Value);
-        }
     }
 
     /// <summary>The values of a parameter.</summary>

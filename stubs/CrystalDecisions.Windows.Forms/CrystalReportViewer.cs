@@ -12,10 +12,7 @@ namespace CrystalDecisions.Windows.Forms
 
     public class CrystalReportViewer : UserControl
     {
-        public CrystalReportViewer()
-        {
-            ZoomLevel = 100;
-        }
+        private int zoomLevel = 100;
 
         /// <summary>The report shown: a ReportDocument or a cached report.</summary>
         public object ReportSource { get; set; }
@@ -26,11 +23,9 @@ namespace CrystalDecisions.Windows.Forms
 
         public ToolPanelViewType ToolPanelView { get; set; }
 
-        public int ZoomLevel { get; private set; }
-
         public void Zoom(int zoomLevel)
         {
-            ZoomLevel = zoomLevel;
+            this.zoomLevel = zoomLevel;
         }
     }
 }

@@ -15,7 +15,6 @@ using NORDABEX.UMS.Shared.Models.Admin;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models.Reports;
-using NORDABEX.UMS.Shared.Models.Reports.MissingMeter;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
@@ -23,7 +22,6 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.ViewModels;
-using ReportStatuses = NORDABEX.UMS.Shared.Models.Common.ReportStatuses;
 #endregion
 
 namespace NORDABEX.UMS.Client.Controllers.Reports
