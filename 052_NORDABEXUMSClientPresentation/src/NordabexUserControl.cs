@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using Forms = System.Windows.Forms;
+using WinForms = System.Windows.Forms;
 using Interop = System.Windows.Interop;
 
 namespace NORDABEX.UMS.Client.Presentation
@@ -17,7 +17,7 @@ namespace NORDABEX.UMS.Client.Presentation
     /// </summary>
     public class NordabexUserControl : UserControl, IDisposable, IUmsViewModelHost, IUmsView
     {
-        private Forms.IWin32Window _OwnerForm = null;
+        private WinForms.IWin32Window _OwnerForm = null;
 
         static NordabexUserControl()
         {
@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.Client.Presentation
         /// <summary>
         /// Defines the owner of the window
         /// </summary>
-        public Forms.IWin32Window OwnerForm
+        public WinForms.IWin32Window OwnerForm
         {
             get
             {

@@ -10,7 +10,7 @@ using NORDABEX.UMS.Skins;
 using System.Drawing;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Skins.Interfaces;
-using Forms = System.Windows.Forms;
+using WinForms = System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.Views;
 using Brush = System.Windows.Media.Brush;
 using SystemColors = System.Windows.SystemColors;
@@ -21,7 +21,7 @@ namespace NORDABEX.UMS.Client.Presentation
     /// Descendant of the WPF Window class that
     /// adds custom logic not present in the base class
     /// </summary>
-    public class NordabexWindow : Window, INordabexWindow, ISkinnable, IDisposable, IUmsViewModelHost, Forms.IWin32Window, IUmsViewPresenter
+    public class NordabexWindow : Window, INordabexWindow, ISkinnable, IDisposable, IUmsViewModelHost, WinForms.IWin32Window, IUmsViewPresenter
     {
         #region Dependency Properties
         /// <summary>
@@ -186,7 +186,7 @@ namespace NORDABEX.UMS.Client.Presentation
         /// <summary>
         /// Defines the owner of the window
         /// </summary>
-        public Forms.IWin32Window OwnerForm 
+        public WinForms.IWin32Window OwnerForm 
         {
             get
             {
@@ -196,7 +196,7 @@ namespace NORDABEX.UMS.Client.Presentation
                 {
                     // Returns null when the owner handle does not belong to a Windows Forms
                     // control, such as another WPF window.
-                    return Forms.Control.FromHandle(hwnd);
+                    return WinForms.Control.FromHandle(hwnd);
                 }
 
                 return null;
@@ -262,7 +262,7 @@ namespace NORDABEX.UMS.Client.Presentation
 
             // None means no close cause has been recorded yet; WndProc and close requests fill it
             // in before OnClosing reads it.
-            CloseReason = Forms.CloseReason.None;
+            CloseReason = WinForms.CloseReason.None;
 
             // Registered with handledEventsToo set to true so skinning and unhooking run even if
             // another handler marks the event handled.
@@ -358,7 +358,7 @@ namespace NORDABEX.UMS.Client.Presentation
         private const int WM_CLOSE = 0x0010;
         private const int WM_SYSCOMMAND = 0x112;
 
-        Forms.CloseReason CloseReason;
+        WinForms.CloseReason CloseReason;
 
         [System.Diagnostics.DebuggerStepThrough]
         protected virtual IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
@@ -368,16 +368,16 @@ namespace NORDABEX.UMS.Client.Presentation
                 case WM_CLOSE:
                     // A close message with no earlier reason is reported as TaskManagerClosing; a
                     // reason already set by the system menu or a view model request is kept.
-                    if (CloseReason == Forms.CloseReason.None)
+                    if (CloseReason == WinForms.CloseReason.None)
                     {
-                        CloseReason = Forms.CloseReason.TaskManagerClosing;
+                        CloseReason = WinForms.CloseReason.TaskManagerClosing;
                     }
                     break;
                 case WM_QUERYENDSESSION:
                 case WM_ENDSESSION:
                     // Session end messages always override any earlier reason, so the view model
                     // can tell a shutdown apart from a user close.
-                    CloseReason = Forms.CloseReason.WindowsShutDown;
+                    CloseReason = WinForms.CloseReason.WindowsShutDown;
                     break;
 
                 case WM_SYSCOMMAND:
@@ -385,7 +385,7 @@ namespace NORDABEX.UMS.Client.Presentation
                     // variants of the system menu close command all count as UserClosing.
                     if ((NativeMethods.LOWORD(wParam) & 0xFFF0) == 0xF060)
                     {
-                        CloseReason = Forms.CloseReason.UserClosing;
+                        CloseReason = WinForms.CloseReason.UserClosing;
                     }
                     break;
 
@@ -409,7 +409,7 @@ namespace NORDABEX.UMS.Client.Presentation
             {
                 // To stay true to the way closing messages were sent
                 // back in the Winforms days, let's use that same infrastructure
-                var formArgs = new Forms.FormClosingEventArgs(CloseReason, e.Cancel);
+                var formArgs = new WinForms.FormClosingEventArgs(CloseReason, e.Cancel);
 
                 vm.HandleFormClosed(this, formArgs);
 
@@ -423,7 +423,7 @@ namespace NORDABEX.UMS.Client.Presentation
                 {
                     // A cancelled close forgets its reason, so the next close message is
                     // classified from scratch instead of reusing the stale one.
-                    CloseReason = Forms.CloseReason.None;
+                    CloseReason = WinForms.CloseReason.None;
                 }
             }
 
@@ -515,7 +515,7 @@ namespace NORDABEX.UMS.Client.Presentation
         {
             // Recorded before closing so OnClosing reports a view model request as UserClosing
             // instead of TaskManagerClosing.
-            CloseReason = Forms.CloseReason.UserClosing;
+            CloseReason = WinForms.CloseReason.UserClosing;
 
             // This is required if we need to support the behavior of being able to examine the 
             // window's DialogResult after ShowDialog closes
@@ -553,7 +553,7 @@ namespace NORDABEX.UMS.Client.Presentation
             {
                 // Skins are looked up by the Windows Forms Form type, so WPF windows share the
                 // same skin entry as Windows Forms forms.
-                CurrentSkin = holder.GetSkin(typeof(Forms.Form)) as IFormSkin;
+                CurrentSkin = holder.GetSkin(typeof(WinForms.Form)) as IFormSkin;
             }
             else
             {

@@ -714,7 +714,7 @@ private void InitializeComponent()
           // report.
           if (chkIsExternalDatabaseConnection.Checked)
           {
-            rowDetails["TypeToInvoke"] = "NORDABEX.UMS.FWK.UI.ReportPreview, NORDABEX.UMS.Client.CustomControls";
+            rowDetails["TypeToInvoke"] = "NORDABEX.UMS.FWK.UI.ReportPreview, NORDABEX.UMS.Client.Presentation";
           }
           else
           {

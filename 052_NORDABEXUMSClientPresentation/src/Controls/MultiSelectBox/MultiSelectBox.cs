@@ -12,6 +12,9 @@ using System.Windows.Media;
 
 namespace NORDABEX.UMS.Client.Presentation.Controls.MultiSelectBox
 {
+	using TextBox = System.Windows.Controls.TextBox;
+	using ListBox = System.Windows.Controls.ListBox;
+
 	/// <summary>
 	/// Searchable multi-select: typing in the search box filters Items into FilteredItems shown in
 	/// a popup, and picked items are appended to SelectedItems. All five template parts are

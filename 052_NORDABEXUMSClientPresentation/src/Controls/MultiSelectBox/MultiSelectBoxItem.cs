@@ -3,6 +3,8 @@ using System.Windows.Controls;
 
 namespace NORDABEX.UMS.Client.Presentation.Controls.MultiSelectBox
 {
+	using Button = System.Windows.Controls.Button;
+
 	/// <summary>
 	/// Chip shown for one selected item. Its remove button raises a bubbling event that the owning
 	/// MultiSelectBox handles.
