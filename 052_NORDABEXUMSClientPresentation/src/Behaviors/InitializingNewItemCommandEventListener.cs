@@ -32,7 +32,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
             InitializingNewItemEventArgs e = args as InitializingNewItemEventArgs;
             if (e == null) { return true; }
 
-            ICommand initializingNewItemCommand = dataGrid.GetInitializingNewItemCommand();
+            ICommand initializingNewItemCommand = WPFToolkitExtensions.GetInitializingNewItemCommand(dataGrid);
             if (initializingNewItemCommand == null) { return true; }
 
             // CanExecute gates Execute with the same new item, so a command that rejects the item

@@ -230,7 +230,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
         /// </summary>
         /// <param name="DataGrid">The data grid.</param>
         /// <param name="Value">The value.</param>
-        public static void SetInitializingNewItemCommand(System.Windows.Controls.DataGrid DataGrid, DateTime Value)
+        public static void SetInitializingNewItemCommand(System.Windows.Controls.DataGrid DataGrid, ICommand Value)
         {
             DataGrid.SetValue(InitializingNewItemCommandProperty, Value);
         }

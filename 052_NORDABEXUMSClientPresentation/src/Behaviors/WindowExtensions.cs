@@ -6,7 +6,6 @@ using System.Windows.Threading;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using Microsoft.Windows.Shell;
 using System.Windows.Media;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
@@ -230,7 +229,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
 
             private SystemCommandsHelper()
             {
-                _closeWindowCommandBinding = new CommandBinding(Microsoft.Windows.Shell.SystemCommands.CloseWindowCommand,
+                _closeWindowCommandBinding = new CommandBinding(SystemCommands.CloseWindowCommand,
                     new ExecutedRoutedEventHandler(CloseWindow), new CanExecuteRoutedEventHandler(CanCloseWindow));
             }
             private void CanCloseWindow(object sender, CanExecuteRoutedEventArgs e)
@@ -245,7 +244,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
                 Window w = e.Parameter as Window;
                 if (w != null)
                 {
-                    Microsoft.Windows.Shell.SystemCommands.CloseWindow(w);
+                    SystemCommands.CloseWindow(w);
                 }
             }
 

@@ -121,6 +121,21 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
             }
         }
 
+
+        /// <summary>
+        /// The nearest ancestor of type T in the visual tree; null when there is none.
+        /// </summary>
+        public static T FindVisualParent<T>(this DependencyObject child) where T : DependencyObject
+        {
+            DependencyObject parent = child == null ? null : VisualTreeHelper.GetParent(child);
+            while (parent != null && !(parent is T))
+            {
+                parent = VisualTreeHelper.GetParent(parent);
+            }
+
+            return parent as T;
+        }
+
         #endregion
 
         #region Commands
