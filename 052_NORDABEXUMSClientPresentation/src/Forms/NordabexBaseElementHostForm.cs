@@ -1,6 +1,7 @@
 using NORDABEX.UMS.Client.Presentation.Common;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
+using static NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Views;
 using System;
