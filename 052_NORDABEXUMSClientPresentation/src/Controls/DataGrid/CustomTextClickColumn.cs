@@ -5,9 +5,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using NORDABEX.UMS.Client.Presentation.Behaviors;
 using NORDABEX.UMS.FWK.UI;
-using ButtonChrome = NORDABEX.UMS.Client.Presentation.Controls.Button.ButtonChrome;
-using CheckBox = NORDABEX.UMS.Client.Presentation.Controls.CheckBox.CheckBox;
-using TextBoxEx = NORDABEX.UMS.Client.Presentation.Controls.TextBox.TextBox;
 
 namespace NORDABEX.UMS.Client.Presentation.Controls.DataGrid
 {
