@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.ViewModels;
 using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Views;
+using NORDABEX.UMS.Client.CustomControls.ViewModels.EventArgs;
 using NORDABEX.UMS.Client.Presentation.Forms;
 
 

@@ -6,6 +6,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.DataTablePopulators;
 using NORDABEX.UMS.Client.Controllers.Inventory;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Billing;
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Client.Forms.Customer;

@@ -1,4 +1,5 @@
 using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.CustomControls.Skins;
 using NORDABEX.UMS.Client.ServiceProvider;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;

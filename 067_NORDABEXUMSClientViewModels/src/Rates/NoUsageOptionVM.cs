@@ -1,4 +1,5 @@
 using AutoMapper;
+using NORDABEX.UMS.Client.CustomControls.DevExp;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.SDK.Common;

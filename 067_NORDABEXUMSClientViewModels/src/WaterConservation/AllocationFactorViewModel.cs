@@ -11,6 +11,8 @@ using NORDABEX.UMS.Client.Exceptions;
 using NORDABEX.UMS.Client.CentralLogger;
 using NORDABEX.UMS.Client.Ioc;
 using NORDABEX.UMS.Client.AbstractClasses;
+using NORDABEX.UMS.Client.CustomControls.Common;
+using NORDABEX.UMS.Client.CustomControls.ConfigurableFormTabControls;
 using NORDABEX.UMS.Client.Exceptions;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Utils.Validators;

@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Drawing;
+using NORDABEX.UMS.Client.CustomControls.Wizard;
 using NORDABEX.UMS.ClientModels;
 using NORDABEX.UMS.Interfaces;
 using System.Windows.Threading;

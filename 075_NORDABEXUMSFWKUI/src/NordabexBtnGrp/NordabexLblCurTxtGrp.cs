@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.Forms;
 using NORDABEX.UMS.FWK.UI.Label;
+using NORDABEX.UMS.Client.CustomControls;
 #endregion
 
 

@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.ViewModels.FileExchange;
 using NORDABEX.UMS.Client.Views.FileExchange;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using static NORDABEX.UMS.FWK.UI.AccessManager;
+using NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.FWK.UI.UserControls.Misc;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

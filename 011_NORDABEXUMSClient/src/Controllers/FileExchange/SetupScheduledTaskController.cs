@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.FileExchange;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using static NORDABEX.UMS.FWK.UI.AccessManager;
+using NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Interfaces;

@@ -6,6 +6,7 @@ using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.Views.Inventory;
+using NORDABEX.UMS.CustomControls.Wpf;
 using IDeviceUtils = NORDABEX.UMS.Interfaces.IDeviceUtils;
 
 namespace NORDABEX.UMS.Client.Controllers.Inventory

@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.Forms.Inventory;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Interfaces;
-using static NORDABEX.UMS.FWK.UI.AccessManager;
+using NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.Client.Rest;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Utils.Services;

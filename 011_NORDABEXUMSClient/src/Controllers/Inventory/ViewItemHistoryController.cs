@@ -9,7 +9,7 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using static NORDABEX.UMS.FWK.UI.AccessManager;
+using NORDABEX.UMS.FWK.UI.AccessManager;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Inventory.ViewModels;
 using NORDABEX.UMS.Inventory.Winforms;

@@ -1,5 +1,6 @@
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Settings.UISettings;
 using NORDABEX.UMS.Client.Utils;

@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.Views.PhoneTypes;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using static NORDABEX.UMS.FWK.UI.AccessManager;
+using NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 

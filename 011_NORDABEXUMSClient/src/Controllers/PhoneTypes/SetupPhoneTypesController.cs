@@ -7,7 +7,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using static NORDABEX.UMS.FWK.UI.AccessManager;
+using NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.FWK.UI.Views;

@@ -1,4 +1,5 @@
 using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.DTO;
 using NORDABEX.UMS.Client.Main;
 using NORDABEX.UMS.Client.Properties;

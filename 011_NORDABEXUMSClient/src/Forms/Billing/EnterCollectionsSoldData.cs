@@ -14,6 +14,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
+using NORDABEX.UMS.FWK.UI.CustomControls.CustomGrid;
 using NORDABEX.UMS.FWK.UI.DateTimePicker;
 using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.ListBox;

@@ -11,6 +11,7 @@ using NORDABEX.UMS.Client.Common.Send_Email;
 using NORDABEX.UMS.Client.Common.UpdateWebServiceClient;
 using NORDABEX.UMS.Client.Common.ViewModels.Admin;
 using NORDABEX.UMS.Client.Common.Windows.Admin;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Reports;
 using NORDABEX.UMS.Client.Services.Signals;
 using NORDABEX.UMS.Client.Settings;

@@ -8,6 +8,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NORDABEX.UMS.FWK.UI.CustomControls;
 using System.IO;
 using NORDABEX.UMS.Client.Common.Forms;
 using NORDABEX.UMS.FWK.UI.NordabexWindow;

@@ -6,6 +6,7 @@ using NORDABEX.UMS.Client.Common.Constants;
 using NORDABEX.UMS.Client.Common.Controllers.Payments;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 using NORDABEX.UMS.Client.Controls.Payments.ViewModels;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.Client.Forms.Customer.ApplyDeposit;
 using NORDABEX.UMS.Client.Forms.CustomerNoteApprovalRequest;

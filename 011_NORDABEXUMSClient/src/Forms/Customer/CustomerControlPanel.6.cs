@@ -2,6 +2,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controls.Customer.BillForAssistance;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel.PaymentArrangements;
+using NORDABEX.UMS.Client.CustomControls.EncumbranceOverride;
 using NORDABEX.UMS.Client.Forms.Wizards;
 using NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard;
 using NORDABEX.UMS.Client.Presentation.AddressCorrection.Interfaces;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.CustomControls.Utility;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;

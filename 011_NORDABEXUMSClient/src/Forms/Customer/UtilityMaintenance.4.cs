@@ -8,6 +8,7 @@ using NORDABEX.UMS.Client.ClientValidator.NordabexValidator;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.Common.ViewModels.WaterConservation;
+using NORDABEX.UMS.Client.CustomControls.NordabexControls;
 using NORDABEX.UMS.Client.Forms.BillPlanTransactions;
 using NORDABEX.UMS.Client.Forms.Customer;
 using NORDABEX.UMS.Client.Forms.Customer.ServiceContract;

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.ClientValidator;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controls.Select;
 using NORDABEX.UMS.Client.Utils;

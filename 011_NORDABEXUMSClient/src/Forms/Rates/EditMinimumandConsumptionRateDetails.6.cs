@@ -17,6 +17,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexCustomControls;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
+using NORDABEX.UMS.FWK.UI.CustomControls;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.LogManager;
 using NORDABEX.UMS.Shared;

@@ -7,6 +7,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
     using NORDABEX.UMS.Client.ELDATO.Rates;
     using NORDABEX.UMS.ELDATO.Rates;
     using NORDABEX.UMS.FWK.UI.BasePanels;
+    using NORDABEX.UMS.FWK.UI.CustomControls;
     using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
     using NORDABEX.UMS.FWK.UI.NordabexComboBox;
     using NORDABEX.UMS.FWK.UI.NordabexForms;

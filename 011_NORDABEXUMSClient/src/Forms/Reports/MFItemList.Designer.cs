@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using NORDABEX.UMS.Client.CustomControls;
     using NORDABEX.UMS.FWK.UI;
     using System.Collections.Generic;
 

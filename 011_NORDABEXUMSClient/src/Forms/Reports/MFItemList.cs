@@ -24,6 +24,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using ExceptionManager;
     using NORDABEX.UMS.CustomUserSettings;
     using NORDABEX.UMS.Shared.Models.Settings;
+    using NORDABEX.UMS.Client.CustomControls;
     using NORDABEX.UMS.FWK.UI.LinkButton;
 
     public partial class MFItemList : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm

@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.CustomControls;
 using NORDABEX.UMS.FWK.UI.DataGridView;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
 using NORDABEX.UMS.FWK.UI.Enums;

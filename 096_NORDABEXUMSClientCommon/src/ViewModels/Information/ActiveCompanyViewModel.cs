@@ -20,6 +20,7 @@ using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Collections;
 using NORDABEX.UMS.Skins;
+using NORDABEX.UMS.Client.CustomControls.DataGrid;
 using NORDABEX.UMS.FWK.Reports;
 using Clipboard = System.Windows.Clipboard;
 using UmsApp = NORDABEX.UMS.Client.Presentation.ApplicationBase;

@@ -14,6 +14,7 @@ using NORDABEX.UMS.Client.Common.Windows.Transactions;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Common.Windows;
 using NORDABEX.UMS.Client.Common.Windows.Payments;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Models;
 using NORDABEX.UMS.Client.ViewModels.Transactions;

@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Threading;
+using NORDABEX.UMS.Client.CustomControls.Common.Common;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Grid;

@@ -5,6 +5,7 @@ using Nordabex.Ums.Security;
 using Nordabex.Ums.SoftwareUpdate.Shared;
 using NORDABEX.Shared.Models.Customer;
 using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.CustomControls.Payments.AchBanking.Account;
 using NORDABEX.UMS.Client.ELDATO;
 using NORDABEX.UMS.Client.ELDATO.Controls;
 using NORDABEX.UMS.Client.ELDATO.Controls.EventController;

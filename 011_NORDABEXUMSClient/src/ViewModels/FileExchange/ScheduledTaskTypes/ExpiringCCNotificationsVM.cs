@@ -12,6 +12,7 @@ using NORDABEX.Shared.Models;
 using NORDABEX.UMS.AMS.Client;
 using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Model;
 using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ELDATO;
 using NORDABEX.UMS.Client.ELDATO.DataWorkspaces;
 using NORDABEX.UMS.Client.ExternalInterfaces;

@@ -25,6 +25,7 @@ using System.Data;
 using NORDABEX.UMS.Client.Crystal;
 using NORDABEX.UMS.Shared.Reports.Consts;
 using NORDABEX.UMS.Client.CFL;
+using NORDABEX.UMS.Client.CustomControls.CustomGrid;
 using CrystalDecisions.Shared;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;

@@ -1,5 +1,6 @@
 using NORDABEX.UMS.Client.Common.Properties;
 using NORDABEX.UMS.Client.Application;
+using NORDABEX.UMS.Client.CustomControls.DialogViews;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Utility;

@@ -1,3 +1,4 @@
+using NORDABEX.UMS.Client.CustomControls.Core.Utilities;
 using NORDABEX.UMS.Client.Presentation.Utilities;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
