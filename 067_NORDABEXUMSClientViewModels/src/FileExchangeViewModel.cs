@@ -6,6 +6,7 @@ using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExcept
 
 namespace NORDABEX.UMS.Client.ViewModels
 {
+    using FileExchange = NORDABEX.UMS.Shared.Models.FileExchange;
     /// <summary>
     /// FileExchangeViewModel
     /// </summary>

@@ -5,6 +5,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.ViewModels
 {
+    using FileExchange = NORDABEX.UMS.Shared.Models.FileExchange;
     public class FileExchangeViewModelCollection : DeepObservableCollection<FileExchangeViewModel>
     {
         public FileExchangeViewModelCollection( IEnumerable<FileExchangeViewModel> list )

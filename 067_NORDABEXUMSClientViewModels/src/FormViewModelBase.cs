@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.Utils.Extensions;
+using static NORDABEX.UMS.Client.Utils.Extensions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Client;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Utils.Extensions;
+using static NORDABEX.UMS.Client.Utils.Extensions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

@@ -21,13 +21,18 @@ namespace NORDABEX.UMS.Client.ViewModels
     public static class Mappings
     {
         /// <summary>
+        /// Collects the maps that Create registers; the static Mapper is initialized from it.
+        /// </summary>
+        private static MapperConfigurationExpression Config;
+
+        /// <summary>
         /// Registers the mapping in both directions so a view model can be built from its model and
         /// turned back into it.
         /// </summary>
         private static void MapAndReverse<T, U>()
         {
-            Mapper.CreateMap<T, U>();
-            Mapper.CreateMap<U, T>();
+            Config.CreateMap<T, U>();
+            Config.CreateMap<U, T>();
         }
 
         /// <summary>
@@ -38,7 +43,8 @@ namespace NORDABEX.UMS.Client.ViewModels
         {
             // Registered first so every string-to-nullable-decimal member of the maps below goes
             // through the converter, turning unparsable text into null instead of failing the map.
-            Mapper.CreateMap<string, decimal?>().ConvertUsing<NullDecimalTypeConverter>();
+            Config = new MapperConfigurationExpression();
+            Config.CreateMap<string, decimal?>().ConvertUsing<NullDecimalTypeConverter>();
 
 
             MapAndReverse<Inv.InventoryItemBackflow, NORDABEX.UMS.Client.ViewModels.Inventory.InventoryItemBackflowViewModel>();
@@ -179,6 +185,7 @@ namespace NORDABEX.UMS.Client.ViewModels
             MapAndReverse<UserReport, Common.Information.UserReportViewModel>();
             MapAndReverse<NORDABEX.UMS.Shared.Models.Inventory.InventoryItem, Inventory.InventoryItemViewModel>();
             MapAndReverse<NORDABEX.UMS.Shared.Models.Inventory.InventoryItemType, Inventory.InventoryItemTypeViewModel>();
+            Mapper.Initialize(Config);
 
         }
 
@@ -186,9 +193,9 @@ namespace NORDABEX.UMS.Client.ViewModels
         /// Converts text to a nullable decimal; null, empty or non-numeric text gives null, for
         /// example "12.50" gives 12.50 and "abc" gives null.
         /// </summary>
-        private class NullDecimalTypeConverter : TypeConverter<string, decimal?>
+        private class NullDecimalTypeConverter : ITypeConverter<string, decimal?>
         {
-            protected override decimal? ConvertCore(string source)
+            public decimal? Convert(string source, decimal? destination, ResolutionContext context)
             {
                 if (source == null) return null;
                 decimal output;

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Wizards.Frames;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Common.Utils.Delegates;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System;
 using System.Collections;
@@ -11,12 +10,13 @@ using System.Diagnostics;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Forms;
-using NORDABEX.UMS.Shared.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using MessageBox = System.Windows.Forms.MessageBox;
+using NORDABEX.UMS.SDK.Common.Utils.Delegates;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.ViewModels
 {

@@ -9,7 +9,6 @@ using NORDABEX.UMS.Shared.Models.AMS;
 using MethodInvocationData = NORDABEX.UMS.Shared.ExceptionManager.MethodInvocationData;
 using Error = NORDABEX.UMS.Shared.ExceptionManager.Error;
 using NORDABEX.UMS.SDK.Common;
-using NORDABEX.UMS.FWK.UI.Common.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 

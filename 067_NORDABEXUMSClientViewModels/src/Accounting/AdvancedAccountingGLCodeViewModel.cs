@@ -1,9 +1,4 @@
-using NORDABEX.UMS.CustomViewModels.Collections;
-using NORDABEX.UMS.Setting;
-using NORDABEX.UMS.Settings;
-using NORDABEX.UMS.Shared.Exceptions;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,9 +6,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.CFW.Client.SL.CustomControls;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.Client.Extensions.AccessManager;
 
 namespace NORDABEX.UMS.Client.ViewModels.Accounting
 {

@@ -4,7 +4,6 @@ using System.Data;
 
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin;
-using NORDABEX.UMS.SDK.Common.ModuleSupport.Server;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin

@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin;
-using NORDABEX.UMS.SDK.Common.ModuleSupport.Server;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
 using NORDABEX.UMS.Shared.Models.Admin;
-using NORDABEX.UMS.SDK.Common.ModuleSupport.Server;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin
 {

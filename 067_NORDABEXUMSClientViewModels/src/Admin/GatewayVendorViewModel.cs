@@ -1,8 +1,5 @@
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common;
-using NORDABEX.UMS.SDK.Common.CommunicationObjects;
-using NORDABEX.UMS.SDK.Common.ExceptionManager;
-using NORDABEX.UMS.SDK.Common.EnumUtils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;

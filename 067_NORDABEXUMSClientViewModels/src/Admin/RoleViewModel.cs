@@ -6,11 +6,9 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.Exceptions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin;
 using NORDABEX.UMS.Shared.Models.Admin.Security;
-using NORDABEX.UMS.Shared.Models.Grid;
 using NORDABEX.UMS.Shared.Models.Reports;
 using System;
 

@@ -16,15 +16,12 @@ using System.Windows.Input;
 //===============================================
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common;
-using NORDABEX.UMS.SDK.Common.Constants;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Common.ModuleSupport.Server;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin;
 using NORDABEX.UMS.Shared.Models.Payments;
-using NORDABEX.UMS.Shared.Models.Agent;
 
 #endregion References
 

@@ -3,8 +3,6 @@ using NORDABEX.UMS.Client.ViewModels.Customers;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin.Security;
-using NORDABEX.UMS.Shared.ExceptionManager;
-using NORDABEX.UMS.Shared.Utility;
 using System;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.FCL.Resource;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Billing;
 using NORDABEX.UMS.Shared.Models.Common;

@@ -1,5 +1,4 @@
 using System;
-using NORDABEX.UMS.Shared.Models.Collection;
 
 namespace NORDABEX.UMS.Client.ViewModels.Collections
 {

@@ -1,6 +1,5 @@
 using System;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.SDK.Common.Base;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common
 {

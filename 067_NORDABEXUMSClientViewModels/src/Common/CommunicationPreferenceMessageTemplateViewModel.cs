@@ -2,7 +2,6 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS;
-using NORDABEX.UMS.SDK.Common.Base;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
 using System;

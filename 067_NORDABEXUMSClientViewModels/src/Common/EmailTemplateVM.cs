@@ -1,11 +1,9 @@
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.SDK.Common.RestApi.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Shared.Models.EmailTemplates;
-using NORDABEX.UMS.Shared.Models.MasterService;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel.DataAnnotations;

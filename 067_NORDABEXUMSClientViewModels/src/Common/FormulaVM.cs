@@ -1,14 +1,11 @@
 using System;
 using System.Linq.Expressions;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Client.ViewModels.Activities;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Client.ViewModels.Rubs;
-using NORDABEX.UMS.Shared.Models.Common.AccountDefinitions;
 using NORDABEX.UMS.Client.ViewModels.Common.Expressions;
-using NORDABEX.UMS.FWK.Logging;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.ViewModels.Common;
 

@@ -13,6 +13,7 @@ using NORDABEX.UMS.Shared.Models.Companies;
 
 namespace NORDABEX.UMS.Client.ViewModels.Company
 {
+    using Property = NORDABEX.UMS.Shared.Models.Property;
     [DebuggerDisplay("{ACHTypeType}")]
     public class ACHViewModel : ViewModelBase<ACH> {
         #region Private Fields

@@ -2,8 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
-using NORDABEX.UMS.Client.ViewModels.SystemChallengeQuestions;
-using NORDABEX.UMS.Client.ViewModels.Users;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Security.Cryptography;

@@ -2,7 +2,6 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
-using NORDABEX.UMS.Client.ViewModels.SystemChallengeQuestions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
 using System;

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.ViewModels.Common;
-using NORDABEX.UMS.Client.ViewModels.Fees;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;

@@ -1,10 +1,8 @@
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Company;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
-using NORDABEX.UMS.Client.ViewModels.SystemChallengeQuestions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.Discounts;
-using NORDABEX.UMS.Shared.Models.Drivers;
 using System;
 using System.Linq.Expressions;
 

@@ -4,9 +4,7 @@ using System.Linq;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Credit;
 using NORDABEX.UMS.Shared.Models.Customers;
 using NORDABEX.UMS.Shared.Models.Deposits;
 

@@ -1,6 +1,5 @@
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Inventory;
-using NORDABEX.UMS.Shared.Resource;
 using System;
 using System.Text;
 

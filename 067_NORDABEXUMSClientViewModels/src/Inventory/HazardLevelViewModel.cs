@@ -1,10 +1,7 @@
 using System;
 
-using NORDABEX.UMS.FWK.UI.Categories;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.FWK.Security;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.Attributes;
 using NORDABEX.UMS.Shared.Models;
 using AutoMapper;
 

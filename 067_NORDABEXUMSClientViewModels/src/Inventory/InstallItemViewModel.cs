@@ -4,7 +4,6 @@ using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using System;
 using System.Collections.Generic;
 using NORDABEX.UMS.Shared.Models.Inventory;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.ViewModels.Customer_Information;
 using NORDABEX.UMS.Shared.Models.Inventory;
 
 namespace NORDABEX.UMS.Client.ViewModels.Inventory

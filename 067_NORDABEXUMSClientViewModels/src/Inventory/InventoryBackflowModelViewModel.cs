@@ -1,6 +1,5 @@
 using AutoMapper;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.Shared.FCL.Resource.Constant;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
 

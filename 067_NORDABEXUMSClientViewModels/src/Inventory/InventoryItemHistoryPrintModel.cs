@@ -1,5 +1,4 @@
 using System;
-using NORDABEX.UMS.Extensions;
 using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.ViewModels.Inventory

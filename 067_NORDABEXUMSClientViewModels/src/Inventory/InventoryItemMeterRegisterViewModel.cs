@@ -1,11 +1,7 @@
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Utility;
-using NORDABEX.UMS.SDK.Common.Misc;
-using NORDABEX.UMS.SDK.Common.Utils.Helpers;
-using NORDABEX.UMS.SDK.Shared.Security;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.Shared.FCL.Resource.Constant;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Billing;
 using NORDABEX.UMS.Shared.Models.Inventory;

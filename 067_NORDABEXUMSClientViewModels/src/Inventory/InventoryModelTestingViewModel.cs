@@ -1,7 +1,6 @@
 using AutoMapper;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Shared.Models.Inventory;
-using NORDABEX.UMS.Shared.Resource;
 
 namespace NORDABEX.UMS.Client.ViewModels.Inventory
 {

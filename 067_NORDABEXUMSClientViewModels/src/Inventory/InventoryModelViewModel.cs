@@ -7,6 +7,7 @@ using NORDABEX.UMS.Shared.Models.Inventory;
 
 namespace NORDABEX.UMS.Client.ViewModels.Inventory
 {
+	using Company = NORDABEX.UMS.Shared.Models.Company;
   /// <summary>
   /// Screen-side holder for an equipment model; the meter, transmitter, backflow and testing parts
   /// are always created so bindings never see null, but only those enabled by the item type are

@@ -7,6 +7,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Inventory
 {
+    using ServiceLocation = NORDABEX.UMS.Shared.Models.ServiceLocation;
     /// <summary>
     /// Represents a simple view model register utilization.
     /// </summary>

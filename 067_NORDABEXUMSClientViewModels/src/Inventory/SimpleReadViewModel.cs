@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.FWK.UI.Attributes;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System;
 using System.ComponentModel.DataAnnotations;

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.ViewModels.Customers;
-using NORDABEX.UMS.SDK.Common.Comparers;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using System;

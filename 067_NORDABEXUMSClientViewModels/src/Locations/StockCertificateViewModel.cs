@@ -77,9 +77,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Locations
         /// The check refers to the private rule above by its string name. Keep the name and the
         /// property in step.
         /// </summary>
-        [NordabexIsTrueProperty(Property: "CertificateNumberIsRequiredAndHasValue"
-                          , ClientException: ClientExceptionName.Generic
-                          , AdditionalMessages: new string[] { })]
+        [NordabexIsTrueProperty(PropertyName: "CertificateNumberIsRequiredAndHasValue"
+                          , ClientExceptionName: ClientExceptionName.Generic
+                          , ReplacementText: new string[] { })]
         public string CertificateNo
         {
             get { return _stockCertificateChanging.CertificateNo; }
@@ -443,8 +443,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Locations
         /// does depends on how NordabexRequired treats default values.
         /// </summary>
         [NordabexRequired
-            ( ClientException: ClientExceptionName.Generic
-            , AdditionalMessages: new string[] { })]
+            ( ClientExceptionName: ClientExceptionName.Generic
+            , ReplacementText: new string[] { })]
         public decimal NumberOfStocks
         {
             get

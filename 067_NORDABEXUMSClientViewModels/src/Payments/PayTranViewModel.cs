@@ -11,6 +11,7 @@ using System.Collections.Specialized;
 using System.Collections;
 using System.Linq;
 using System.Linq.Expressions;
+using PayDistribution = NORDABEX.UMS.Shared.Models.PayDistribution;
 
 namespace NORDABEX.UMS.Client.ViewModels.Payments
 {

@@ -8,6 +8,7 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
+using PayDistribution = NORDABEX.UMS.Shared.Models.PayDistribution;
 
 namespace NORDABEX.UMS.Client.ViewModels.Payments
 {

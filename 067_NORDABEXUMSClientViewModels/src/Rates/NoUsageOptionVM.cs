@@ -1,12 +1,9 @@
 using AutoMapper;
-using NORDABEX.UMS.Client.CustomControls.DevExp;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.SDK.Common.Utils;
-using NORDABEX.UMS.Shared.ExceptionManager;
-using NORDABEX.UMS.Shared.Interfaces.ServiceInterfaces;
 using NORDABEX.UMS.Shared.Models.Rates;
 using System;
 

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using AutoMapper;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;

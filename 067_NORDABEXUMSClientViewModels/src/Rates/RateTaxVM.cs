@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using NORDABEX.UMS.SDK.Common.ViewModels;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Client.ViewModels.Common;

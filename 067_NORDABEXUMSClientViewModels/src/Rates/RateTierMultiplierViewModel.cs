@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using NORDABEX.UMS.Client.ViewModels.Services;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Common.ViewModels;
 using NORDABEX.UMS.Shared.Models.Rates;
 
 namespace NORDABEX.UMS.Client.ViewModels.Rates

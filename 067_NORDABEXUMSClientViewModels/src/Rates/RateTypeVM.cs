@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using NORDABEX.UMS.SDK.Common.ViewModels;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Common;
 

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 
-using NORDABEX.UMS.SDK.Common.ViewModels;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.ViewModels.Common;
 

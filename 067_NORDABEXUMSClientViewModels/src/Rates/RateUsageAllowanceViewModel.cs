@@ -2,7 +2,6 @@ using System.Linq;
 using System.Text;
 using NORDABEX.UMS.Client.ViewModels.Rubs;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Common.ViewModels;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
 using System;

@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using NORDABEX.UMS.SDK.Common.ViewModels;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
 

@@ -1,7 +1,6 @@
 using System;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Client.Manager;
 using NORDABEX.UMS.Shared.Models;
 
 using System.Linq;

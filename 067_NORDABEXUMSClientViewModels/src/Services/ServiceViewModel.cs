@@ -1,11 +1,7 @@
 using System;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
-using NORDABEX.UMS.Client.ViewModels.PropertyChangedEvents;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Client.Manager;
 using NORDABEX.UMS.SDK.Common;
-using NORDABEX.UMS.SDK.Shared;
-using NORDABEX.UMS.Shared.Extensions;
 using NORDABEX.UMS.Shared.Models;
 
 using System.Linq;

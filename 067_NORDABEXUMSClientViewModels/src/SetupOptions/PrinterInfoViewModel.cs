@@ -1,6 +1,5 @@
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Client.Manager;
 using NORDABEX.UMS.Shared.Models.SetupOptions;
 using System.Windows;
 using IOPath = System.IO.Path;

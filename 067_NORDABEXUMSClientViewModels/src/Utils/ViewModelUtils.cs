@@ -3,7 +3,6 @@ namespace NORDABEX.UMS.Client.ViewModels.Utils
     using System;
     using System.ComponentModel;
 
-    using NORDABEX.UMS.Shared.Interfaces;
     using NORDABEX.UMS.Shared.Models;
 
     /// <summary>

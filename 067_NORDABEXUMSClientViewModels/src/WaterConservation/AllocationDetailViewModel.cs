@@ -7,24 +7,9 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.WaterConservation;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Validators;
-using NORDABEX.UMS.Client.Exceptions.Validation;
-using NORDABEX.UMS.Client.Utils.Extensions;
-using NORDABEX.UMS.Client.Exceptions;
-using NORDABEX.UMS.Client.CentralLogger;
-using NORDABEX.UMS.Client.Ioc;
-using NORDABEX.UMS.Client.AbstractClasses;
-using NORDABEX.UMS.Client.CustomControls.Common;
-using NORDABEX.UMS.Client.CustomControls.ConfigurableFormTabControls;
-using NORDABEX.UMS.Client.Exceptions;
+using static NORDABEX.UMS.Client.Utils.Extensions;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Validators;
 using NORDABEX.UMS.SDK.Client;
-using NORDABEX.UMS.Shared.Interfaces.ConfigurableFormTabControls;
-using NORDABEX.UMS.Shared.Models.ConfigurableFormTabControls;
-using NORDABEX.UMS.Shared.Models.ConversionObjects;
-using NORDABEX.UMS.Shared.Models.Security;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 
 

@@ -1,5 +1,4 @@
 using System;
-using NORDABEX.UMS.Client.AbstractClasses;
 using NORDABEX.UMS.Client.ViewModels.Company;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.Shared.Models;

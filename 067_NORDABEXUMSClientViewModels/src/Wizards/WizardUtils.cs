@@ -1,8 +1,6 @@
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Drawing;
-using NORDABEX.UMS.Client.CustomControls.Wizard;
-using NORDABEX.UMS.ClientModels;
 using NORDABEX.UMS.Interfaces;
 using System.Windows.Threading;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;

@@ -6,8 +6,6 @@ namespace NORDABEX.UMS.Common.Services.Clients
     using System.ServiceModel;
     using System.ServiceModel.Channels;
 
-    using NORDABEX.UMS.DataContracts;
-    using NORDABEX.UMS.FaultContracts;
     using NORDABEX.UMS.Interfaces;
 
     #endregion

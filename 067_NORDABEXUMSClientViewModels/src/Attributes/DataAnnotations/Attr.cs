@@ -5,10 +5,6 @@ using System.Diagnostics.Contracts;
 namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
 {
     /// <summary>
-    /// Handler for reporting a validation error on a single property.
-    /// </summary>
-    public delegate void PropertyErrorEventHandler(object sender, PropertyErrorEventArgs e);
-    /// <summary>
     /// Annotation that names a client exception and the replacement text to put into its message.
     /// </summary>
     public interface INordabexAnnotationAttribute

@@ -4,6 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
+using DataType = NORDABEX.UMS.Shared.Models.FileConfiguration.DataType;
 
 
 namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration

@@ -1,7 +1,4 @@
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.Client.ViewModels.Profile;
-using NORDABEX.UMS.Client.ViewModels.Shared;
-using NORDABEX.UMS.Shared.Models.DataConversion;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
 using System.Linq;
 

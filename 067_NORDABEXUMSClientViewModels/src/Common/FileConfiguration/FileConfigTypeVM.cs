@@ -1,6 +1,3 @@
-using NORDABEX.UMS.Client.ViewModels.Profile;
-using NORDABEX.UMS.Client.ViewModels.Shared;
-using NORDABEX.UMS.Shared.Models.DataConversion;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
 using System;
 

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.Shared.FCL.Resource;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     /// <summary>
     /// This holds one report assignment for a user and company. It also carries the company, type
     /// and list collections that the editor picks from.

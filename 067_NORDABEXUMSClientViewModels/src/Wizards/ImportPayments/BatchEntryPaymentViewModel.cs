@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Drawing;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.ControlInterface;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Shared.Models.AMS;
-using NORDABEX.UMS.Shared.Models.ModelBase;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Collections.Generic;

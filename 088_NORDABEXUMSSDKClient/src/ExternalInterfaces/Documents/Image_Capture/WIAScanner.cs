@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using WIA;
 
 namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.Documents.Image_Capture
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Globalization; 
-using NORDABEX.UMS.Client.CustomControls;
 
 namespace NORDABEX.UMS.Client.ClientValidator
 {

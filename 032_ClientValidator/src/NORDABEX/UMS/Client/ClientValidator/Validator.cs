@@ -5,7 +5,6 @@ namespace NORDABEX.UMS.Client.ClientValidator
     using System;
     using System.Windows.Forms;
 
-    using NORDABEX.UMS.Client.CustomControls;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
