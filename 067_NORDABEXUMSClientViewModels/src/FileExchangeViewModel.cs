@@ -6,12 +6,11 @@ using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExcept
 
 namespace NORDABEX.UMS.Client.ViewModels
 {
-    using FileExchange = NORDABEX.UMS.Shared.Models.FileExchange;
     /// <summary>
     /// FileExchangeViewModel
     /// </summary>
     [Serializable]
-    public class FileExchangeViewModel : ViewModelBase<FileExchange>
+    public class FileExchangeViewModel : ViewModelBase<NORDABEX.UMS.Shared.Models.FileExchange>
     {
         private FileExchangeTypeViewModel _fileExchangeType;
 
@@ -19,7 +18,7 @@ namespace NORDABEX.UMS.Client.ViewModels
         /// The type view model is created once here, so replacing Model.Type later does not update
         /// FileExchangeType.
         /// </summary>
-        public FileExchangeViewModel( FileExchange model )
+        public FileExchangeViewModel( NORDABEX.UMS.Shared.Models.FileExchange model )
             : base( model )
         {
             _fileExchangeType = new FileExchangeTypeViewModel( this.Model.Type );

@@ -5,7 +5,6 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.ViewModels
 {
-    using FileExchange = NORDABEX.UMS.Shared.Models.FileExchange;
     public class FileExchangeViewModelCollection : DeepObservableCollection<FileExchangeViewModel>
     {
         public FileExchangeViewModelCollection( IEnumerable<FileExchangeViewModel> list )
@@ -16,7 +15,7 @@ namespace NORDABEX.UMS.Client.ViewModels
         /// <summary>
         /// Wraps each model in a new view model; a null list throws when Select is called on it.
         /// </summary>
-        public FileExchangeViewModelCollection( IEnumerable<FileExchange> list )
+        public FileExchangeViewModelCollection( IEnumerable<NORDABEX.UMS.Shared.Models.FileExchange> list )
             : this( list.Select( fx => new FileExchangeViewModel( fx ) ) )
         {
         }

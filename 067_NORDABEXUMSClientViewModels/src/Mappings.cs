@@ -1,4 +1,5 @@
 using AutoMapper;
+using AutoMapper.Configuration;
 using NORDABEX.UMS.Client.ViewModels.Inventory.ManageUnbilledUsage;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS;
 using NORDABEX.UMS.Shared.Models;

@@ -1273,7 +1273,8 @@ namespace NORDABEX.UMS.FWK.UI
             Individual = 1,
             Profit = 2,
             NonProfit = 3,
-            Government = 4
+            Government = 4,
+            Undefined = None
         }
 
         public enum DelinquencyProcessAction
@@ -1748,7 +1749,8 @@ namespace NORDABEX.UMS.FWK.UI
             Matches = 0,
             StartsWith = 1,
             EndsWith = 2,
-            Contains = 3
+            Contains = 3,
+            Automatic = 4
         }
 
         /// <summary>

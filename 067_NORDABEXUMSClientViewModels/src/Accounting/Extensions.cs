@@ -4,6 +4,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.ViewModels.Accounting
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     /// <summary>
     /// Converts between the general-ledger view models and the shared data records, restoring the
     /// parent links that each side keeps.

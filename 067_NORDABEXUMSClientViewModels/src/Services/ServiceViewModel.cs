@@ -9,6 +9,7 @@ using System.Diagnostics;
 
 namespace NORDABEX.UMS.Client.ViewModels.Services
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     /// <summary>
     /// Screen wrapper for a billable service. ServiceID, Code and PayOffOrder are read-only here
     /// and come from the model.

@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace NORDABEX.UMS.Client.ViewModels.Transactions
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     /// <summary>
     /// Read-only view of a returned-payment fee definition; nothing here can change the model.
     /// </summary>

@@ -9,6 +9,7 @@ using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Utility
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     /// <summary>
     /// Provides visual abstraction of <see cref="TestingResult"/> control properties
     /// </summary>

@@ -279,9 +279,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
                     child.IsDataAnnotationValidationEnabled = value;
                 }
 
-                foreach (var field in this.fileConfigFields)
+                foreach (var @field in this.fileConfigFields)
                 {
-                    field.IsDataAnnotationValidationEnabled = value;
+                    @field.IsDataAnnotationValidationEnabled = value;
                 }
 
                 base.IsDataAnnotationValidationEnabled = value;

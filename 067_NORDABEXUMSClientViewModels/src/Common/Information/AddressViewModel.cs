@@ -10,6 +10,7 @@ using System.Diagnostics;
 using NORDABEX.UMS.Shared.Models;
 using DataAnnotations = NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using ClientUtils = NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.Shared.Models.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 {

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Text;
+using NORDABEX.UMS.Shared.Models.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common.Person
 {
