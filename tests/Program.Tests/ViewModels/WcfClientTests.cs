@@ -43,6 +43,11 @@ namespace Program.Tests.ViewModels
 
             foreach (OperationDescription operation in client.Endpoint.Contract.Operations)
             {
+                // .NET's contract description gives every operation a serializer behaviour; Mono's
+                // leaves it out, so it is put in as .NET has it.
+                if (operation.Behaviors.Find<DataContractSerializerOperationBehavior>() == null)
+                    operation.Behaviors.Add(new DataContractSerializerOperationBehavior(operation));
+
                 config.ConfigureOperation(operation);
                 // A second pass must not add the behaviour twice.
                 config.ConfigureOperation(operation);
