@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.ClientValidator;
 using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.Controls.Select;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
@@ -17,7 +16,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
-using GradientBorderStyle = NORDABEX.UMS.Client.Utils.Enumerations.GradientBorderStyle;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
