@@ -4,7 +4,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     /// This class represents the properties and methods related to a view model of the BillPeriod object.
     /// </summary>
     [System.Serializable]
-    public class BillPeriodVM : SDK.Common.Base.StatefulViewModelBase<Shared.Models.BillPeriod, BillPeriodVM>
+    public class BillPeriodVM : StatefulViewModelBase<Shared.Models.BillPeriod, BillPeriodVM>
     {
         /// <summary>
         /// To be used for storing the BillPeriodID value.

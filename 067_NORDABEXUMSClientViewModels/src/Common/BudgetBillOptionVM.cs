@@ -7,7 +7,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     /// This class represents the properties and methods related to a view model of the BudgetBillOption object.
     /// </summary>
     public class BudgetBillOptionVM : 
-        SDK.Common.Base.StatefulViewModelBase<Shared.Models.BudgetBillOption, BudgetBillOptionVM>
+        StatefulViewModelBase<Shared.Models.BudgetBillOption, BudgetBillOptionVM>
     {
         /// <summary>
         /// To be used for storing the BudgetBillOptionID value.

@@ -5,6 +5,7 @@ using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System.Linq.Expressions;
+using GLCodeType = NORDABEX.UMS.Shared.Models.GLCodeType;
 
 namespace NORDABEX.UMS.Client.ViewModels.Company
 {

@@ -110,7 +110,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     // Dereferences value, so assigning null throws NullReferenceException after
                     // PropertyChanging has already been raised.
                     this.Model.Service = _service.Model;
-                    OnPropertyChanged("Service", forceUpdate : false);
+                    OnPropertyChanged("Service", IgnoreHasChanges : false);
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     OnPropertyChanging("RevenueClass");
                     this._revenueClass = value;
                     this.Model.RevenueClass = _revenueClass.Model;
-                    OnPropertyChanged("RevenueClass", forceUpdate : false);
+                    OnPropertyChanged("RevenueClass", IgnoreHasChanges : false);
                 }
             }
         }
@@ -183,7 +183,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     OnPropertyChanging("HighVarianceFactor");
                     this._highVarianceFactor = value;
                     this.Model.HighVarianceFactor = _highVarianceFactor.Model;
-                    OnPropertyChanged("HighVarianceFactor", forceUpdate : false);
+                    OnPropertyChanged("HighVarianceFactor", IgnoreHasChanges : false);
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     OnPropertyChanging("LowVarianceFactor");
                     this._lowVarianceFactor = value;
                     this.Model.LowVarianceFactor = _lowVarianceFactor.Model;
-                    OnPropertyChanged("LowVarianceFactor", forceUpdate : false);
+                    OnPropertyChanged("LowVarianceFactor", IgnoreHasChanges : false);
                 }
             }
         }

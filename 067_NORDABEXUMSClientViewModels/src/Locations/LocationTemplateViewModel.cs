@@ -12,6 +12,7 @@ using CountryModel = NORDABEX.UMS.Shared.Models.Country;
 using CountyModel = NORDABEX.UMS.Shared.Models.County;
 using PropertyModel = NORDABEX.UMS.Shared.Models.Property;
 using StateModel = NORDABEX.UMS.Shared.Models.State;
+using BillPeriod = NORDABEX.UMS.Shared.Models.BillPeriod;
 
 namespace NORDABEX.UMS.Client.ViewModels.Locations
 {

@@ -282,7 +282,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Utility
             // The initial items are added before the handler is attached, so they are not added to
             // Model.Calibrations a second time.
             _Calibrations.AddRange(Model.Calibrations
-                .Select(o => new CalibrationViewModel(o, ignoreTestKit: true)));
+                .Select(o => new CalibrationViewModel(o, IgnoreTestKit: true)));
             _Calibrations.CollectionChanged += Calibrations_CollectionChanged;
 
             // The proposed date starts at today, or at the last calibration date if that lies in

@@ -3,6 +3,7 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Collections.Generic;
 using System.Linq;
+using static NORDABEX.UMS.Shared.Models.ModelBase;
 
 namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS
 {
