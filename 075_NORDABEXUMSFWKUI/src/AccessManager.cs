@@ -631,18 +631,18 @@ namespace NORDABEX.UMS.FWK.UI
             {
                 GetGridRights((NordabexDataGridTbg)ctl);
             }
-            else if (ctl is DataGrid)
+            else if (ctl is System.Windows.Forms.DataGrid)
             {
-                var grid = (DataGrid)ctl;
+                var grid = (System.Windows.Forms.DataGrid)ctl;
                 if (!grid.ReadOnly)
                 {
                     if (blnViewMode && form.FormMode == (int)FormMode.View)
                         grid.ReadOnly = true;
                 }
             }
-            else if (ctl is ToolStrip)
+            else if (ctl is System.Windows.Forms.ToolStrip)
             {
-                SetToolStripItemCaptions(((ToolStrip)ctl).Items);
+                SetToolStripItemCaptions(((System.Windows.Forms.ToolStrip)ctl).Items);
             }
             else if (ctl.GetType() == typeof(CurrencyTextBox) ||
                 ctl.GetType() == typeof(NordabexTextBox) ||
@@ -651,7 +651,7 @@ namespace NORDABEX.UMS.FWK.UI
                 ctl.GetType() == typeof(IntegerTextBox) ||
                 ctl.GetType() == typeof(PercentageTextBox) ||
                 ctl.GetType() == typeof(StringTextBox) ||
-                ctl.GetType() == typeof(TextBox) ||
+                ctl.GetType() == typeof(System.Windows.Forms.TextBox) ||
                 ctl.GetType() == typeof(NordabexCombo) ||
                 ctl.GetType() == typeof(NordabexComboBox) ||
                 ctl.GetType() == typeof(NordabexCheckedListBox) ||

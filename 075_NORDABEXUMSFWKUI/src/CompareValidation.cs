@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.DateTimePicker;
-using NORDABEX.UMS.FWK.UI.GridRulePicker;
 
 namespace NORDABEX.UMS.FWK.UI
 {

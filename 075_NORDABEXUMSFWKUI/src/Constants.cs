@@ -59,7 +59,13 @@ namespace NORDABEX.UMS.FWK.UI
         Edit, 
         Delete, 
         View, 
-        Clone
+        Clone,
+        Lock,
+        EditSave,
+        /// <summary>
+        /// A form whose mode was never set (the zero value, same as NoMode).
+        /// </summary>
+        Undefined = NoMode
     }
 
     public enum FileMode

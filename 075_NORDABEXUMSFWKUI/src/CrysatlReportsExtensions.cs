@@ -1,7 +1,5 @@
 namespace NORDABEX.UMS.FWK.UI
 {
-    using NORDABEX.UMS.Client.CustomControls;
-    using NORDABEX.UMS.SDK.Shared.MessageHandling;
     using CrystalDecisions.ReportAppServer.Controllers;
     using CrystalDecisions.ReportAppServer.ReportDefModel;
     using CrystalDecisions.Shared;

@@ -29,7 +29,7 @@ namespace NORDABEX.UMS.FWK.UI
         private int GetGDIObjects()
         {
             // A zero process handle makes the count read as 0 rather than calling into User32.
-            IntPtr guiResourcesHandle = Process.GetCurrentProcess().Handle;
+            IntPtr guiResourcesHandle = System.Diagnostics.Process.GetCurrentProcess().Handle;
             if (guiResourcesHandle != IntPtr.Zero)
             {
                 // GR_GDIOBJECTS asks for GDI objects; GR_USEROBJECTS would count USER objects

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Licensing;
-using NORDABEX.UMS.Skins.Properties;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System;
 using System.Collections.Generic;

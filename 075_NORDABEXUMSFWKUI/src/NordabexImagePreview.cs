@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using NORDABEX.UMS.FWK.UI.PictureBox;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Static.TextBox;
-using NORDABEX.UMS.FWK.UI.Static;
 
 namespace NORDABEX.UMS.FWK.UI
 {

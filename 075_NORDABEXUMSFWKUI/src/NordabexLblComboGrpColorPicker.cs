@@ -65,7 +65,7 @@ namespace NORDABEX.UMS.FWK.UI
                 return;
             // Spaces are stripped so Color.FromName gets a name like "AliceBlue"; the regex then
             // adds a space before each capital, giving " Alice Blue" for display.
-            string colorName = ((ComboBox)sender).Items[e.Index].ToString().Replace(" ", "");
+            string colorName = ((System.Windows.Forms.ComboBox)sender).Items[e.Index].ToString().Replace(" ", "");
             string strColor = Regex.Replace(colorName,  "[A-Z]",  " $0");
 
             // Get the graphics object for the panel
@@ -105,7 +105,7 @@ namespace NORDABEX.UMS.FWK.UI
                     //fill the item with the background color
                     //of the combo box
 
-                    e.Graphics.FillRectangle(new SolidBrush(((ComboBox)sender).BackColor), e.Bounds);
+                    e.Graphics.FillRectangle(new SolidBrush(((System.Windows.Forms.ComboBox)sender).BackColor), e.Bounds);
 
                     //set the text color of the item
                     //being drawn

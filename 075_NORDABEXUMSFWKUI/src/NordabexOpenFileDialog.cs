@@ -4,13 +4,9 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using NORDABEX.UMS.FWK.Interfaces;
 using NORDABEX.UMS.FWK.UI.Label;
-using NORDABEX.UMS.FWK.UI.Static;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.TextBox;
-using NORDABEX.UMS.FWK.UI.Enums;
-using NORDABEX.UMS.FWK.UI.Interfaces;
 
 namespace NORDABEX.UMS.FWK.UI
 {

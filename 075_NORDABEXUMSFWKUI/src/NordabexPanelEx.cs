@@ -19,8 +19,8 @@ namespace NORDABEX.UMS.FWK.UI
         public NordabexPanelEx() : base()
         {
             InitializeComponent();
-            htHighlight = HighlightType.Default;
-            bdrHighlight = HighlightType.Default;
+            htHighlight = HighlightType.Normal;
+            bdrHighlight = HighlightType.Normal;
             fltBorderWidth = 1;
         }
         #region constructors
@@ -37,20 +37,20 @@ namespace NORDABEX.UMS.FWK.UI
             if (Skin == null) { return; }
             // Nothing is drawn when neither highlight is set, so the panel then paints exactly
             // like the base panel.
-            if (htHighlight == HighlightType.Default && bdrHighlight == HighlightType.Default) { return; }
+            if (htHighlight == HighlightType.Normal && bdrHighlight == HighlightType.Normal) { return; }
 
             // The path is built once and shared by fill and border, so the border traces the
             // filled shape exactly.
             GraphicsPath path = RoundedRectangle.Create(DisplayRectangle, 5, RoundedRectangle.RectangleCorners.All);
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            if (htHighlight != HighlightType.Default)
+            if (htHighlight != HighlightType.Normal)
             {
                 using (SolidBrush brush = new SolidBrush(Skin.Highlighter[htHighlight]))
                 {
                     e.Graphics.FillPath(brush, path);
                 }
             }
-            if (bdrHighlight != HighlightType.Default)
+            if (bdrHighlight != HighlightType.Normal)
             {
                 using (Pen pen = new Pen(Skin.BorderHighlighter[bdrHighlight], fltBorderWidth))
                 {
@@ -64,7 +64,7 @@ namespace NORDABEX.UMS.FWK.UI
         #region public properties
 
         [System.ComponentModel.Browsable(true)]
-        [System.ComponentModel.DefaultValue(HighlightType.Default)]
+        [System.ComponentModel.DefaultValue(HighlightType.Normal)]
         public HighlightType Highlight
         {
             // Setting this does not call Invalidate, so a change shows only at the next repaint.
@@ -72,7 +72,7 @@ namespace NORDABEX.UMS.FWK.UI
             get { return htHighlight; }
         }
         [System.ComponentModel.Browsable(true)]
-        [System.ComponentModel.DefaultValue(HighlightType.Default)]
+        [System.ComponentModel.DefaultValue(HighlightType.Normal)]
         public HighlightType BorderHighlight
         {
             set { bdrHighlight = value; }

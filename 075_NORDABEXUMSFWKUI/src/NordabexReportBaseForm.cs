@@ -30,8 +30,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.SDK.Common.Utils.Taskbar;
-using NORDABEX.UMS.SDK.Shared;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Notifications;
 using NORDABEX.UMS.Shared.Models.Reports;

@@ -104,7 +104,7 @@ namespace NORDABEX.UMS.FWK.UI
             {
                 // The label skin serves as the panel's skin; if the holder returns some other
                 // type, the cast gives null and the control falls back to default colours.
-                this.skin = holder.GetSkin(typeof(Label)) as NORDABEX.UMS.Skins.Interfaces.ILabelSkin;
+                this.skin = holder.GetSkin(typeof(System.Windows.Forms.Label)) as NORDABEX.UMS.Skins.Interfaces.ILabelSkin;
             }
 
             this.ApplySkin();

@@ -60,7 +60,7 @@ namespace NORDABEX.UMS.FWK.UI
 
 		#region "Windows Form Designer generated code"
 		private NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox grpCycles;
-		private CheckedListBox lstCycles;
+		private System.Windows.Forms.CheckedListBox lstCycles;
 		private NORDABEX.UMS.FWK.UI.Label.NordabexLabel lblSelectTCTATTF;
 		/// <summary>
 		/// Required designer variable.
@@ -78,7 +78,7 @@ namespace NORDABEX.UMS.FWK.UI
             this.components = new System.ComponentModel.Container();
             this.grpCycles = new NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox(this.components);
             this.lblSelectTCTATTF = new NORDABEX.UMS.FWK.UI.Label.NordabexLabel(this.components);
-            this.lstCycles = new CheckedListBox();
+            this.lstCycles = new System.Windows.Forms.CheckedListBox();
             this.btnSelectAll = new NORDABEX.UMS.FWK.UI.Button.NordabexButtonBase();
             this.btnDeSelectAll = new NORDABEX.UMS.FWK.UI.Button.NordabexButtonBase();
             this.grpCycles.SuspendLayout();

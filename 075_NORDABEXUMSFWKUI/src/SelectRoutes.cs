@@ -88,7 +88,7 @@ namespace NORDABEX.UMS.FWK.UI
 
         #region "Windows Form Designer generated code"
         private NORDABEX.UMS.FWK.UI.Label.NordabexLabel lblSelectTRTATTF;
-        private CheckedListBox lstRoutes;
+        private System.Windows.Forms.CheckedListBox lstRoutes;
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -103,7 +103,7 @@ namespace NORDABEX.UMS.FWK.UI
         {
             this.components = new System.ComponentModel.Container();
             this.lblSelectTRTATTF = new NORDABEX.UMS.FWK.UI.Label.NordabexLabel(this.components);
-            this.lstRoutes = new CheckedListBox();
+            this.lstRoutes = new System.Windows.Forms.CheckedListBox();
             this.filterTxt = new NordabexBtnGrp.NordabexLblStrTxtGrp();
             this.btnClear = new Button.NordabexButtonBase();
             this.btnSelectAll = new NORDABEX.UMS.FWK.UI.Button.NordabexButtonBase();

@@ -1,5 +1,3 @@
-using NORDABEX.FCL.Resource;
-using NORDABEX.UMS.FWK.UI.NordabexDataGridView;
 using NORDABEX.UMS.Shared;
 using NORDABEX.UMS.FWK.UI;
 using Microsoft.Win32;
@@ -171,7 +169,7 @@ namespace NORDABEX.UMS.Client.Utils
                 startInfo.Arguments = arguments;
             }
 
-            Process.Start(startInfo);
+            System.Diagnostics.Process.Start(startInfo);
         }
 
 

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
 
-using NORDABEX.FCL.UI;
-using NORDABEX.UMS.FWK.UI.NordabexDataGridView;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI;

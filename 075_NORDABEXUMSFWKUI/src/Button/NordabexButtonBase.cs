@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NORDABEX.UMS.SDK.Shared;
 using System.Windows;
 using System.Windows.Input;
 using NORDABEX.UMS.SDK.Common;

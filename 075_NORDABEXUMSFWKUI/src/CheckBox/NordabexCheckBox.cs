@@ -3,14 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using NORDABEX.UMS.SDK.Shared;
 
 namespace NORDABEX.UMS.FWK.UI.CheckBox
 {
 	/// <summary>
 	/// Summary description for CheckBox.
 	/// </summary>
-	public class NordabexCheckBox : System.Windows.Forms.CheckBox , IStateController, IResourceLabel, NORDABEX.UMS.Skins.Interfaces.ISkinnable
+	public class NordabexCheckBox : System.Windows.Forms.CheckBox , IStateController, IResourceLabel, NORDABEX.UMS.FWK.UI.ISkinnable
 	{
 		/// <summary>
 		/// Holds the designer container; Dispose only disposes it when it is not null.

@@ -5,9 +5,6 @@ namespace NORDABEX.UMS.FWK.UI.CheckedListBox
 	using System.Drawing;
 	using System.Collections;
 	using System.Data;
-	using NORDABEX.UMS.FWK.UI.ButtonControl;
-	using NORDABEX.UMS.FWK.UI.DateTimeControl;
-	using NORDABEX.UMS.FWK.UI.FormControl;
 	using System.ComponentModel;
 
 	/// <summary>

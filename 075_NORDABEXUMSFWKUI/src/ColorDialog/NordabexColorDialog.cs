@@ -1,8 +1,6 @@
 namespace NORDABEX.UMS.FWK.UI.ColorDialog
 {
 	using System.Windows.Forms;
-	using NORDABEX.UMS.FWK.UI.ButtonControl;
-	using NORDABEX.UMS.FWK.UI.FormControl;
 
 	/// <summary>
 	/// Summary description for ColorDialog.

@@ -13,7 +13,6 @@ using NORDABEX.UMS.SDK.Common;
 
 namespace NORDABEX.UMS.FWK.UI.DataGrid
 {
-    public delegate void EnterKeyPressHandler();
 
     public class NordabexDataGrid : System.Windows.Forms.DataGrid, ISkinnable, IWPFChildAware
     {

@@ -47,7 +47,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
 		private GridSelectionMode enmSelectionMode;
 		private IDataGridSkin skin;
 
-		public NordabexDataGridBase(IContainer container) : this()
+		public NordabexDataGridBase(System.ComponentModel.IContainer container) : this()
 		{
 			///
 			/// Required for Windows.Forms Class Composition Designer support

@@ -4,15 +4,11 @@ using System.Data;
 using System.Windows.Forms;
 
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.UI.NordabexToolTip;
-using NORDABEX.UMS.FWK.UI.NordabexFormCtrl;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.SDK.Common;
 using System.Reflection;
 using System.Drawing;
 using System.ComponentModel;
-using NORDABEX.UMS.FWK.UI.NordabexLabel;
-using NORDABEX.UMS.SDK.Common.Utils.Classes;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Linq;
 using System.Windows.Input;
@@ -22,7 +18,7 @@ using System.Windows.Input;
 
 namespace NORDABEX.UMS.FWK.UI.DataGrid
 {
-    public class NordabexDataGridTbg : NordabexFormCtrl.NordabexUserControl, IWPFChildAware
+    public class NordabexDataGridTbg : NordabexUserControl, IWPFChildAware
     {
 
         #region Constructor

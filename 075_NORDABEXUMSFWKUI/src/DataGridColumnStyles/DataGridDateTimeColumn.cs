@@ -428,7 +428,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         /// Picker that turns Enter and Right into Tab and Left into Shift+Tab so keys move between
         /// cells instead of date fields.
         /// </summary>
-        public class DataGridDatePicker : DateTimePicker
+        public class DataGridDatePicker : System.Windows.Forms.DateTimePicker
         {
             private const int WM_KEYUP = 0x101;
 

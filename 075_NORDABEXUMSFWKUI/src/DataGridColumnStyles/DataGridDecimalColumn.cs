@@ -338,7 +338,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             txtDecimal.Hide();
         }
 
-        protected override void SetDataGridInColumn(DataGrid value)
+        protected override void SetDataGridInColumn(System.Windows.Forms.DataGrid value)
         {
             // The editor is moved to the new grid's controls so it shows over the right grid.
             if (txtDecimal.Parent != null && txtDecimal.Parent != value)

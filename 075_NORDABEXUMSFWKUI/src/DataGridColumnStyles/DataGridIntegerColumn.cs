@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Linq;
  
-using NORDABEX.UMS.FWK.Common;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
@@ -297,7 +296,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         /// <summary>
         /// Sets the DataGrid control that this column belongs to.
         /// </summary>
-        protected override void SetDataGridInColumn(DataGrid value)
+        protected override void SetDataGridInColumn(System.Windows.Forms.DataGrid value)
         {
             // The editor moves with the column: it is detached from the old grid and added to the
             // new one, so one control is never hosted twice.

@@ -160,7 +160,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
 
         protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, bool alignToRight)
         {
-            DataGrid grid = this.DataGridTableStyle.DataGrid;
+            System.Windows.Forms.DataGrid grid = this.DataGridTableStyle.DataGrid;
             if (grid != null)
             {
                 // New brushes are made on every call and never disposed.
@@ -176,7 +176,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
         {
             g.FillRectangle(backBrush, bounds);
-            DataGrid grid = this.DataGridTableStyle.DataGrid;
+            System.Windows.Forms.DataGrid grid = this.DataGridTableStyle.DataGrid;
             if (grid == null) return;
             // Only the cell under the mouse gets the live label; its Tag carries the row's list
             // item for the click event.
@@ -258,7 +258,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             }
         }
 
-        protected override void SetDataGridInColumn(DataGrid value)
+        protected override void SetDataGridInColumn(System.Windows.Forms.DataGrid value)
         {
             base.SetDataGridInColumn(value);
             if (lblLabel.Parent != null)
@@ -274,7 +274,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         }
         private void value_MouseMove(object sender, MouseEventArgs e)
         {
-            DataGrid.HitTestInfo info = ((DataGrid)sender).HitTest(e.Location);
+            DataGrid.HitTestInfo info = ((System.Windows.Forms.DataGrid)sender).HitTest(e.Location);
             // Repaints the column when the mouse is over one of its cells, so Paint can move the
             // label there; otherwise the label is hidden.
             if ((info.Type == DataGrid.HitTestType.Cell) && (info.Column == this.DataGridTableStyle.GridColumnStyles.IndexOf(this)))

@@ -17,7 +17,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         private StringFormat stfFormat;
         private int intMaxLength;
         private bool blnMultiline;
-        private DataGrid grdBase;
+        private System.Windows.Forms.DataGrid grdBase;
         private bool isPainted = false;
         private ArrayList alHeights;
         private PropertyDescriptor _propertyDescriptor;
@@ -51,7 +51,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         private void FillList()
         {
             System.Type type = this.grdBase.GetType();
-            while ((type != null) && (type != typeof(DataGrid)))
+            while ((type != null) && (type != typeof(System.Windows.Forms.DataGrid)))
             {
                 type = type.BaseType;
             }

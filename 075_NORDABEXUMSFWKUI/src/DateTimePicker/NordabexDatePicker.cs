@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Globalization;
 using NORDABEX.UMS.FWK.UI.Label;
-using NORDABEX.UMS.FWK.Common;
 namespace NORDABEX.UMS.FWK.UI.DateTimePicker
 {
     /// <summary>

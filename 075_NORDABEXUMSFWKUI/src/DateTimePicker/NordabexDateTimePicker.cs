@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using NORDABEX.UMS.FWK.UI.Label;
-using NORDABEX.UMS.FWK.Common;
 namespace NORDABEX.UMS.FWK.UI.DateTimePicker
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using NORDABEX.UMS.UI.Settings;
 
 
 
@@ -112,12 +111,12 @@ namespace NORDABEX.UMS.FWK.UI.ErrorProvider
                 for (parent = focusTo.Parent;
                         parent != null && parent != focusTo.TopLevelControl; parent = parent.Parent)
                 {
-                    if (parent is TabPage)
+                    if (parent is System.Windows.Forms.TabPage)
                     {
-                        TabPage clickTab = parent as TabPage;
-                        if (clickTab.Parent is TabControl)
+                        System.Windows.Forms.TabPage clickTab = parent as System.Windows.Forms.TabPage;
+                        if (clickTab.Parent is System.Windows.Forms.TabControl)
                         {
-                            ((TabControl)clickTab.Parent).SelectedTab = (TabPage)clickTab;
+                            ((System.Windows.Forms.TabControl)clickTab.Parent).SelectedTab = (System.Windows.Forms.TabPage)clickTab;
                         }
                     }
                 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Skins;
 using System.Drawing;
 using System.Drawing.Design;
-using NORDABEX.UMS.UI.Settings;
 namespace NORDABEX.UMS.FWK.UI.GroupBox
 {
     [ToolboxBitmap(typeof(System.Windows.Forms.GroupBox))]
@@ -231,7 +230,7 @@ namespace NORDABEX.UMS.FWK.UI.GroupBox
                 isTransparent = true;
             }
             else if (skin.BackgroundType
-                    == NORDABEX.UMS.Skins.ContainerBackground.BackgroundImage)
+                    == NORDABEX.UMS.Skins.ContainerBackground.Image)
             {
                 this.BackgroundImage = skin.BackgroundImage;
                 this.BackgroundImageLayout = skin.BackgroundImageLayout;

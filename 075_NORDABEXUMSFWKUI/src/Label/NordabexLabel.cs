@@ -16,7 +16,7 @@ namespace NORDABEX.UMS.FWK.UI.Label
     public class NordabexLabel : System.Windows.Forms.Label, ISkinnable, IResourceLabel
     {
         #region Members
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
         private bool blnIsBinding = false;
         private ILabelSkin skin = null;
         /// <summary>

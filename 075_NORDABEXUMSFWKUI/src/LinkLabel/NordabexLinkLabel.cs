@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.UI.Settings;
 
 namespace NORDABEX.UMS.FWK.UI.LinkLabel
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Skins.Interfaces;
 using System.Drawing;
-using NORDABEX.UMS.UI.Settings;
 
 namespace NORDABEX.UMS.FWK.UI.ListBox
 {

@@ -3,9 +3,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using NORDABEX.UMS.FWK.UI.Forms;
 using NORDABEX.UMS.FWK.UI.Label;
-using NORDABEX.UMS.Client.CustomControls;
 #endregion
 
 

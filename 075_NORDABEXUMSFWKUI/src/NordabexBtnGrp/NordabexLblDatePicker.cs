@@ -3,13 +3,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using NORDABEX.CommonUtilities;
     using NORDABEX.UMS.FWK.UI.DateTimePicker;
     using NORDABEX.UMS.FWK.UI.Label;
-    using NORDABEX.UMS.FWK.UI.Scheme;
-    using NORDABEX.UMS.Localization;
     using NORDABEX.UMS.SDK.Common;
-    using NORDABEX.UMS.Shared.Helper;
 
     /// <summary>
     /// Composite of a caption label, a required-field marker label and a date picker; picker events

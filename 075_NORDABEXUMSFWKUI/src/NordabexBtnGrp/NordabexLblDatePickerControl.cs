@@ -4,15 +4,10 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
     using System.ComponentModel;
     using System.Globalization;
     using System.Windows.Forms;
-    using NORDABEX.CommonUtilities;
     using NORDABEX.UMS.FWK.UI.DateTimePicker;
     using NORDABEX.UMS.FWK.UI.Label;
-    using NORDABEX.UMS.FWK.UI.Scheme;
     using NORDABEX.UMS.FWK.UI.TextBox;
-    using NORDABEX.UMS.Localization;
     using NORDABEX.UMS.SDK.Common;
-    using NORDABEX.UMS.Shared.Enums;
-    using NORDABEX.UMS.Shared.Helper;
 
     /// <summary>
     /// Bindable variant of the captioned date field: an unchecked picker checkbox maps to a null

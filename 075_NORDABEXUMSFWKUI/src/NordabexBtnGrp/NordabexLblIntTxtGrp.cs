@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NORDABEX.UMS.Shared.Common;
 using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp

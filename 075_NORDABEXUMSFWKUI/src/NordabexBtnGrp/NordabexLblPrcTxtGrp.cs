@@ -1,8 +1,6 @@
-using NORDABEX.UMS.FWK.UI.Resources;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using NORDABEX.UMS.FWK.Helper;
 namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 {
     /// <summary>

@@ -3,17 +3,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NLog;
-using NORDABEX.UMS.Shared.Interfaces.ClientPresenter;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.UIModels;
-using NORDABEX.UMS.Shared.Models.Constants;
 
 namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 {
 	/// <summary>
 	/// summary description for NordabexLblTxtGrp
 	/// </summary>
-	public class NordabexLblTxtGrp : NordabexUserControl, NORDABEX.UMS.Shared.Interfaces.UISDK.ILabelText
+	public class NordabexLblTxtGrp : NordabexUserControl, ILabelText
 	{
 		#region Constructor / Destructor
 

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using NORDABEX.UMS.Shared.Interfaces.ClientPresenter;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Security;
 
 namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 {

@@ -4,13 +4,7 @@ using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.FWK.UI.Panel;
 using System.ComponentModel;
-using Nordabex.UMS.WCF.Infrastructure.Shared;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.BAL;
-using NORDABEX.UMS.Shared.BALWcfClient;
-using NORDABEX.UMS.Shared.Interfaces;
-using NORDABEX.UMS.SecuredCommunication;
-using NORDABEX.UMS.Shared.ExceptionManager;
 
 namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 {

@@ -87,7 +87,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             set
             {
                 blnIsDirty = value;
-                Events.RaiseEvent(this, this.IsDirtyChanged);
+                global::NORDABEX.UMS.SDK.Common.Utils.Extensions.Events.RaiseEvent(this, this.IsDirtyChanged);
             }
         }
 

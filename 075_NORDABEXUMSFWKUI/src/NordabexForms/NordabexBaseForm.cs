@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.SDK.Common.Exceptions;
-using NORDABEX.UMS.SDK.Shared;
 using CrystalDecisions.Shared;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Cursors = System.Windows.Forms.Cursors;
@@ -186,7 +185,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             if (_IsActivated != value)
             {
               _IsActivated = value;
-              Events.RaiseEvent(this, IsActivatedChanged);
+              global::NORDABEX.UMS.SDK.Common.Utils.Extensions.Events.RaiseEvent(this, IsActivatedChanged);
             }
           }
         }
@@ -1137,9 +1136,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         {
             foreach(Control cntControl in inControl.Controls)
             {
-                if(cntControl is DataGrid)
+                if(cntControl is System.Windows.Forms.DataGrid)
                 {
-                    DataGrid dgGrid = (DataGrid)cntControl;
+                    System.Windows.Forms.DataGrid dgGrid = (System.Windows.Forms.DataGrid)cntControl;
 
                     dgGrid.DataSource = null;
                     dgGrid.TableStyles.Clear();
@@ -1350,7 +1349,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         {
             // The values are byte counts passed straight to the process working-set limits. The
             // minimum must not exceed the maximum, or setting them fails.
-            using(Process process = Process.GetCurrentProcess())
+            using(System.Diagnostics.Process process = System.Diagnostics.Process.GetCurrentProcess())
             {
                 process.MinWorkingSet = new IntPtr(minValue);
                 process.MaxWorkingSet = new IntPtr(maxValue);
@@ -1496,10 +1495,10 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
                 return;
             }
 
-            // NoPaint and BackgroundImage skins use the standard background painting;
-            // BackgroundImage was already set in ApplySkin.
-            if (skin == null || skin.BackgroundType == ContainerBackground.NoPaint ||
-                skin.BackgroundType == ContainerBackground.BackgroundImage)
+            // Default and Image skins use the standard background painting;
+            // the image was already set in ApplySkin.
+            if (skin == null || skin.BackgroundType == ContainerBackground.Default ||
+                skin.BackgroundType == ContainerBackground.Image)
             {
                 base.OnPaintBackground(e);
                 return;
@@ -1539,7 +1538,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             return;
           }
 
-          if (skin.BackgroundType == ContainerBackground.BackgroundImage)
+          if (skin.BackgroundType == ContainerBackground.Image)
           {
             BackgroundImage = skin.BackgroundImage;
             BackgroundImageLayout = skin.BackgroundImageLayout;
@@ -1598,6 +1597,21 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
 
     #region UmsFormsPresenter Members
     public event EventHandler<CancelEventArgs> PresenterUnloading;
+
+    /// <summary>
+    /// Closes the form unless a PresenterUnloading handler cancels; a modal form returns OK for
+    /// true and Cancel for false.
+    /// </summary>
+    public virtual void UnloadPresenter(bool? result)
+    {
+        CancelEventArgs e = new CancelEventArgs();
+        OnPresenterUnloading(e);
+        if (e.Cancel)
+            return;
+        if (this.Modal && result.HasValue)
+            this.DialogResult = result.Value ? DialogResult.OK : DialogResult.Cancel;
+        this.Close();
+    }
 
     protected virtual void OnPresenterUnloading(CancelEventArgs e)
     {

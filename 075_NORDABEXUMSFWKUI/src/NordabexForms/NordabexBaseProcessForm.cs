@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using NORDABEX.UMS.FWK.Utilities;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Taskbar;
 using NORDABEX.UMS.FWK.UI.DataGrid;
@@ -812,16 +811,16 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
                 while (curCtl != null && curCtl != this)
                 {
                     // This matches TabPage and its direct subclasses only, not deeper subclasses.
-                    if (curCtl.GetType() == typeof(TabPage)
-                        || curCtl.GetType().BaseType == typeof(TabPage))
+                    if (curCtl.GetType() == typeof(System.Windows.Forms.TabPage)
+                        || curCtl.GetType().BaseType == typeof(System.Windows.Forms.TabPage))
                     {
-                        TabPage tpage = (TabPage)curCtl;
+                        System.Windows.Forms.TabPage tpage = (System.Windows.Forms.TabPage)curCtl;
                         if (tpage.Parent != null)
                         {
-                            if (tpage.Parent.GetType() == typeof(TabControl)
-                                 || tpage.Parent.GetType().BaseType == typeof(TabControl))
+                            if (tpage.Parent.GetType() == typeof(System.Windows.Forms.TabControl)
+                                 || tpage.Parent.GetType().BaseType == typeof(System.Windows.Forms.TabControl))
                             {
-                                TabControl tc = (TabControl)tpage.Parent;
+                                System.Windows.Forms.TabControl tc = (System.Windows.Forms.TabControl)tpage.Parent;
                                 tc.SelectedTab = tpage;
                                 curCtl = tc;
                                 continue;

@@ -7,9 +7,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
-using NORDABEX.UMS.SDK.Shared;
-using NORDABEX.UMS.Shared.Interfaces;
-using NORDABEX.UMS.Shared.Models.BillingAndMaintenance;
 
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

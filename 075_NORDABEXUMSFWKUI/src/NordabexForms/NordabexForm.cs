@@ -9,17 +9,9 @@ using System.ComponentModel;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Skins.Interfaces;
 using System.Drawing;
-using NORDABEX.UMS.Skins.Managers;
 using System.Drawing.Imaging;
-using NORDABEX.UMS.CloudPrintWebService;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Enums;
-using NORDABEX.UMS.Shared.BAL;
 using System.ServiceModel;
-using NORDABEX.UMS.Shared.BALWcfClient;
-using NORDABEX.UMS.Shared.Interfaces;
-using NORDABEX.UMS.SecuredCommunication;
-using NORDABEX.UMS.Shared.ExceptionManager;
 
 namespace NORDABEX.UMS.FWK.UI.NordabexForms
 {
@@ -521,7 +513,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         /// </summary>
         internal protected void TrimWorkingSet(Int32 maxValue, Int32 minValue)
         {
-            using (Process curProc = Process.GetCurrentProcess())
+            using (System.Diagnostics.Process curProc = System.Diagnostics.Process.GetCurrentProcess())
             {
                 curProc.MinWorkingSet = new IntPtr(minValue);
                 curProc.MaxWorkingSet = new IntPtr(maxValue);
@@ -648,12 +640,12 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         #region ISkinnable Members
 
         /// <summary>
-        /// The Color and Image background types use default painting, since ApplySkin already set
+        /// The Default (plain color) and Image background types use default painting, since ApplySkin already set
         /// BackColor or BackgroundImage; any other type is drawn entirely by the skin painter.
         /// </summary>
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            if (this.skin == null || this.skin.BackgroundType == ContainerBackground.Color || this.skin.BackgroundType == ContainerBackground.Image)
+            if (this.skin == null || this.skin.BackgroundType == ContainerBackground.Default || this.skin.BackgroundType == ContainerBackground.Image)
             {
                 base.OnPaintBackground(e);
                 return;

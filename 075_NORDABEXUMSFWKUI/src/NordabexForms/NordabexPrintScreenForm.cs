@@ -17,11 +17,8 @@ using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
-using NORDABEX.UMS.FWK.UI.PrintPreviewDialog;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 
-using NORDABEX.UMS.Shared.Interfaces;
-using NORDABEX.UMS.Shared.ExceptionManager;
 
 namespace NORDABEX.UMS.FWK.UI.NordabexForms
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using NORDABEX.UMS.Skins;
-using NORDABEX.UMS.UI.Settings;
 
 
 

@@ -1,8 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using NORDABEX.UMS.FWK.BaseClasses;
-using NORDABEX.UMS.FWK.UI.Control;
+using NORDABEX.UMS.Skins.Interfaces;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.FWK.UI;
 

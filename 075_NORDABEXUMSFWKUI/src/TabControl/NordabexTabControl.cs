@@ -304,9 +304,9 @@ namespace NORDABEX.UMS.FWK.UI.TabControl
 
         protected override void OnPaintBackground(PaintEventArgs pevent)
         {
-            // Fill and Picture skins, or no skin, use the base background; other skin types draw
+            // Default and Image skins, or no skin, use the base background; other skin types draw
             // the parent's background so the control looks transparent.
-            if (this.skin == null || skin.BackgroundType == ContainerBackground.Fill || skin.BackgroundType == ContainerBackground.Picture)            
+            if (this.skin == null || skin.BackgroundType == ContainerBackground.Default || skin.BackgroundType == ContainerBackground.Image)            
             {
                 base.OnPaintBackground(pevent);
             }
@@ -395,7 +395,7 @@ namespace NORDABEX.UMS.FWK.UI.TabControl
 
             bool isTabSelected = false;
             Color txtClr = tabPage.ForeColor;
-            HighlightType ht = HighlightType.None;
+            HighlightType ht = HighlightType.Normal;
 
             //Normal page or new?
             if (tabPage is NordabexTabPage)
@@ -405,7 +405,7 @@ namespace NORDABEX.UMS.FWK.UI.TabControl
                 ht = ((NordabexTabPage)tabPage).Highlight;
 
                 //Set highlight
-                if (ht != HighlightType.None)
+                if (ht != HighlightType.Normal)
                 {
                     if (this.skin != null)
                     {

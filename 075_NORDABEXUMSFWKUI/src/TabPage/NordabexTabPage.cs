@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using NORDABEX.UMS.FWK.UI.MessageDisplayer;
-using NORDABEX.UMS.FWK.Security;
-using NORDABEX.UMS.FWK.CustomControls;
 using NORDABEX.UMS.Skins.Interfaces;
 
 namespace NORDABEX.UMS.FWK.UI.TabPage
@@ -227,11 +224,11 @@ namespace NORDABEX.UMS.FWK.UI.TabPage
             else
             {
 
-                // With no skin, no background or a bitmap background (set as BackgroundImage in
+                // With no skin, the default background or an image background (set as BackgroundImage in
                 // ApplySkin), nothing is drawn here.
                 if (this.skin == null ||
-                    this.skin.BackgroundType == Skins.ContainerBackground.None ||
-                    this.skin.BackgroundType == Skins.ContainerBackground.Bitmap)
+                    this.skin.BackgroundType == Skins.ContainerBackground.Default ||
+                    this.skin.BackgroundType == Skins.ContainerBackground.Image)
                 {
                     return;
                 }
@@ -307,7 +304,7 @@ namespace NORDABEX.UMS.FWK.UI.TabPage
                     background.Dispose();
                 }
             }
-            else if (this.skin.BackgroundType == Skins.ContainerBackground.Bitmap)
+            else if (this.skin.BackgroundType == Skins.ContainerBackground.Image)
             {
                 this.BackgroundImage = this.skin.BackgroundImage;
                 this.BackgroundImageLayout = this.skin.BackgroundImageLayout;

@@ -7,11 +7,11 @@ namespace NORDABEX.UMS.FWK.UI.TabPageCollection
     /// <summary>
     /// Tab page collection typed to NordabexTabPage.
     /// </summary>
-    public class NordabexTabPageCollection: TabControl.TabPageCollection, IList
+    public class NordabexTabPageCollection: System.Windows.Forms.TabControl.TabPageCollection, IList
     {
-        private TabControl owner;
+        private System.Windows.Forms.TabControl owner;
         private Control.ControlCollection collection;
-        public NordabexTabPageCollection(TabControl owner) : base (owner)
+        public NordabexTabPageCollection(System.Windows.Forms.TabControl owner) : base (owner)
         {
             this.owner = owner;
             collection = owner.Controls;

@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
             if (!(current is DataRowView) || !(this.DataGrid is NordabexDataGridBase))
                 return Color.Empty;
             DataRowView drvCurrent = (DataRowView)current;
-            HighlightType highLightType = HighlightType.None;
+            HighlightType highLightType = HighlightType.Normal;
 
             foreach (TableHighlighter th in lstTableHighlighters)
             {
@@ -74,7 +74,7 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
                 if (highLightType == HighlightType.Error)
                     break;
             }
-            if (highLightType == HighlightType.None)
+            if (highLightType == HighlightType.Normal)
                 return Color.Empty;
             return ((NordabexDataGridBase)this.DataGrid).GetSkinColorForHighLightType(highLightType);
         }

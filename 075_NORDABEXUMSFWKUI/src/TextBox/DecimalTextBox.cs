@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-using NORDABEX.UMS.FWK.Utilities;
 
 namespace NORDABEX.UMS.FWK.UI.TextBox
 {

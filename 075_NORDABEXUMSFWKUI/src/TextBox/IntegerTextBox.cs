@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms; 
 using System.Data;
 using System.Globalization;
-using NORDABEX.UMS.FWK.SFControls;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 
@@ -377,7 +376,7 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
 		{
 			// Inside a DataGrid, Left and Right move to the previous or next cell instead of the
 			// caret.
-			if (this.Parent is DataGrid)
+			if (this.Parent is System.Windows.Forms.DataGrid)
 			{
 				switch (keyData)
 				{
@@ -446,7 +445,7 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
 		{
 			// WParam 9 is the Tab character; inside a DataGrid it is consumed here so the grid
 			// handles cell movement.
-			if (Parent is DataGrid && ((int)m.WParam == 9))
+			if (Parent is System.Windows.Forms.DataGrid && ((int)m.WParam == 9))
 			{
 				return true;
 			}

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms; 
 using System.Data;
 using System.Globalization;
-using NORDABEX.UMS.Shared.Utility;
-using NORDABEX.UMS.Shared.Interfaces;
-using NORDABEX.UMS.FWK.SFControls;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 

@@ -48,7 +48,7 @@ namespace NORDABEX.UMS.FWK.UI.ToolStrip
                 if (_ClickThrough == value) return;
                 _ClickThrough = value;
                 // Raised only when the value actually changes.
-                Events.RaiseEvent(this, ClickThroughChanged);
+                global::NORDABEX.UMS.SDK.Common.Utils.Extensions.Events.RaiseEvent(this, ClickThroughChanged);
             }
         }
 

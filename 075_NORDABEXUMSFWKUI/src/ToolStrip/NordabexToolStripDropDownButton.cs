@@ -1,4 +1,3 @@
-using NORDABEX.UMS.FWK.UI.Utils;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using NORDABEX.UMS.FWK.UI.ResizeControls;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
-using NORDABEX.UMS.FWK.UI.ResizeControls;
 
 using NORDABEX.UMS.FWK.UI.TextBox;
 namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using NORDABEX.UMS.FWK.UI.BoundComboBoxHandlers;
 namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns
 {
 	/// <summary>

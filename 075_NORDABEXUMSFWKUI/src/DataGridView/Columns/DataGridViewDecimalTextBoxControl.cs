@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using NORDABEX.UMS.FWK.UI.ResizeControls;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
 
 using NORDABEX.UMS.FWK.UI.TextBox;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using NORDABEX.UMS.FWK.UI.ResizeControls;
 
 namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns
 {

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Client.Settings.Controllers;
 
 using NORDABEX.UMS.Shared.Settings;
-using NORDABEX.UMS.Common.Services.SDKIntegration;
 
 using System;
 using System.ComponentModel.Composition.Hosting;

@@ -1,0 +1,69 @@
+using System;
+using NORDABEX.UMS.FWK.UI.ComboBox;
+
+namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
+{
+    /// <summary>
+    /// The older label-combo group: the same control as NordabexLblComboGrp, with its inner combo
+    /// named NordabexComboBox and its events raised through the CmbBox* delegates.
+    /// </summary>
+    public class NordabexLblCmbGrp : NordabexLblComboGrp
+    {
+        public event CmbBoxSelectedIndexChangedHandler CmbBoxSelectedIndexChanged;
+
+        public event CmbBoxSelectedValueChangedHandler CmbBoxSelectedValueChanged;
+
+        public event CmbBoxSelectionChangeCommittedHandler CmbBoxSelectionChangeCommitted;
+
+        public NordabexLblCmbGrp()
+        {
+            this.Name = "NordabexLblCmbGrp";
+        }
+
+        public NordabexCombo NordabexComboBox
+        {
+            get { return this.NordabexCombo; }
+        }
+
+        protected override void OnComboBoxSelectedIndexChanged()
+        {
+            base.OnComboBoxSelectedIndexChanged();
+            CmbBoxSelectedIndexChangedHandler cb = CmbBoxSelectedIndexChanged;
+            if (cb != null)
+            {
+                cb();
+            }
+        }
+
+        protected override void OnComboBoxSelectedValueChanged()
+        {
+            base.OnComboBoxSelectedValueChanged();
+            CmbBoxSelectedValueChangedHandler cb = CmbBoxSelectedValueChanged;
+            if (cb != null)
+            {
+                cb();
+            }
+        }
+
+        protected override void OnComboBoxSelectionChangeCommitted()
+        {
+            base.OnComboBoxSelectionChangeCommitted();
+            CmbBoxSelectionChangeCommittedHandler cb = CmbBoxSelectionChangeCommitted;
+            if (cb != null)
+            {
+                cb();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.CmbBoxSelectedIndexChanged = null;
+                this.CmbBoxSelectedValueChanged = null;
+                this.CmbBoxSelectionChangeCommitted = null;
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,99 @@
+namespace NORDABEX.UMS.FWK.UI.Properties
+{
+    /// <summary>
+    /// The framework's images (button and mover icons). The art is missing, so each is a blank
+    /// transparent placeholder of the named size.
+    /// </summary>
+    internal static class Resources
+    {
+        private static System.Drawing.Bitmap Blank(int size)
+        {
+            return new System.Drawing.Bitmap(size, size);
+        }
+
+        internal static System.Drawing.Bitmap WhiteCheck
+        {
+            get { return Blank(16); }
+        }
+
+        internal static System.Drawing.Bitmap add_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap back_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap blank
+        {
+            get { return Blank(16); }
+        }
+
+        internal static System.Drawing.Bitmap clock_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap close_b_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap delete_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap doubledown_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap doubleup_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap down_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap lock_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap next_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap ok_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap paper_clip_16
+        {
+            get { return Blank(16); }
+        }
+
+        internal static System.Drawing.Bitmap pen_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap up_24
+        {
+            get { return Blank(24); }
+        }
+
+        internal static System.Drawing.Bitmap zoom_24
+        {
+            get { return Blank(24); }
+        }
+    }
+}

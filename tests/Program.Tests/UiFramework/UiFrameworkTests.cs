@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NORDABEX.UMS.FWK.UI.Panel;
+using NORDABEX.UMS.Skins;
+using NORDABEX.UMS.Skins.Native;
+using Xunit;
+
+namespace Program.Tests.UiFramework
+{
+    public class UiFrameworkTests
+    {
+        private static DataTable Cycles()
+        {
+            var table = new DataTable("Cycle");
+            table.Columns.Add("CycleID", typeof(int));
+            table.Columns.Add("Name", typeof(string));
+            table.Rows.Add(1, "North");
+            table.Rows.Add(2, "South");
+            table.Rows.Add(3, "East");
+            return table;
+        }
+
+        [Fact]
+        public void LabelComboGroupBoundToTableGivesBackTheChosenValue()
+        {
+            using (var form = new Form())
+            {
+                var group = new NordabexLblComboGrp();
+                group.DropDownStyle = ComboBoxStyle.DropDownList;
+                group.AddBlankRow = true;
+                form.Controls.Add(group);
+                form.CreateControl();
+                int changes = 0;
+                group.ComboBoxSelectedValueChanged += () => changes++;
+
+                var table = Cycles();
+                group.Bind(table, "Name", "CycleID");
+
+                // The blank row goes first, with -1 as its value, ahead of the table's rows.
+                Assert.Equal(4, group.ComboBoxItems.Count);
+                Assert.Equal(-1, ((DataRowView)group.ComboBoxItems[0])["CycleID"]);
+
+                changes = 0;
+                group.ComboBoxSelectedValue = 2;
+                Assert.Equal(2, group.ComboBoxSelectedValue);
+                Assert.Equal("South", group.ComboBoxText);
+                Assert.Equal(2, group.ComboBoxSelectedIndex);
+                Assert.True(changes > 0);
+            }
+        }
+
+        [Fact]
+        public void SkinChangeReachesALiveControlAndClearingItRestoresTheDefault()
+        {
+            var panel = new NordabexPanel();
+            try
+            {
+                var holder = new SkinHolder("Blue");
+                var panelSkin = new PanelSkin();
+                panelSkin.IsTransparent = false;
+                panelSkin.BackColor = Color.SteelBlue;
+                holder.AddSkin(typeof(Panel), panelSkin);
+
+                SkinEngine.CurrentSkin = holder;
+                Assert.Equal(Color.SteelBlue, panel.BackColor);
+
+                // A control made while the skin is in force takes it at once.
+                using (var later = new NordabexPanel())
+                    Assert.Equal(Color.SteelBlue, later.BackColor);
+
+                SkinEngine.CurrentSkin = null;
+                Assert.Equal(Control.DefaultBackColor, panel.BackColor);
+            }
+            finally
+            {
+                SkinEngine.CurrentSkin = null;
+                panel.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SkinEngineOffGivesNoSkinUntilSwitchedBackOn()
+        {
+            var panel = new NordabexPanel();
+            try
+            {
+                var holder = new SkinHolder("Green");
+                var panelSkin = new PanelSkin { IsTransparent = false, BackColor = Color.SeaGreen };
+                holder.AddSkin(typeof(Panel), panelSkin);
+                SkinEngine.CurrentSkin = holder;
+
+                // A remote session switches skins off: controls fall back to the system look.
+                SkinEngine.IsEnabled = false;
+                Assert.Null(SkinEngine.CurrentSkin);
+                Assert.Equal(Control.DefaultBackColor, panel.BackColor);
+
+                SkinEngine.IsEnabled = true;
+                Assert.Equal(Color.SeaGreen, panel.BackColor);
+            }
+            finally
+            {
+                SkinEngine.IsEnabled = true;
+                SkinEngine.CurrentSkin = null;
+                panel.Dispose();
+            }
+        }
+    }
+}
