@@ -1,10 +1,9 @@
 using System.Windows.Forms;
-using NORDABEX.UMS.FWK.UI.NordabexForms;
 
 namespace NORDABEX.UMS.FWK.UI
 {
     /// <summary>
-    /// The part of StateController that reads the mode of the framework form a control sits on.
+    /// The part of StateController that reads the mode of the form a control sits on.
     /// </summary>
     public static partial class StateController
     {
@@ -15,7 +14,7 @@ namespace NORDABEX.UMS.FWK.UI
         /// </summary>
         public static bool CheckFormMode(Control ctl, bool isEnabled, bool viewEnabled)
         {
-            NordabexBaseForm form = FindForm(ctl);
+            IFormModeOwner form = FindForm(ctl);
             if (form == null)
             {
                 return isEnabled;
@@ -28,11 +27,11 @@ namespace NORDABEX.UMS.FWK.UI
         }
 
 
-        private static NordabexBaseForm FindForm(Control ctl)
+        private static IFormModeOwner FindForm(Control ctl)
         {
             while (ctl != null)
             {
-                NordabexBaseForm form = ctl as NordabexBaseForm;
+                IFormModeOwner form = ctl as IFormModeOwner;
                 if (form != null)
                 {
                     return form;

@@ -113,6 +113,16 @@ namespace NORDABEX.UMS.FWK.UI
             }
         }
 
+        /// <summary>
+        /// Asks the server whether the rows in xml (a DataSet's XML) still exist in tableName,
+        /// keyed by primaryKey.
+        /// </summary>
+        public static bool IsRecordExist(string tableName, string primaryKey, string xml)
+        {
+            return NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.ICommonUtils, bool>(
+                c => c.IsRecordExist(tableName, primaryKey, xml));
+        }
+
         public static void CloseIconStream()
         {
             if (iconStream != null)

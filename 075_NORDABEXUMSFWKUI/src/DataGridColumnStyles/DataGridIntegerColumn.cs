@@ -576,7 +576,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                     if (epr == null)
                         epr = new NordabexErrorProvider();
                     if (eprIcon == null)
-                        eprIcon = new Icon(NORDABEX.UMS.Client.Settings.StateController.IconStream);
+                        eprIcon = new Icon(StateController.IconStream);
                 }
                 else
                 {

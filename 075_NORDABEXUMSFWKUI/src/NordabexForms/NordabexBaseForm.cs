@@ -21,7 +21,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
 	/// <summary>
 	/// Summary description for BaseForm.
 	/// </summary>
-	public class NordabexBaseForm : Form, IStateController, IResourceLabel, ISkinnable, IPrintable, IUmsViewPresenter
+	public class NordabexBaseForm : Form, IStateController, IResourceLabel, ISkinnable, IPrintable, IUmsViewPresenter, IFormModeOwner
 	{
         #region Class Member Declarations
         public System.Windows.Forms.ToolTip ttpCellInfo;
