@@ -16,5 +16,13 @@ namespace NORDABEX.UMS.Skins
 		Information	= 2,
 		Warning		= 3,
 		Error		= 4,
+		Success		= 5,
+		Override	= 6,
+		Failure		= 7,
+		NewTab		= 8,
+		/// <summary>
+		/// The top level: TableHighlighter stops looking once a row matches Alert.
+		/// </summary>
+		Alert		= 9,
 	}
 }
