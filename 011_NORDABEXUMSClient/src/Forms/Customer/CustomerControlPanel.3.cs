@@ -7,24 +7,15 @@ using System.Xml.Linq;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 using NORDABEX.UMS.Client.Forms.Common;
-using NORDABEX.UMS.Client.Forms.ResendEFTForm;
-using NORDABEX.UMS.Client.Reports.AccountActivity;
-using NORDABEX.UMS.Client.Reports.BillHistory;
-using NORDABEX.UMS.Client.Reports.CashBillFoldout;
-using NORDABEX.UMS.Client.Reports.RetailStatement;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Valid;
-using NORDABEX.UMS.Client.Validations.Bank;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.Extension;
 using NORDABEX.UMS.Shared.Models;
 using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
-using GlobalSettings = NORDABEX.UMS.Client.Settings.GlobalSettings;
 using Globalization = NORDABEX.UMS.Client.Utils.Globalization;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
