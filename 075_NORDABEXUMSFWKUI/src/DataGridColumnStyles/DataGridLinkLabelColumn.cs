@@ -274,10 +274,10 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         }
         private void value_MouseMove(object sender, MouseEventArgs e)
         {
-            DataGrid.HitTestInfo info = ((System.Windows.Forms.DataGrid)sender).HitTest(e.Location);
+            System.Windows.Forms.DataGrid.HitTestInfo info = ((System.Windows.Forms.DataGrid)sender).HitTest(e.Location);
             // Repaints the column when the mouse is over one of its cells, so Paint can move the
             // label there; otherwise the label is hidden.
-            if ((info.Type == DataGrid.HitTestType.Cell) && (info.Column == this.DataGridTableStyle.GridColumnStyles.IndexOf(this)))
+            if ((info.Type == System.Windows.Forms.DataGrid.HitTestType.Cell) && (info.Column == this.DataGridTableStyle.GridColumnStyles.IndexOf(this)))
             {
                 this.Invalidate();
             }
@@ -293,9 +293,9 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             // cell.
             if (this.lblLabel.Text != String.Empty)
             {
-                DataGrid.HitTestInfo info = this.DataGridTableStyle.DataGrid != null ? this.DataGridTableStyle.DataGrid.HitTest(this.DataGridTableStyle.DataGrid.PointToClient(Control.MousePosition)) : null;
+                System.Windows.Forms.DataGrid.HitTestInfo info = this.DataGridTableStyle.DataGrid != null ? this.DataGridTableStyle.DataGrid.HitTest(this.DataGridTableStyle.DataGrid.PointToClient(Control.MousePosition)) : null;
                 int rowIndex = -1, colIndex = -1;
-                if (info != null && info.Type == DataGrid.HitTestType.Cell)
+                if (info != null && info.Type == System.Windows.Forms.DataGrid.HitTestType.Cell)
                 {
                     rowIndex = info.Row;
                     colIndex = info.Column;
