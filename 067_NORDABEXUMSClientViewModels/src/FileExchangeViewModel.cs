@@ -10,7 +10,7 @@ namespace NORDABEX.UMS.Client.ViewModels
     /// FileExchangeViewModel
     /// </summary>
     [Serializable]
-    public class FileExchangeViewModel : ViewModelBase<FileExchange>
+    public class FileExchangeViewModel : ViewModelBase<NORDABEX.UMS.Shared.Models.FileExchange>
     {
         private FileExchangeTypeViewModel _fileExchangeType;
 
@@ -18,7 +18,7 @@ namespace NORDABEX.UMS.Client.ViewModels
         /// The type view model is created once here, so replacing Model.Type later does not update
         /// FileExchangeType.
         /// </summary>
-        public FileExchangeViewModel( FileExchange model )
+        public FileExchangeViewModel( NORDABEX.UMS.Shared.Models.FileExchange model )
             : base( model )
         {
             _fileExchangeType = new FileExchangeTypeViewModel( this.Model.Type );

@@ -1,7 +1,4 @@
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.Client.ViewModels.Profile;
-using NORDABEX.UMS.Client.ViewModels.Shared;
-using NORDABEX.UMS.Shared.Models.DataConversion;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
 using System.Linq;
 
@@ -282,9 +279,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
                     child.IsDataAnnotationValidationEnabled = value;
                 }
 
-                foreach (var field in this.fileConfigFields)
+                foreach (var @field in this.fileConfigFields)
                 {
-                    field.IsDataAnnotationValidationEnabled = value;
+                    @field.IsDataAnnotationValidationEnabled = value;
                 }
 
                 base.IsDataAnnotationValidationEnabled = value;
