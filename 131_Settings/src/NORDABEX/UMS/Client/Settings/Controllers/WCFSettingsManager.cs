@@ -51,7 +51,7 @@ namespace NORDABEX.UMS.Client.Settings.Controllers
             get
             {
                 // WsHttpBinding is used when the setting is missing or non-numeric.
-                var serviceBindingType = ServiceBindingType.WsHttpBinding;
+                var serviceBindingType = ServiceBindingType.Http;
 
                 try
                 {
@@ -160,7 +160,7 @@ namespace NORDABEX.UMS.Client.Settings.Controllers
             // is read again.
             switch (ServiceBindingType)
             {
-                case ServiceBindingType.BasicHttpBinding:
+                case ServiceBindingType.BasicHttp:
                     // Named bindings load from the application configuration file; a missing entry
                     // throws at construction.
                     binding = new BasicHttpBinding("UMSBasicHttpBinding")
@@ -168,24 +168,24 @@ namespace NORDABEX.UMS.Client.Settings.Controllers
                         MessageEncoding = MessageEncoding
                     };
                     break;
-                case ServiceBindingType.BasicHttpsBinding:
+                case ServiceBindingType.BasicHttps:
                     binding = new BasicHttpBinding("UMSBasicHttpsBinding")
                     {
                         MessageEncoding = MessageEncoding
                     };
                     break;
-                case ServiceBindingType.NetTcpBinding:
+                case ServiceBindingType.Tcp:
                     // Net.TCP has no MessageEncoding setting here, so the stored encoding is
                     // ignored for it.
                     binding = new NetTcpBinding("UMSNetTcpBinding");
                     break;
-                case ServiceBindingType.WsHttpBinding:
+                case ServiceBindingType.Http:
                     binding = new WSHttpBinding("UMSWsHttpBinding")
                     {
                         MessageEncoding = MessageEncoding
                     };
                     break;
-                case ServiceBindingType.WsHttpsBinding:
+                case ServiceBindingType.Https:
                     binding = new WSHttpBinding("UMSWsHttpsBinding")
                     {
                         MessageEncoding = MessageEncoding
