@@ -1,3 +1,5 @@
+using System;
+using System.Configuration;
 using System.Linq;
 using System.Web;
 using Soltera.Data;
@@ -13,6 +15,18 @@ namespace Program.Tests.Payments
     public class SolteraGatewayTests
     {
         private const int StandInPort = 18461;
+
+        static SolteraGatewayTests()
+        {
+            // Under Mono the process's appSettings can read as empty once other tests have run; put
+            // this assembly's settings back before Soltera's gateway reads them in its type initializer.
+            var settings = ConfigurationManager.AppSettings;
+            if (settings["Soltera.Web.Client.AccountID"] != null) return;
+            var map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            var file = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+            foreach (KeyValueConfigurationElement setting in file.AppSettings.Settings)
+                settings.Set(setting.Key, setting.Value);
+        }
 
         [Fact]
         public void Sale_PostsCredentialsAndCardToTheQuickSwipeApi_AndReadsTheDecline()
