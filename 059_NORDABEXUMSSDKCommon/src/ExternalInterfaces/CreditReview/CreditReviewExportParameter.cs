@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using NORDABEX.UMS.Shared.Models.Customer.CreditReview;
 
 namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
 {

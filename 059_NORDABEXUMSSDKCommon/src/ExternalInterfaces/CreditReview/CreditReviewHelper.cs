@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Shared.Models.Customer.CreditReview;
 
 namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
 {
