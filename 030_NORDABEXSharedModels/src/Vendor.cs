@@ -12,20 +12,24 @@ namespace NORDABEX.Shared.Models
         [EnumMember]
         None,
         [EnumMember]
-        AuthNet,
+        AuthorizeNet,
         [EnumMember]
         USAePay,
         [EnumMember]
         NPS,
         [EnumMember]
-        AllianceACH,
+        AllianceAch,
         [EnumMember]
-        GIACT,
+        Giact,
         [EnumMember]
         Soltera,
         [EnumMember]
-        LormeRex,
+        NORDABEX,
         [EnumMember]
-        PlugNPay
+        PlugNPay,
+        [EnumMember]
+        SelectPayment,
+        // The same gateway under the name its display text uses; serialized as SelectPayment.
+        SelectRealTime = SelectPayment
     }
 }

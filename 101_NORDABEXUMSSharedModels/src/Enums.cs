@@ -232,7 +232,13 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         ECheck,
         [EnumMember]
-        Multiple
+        Multiple,
+        [EnumMember]
+        GenericCardPresent,
+        [EnumMember]
+        GenericCardNotPresent,
+        // The card pay method under the name the gateway code uses; serialized as CreditCard.
+        GenericCard = CreditCard
     }
 
     [Serializable]

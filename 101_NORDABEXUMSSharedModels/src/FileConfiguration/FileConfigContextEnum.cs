@@ -20,6 +20,14 @@ namespace NORDABEX.UMS.Shared.Models.FileConfiguration
         AmrImport = 2,
 
         [EnumMember]
-        AmrImportProcessorB = 3
+        AmrImportProcessorB = 3,
+
+        // The same contexts under the names the AMR converters use; serialized as the names above.
+        Export = AmrExport,
+        FlexExport = AmrExport,
+        Unit = AmrImport,
+        FlexIntake = AmrImport,
+        Import = AmrImportProcessorB,
+        ClientImport = AmrImportProcessorB
     }
 }

@@ -15,6 +15,8 @@ namespace NORDABEX.UMS.Shared.Models.FileConfiguration
         [EnumMember]
         OnStart = 1,
         [EnumMember]
-        OnChange = 2
+        OnChange = 2,
+        [EnumMember]
+        BeforeChange = 3
     }
 }

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System.ServiceModel.Configuration;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Property;
 using NORDABEX.Shared.WcfExtensions.ExceptionHandling;
 
 namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.DataExchange

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
-using NORDABEX.Shared.Models.Invoicing.Data;
 
 namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
 {
@@ -130,7 +129,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
             // Any gateway type other than CreditCard is treated as an e-check.
             paymentInfo.PaymentType = (parameter.Type == GatewayType.CreditCard
                 ? CylavelPaymentMethod.CreditCard
-                : CylavelPaymentMethod.Echeck).ToString();
+                : CylavelPaymentMethod.ECheck).ToString();
             // Amount is the total including fees, so the fees are subtracted to get the base
             // payment. For example, 105.00 - 4.50 - 0.50 gives 100.00. TotalPayment adds them back
             // to 105.00.

@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 using NORDABEX.UMS.Shared.Models;
 using System.Collections.Generic;
 using NORDABEX.Shared.Models;
+using ModelBase = NORDABEX.Shared.Models.ModelBase;
 
 namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
 {

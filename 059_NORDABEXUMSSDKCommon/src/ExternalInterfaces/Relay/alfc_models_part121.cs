@@ -7,7 +7,6 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.Enums;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
-using NORDABEX.UMS.Shared.WebAPI.Security;
 using Newtonsoft.Json;
 using NLog;
 using RestSharp;

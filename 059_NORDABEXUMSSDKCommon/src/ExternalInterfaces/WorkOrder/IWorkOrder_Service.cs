@@ -15,7 +15,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 	// here will fail to serialize over WCF.
 	[ServiceContract(Namespace = "NORDABEX.UMS.Interfaces")]
 	[WcfServicePath("externalworkorder")]
-	[WcfExtensions.ExceptionMarshallingBehavior]
+	[NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions.ExceptionMarshallingBehavior]
 	[ServiceKnownType(typeof(string))]
 	[ServiceKnownType(typeof(WorkOrderProvider<object>))]
 	[ServiceKnownType(typeof(WorkOrderProvider<NORDABEX.UMS.ElementsXS.Shared.Configuration>))]

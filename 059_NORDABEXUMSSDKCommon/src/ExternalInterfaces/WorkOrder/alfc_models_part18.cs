@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.Runtime.Serialization;
-using NORDABEX.UMS.Shared.ExceptionManager.Filters;
 using NORDABEX.UMS.Shared.Models;
 using NLog;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.Enums;

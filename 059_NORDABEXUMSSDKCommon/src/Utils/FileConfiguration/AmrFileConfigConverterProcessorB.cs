@@ -1,3 +1,4 @@
+using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
 using System;
 using System.Collections.Generic;
@@ -43,7 +44,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.FileConfiguration
       var configurationElement = new XElement(Namespace + "Configuration");
 
       // Application
-      var applicationFormat = fileConfig.FileConfigType.ToEnum() == FileConfigTypeEnum.FixedWidth ? "FixedWidth" : "Delimited";
+      var applicationFormat = fileConfig.FileConfigType.ToEnum() == FileConfigTypeEnum.Fixed ? "FixedWidth" : "Delimited";
 
       // Direction is always written as "Import"; the reader ignores it and always sets the
       // ClientImport context.
@@ -100,7 +101,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.FileConfiguration
 
       if (fileConfigTypeVal == "FixedWidth")
       {
-        fileConfig.FileConfigType = new FileConfigType(FileConfigTypeEnum.FixedWidth);
+        fileConfig.FileConfigType = new FileConfigType(FileConfigTypeEnum.Fixed);
       }
       else if (fileConfigTypeVal == "Delimited")
       {
@@ -286,11 +287,11 @@ namespace NORDABEX.UMS.SDK.Common.Utils.FileConfiguration
       switch (cryptoProviderVal)
       {
         case "Encrypt":
-          field.CryptoProvider = new CryptoProvider(CryptoProviderEnum.NordabexEncrypt);
+          field.CryptoProvider = new CryptoProvider(CryptoProviderEnum.Encrypt);
           break;
 
         case "Decrypt":
-          field.CryptoProvider = new CryptoProvider(CryptoProviderEnum.NordabexDecrypt);
+          field.CryptoProvider = new CryptoProvider(CryptoProviderEnum.Decrypt);
           break;
 
         case "None":

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Reflection.Emit;
 using NORDABEX.UMS;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Users;
 using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.Shared.WcfExtensions;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
