@@ -533,7 +533,10 @@ namespace NORDABEX.UMS.FCL.Utils
             Add, 
             Edit, 
             Delete, 
-            View
+            View,
+            // The same modes under the names the stored-procedure callers use.
+            Insert = Add,
+            Update = Edit
         }
 
         /// <summary>
@@ -1379,6 +1382,9 @@ namespace NORDABEX.UMS.FCL.Utils
             EmailNotificationForPropertyManager=70003,
             YourPropertyManagerLogin=70004,
             EMailFailed=70005,
+            RealPageInterfaceAbsent=70006,
+            RealPageInterfaceExpired=70007,
+            NORDABEXServiceFeeAccountRequired=70008,
             //nsightV3 - Property Manager
              ProblemGettingProperties = 10500,
             ProblemPopulatingLeftPane,

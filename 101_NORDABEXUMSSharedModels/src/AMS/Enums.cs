@@ -32,7 +32,23 @@ namespace NORDABEX.UMS.Shared.Models.AMS
 		TwilioSMS = 6,
 
 		[EnumMember]
-		TwilioVoice = 7
+		TwilioVoice = 7,
+
+		[EnumMember]
+		PayByWeb = 8,
+
+		[EnumMember]
+		UMSVoip = 9,
+
+		[EnumMember]
+		Hosting = 10,
+
+		[EnumMember]
+		Export = 11,
+
+		// The channels above under the names the AMS process and provider lookups use.
+		IVR = IvrTech,
+		SMS_AMS = TwilioSMS
 	}
 
 	/// <summary>
