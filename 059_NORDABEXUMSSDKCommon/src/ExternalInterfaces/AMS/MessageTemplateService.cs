@@ -51,7 +51,15 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS
         CanStartBroadcast = 32,
         CanStopBroadcast = 64,
         CanSendSMS = 128, 
-        CanScheduleBroadcast = 256
+        CanScheduleBroadcast = 256,
+        ProvidesBroadcastFormatting = 512,
+        SupportsMessageTemplates = 1024,
+        TracksProcessStatus = 2048,
+
+        // The abilities above under the names the AMS service and process check.
+        ExportToFile = FileExport,
+        ProvidesBatchProcessing = CanProcess,
+        ScheduledBroadcasting = CanScheduleBroadcast
     }
     
     /// <summary>
