@@ -988,7 +988,7 @@ namespace NORDABEX.UMS.FWK.UI
             if (lcgLimitOptions.Visible && ((string)lcgLimitOptions.ComboBoxSelectedValue) == "1" && blnConfirmProcessActiveCompany)
             {
                 // to prevent the prompt displayed for clerk user type
-                if (AccessManager.UserType != UserTypeType.Clerk)
+                if (AccessManager.UserType != UserTypeType.CommunityUser)
                 {
                     string strMsg = ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.MSG_CONFIRM_PROCESS_ACTIVE_COMPANY).ToString();
                     if (MessageBox.Show(this, strMsg, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
@@ -1030,10 +1030,10 @@ namespace NORDABEX.UMS.FWK.UI
                 {
                     // A Whole company limit carries no Company, which means no company
                     // restriction.
-                    case Shared.Models.Common.Limits.LimitType.WholeCompany:
+                    case Shared.Models.Common.Limits.LimitType.None:
                         l.Company = null;
                         break;
-                    case Shared.Models.Common.Limits.LimitType.BillGroup:
+                    case Shared.Models.Common.Limits.LimitType.Billgroup:
                         if (!string.IsNullOrEmpty(ltgBillGroup.TextBoxText))
                         {
                             // The customer ID is taken from the Tag that ltgBillGroup_TextBoxLeave
@@ -1090,7 +1090,7 @@ namespace NORDABEX.UMS.FWK.UI
                 }
 
                 //For Clerk user types add the user's communities to the limit
-                if (AccessManager.UserType == UserTypeType.Clerk && l.LimitOptionType != Shared.Models.Common.Limits.LimitType.Community)
+                if (AccessManager.UserType == UserTypeType.CommunityUser && l.LimitOptionType != Shared.Models.Common.Limits.LimitType.Community)
                 {
                     l.Communities = (from p in AccessManager.AdditionalInfo.Rows.Cast<DataRow>()
                                          select new Property()
@@ -1249,7 +1249,7 @@ namespace NORDABEX.UMS.FWK.UI
                 }
                 // Clerks get their community table appended unless a table with that name is
                 // already present.
-                if(AccessManager.UserType == UserTypeType.Clerk && !dsLimitOptionFilter.Tables.Contains(AccessManager.AdditionalInfo.TableName))
+                if(AccessManager.UserType == UserTypeType.CommunityUser && !dsLimitOptionFilter.Tables.Contains(AccessManager.AdditionalInfo.TableName))
                     dsLimitOptionFilter.Tables.Add(AccessManager.AdditionalInfo.Copy());
                 return dsLimitOptionFilter;
             }
@@ -1476,7 +1476,7 @@ namespace NORDABEX.UMS.FWK.UI
             {
                 // An empty box opens the search unfiltered; a result replaces the typed text and
                 // may also fill the location.
-                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.Customer, !string.IsNullOrEmpty(ltgCustomer.TextBoxText) ? ltgCustomer.TextBoxText.Trim() : string.Empty, this);
+                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.AccountNumber, !string.IsNullOrEmpty(ltgCustomer.TextBoxText) ? ltgCustomer.TextBoxText.Trim() : string.Empty, this);
                 if (l != null)
                 {
                     ltgCustomer.TextBoxText = l.AccountNo;
@@ -1505,7 +1505,7 @@ namespace NORDABEX.UMS.FWK.UI
             try
             {
 
-                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.Location, !string.IsNullOrEmpty(ltgLocation.TextBoxText) ? ltgLocation.TextBoxText.Trim() : string.Empty, this);
+                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.LocationNumber, !string.IsNullOrEmpty(ltgLocation.TextBoxText) ? ltgLocation.TextBoxText.Trim() : string.Empty, this);
                 if(l!=null)
                 {
                     ltgLocation.TextBoxText = l.LocationNo;
@@ -1590,7 +1590,7 @@ namespace NORDABEX.UMS.FWK.UI
 
                 // The search is keyed on the customer text, so the user chooses among that
                 // customer's locations.
-                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.Customer, !string.IsNullOrEmpty(ltgCustomer.TextBoxText) ? ltgCustomer.TextBoxText.Trim() : string.Empty, this);
+                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.AccountNumber, !string.IsNullOrEmpty(ltgCustomer.TextBoxText) ? ltgCustomer.TextBoxText.Trim() : string.Empty, this);
                 if (l != null)
                 {
                     ltgLocation.TextBoxText = l.LocationNo;
@@ -1621,7 +1621,7 @@ namespace NORDABEX.UMS.FWK.UI
                 ltgCustomer.TextBoxText = "";
                 this.CustomerID = 0;
 
-                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.Location, !string.IsNullOrEmpty(ltgLocation.TextBoxText) ? ltgLocation.TextBoxText.Trim() : string.Empty, this);
+                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.LocationNumber, !string.IsNullOrEmpty(ltgLocation.TextBoxText) ? ltgLocation.TextBoxText.Trim() : string.Empty, this);
                 if (l != null)
                 {
                     ltgCustomer.TextBoxText = l.AccountNo;
@@ -1674,7 +1674,7 @@ namespace NORDABEX.UMS.FWK.UI
         {
             try
             {
-                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.Customer, !string.IsNullOrEmpty(ltgBillGroup.TextBoxText) ? ltgBillGroup.TextBoxText.Trim() : string.Empty, this);
+                var l = SearchCustomerLocation(Shared.Models.Search.SearchType.AccountNumber, !string.IsNullOrEmpty(ltgBillGroup.TextBoxText) ? ltgBillGroup.TextBoxText.Trim() : string.Empty, this);
                 if (l != null)
                 {
                     ltgBillGroup.TextBoxText = l.AccountNo;
@@ -2181,8 +2181,8 @@ namespace NORDABEX.UMS.FWK.UI
             else if(nordabexRadioButton.Name == "rbtInactive" && nordabexRadioButton.Checked)
             {
                 DataRow dr = dsCodeFilter.Tables["tblUtilityActiveStatus"].NewRow();
-                dr["UtilityActiveStatusID"] = Shared.Models.Common.Limits.UtilityActiveStatus.NotActive;
-                dr["UtilityActiveStatus"] = Shared.Models.Common.Limits.UtilityActiveStatus.NotActive.ToString();
+                dr["UtilityActiveStatusID"] = Shared.Models.Common.Limits.UtilityActiveStatus.Inactive;
+                dr["UtilityActiveStatus"] = Shared.Models.Common.Limits.UtilityActiveStatus.Inactive.ToString();
                 dsCodeFilter.Tables["tblUtilityActiveStatus"].Rows.Add(dr);
             }
         }

@@ -1195,8 +1195,7 @@ namespace NORDABEX.UMS.FWK.UI
                     UseAccountBudgets = false;
                     AccountBudgetsDemographicItemID = null;
                     WillCalcSupplimental = false;
-                    // The fallback uses NotApplicable rather than the enum's zero value.
-                    CreditReviewProvider = CreditReviewProvider.NotApplicable;
+                    CreditReviewProvider = CreditReviewProvider.None;
                     AllowMiscStmtPostCreate = false;
                     RestrictPaymentsOnShutoffAcc = false;
                     RemoveRecurringPaymentDetailsOnFinalBill = true;

@@ -24,6 +24,10 @@ namespace NORDABEX.UMS.FWK.UI
         /// </summary>
         None = 0,
         View = 1,
+        /// <summary>
+        /// Rights to pick from a list only; the grids label their edit button as View for it.
+        /// </summary>
+        ListSelect = 2,
         Add = 3,
         Modify = 7,
         Delete = 15

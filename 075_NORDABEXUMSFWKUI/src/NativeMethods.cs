@@ -18,6 +18,7 @@ namespace NORDABEX.UMS.FWK.UI
         internal const int EC_LEFTMARGIN = 0x0001;
         internal const int EC_RIGHTMARGIN = 0x0002;
         internal const int WM_NCDESTROY = 0x0082;
+        internal const int WM_CLOSE = 0x0010;
 
         [DllImport("gdi32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
@@ -33,6 +34,9 @@ namespace NORDABEX.UMS.FWK.UI
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         internal static extern IntPtr SendMessage(HandleRef hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        internal static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+
         [DllImport("user32.dll")]
         internal static extern IntPtr GetWindow(HandleRef hWnd, int uCmd);
 
@@ -41,5 +45,16 @@ namespace NORDABEX.UMS.FWK.UI
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         internal static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+    }
+
+    /// <summary>
+    /// Answers to WM_MOUSEACTIVATE (0x21): whether the window activates and whether the click is kept.
+    /// </summary>
+    internal enum MA
+    {
+        ACTIVATE = 1,
+        ACTIVATEANDEAT = 2,
+        NOACTIVATE = 3,
+        NOACTIVATEANDEAT = 4
     }
 }

@@ -1392,7 +1392,7 @@ namespace NORDABEX.UMS.FWK.UI
             // replaced with the general error text after being published.
             string strMsg = ResourceHolder.GetServerMessage("90076");
             if (!ex.Message.Equals(strMsg))
-                strMsg = ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.ERR_GENERAL.ToString());
+                strMsg = ResourceHolder.GetMessage(NORDABEX.UMS.Client.Utils.Constants.ERR_GENERAL);
             MessageBox.Show(DynamicOwner, strMsg,
                 OpenForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
@@ -2143,7 +2143,7 @@ namespace NORDABEX.UMS.FWK.UI
                                 // ".zip". The finally block below deletes it once the email has
                                 // been handed over.
                                 tempPath = Path.GetTempFileName() + ".zip";
-                                using (var package = System.IO.Packaging.Package.Open(tempPath, FileMode.Create))
+                                using (var package = System.IO.Packaging.Package.Open(tempPath, System.IO.FileMode.Create))
                                 {
                                     foreach (var attachment in attachments)
                                     {

@@ -13,6 +13,11 @@ namespace NORDABEX.UMS.FWK.UI
         private ReportDocument rptDocument;
         private int intZoomLevel;
 
+        /// <summary>
+        /// Zoom of the report form's own preview: the page at its actual size (100 percent).
+        /// </summary>
+        public const int PREVIEW = 100;
+
         public ReportPreview(ReportDocument RptDoc)
             : this(RptDoc, 1)
         {

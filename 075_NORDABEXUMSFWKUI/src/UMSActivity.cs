@@ -20,6 +20,10 @@ namespace NORDABEX.UMS.FWK.UI
         /// This is default(UMSActivity), so an unassigned field or a failed lookup lands here.
         /// </summary>
         NONE = 0,
+        /// <summary>
+        /// No activity named: the access manager grants it in full. Same code as NONE.
+        /// </summary>
+        UNDEFINED = NONE,
         PRINT_ROUTE_SHEET = 1,
         METER_READING_DEVICE = 2,
         ENTER_MANUAL_METER_READING = 3,
@@ -388,11 +392,14 @@ namespace NORDABEX.UMS.FWK.UI
         MISSING_METER_REPORT = 545,
         PAYMENT_ARRANGEMENTS_REPORT = 546,
         DEVICE_TESTING_SCHEDULE = 547,
+        DEVICE_TESTING_HISTORY = 548,
         /// <summary>
-        /// This is the highest code; a new activity needs a number that no member here already
-        /// uses.
+        /// The administration user activities the access manager grants all-or-nothing, from
+        /// ADMINISTRATION_USERS_CUSTOMERS to ADMINISTRATION_USERS_REMOTE_REQUESTS. The last is the
+        /// highest code; a new activity needs a number that no member here already uses.
         /// </summary>
-        DEVICE_TESTING_HISTORY = 548
+        ADMINISTRATION_USERS_CUSTOMERS = 549,
+        ADMINISTRATION_USERS_REMOTE_REQUESTS = 550
     }
     #endregion
 }

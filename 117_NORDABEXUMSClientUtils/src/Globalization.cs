@@ -237,7 +237,7 @@ namespace NORDABEX.UMS.Client.Utils
                         {
                             // View permission, or Modify permission while the form mode is "2",
                             // turns the cancel button into a Close button.
-                            if (int.Parse(tempValue.ToString()).Equals((int)Enumerations.Permissions.View) || (int.Parse(tempValue.ToString()).Equals((int)Enumerations.Permissions.Modify) && FM != null && FM.ToString().Equals("2")))
+                            if (int.Parse(tempValue.ToString()).Equals((int)FWK.UI.AccessPermission.View) || (int.Parse(tempValue.ToString()).Equals((int)FWK.UI.AccessPermission.Modify) && FM != null && FM.ToString().Equals("2")))
                             {
                                 ControlValue = GetString("btnClose");
                                 ControlName = "btnClose";

@@ -185,8 +185,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                         intUserPermission = ((NordabexForms.NordabexBaseForm)form).PermissionID;
                         maintenanceMode = ((NordabexForms.NordabexBaseForm)form).FormMode;
 
-                        editButtonEnabled = intUserPermission >= (int)Constants.UserPermission.ReadOnly;
-                        deleteButtonEnabled = intUserPermission == (int)Constants.UserPermission.DeleteAllow;
+                        editButtonEnabled = intUserPermission >= (int)AccessPermission.View;
+                        deleteButtonEnabled = intUserPermission == (int)AccessPermission.Delete;
                     }
 
                     if (editButtonEnabled)
@@ -196,7 +196,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                             if (nordabexControl.GetType() == typeof(FWK.UI.NordabexBtnGrp.NordabexTriBtnGrp))
                             {
                                 FWK.UI.NordabexBtnGrp.NordabexTriBtnGrp triBtnGrp = (FWK.UI.NordabexBtnGrp.NordabexTriBtnGrp)nordabexControl;
-                                if (maintenanceMode == (int)Constants.MaintenanceMode.ReadOnly)
+                                if (maintenanceMode == (int)FormMode.View)
                                     triBtnGrp.EnableEditButtonOnly();
                                 else
                                     triBtnGrp.EnableEditButton();
@@ -758,8 +758,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
             {
                 FWK.UI.NordabexForms.NordabexBaseForm _form = form as FWK.UI.NordabexForms.NordabexBaseForm;
 
-                editButtonEnabled = _form.PermissionID >= (int)Constants.UserPermission.ReadOnly;
-                deleteButtonEnabled = _form.PermissionID == (int)Constants.UserPermission.DeleteAllow;
+                editButtonEnabled = _form.PermissionID >= (int)AccessPermission.View;
+                deleteButtonEnabled = _form.PermissionID == (int)AccessPermission.Delete;
             }
 
             if (editButtonEnabled)
@@ -936,7 +936,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                                 if (ctrl.GetType() == typeof(FWK.UI.NordabexBtnGrp.NordabexTriBtnGrp))
                                 {
                                     FWK.UI.NordabexBtnGrp.NordabexTriBtnGrp triBtnGrp = (FWK.UI.NordabexBtnGrp.NordabexTriBtnGrp)ctrl;
-                                    if (nordabexBaseForm.FormMode == (int)Constants.MaintenanceMode.ReadOnly)
+                                    if (nordabexBaseForm.FormMode == (int)FormMode.View)
                                         triBtnGrp.EnableEditButtonOnly();
                                     else
                                         triBtnGrp.EnableEditButton();

@@ -112,7 +112,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
           this.grdMoveUpDown.Position = -1;
           this.grdMoveUpDown.PrimaryKey = null;
           this.grdMoveUpDown.ReadOnly = true;
-          this.grdMoveUpDown.SelectionMode = NORDABEX.UMS.FWK.UI.DataGrid.GridSelectionMode.Row;
+          this.grdMoveUpDown.SelectionMode = NORDABEX.UMS.FWK.UI.GridSelectionMode.Row;
           this.grdMoveUpDown.Size = new System.Drawing.Size(462, 273);
           this.grdMoveUpDown.TabIndex = 10;
           this.grdMoveUpDown.TableName = null;

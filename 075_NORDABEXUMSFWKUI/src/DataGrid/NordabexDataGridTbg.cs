@@ -100,7 +100,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
             this.nordabexTriBtn.Name = "nordabexTriBtn";
             this.nordabexTriBtn.Size = new System.Drawing.Size(235, 30);
             this.nordabexTriBtn.TabIndex = 3;
-            this.nordabexTriBtn.TriButtonAlignment = NORDABEX.UMS.SDK.Common.Constants.ButtonAlignment.Horizontal;
+            this.nordabexTriBtn.TriButtonAlignment = NORDABEX.UMS.FWK.UI.ButtonAlignment.Horizontal;
             //
             // grdBaseEx
             //
@@ -119,8 +119,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
             this.grdBaseEx.Size = new System.Drawing.Size(335, 240);
             this.grdBaseEx.TabIndex = 2;
             this.grdBaseEx.WillNotifyStateChange = false;
-            this.grdBaseEx.SelectedRowChange += new NORDABEX.UMS.FWK.UI.NordabexFormCtrl.SelectedRowChangedHandler(this.grdBaseEx_SelectedRowChange);
-            this.grdBaseEx.EnterKeyPress += new NORDABEX.UMS.FWK.UI.NordabexFormCtrl.EnterKeyPressHandler(this.grdBaseEx_EnterKeyPress);
+            this.grdBaseEx.SelectedRowChange += new NORDABEX.UMS.FWK.UI.DataGrid.SelectedRowChangedHandler(this.grdBaseEx_SelectedRowChange);
+            this.grdBaseEx.EnterKeyPress += new NORDABEX.UMS.FWK.UI.DataGrid.EnterKeyPressHandler(this.grdBaseEx_EnterKeyPress);
             //
             // NordabexDataGridTbg
             //
@@ -321,7 +321,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                     {
                         // The method is called only when there is an edit row. Its arguments are
                         // the form id, Edit mode and that row.
-                        obj = mi.Invoke(frmParent, new object[] { intFormId, NORDABEX.UMS.SDK.Common.Utils.Constants.FormMode.Edit, dtt });
+                        obj = mi.Invoke(frmParent, new object[] { intFormId, NORDABEX.UMS.FWK.UI.FormMode.Edit, dtt });
 
                     }
                     // A true result means the record is open for editing elsewhere. The user is

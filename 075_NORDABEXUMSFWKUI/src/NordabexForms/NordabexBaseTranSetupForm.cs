@@ -253,7 +253,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             this.dtpFor.LabelWidth = 24;
             this.dtpFor.Location = new System.Drawing.Point(298, 20);
             this.dtpFor.Name = "dtpFor";
-            this.dtpFor.Operator = UMS.Shared.Models.ValidationCompareOperator.Equal;
+            this.dtpFor.Operator = FWK.UI.ValidationCompareOperator.Equal;
             this.dtpFor.ShowUpDown = false;
             this.dtpFor.Size = new System.Drawing.Size(256, 36);
             this.dtpFor.TabIndex = 20;
@@ -421,7 +421,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             this.ltgFor.TextBoxText = "";
             this.ltgFor.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgFor.TextBoxWidth = 256;
-            this.ltgFor.Type = UMS.Shared.Models.StringValidationExpression.None;
+            this.ltgFor.Type = FWK.UI.StringValidationExpression.None;
             this.ltgFor.ViewEnabled = false;
             // 
             // nordabexLabel1
@@ -497,7 +497,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             this.grdTranDetails.Name = "grdTranDetails";
             this.grdTranDetails.Position = -1;
             this.grdTranDetails.PrimaryKey = "TranMasterID";
-            this.grdTranDetails.SelectionMode = NORDABEX.UMS.FWK.UI.NordabexBtnGrp.GridSelectionMode.Row;
+            this.grdTranDetails.SelectionMode = NORDABEX.UMS.FWK.UI.GridSelectionMode.Row;
             this.grdTranDetails.Size = new System.Drawing.Size(629, 213);
             this.grdTranDetails.TableName = "TranMaster";
             this.grdTranDetails.TabIndex = 50;
@@ -774,7 +774,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         {
             // Post appears only when the permission level for POST_ADJUSTMENTS is 15 or higher.
             // The same flag, hasDeleteAuthority, narrows the Customer No. column.
-            hasDeleteAuthority = NORDABEX.UMS.SDK.Common.AccessManager.GetPermission(Convert.ToInt32(UMSActivity.POST_ADJUSTMENTS)) >= 15;
+            hasDeleteAuthority = NORDABEX.UMS.FWK.UI.AccessManager.GetPermission(Convert.ToInt32(UMSActivity.POST_ADJUSTMENTS)) >= 15;
         }
         /// <summary>
         /// Returns a formatted XML content, needed for a Search Method.

@@ -248,28 +248,28 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
 
             // Both Excel variants share the .xls extension and are told apart only by their ID.
             DataRow drExcelDataOnly = dtExportFormatTable.NewRow();
-            drExcelDataOnly["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.Excel;
+            drExcelDataOnly["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.MSExcel;
             drExcelDataOnly["ExportFormat"] = "Microsoft Excel (*.xls)";
             drExcelDataOnly["Filter"] = "Microsoft Excel(*.xls)|*.xls";
             drExcelDataOnly["Extension"] = ".xls";
             dtExportFormatTable.Rows.Add(drExcelDataOnly);
 
             DataRow drExcel = dtExportFormatTable.NewRow();
-            drExcel["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.ExcelDataOnly;
+            drExcel["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.ExcelRecord;
             drExcel["ExportFormat"] = "Microsoft Excel Data Only (*.xls)";
             drExcel["Filter"] = "Microsoft Excel Data Only(*.xls)|*.xls";
             drExcel["Extension"] = ".xls";
             dtExportFormatTable.Rows.Add(drExcel);
 
             DataRow drDOC = dtExportFormatTable.NewRow();
-            drDOC["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.Word;
+            drDOC["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.MSWord;
             drDOC["ExportFormat"] = "Microsoft Word (*.doc)";
             drDOC["Filter"] = "Microsoft Word(*.doc)|*.doc";
             drDOC["Extension"] = ".doc";
             dtExportFormatTable.Rows.Add(drDOC);
 
             DataRow drRTF = dtExportFormatTable.NewRow();
-            drRTF["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.RichText;
+            drRTF["ExportFormatID"] = (int)ControlEnumerations.ExportFormat.RTF;
             drRTF["ExportFormat"] = "Rich Text Format (*.rtf)";
             drRTF["Filter"] = "Rich Text Format(*.rtf)|*.rtf";
             drRTF["Extension"] = ".rtf";
@@ -543,7 +543,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         {
             this.components = new System.ComponentModel.Container();
             this.grpExportOptions = new NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox(this.components);
-            this.ofdExportPath = new NORDABEX.UMS.FWK.UI.NordabexForms.NordabexOpenFileDialog();
+            this.ofdExportPath = new NORDABEX.UMS.FWK.UI.NordabexOpenFileDialog();
             this.lcgExportFormat = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblComboGrp();
             this.lcgExportAs = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblComboGrp();
             this.btnClose = new NORDABEX.UMS.FWK.UI.Button.NordabexButtonBase();
@@ -577,7 +577,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             this.ofdExportPath.BrowseButtonSize = new System.Drawing.Size(75, 23);
             this.ofdExportPath.BrowseButtonTag = "btnBrowse";
             this.ofdExportPath.BrowseButtonText = "Browse";
-            this.ofdExportPath.FileMode = NORDABEX.UMS.FWK.UI.NordabexForms.FileMode.Save;
+            this.ofdExportPath.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Save;
             this.ofdExportPath.HeaderLabelText = "Record path and filename:";
             this.ofdExportPath.HeaderLabelWidth = 132;
             this.ofdExportPath.IsMandatory = true;

@@ -17,6 +17,7 @@ using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
+using NORDABEX.UMS.FWK.UI.PrintPreviewDialog;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 
 

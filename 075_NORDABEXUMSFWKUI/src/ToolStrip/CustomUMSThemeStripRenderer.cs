@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using NORDABEX.UMS.FWK.UI.ToolStrip.ColorTables;
+using NORDABEX.UMS.FWK.UI.Utils;
 
 namespace NORDABEX.UMS.FWK.UI.ToolStrip
 {
