@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Skins.Native;
@@ -105,6 +107,33 @@ namespace Program.Tests.UiFramework
                 SkinEngine.IsEnabled = true;
                 SkinEngine.CurrentSkin = null;
                 panel.Dispose();
+            }
+        }
+
+        [Fact]
+        public void FormWithAddRightsLosesAddWhileItsDataWindowIsInEditMode()
+        {
+            // A dialog owned by a screen whose user may add (3) takes that right over on load.
+            using (var owner = new NordabexBaseForm())
+            using (var form = new NordabexForm())
+            {
+                owner.PermissionID = (int)AccessPermission.Add;
+                form.Owner = owner;
+                form.ELDATOProperty = new { FormMode = 1 };
+                form.Show();
+
+                Assert.Equal((int)AccessPermission.Add, form.PermissionID);
+                // Add rights below Modify open the form read-only (mode 4).
+                Assert.Equal(4, form.FormMode);
+                Assert.True(form.AddBtnEnabled());
+                Assert.True(form.EditBtnEnabled());
+                Assert.False(form.DeleteBtnEnabled());
+
+                // The data window moves to edit (2): Add goes off, Edit stays.
+                form.ELDATOProperty = new { FormMode = 2 };
+                Assert.False(form.AddBtnEnabled());
+                Assert.True(form.EditBtnEnabled());
+                form.Close();
             }
         }
     }
