@@ -12,7 +12,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
     /// (data source, selection, blank row, description column); the wrapper holds only the
     /// alignment and the mandatory/required flags, like NordabexLblIntTxtGrp does for its text box.
     /// </summary>
-    public class NordabexLblComboGrp : NordabexUserControl, ILabelText
+    public class NordabexLblComboGrp : NordabexUserControl, ILabelText, ILabeledInput
     {
         public enum LabelAlignment
         {
@@ -259,6 +259,26 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         {
             get { return this.nordabexCombo; }
         }
+
+        #region ILabeledInput Members
+        [Browsable(false)]
+        public NORDABEX.UMS.FWK.UI.Label.NordabexLabel MandatoryLabel
+        {
+            get { return this.lblMandatory; }
+        }
+
+        [Browsable(false)]
+        public NORDABEX.UMS.FWK.UI.Label.NordabexLabel Label
+        {
+            get { return this.NordabexLabel; }
+        }
+
+        [Browsable(false)]
+        public Control Input
+        {
+            get { return this.nordabexCombo; }
+        }
+        #endregion
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
