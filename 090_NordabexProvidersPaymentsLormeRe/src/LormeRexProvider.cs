@@ -168,9 +168,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                     var stripeData = LormeRexUtils.ToStripeWalletItem(parameter);
                     var setting = await GetStripeSetting(parameter.Configuration);
                     var stripeTokenInfo = await CreateHttpClient(setting.BaseUrl).PostAsync<StripeWalletItem, StripeTokenInfo>("customers", stripeData,
-                        defaultHeaders: null,
-                        useDefaultHeaders: false,
-                        requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                        configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                     tokenResult = new ProviderToken() { CustomerToken = stripeTokenInfo.id, PaymentToken = parameter.ProviderReference };
                 }
                 return tokenResult;
@@ -202,7 +200,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                     {"account_id", setting.AccountId },
                     {"publishable_key", setting.PublicClientKey },
                     {"token", parameter.CustomerToken }
-                }, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                }, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                 return LormeRexUtils.ToProviderTokenDetail(mapToken.Result);
             }
             catch (Exception ex)
@@ -263,7 +261,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 // Any failure, including a network error or a bad host, counts as a failed
                 // connection instead of throwing.
                 var result = await client.GetAsync<bool>(AccountDetailEndpoint, defaultHeaders, false,
-                    requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId), postRequestAction: HandleSuccessStatusCode);
+                    configureRequest: m => AddApiKeyHeader(m, setting.AccountId), handleResponse: HandleSuccessStatusCode);
                 return result;
             }
             catch { return false; }
@@ -319,7 +317,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 var mapAccount = await CreateHttpClient(setting.BaseUrl).GetAsync<StripeAccount>(AccountDetailEndpoint, new Dictionary<string, string>
                 {
                     {AccountId, setting.AccountId },
-                }, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                }, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                 return mapAccount;
             }
             catch (Exception ex)
@@ -357,7 +355,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                     .GetAsync<List<Dispute>>(
                         url,
                         segments,
-                        requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                        configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                 // A null response gives an empty list instead of null.
                 return disputes?.Select(d => LormeRexUtils.ToDispute(d)).ToList() ?? new List<DisputedTransactionDto>();
             }
@@ -385,7 +383,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                                 DisputeId, disputeId
                             },
                         },
-                        requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                        configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                 // A null response gives an empty DTO instead of null.
                 return (disputes == null ? null : LormeRexUtils.ToDispute(disputes)) ??
                        new DisputedTransactionDto();
@@ -414,7 +412,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                                 "stripe_file_id", fileId
                             },
                         },
-                        requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                        configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
 
                 return (document == null ? null : LormeRexUtils.ToDisputeDocument(document)) ??
                        new DisputeDocumentDto();
@@ -459,7 +457,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                                 uploadDocumentUrl,
                                 document,
                                 uploadDocumentSegments,
-                                requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                                configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                         // The uploaded file id replaces any file id the caller had already set for
                         // customer communication.
                         evidence.Evidence.CustomerCommunication = document.stripe_file_id;
@@ -482,7 +480,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                                 uploadDocumentUrl,
                                 document,
                                 uploadDocumentSegments,
-                                requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                                configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                         // The uploaded file id replaces any file id the caller had already set for
                         // the uncategorized file.
                         evidence.Evidence.UncategorizedFile = document.stripe_file_id;
@@ -512,7 +510,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                         url,
                         evidenceObject,
                         segments,
-                        requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                        configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
             }
             catch (Exception e)
             {
@@ -538,7 +536,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                         url,
                         null,
                         segments,
-                        requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                        configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                 return (accepted == null ? null : LormeRexUtils.ToDispute(accepted)) ??
                        new DisputedTransactionDto();
             }
@@ -618,7 +616,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 // Only charge and payment transactions are ever requested.
                 headers.Add("tran_types", "charge,payment");
 
-                var messages = await restClient.GetAsync<List<StripeAccountHistory>>(url, headers, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                var messages = await restClient.GetAsync<List<StripeAccountHistory>>(url, headers, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
                 return messages.Select(sp =>
                 {
                     var toReturn = new GatewayTransactionDto
@@ -686,7 +684,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {
                     {AccountId, s.AccountId}
                 };
-                return await restClient.GetAsync<StripeListResponse<TerminalReader>>(ListReadersEndpoint, defaultHeaders, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await restClient.GetAsync<StripeListResponse<TerminalReader>>(ListReadersEndpoint, defaultHeaders, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -705,7 +703,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                     {AccountId, s.AccountId},
                     {ReaderId, readerId}
                 };
-                return await restClient.GetAsync<TerminalReader>(GetReaderEndpoint, defaultHeaders, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await restClient.GetAsync<TerminalReader>(GetReaderEndpoint, defaultHeaders, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -723,7 +721,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {
                     {AccountId, s.AccountId}
                 };
-                return await restClient.PostAsync<object, ConnectionToken>(ConnectTokenEndpoint, null, defaultHeaders, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await restClient.PostAsync<object, ConnectionToken>(ConnectTokenEndpoint, null, defaultHeaders, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -770,7 +768,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 };
                 // Uses the shared static Client directly. It carries the base URI set by the
                 // GetStripeAccount call just above.
-                return await Client.PostAsync<StripePayment, PaymentIntent>(PaymentIntentEndpoint, paymentData, null, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await Client.PostAsync<StripePayment, PaymentIntent>(PaymentIntentEndpoint, paymentData, null, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -816,7 +814,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {
                     {PaymentIntentId, intent.id}
                 };
-                return await Client.PostAsync<StripePayment, PaymentIntent>(UpdatePaymentIntentEndpoint, paymentData, segments, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await Client.PostAsync<StripePayment, PaymentIntent>(UpdatePaymentIntentEndpoint, paymentData, segments, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -839,7 +837,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 var obj = JsonConvert.SerializeObject(intent);
                 var cancellation = JsonConvert.DeserializeObject<PaymentIntentCancellation>(obj);
                 cancellation.cancellation_reason = reason;
-                return await Client.PostAsync<PaymentIntentCancellation, PaymentIntent>(CancelPaymentIntentEndpoint, cancellation, segments, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await Client.PostAsync<PaymentIntentCancellation, PaymentIntent>(CancelPaymentIntentEndpoint, cancellation, segments, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -857,7 +855,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {
                     {PaymentIntentId, paymentIntentId}
                 };
-                var intent = await restClient.PutAsync<object, PaymentIntent>(CapturePaymentEndpoint, null, segments, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                var intent = await restClient.PutAsync<object, PaymentIntent>(CapturePaymentEndpoint, null, segments, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
                 // Takes the first charge on the captured intent. First throws when the charge list
                 // is empty, and that exception goes through HandleException.
                 return LormeRexUtils.ToPaymentAuthorizationResult(intent.charges.data.First(), s.TestMode);
@@ -892,7 +890,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {
                     {PaymentIntentId, paymentIntentId}
                 };
-                return await restClient.GetAsync<PaymentIntent>(CapturePaymentEndpoint, segments, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await restClient.GetAsync<PaymentIntent>(CapturePaymentEndpoint, segments, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -914,7 +912,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                     .PostAsync<RefundRequest, object>(
                         RefundEndpoint,
                         refundObj,
-                        requestMessageAction: m => AddApiKeyHeader(m, configuration.AccountID));
+                        configureRequest: m => AddApiKeyHeader(m, configuration.AccountID));
             }
             catch (Exception ex)
             {
@@ -936,7 +934,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                     .PostAsync<StripeCustomer, StripeCustomer>(
                             CustomerEndpoint,
                             customer,
-                            requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                            configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -963,7 +961,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                         SetupIntentEndpoint,
                         null,
                         segments,
-                        requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                        configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -993,7 +991,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 var stripePaymentDetails = await restClient
                     .GetAsync<StripePaymentDetailsDto>(url,
                     segments,
-                    requestMessageAction: m => AddApiKeyHeader(m, stripeSetting.AccountId));
+                    configureRequest: m => AddApiKeyHeader(m, stripeSetting.AccountId));
                 var toReturn = new DashboardTransactionDto
                 {
                     Amount = double.Parse(stripePaymentDetails.amount.ToString()) / 100,
@@ -1072,7 +1070,7 @@ namespace Nordabex.Providers.Payments.LormeRex
             };
             var url = StripeAccountEndpoint;
             var stripeAccountDetails = await restClient
-                .GetAsync<StripeAccountDto>(url, segments, requestMessageAction: m => AddApiKeyHeader(m, stripeSetting.AccountId));
+                .GetAsync<StripeAccountDto>(url, segments, configureRequest: m => AddApiKeyHeader(m, stripeSetting.AccountId));
             return new DashboardAccountDto
             {
                 Id = stripeAccountDetails.id,
@@ -1106,7 +1104,7 @@ namespace Nordabex.Providers.Payments.LormeRex
             var payouts = await restClient.GetAsync<List<StripePayout>>(
                 url,
                 segments,
-                requestMessageAction: m => AddApiKeyHeader(m, stripeSetting.AccountId));
+                configureRequest: m => AddApiKeyHeader(m, stripeSetting.AccountId));
 
             return payouts.Select(sp => new PayoutDto
             {
@@ -1138,7 +1136,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {DateTo, toDate.ToString()},
             };
             const string url = "/payouts/{account_id}/estimate?date_from={date_from}&date_to={date_to}";
-            var payouts = await restClient.GetAsync<List<StripePayout>>(url, segments, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+            var payouts = await restClient.GetAsync<List<StripePayout>>(url, segments, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
             foreach (var sp in payouts)
             {
                 // Transactions are sorted oldest first before conversion to DTOs.
@@ -1167,7 +1165,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {DateTo, toDate.ToString()}
             };
             const string url = "/payouts/{account_id}/manual?date_from={date_from}&date_to={date_to}";
-            await restClient.PostAsync<object, object>(url, null, segments, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+            await restClient.PostAsync<object, object>(url, null, segments, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
         }
 
         public async Task<PayoutDetailsDto> GetPayoutDetails(ProviderConfiguration config, string payoutId)
@@ -1180,7 +1178,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {AccountId, setting.AccountId }
             };
             const string url = "payouts/{account_id}/payout/{payout_id}";
-            var payout = await restClient.GetAsync<StripePayout>(url, segments, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+            var payout = await restClient.GetAsync<StripePayout>(url, segments, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
             // A payout with no transactions gets a migration run for the UTC day it arrived, and
             // is then fetched again. Both migration bounds are that same day, because
             // MigratePayouts truncates them to midnight.
@@ -1188,7 +1186,7 @@ namespace Nordabex.Providers.Payments.LormeRex
             {
                 var fromDate = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(payout.arrival_date);
                 await MigratePayouts(setting, restClient, fromDate, fromDate);
-                payout = await restClient.GetAsync<StripePayout>(url, segments, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+                payout = await restClient.GetAsync<StripePayout>(url, segments, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
             }
             payout.transactions = payout.transactions.OrderBy(t => t.created).ToList();
             return payout.ToDto(setting.AccountId, false);
@@ -1217,7 +1215,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {DateTo, toDate.Date.ToUnixTimestamp().ToString() },
             };
             const string url = "/Payouts/{account_id}/migrate?date_from={date_from}&date_to={date_to}";
-            await restClient.GetAsync<object>(url, segments, requestMessageAction: m => AddApiKeyHeader(m, setting.AccountId));
+            await restClient.GetAsync<object>(url, segments, configureRequest: m => AddApiKeyHeader(m, setting.AccountId));
         }
 
         private async Task<BankToken> CreateBankToken(StripeSetting s, BankToken bankAccount)
@@ -1225,7 +1223,7 @@ namespace Nordabex.Providers.Payments.LormeRex
             try
             {
                 var restClient = CreateHttpClient(s.BaseUrl);
-                return await restClient.PostAsync<BankToken, BankToken>(TokenEndpoint, bankAccount, requestMessageAction: m => AddApiKeyHeader(m, s.AccountId));
+                return await restClient.PostAsync<BankToken, BankToken>(TokenEndpoint, bankAccount, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
             catch (Exception ex)
             {
@@ -1239,7 +1237,7 @@ namespace Nordabex.Providers.Payments.LormeRex
             try
             {
                 var client = CreateHttpClient(config.BaseUrl);
-                var responseResult = await client.PostAsync<StripePayment, StripePaymentResult>(ProcessChargeEndpoint, paymentData, requestMessageAction: m => AddApiKeyHeader(m, config.AccountId));
+                var responseResult = await client.PostAsync<StripePayment, StripePaymentResult>(ProcessChargeEndpoint, paymentData, configureRequest: m => AddApiKeyHeader(m, config.AccountId));
                 return LormeRexUtils.ToPaymentAuthorizationResult(responseResult, config.TestMode);
             }
             catch (Exception ex)

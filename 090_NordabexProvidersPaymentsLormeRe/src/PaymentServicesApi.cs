@@ -153,7 +153,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 { "customer_id", customerId },
                 { "bank_token", bankToken }
             };
-            return await DeleteAsync<object, bool>("/customers/{customer_id}/bank-accounts/{bank_token}", query: query);
+            return await DeleteAsync<object, bool>("/customers/{customer_id}/bank-accounts/{bank_token}", urlSegments: query);
         }
 
         public async Task<List<BankTokenDto>> GetUnverifiedBankAccountsAsync(string customerId)
@@ -440,7 +440,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {"token", token},
             };
             // The token travels in the path, and no request body is sent.
-            return await PostAsync<object, bool>("/Accounts/{account_id}/verify/{token}", query: query);
+            return await PostAsync<object, bool>("/Accounts/{account_id}/verify/{token}", urlSegments: query);
         }
 
         public async Task<StripeVerificationTokenDto> CreateVerificationTokenAsync(string accountId)
@@ -450,7 +450,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {"account_id", accountId},
             };
             return await PostAsync<object, StripeVerificationTokenDto>("/Accounts/{account_id}/create-token"
-                , query: query);
+                , urlSegments: query);
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {"account_ids", account_ids},
             };
             return await PostAsync<object, List<AccountDetailsDto>>("/accounts/{account_ids}",
-                query: query);
+                urlSegments: query);
         }
 
         public async Task<StripeTokenInfo> GetTokenDataAsync(string accountId, string publishableKey, string token)
@@ -619,7 +619,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {"account_id", accountId},
             };
             // The account id goes in the path, and the reader object is the request body.
-            await PostAsync<object, object>("/accounts/{account_id}/terminal/readers", query: query, content: reader);
+            await PostAsync<object, object>("/accounts/{account_id}/terminal/readers", urlSegments: query, payload: reader);
         }
 
         public async Task<StripeListResponseDto<TerminalReaderDto>> GetTerminalReaders(string accountId)
@@ -629,7 +629,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {"account_id", accountId},
             };
             return await GetAsync<StripeListResponseDto<TerminalReaderDto>>("/accounts/{account_id}/terminal/readers",
-                                                                            query: query);
+                                                                            urlSegments: query);
         }
 
         public async Task DeleteStripeAccountAsync(string accountId)
@@ -638,7 +638,7 @@ namespace Nordabex.Providers.Payments.LormeRex
             {
                 {"account_id", accountId},
             };
-            await DeleteAsync<object, object>("/accounts/stripe/{account_id}", query: query);
+            await DeleteAsync<object, object>("/accounts/stripe/{account_id}", urlSegments: query);
 
         }
 
@@ -651,7 +651,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 {"charge_id", chargeId}
             };
 
-            return await PostAsync<object, TransferDto>("/accounts/stripe/{account_id}/{charge_id}/transfer", query);
+            return await PostAsync<object, TransferDto>("/accounts/stripe/{account_id}/{charge_id}/transfer", null, query);
 
         }
 
