@@ -128,6 +128,17 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex.Client
 			return formData;
 		}
 
+		public HostedPaymentFormParameter CreateECheckFormParameter(PaymentGatewayParameter parameter)
+		{
+			// The same payment page takes checks; the form configuration sends parameter.Type as payment_type.
+			return CreatePaymentForm(parameter);
+		}
+
+		public PaymentRegistrationDto RegisterRelayPayment(PaymentInfoDto payment)
+		{
+			throw new NotSupportedException();
+		}
+
 		public HostedPaymentFormParameter CreateHostedFormParameter(PaymentGatewayParameter parameter)
 		{
 			if (parameter.Type == GatewayType.ECheck)

@@ -221,6 +221,11 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Client
             return ThreadingHelper.SyncInvoke<GatewayAuthorization>(() => SolteraPaxController.Authorize(parameter, owner));
         }
 
+        public PaymentRegistrationDto RegisterRelayPayment(PaymentInfoDto payment)
+        {
+            throw new NotSupportedException();
+        }
+
         public bool CanDoHostedPaymentForm(PaymentGatewayParameter parameter)
         {
             if (!parameter.CardPresent)
