@@ -23,6 +23,7 @@ namespace Program.Tests.Payments
         public string LastBody { get; private set; }
         public string LastPath { get; private set; }
         public string LastSoapAction { get; private set; }
+        public System.Collections.Specialized.NameValueCollection LastHeaders { get; private set; }
 
         public DecliningGatewayStandIn(string contentType, string reply, int status = 200, int port = 0)
         {
@@ -57,6 +58,7 @@ namespace Program.Tests.Payments
                 }
                 LastPath = context.Request.Url.AbsolutePath;
                 LastSoapAction = context.Request.Headers["SOAPAction"];
+                LastHeaders = context.Request.Headers;
 
                 byte[] data = Encoding.UTF8.GetBytes(reply);
                 context.Response.StatusCode = status;

@@ -1,0 +1,73 @@
+using System;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.ComponentModel.Design;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Nordabex.Provider.Abstractions;
+using Nordabex.Provider.Abstractions.Helpers;
+using Nordabex.Providers.Payments.Core;
+using Nordabex.Providers.Payments.Core.Abstractions;
+using Nordabex.Providers.Payments.LormeRex;
+using Xunit;
+
+namespace Program.Tests.Payments
+{
+    /// <summary>
+    /// The LormeRex payment provider as the provider host finds it, and its charge call against a
+    /// stand-in back end (the configuration's Host) that declines.
+    /// </summary>
+    public class LormeRexProviderTests
+    {
+        private const string DeclinedCharge = "{\"id\":\"ch_9\",\"status\":\"failed\",\"failure_code\":\"card_declined\","
+            + "\"failure_message\":\"Your card was declined.\",\"outcome\":{\"type\":\"issuer_declined\"}}";
+
+        [Fact]
+        public void ProviderManager_FindsLormeRexAsCardAndCheckProvider_InTheMarkedProviderAssemblies()
+        {
+            var catalogs = AppDomain.CurrentDomain.GetProviderAssemblyCatalogs("Nordabex.Ums.Payments.dll", includeCurrentAssemblies: true);
+            using (var container = new CompositionContainer(new AggregateCatalog(catalogs)))
+            {
+                container.ComposeExportedValue<IServiceProvider>(new ServiceContainer());
+                var manager = container.GetExportedValue<ProviderManager>();
+
+                Assert.IsType<LormeRexProvider>(manager.GetProvider<ICreditCardPaymentProvider>("LormeRex"));
+                Assert.IsType<LormeRexProvider>(manager.GetProvider<IElectronicCheckProvider>("LormeRex"));
+                Assert.Null(manager.GetProvider<ICreditCardPaymentProvider>("Soltera"));
+            }
+        }
+
+        [Fact]
+        public void TokenCharge_PostsCentsAndTheAccountToken_AndReadsTheDecline()
+        {
+            using (var gateway = new DecliningGatewayStandIn("application/json", DeclinedCharge))
+            {
+                var provider = new LormeRexProvider(null);
+                var parameter = new ProviderProcessTokenParameter
+                {
+                    Configuration = new ProviderConfiguration { Host = gateway.Url, AccountID = "acct_1", GatewayID = 3 },
+                    Amount = 50m,
+                    MerchantServicesFee = 2.50m,
+                    CustomerToken = "cus_1",
+                    Invoice = "77",
+                    AccountType = AccountType.Turnkey
+                };
+
+                PaymentAuthorizationResult result = provider.ProcessTokenTransaction(parameter).Result;
+
+                Assert.Equal("/api/charges/process", gateway.LastPath);
+                Assert.Equal("acct_1", gateway.LastHeaders["x-nordabex-api-token"]);
+                var sent = JObject.Parse(gateway.LastBody);
+                Assert.Equal(5250m, (decimal)sent["amount"]);
+                Assert.Equal(250m, (decimal)sent["application_fee"]);
+                Assert.Equal("cus_1", (string)sent["customer"]);
+                Assert.Equal("acct_1", (string)sent["account_id"]);
+                Assert.Equal("Turnkey", (string)sent["accountType"]);
+
+                Assert.False(result.Success);
+                Assert.Equal("Your card was declined.", result.ErrorMessage);
+                Assert.Equal("ch_9", result.TransactionId);
+            }
+        }
+    }
+}
