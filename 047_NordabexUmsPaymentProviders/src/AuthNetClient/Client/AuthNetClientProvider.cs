@@ -9,7 +9,6 @@ using Nordabex.Ums.Security.Utils;
 using NORDABEX.UMS.FWK.UI.Properties;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.PaymentGateWay;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
-using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Base;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.Enums;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay;

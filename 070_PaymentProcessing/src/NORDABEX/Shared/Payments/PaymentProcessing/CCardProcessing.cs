@@ -52,9 +52,9 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
   {
    switch (oPayment.VendorInfo.Vendor)
    {
-    case Vendor.ANET:
+    case Vendor.AuthorizeNet:
      return CreateAuthNetForm(oPayment, cardPresent, authOnly, testWebPost);
-    case Vendor.USAEPAY:
+    case Vendor.USAePay:
      return CreateUSAePayForm(oPayment, cardPresent, authOnly, NORDABEXServiceFee, testWebPost, credential);
     case Vendor.Soltera:
      return CreateSolteraForm(oPayment, cardPresent, authOnly, testWebPost, NORDABEXServiceFee, payMethod);

@@ -198,9 +198,9 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
                     return DeleteAuthorizeNetCustomerToken(VendorConfig, CustomerToken);
                 case Vendor.USAePay:
                     return DeleteUSAePayCustomerToken(VendorConfig, CustomerToken);
-                case Vendor.SolteraPay:
+                case Vendor.Soltera:
                     return DeleteSolteraCustomerToken(VendorConfig, CustomerToken);
-                case Vendor.flywire:
+                case Vendor.NORDABEX:
                     return DeletePaymentServicesCustomerToken(VendorConfig, CustomerToken);
                 default:
                     throw new NotImplementedException(VendorConfig.Vendor.ToString());
@@ -431,7 +431,7 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
                     return GetAuthNetCustomerProfileID(VendorConfig, MerchantCustomerID);
                 case Vendor.USAePay:
                     return GetUSAePayCustomerProfileID(VendorConfig, MerchantCustomerID);
-                case Vendor.flywire:
+                case Vendor.NORDABEX:
                     return GetPaymentServicesCustomerProfileID(VendorConfig, MerchantCustomerID);
                 default:
                     throw new NotImplementedException(VendorConfig.Vendor.ToString());
