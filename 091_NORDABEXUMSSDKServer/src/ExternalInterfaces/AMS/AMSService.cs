@@ -6,7 +6,6 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
 	using System;
 	using NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS;
 	using Nordabex.Ums.Security;
-	using NORDABEX.UMS.Shared.Interfaces;
 	using NORDABEX.UMS.Shared.Models.AMS;
 	using SDK.Common.Wcf.Serialization;
 	using NORDABEX.UMS.Server.Services.Common;

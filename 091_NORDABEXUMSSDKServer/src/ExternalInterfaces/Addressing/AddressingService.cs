@@ -7,7 +7,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models.ExternalInterfaces.Cass;
-using Nordabex.Ums.Licensing.LicenseManager;
+using LicenseManager = Nordabex.Ums.Licensing.LicenseManager;
 using System;
 using System.Collections.Generic;
 

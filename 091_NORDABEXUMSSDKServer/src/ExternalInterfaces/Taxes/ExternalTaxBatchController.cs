@@ -4,7 +4,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.Taxes
 
     #region ExternalTaxBatchController
 
-    public class ExternalTaxBatchController : ProcessControllerEx
+    public abstract class ExternalTaxBatchController : ProcessControllerEx
     {
     }
 
