@@ -29,7 +29,12 @@ namespace NORDABEX.Shared.Models
         PlugNPay,
         [EnumMember]
         SelectPayment,
-        // The same gateway under the name its display text uses; serialized as SelectPayment.
-        SelectRealTime = SelectPayment
+        [EnumMember]
+        USAePayHPF,
+        // The same gateways under the names their display texts and the card payment code use;
+        // serialized as the names above.
+        SelectRealTime = SelectPayment,
+        AuthorizeNetAIM = AuthorizeNet,
+        PaymentServices = NORDABEX
     }
 }

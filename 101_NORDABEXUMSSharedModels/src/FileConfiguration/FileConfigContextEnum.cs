@@ -22,12 +22,22 @@ namespace NORDABEX.UMS.Shared.Models.FileConfiguration
         [EnumMember]
         AmrImportProcessorB = 3,
 
-        // The same contexts under the names the AMR converters use; serialized as the names above.
+        [EnumMember]
+        FailedCustomerExport = 4,
+
+        [EnumMember]
+        SystemEventExport = 5,
+
+        // The same contexts under the names the AMR converters and the file-configuration screens
+        // use; serialized as the names above.
         Export = AmrExport,
         FlexExport = AmrExport,
         Unit = AmrImport,
         FlexIntake = AmrImport,
         Import = AmrImportProcessorB,
-        ClientImport = AmrImportProcessorB
+        ClientImport = AmrImportProcessorB,
+        AMR_TYPE_EXPORT_CONFIG = AmrExport,
+        AMR_TYPE_IMPORT_CONFIG = AmrImport,
+        SYSTEM_EVENT_EXPORT_CONFIG = SystemEventExport
     }
 }

@@ -27,6 +27,11 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         [EnumMember] Soltera = 6,
         [EnumMember] LormeRex = 7,
         [EnumMember] PlugNPay = 8,
+        [EnumMember] UsaepayHpf = 9,
+        // The same vendors under the names the card payment code uses.
+        AuthorizeNetAim = AuthorizeNet,
+        Solterapay = Soltera,
+        PaymentServices = LormeRex,
     }
 
     /// <summary>
