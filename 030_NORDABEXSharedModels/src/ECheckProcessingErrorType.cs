@@ -21,6 +21,8 @@ namespace NORDABEX.Shared.Models
         [EnumMember]
         PaymentGateWayConfigNotFound,
         [EnumMember]
-        PaymentGatewayBadHttpRequest
+        PaymentGatewayBadHttpRequest,
+        // The unsupported-gateway error under the name the e-check processing gives it.
+        ProviderNotImplemented = PaymentGatewayNotSupported
     }
 }

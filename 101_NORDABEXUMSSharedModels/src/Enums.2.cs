@@ -219,7 +219,25 @@ namespace NORDABEX.UMS.Shared.Models
 		SysReqsAzureFuncKey = 76,
 
 		[EnumMember]
-		OSGThirdPartyPrintConfig = 77
+		OSGThirdPartyPrintConfig = 77,
+
+		// The same settings under the names the security, payment and addressing code fetch them by.
+		UserNameMinimumLength = UserNameLength,
+		PasswordMinimumLength = PwdLength,
+		PasswordRequireMixedCase = RequireMixedCase,
+		PasswordRequireNumber = RequireNumber,
+		PasswordRequireSpecial = RequireSpecial,
+		DaysToPasswordChange = DaysToPwdChange,
+		PasswordExpirationPeriodInDays = DaysToPwdChange,
+		ActiveDirectoryEnabled = EnableActiveDirectory,
+		ActiveDirectoryAuthentication = EnableActiveDirectory,
+		SEARCH_ACTIVE_DIRECTORY_ON = EnableActiveDirectory,
+		CASSEffectiveProvider = CASSModule,
+		WebUserGuideUsername = UserGuideUsername,
+		WebUserGuidePassword = UserGuidePassword,
+		HostedPaymentFormCancelTimer = HpfCancelTimer,
+		SolteraNordabexFeeGroup = TurnkeyFeeGroup,
+		UMSHostedSystemRequirementFunctionAppKey = SysReqsAzureFuncKey
 	}
 
 	/// <summary>

@@ -237,6 +237,8 @@ namespace NORDABEX.UMS.Shared.Models
         GenericCardPresent,
         [EnumMember]
         GenericCardNotPresent,
+        [EnumMember]
+        PinDebit,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard
     }
@@ -376,6 +378,8 @@ namespace NORDABEX.UMS.Shared.Models
         Checking,
         [EnumMember]
         Savings,
+        [EnumMember]
+        Business_Checking,
     }
 
     [Serializable]

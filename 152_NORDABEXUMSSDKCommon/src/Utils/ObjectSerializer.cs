@@ -185,7 +185,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils
         /// <typeparam name="T">Type of the object.</typeparam>
         /// <param name="jsonString">String in JSON format with </param>
         /// <returns>Return object of type T</returns>
-        public static T DeserializeFromJson<T>(string jsonString)
+        public static T DeserializeFromJson<T>(this string jsonString)
         {
             using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(jsonString)))
             {

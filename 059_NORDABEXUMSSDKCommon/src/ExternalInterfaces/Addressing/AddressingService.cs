@@ -68,7 +68,13 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.Addressing
         /// This is a third-party, provider associated with StreetSmartPro.
         /// </summary>
         [EnumMember, Description("Street Sweeper™")]
-        StreetSweeper = 3
+        StreetSweeper = 3,
+
+        /// <summary>
+        /// No addressing provider: the CASS features are off.
+        /// </summary>
+        [EnumMember, Description("None")]
+        NONE = 4
     }
 
 
