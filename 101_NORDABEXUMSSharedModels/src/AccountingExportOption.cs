@@ -16,7 +16,11 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         ExportedOnly = 1,
         [EnumMember]
-        All = 2
-
+        All = 2,
+        [EnumMember]
+        CYMAActiveUserList = 3,
+        // The entries above under the names their callers use.
+        Exported = ExportedOnly,
+        Not_Exported = NonExportedOnly
     }
 }

@@ -15,6 +15,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Date = 1,
         [EnumMember]
-        Session = 2
+        Session = 2,
+        // The entries above under the names their callers use.
+        DateRange = Date,
+        SessionsRange = Session
 	}
 }

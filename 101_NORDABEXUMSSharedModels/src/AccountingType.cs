@@ -13,6 +13,10 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Basic = 0,
         [EnumMember]
-        Advanced
+        Advanced,
+        [EnumMember]
+        DualPosting = 2,
+        // The entries above under the names their callers use.
+        AdvancedAccounting = Advanced
     }
 }

@@ -301,7 +301,9 @@ namespace NORDABEX.UMS.Shared.Models
 		Waiting = 2,
 
 		[EnumMember]
-		Final = 3
+		Final = 3,
+		// The entries above under the names their callers use.
+		Active = Current
 	};
 
 	[DataContract]

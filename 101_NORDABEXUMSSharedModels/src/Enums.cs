@@ -333,6 +333,11 @@ namespace NORDABEX.UMS.Shared.Models
         Location,
         [EnumMember]
         Account,
+        // The entries above under the names their callers use.
+        CustomerOnly = Customer,
+        LocationOnly = Location,
+        CustomerAndLocation = Account,
+        Neither = None
     }
 
     /// <summary>
@@ -366,6 +371,9 @@ namespace NORDABEX.UMS.Shared.Models
         ApplyByPayOffOrder,
         [EnumMember]
         ApplyToSpecificServices,
+        // The entries above under the names their callers use.
+        ApplyPayOffOrder = ApplyByPayOffOrder,
+        ApplyAdhoc = ApplyToSpecificServices
     }
 
     [Serializable]
@@ -424,6 +432,9 @@ namespace NORDABEX.UMS.Shared.Models
         Check,
         [EnumMember]
         PayStub,
+        // The entries above under the names their callers use.
+        PaymentStub = PayStub,
+        Undefined = None
     }
 
     [Serializable]
@@ -458,6 +469,8 @@ namespace NORDABEX.UMS.Shared.Models
         Shutoff,
         [EnumMember]
         Interest,
+        // The entries above under the names their callers use.
+        PenaltyNotice = Penalty
     }
 
     [Serializable]
@@ -586,7 +599,17 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         BYPASS_CHALLENGE_QUESTIONS,
         [EnumMember]
-        SHOW_CHALLENGE_ANSWERS
+        SHOW_CHALLENGE_ANSWERS,
+        // The entries above under the names their callers use.
+        Login = USER_LOGIN,
+        Logout = USER_LOGOUT,
+        DisabledUser = USER_ACCOUNT_DISABLED,
+        EnabledUser = USER_ACCOUNT_ENABLED,
+        ViewSensitiveInfo = VIEW_SENSITIVE_INFORMATION,
+        CustomerView = VIEW_CUSTOMER_INFORMATION,
+        CreateDelinquency = PROCESS_DELINQUENCY,
+        BypassCustomerChallengeQA = BYPASS_CHALLENGE_QUESTIONS,
+        ShowCustomerChallengeQAAnswers = SHOW_CHALLENGE_ANSWERS
     }
 
     [Serializable]
@@ -801,6 +824,10 @@ namespace NORDABEX.UMS.Shared.Models
         /// </summary>
         [EnumMember]
         Delete = 15,
+        // The entries above under the names their callers use.
+        AddOnly = Add,
+        Write = Modify,
+        FullAccess = Delete
     }
 
     [Serializable]
@@ -866,7 +893,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         DoNotPrint,
         [EnumMember]
-        PrintOnSave
+        PrintOnSave,
+        // The entries above under the names their callers use.
+        NoPrint = DoNotPrint
     }
 
     [Serializable]
@@ -962,7 +991,9 @@ namespace NORDABEX.UMS.Shared.Models
         /// are reordered.
         /// </summary>
         [EnumMember]
-        ClosedByNewerStatement = 4
+        ClosedByNewerStatement = 4,
+        // The entries above under the names their callers use.
+        Posted = ChargedToAccount
     }
 
     [Serializable]
@@ -996,6 +1027,9 @@ namespace NORDABEX.UMS.Shared.Models
         ZIPCode,
         [EnumMember]
         PhoneNumber,
+        // The entries above under the names their callers use.
+        SystemSecurityNumber = SSN,
+        HomePhoneAnswer = PhoneNumber
     }
 
     [Serializable]

@@ -72,6 +72,11 @@ namespace NORDABEX.UMS.SoftwareUpdate.Shared.Models
 		/// stored values keep their meaning.
 		/// </summary>
 		[EnumMember]
-		ConfiguredSqlLogin
+		ConfiguredSqlLogin,
+		// The entries above under the names their callers use.
+		CheckForUpdates = Check,
+		DownloadVersion = Download,
+		HubLink = Link,
+		HubUnlink = Unlink
 	}
 }

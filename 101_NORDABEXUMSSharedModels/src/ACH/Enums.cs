@@ -53,7 +53,9 @@ namespace NORDABEX.UMS.Shared.Models.ACH
 		FILLER3 = 9,
 
 		[EnumMember]
-		FILLER4 = 10
+		FILLER4 = 10,
+		// The entries above under the names their callers use.
+		FileHeader = HEADER1
 	}
 
 	[DataContract]

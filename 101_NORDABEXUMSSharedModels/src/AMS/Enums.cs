@@ -155,7 +155,10 @@ namespace NORDABEX.UMS.Shared.Models.AMS
 		Expired = 7,
 
 		[EnumMember]
-		Error = 8
+		Error = 8,
+		// The entries above under the names their callers use.
+		Completed = Complete,
+		Progressing = InProgress
 	}
     /// <summary>
     /// Not a data contract, so it is not sent as an enum member name. The short forms from 46 on

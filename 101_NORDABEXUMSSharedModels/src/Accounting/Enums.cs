@@ -119,7 +119,10 @@ namespace NORDABEX.UMS.Shared.Models.Accounting
 		Fetch = 0,
 		
 		[EnumMember]
-		Export = 1
+		Export = 1,
+		// The entries above under the names their callers use.
+		Search = Fetch,
+		Transactions = Export
 	}
 
 	/// <summary>
@@ -142,6 +145,8 @@ namespace NORDABEX.UMS.Shared.Models.Accounting
 		RequiresRefresh = 3,
 		
 		[EnumMember]
-		RequiresAuthorization = 4
+		RequiresAuthorization = 4,
+		// The entries above under the names their callers use.
+		None = Unknown
 	}
 }

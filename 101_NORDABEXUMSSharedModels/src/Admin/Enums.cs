@@ -38,7 +38,9 @@ namespace NORDABEX.UMS.Shared.Models.Admin
 		Config = 2,
 		
 		[EnumMember]
-		Reports = 3
+		Reports = 3,
+		// The entries above under the names their callers use.
+		Unknown = None
 	}
 
 	[DataContract]

@@ -51,7 +51,9 @@ namespace NORDABEX.UMS.Shared.Models.Common
 		Usage = 1,
 
 		[EnumMember]
-		Charges = 2
+		Charges = 2,
+		// The entries above under the names their callers use.
+		Unknown = None
 	}
 
 	/// <summary>
@@ -109,7 +111,10 @@ namespace NORDABEX.UMS.Shared.Models.Common
 		DemographicItem = 2,
 		
 		[EnumMember]
-		CompoundExpression = 3
+		CompoundExpression = 3,
+		// The entries above under the names their callers use.
+		Demographic = DemographicItem,
+		Expression = CompoundExpression
 	}
 
 	[DataContract]
@@ -149,7 +154,9 @@ namespace NORDABEX.UMS.Shared.Models.Common
 		Monthly = 3,
 		
 		[EnumMember]
-		Yearly = 4
+		Yearly = 4,
+		// The entries above under the names their callers use.
+		Unknown = None
 	}
 
 	[DataContract]
@@ -163,7 +170,9 @@ namespace NORDABEX.UMS.Shared.Models.Common
 		GreaterThan = 1,
 
 		[EnumMember]
-		LessThan = 2
+		LessThan = 2,
+		// The entries above under the names their callers use.
+		Unknown = None
 	}
 
 	[DataContract]

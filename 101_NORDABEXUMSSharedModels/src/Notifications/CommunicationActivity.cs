@@ -35,6 +35,8 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         BrokenArrangement = 8,
         [EnumMember]
         [Description("High Usage Notifications")]
-        HighUsageNotifications = 9
+        HighUsageNotifications = 9,
+        // The entries above under the names their callers use.
+        NSF = Nsf
     }
 }

@@ -24,6 +24,8 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         TextSMS = 4,
         [EnumMember]
         [Description("Print")]
-        Printed = 8
+        Printed = 8,
+        // The entries above under the names their callers use.
+        SMS = TextSMS
     }
 }

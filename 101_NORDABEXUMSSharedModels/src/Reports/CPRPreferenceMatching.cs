@@ -6,6 +6,9 @@ namespace NORDABEX.UMS.Shared.Models.Reports
     public enum CPRPreferenceMatching
     {
         Any = 0,
-        All = 1
+        All = 1,
+        // The entries above under the names their callers use.
+        ANY = Any,
+        BothMatch = All
     }
 }

@@ -15,6 +15,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         [EnumMember] LocationNo = 2,
         [EnumMember] Name = 3,
         [EnumMember] Address = 4,
-        [EnumMember] ZIPCode = 5
+        [EnumMember] ZIPCode = 5,
+        // The entries above under the names their callers use.
+        AccountNumber = AccountNo
     }
 }

@@ -37,5 +37,10 @@ namespace NORDABEX.UMS.Shared.Models.UI
 
         [EnumMember]
         ToolbarBottom = 5,
+        // The entries above under the names their callers use.
+        ToolBarLeft = ToolbarLeft,
+        ToolBarTop = ToolbarTop,
+        ToolBarRight = ToolbarRight,
+        ToolBarBottom = ToolbarBottom
     }
 }

@@ -10,6 +10,8 @@ namespace NORDABEX.UMS.Shared.Models.UI
         /// </summary>
         None = 0,
         Left = 1,
-        Right = 2
+        Right = 2,
+        // The entries above under the names their callers use.
+        ImageRight = Right
     }
 }

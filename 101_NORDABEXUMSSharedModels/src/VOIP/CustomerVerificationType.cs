@@ -22,5 +22,8 @@ namespace NORDABEX.UMS.Shared.Models.VOIP
 
         [EnumMember]
         Spouse = 4,
+        // The entries above under the names their callers use.
+        NoVerification = None,
+        Last4OfSSN = SSN
     }
 }

@@ -20,6 +20,8 @@ namespace NORDABEX.UMS.Shared.Models.WaterConservation
         AverageUsage = 1,
 
         [EnumMember]
-        Formula = 2
+        Formula = 2,
+        // The entries above under the names their callers use.
+        Average = AverageUsage
     }
 }

@@ -46,7 +46,11 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
         /// Uploads a text file to the provider.
         /// </summary>
         [EnumMember]
-        CanUploadFile = 16
+        CanUploadFile = 16,
+        // The entries above under the names their callers use.
+        CustomerReview = CanReviewCreditStatus,
+        FileUpload = CanUploadFile,
+        ProviderConfigurable = MustConfigure
 	}
 
     //This is intended to be the semantically friendly way to refer to a given provider.
@@ -95,7 +99,10 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
         /// Represents a file meant to monitor new customer applications.
         /// </summary>
         [EnumMember]
-        NewCustomer = 2
+        NewCustomer = 2,
+        // The entries above under the names their callers use.
+        InitialCreditReport = NewCustomer,
+        PastDueAccounts = DelinquentCustomers
     }
 
 

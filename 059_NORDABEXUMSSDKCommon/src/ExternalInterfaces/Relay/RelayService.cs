@@ -41,6 +41,9 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay
         UserNameInUse = 12,
         PasswordFaultType_Empty = 13,
         PasswordFaultType_TooShort = 14,
-        PasswordFaultType_TooLong = 15
+        PasswordFaultType_TooLong = 15,
+        // The entries above under the names their callers use.
+        InvalidPassword = InvalidUserPass,
+        AccountDoesNotExist = CredentialsNotExist
     }
 }

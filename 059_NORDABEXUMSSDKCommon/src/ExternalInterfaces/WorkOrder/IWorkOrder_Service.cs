@@ -208,7 +208,14 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 		[EnumMember]
 		CreateServiceOrdersInMass = 512,
 		[EnumMember]
-		CompatibleWithSOControlPanel = 1024
+		CompatibleWithSOControlPanel = 1024,
+		// The entries above under the names their callers use.
+		SyncService = SyncServices,
+		SyncLocation = SyncLocations,
+		SyncCustomer = SyncCustomers,
+		ReadWorkOrdersList = ListServiceOrders,
+		CreateWorkOrder = AddServiceOrders,
+		CreateServiceOrder = AddServiceOrders
 	}
 
     /// <summary>
@@ -233,7 +240,9 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 		[EnumMember]
 		Cartegraph = 6,
 		[EnumMember]
-		CityworksCore = 7
+		CityworksCore = 7,
+        // The entries above under the names their callers use.
+        Elements = ElementsXS
 	}
 	/// <summary>
 	/// Presumably the values passed as intFilterType to ListWorkOrderProviders, though that
@@ -248,6 +257,8 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 		[EnumMember]
 		WorkOrderProviderID = 1,
 		[EnumMember]
-		ActiveProvider = 2
+		ActiveProvider = 2,
+		// The entries above under the names their callers use.
+		ServiceOrderProvider = WorkOrderProviderID
 	}
 }

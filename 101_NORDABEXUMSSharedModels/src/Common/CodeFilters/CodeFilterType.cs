@@ -26,6 +26,8 @@ namespace NORDABEX.UMS.Shared.Models.Common.CodeFilters
 		ServiceRate = 4,
 		
 		[EnumMember]
-		RevenueClass = 5
+		RevenueClass = 5,
+		// The entries above under the names their callers use.
+		ServiceRateCode = ServiceRate
 	}
 }

@@ -28,7 +28,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Active = 1,
 		
 		[EnumMember]
-		Both = 2
+		Both = 2,
+		// The entries above under the names their callers use.
+		Inactive = InActive
 	}
 
 	/// <summary>
@@ -50,7 +52,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Contacts = 2,
 		
 		[EnumMember]
-		All = 3
+		All = 3,
+		// The entries above under the names their callers use.
+		CustomerAddress = Customer,
+		ContactAddress = Contacts
 	}
 
 	/// <summary>
@@ -128,7 +133,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Exported = 2,
 
 		[EnumMember]
-		Both = 3
+		Both = 3,
+		// The entries above under the names their callers use.
+		TransactionsExported = Exported,
+		TransactionsNotExported = NotExported
 	}
 
 	[DataContract]
@@ -139,7 +147,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		TransactionDate = 1,
 
 		[EnumMember]
-		SessionNo = 2
+		SessionNo = 2,
+		// The entries above under the names their callers use.
+		Date = TransactionDate
 	}
 
 	[DataContract]
@@ -197,7 +207,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Billgroup = 5,
 
 		[EnumMember]
-		Community = 6
+		Community = 6,
+		// The entries above under the names their callers use.
+		BillGroup = Billgroup,
+		Company = ActiveCompany
 	}
 
 	/// <summary>
@@ -255,6 +268,11 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		SessionNo = 1,
 		
 		[EnumMember]
-		TranMasterID = 2
+		TranMasterID = 2,
+		// The entries above under the names their callers use.
+		BySessionNo = SessionNo,
+		Sessions = SessionNo,
+		ByTranNo = TranMasterID,
+		TransactionNumber = TranMasterID
 	}
 }

@@ -6,6 +6,8 @@ namespace NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport
     public enum ExternalBillExportType
     {
         None = 0,
-        OSG = 1
+        OSG = 1,
+        // The entries above under the names their callers use.
+        Osg = OSG
     }
 }

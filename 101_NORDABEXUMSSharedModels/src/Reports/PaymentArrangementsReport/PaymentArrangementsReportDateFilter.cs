@@ -17,6 +17,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports.PaymentArrangementsReport
         [System.ComponentModel.Description("Arrangement Date")]
         ArrangementDate = 1,
         [System.ComponentModel.Description("Start Date")]
-        StartDate = 2
+        StartDate = 2,
+        // The entries above under the names their callers use.
+        DueBeforeDate = FinalPaymentDueBeforeDate
     }
 }

@@ -25,7 +25,11 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.Enums
         [EnumMember]
         Timeout = 6,
         [EnumMember]
-        Duplicate = 7
+        Duplicate = 7,
+        // The entries above under the names their callers use.
+        Approved = Success,
+        Rejected = Declined,
+        AuthFailed = AuthorizationFailure
     }
 }
 
