@@ -10,7 +10,11 @@ namespace NORDABEX.UMS.FWK.UI
     public enum ButtonAlignment
     {
         Horizontal,
-        Vertical
+        Vertical,
+        // Buttons set in a row, as the forms name the row's placement.
+        Left = Horizontal,
+        Center = Horizontal,
+        Right = Horizontal
     }
 
     /// <summary>
@@ -39,7 +43,17 @@ namespace NORDABEX.UMS.FWK.UI
     public enum GridSelectionMode
     {
         Row,
-        Cell
+        Cell,
+        // No row is highlighted on click (only Row mode selects the current row).
+        None,
+        // The row selection as the forms name it.
+        FullRow = Row,
+        FullRowSelect = Row,
+        RowSelect = Row,
+        Full = Row,
+        Single = Row,
+        SingleRow = Row,
+        One = Row
     }
 
     /// <summary>
@@ -124,7 +138,13 @@ namespace NORDABEX.UMS.FWK.UI
         Custom = 15,
         None = 16,
         AlphaNumericWithUnderScoreSpace = 21,
-        HttpsUrl = 22
+        HttpsUrl = 22,
+        // The same expressions as other forms spell them.
+        Any = None,
+        AnyString = None,
+        Alphanumeric = AlphaNumeric,
+        Url = URL,
+        Telephone = TelePhone
     }
 
     #endregion

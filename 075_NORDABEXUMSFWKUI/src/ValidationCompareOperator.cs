@@ -17,7 +17,16 @@ namespace NORDABEX.UMS.FWK.UI
         /// <summary>
         /// This value is far from the other operators' numbers; compare it by member, not by range.
         /// </summary>
-        EitherOne = 438
+        EitherOne = 438,
+        // The same operators as other forms spell them.
+        LessThanOrEqual = LessThanEqual,
+        LessThanEqualTo = LessThanEqual,
+        LessThanOrEqualTo = LessThanEqual,
+        LessOrEqual = LessThanEqual,
+        GreaterThanOrEqual = GreaterThanEqual,
+        GreaterThanEqualTo = GreaterThanEqual,
+        GreaterThanOrEqualTo = GreaterThanEqual,
+        EqualTo = Equal
     }
     #endregion
 }

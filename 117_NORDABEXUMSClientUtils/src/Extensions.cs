@@ -68,7 +68,7 @@ namespace NORDABEX.UMS.Client.Utils
             return s;
         }
 
-        static public string ConcealText(string originalString, int numCharsToShow = 4, char replacementCharacter = '•')
+        static public string ConcealText(this string originalString, int numCharsToShow = 4, char replacementCharacter = '•')
         {
             char[] chars = originalString.ToCharArray();
             // Masks all but the last numCharsToShow characters, so "123456789" becomes

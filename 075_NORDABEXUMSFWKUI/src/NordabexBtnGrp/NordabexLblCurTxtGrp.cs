@@ -52,7 +52,17 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             /// Explicit values keep the numbers stable in stored settings if members are reordered.
             /// </summary>
             Vertical = 1,
-            Horizontal = 2
+            Horizontal = 2,
+            // The placements the forms name: beside the caption (Left, Right, ...) is the
+            // Horizontal layout, above it (Top, TopLeft, TopCenter) the Vertical one.
+            Left = Horizontal,
+            Top = Vertical,
+            Right = Horizontal,
+            TopLeft = Vertical,
+            TopCenter = Vertical,
+            MiddleLeft = Horizontal,
+            Center = Horizontal,
+            TextAlignRight = Horizontal
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
@@ -135,6 +136,31 @@ namespace Program.Tests.UiFramework
                 Assert.True(form.EditBtnEnabled());
                 form.Close();
             }
+        }
+        [Fact]
+        public void NumberGroupWithItsLabelOnTheLeftPutsTheBoxBesideTheCaption()
+        {
+            // The forms name the side placement Left; the group lays it out as its Horizontal.
+            using (var group = new NordabexLblIntTxtGrp())
+            {
+                group.LabelText = "Top N";
+                Assert.Equal(16, group.NordabexTextBox.Top);
+
+                group.LabelAlign = NordabexLblIntTxtGrp.LabelAlignment.Left;
+
+                Assert.Equal(NordabexLblIntTxtGrp.LabelAlignment.Horizontal, group.LabelAlign);
+                Assert.Equal(0, group.NordabexTextBox.Top);
+                Assert.True(group.NordabexTextBox.Left > 0);
+            }
+        }
+
+        [Fact]
+        public void ConcealedTextShowsOnlyItsLastCharacters()
+        {
+            // The masked answers and account numbers the client shows keep their last four.
+            Assert.Equal("\u2022\u2022\u2022\u20226789", "12346789".ConcealText(4, '\u2022'));
+            Assert.Equal("xx34", "1234".ConcealText(2, 'x'));
+            Assert.Equal("789", "789".ConcealText());
         }
     }
 }
