@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 	/// One outbound message row: customer, account, address, balances and delivery state, loaded
 	/// from and saved back to BroadcastDetail through AutoMapper.
 	/// </summary>
-	public class BroadcastDetailViewModel : FWK.UI.Common.ViewModels.ViewModelBase
+	public class BroadcastDetailViewModel : ViewModelBase
 	{
 		#region Properties
 		private string phoneNumber;

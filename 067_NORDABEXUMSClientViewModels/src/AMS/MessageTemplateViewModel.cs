@@ -6,8 +6,6 @@ using System.ComponentModel;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
 
-using MethodInvocationData = NORDABEX.UMS.Shared.ExceptionManager.MethodInvocationData;
-using Error = NORDABEX.UMS.Shared.ExceptionManager.Error;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.ViewModels.Collections;

@@ -194,10 +194,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
         /// <summary>
         /// False while no option is chosen, so neither date is required then.
         /// </summary>
-        public bool IsDateRangeEstimateOption => EstimateOption != null && EstimateOption.EstimateOptionID == (int)EstimateOptionType.DATERANGE;
+        public bool IsDateRangeEstimateOption => EstimateOption != null && EstimateOption.EstimateOptionID == (int)EstimateOptionEnum.DateRange;
 
-        public bool IsPriorMonthsEstimateOption => EstimateOption != null && EstimateOption.EstimateOptionID == (int)EstimateOptionType.PRIORMONTHS;
+        public bool IsPriorMonthsEstimateOption => EstimateOption != null && EstimateOption.EstimateOptionID == (int)EstimateOptionEnum.PriorMonths;
 
-        public bool IsFixedNoEstimateOption => NoEstimateOption != null && NoEstimateOption.NoEstimateOptionID == (int)NoEstimateOptionType.FIXEDUSAGE;
+        public bool IsFixedNoEstimateOption => NoEstimateOption != null && NoEstimateOption.NoEstimateOptionID == (int)NoEstimateOptionEnum.Fixed;
     }
 }
