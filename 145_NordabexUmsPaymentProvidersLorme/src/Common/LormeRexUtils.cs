@@ -106,10 +106,10 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex.Common
             // or rounded, not kept.
             var paymentInt = Convert.ToInt32(Convert.ToDecimal(payment.Amount) * NordabexServiceFeeInt);
             var NordabexServiceFeeValue = Convert.ToInt32(payment.NORDABEXServiceFee * NordabexServiceFeeInt);
-            // Only when the customer pays the fee is it added on top; for other account types the
+            // Only when the customer pays the fee (a turnkey account) is it added on top; for other account types the
             // fee stays inside the amount and is still taken as application_fee. Example: 2540
             // plus a 1.50 fee gives 2690 charged, 150 fee.
-            if (payment.PaymentServicesAccountTypeID == (int)PaymentServicesAccountType.Customer)
+            if (payment.PaymentServicesAccountTypeID == (int)Nordabex.Providers.Payments.Core.AccountType.Turnkey)
             {
                 paymentInt = paymentInt + NordabexServiceFeeValue;
             }
@@ -145,7 +145,7 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex.Common
             var paymentInt = Convert.ToInt32(Convert.ToDecimal(payment.ChargeAmount) * 100);
             var NordabexServiceFeeValue = Convert.ToInt32(payment.NORDABEXServiceFee * 100);
 
-            if (payment.PaymentServicesAccountTypeID == (int)PaymentServicesAccountType.Customer)
+            if (payment.PaymentServicesAccountTypeID == (int)Nordabex.Providers.Payments.Core.AccountType.Turnkey)
             {
                 paymentInt = paymentInt + NordabexServiceFeeValue;
             }

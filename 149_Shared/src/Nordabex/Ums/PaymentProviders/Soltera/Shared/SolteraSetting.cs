@@ -106,7 +106,7 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Shared
         public static TResponse Execute<TResponse>(this SolteraSetting s, string relativeUrl, NameValueCollection data)
         {
             var json = s.Execute(relativeUrl, data);
-            var obj = json.DeserializeFromJson<TResponse>();
+            var obj = ObjectSerializer.DeserializeFromJson<TResponse>(json);
             return obj;
         }
 
