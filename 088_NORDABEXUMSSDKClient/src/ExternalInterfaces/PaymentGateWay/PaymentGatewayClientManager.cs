@@ -12,7 +12,7 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using GatewayType = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayType;
-using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
+using GatewayVendor = NORDABEX.UMS.Shared.Models.GatewayVendor;
 
 namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.PaymentGateWay
 {
