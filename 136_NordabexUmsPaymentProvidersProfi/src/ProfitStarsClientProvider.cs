@@ -90,7 +90,7 @@ namespace Nordabex.Ums.PaymentProviders.ProfitStars.Client
         }
 
         //NOTE: We need this since we always retrieve Echecks
-        private static GatewayProviderCapabilities ProfitStarsCapabilities = GatewayProviderCapabilities.eCheck;
+        private static GatewayProviderCapabilities ProfitStarsCapabilities = GatewayProviderCapabilities.ECheck;
 
     }
 }
