@@ -9,6 +9,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.CustomControls.ComponentModel.Composition;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
+using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.Utility;
 

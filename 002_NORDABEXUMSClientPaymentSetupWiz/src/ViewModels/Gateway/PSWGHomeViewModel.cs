@@ -3,6 +3,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards.Frames;
 using NORDABEX.UMS.FWK.UI;
+using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using System;
 using System.ComponentModel;

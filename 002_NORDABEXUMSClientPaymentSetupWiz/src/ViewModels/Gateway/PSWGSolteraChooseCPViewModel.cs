@@ -7,6 +7,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.FWK.UI;
+using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
