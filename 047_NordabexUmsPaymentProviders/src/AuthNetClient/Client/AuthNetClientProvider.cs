@@ -201,7 +201,7 @@ namespace Nordabex.Ums.PaymentProviders.AuthNetClient.Client
 
             PaymentGatewayResultType state = paymentGatewayResultType;
 
-            var authorization = new Authorization
+            var authorization = new NORDABEX.UMS.Shared.Models.Payments.Authorization
             {
                 AuthCode = authorizeNetGatewayResponse.AuthCode,
                 Reference = authorizeNetGatewayResponse.ResponseReasonText,

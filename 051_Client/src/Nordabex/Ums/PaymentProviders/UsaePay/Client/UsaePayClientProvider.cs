@@ -263,9 +263,9 @@ namespace Nordabex.Ums.PaymentProviders.UsaePay.Client
 				}
 			}
 			return new RelayGatewayResponse(
-				paymentRegistrationID: paymentRegistrationID,
-				result: result,
-				authorization: new NORDABEX.UMS.Shared.Models.Payments.Authorization()
+				identifier: paymentRegistrationID,
+				resultType: result,
+				fullAuthorization: new NORDABEX.UMS.Shared.Models.Payments.Authorization()
 				{
 					AuthCode = USAePayGatewayResponse.AuthCode,
 					TransactionID = USAePayGatewayResponse.RefNum,
