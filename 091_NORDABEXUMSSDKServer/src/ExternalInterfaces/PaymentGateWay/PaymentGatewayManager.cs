@@ -13,6 +13,8 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using NORDABEX.UMS.SDK.Common.Utils;
 using System.Net.Http;
 using NORDABEX.UMS.ExceptionManager;
+using GatewayType = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayType;
+using GatewayVendor = NORDABEX.UMS.Shared.Models.GatewayVendor;
 
 #pragma warning disable CS1591
 namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.PaymentGateWay

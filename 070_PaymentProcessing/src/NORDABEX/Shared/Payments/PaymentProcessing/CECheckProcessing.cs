@@ -47,7 +47,7 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
         // implemented.
         return new ECheckProcessingResult
                  {
-                   ErrorType = ECheckProcessingErrorType.ProviderNotImplemented,
+                   ErrorType = ECheckProcessingErrorType.PaymentGatewayNotSupported,
                    Success = false,
                    ResponseMessage = gateway.Vendor.VendorName
                  };
@@ -58,11 +58,11 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
     {
       DraftType draftType = DraftType.None;
 
-      // The comparison is exact and case-sensitive: "Checking" maps to business checking, and any
+      // The comparison is exact and case-sensitive: "Checking" maps to Checking, and any
       // other value leaves the draft type None.
       if (parameters.AccountType == "Checking")
       {
-        draftType = DraftType.Business_Checking;
+        draftType = DraftType.Checking;
       }
       else if (parameters.AccountType == "Savings")
       {
