@@ -409,7 +409,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
 
             // A MessageTemplateID of 0 marks a template not yet stored, so the procedure is told
             // to insert. Any other ID is an update.
-            FormMode mode = template.MessageTemplate.MessageTemplateID == 0 ? FormMode.Add : FormMode.Edit;
+            FormMode mode = template.MessageTemplate.MessageTemplateID == 0 ? FormMode.Insert : FormMode.Update;
 
             DataStoreHelper.AddInParameter(parameters, InputParameter.Mode, mode);
             DataStoreHelper.AddInParameter(parameters, InputParameter.CompanyID, companyID);
