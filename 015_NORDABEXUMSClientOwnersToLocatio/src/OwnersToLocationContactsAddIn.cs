@@ -1,15 +1,10 @@
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.OwnersToLocationContacts.Controllers;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Common.OwnersToLocationContactsCommon;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Shared.ExceptionManager;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Shared;
-using NORDABEX.Ums.Wcf.Infrastructure.Shared;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

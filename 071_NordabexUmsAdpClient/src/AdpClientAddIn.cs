@@ -9,7 +9,7 @@ using System.Windows;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.Addin;
-using NORDABEX.UMS.Addin.AddinEnumerations;
+using static NORDABEX.UMS.Addin.AddinEnumerations;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Presentation.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels;
 using static NORDABEX.UMS.Client.Utils.Enumerations;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
 
-using NORDABEX.UMS.Client.Common.Controllers.Company;
 using NORDABEX.UMS.Client.Common.ViewModels.Company;
 using NORDABEX.UMS.Client.Common.Windows.Company;
 using NORDABEX.UMS.Client.Controllers;

@@ -1,5 +1,3 @@
-using NORDABEX.UMS.SDK.Common.Entities;
-using NORDABEX.UMS.SDK.Common.Entities.Information;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using NORDABEX.UMS.SDK.Common.Entities;
-using NORDABEX.UMS.SDK.Common.Entities.Information;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
@@ -11,8 +9,6 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Text;
-using NORDABEX.UMS.SDK.Common.Configuration;
-using NORDABEX.UMS.SDK.Client.Common;
 
 namespace Nordabex.Ums.Ams.IvrTech.Client.ViewModels
 {

@@ -1,6 +1,4 @@
-using NORDABEX.UMS.SDK.Common.Configuration;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Client.Common;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
 using Nordabex.Ums.Ams.IvrTech.Client.ViewModels;

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.SDK.Common.Configuration;
 using Nordabex.Ums.Ams.IvrTech.Client.ViewModels;
 using Microsoft.Win32;
 using System.Windows;

@@ -1,7 +1,6 @@
 namespace NORDABEX.UMS.Client.OwnershipUpdate.Controls
 {
     using NORDABEX.UMS.Client.Common.Controls.Wizards;
-    using NORDABEX.UMS.Client.Dialogs;
     public class OwnershipExportProcessPage : WizardPageWPFControl
     {
         OwnershipExportProcessControl ProcessControl;

@@ -11,7 +11,6 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.Controls
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
     using NORDABEX.UMS.Common.OwnershipUpdate.Models;
-    using NORDABEX.UMS.Client.OwnershipUpdate.Models;
     using NORDABEX.UMS.Client.OwnershipUpdate.Forms;
 
     /// <summary>

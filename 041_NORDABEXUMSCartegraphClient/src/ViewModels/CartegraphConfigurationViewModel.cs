@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace NORDABEX.UMS.Cartegraph.Client.ViewModels
 {
+    using Configuration = NORDABEX.UMS.Cartegraph.Shared.Configuration;
     /// <summary>
     /// Cartegraph configuration view model.
     /// </summary>

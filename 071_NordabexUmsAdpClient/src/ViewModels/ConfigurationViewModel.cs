@@ -1,14 +1,7 @@
-using NORDABEX.UMS.Client.CustomControls.Controls;
-using NORDABEX.UMS.Client.ReportServices;
-using NORDABEX.UMS.Client.ReportServices.Enumerations;
-using NORDABEX.UMS.Client.ReportServices.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.SDK.Client.Controllers;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Taxes;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.SDK.Common.Utils.Extensions.IEnumerables;
-using NORDABEX.UMS.Shared.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Companies;
 using Nordabex.Ums.Adp.Shared.Models;

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.Filters;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Wizards;

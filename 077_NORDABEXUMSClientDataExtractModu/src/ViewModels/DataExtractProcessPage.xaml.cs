@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.DataExtractModule.Factories;
 using NORDABEX.UMS.Client.DataExtractModule.ViewModels;
 using NORDABEX.UMS.Client.ViewModels;

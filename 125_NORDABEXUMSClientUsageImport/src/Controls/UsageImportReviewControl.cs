@@ -1,11 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using NORDABEX.UMS.Client.Common.Dialogs;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.UsageImport.ViewModels;
-using NORDABEX.UMS.Common.ServiceProvider.ServiceAgreements;
 using NORDABEX.UMS.Common.UsageImport.Models;
-using NORDABEX.UMS.SDK.Shared.DataContracts.ServiceAgreements;
 using Microsoft.Win32;
 
 namespace NORDABEX.UMS.Client.UsageImport.Controls

@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common.Controls.Wizards;
-using NORDABEX.UMS.Client.Common.Interfaces;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 

@@ -1,8 +1,7 @@
-using NORDABEX.UMS.Client.AddIns.ModuleLauncher;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Common.UsageImport;
-using NORDABEX.UMS.Common.UsageImport.Enumerations;
+using static NORDABEX.UMS.Common.UsageImport.Enumerations;
 using NORDABEX.UMS.Common.UsageImport.Models;
 using NORDABEX.UMS.FWK.UI;
 using Excel = Microsoft.Office.Interop.Excel;

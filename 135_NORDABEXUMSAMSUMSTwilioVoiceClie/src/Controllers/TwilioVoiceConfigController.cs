@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.Exceptions;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Services;

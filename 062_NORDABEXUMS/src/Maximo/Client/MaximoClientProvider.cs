@@ -1,12 +1,8 @@
-using NORDABEX.UMS.Client.ViewModels.Common.CommonChildWindow;
-using NORDABEX.UMS.Client.Common.Bootstrapper;
 using NORDABEX.UMS.Client.Common.Controllers;
 using NORDABEX.UMS.Client.Common.Controllers.ServiceOrders.TypeSelection;
-using NORDABEX.UMS.Client.Presentation.CommonChildWindow;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Maximo.Client.Controllers;
 using NORDABEX.UMS.Maximo.Client.ViewModels;
 using NORDABEX.UMS.Maximo.Shared;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.WorkOrder;
@@ -26,6 +22,7 @@ using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Maximo.Client
 {
+	using Configuration = NORDABEX.UMS.Maximo.Shared.Configuration;
 	/// <summary>
 	/// Registered as the IWorkOrderClientProvider named "Maximo".
 	/// </summary>

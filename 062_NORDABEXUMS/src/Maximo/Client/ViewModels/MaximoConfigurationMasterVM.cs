@@ -3,8 +3,6 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Profile;
-using NORDABEX.UMS.Shared.Models.Scale;
 using System.Linq;
 
 namespace NORDABEX.UMS.Maximo.Client.ViewModels

@@ -2,7 +2,6 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.Shared.Models.Profile;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
 using NORDABEX.UMS.Shared.Models;

@@ -5,6 +5,7 @@ namespace NORDABEX.UMS.Client.GarronixUsageByBasinClient
    using System.IO;
    using System.Linq;
    using System.Threading.Tasks;
+   using Task = System.Threading.Tasks.Task;
    using System.Windows.Input;
 
    using NORDABEX.UMS.Addin.Client;

@@ -9,7 +9,6 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.TableStyle;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Collections;

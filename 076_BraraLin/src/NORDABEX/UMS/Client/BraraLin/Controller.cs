@@ -17,6 +17,7 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Forms;
 using System.Windows.Input;
 using TransType = NORDABEX.UMS.Shared.Models.TranType;

@@ -25,7 +25,19 @@ namespace NORDABEX.UMS.Common.UsageImport
             MeterUnknownException,
             MeterRolloverAndNumDialsNotFoundException,
             ErrorException,
-            MeterWithNewCustomer
+            MeterWithNewCustomer,
+            // Results the usage import processing step gives when it works out new averages
+            MeterNotInUsageImport,
+            CustomerMovedIn,
+            NotInFiles,
+            NotInNewReadFile,
+            NotInPreviousReadFile,
+            NoMakeEntered,
+            Rollover,
+            ReadingTooFrequent,
+            AverageIncreaseOverLimit,
+            AverageDecreaseOverLimit,
+            NegativeAverage
         }
     }
 }

@@ -27,6 +27,7 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.ElementsXS.Client
 {
+    using Configuration = NORDABEX.UMS.ElementsXS.Shared.Configuration;
     /// <summary>
     /// Exported under the name "ElementsXS" so the host can find this class as an
     /// IWorkOrderClientProvider.

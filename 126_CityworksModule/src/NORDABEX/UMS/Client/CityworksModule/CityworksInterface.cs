@@ -10,7 +10,6 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Shared.CityworksModule;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Collections.ObjectModel;

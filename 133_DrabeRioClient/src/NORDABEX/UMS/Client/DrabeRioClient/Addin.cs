@@ -8,13 +8,10 @@ using Mia = System.Runtime.InteropServices;
 
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Addin;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Views;
-using NORDABEX.UMS.FWK.UI.Wpf.Controls;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.LorviRen;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Client.ViewModels;

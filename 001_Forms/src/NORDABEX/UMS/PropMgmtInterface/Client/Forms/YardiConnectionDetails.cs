@@ -1,4 +1,3 @@
-using PropMgmtInterface.Database;
 using System;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces;
@@ -7,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.PropMgmtInterface;
-using NORDABEX.UMS.FWK.Communication;
 using NORDABEX.UMS.FWK.UI.Button;
 
 namespace NORDABEX.UMS.PropMgmtInterface.Client.Forms

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using NORDABEX.UMS.Cityworks.Client.ViewModels;
-using NORDABEX.UMS.Cityworks.Client.Windows;
 using NORDABEX.UMS.Cityworks.Shared;
 using NORDABEX.UMS.Cityworks.Shared.Models;
 using NORDABEX.UMS.Client.Controllers;
@@ -11,7 +10,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Persistence.Enums;
 
 namespace NORDABEX.UMS.Cityworks.Client.Controllers
 {

@@ -6,18 +6,10 @@ using System.Drawing;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.Utils;
-using NORDABEX.UMS.FWK.CustomExceptions;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.DataAccess;
-using NORDABEX.UMS.FWK.StoredProcModel;
-using NORDABEX.UMS.Client.Forms.Setting;
-using NORDABEX.UMS.FWK.Enumerators;
-using NORDABEX.UMS.FWK.UI.CustomExceptions.PopupMessageBox;
 using System.ServiceModel;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview;
-using NORDABEX.UMS.SDK.Common.Security;
 using Nordabex.Ums.Security.Cryptography;
 
 namespace NORDABEX.UMS.OUE.Client.Forms {

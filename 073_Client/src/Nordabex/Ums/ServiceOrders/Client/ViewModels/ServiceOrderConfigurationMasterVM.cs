@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.Interfaces.Services;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.ServiceOrders.Client.Controllers;
 using Nordabex.Ums.ServiceOrders.Shared;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.Common.ViewModels.KeyValue;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Common.MassIrrigationFactorUpdate;

@@ -7,7 +7,6 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Server.LeakAdjustment.Common;
-using NORDABEX.UMS.SDK.Shared;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Collections.Generic;

@@ -10,16 +10,11 @@ namespace NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms
     using System.Windows.Forms;
 
     using NORDABEX.UMS.Client.Common;
-    using NORDABEX.UMS.Client.Security;
     using NORDABEX.UMS.ExceptionManager;
-    using NORDABEX.UMS.FWK.Utils.Extensions;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.ComboBox;
     using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
-    using NORDABEX.UMS.FWK.UI.Utils.Extensions;
     using NORDABEX.UMS.Interfaces;
-    using NORDABEX.UMS.Report.Utils;
-    using NORDABEX.UMS.Report.Utils.Enumerations;
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
     using NORDABEX.UMS.SDK.Common.Utils.Taskbar;
 

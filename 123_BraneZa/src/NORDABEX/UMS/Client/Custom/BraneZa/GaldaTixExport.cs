@@ -11,9 +11,6 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;
-using NORDABEX.UMS.FWK.UI.Limits;
-using NORDABEX.UMS.FWK.UI.MsgBox;
-using NORDABEX.UMS.FWK.UI.ValidationProvider;
 using NORDABEX.UMS.Interfaces;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 

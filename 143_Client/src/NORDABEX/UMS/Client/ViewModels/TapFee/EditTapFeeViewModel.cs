@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using NORDABEX.UMS.Common.TapFeeModule;
 using NORDABEX.UMS.Common.TapFeeModule.Models;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.Common;

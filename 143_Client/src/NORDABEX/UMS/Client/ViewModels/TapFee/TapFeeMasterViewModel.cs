@@ -2,7 +2,6 @@ using System;
 using NORDABEX.UMS.Common.TapFeeModule.Models;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
-using NORDABEX.UMS.Shared.Properties;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.TapFee
