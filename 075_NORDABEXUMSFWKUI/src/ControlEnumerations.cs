@@ -2050,7 +2050,9 @@ namespace NORDABEX.UMS.FWK.UI
             NumericOnly = Numeric,
             NumericOnlyWithPadding = 34,
             Phone_ContactNumberPattern = TelePhone,
-            T_2038_EMAIL_PATTERN = Email
+            T_2038_EMAIL_PATTERN = Email,
+            Number = ContainsNumber,
+            Special = ContainsSpecialCharacter
         }
     }
 }
