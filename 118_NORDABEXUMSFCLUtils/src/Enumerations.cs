@@ -1753,6 +1753,10 @@ namespace NORDABEX.UMS.FCL.Utils
             OSGCommunicationFailed,
             OSGZipFileCreationFailed,
             #endregion
+
+            // Raised when the server's WCF services start without a usable base address.
+            ServicesControllerBaseAddressRequired,
+            ServicesControllerBaseAddressInvalid,
         }
     }
 }

@@ -37,6 +37,7 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         [Description("High Usage Notifications")]
         HighUsageNotifications = 9,
         // The entries above under the names their callers use.
-        NSF = Nsf
+        NSF = Nsf,
+        Manual_Statement = Statements
     }
 }

@@ -12,6 +12,16 @@ namespace NORDABEX.UMS.Shared.Models.UI
     {
         [EnumMember] None = -1,
         [EnumMember] Custom = 0,
-        [EnumMember] Standard = 1
+        [EnumMember] Standard = 1,
+        /// <summary>
+        /// The standard layout as deployed, read with MenuGroupStandardRead rather than MenuGroupRead.
+        /// </summary>
+        [EnumMember] StandardDeployed = 2,
+
+        // The client's names for an ordinary group, read by its ID with MenuGroupRead: the group
+        // that new groups get (Menu) and the fallback when no group is saved (Normal, Default).
+        Menu = Standard,
+        Normal = Standard,
+        Default = Standard
     }
 }

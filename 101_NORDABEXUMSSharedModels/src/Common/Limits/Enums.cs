@@ -80,7 +80,14 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 
 		EditListReport2 = 123,
 
-		ChargeEditListReport = 142
+		ChargeEditListReport = 142,
+		// The entries above under the names their callers use.
+		PostingOnly = Post,
+		PostCharges = Post,
+		PostingAndPrinting = PostAndCreateStatements,
+		PostAndCreate = PostAndCreateStatements,
+		PostBillsAndCreateStatements = PostAndCreateStatements,
+		GenerateAndPostStatements = PostAndCreateStatements
 	}
 
 	/// <summary>
@@ -257,7 +264,28 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		DepositTransaction = 2,
 
 		[EnumMember]
-		Both = 3
+		Both = 3,
+
+		/// <summary>
+		/// Limits the run to the transaction types the caller lists in TranTypes.
+		/// </summary>
+		[EnumMember]
+		SpecificTransactionType = 4,
+
+		/// <summary>
+		/// Limits the run to the deposit types the caller lists; combined with OR.
+		/// </summary>
+		[EnumMember]
+		SpecificDepositType = 8,
+
+		// The entries above under the names their callers use.
+		Billing = BillingTransaction,
+		Tran = BillingTransaction,
+		Deposit = DepositTransaction,
+		Deposits = DepositTransaction,
+		All = Both,
+		AllTransactions = Both,
+		SelectedTransactions = SpecificTransactionType
 	}
 
 	[DataContract]

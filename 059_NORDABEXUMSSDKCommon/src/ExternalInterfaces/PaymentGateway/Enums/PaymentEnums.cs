@@ -26,10 +26,30 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.Enums
         Timeout = 6,
         [EnumMember]
         Duplicate = 7,
+        /// <summary>
+        /// The gateway answered with neither an approval nor a decline.
+        /// </summary>
+        [EnumMember]
+        Error = 8,
+        /// <summary>
+        /// The payment failed inside UMS, before or after the gateway call.
+        /// </summary>
+        [EnumMember]
+        InternalFailure = 9,
+        [EnumMember]
+        ErrorLogFailed = 10,
+        [EnumMember]
+        SecurityFailed = 11,
         // The entries above under the names their callers use.
         Approved = Success,
+        Accepted = Success,
+        Unknown = None,
+        Cancelled = UserCanceled,
         Rejected = Declined,
-        AuthFailed = AuthorizationFailure
+        DeclineFailed = Declined,
+        AuthFailed = AuthorizationFailure,
+        Failure = Error,
+        GatewayFailed = Error
     }
 }
 
