@@ -28,10 +28,12 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         [EnumMember] LormeRex = 7,
         [EnumMember] PlugNPay = 8,
         [EnumMember] UsaepayHpf = 9,
+        [EnumMember] Mercury = 10,
         // The same vendors under the names the card payment code uses.
         AuthorizeNetAim = AuthorizeNet,
         Solterapay = Soltera,
         PaymentServices = LormeRex,
+        NORDABEXPayments = PaymentServices,
     }
 
     /// <summary>

@@ -242,7 +242,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		SessionNo = 1,
 		
 		[EnumMember]
-		DateRange = 2
+		DateRange = 2,
+		// The entries above under the names their callers use.
+		Session = SessionNo,
+		Date = DateRange
 	}
 
 	/// <summary>
