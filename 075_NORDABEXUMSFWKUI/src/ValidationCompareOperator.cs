@@ -26,7 +26,9 @@ namespace NORDABEX.UMS.FWK.UI
         GreaterThanOrEqual = GreaterThanEqual,
         GreaterThanEqualTo = GreaterThanEqual,
         GreaterThanOrEqualTo = GreaterThanEqual,
-        EqualTo = Equal
+        EqualTo = Equal,
+        // Only the value's type is checked, which the typed control does itself: no comparison.
+        DataTypeCheck = None
     }
     #endregion
 }
