@@ -27,6 +27,13 @@ namespace NORDABEX.UMS.FWK.UI
         GreaterThanEqualTo = GreaterThanEqual,
         GreaterThanOrEqualTo = GreaterThanEqual,
         EqualTo = Equal,
+        Greater = GreaterThan,
+        Less = LessThan,
+        LesserThanEqual = LessThanEqual,
+        GreaterOrEqual = GreaterThanEqual,
+        GreaterEqual = GreaterThanEqual,
+        NotSpecified = None,
+        NotSet = None,
         // Only the value's type is checked, which the typed control does itself: no comparison.
         DataTypeCheck = None
     }
