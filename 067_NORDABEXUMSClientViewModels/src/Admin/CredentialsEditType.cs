@@ -9,5 +9,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
         New = 1,
         Existing = 2,
         Update = 3,
+        /// <summary>
+        /// The names the relay credential screens use: a new credential is created (added), an
+        /// existing one edited, and an update changes its password.
+        /// </summary>
+        Create = New,
+        Add = New,
+        Edit = Existing,
+        ChangePassword = Update,
     }
 }

@@ -14,6 +14,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Models
 		Currency,
 		MonthYear,
 		Boolean,
-		Custom
+		Custom,
+		/// <summary>
+		/// The filter conditions name the default, text comparison String.
+		/// </summary>
+		String = Default
 	}
 }

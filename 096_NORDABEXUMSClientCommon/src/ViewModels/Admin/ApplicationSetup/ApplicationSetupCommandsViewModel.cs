@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.Presentation.Common.FilterConditions;
 using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Models;

@@ -6,7 +6,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Admin.Security;
-using NORDABEX.UMS.UMSViewModels;
 using System;
 using System.Linq.Expressions;
 using System.Threading;

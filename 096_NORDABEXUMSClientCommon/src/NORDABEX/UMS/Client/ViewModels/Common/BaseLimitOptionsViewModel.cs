@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common.ViewModels.Common;
 using NORDABEX.UMS.Client.Common.Windows.Common;
-using NORDABEX.UMS.Client.Presentation.CodeFilters;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
