@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.Common.ViewModels.Location;
 using NORDABEX.UMS.Client.ExternalInterfaces;

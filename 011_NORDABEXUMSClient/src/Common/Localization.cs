@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Presentation;
 using System.Windows;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Addressing;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controllers.Inventory;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Billing;
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Client.Forms.Customer;

@@ -1,6 +1,5 @@
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;

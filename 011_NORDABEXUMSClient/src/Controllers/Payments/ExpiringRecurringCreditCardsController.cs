@@ -1,6 +1,5 @@
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Common;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Billing;
 using NORDABEX.UMS.Client.Forms.Inventory;
 using NORDABEX.UMS.Client.Services;

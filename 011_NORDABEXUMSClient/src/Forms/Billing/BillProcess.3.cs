@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Properties;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;

@@ -8,7 +8,6 @@ using NORDABEX.UMS.Client;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Admin;
 using NORDABEX.UMS.Client.Common.Windows.Admin;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Reports;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Utils;

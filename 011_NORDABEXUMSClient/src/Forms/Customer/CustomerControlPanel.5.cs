@@ -3,7 +3,6 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controllers.Payments;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.Client.Forms.Payments;
 using NORDABEX.UMS.Client.Presentation.Windows;

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using NORDABEX.UMS.Addin;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ELDATO;
 using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.Client.Utils;

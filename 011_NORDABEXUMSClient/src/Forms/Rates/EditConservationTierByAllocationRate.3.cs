@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ELDATO.Rates;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ELDATO.Rates;

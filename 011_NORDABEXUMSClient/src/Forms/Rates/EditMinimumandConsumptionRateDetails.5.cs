@@ -40,23 +40,23 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			v.IsValid(lcgRateTypeID, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull);
 			v.IsValid(this.lcgBillPeriodID, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull);
 
-			NORDABEX.UMS.Client.CustomControls.LabelTextBoxGroup ltgRete = this.ltgRate;
+			NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblTxtGrp ltgRete = this.ltgRate;
 			NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods vm = NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull;
 			v.IsValid(ltgRete, vm);
 
-			NORDABEX.UMS.Client.CustomControls.LabelTextBoxGroup ltgRateCode = this.ltgRateCode;
+			NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblTxtGrp ltgRateCode = this.ltgRateCode;
 			NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods vm1 = NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull;
 			v.IsValid(ltgRateCode, vm1);
 
-			NORDABEX.UMS.Client.CustomControls.LabelComboGroup lcg = this.lcgAltServiceID;
+			NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblComboGrp lcg = this.lcgAltServiceID;
 			NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods vm2 = NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull;
 			v.IsValid(lcg, vm2);
 
-			NORDABEX.UMS.Client.CustomControls.LabelComboGroup lcg1 = this.lcgMeasureUnitID;
+			NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblComboGrp lcg1 = this.lcgMeasureUnitID;
 			NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods vm3 = NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull;
 			v.IsValid(lcg1, vm3);
 
-			NORDABEX.UMS.Client.CustomControls.LabelComboGroup lcg2 = this.lcgUsageCalcMethodID;
+			NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblComboGrp lcg2 = this.lcgUsageCalcMethodID;
 			NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods vm4 = NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull;
 			v.IsValid(lcg2, vm4);
 

@@ -1,6 +1,5 @@
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
-    using NORDABEX.UMS.Client.CustomControls;
     using NORDABEX.UMS.FWK.UI;
     using System.Collections.Generic;
 

@@ -13,7 +13,6 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using NORDABEX.UMS.FWK.UI.NordabexForms;
     using NORDABEX.UMS.Interfaces;
     using ExceptionManager;
-    using NORDABEX.UMS.Client.CustomControls;
 
     public partial class MFItemList : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controllers;
 using NORDABEX.UMS.Client.Common.Controllers.Payments;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Forms.Customer;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Utils;

@@ -11,7 +11,6 @@ using System.Xml.Linq;
 using NORDABEX.Shared.Models;
 using NORDABEX.UMS.AMS.Client;
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ELDATO;
 using NORDABEX.UMS.Client.ExternalInterfaces;
 using NORDABEX.UMS.Client.Settings;

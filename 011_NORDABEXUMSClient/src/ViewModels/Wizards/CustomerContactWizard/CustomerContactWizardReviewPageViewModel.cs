@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Threading;
-using NORDABEX.UMS.Client.CustomControls;
 using System.ComponentModel;
 using System.Collections.Generic;
 using NORDABEX.UMS.SDK.Common.Utils;
