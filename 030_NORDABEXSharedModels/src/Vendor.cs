@@ -12,20 +12,29 @@ namespace NORDABEX.Shared.Models
         [EnumMember]
         None,
         [EnumMember]
-        AuthNet,
+        AuthorizeNet,
         [EnumMember]
         USAePay,
         [EnumMember]
         NPS,
         [EnumMember]
-        AllianceACH,
+        AllianceAch,
         [EnumMember]
-        GIACT,
+        Giact,
         [EnumMember]
         Soltera,
         [EnumMember]
-        LormeRex,
+        NORDABEX,
         [EnumMember]
-        PlugNPay
+        PlugNPay,
+        [EnumMember]
+        SelectPayment,
+        [EnumMember]
+        USAePayHPF,
+        // The same gateways under the names their display texts and the card payment code use;
+        // serialized as the names above.
+        SelectRealTime = SelectPayment,
+        AuthorizeNetAIM = AuthorizeNet,
+        PaymentServices = NORDABEX
     }
 }

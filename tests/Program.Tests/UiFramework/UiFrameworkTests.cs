@@ -2,7 +2,10 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Skins.Native;
@@ -106,6 +109,58 @@ namespace Program.Tests.UiFramework
                 SkinEngine.CurrentSkin = null;
                 panel.Dispose();
             }
+        }
+
+        [Fact]
+        public void FormWithAddRightsLosesAddWhileItsDataWindowIsInEditMode()
+        {
+            // A dialog owned by a screen whose user may add (3) takes that right over on load.
+            using (var owner = new NordabexBaseForm())
+            using (var form = new NordabexForm())
+            {
+                owner.PermissionID = (int)AccessPermission.Add;
+                form.Owner = owner;
+                form.ELDATOProperty = new { FormMode = 1 };
+                form.Show();
+
+                Assert.Equal((int)AccessPermission.Add, form.PermissionID);
+                // Add rights below Modify open the form read-only (mode 4).
+                Assert.Equal(4, form.FormMode);
+                Assert.True(form.AddBtnEnabled());
+                Assert.True(form.EditBtnEnabled());
+                Assert.False(form.DeleteBtnEnabled());
+
+                // The data window moves to edit (2): Add goes off, Edit stays.
+                form.ELDATOProperty = new { FormMode = 2 };
+                Assert.False(form.AddBtnEnabled());
+                Assert.True(form.EditBtnEnabled());
+                form.Close();
+            }
+        }
+        [Fact]
+        public void NumberGroupWithItsLabelOnTheLeftPutsTheBoxBesideTheCaption()
+        {
+            // The forms name the side placement Left; the group lays it out as its Horizontal.
+            using (var group = new NordabexLblIntTxtGrp())
+            {
+                group.LabelText = "Top N";
+                Assert.Equal(16, group.NordabexTextBox.Top);
+
+                group.LabelAlign = NordabexLblIntTxtGrp.LabelAlignment.Left;
+
+                Assert.Equal(NordabexLblIntTxtGrp.LabelAlignment.Horizontal, group.LabelAlign);
+                Assert.Equal(0, group.NordabexTextBox.Top);
+                Assert.True(group.NordabexTextBox.Left > 0);
+            }
+        }
+
+        [Fact]
+        public void ConcealedTextShowsOnlyItsLastCharacters()
+        {
+            // The masked answers and account numbers the client shows keep their last four.
+            Assert.Equal("\u2022\u2022\u2022\u20226789", "12346789".ConcealText(4, '\u2022'));
+            Assert.Equal("xx34", "1234".ConcealText(2, 'x'));
+            Assert.Equal("789", "789".ConcealText());
         }
     }
 }
