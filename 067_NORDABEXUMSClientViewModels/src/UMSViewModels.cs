@@ -17,6 +17,7 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using MessageBox = System.Windows.Forms.MessageBox;
 using NORDABEX.UMS.SDK.Common.Utils.Delegates;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.ViewModels
 {
@@ -222,7 +223,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 			    // The finally block makes the cleanup run even if a subclass handler throws: owner
 			    // link and subscription are removed, the page mode is reset and the editor is
 			    // disposed.
-			    ClearSameOwner<IUmsFormViewModel>(vm);
+			    ClearSameOwner(vm);
 			    vm.RequestClose -= EditViewModel_RequestClose;
 
 			    // Reset page mode

@@ -257,9 +257,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     OnPropertyChanging("HighVarianceComparison");
                     this._highVarianceComparison = value;
                     this.Model.HighVarianceComparison = _highVarianceComparison.Model;
-                    // These setters pass forceUpdate true, while Service, RevenueClass and the
+                    // These setters pass IgnoreHasChanges true, while Service, RevenueClass and the
                     // factor setters pass false.
-                    OnPropertyChanged("HighVarianceComparison", forceUpdate : true);
+                    OnPropertyChanged("HighVarianceComparison", IgnoreHasChanges : true);
                 }
             }
         }
@@ -292,7 +292,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     OnPropertyChanging("LowVarianceComparison");
                     this._lowVarianceComparison = value;
                     this.Model.LowVarianceComparison = _lowVarianceComparison.Model;
-                    OnPropertyChanged("LowVarianceComparison", forceUpdate : true);
+                    OnPropertyChanged("LowVarianceComparison", IgnoreHasChanges : true);
                 }
             }
         }

@@ -7,6 +7,7 @@ namespace NORDABEX.UMS.Client.Common.Views.Common
     using NORDABEX.UMS.Client.ViewModels.Common.Notes;
     using NORDABEX.UMS.Client.Common.Utils;
     using NORDABEX.UMS.FWK.UI;
+    using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
     /// <summary>
     /// Interaction logic for InventoryItemNoteCommonView.xaml
     /// </summary>
