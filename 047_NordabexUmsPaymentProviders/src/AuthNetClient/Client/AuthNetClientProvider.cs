@@ -9,7 +9,6 @@ using Nordabex.Ums.Security.Utils;
 using NORDABEX.UMS.FWK.UI.Properties;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.PaymentGateWay;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
-using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Base;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.Enums;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay;
@@ -202,7 +201,7 @@ namespace Nordabex.Ums.PaymentProviders.AuthNetClient.Client
 
             PaymentGatewayResultType state = paymentGatewayResultType;
 
-            var authorization = new Authorization
+            var authorization = new NORDABEX.UMS.Shared.Models.Payments.Authorization
             {
                 AuthCode = authorizeNetGatewayResponse.AuthCode,
                 Reference = authorizeNetGatewayResponse.ResponseReasonText,

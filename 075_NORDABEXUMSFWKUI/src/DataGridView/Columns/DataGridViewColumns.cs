@@ -1,27 +1,26 @@
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns
 {
     /// <summary>
-    /// Base of the column sets that the client's grids take: a set declares one public field per
-    /// column and fills it in its constructor, and AllColumns hands the grid those columns.
+    /// Base of a grid's column set: a derived class declares each column as a public field and
+    /// builds it in its constructor; the grid takes them all at once from AllColumns.
     /// </summary>
     public abstract class DataGridViewColumns
     {
         /// <summary>
-        /// Every public instance field of a DataGridViewColumn type, in declaration order; a field
-        /// the constructor leaves null is left out. A set that builds its columns otherwise
-        /// overrides this.
+        /// The column fields the derived set declares and has built, in the order reflection gives
+        /// them.
         /// </summary>
         public virtual DataGridViewColumn[] AllColumns
         {
             get
             {
                 return GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
-                    .Where(f => typeof(DataGridViewColumn).IsAssignableFrom(f.FieldType))
-                    .OrderBy(f => f.MetadataToken)
+                    .Where(f => f.FieldType.TypeIs(typeof(DataGridViewColumn)))
                     .Select(f => f.GetValue(this) as DataGridViewColumn)
                     .Where(c => c != null)
                     .ToArray();
