@@ -1,26 +1,29 @@
+using System.ComponentModel.DataAnnotations;
+using System.Globalization;
+using System.Linq;
+using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Rubs;
-using NORDABEX.UMS.Shared.Models;
 using Xunit;
 
 namespace Program.Tests.ViewModels
 {
     public class PrecisionValidationTests
     {
-        // DemographicVarianceViewModel.Amount is a numeric(15, 5): ten digits before the point and
-        // five after.
+        // DemographicVarianceViewModel.Amount is declared numeric(15, 5): ten digits before the
+        // point and five after. The rule is read from the property as the view model's validation
+        // reads it (its message text lives in the resource assembly, which is not here).
         [Theory]
-        [InlineData("9999999999.99999", false)]
-        [InlineData("-9999999999.5", false)]
-        [InlineData("10000000000", true)]
-        [InlineData("1.123456", true)]
-        public void AmountBeyondItsPrecisionOrScaleIsRejected(string amount, bool rejected)
+        [InlineData("9999999999.99999", true)]
+        [InlineData("-9999999999.5", true)]
+        [InlineData("10000000000", false)]
+        [InlineData("1.123456", false)]
+        public void AmountBeyondItsPrecisionOrScaleIsRejected(string amount, bool valid)
         {
-            using (var vm = new DemographicVarianceViewModel(new DemographicVariance()))
-            {
-                vm.Amount = decimal.Parse(amount, System.Globalization.CultureInfo.InvariantCulture);
+            ValidationAttribute rule = typeof(DemographicVarianceViewModel).GetProperty("Amount")
+                .GetCustomAttributes(typeof(ValidationAttribute), true).Cast<ValidationAttribute>().Single();
 
-                Assert.Equal(rejected, vm.HasPropertyError("Amount"));
-            }
+            Assert.IsType<NordabexPrecisionAttribute>(rule);
+            Assert.Equal(valid, rule.IsValid(decimal.Parse(amount, CultureInfo.InvariantCulture)));
         }
     }
 }
