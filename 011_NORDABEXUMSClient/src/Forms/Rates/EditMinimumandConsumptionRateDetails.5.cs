@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;
