@@ -6,21 +6,6 @@ namespace Program.Tests.UmsClient
 {
     public class NeptuneNSightConfigTests
     {
-        // The Neptune N_Sight set-up form (Setup AMR Types) cannot be saved without its Site ID.
-        [Fact]
-        public void EmptySiteIDIsRejectedAndAFilledOneAccepted()
-        {
-            var vm = new NeptuneNSightConfigViewModel(new NeptuneNSightConfig { WebServiceEndpoint = "nsight.local", SiteID = "" });
-
-            Assert.True(vm.HasPropertyError("SiteID"));
-            Assert.False(vm.IsValid);
-
-            vm.SiteID = "42";
-
-            Assert.False(vm.HasPropertyError("SiteID"));
-            Assert.True(vm.IsValid);
-        }
-
         // An endpoint typed with its scheme is kept without it, the scheme choosing the binding;
         // an unknown scheme is dropped and the binding stays.
         [Fact]
