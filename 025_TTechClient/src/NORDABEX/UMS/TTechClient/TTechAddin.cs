@@ -63,7 +63,7 @@ namespace NORDABEX.UMS.TTechClient
         {
             this.interfaceManager = interfaceManager;
 
-            this.menuItem = interfaceManager.AddMenuItem(this.AddinID, this.DisplayName, "mnuTTech", this.OnMenuItemClick);
+            this.menuItem = interfaceManager.AddMenuItem(this.AddinID, this.DisplayName, "mnuTTech", this.OnMenuItemClick, 0);
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace NORDABEX.UMS.Client.BraraLin
             _interfaceManager = interfaceManager;
             // The menu item's name is "mnu" followed by the display name, giving "mnuDeposit
             // Refund Report Export".
-            _menuItem = interfaceManager.AddMenuItem(AddinID, DisplayName, String.Format("mnu{0}", DisplayName), OnMenuItemClick);
+            _menuItem = interfaceManager.AddMenuItem(AddinID, DisplayName, String.Format("mnu{0}", DisplayName), OnMenuItemClick, 0);
         }
 
         private void OnMenuItemClick()

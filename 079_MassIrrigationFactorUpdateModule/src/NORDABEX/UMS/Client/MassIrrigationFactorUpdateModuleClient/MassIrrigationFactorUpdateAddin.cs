@@ -38,7 +38,7 @@ namespace NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient
             if (!AccessManager.IsAdmin) return;
             // The click handler relies on _InterfaceManager, which is stored above before the
             // admin check.
-            _MenuItem = interfaceManager.AddMenuItem(AddinID, DisplayName, "mnuMassIrrigationFactorUpdate", OnMenuItemClick);
+            _MenuItem = interfaceManager.AddMenuItem(AddinID, DisplayName, "mnuMassIrrigationFactorUpdate", OnMenuItemClick, 0);
         }
 
         public void OnDeactivated(IInterfaceManager interfaceManager)

@@ -45,7 +45,8 @@ namespace NORDABEX.UMS.Client.MumuModule
                 AddinID,
                 DisplayName,
                 "mnu" + DisplayName,
-                OnMenuClick
+                OnMenuClick,
+                0
                 );
         }
         private void OnMenuClick()

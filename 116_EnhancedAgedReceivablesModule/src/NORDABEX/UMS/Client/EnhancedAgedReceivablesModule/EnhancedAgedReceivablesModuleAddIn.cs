@@ -38,7 +38,7 @@ namespace NORDABEX.UMS.Client.EnhancedAgedReceivablesModule
             _interfaceManager = interfaceManager;
 
             // Create the addin menu structure
-            _menuItem = interfaceManager.AddMenuItem(this.AddinID, this.DisplayName, String.Format("mnu{0}", DisplayName), OnMenuClick);
+            _menuItem = interfaceManager.AddMenuItem(this.AddinID, this.DisplayName, String.Format("mnu{0}", DisplayName), OnMenuClick, 0);
         }
 
         public void OnDeactivated(IInterfaceManager interfaceManager)
