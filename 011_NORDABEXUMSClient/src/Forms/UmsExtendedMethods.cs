@@ -22,6 +22,8 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.ViewModels.Payments;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
 namespace NORDABEX.UMS.Client.Forms
 {
