@@ -140,7 +140,28 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
 		[EnumMember] RecurringTokensHostedPaymentForm = RecurringTokens | 128,
 		[EnumMember] RefundTransaction = 256,
 		[EnumMember] ThirdPartyFee = 512,
-		[EnumMember] Relay = 1024
+		[EnumMember] Relay = 1024,
+		/// <summary>
+		/// The operations a provider declares beside its payment kinds, each its own bit.
+		/// </summary>
+		[EnumMember] Register = 2048,
+		[EnumMember] Query = 4096,
+		[EnumMember] CaptureOnly = 8192,
+		[EnumMember] AutomaticRefund = 16384,
+		[EnumMember] Void = 32768,
+		[EnumMember] VoidCardPresent = 65536,
+		[EnumMember] AVS = 131072,
+		[EnumMember] CVV = 262144,
+		/// <summary>
+		/// Every bit set, so a provider declaring All passes any capability check.
+		/// </summary>
+		[EnumMember] All = -1,
+		// The entries above under the names the provider code uses.
+		CreditCard = CardNotPresent,
+		HostedPayForm = CardNotPresentHostedPaymentForm,
+		HostedPaymentForm = CardNotPresentHostedPaymentForm,
+		Refund = RefundTransaction,
+		AllowVoid = Void
 	}
 	#endregion
 
