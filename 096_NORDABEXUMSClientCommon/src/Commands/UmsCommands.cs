@@ -73,7 +73,7 @@ namespace NORDABEX.UMS.Client.Common.Commands
 
       // Each assembly becomes its own catalog and the catalogs are merged, so exports from all
       // plug-ins are found in one container.
-      CommandContainer = new CompositionContainer(args.Assemblies.Select(o => new AssemblyCatalog(o)).Cast<ComposablePartCatalog>().ComposeCatalogs());
+      CommandContainer = new CompositionContainer(Extensibility.ComposeCatalogs(args.Assemblies.Select(o => new AssemblyCatalog(o)).Cast<ComposablePartCatalog>()));
 
       var commandList = new List<ICommand>();
 
