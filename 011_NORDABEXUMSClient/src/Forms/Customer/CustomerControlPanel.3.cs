@@ -17,6 +17,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
 using Globalization = NORDABEX.UMS.Client.Utils.Globalization;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

@@ -19,6 +19,7 @@ using System.Data.SqlTypes;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

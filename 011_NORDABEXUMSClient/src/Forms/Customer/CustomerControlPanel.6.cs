@@ -27,6 +27,7 @@ using System.Windows.Threading;
 using Control = System.Windows.Forms.Control;
 using LogLevel = NLog.LogLevel;
 using MessageBox = System.Windows.Forms.MessageBox;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

@@ -42,6 +42,7 @@ using NORDABEX.UMS.Client.Common.Windows.Customer;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Controls.Customer;
 using NORDABEX.UMS.Client.ViewModels.Locations;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

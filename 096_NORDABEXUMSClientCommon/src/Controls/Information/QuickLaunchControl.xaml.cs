@@ -8,8 +8,6 @@ using NORDABEX.UMS.Client.Common.ViewModels.Information;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.UI.ResourceManager;
-using NORDABEX.UMS.Client.UMSFramework;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Information
 {

@@ -29,6 +29,14 @@ namespace Nordabex.Ums.RentaTec
         /// UserCancelling is the in-between state before UserCancelled.
         /// </summary>
         UserCancelling,
-        UserCancelled
+        UserCancelled,
+
+        /// <summary>
+        /// The names the client's update check reads, for the same values as above.
+        /// </summary>
+        CheckingForUpdates = Checking,
+        UpdateAvailable = Detected,
+        NoUpdateAvailable = NotAvailable,
+        UpdateCheckError = Error
     }
 }
