@@ -74,7 +74,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
 
     #region Private
 
-    private static string FormatCustomerAddress(Customer Customer)
+    private static string FormatCustomerAddress(NORDABEX.UMS.Shared.Models.Customer Customer)
     {
       if (Customer == null)
       {
@@ -104,7 +104,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
       return ClientUtilities.FormatAddress(Customer.CustomerName, address.Address1, address.Address2, address.Address3, address.Address4, address.City, address.State.StateAbv, address.ZIPCode, string.Empty, address.Country.CountryName);
     }
 
-    private static string FormatLocationAddress(Location Location)
+    private static string FormatLocationAddress(NORDABEX.UMS.Shared.Models.Location Location)
     {
       if (Location == null)
       {
