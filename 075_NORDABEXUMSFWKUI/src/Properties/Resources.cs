@@ -2,10 +2,19 @@ namespace NORDABEX.UMS.FWK.UI.Properties
 {
     /// <summary>
     /// The framework's images (button and mover icons). The art is missing, so each is a blank
-    /// transparent placeholder of the named size.
+    /// transparent placeholder of the named size. Public, as the framework was its own assembly
+    /// whose resources the payment providers read.
     /// </summary>
-    internal static class Resources
+    public static class Resources
     {
+        /// <summary>
+        /// Message of a gateway response that carries no payment registration ID to match it to.
+        /// </summary>
+        public static string NoPayIdentifier
+        {
+            get { return "The payment gateway response holds no payment identifier."; }
+        }
+
         private static System.Drawing.Bitmap Blank(int size)
         {
             return new System.Drawing.Bitmap(size, size);
