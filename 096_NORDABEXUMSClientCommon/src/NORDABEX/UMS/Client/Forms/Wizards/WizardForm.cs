@@ -632,8 +632,8 @@ namespace NORDABEX.UMS.Client.Forms.Wizards
       // These defaults apply when no view model is assigned: Back and Finish hidden, Next and
       // Cancel shown.
       Control SpringPanelControl = null;
-      PageVisibilityOverride NextVisibilityOverride = PageVisibilityOverride.Default;
-      PageVisibilityOverride FinishVisibilityOverride = PageVisibilityOverride.Default;
+      PageVisibilityOverride NextVisibilityOverride = PageVisibilityOverride.None;
+      PageVisibilityOverride FinishVisibilityOverride = PageVisibilityOverride.None;
 
       if (this.ViewModel != null)
       {
@@ -679,13 +679,13 @@ namespace NORDABEX.UMS.Client.Forms.Wizards
       // one of the two is visible unless a page overrides it.
       switch (NextVisibilityOverride)
       {
-        case PageVisibilityOverride.Show:
+        case PageVisibilityOverride.Visible:
           _NextButton.Visible = true;
           break;
-        case PageVisibilityOverride.Hide:
+        case PageVisibilityOverride.Hidden:
           _NextButton.Visible = false;
           break;
-        case PageVisibilityOverride.Default:
+        case PageVisibilityOverride.None:
         default:
           _NextButton.Visible = !ShowFinishButton;
           break;
@@ -693,13 +693,13 @@ namespace NORDABEX.UMS.Client.Forms.Wizards
 
       switch (FinishVisibilityOverride)
       {
-        case PageVisibilityOverride.Show:
+        case PageVisibilityOverride.Visible:
           _FinishButton.Visible = true;
           break;
-        case PageVisibilityOverride.Hide:
+        case PageVisibilityOverride.Hidden:
           _FinishButton.Visible = false;
           break;
-        case PageVisibilityOverride.Default:
+        case PageVisibilityOverride.None:
         default:
           _FinishButton.Visible = ShowFinishButton;
           break;
