@@ -14,6 +14,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Client {
 	using NORDABEX.UMS.SDK.Common.Utils;
 	using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 	using NORDABEX.UMS.Shared.Models;
+	using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
 
 	/// <summary>
 	/// Represents the view model logic for the Trusted Sites page in the Payment Setup Wizard.

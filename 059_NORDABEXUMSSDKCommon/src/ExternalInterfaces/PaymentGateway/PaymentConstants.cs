@@ -29,11 +29,12 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         [EnumMember] PlugNPay = 8,
         [EnumMember] UsaepayHpf = 9,
         [EnumMember] Mercury = 10,
-        // The same vendors under the names the card payment code uses.
+        // The same vendors under the names the card payment code uses (and the wizard's Unknown for None).
         AuthorizeNetAim = AuthorizeNet,
         Solterapay = Soltera,
         PaymentServices = LormeRex,
         NORDABEXPayments = PaymentServices,
+        Unknown = None,
     }
 
     /// <summary>
