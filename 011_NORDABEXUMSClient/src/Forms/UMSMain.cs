@@ -170,7 +170,7 @@ namespace NORDABEX.UMS.Client.Forms
             }
             catch (Exception ex)
             {
-                MessageBox.Show(CustomMessage.Get(ex, ErrorType.General), "UMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(CustomMessage.Get(ex, ErrorType.Error), "UMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
