@@ -2728,7 +2728,26 @@ namespace NORDABEX.UMS.Client.Utils
 
             Delete,
 
-            Validation
+            Validation,
+
+            // Kinds the client's handlers name beyond the four above; upper-case spellings are second names.
+            Application = 4,
+            APPLICATION = Application,
+            Client = 5,
+            Default = 6,
+            DEFAULT = Default,
+            DELETE = Delete,
+            Error = 7,
+            ERROR = Error,
+            Exception = 8,
+            EXCEPTION = Exception,
+            GENERAL = General,
+            SAVE = Save,
+            System = 9,
+            SYSTEM = System,
+            UI = 10,
+            Unhandled = 11,
+            UnHandled = Unhandled
         }
 
         public enum EstimateOption
