@@ -2134,7 +2134,10 @@ namespace NORDABEX.UMS.FWK.UI
             StartsWith = 1,
             EndsWith = 2,
             Contains = 3,
-            Automatic = 4
+            Automatic = 4,
+            // Names the filter conditions use
+            EqualTo = Matches,
+            ContainsString = Contains
         }
 
         /// <summary>

@@ -284,7 +284,21 @@ namespace NORDABEX.UMS.Shared.Models
 		Administrator = 4,
 
 		[EnumMember]
-		FieldServiceTech = 5
+		FieldServiceTech = 5,
+
+		[EnumMember]
+		All = 6,
+
+		[EnumMember]
+		Admin = 7,
+
+		[EnumMember]
+		Central = 8,
+
+		/// <summary>
+		/// The administrator type, as the client's user view model names it.
+		/// </summary>
+		SuperAdmin = Administrator
 	}
 
 	/// <summary>

@@ -261,6 +261,8 @@ namespace NORDABEX.UMS.Shared.Models
         InventoryItem,
         [EnumMember]
         InventoryItemTesting,
+        [EnumMember]
+        InventoryItemTestingResult,
     }
 
     [Serializable]

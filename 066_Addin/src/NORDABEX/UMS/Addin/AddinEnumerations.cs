@@ -8,7 +8,11 @@ namespace NORDABEX.UMS.Addin
 		public enum MenuItemType
 		{
 			MenuItem,
-			PopupMenuItem
+			PopupMenuItem,
+			// Names the client and add-ins use for the same two kinds
+			Standard = MenuItem,
+			PopupMenu = PopupMenuItem,
+			Popup = PopupMenuItem
 		}
 	}
 }
