@@ -5,6 +5,7 @@ using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Shared.Models.Utils.Extensions;
 using System;
 using System.Linq;
 using System.Text;

@@ -1,0 +1,26 @@
+using System;
+
+namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
+{
+    /// <summary>
+    /// DateTime extension methods.
+    /// </summary>
+    public static class DateTimes
+    {
+        /// <summary>
+        /// True when both dates fall in the same month of the year; the year itself is not compared.
+        /// </summary>
+        public static bool IsSameMonth(this DateTime value, DateTime other)
+        {
+            return value.Month == other.Month;
+        }
+
+        /// <summary>
+        /// True when both dates fall in the same year.
+        /// </summary>
+        public static bool IsSameYear(this DateTime value, DateTime other)
+        {
+            return value.Year == other.Year;
+        }
+    }
+}
