@@ -264,7 +264,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
 			DataAnnotationSupport.PropertyError += DataAnnotationSupport_PropertyError;
 
 			if (Model.UserType == null) Model.UserType = new Shared.Models.UserType();
-			if (Model.Companies == null) Model.Companies = new ModelCollection<Company>();
+			if (Model.Companies == null) Model.Companies = new ModelCollection<NORDABEX.UMS.Shared.Models.Company>();
 			if (Model.UserAccounts == null) Model.UserAccounts = new ModelCollection<UserAccount>();
 			if (Model.UserQAs == null) Model.UserQAs = new ModelCollection<UserQA>();
 			// Initial values must be read after the model's defaults are set and before any edits.

@@ -20,5 +20,13 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
 
             return builder.Append(value);
         }
+
+        /// <summary>
+        /// True when the builder holds no text.
+        /// </summary>
+        public static bool IsEmpty(this StringBuilder builder)
+        {
+            return builder.Length == 0;
+        }
     }
 }
