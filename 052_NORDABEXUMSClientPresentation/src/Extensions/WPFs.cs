@@ -149,6 +149,14 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
                 command.Execute(null);
         }
 
+        /// <summary>
+        /// Whether the command can execute without a parameter, as the parameterless Execute runs it.
+        /// </summary>
+        public static bool CanExecute(this ICommand command)
+        {
+            return command.CanExecute(null);
+        }
+
         #endregion
 
         #region GDI+

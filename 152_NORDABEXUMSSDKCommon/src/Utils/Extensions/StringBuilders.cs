@@ -22,6 +22,21 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         }
 
         /// <summary>
+        /// Appends the value, separated from existing text by a comma and a space: appending "b" to
+        /// "a" gives "a, b". Null or empty values are left out.
+        /// </summary>
+        public static StringBuilder AppendInComma(this StringBuilder builder, string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return builder;
+
+            if (builder.Length > 0)
+                builder.Append(", ");
+
+            return builder.Append(value);
+        }
+
+        /// <summary>
         /// True when the builder holds no text.
         /// </summary>
         public static bool IsEmpty(this StringBuilder builder)
