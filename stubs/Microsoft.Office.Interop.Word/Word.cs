@@ -110,14 +110,12 @@ namespace Microsoft.Office.Interop.Word
 		internal MailMerge(Fields fields) { Fields = fields; }
 		public Fields Fields { get; private set; }
 		public WdMailMergeDestination Destination { get; set; }
-		public string DataSourceName { get; private set; }
 
 		public void OpenDataSource(string Name, ref object Format, ref object ConfirmConversions, ref object ReadOnly,
 			ref object LinkToSource, ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate,
 			ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate, ref object Connection,
 			ref object SQLStatement, ref object SQLStatement1, ref object OpenExclusive, ref object SubType)
 		{
-			DataSourceName = Name;
 		}
 
 		public void Execute(ref object Pause) { }
