@@ -83,7 +83,35 @@ namespace NORDABEX.UMS.FWK.UI
         /// <summary>
         /// A form whose mode was never set (the zero value, same as NoMode).
         /// </summary>
-        Undefined = NoMode
+        Undefined = NoMode,
+
+        // Second names the forms use for the modes above; PopUpRead, LOAD_OBJECT_MODE, Save and Print are modes of their own.
+        Insert = Add,
+        ADD = Add,
+        ADD_OBJECT_MODE = Add,
+        Update = Edit,
+        U = Edit,
+        EDIT = Edit,
+        EditMode = Edit,
+        VIEW = View,
+        ViewMode = View,
+        READ = View,
+        PopUpRead = 8,
+        LOAD_OBJECT_MODE = 9,
+        Save = 10,
+        AddNew = Add,
+        New = Add,
+        CreateMode = Add,
+        STATE_ADD = Add,
+        Modify = Edit,
+        Amend = Edit,
+        UpdateMode = Edit,
+        ReadOnly = View,
+        STATE_VIEW = View,
+        MODE_VIEW = View,
+        STATE_NONE = NoMode,
+        Normal = NoMode,
+        Print = 11
     }
 
     public enum FileMode

@@ -1806,6 +1806,9 @@ namespace NORDABEX.UMS.FWK.UI
             Edit = 2,
             Delete = 3,
             View = 4,
+            AddMode = Add,
+            Modify = Edit,
+            None = NoMode
         }
 
         public enum GLCodeType

@@ -13,6 +13,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
+using FormMode = NORDABEX.UMS.Client.Utils.Enumerations.FormMode;
 
 namespace NORDABEX.UMS.Client.Controllers.Rates
 {

@@ -13,6 +13,8 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

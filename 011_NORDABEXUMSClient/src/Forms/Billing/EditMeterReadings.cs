@@ -17,6 +17,8 @@ using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.Interfaces;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.FWK.UI.Label;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

@@ -20,6 +20,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

@@ -14,6 +14,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

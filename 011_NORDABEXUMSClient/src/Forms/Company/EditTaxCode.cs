@@ -15,6 +15,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 namespace NORDABEX.UMS.Client.Forms.Company
 {
 	public partial class EditTaxCode : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseEditForm

@@ -24,6 +24,8 @@ using System.Windows.Forms;
 //
 using NORDABEX.UMS.FWK.UI.TableStyle;
 using GLInterfaceType = NORDABEX.UMS.Shared.Models.Accounting.GLInterfaceType;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {

@@ -24,6 +24,7 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Client.Common.ViewModels;
 using NORDABEX.UMS.Client.Presentation;
+using FormMode = NORDABEX.UMS.Client.Utils.Enumerations.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

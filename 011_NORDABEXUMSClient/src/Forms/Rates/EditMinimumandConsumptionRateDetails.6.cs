@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.SoftwareUpdate.Shared;
+using FormMode = NORDABEX.UMS.Client.Utils.Enumerations.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

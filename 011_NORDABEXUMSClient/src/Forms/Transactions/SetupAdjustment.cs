@@ -26,6 +26,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
+    using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
     public class SetupAdjustment : NordabexBaseTranSetupForm
     {

@@ -15,6 +15,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 
 namespace NORDABEX.UMS.Client.ViewModels.Company

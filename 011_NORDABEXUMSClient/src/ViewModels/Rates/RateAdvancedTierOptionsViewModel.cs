@@ -2,6 +2,7 @@ using System;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.Rates;
+using FormMode = NORDABEX.UMS.Client.Utils.Enumerations.FormMode;
 
 namespace NORDABEX.UMS.Client.ViewModels.Rates
 {

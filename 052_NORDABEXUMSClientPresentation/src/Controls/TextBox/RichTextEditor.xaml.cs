@@ -18,6 +18,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Threading;
 using UserControl = System.Windows.Controls.UserControl;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Presentation.Controls.TextBox
 {

@@ -7,6 +7,7 @@ using NORDABEX.UMS.Shared.Models;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using System.Collections.Generic;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 {

@@ -28,6 +28,7 @@ using Batch = NORDABEX.UMS.Shared.Models.Batch;
 using Button = NORDABEX.UMS.FWK.UI.Button;
 using Company = NORDABEX.UMS.Shared.Models.Company;
 using DataGrid = NORDABEX.UMS.FWK.UI.DataGrid;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 #endregion
 

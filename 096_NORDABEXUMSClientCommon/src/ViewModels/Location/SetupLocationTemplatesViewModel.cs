@@ -16,6 +16,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.ViewModels;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 #endregion
 

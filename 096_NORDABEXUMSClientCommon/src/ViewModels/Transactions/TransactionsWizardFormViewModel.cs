@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using static NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
 using NORDABEX.UMS.Shared.Reports;
+using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
 {    

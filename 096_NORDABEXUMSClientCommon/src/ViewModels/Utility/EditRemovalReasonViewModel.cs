@@ -8,6 +8,7 @@ using NORDABEX.UMS.Interfaces;
 using System;
 using System.Windows;
 using System.Windows.Input;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
 {

@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
     public partial class CustomerControl : ControlPanelUserControlBase

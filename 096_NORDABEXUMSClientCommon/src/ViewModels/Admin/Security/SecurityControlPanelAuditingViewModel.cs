@@ -22,6 +22,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models.Common.Admin.Security;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
 {

@@ -9,6 +9,8 @@ using System;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
 {

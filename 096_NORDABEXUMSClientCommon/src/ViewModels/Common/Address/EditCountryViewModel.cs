@@ -20,6 +20,7 @@ using NORDABEX.UMS.Shared.Models.CountryAddress;
 using NORDABEX.UMS.Client.Utils;
 
 using NORDABEX.UMS.Interfaces;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Address
 {

@@ -11,6 +11,7 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Address
 {

@@ -19,6 +19,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments;
 using NORDABEX.UMS.Shared.Models.Transactions;
+using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardPages
 {
