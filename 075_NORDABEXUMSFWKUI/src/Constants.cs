@@ -14,7 +14,14 @@ namespace NORDABEX.UMS.FWK.UI
         // Buttons set in a row, as the forms name the row's placement.
         Left = Horizontal,
         Center = Horizontal,
-        Right = Horizontal
+        Right = Horizontal,
+        HORIZONTAL = Horizontal,
+        Bottom = Horizontal,
+        LowerRight = Horizontal,
+        TopRight = Horizontal,
+        Middle = Horizontal,
+        X = Horizontal,
+        Float = 2
     }
 
     /// <summary>
@@ -34,7 +41,34 @@ namespace NORDABEX.UMS.FWK.UI
         ListSelect = 2,
         Add = 3,
         Modify = 7,
-        Delete = 15
+        Delete = 15,
+
+        // Further names the forms give these rights; Owner, ViewAddEditDeleteonClosedPeriod and MasterFileOnly are rights of their own, each holding the bits below it.
+        ADD = Add,
+        DELETE = Delete,
+        VIEW = View,
+        Edit = Modify,
+        EDIT = Modify,
+        Update = Modify,
+        Write = Modify,
+        CanEdit = Modify,
+        AddViewUpdate = Modify,
+        ViewUpdate = Modify,
+        View_Edit = Modify,
+        View_Add = Add,
+        CanDelete = Delete,
+        Full = Delete,
+        FULL = Delete,
+        Admin = Delete,
+        Read = View,
+        ViewOnly = View,
+        ViewDetail = View,
+        HasAccess = View,
+        NoAccess = None,
+        Undefined = None,
+        Owner = 31,
+        ViewAddEditDeleteonClosedPeriod = 63,
+        MasterFileOnly = 127
     }
 
     /// <summary>
@@ -53,7 +87,26 @@ namespace NORDABEX.UMS.FWK.UI
         Full = Row,
         Single = Row,
         SingleRow = Row,
-        One = Row
+        One = Row,
+        ROW = Row,
+        FullSelect = Row,
+        FullSelection = Row,
+        RowHeader = Row,
+        RowHeaderSelect = Row,
+        OnlyClickRow = Row,
+        SingleSelect = Row,
+        SelectionOnCell = Cell,
+        NordabexSelectCell = Cell,
+        Individual = Cell,
+        ContinuosRows = 3,
+        FullRowMultiSelect = 4,
+        MultiSimple = 5,
+        Multiple = 6,
+        NordabexSelectCellOrHeader = 7,
+        OnMouseDown = 8,
+        RowHeaderCheckBox = 9,
+        SelectMouse = 10,
+        Read = 11
     }
 
     /// <summary>
@@ -67,7 +120,19 @@ namespace NORDABEX.UMS.FWK.UI
         Currency,
         Date,
         Percentage,
-        Compare
+        Compare,
+
+        // Second names the forms use for the types above; BASE_RATE is a type of its own.
+        CURRENCY = Currency,
+        DECIMAL = Decimal,
+        CurrencyValue = Currency,
+        DecimalValue = Decimal,
+        Double = Decimal,
+        Number = Decimal,
+        Int = Integer,
+        Int32 = Integer,
+        IntegerValue = Integer,
+        BASE_RATE = 7
     }
 
     public enum FormMode 
@@ -134,7 +199,11 @@ namespace NORDABEX.UMS.FWK.UI
         None,
         ModalDialog,
         NonModalSingleton,
-        NonModalMultipleInstance
+        NonModalMultipleInstance,
+
+        // Names the forms show themselves with: a single instance is the non-modal singleton; Normal is a style of its own.
+        SingleFormInstance = NonModalSingleton,
+        Normal = 4
     }
 
     /// <summary>
@@ -172,7 +241,56 @@ namespace NORDABEX.UMS.FWK.UI
         AnyString = None,
         Alphanumeric = AlphaNumeric,
         Url = URL,
-        Telephone = TelePhone
+        Telephone = TelePhone,
+
+        // Further expressions the forms name; one that is plainly an expression above stands as its alias.
+        Alpha = Alphabets,
+        LettersOnly = Alphabets,
+        AlphaNumericAndUnderscore = AlphaNumericWithUnderScore,
+        AlphaNumericOnly = AlphaNumeric,
+        Alpha_Numeric = AlphaNumeric,
+        AlphaNumeric_ = AlphaNumeric,
+        Alphabetc_Numeric = AlphaNumeric,
+        ExpressionAlphaNumeric = AlphaNumeric,
+        AlphaNumericNoSpace = AlphaNumeric,
+        UPPER_AND_LOWER_CASE_ALPHA_NUMERIC = AlphaNumeric,
+        AlphaNumericTextOnly_AllowSpace = AlphaNumericWithSpace,
+        Phone = TelePhone,
+        ZIP = ZipCode,
+        Zip = ZipCode,
+        IntegerNumeric = Numeric,
+        TextIsDigits = Numeric,
+        Blank = None,
+        NoExpression = None,
+        Normal = None,
+        General = None,
+        generic = None,
+        A_N_Extended = 26,
+        AlphaNumAllSpecialCharacter = 27,
+        AlphaNumericQuote = 28,
+        AlphaNumericSpaceAndSlash = 29,
+        AlphaNumericWithSingleQuoteString = 30,
+        AlphanumericAndSlash = 31,
+        Characters = 32,
+        Code = 33,
+        Delimiter = 34,
+        Description = 35,
+        LimitedDigitLengthStr = 36,
+        LocalizeableText = 37,
+        MultiLineText = 38,
+        Name = 39,
+        NameFirstLastMi = 40,
+        NameNotEmpty = 41,
+        NoSpecialCharacters = 42,
+        NotAllowedChar = 43,
+        PhoneNumberRest = 44,
+        RevenueClass = 45,
+        STRING256 = 46,
+        SpecialNotRequired = 47,
+        StringDisable = 48,
+        TextOnly = 49,
+        ValidateCustomer = 50,
+        VerificationStatus = 51
     }
 
     #endregion

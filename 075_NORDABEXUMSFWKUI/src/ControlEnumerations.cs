@@ -2000,7 +2000,9 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             LockBox = 1,
             ManualEntry = 2,
-            AutoPayment = 3
+            AutoPayment = 3,
+            ImportLockbox = LockBox,
+            BatchEntry = ManualEntry
         }
 
         public enum AutoPaymentType
@@ -2100,7 +2102,18 @@ namespace NORDABEX.UMS.FWK.UI
             Email = 3,
             Close = 4,
             Process = 5,
-            ExportByGroup = 6
+            ExportByGroup = 6,
+            PREVIEW = Preview,
+            PrintPreview = Preview,
+            REPORT_PREVIEW = Preview,
+            View = Preview,
+            Display = Preview,
+            REPORT_PRINT = Print,
+            ExportToFile = Export,
+            DesignReport = 7,
+            RefreshReport = 8,
+            SQL = 9,
+            ViewOnlyResults = 10
         }
 
         /// <summary>
@@ -2140,7 +2153,8 @@ namespace NORDABEX.UMS.FWK.UI
             Automatic = 4,
             // Names the filter conditions use
             EqualTo = Matches,
-            ContainsString = Contains
+            ContainsString = Contains,
+            ContainsOrStartsWith = 5
         }
 
         /// <summary>
@@ -2233,7 +2247,11 @@ namespace NORDABEX.UMS.FWK.UI
             Info = 0,
             Good = 1,
             Warning = 2,
-            Danger = 3
+            Danger = 3,
+            Unknown = 4,
+            UpdatesAreAvailable = 5,
+            UpdatesAreScheduled = 6,
+            UpdatesNotFound = 7
         }
 
         /// <summary>
@@ -2244,7 +2262,8 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             Account = 1,
             Customer = 2,
-            Location = 3
+            Location = 3,
+            Lif = 4
         }
 
         public enum StatementProcessAction
@@ -2353,7 +2372,10 @@ namespace NORDABEX.UMS.FWK.UI
         public enum UrlContentType
         {
             Default = 0,
-            Image = 1
+            Image = 1,
+            Regular = Default,
+            HyperLink = Default,
+            ImageLink = Image
         }
 
         /// <summary>
@@ -2442,7 +2464,9 @@ namespace NORDABEX.UMS.FWK.UI
             Phone_ContactNumberPattern = TelePhone,
             T_2038_EMAIL_PATTERN = Email,
             Number = ContainsNumber,
-            Special = ContainsSpecialCharacter
+            Special = ContainsSpecialCharacter,
+            NoSpecialCharactersAllowed = 35,
+            PhoneNumberFormat = TelePhone
         }
     }
 }

@@ -35,7 +35,24 @@ namespace NORDABEX.UMS.FWK.UI
         NotSpecified = None,
         NotSet = None,
         // Only the value's type is checked, which the typed control does itself: no comparison.
-        DataTypeCheck = None
+        DataTypeCheck = None,
+        GreaterThanAndNotEqual = GreaterThan,
+        GreaterThanEquals = GreaterThanEqual,
+        Greater_Equals = GreaterThanEqual,
+        GreaterthanorEqual = GreaterThanOrEqual,
+        GreatherThanEqual = GreaterThanEqual,
+        ValidGreaterThanOrEqualTo = GreaterThanEqual,
+        Inequal = NotEqual,
+        IsLessThanOrEqualTo = LessThanEqual,
+        LessThanEquals = LessThanEqual,
+        LesserThan = LessThan,
+        LesserThanOrEqual = LessThanEqual,
+        Lessthanorequal = LessThanOrEqual,
+        ValidLessThanOrEqualTo = LessThanEqual,
+        Any = None,
+        Ignore = None,
+        CompareFrom = 439,
+        LessThanEqualsAbs = 440
     }
     #endregion
 }

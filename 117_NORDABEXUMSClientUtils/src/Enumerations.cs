@@ -139,7 +139,10 @@ namespace NORDABEX.UMS.Client.Utils
             Current = 2,
 
             [Description("Final")]
-            Final = 3
+            Final = 3,
+            Active = 4,
+            Printed = 5,
+            Undefined = 6
         }
 
         public enum BillingExceptionsEvaluateOption
@@ -183,7 +186,9 @@ namespace NORDABEX.UMS.Client.Utils
 
         public enum CASSApplicationType
         {
-            MRTK = 1
+            MRTK = 1,
+            MailroomToolkit = MRTK,
+            NORDABEX = 2
         }
 
         public enum ClientExceptionName
@@ -2403,7 +2408,12 @@ namespace NORDABEX.UMS.Client.Utils
             va_invalid_field_file_path = 1000592,
             va_invalid_field_nps_output_directory = 1000593,
             vldtn00122_CannotDelete_OnlyOneCompany = 1000594,
-            PreviewPostTransactions = 1000595
+            PreviewPostTransactions = 1000595,
+            ER_REQUEST_IS_BEING_PROCESSED = 1000596,
+            ER_SCHEDULED_BROADCAST_SCHEDULED_FOR_TOMORROW = 1000597,
+            ER_SELECT_VALID_BROADCAST_SCHEDULE_DATE = 1000598,
+            PCC_FILE_SYSTEM_FOLDER_SELECTION_CONFIRMATION = 1000599,
+            PCC_NO_DATA = 1000600
         }
 
         public enum ClientLabelName
@@ -2419,8 +2429,12 @@ namespace NORDABEX.UMS.Client.Utils
             ldpDate = 5,
             mnuDeviceTestingHistory = 6,
             mnuDeviceTestingSchedule = 7,
-            mnuPaymentServicesDashboard = 8
+            mnuPaymentServicesDashboard = 8,
 
+            ClosedWorkOrderCount = 9,
+            OpenWorkOrderCount = 10,
+            lblBeforeDateWatermark = 11,
+            lblFromDate = 12
         }
 
         public enum ClientMessageName
@@ -2469,7 +2483,8 @@ namespace NORDABEX.UMS.Client.Utils
         {
             Customer = 1,
             Contact = 2,
-            Company = 3
+            Company = 3,
+            PersonManagementPreferences = 4
         }
 
         public enum ContractFinalMethod
@@ -2542,7 +2557,20 @@ namespace NORDABEX.UMS.Client.Utils
 
             AMSHistory,
 
-            EmailHistory
+            EmailHistory,
+            ContractBalanceReport = ContractBalance,
+            CustomerPaymentHistoryReport = CustomerPayment,
+            CustomerNotesReport = Notes,
+            MassChangeServiceReports = MassChangeOfService,
+            AMSCallStatusListReport = 14,
+            AccountHistoryList = 15,
+            AgedReceivableList = 16,
+            AgedReceivableListWithUnusualTransactionsOnBottom = 17,
+            AgedReceivableListWithUnusualTransactionsOnTop = 18,
+            AvailableSOC = 19,
+            CollectionsPaymentsReport = 20,
+            MassChangeItemsAndFeesReport = 21,
+            cpptPreview = 22
         }
 
         public enum ControlPanelTabPage
@@ -2881,7 +2909,10 @@ namespace NORDABEX.UMS.Client.Utils
             OK = 121,
             SQL = 122,
             UNKNOWN_ERROR = 123,
-            Simple = 124
+            Simple = 124,
+            Full = 125,
+            UnhandledException = Unhandled,
+            Severe = 126
         }
 
         public enum EstimateOption
@@ -3093,7 +3124,10 @@ namespace NORDABEX.UMS.Client.Utils
         {
             PreviewReports = 1,
             PrintReports = 2,
-            SaveReportsAsPDF = 3
+            SaveReportsAsPDF = 3,
+            PreviewNow = PreviewReports,
+            SaveAsPDF = SaveReportsAsPDF,
+            SaveToFile = 4
         }
 
         public enum MassAddofServiceAction
@@ -3153,7 +3187,11 @@ namespace NORDABEX.UMS.Client.Utils
             Location = 1,
             Customer,
             Meter,
-            Payment
+            Payment,
+            CustomerNote = Customer,
+            LocationNote = Location,
+            CustomerAdditionalBill = 5,
+            PaymentCenter = 6
         }
 
         public enum OptionFor
@@ -3380,7 +3418,24 @@ namespace NORDABEX.UMS.Client.Utils
             Penalty = 1,
             Interest,
             Lien,
-            Shutoff
+            Shutoff,
+            PENALTY = Penalty,
+            PENLTY = Penalty,
+            PenaltyCode = Penalty,
+            PenaltyType = Penalty,
+            LatePayment = Penalty,
+            INTEREST = Interest,
+            INTRST = Interest,
+            InterestCode = Interest,
+            InterestType = Interest,
+            LIEN = Lien,
+            LienCode = Lien,
+            LienType = Lien,
+            SHUTOFF = Shutoff,
+            SHTOFF = Shutoff,
+            ShutOff = Shutoff,
+            ShutOffType = Shutoff,
+            ShutoffCode = Shutoff
         }
 
         public enum SearchType
@@ -3568,7 +3623,17 @@ namespace NORDABEX.UMS.Client.Utils
             State,
             County,
             City,
-            Other
+            Other,
+            FEDERAL = Federal,
+            STATE = State,
+            COUNTY = County,
+            CITY = City,
+            OTHER = Other,
+            FederalTax = Federal,
+            StateTax = State,
+            CountyTax = County,
+            CityTax = City,
+            OtherTax = Other
         }
 
         public enum TransactionType
@@ -3660,7 +3725,16 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge
+            DeferredCharge,
+            MISCFEE = MiscChrg,
+            CreditAdjustment = 49,
+            CreditMemoAdjustment = 50,
+            CreditMemoPayment = 51,
+            CreditPayment = 52,
+            CreditRefund = 53,
+            Reinstate = 54,
+            SRAccountCharges = 55,
+            ServiceRefund = 56
         }
 
         public enum UDCType
@@ -3711,7 +3785,11 @@ namespace NORDABEX.UMS.Client.Utils
 
             Waiting = 2,
 
-            Final = 3
+            Final = 3,
+            Active = Current,
+            Regular = Current,
+            FinalRead = Final,
+            Service = 4
         }
 
         public enum ValidMethods
@@ -3758,6 +3836,56 @@ namespace NORDABEX.UMS.Client.Utils
             IsPositive,
             // The same checks under the other spellings that the validator's callers use.
             IS_POSITIVE = IsPositive,
+
+            // Further checks the forms name; one that is plainly a check above stands as its alias.
+            IsMandatory = IsEmpty,
+            Mandatory = IsEmpty,
+            Required = IsEmpty,
+            IsNotEmpty = IsEmpty,
+            NotEmpty = IsEmpty,
+            ValidateNotEmpty = IsEmpty,
+            IsNumber = IsNumeric,
+            INT = IsInt,
+            IntegerOnly = IsInt,
+            ValidateInteger = IsInt,
+            IsWholeNumber = IsInt,
+            CURRENCY = IsCurrency,
+            Price = IsCurrency,
+            DECIMAL = IsDecimal,
+            DecimalTextBox = IsDecimal,
+            GREATER_THAN_ZERO = IsGreaterThanZero,
+            GREATER_THAN_DATE = IsToDateGreaterThanFromDate,
+            DateRange = IsToDateGreaterThanFromDate,
+            InRange = IsWithInRange,
+            IsRange = IsWithInRange,
+            IsBetween = IsWithInRange,
+            IsNumberBetween = IsWithInRange,
+            IntegerRange = IsWithInRange,
+            RANGE_VALUE = IsWithInRange,
+            RangeValidate = IsWithInRange,
+            ValidateInRange = IsWithInRange,
+            MIN_VALUE = IsMinimumValue,
+            IsPositiveNumber = IsPositive,
+            DateTime = IsDateFormat,
+            A = 19,
+            B = 20,
+            C = 21,
+            D = 22,
+            E = 23,
+            F = 24,
+            N = 25,
+            R = 26,
+            DROP_DROPLIST = 27,
+            IsBefore = 28,
+            IsDecimalPositive = 29,
+            IsNull = 30,
+            IsUsage = 31,
+            MIN_LENGTH_WITHOUT_SPACE = 32,
+            None = 33,
+            NotZero = 34,
+            ValidateFixedValue = 35,
+            ValidateNotAfter = 36,
+            ValidateNotEmptyZero = 37
         }
 
         public enum ValidationPatterns
@@ -3807,7 +3935,19 @@ namespace NORDABEX.UMS.Client.Utils
 
             AlphanumericWithHyphenPeriodSpace,
 
-            AlphaNumericWithUnderScoreSpace
+            AlphaNumericWithUnderScoreSpace,
+
+            // The patterns the forms name beyond the list above, on the numbers ControlEnumerations.ValidationPatterns gives them.
+            ALPHA128_NO_SPACE_PATTERN = 25,
+            ALPHA16_PATTERN = 26,
+            ALPHA32_PATTERN = 27,
+            ALPHA50_PATTERN = 28,
+            ALPHA64_PATTERN = 29,
+            DATE_PATTERN = 31,
+            FOAC_PATTERN = 32,
+            NUM3_PATTERN = 33,
+            EMAIL_PATTERN = Email,
+            NUMERIC_PATTERN = Numeric
         }
     }
 }

@@ -25,7 +25,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             TopCenter = 7,
             MiddleLeft = 8,
             Center = 9,
-            TextAlignRight = 10
+            TextAlignRight = 10,
+            LEFT = Left,
+            Before = Left
         }
 
         private System.ComponentModel.IContainer components = null;

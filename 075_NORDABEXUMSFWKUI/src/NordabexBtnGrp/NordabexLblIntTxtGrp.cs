@@ -28,7 +28,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             TopCenter = Vertical,
             MiddleLeft = Horizontal,
             Center = Horizontal,
-            TextAlignRight = Horizontal
+            TextAlignRight = Horizontal,
+            LARight = Right,
+            None = 3
         }
 
         #region Events

@@ -1099,7 +1099,11 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             TopCenter = Vertical,
             MiddleLeft = Horizontal,
             Center = Horizontal,
-            TextAlignRight = Horizontal
+            TextAlignRight = Horizontal,
+            Before = Horizontal,
+            Middle = Horizontal,
+            RIGHT = Right,
+            Underneath = Vertical
         }
     }
 }

@@ -9,6 +9,8 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Interfaces;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

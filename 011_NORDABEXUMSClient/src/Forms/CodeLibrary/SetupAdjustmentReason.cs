@@ -8,6 +8,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

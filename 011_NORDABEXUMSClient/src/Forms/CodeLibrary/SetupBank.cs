@@ -9,6 +9,7 @@ using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

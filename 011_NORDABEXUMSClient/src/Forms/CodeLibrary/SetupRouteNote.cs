@@ -13,6 +13,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -18,6 +18,7 @@ using System.Data;
 using System.Windows.Forms;
 using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 using NORDABEX.UMS.Client.Common.ViewModels.Information;
+using NoteCategoryType = NORDABEX.UMS.Client.Utils.Enumerations.NoteCategoryType;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

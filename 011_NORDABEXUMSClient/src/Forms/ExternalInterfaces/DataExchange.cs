@@ -11,6 +11,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using ProcessType = NORDABEX.UMS.SDK.Common.ExternalInterfaces.DataExchange.ProcessType;
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {

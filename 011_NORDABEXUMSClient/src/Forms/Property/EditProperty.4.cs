@@ -15,6 +15,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Controllers;
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Shared.Models;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 #endregion Using statements
 

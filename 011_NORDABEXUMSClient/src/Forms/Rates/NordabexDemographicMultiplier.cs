@@ -16,6 +16,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Forms.Rates;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -19,6 +19,7 @@ using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System.Threading;
 using AMSType = NORDABEX.UMS.Shared.Models.AMS.AMSType;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS
 {

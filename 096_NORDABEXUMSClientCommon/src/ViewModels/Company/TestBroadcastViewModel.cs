@@ -25,6 +25,7 @@ using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using ValidationPatterns = NORDABEX.UMS.FWK.UI.ControlEnumerations.ValidationPatterns;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 {

@@ -19,6 +19,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
