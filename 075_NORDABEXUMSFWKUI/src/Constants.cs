@@ -83,7 +83,12 @@ namespace NORDABEX.UMS.FWK.UI
         /// <summary>
         /// A form whose mode was never set (the zero value, same as NoMode).
         /// </summary>
-        Undefined = NoMode
+        Undefined = NoMode,
+
+        // Names the view models use: CreateMode and UpdateMode are the Add and Edit modes, Save a mode of its own.
+        CreateMode = Add,
+        UpdateMode = Edit,
+        Save = 10
     }
 
     public enum FileMode

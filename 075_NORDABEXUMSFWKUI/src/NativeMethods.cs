@@ -12,6 +12,7 @@ namespace NORDABEX.UMS.FWK.UI
         internal const int GW_HWNDNEXT = 2;
         internal const int GW_CHILD = 5;
         internal const int GWL_STYLE = -16;
+        internal const int GWL_HWNDPARENT = -8;
         internal const int ES_UPPERCASE = 0x0008;
         internal const int ES_LOWERCASE = 0x0010;
         internal const int EM_SETMARGINS = 0x00D3;

@@ -295,6 +295,9 @@ namespace NORDABEX.UMS.Shared.Models
 		[EnumMember]
 		Central = 8,
 
+		[EnumMember]
+		Kiosk = 9,
+
 		/// <summary>
 		/// The administrator type, as the client's user view model names it.
 		/// </summary>

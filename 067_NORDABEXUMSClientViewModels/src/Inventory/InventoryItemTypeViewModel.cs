@@ -368,7 +368,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         /// A record not yet saved is always editable. A saved one needs at least Edit permission on
         /// InventoryItemTypes.
         /// </summary>
-        public bool CanEdit => !IsInEditMode || AccessManager.GetPermission(UMSActivity.InventoryItemTypes) >= ActivityPermission.Edit;
+        public bool CanEdit => !IsInEditMode || AccessManager.GetPermission(UMSActivity.InventoryItemTypes) >= (int)AccessPermission.Modify;
 
         public override bool HasChanges
         {

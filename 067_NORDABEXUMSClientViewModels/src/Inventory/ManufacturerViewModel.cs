@@ -83,7 +83,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         {
             // New records are always editable. Saved records are editable only when the user's
             // permission for Manufacturers is at least Edit.
-            get { return (!IsInEditMode || !(AccessManager.GetPermission(UMSActivity.Manufacturers) < (int)UmsActivityAccess.Edit)); }
+            get { return (!IsInEditMode || !(AccessManager.GetPermission(UMSActivity.Manufacturers) < (int)AccessPermission.Modify)); }
         }
         #endregion
 

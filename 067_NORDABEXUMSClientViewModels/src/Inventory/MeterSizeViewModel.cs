@@ -95,7 +95,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         {
             // Saved meter sizes can be edited only with at least Edit permission on MeterSizes,
             // while new ones can always be edited.
-            get { return (!IsInEditMode || !(AccessManager.GetPermission(UMSActivity.MeterSizes) < (int)UmsActivityAccess.Edit)); }
+            get { return (!IsInEditMode || !(AccessManager.GetPermission(UMSActivity.MeterSizes) < (int)AccessPermission.Modify)); }
         }
 
         /// <summary>

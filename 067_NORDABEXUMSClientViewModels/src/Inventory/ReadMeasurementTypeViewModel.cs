@@ -143,7 +143,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         /// </summary>
         public bool CanEdit
         {
-            get { return (!IsInEditMode || !(AccessManager.GetPermission(UMSActivity.ReadMeasurementTypes) < (int)UmsActivityAccess.Edit)); }
+            get { return (!IsInEditMode || !(AccessManager.GetPermission(UMSActivity.ReadMeasurementTypes) < (int)AccessPermission.Modify)); }
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System.Drawing;
 using System.Windows.Forms;
 using Point = System.Drawing.Point;
+using NativeMethods = NORDABEX.UMS.FWK.UI.NativeMethods;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 {
