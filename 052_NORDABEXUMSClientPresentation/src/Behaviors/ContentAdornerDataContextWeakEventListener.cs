@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Presentation.Controls.Adorner;
 using NORDABEX.UMS.Client.Presentation.EventManagers;
 using System;
 using System.Windows;

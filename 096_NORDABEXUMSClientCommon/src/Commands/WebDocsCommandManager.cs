@@ -7,8 +7,6 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Client.Presentation.Extensions;
-using NORDABEX.UMS.Shared.Services;
 using NORDABEX.UMS.Shared.Settings;
 using System.Windows.Forms;
 

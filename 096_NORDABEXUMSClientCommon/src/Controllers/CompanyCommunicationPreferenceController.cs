@@ -21,7 +21,6 @@ namespace NORDABEX.UMS.Client.Common.Controllers
     using NORDABEX.UMS.Client.Services;
     using NORDABEX.UMS.Client.ViewModels.Common;
     using NORDABEX.UMS.Client.Common.Views.Common;
-    using NORDABEX.UMS.Client.ViewModels.CustomerSearch;
     using NORDABEX.UMS.Interfaces;
     using NORDABEX.UMS.Shared.Models.AMS;
     using NORDABEX.UMS.Shared.Models.Common;

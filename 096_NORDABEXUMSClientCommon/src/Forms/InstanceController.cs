@@ -2,7 +2,6 @@ using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
-using NORDABEX.UMS.FWK.UI.Controls.Forms;
 using System;
 using System.Windows.Forms;
 

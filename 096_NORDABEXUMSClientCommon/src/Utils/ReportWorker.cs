@@ -1,5 +1,4 @@
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Reports;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Reports;
 using NORDABEX.UMS.Shared.Reports;

@@ -11,7 +11,6 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Company;
 using NORDABEX.UMS.Client.ViewModels.Services;
 using NORDABEX.UMS.Client.Controllers;
-using NORDABEX.UMS.Client.ViewModels.Validation;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;

@@ -14,7 +14,6 @@ using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.ElementsXS.Shared.Models;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Shared.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;

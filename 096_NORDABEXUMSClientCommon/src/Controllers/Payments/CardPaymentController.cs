@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Nordabex.Ums.Esri.Shared;
 using Nordabex.Ums.Security;
 using Nordabex.Ums.Security.Cryptography;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;

@@ -1,5 +1,4 @@
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using Nordabex.Ums.Esri.Shared;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

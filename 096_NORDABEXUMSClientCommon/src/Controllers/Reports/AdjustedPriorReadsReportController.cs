@@ -19,7 +19,6 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Reports
     using NORDABEX.UMS.Shared.Models.Common;
     using NORDABEX.UMS.Shared.Models.Common.Limits;
     using NORDABEX.UMS.Shared.Models.Reports;
-    using NORDABEX.UMS.Shared.Models.UMS;
     using NORDABEX.UMS.Shared.Reports;
 
     #endregion Using Directives

@@ -1,6 +1,4 @@
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.Presentation.ViewModel;
-using NORDABEX.UMS.Client.UMSFramework;
 using NORDABEX.UMS.Client.ViewModels.CYMA;
 
 namespace NORDABEX.UMS.Client.Common.Controls.CYMA

@@ -8,7 +8,6 @@ using NORDABEX.UMS.FWK.UI.DataGridView;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
 using NORDABEX.UMS.Client.Common.ViewModels.Customer;
 using NORDABEX.UMS.Client.Presentation.Common;
-using NORDABEX.UMS.Client.Presentation.Common.Controls;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Customers.Notes;
 

@@ -1,11 +1,8 @@
 using NORDABEX.UMS.Client.Presentation;
 using System.Windows;
 using System.Windows.Controls;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.Client.Presentation.Helpers;
 using NORDABEX.UMS.Client.Presentation.Windows;
 using NORDABEX.UMS.Client.Presentation.Controls.TextBox;
-using NORDABEX.UMS.Client.Utilities.Shared;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Location
 {

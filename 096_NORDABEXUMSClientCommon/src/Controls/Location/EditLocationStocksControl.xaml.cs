@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Shared.Constants;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,7 +1,6 @@
 #region 
 
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.ViewModels.MiscellaneousTransaction;
 using NORDABEX.UMS.Client.ViewModels.Payments;
 
 #endregion

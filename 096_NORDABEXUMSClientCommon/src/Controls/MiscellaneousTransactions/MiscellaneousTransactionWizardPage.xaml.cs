@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Common.Controls.Wizards;
-using NORDABEX.UMS.Client.ViewModels.MiscellaneousTransactions;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 
 namespace NORDABEX.UMS.Client.Common.Controls.MiscellaneousTransactions

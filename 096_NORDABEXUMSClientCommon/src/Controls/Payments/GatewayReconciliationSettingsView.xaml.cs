@@ -1,16 +1,9 @@
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.CustomControls;
 using NORDABEX.UMS.FWK.UI.DataGridView;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
-using NORDABEX.UMS.FWK.UI.Enums;
-using NORDABEX.UMS.FWK.UI.Forms;
-using NORDABEX.UMS.FWK.UI.Helpers;
 using NORDABEX.UMS.FWK.UI.Views;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.Shared.Constants.Security;
-using NORDABEX.UMS.Shared.Enums.Security;
 using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 using Keys = System.Windows.Input.Key;
 using Cursors = System.Windows.Input.Cursors;

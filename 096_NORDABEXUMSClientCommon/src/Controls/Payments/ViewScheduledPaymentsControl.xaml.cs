@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using NORDABEX.UMS.Client.Common.ViewModels.Payments;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
-using NORDABEX.UMS.FWK.UI.Enums;
 using NORDABEX.UMS.Shared.Models.Payments;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Payments

@@ -1,13 +1,9 @@
 using System.Windows.Controls;
 using System.Windows.Forms;
-using NORDABEX.UMS.Client.MVP;
 using NORDABEX.UMS.Client.Settings;
-using NORDABEX.UMS.Client.UserConfigManagement;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
-using NORDABEX.UMS.NewModels;
-using NORDABEX.UMS.Shared.Common.Config;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Transactions
 {

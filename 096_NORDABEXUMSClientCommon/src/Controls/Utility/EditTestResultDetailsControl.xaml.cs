@@ -1,10 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.Client.Presentation.Helpers;
 using NORDABEX.UMS.Client.Presentation.Windows;
-using NORDABEX.UMS.UMSViewModels;
-using NORDABEX.UMS.Client.Utilities;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Utility
 {

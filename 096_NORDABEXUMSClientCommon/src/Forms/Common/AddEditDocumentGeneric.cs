@@ -1,7 +1,6 @@
 using System.Data;
 using System.IO;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.CrystalReports;
 using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Common.Forms.Common

@@ -1,12 +1,9 @@
 using NORDABEX.UMS.Client.Common.Controls.Transactions.TransactionsWizardPages;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardPages;
 using NORDABEX.UMS.Client.Controls.Common;
-using NORDABEX.UMS.Client.Events.Transactions;
 using NORDABEX.UMS.Client.Forms.Wizards;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.FWK.Infrastructure;
 using NORDABEX.UMS.FWK.UI;
-using Microsoft.Practices.CompositeUI.EventBroker;
 using System;
 using System.Collections.Generic;
 

@@ -16,7 +16,6 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments;
 using NORDABEX.UMS.FWK.UI;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
-using UMSViewModels;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Common
 {

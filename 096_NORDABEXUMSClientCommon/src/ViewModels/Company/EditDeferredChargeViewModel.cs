@@ -13,7 +13,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
-using UMSViewModels;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 {

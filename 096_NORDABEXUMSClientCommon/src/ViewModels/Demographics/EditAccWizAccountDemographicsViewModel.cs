@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using NORDABEX.UMS.Client.ViewModels.Operations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Common.Windows.Demographics;

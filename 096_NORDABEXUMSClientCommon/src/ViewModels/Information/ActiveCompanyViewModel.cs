@@ -10,27 +10,19 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Company;
-using NORDABEX.UMS.Client.ViewModels.Controls;
 using NORDABEX.UMS.Client.Common.Commands;
-using NORDABEX.UMS.FW.UI;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Interfaces.Esri;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Collections;
 using NORDABEX.UMS.Skins;
-using NORDABEX.UMS.Client.CustomControls.DataGrid;
-using NORDABEX.UMS.FWK.Reports;
 using Clipboard = System.Windows.Clipboard;
 using UmsApp = NORDABEX.UMS.Client.Presentation.ApplicationBase;
 using NORDABEX.UMS.ExceptionManager;
-using Nordabex.Ums.Esri.Geocoding;
-using Nordabex.Ums.Esri.Shared;
 using Nordabex.Ums.Security;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System.ComponentModel.Composition;
-using NORDABEX.UMS.SDK.Common.Enums;
 using NORDABEX.Shared.Payments.PaymentProcessing;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Information

@@ -35,7 +35,6 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.SDK.Common;
 
-using NORDABEX.UMS.ExceptionManager.ExceptionDatabase;
 using static NORDABEX.UMS.Client.Utils.RemoteObjects;
 using NORDABEX.UMS.Shared.Models.Common;
 

@@ -14,7 +14,6 @@ using NORDABEX.UMS.Client.Common.Windows.Transactions;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Common.Windows;
 using NORDABEX.UMS.Client.Common.Windows.Payments;
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Models;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
@@ -27,8 +26,6 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.CreditMemos;
-using NORDABEX.UMS.Shared.Models.Import;
 using NORDABEX.UMS.Shared.Models.Payments;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
@@ -39,10 +36,6 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Payments;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using RestSharp;
-using NORDABEX.UMS.Shared.Payments;
-using NORDABEX.UMS.Shared.Payments.Comverge.Core.Messages.Request;
-using NORDABEX.UMS.Shared.Payments.Comverge.Core.DataModeling.Objects;
-using NORDABEX.UMS.Shared.Payments.PaymentProcessor.Extensions;
 using System.Net;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments

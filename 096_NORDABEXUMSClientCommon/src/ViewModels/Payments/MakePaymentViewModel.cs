@@ -13,7 +13,6 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
     using System.Windows;
     using System.Windows.Forms;
 
-    using Common.Utils;
     using UMS.Client.Utils;
     using FactoryWCF = Nordabex.Ums.Wcf.Infrastructure.Shared.WcfFactoryController;
     using UMS.FWK.UI;
@@ -32,10 +31,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
     using UMS.SDK.Common.Utils.Extensions;
     using UMS.Client.ViewModels;
     using UMS.Client.ViewModels.Common;
-    using Common.Windows.Payments;
     using UMS.Client.ViewModels.Payments;
     using Presentation.Windows;
-    using UMS.Shared.Models.Enumerations;
     using UMS.FWK.UI.Browser;
 
     using SD = FWK.UI.ControlEnumerations.ClientExceptionName;

@@ -3,7 +3,6 @@ using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.Common;
 using NORDABEX.Shared.Models;
 using System;
 using System.Collections.Generic;
@@ -19,7 +18,6 @@ using NORDABEX.UMS.Shared;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Threading;
-using NORDABEX.Shared.Models.Enums;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {

@@ -3,7 +3,6 @@ using NORDABEX.UMS.Client.ViewModels.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.Resources;
 using NORDABEX.UMS.SDK.Client;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.ACH;

@@ -4,7 +4,6 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
-using NORDABEX.UMS.Shared.Models.ServiceLocationModule;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Reports
 {

@@ -1,6 +1,5 @@
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.Models.Commodity;
 using NORDABEX.UMS.Shared.Models.Reports;
 using System.Text;
 

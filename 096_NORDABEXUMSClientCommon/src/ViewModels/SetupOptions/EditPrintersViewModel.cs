@@ -14,7 +14,6 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Security;
 using NORDABEX.UMS.Shared.Models.SetupOptions;
 using NORDABEX.UMS.Shared.Reports;
 

@@ -3,7 +3,6 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Testers
 	using NORDABEX.UMS.Client.Utils;
 	using static NORDABEX.UMS.Client.Utils.Enumerations;
 	using NORDABEX.UMS.Client.ViewModels;
-	using NORDABEX.UMS.Client.ViewModels.Operations;
 	using NORDABEX.UMS.Client.ViewModels.Utility;
 	using NORDABEX.UMS.ExceptionManager;
 	using NORDABEX.UMS.FWK.UI;

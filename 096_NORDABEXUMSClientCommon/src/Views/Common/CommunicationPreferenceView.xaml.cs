@@ -3,8 +3,6 @@ namespace NORDABEX.UMS.Client.Common.Views.Common
     using NORDABEX.UMS.Client.Presentation;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.FWK.UI;
-    using NORDABEX.UMS.Shared.MessageJob;
-    using NORDABEX.UMS.Shared.Utils;
     using System.Windows;
     using System.Windows.Controls;
     /// <summary>

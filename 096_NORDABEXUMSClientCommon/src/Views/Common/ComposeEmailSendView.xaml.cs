@@ -6,10 +6,7 @@ namespace NORDABEX.UMS.Client.Common.Views.Common
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
-    using NORDABEX.UMS.Shared.Utils;
     using NORDABEX.UMS.Client.ViewModels.Common;
-    using NORDABEX.UMS.Client.ViewModels.Common.Email;
-    using NORDABEX.UMS.Client.ViewModels.Common.Email.Document;
     using System.Windows.Controls.Primitives;
 
     /// <summary>

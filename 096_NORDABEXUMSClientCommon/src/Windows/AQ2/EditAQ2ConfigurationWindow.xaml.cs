@@ -1,6 +1,4 @@
-using NORDABEX.UMS.Client.CustomControls;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.ViewModels.DataLookUpAQ2;
 using System.Windows;
 
 namespace NORDABEX.UMS.Client.Common.Windows.AQ2

@@ -1,5 +1,3 @@
-using NORDABEX.UMS.Client.CustomControls;
-using NORDABEX.UMS.Client.CustomControls.DataEntryControls;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;

@@ -1,9 +1,4 @@
-using NORDABEX.UMS.Client.CustomControls;
-using NORDABEX.UMS.Client.CustomControls.Converters;
-using NORDABEX.UMS.Client.ViewModels.Demographics;
-using NORDABEX.UMS.Client.CustomControls.DataEntryControls;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.Presentation.Models;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using NORDABEX.UMS.Client.Common.ViewModels.Information;
 using NORDABEX.UMS.ExceptionManager;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.UI.ResourceManager;
-using NORDABEX.UMS.Client.UMSFramework;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Information.Event
 {

@@ -1,13 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.Client.Presentation.Helpers;
 using NORDABEX.UMS.Client.Presentation.Windows;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.UMSViewModels;
 using NORDABEX.UMS.Client.Common.Controls.Location;
-using NORDABEX.UMS.Client.Interfaces;
-using NORDABEX.UMS.Client.Utilities;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Location.ProxyVoting
 {

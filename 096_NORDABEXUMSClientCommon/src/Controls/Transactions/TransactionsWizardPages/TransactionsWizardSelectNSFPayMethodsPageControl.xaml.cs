@@ -3,11 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Enums;
-using NORDABEX.UMS.Shared.Constants;
-using NORDABEX.UMS.Shared.Enums;
 using NORDABEX.UMS.Shared.Models;
-using UMSViewModels;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Transactions.TransactionsWizardPages
 {

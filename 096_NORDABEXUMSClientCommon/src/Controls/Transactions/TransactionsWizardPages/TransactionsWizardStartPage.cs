@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common.Controls.Wizards;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
-using UMSViewModels;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Transactions.TransactionsWizardPages
 {

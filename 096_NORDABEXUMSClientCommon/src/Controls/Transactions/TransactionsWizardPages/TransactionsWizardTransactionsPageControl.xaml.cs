@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
-using NORDABEX.UMS.FWK.UI.Enums;
-using NORDABEX.UMS.Shared.Constants;
 using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Transactions.TransactionsWizardPages

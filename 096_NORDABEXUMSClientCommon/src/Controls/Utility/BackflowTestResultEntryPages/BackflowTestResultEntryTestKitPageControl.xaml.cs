@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.Common.Controls.Testing;
-using NORDABEX.UMS.Client.Utility;
-using NORDABEX.UMS.Client.ViewModels.UtilityCenter;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Shared;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Utility.BackflowTestResultEntryPages
 {

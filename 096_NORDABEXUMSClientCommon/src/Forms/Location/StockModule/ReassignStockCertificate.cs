@@ -5,12 +5,10 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Utils.ExceptionManagement;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.NORDABEXPresentation;
 using NORDABEX.UMS.Interfaces;
 using ModelSearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 

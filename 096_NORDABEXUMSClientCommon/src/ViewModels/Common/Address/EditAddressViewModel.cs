@@ -3,7 +3,6 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.SDK.Common.Security;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using System;

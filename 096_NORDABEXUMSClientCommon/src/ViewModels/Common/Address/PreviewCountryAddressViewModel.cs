@@ -2,15 +2,11 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Criteria;
-using NORDABEX.UMS.Shared.Settings.GlobalPreferences.CountryAddress;
-using NORDABEX.UMS.Shared.Settings.UMSSettings;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows;
 using NORDABEX.UMS.Shared.Models.CountryAddress;
 using System;
-using NORDABEX.UMS.Client.Resources;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 

@@ -4,17 +4,12 @@ using System.Windows;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Address
 {
-    using NORDABEX.UMS.Client.AddressMethod;
-    using NORDABEX.UMS.Client.Resources;
     using NORDABEX.UMS.Client.ViewModels;
     using NORDABEX.UMS.Client.ViewModels.Collections;
     using NORDABEX.UMS.Client.ViewModels.Common.Information;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
     using NORDABEX.UMS.Shared.Models;
-    using NORDABEX.UMS.Shared.Models.Criteria;
-    using NORDABEX.UMS.Shared.Settings.GlobalPreferences.CountryAddress;
-    using NORDABEX.UMS.Shared.Settings.UMSSettings;
     using System.Data;
     using System.Windows.Controls;
     using System.Windows.Input;

@@ -8,7 +8,6 @@ using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.FWK.UI.NordabexForms.Report;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using CrystalDecisions.CrystalReports.Engine;

@@ -1,4 +1,3 @@
-using NORDABEX.FWK.Utils;
 using NORDABEX.UMS.Client.ViewModels.Wizards.Frames;
 using System.Collections.Generic;
 using NORDABEX.UMS.Client.Utils;

@@ -2,19 +2,11 @@ using System.Linq.Expressions;
 using System.Windows.Input;
 
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.FWK.WPF.Launcher;
-using NORDABEX.UMS.NotificationManager;
-using NORDABEX.UMS.SDK.Client.Launcher;
-using NORDABEX.UMS.SDK.Shared.Common.WF;
-using NORDABEX.UMS.Security.Interfaces;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.Launcher.Common;
-using NORDABEX.UMS.Client.Presentation.PluginManagement;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
-using NORDABEX.UMS.Client.ViewModels.Transactions.Payments;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
 {

@@ -1,7 +1,6 @@
 using System.Threading;
 
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.SDK.Client.Launcher;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Utils;

@@ -8,7 +8,6 @@ using System.Collections.Specialized;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Launcher.Common;
 using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;

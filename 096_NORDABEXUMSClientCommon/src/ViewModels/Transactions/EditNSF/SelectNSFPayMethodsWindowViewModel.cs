@@ -4,7 +4,6 @@ using System.Windows.Input;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Transactions;
-using NORDABEX.UMS.Client.ViewModels.Transactions.Payments;
 
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF

@@ -1,6 +1,5 @@
 using System.Threading;
 
-using NORDABEX.UMS.Client.Launcher.Common;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
 {

@@ -11,7 +11,6 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 using NORDABEX.UMS.SDK.Client;
-using NORDABEX.UMS.Shared.Models.Snapshot;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditReversal;

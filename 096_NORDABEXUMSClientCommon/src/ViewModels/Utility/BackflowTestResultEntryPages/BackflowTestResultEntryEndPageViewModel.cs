@@ -19,13 +19,9 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.Shared.Models;
-using NORDABEX.Shared.Models.SpecialEntity;
 using NORDABEX.UMS.Client.ViewModels;
-using NORDABEX.UMS.Client.ViewModels.Search;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
-using NORDABEX.UMS.Client.ViewModels.Lists;
 using System.Windows.Threading;
-using NORDABEX.UMS.Shared.DeviceSpec;
 namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryPages
 {
     #region End Page

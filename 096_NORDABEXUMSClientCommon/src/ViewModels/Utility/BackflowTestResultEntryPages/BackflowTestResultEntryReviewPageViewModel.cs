@@ -11,13 +11,10 @@ using System.Linq.Expressions;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.SDK.Client;
-using NORDABEX.UMS.Shared.DeviceSpec;
 using System.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using NORDABEX.UMS.Client.ViewModels.Search;
-using NORDABEX.UMS.Client.ViewModels.Lists;
 namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryPages
 {
     #region Review Page

@@ -11,8 +11,6 @@ using NORDABEX.Shared.Models;
 using System.Linq.Expressions;
 using System.Windows;
 using NORDABEX.UMS.Client.ViewModels.Collections;
-using NORDABEX.UMS.Client.ViewModels.Search;
-using NORDABEX.UMS.Client.ViewModels.Lists;
 using System.ComponentModel;
 using System.Windows.Threading;
 namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryPages

@@ -1,8 +1,5 @@
-using NORDABEX.SDK.Client.Extensions;
-using NORDABEX.UMS.Client.Presentation.ExceptionHelpers;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using NORDABEX.UMS.Client.ViewModels.Annotations;
 using NORDABEX.UMS.Client.ViewModels.Attributes;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Collections;

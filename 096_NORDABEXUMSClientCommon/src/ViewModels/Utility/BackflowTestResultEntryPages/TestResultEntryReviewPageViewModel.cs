@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Presentation.ExceptionHelpers;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;

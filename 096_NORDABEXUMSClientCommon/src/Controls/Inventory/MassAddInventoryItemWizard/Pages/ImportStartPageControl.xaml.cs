@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Shared.Models.Meters;
-using NORDABEX.UMS.Shared.Models.Lookup;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Inventory.MassAddInventoryItemWizard.Pages
 {

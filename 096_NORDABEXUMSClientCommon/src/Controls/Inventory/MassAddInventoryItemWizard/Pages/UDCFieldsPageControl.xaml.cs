@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.Presentation;
-using NORDABEX.UMS.Client.ViewModels.Wizards.MassAddInventoryItemWizard;
 using System.Windows;
 using System.Windows.Controls;
 

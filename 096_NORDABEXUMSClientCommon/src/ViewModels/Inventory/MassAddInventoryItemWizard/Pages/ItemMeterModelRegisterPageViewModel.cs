@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.NordabexAopChecks;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;

@@ -2,7 +2,6 @@ using System.Linq;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.NordabexAopChecks;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
 

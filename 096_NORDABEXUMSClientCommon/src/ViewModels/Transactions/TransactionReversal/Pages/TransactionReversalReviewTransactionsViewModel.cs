@@ -13,7 +13,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models.Transactions;
-using NORDABEX.UMS.Shared.Interfaces;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal.Pages
 {

@@ -1,10 +1,7 @@
-using NORDABEX.Infra.ControlEnumerations.UMS;
-using NORDABEX.Infra.Utils.UMS;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Buttons;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;

@@ -4,7 +4,6 @@ using System.IO;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
-using NORDABEX.UMS.SDK.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Data;

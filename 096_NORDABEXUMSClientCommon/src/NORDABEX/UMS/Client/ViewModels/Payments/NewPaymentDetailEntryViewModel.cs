@@ -17,8 +17,6 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
 using NORDABEX.UMS.Interfaces;
 using System.ServiceModel;
-using NORDABEX.UMS.Cachable;
-using NORDABEX.UMS.Shared.Data;
 
 namespace NORDABEX.UMS.Client.ViewModels.Payments
 {
