@@ -19,6 +19,7 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Esri.Shared;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using UtilityStatus = NORDABEX.UMS.FWK.UI.ControlEnumerations.UtilityStatus;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

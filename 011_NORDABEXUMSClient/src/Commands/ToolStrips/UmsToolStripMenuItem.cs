@@ -405,7 +405,7 @@ namespace NORDABEX.UMS.Client.Commands.ToolStrips
         protected virtual void OnDropDownItemAdded(ToolStripItem toolStripItem)
         {
             // Each added child gets the menu strip's font style.
-            NordabexMenuStrip.SetItemVistaFont(toolStripItem);
+            NordabexMenuStrip.SetItemVistaFont(toolStripItem, false);
         }
 
         protected virtual void OnDropDownItemRemoved(ToolStripItem toolStripItem)

@@ -10,37 +10,6 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 {
     public partial class CustomerControlPanel : NORDABEX.UMS.Client.Common.ControlPanelBase
     {
-        private System.ComponentModel.IContainer components;
-        internal NORDABEX.UMS.FWK.UI.TabControl.NordabexTabControl tabControlPanel;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgCustomer;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgContacts;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgLocation;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgNotes;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgOwner;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgHistory;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgUsage;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgDemographics;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgServiceOrder;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgPaymentArrangements;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgRecurringItems;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgSpecialConditions;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgStocks;
-        internal NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage tpgAudit;
-        private NORDABEX.UMS.FWK.UI.HelpProvider.NordabexHelpProvider nordabexHelpProvider1;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.CustomerControl CustomerControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.OwnerControl OwnerControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.LocationControl LocationControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.HistoryControl HistoryControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.UsageControl UsageControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.ServiceOrderControl ServiceOrderControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.ContactsControl ContactsControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.NotesControl NotesControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.DemographicsControl DemographicsControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.RecurringItemsControl RecurringItemsControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.CustomerArrangementsControl CustomerArrangementsControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.SpecialConditionsControl SpecialConditionsControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.StocksControl StocksControl;
-        internal NORDABEX.UMS.Client.Controls.Customer.ControlPanel.AuditControl AuditControl;
 
         // NOTE: The following procedure is required by the Component Designer
         // It can be modified using the Component Designer.  

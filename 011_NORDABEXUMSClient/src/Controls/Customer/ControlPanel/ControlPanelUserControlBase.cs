@@ -5,6 +5,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using UtilityStatus = NORDABEX.UMS.FWK.UI.ControlEnumerations.UtilityStatus;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.TabPage;
 using NORDABEX.UMS.SDK.Common;
