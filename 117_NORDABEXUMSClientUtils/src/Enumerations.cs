@@ -2747,7 +2747,9 @@ namespace NORDABEX.UMS.Client.Utils
             SYSTEM = System,
             UI = 10,
             Unhandled = 11,
-            UnHandled = Unhandled
+            UnHandled = Unhandled,
+            Unknown = 12,
+            ClientException = 13
         }
 
         public enum EstimateOption

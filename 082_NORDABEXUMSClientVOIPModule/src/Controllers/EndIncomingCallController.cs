@@ -53,7 +53,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.Controllers
 
             // The form is built later through CreateInstance, so the null and phone number checks
             // in the constructor run before any form exists.
-            _ = access.ShowFormEx(new EndIncomingCallController(callDetails, callAccount), ShowWindowStyle.Normal);
+            access.ShowFormEx(new EndIncomingCallController(callDetails, callAccount), ShowWindowStyle.Normal);
         }
         #endregion
 

@@ -35,7 +35,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.Controllers
 
             ICUSIMDI access = AccessManager.CUSIMDI;
             if (access == null) return;
-            _ = access.ShowFormEx(new IncomingCallNotificationController(callDetails), ShowWindowStyle.Normal);
+            access.ShowFormEx(new IncomingCallNotificationController(callDetails), ShowWindowStyle.Normal);
         }
 
         /// <summary>

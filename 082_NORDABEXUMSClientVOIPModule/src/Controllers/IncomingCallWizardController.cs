@@ -43,7 +43,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.Controllers
             if (access == null) return null;
 
             IncomingCallWizardController controller = new IncomingCallWizardController(callDetails);
-            _ = access.ShowFormEx(controller, ShowWindowStyle.Normal);
+            access.ShowFormEx(controller, ShowWindowStyle.Normal);
             // The controller is returned so callers can attach to CallProcessed and later call
             // CloseWizard.
             return controller;

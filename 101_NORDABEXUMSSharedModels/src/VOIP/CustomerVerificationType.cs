@@ -22,6 +22,12 @@ namespace NORDABEX.UMS.Shared.Models.VOIP
 
         [EnumMember]
         Spouse = 4,
+
+        [EnumMember]
+        Driver = 8,
+
+        [EnumMember]
+        PhoneNumber = 16,
         // The entries above under the names their callers use.
         NoVerification = None,
         Last4OfSSN = SSN

@@ -132,7 +132,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.ViewModels.IncomingCallWizardPages
             Description = ResourceHolder.GetString("IncomingCallWizard.StartPage.Description");
 
             this._CustomerLocationLookupViewModel = new CustomerLocationLookupViewModel();
-            this._CustomerLocationLookupViewModel.SearchWildcard = ControlEnumerations.SearchWildcard.Start;
+            this._CustomerLocationLookupViewModel.SearchWildcard = ControlEnumerations.SearchWildcard.StartsWith;
             this._CustomerLocationLookupViewModel.OwnerForm = AccessManager.CUSIMDI;
             // The lookup raises these events; the handlers below mirror its state into this page
             // and suppress its dialogs when the page cannot show them.
@@ -245,7 +245,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.ViewModels.IncomingCallWizardPages
         {
             // Only moving forward onto this page resets it; returning from another step keeps the
             // current search and account.
-            if (Direction != MoveDirection.Forward) return;
+            if (Direction != MoveDirection.Next) return;
 
             this.HasSearchedOnce = false;
             this.SearchAccount = null;
@@ -265,13 +265,13 @@ namespace NORDABEX.UMS.Client.VOIPModule.ViewModels.IncomingCallWizardPages
         {
             switch (Direction)
             {
-                case MoveDirection.Finish:
+                case MoveDirection.Close:
                     // Finish may leave without an account, so an account already on the form is
                     // not overwritten with null.
                     if (SearchAccount != null)
                         FormModel.Account = this.SearchAccount;
                     break;
-                case MoveDirection.Forward:
+                case MoveDirection.Next:
                     // Forward is only possible with an account, so it is passed on unchanged.
                     FormModel.Account = this.SearchAccount;
                     break;

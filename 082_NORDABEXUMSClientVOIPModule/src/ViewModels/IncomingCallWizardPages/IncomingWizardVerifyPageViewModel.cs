@@ -186,7 +186,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.ViewModels.IncomingCallWizardPages
         /// </summary>
         protected override void OnActivated(MoveDirection Direction)
         {
-            if (Direction == MoveDirection.ToNext)
+            if (Direction == MoveDirection.Next)
             {
                 // Cleared first so CanFinish turns false before the new account and verification
                 // arrive.
@@ -211,7 +211,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.ViewModels.IncomingCallWizardPages
         /// </summary>
         protected override void OnDeactivated(MoveDirection Direction)
         {
-            if (Direction != MoveDirection.ToBack) return;
+            if (Direction != MoveDirection.Back) return;
 
             ActiveRefreshIdentifier = Guid.Empty;
             IsVerified = false;
