@@ -85,10 +85,33 @@ namespace NORDABEX.UMS.FWK.UI
         /// </summary>
         Undefined = NoMode,
 
-        // Names the view models use: CreateMode and UpdateMode are the Add and Edit modes, Save a mode of its own.
+        // Second names the forms use for the modes above; PopUpRead, LOAD_OBJECT_MODE, Save and Print are modes of their own.
+        Insert = Add,
+        ADD = Add,
+        ADD_OBJECT_MODE = Add,
+        Update = Edit,
+        U = Edit,
+        EDIT = Edit,
+        EditMode = Edit,
+        VIEW = View,
+        ViewMode = View,
+        READ = View,
+        PopUpRead = 8,
+        LOAD_OBJECT_MODE = 9,
+        Save = 10,
+        AddNew = Add,
+        New = Add,
         CreateMode = Add,
+        STATE_ADD = Add,
+        Modify = Edit,
+        Amend = Edit,
         UpdateMode = Edit,
-        Save = 10
+        ReadOnly = View,
+        STATE_VIEW = View,
+        MODE_VIEW = View,
+        STATE_NONE = NoMode,
+        Normal = NoMode,
+        Print = 11
     }
 
     public enum FileMode
