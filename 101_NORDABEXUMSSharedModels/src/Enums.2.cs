@@ -237,6 +237,7 @@ namespace NORDABEX.UMS.Shared.Models
 		WebUserGuidePassword = UserGuidePassword,
 		HostedPaymentFormCancelTimer = HpfCancelTimer,
 		SolteraNordabexFeeGroup = TurnkeyFeeGroup,
+		LocationExternalValue = TurnkeyFeeGroup,
 		UMSHostedSystemRequirementFunctionAppKey = SysReqsAzureFuncKey
 	}
 

@@ -2747,7 +2747,8 @@ namespace NORDABEX.UMS.Client.Utils
             SYSTEM = System,
             UI = 10,
             Unhandled = 11,
-            UnHandled = Unhandled
+            UnHandled = Unhandled,
+            NoChangesToSave = 12
         }
 
         public enum EstimateOption

@@ -162,7 +162,11 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
 		HostedPayForm = CardNotPresentHostedPaymentForm,
 		HostedPaymentForm = CardNotPresentHostedPaymentForm,
 		Refund = RefundTransaction,
-		AllowVoid = Void
+		AllowVoid = Void,
+		External = CardNotPresentHostedPaymentForm,
+		Eft = ECheck,
+		Hosted = CardPresentHostedPaymentForm,
+		Tokenization = RecurringTokens
 	}
 	#endregion
 
