@@ -484,7 +484,10 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         CreditCard,
         [EnumMember]
-        ECheck
+        ECheck,
+        // The payment setup wizard's names for the same two gateway kinds.
+        Authorization = CreditCard,
+        Payments = ECheck
     }
 
     [Serializable]

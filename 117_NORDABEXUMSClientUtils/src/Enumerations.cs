@@ -2748,7 +2748,8 @@ namespace NORDABEX.UMS.Client.Utils
             UI = 10,
             Unhandled = 11,
             UnHandled = Unhandled,
-            NoChangesToSave = 12
+            NoChangesToSave = 12,
+            Unknown = General
         }
 
         public enum EstimateOption

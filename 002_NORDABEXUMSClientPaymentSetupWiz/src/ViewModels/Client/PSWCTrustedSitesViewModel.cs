@@ -15,6 +15,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Client {
 	using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 	using NORDABEX.UMS.Shared.Models;
 	using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
+	using GatewayType = NORDABEX.UMS.Shared.Models.GatewayType;
 
 	/// <summary>
 	/// Represents the view model logic for the Trusted Sites page in the Payment Setup Wizard.

@@ -3,7 +3,6 @@ using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
-using NORDABEX.UMS.Client.CustomControls.ComponentModel.Composition;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using System.Windows;
-using NORDABEX.UMS.Client.CustomControls.ComponentModel.Composition;
 using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway

@@ -4,14 +4,11 @@ using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
-using NORDABEX.UMS.Client.Common.ViewModels.Common.ControlEnumerations;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.CustomControls.ComponentModel.Composition;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using NORDABEX.UMS.FWK.Utility;
 
 namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
 {

@@ -5,7 +5,6 @@ using NORDABEX.UMS.Client.ViewModels.Company;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.UMS.Shared.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.Collections.Specialized;

@@ -1,7 +1,6 @@
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.Shared.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using System.ComponentModel;

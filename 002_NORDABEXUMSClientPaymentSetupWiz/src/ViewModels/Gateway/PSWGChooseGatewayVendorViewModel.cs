@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.Common.ViewModels.Definitions;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Specialized;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
-using NORDABEX.UMS.FWK.UI.Model;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Utils;
 

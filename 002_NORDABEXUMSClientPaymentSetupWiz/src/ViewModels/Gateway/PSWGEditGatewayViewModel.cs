@@ -467,7 +467,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
             }
         }
 
-        protected override void OnFrameWizardGroupPropertyChanged(Client.ViewModels.Wizards.Frames.IFrameWizardGroupViewModel groupViewModel, PropertyChangedEventArgs e)
+        protected override void OnFrameWizardGroupPropertyChanged(NORDABEX.UMS.Client.ViewModels.Wizards.Frames.IFrameWizardGroupViewModel groupViewModel, PropertyChangedEventArgs e)
         {
             base.OnFrameWizardGroupPropertyChanged(groupViewModel, e);
 

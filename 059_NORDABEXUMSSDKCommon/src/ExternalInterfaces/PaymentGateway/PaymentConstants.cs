@@ -29,6 +29,10 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         [EnumMember] PlugNPay = 8,
         [EnumMember] UsaepayHpf = 9,
         [EnumMember] Mercury = 10,
+        // The card readers the client setup wizard installs drivers for.
+        [EnumMember] MagTek = 11,
+        [EnumMember] IDTech = 12,
+        [EnumMember] POSCOM = 13,
         // The same vendors under the names the card payment code uses (and the wizard's Unknown for None).
         AuthorizeNetAim = AuthorizeNet,
         Solterapay = Soltera,
