@@ -498,6 +498,14 @@ namespace NORDABEX.UMS.FWK.UI
             }
         }
 
+        /// <summary>
+        /// The caption of a form that has no Edit mode: the first title of its resource caption.
+        /// </summary>
+        public static string GetFormText(string FormName)
+        {
+            return GetFormText(FormName, FormMode.NoMode);
+        }
+
         public static string GetFormText(string FormName, FormMode FormMode)
         {
             string caption = GetString(FormName);

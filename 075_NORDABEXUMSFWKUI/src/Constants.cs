@@ -106,7 +106,8 @@ namespace NORDABEX.UMS.FWK.UI
         OnMouseDown = 8,
         RowHeaderCheckBox = 9,
         SelectMouse = 10,
-        Read = 11
+        Read = 11,
+        MultipleSelection = 12
     }
 
     /// <summary>
@@ -176,7 +177,9 @@ namespace NORDABEX.UMS.FWK.UI
         MODE_VIEW = View,
         STATE_NONE = NoMode,
         Normal = NoMode,
-        Print = 11
+        Print = 11,
+        AddMode = Add,
+        ChangeMode = Edit
     }
 
     public enum FileMode
@@ -290,7 +293,8 @@ namespace NORDABEX.UMS.FWK.UI
         StringDisable = 48,
         TextOnly = 49,
         ValidateCustomer = 50,
-        VerificationStatus = 51
+        VerificationStatus = 51,
+        Path = 52
     }
 
     #endregion

@@ -1626,6 +1626,7 @@ namespace NORDABEX.UMS.FWK.UI
             locationTypeEmpty = 900712,
             r_LimitWizardCreditLimitNotReflectAllProperties = 900713,
             txtCheckTestedOrUntested = 900714,
+            ConfirmDeleteEndorsementDefinition = 900715
         }
 
         public enum ContractFinalMethod

@@ -52,7 +52,8 @@ namespace NORDABEX.UMS.FWK.UI
         Any = None,
         Ignore = None,
         CompareFrom = 439,
-        LessThanEqualsAbs = 440
+        LessThanEqualsAbs = 440,
+        GreaterOrEqualThan = GreaterThanEqual
     }
     #endregion
 }

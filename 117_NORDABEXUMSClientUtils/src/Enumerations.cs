@@ -2413,7 +2413,8 @@ namespace NORDABEX.UMS.Client.Utils
             ER_SCHEDULED_BROADCAST_SCHEDULED_FOR_TOMORROW = 1000597,
             ER_SELECT_VALID_BROADCAST_SCHEDULE_DATE = 1000598,
             PCC_FILE_SYSTEM_FOLDER_SELECTION_CONFIRMATION = 1000599,
-            PCC_NO_DATA = 1000600
+            PCC_NO_DATA = 1000600,
+            Delete = 1000601
         }
 
         public enum ClientLabelName

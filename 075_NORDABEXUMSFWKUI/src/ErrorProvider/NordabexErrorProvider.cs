@@ -55,6 +55,18 @@ namespace NORDABEX.UMS.FWK.UI.ErrorProvider
             this.components = new System.ComponentModel.Container();
         }
 
+        /// <summary>Starts the designer's initialisation, as ErrorProvider does through ISupportInitialize.</summary>
+        public void BeginInit()
+        {
+            ((ISupportInitialize)this).BeginInit();
+        }
+
+        /// <summary>Ends the designer's initialisation and binds to the data source set meanwhile.</summary>
+        public void EndInit()
+        {
+            ((ISupportInitialize)this).EndInit();
+        }
+
         public new void SetError(Control control, string value)
         {
             // An empty or null message clears the control's error; the set ignores duplicate adds

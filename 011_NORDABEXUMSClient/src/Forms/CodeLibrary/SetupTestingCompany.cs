@@ -14,6 +14,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using FormModes = NORDABEX.UMS.FWK.UI.FormMode;
 
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary

@@ -9,6 +9,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using NordabexFormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {

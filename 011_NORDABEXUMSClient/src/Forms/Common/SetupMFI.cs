@@ -15,6 +15,7 @@ using NORDABEX.UMS.Client.Utils;
 using Enumerations = NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NordabexFormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 #endregion
 namespace NORDABEX.UMS.Client.Forms.Common

@@ -27,6 +27,7 @@ using Timer = System.Timers.Timer;
 using Window = System.Windows.Window;
 using WindowStartupLocation = System.Windows.WindowStartupLocation;
 using WindowsWindows = System.Windows.Window;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 #endregion
 

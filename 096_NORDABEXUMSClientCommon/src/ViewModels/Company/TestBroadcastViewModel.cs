@@ -26,6 +26,7 @@ using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 using ValidationPatterns = NORDABEX.UMS.FWK.UI.ControlEnumerations.ValidationPatterns;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 {
