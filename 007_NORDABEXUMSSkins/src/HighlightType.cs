@@ -24,13 +24,13 @@ namespace NORDABEX.UMS.Skins
 		/// The top level: TableHighlighter stops looking once a row matches Alert.
 		/// </summary>
 		Alert		= 9,
-		ErrorRow = Error,
-		WarningRow = Warning,
 		ActiveRow = 10,
 		EstimateRow = 11,
 		Red = 12,
 		White = 13,
 		Chartreuse = 14,
-		DarkOrange = 15
+		DarkOrange = 15,
+		ErrorRow = 16,
+		WarningRow = 17
 	}
 }

@@ -3726,16 +3726,7 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge,
-            MISCFEE = MiscChrg,
-            CreditAdjustment = 49,
-            CreditMemoAdjustment = 50,
-            CreditMemoPayment = 51,
-            CreditPayment = 52,
-            CreditRefund = 53,
-            Reinstate = 54,
-            SRAccountCharges = 55,
-            ServiceRefund = 56
+            DeferredCharge
         }
 
         public enum UDCType

@@ -12,7 +12,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils
 
         private static IDictionary<T, string> GenerateEntryDictionary()
         {
-            return ((IEnumerable<T>)Enum.GetValues(typeof(T))).ToDictionary(v => v, v => v.GetDescription());
+            return ((IEnumerable<T>)Enum.GetValues(typeof(T))).Distinct().ToDictionary(v => v, v => v.GetDescription());
         }
 
         private static readonly IDictionary<T, string> entries = GenerateEntryDictionary();

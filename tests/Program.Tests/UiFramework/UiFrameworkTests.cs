@@ -6,6 +6,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
+using NORDABEX.UMS.FWK.UI.ListBox;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Skins.Native;
@@ -137,6 +138,40 @@ namespace Program.Tests.UiFramework
                 form.Close();
             }
         }
+        // A form with a mode, as the setup forms are. NordabexBaseSetupForm itself can't be made
+        // here: its Close button is a NordabexButtonBase, which holds a WPF UIElement, and a mode
+        // change on a NordabexBaseForm with controls runs AccessManager's caption pass, which
+        // loads the grid types that hold one too.
+        private sealed class ModeForm : Form, IFormModeOwner
+        {
+            public int FormMode { get; set; }
+        }
+
+        [Fact]
+        public void FormModeViewDisablesTheFormsControlsSaveTheViewEnabledOnes()
+        {
+            using (var form = new ModeForm())
+            {
+                var codes = new NordabexListBox();
+                var history = new NordabexListBox { ViewEnabled = true };
+                var box = new Panel();
+                box.Controls.Add(history);
+                form.Controls.Add(codes);
+                form.Controls.Add(box);
+
+                form.FormMode = (int)FormMode.Edit;
+                StateController.EnableControl(form, true, false);
+                Assert.True(codes.Enabled);
+                Assert.True(history.Enabled);
+
+                // View mode: only what is marked ViewEnabled stays usable, nested ones included.
+                form.FormMode = (int)FormMode.View;
+                StateController.EnableControl(form, true, false);
+                Assert.False(codes.Enabled);
+                Assert.True(history.Enabled);
+            }
+        }
+
         [Fact]
         public void NumberGroupWithItsLabelOnTheLeftPutsTheBoxBesideTheCaption()
         {
