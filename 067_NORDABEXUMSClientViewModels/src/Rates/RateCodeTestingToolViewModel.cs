@@ -9,6 +9,9 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using Phase = NORDABEX.UMS.Client.Utils.Enumerations.Phase;
+using RDType = NORDABEX.UMS.Client.Utils.Enumerations.RDType;
+using Prorate = NORDABEX.UMS.Shared.Models.Rates.Prorate;
 
 namespace NORDABEX.UMS.Client.ViewModels.Rates
 {
@@ -181,7 +184,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 			get
 			{
 				//The minimum date for the rate
-				var rateMinDate = _rateModel.RateDetails.Where(d => d.RDTypeID == (int)RDType.Usage).Min(d => d.EffectiveDate);
+				var rateMinDate = _rateModel.RateDetails.Where(d => d.RDTypeID == (int)RDType.Consumption).Min(d => d.EffectiveDate);
 
 				// The rate must have at least one Usage detail; Min over an empty sequence throws
 				// instead of returning a date.
@@ -348,7 +351,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 
 		public bool IsFirstBill
 		{
-			get { return BillType == Phase.FirstBill; }
+			get { return BillType == Phase.First; }
 			set
 			{
 				// These act as one group of exclusive choices. Only selecting one changes
@@ -356,7 +359,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 				if (value)
 				{
 					OnPropertyChanging(() => IsFirstBill);
-					BillType = Phase.FirstBill;
+					BillType = Phase.First;
 					OnPropertyChanged(() => IsFirstBill);
 				}
 
@@ -365,13 +368,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 
 		public bool IsRegularBill
 		{
-			get { return BillType == Phase.RegularBill; }
+			get { return BillType == Phase.Normal; }
 			set
 			{
 				if (value)
 				{
 					OnPropertyChanging(() => IsRegularBill);
-					BillType = Phase.RegularBill;
+					BillType = Phase.Normal;
 					OnPropertyChanged(() => IsRegularBill);
 				}
 
@@ -380,13 +383,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 
 		public bool IsFinalBill
 		{
-			get { return BillType == Phase.FinalBill; }
+			get { return BillType == Phase.Final; }
 			set
 			{
 				if (value)
 				{
 					OnPropertyChanging(() => IsFinalBill);
-					BillType = Phase.FinalBill;
+					BillType = Phase.Final;
 					OnPropertyChanged(() => IsFinalBill);
 				}
 			}
@@ -520,7 +523,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 	    /// </summary>
 	    public UsageCalculationResult()
 	    {
-	        RDType = RDType.Usage;
+	        RDType = RDType.Consumption;
 	    }
 
 	    public RDType RDType
@@ -538,7 +541,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 	{
 	    public MinimumCalculationResult()
 	    {
-	        RDType = RDType.Minimum;
+	        RDType = RDType.Min;
 	    }
 
 	    public RDType RDType
