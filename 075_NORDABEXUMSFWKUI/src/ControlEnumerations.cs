@@ -2086,7 +2086,12 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             Account = 1,
             Customer = 2,
-            Location = 3
+            Location = 3,
+            // The entries above under the names the recurring-item view models use.
+            Undefined = None,
+            CustomerAndLocationLevel = Account,
+            CustomerLevel = Customer,
+            LocationLevel = Location
         }
 
         /// <summary>
@@ -2244,7 +2249,9 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             Account = 1,
             Customer = 2,
-            Location = 3
+            Location = 3,
+            // The account (customer at a location) under the name the special-condition view model uses.
+            Lif = Account
         }
 
         public enum StatementProcessAction

@@ -261,7 +261,15 @@ namespace NORDABEX.UMS.Shared.Models
 
 		[EnumMember]
 		[System.ComponentModel.Description("Rollover both unused allowance and usage over allowance")]
-		RolloverAll = 4 // both of above
+		RolloverAll = 4, // both of above
+
+		[EnumMember]
+		[System.ComponentModel.Description("Overage penalty on demand")]
+		OverageDemand = 5,
+
+		[EnumMember]
+		[System.ComponentModel.Description("Overage penalty on energy")]
+		OverageEnergy = 6
 	}
 
 	[DataContract]

@@ -239,6 +239,16 @@ namespace NORDABEX.UMS.Shared.Models
         GenericCardNotPresent,
         [EnumMember]
         PinDebit,
+        [EnumMember]
+        Charge,
+        [EnumMember]
+        Credit,
+        [EnumMember]
+        AddToFinalBill,
+        [EnumMember]
+        SpecialPayMethod,
+        [EnumMember]
+        WriteOff,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard
     }
@@ -497,6 +507,9 @@ namespace NORDABEX.UMS.Shared.Models
         ChargeRelated,
         [EnumMember]
         DepositRelated,
+        // The entries above under the names the GL view models use.
+        Charge = ChargeRelated,
+        Deposit = DepositRelated
     }
 
     [Serializable]
@@ -679,7 +692,10 @@ namespace NORDABEX.UMS.Shared.Models
         RateDefinedInTiers = 1,
         [EnumMember]
         [Description("Override rate as aggregate of demographics")]
-        AggregateOfDemographics = 2
+        AggregateOfDemographics = 2,
+        [EnumMember]
+        [Description("Only allow positive usage to apply penalty for aggregate account")]
+        OnlyAllowPositiveUsageToApplyPenaltyForAggregateAccount = 3
     }
 
     [Serializable]
@@ -737,7 +753,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Transaction,
         [EnumMember]
-        Account
+        Account,
+        [EnumMember]
+        PastDue
     }
 
     /// <summary>
@@ -882,6 +900,8 @@ namespace NORDABEX.UMS.Shared.Models
         ConservationTierByMonth,
         [EnumMember]
         ConservationRate,
+        [EnumMember]
+        System,
     }
 
     [Serializable]
@@ -1029,6 +1049,8 @@ namespace NORDABEX.UMS.Shared.Models
         ZIPCode,
         [EnumMember]
         PhoneNumber,
+        [EnumMember]
+        NumericalAnswer,
         // The entries above under the names their callers use.
         SystemSecurityNumber = SSN,
         HomePhoneAnswer = PhoneNumber

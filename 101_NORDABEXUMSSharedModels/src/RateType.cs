@@ -14,5 +14,15 @@ namespace NORDABEX.UMS.Shared.Models
     {
         [DataMember]
         public int RateTypeID { get; set; }
+
+        /// <summary>
+        /// The RateTypeID of the rate types the rate testing tool works on.
+        /// </summary>
+        public static class Codes
+        {
+            public const int CONS = 3;
+            public const int MIN_CONS = 4;
+            public const int MFI = 5;
+        }
     }
 }

@@ -5,6 +5,7 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Shared.Models;
 using System;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using ConstantsEnum = NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Contracts
 {
@@ -351,9 +352,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Contracts
                     return 6;
                 case (int)(ConstantsEnum.BillPeriod.Quarterly):
                     return 4;
-                case (int)(ConstantsEnum.BillPeriod.SemiAnnually):
+                case (int)(ConstantsEnum.BillPeriod.SemiAnnual):
                     return 2;
-                case (int)(ConstantsEnum.BillPeriod.Annually):
+                case (int)(ConstantsEnum.BillPeriod.Annual):
                     return 1;
                 default:
                     throw new ArgumentException("billPeriodID must be a valid bill period id");

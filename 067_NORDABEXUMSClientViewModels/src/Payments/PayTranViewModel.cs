@@ -12,6 +12,7 @@ using System.Collections;
 using System.Linq;
 using System.Linq.Expressions;
 using PayDistribution = NORDABEX.UMS.Shared.Models.PayDistribution;
+using CustomerType = NORDABEX.UMS.Shared.Models.CustomerType;
 
 namespace NORDABEX.UMS.Client.ViewModels.Payments
 {
@@ -434,7 +435,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 
             if (this.Model.Account.Company == null)
             {
-                this.Model.Account.Company = new Company();
+                this.Model.Account.Company = new Shared.Models.Company();
             }
 
             if (this.Model.Account.Customer == null)

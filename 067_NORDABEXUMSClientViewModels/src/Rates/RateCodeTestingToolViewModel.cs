@@ -12,6 +12,7 @@ using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExcept
 using Phase = NORDABEX.UMS.Client.Utils.Enumerations.Phase;
 using RDType = NORDABEX.UMS.Client.Utils.Enumerations.RDType;
 using Prorate = NORDABEX.UMS.Shared.Models.Rates.Prorate;
+using RateType = NORDABEX.UMS.Shared.Models.RateType;
 
 namespace NORDABEX.UMS.Client.ViewModels.Rates
 {

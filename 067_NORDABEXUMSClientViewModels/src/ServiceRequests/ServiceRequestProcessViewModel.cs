@@ -5,6 +5,7 @@ using System.Linq;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models.ServiceRequests;
+using ServiceRequestStatuses = NORDABEX.UMS.Shared.Models.ServiceRequests.ServiceRequestStatus.RequestStatus;
 
 namespace NORDABEX.UMS.Client.ViewModels.ServiceRequests
 {

@@ -155,6 +155,9 @@ namespace NORDABEX.UMS.Shared.Models.Common
 		
 		[EnumMember]
 		Yearly = 4,
+
+		[EnumMember]
+		Bimonthly = 5,
 		// The entries above under the names their callers use.
 		Unknown = None
 	}

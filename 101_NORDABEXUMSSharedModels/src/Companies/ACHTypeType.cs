@@ -17,6 +17,12 @@ namespace NORDABEX.UMS.Shared.Models.Companies
         [EnumMember]
         NPS = 2,
         [EnumMember]
-        FEP = 3
+        FEP = 3,
+        [EnumMember]
+        CCD = 4,
+        [EnumMember]
+        CTX = 5,
+        [EnumMember]
+        PPD = 6
     }
 }

@@ -19,6 +19,9 @@ namespace NORDABEX.UMS.Shared.Models.Rates
 
         [EnumMember]
         [Description("Commodity adjustment rate usage")]
-        CommodityAdjustmentRateUsage = 3
+        CommodityAdjustmentRateUsage = 3,
+
+        // The entry above under the name the rate view models use.
+        UsageFromService = UsageFromAService
     }
 }

@@ -41,5 +41,14 @@ namespace NORDABEX.UMS.Shared.Models.UI
         /// </summary>
         [EnumMember]
         ReservedPopup = 4,
+
+        /// <summary>
+        /// A popup shown in the side bar instead of the menu bar.
+        /// </summary>
+        [EnumMember]
+        Sidebar = 5,
+
+        // The popup under the name the layout view models use.
+        PopupMenu = Popup
     }
 }
