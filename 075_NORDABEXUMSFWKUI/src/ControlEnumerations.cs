@@ -2089,7 +2089,12 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             Account = 1,
             Customer = 2,
-            Location = 3
+            Location = 3,
+            // The entries above under the names the recurring-item view models use.
+            Undefined = None,
+            CustomerAndLocationLevel = Account,
+            CustomerLevel = Customer,
+            LocationLevel = Location
         }
 
         /// <summary>
