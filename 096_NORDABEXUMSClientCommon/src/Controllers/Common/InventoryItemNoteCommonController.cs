@@ -18,7 +18,6 @@ using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
-using NORDABEX.UMS.Shared.Models.User;
 
 namespace NORDABEX.UMS.Client.Common.Controllers.Common
 {

@@ -315,7 +315,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Payments
         /// Loads payment details for a set of view models.
         /// </summary>
         /// <param name="vm">The view-models to update.</param>
-        public void LoadPaymentAccounts(Common.ViewModels.Payments.NewPaymentAccountEntriesViewModel vm)
+        public void LoadPaymentAccounts(Client.Common.ViewModels.Payments.NewPaymentAccountEntriesViewModel vm)
         {
             var parameters = vm.CreateParameters();
 

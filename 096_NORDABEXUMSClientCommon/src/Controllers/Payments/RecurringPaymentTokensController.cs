@@ -247,7 +247,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Payments
         /// Needs a non-null customer row; it registers a zero-amount, profile-only payment with the
         /// relay, then runs the hosted form.
         /// </summary>
-        private async Task<Common.ViewModels.Payments.PaymentGatewayResult> CreateTokenUsingRelayServer(
+        private async Task<Client.Common.ViewModels.Payments.PaymentGatewayResult> CreateTokenUsingRelayServer(
             Customer customerRow, HostedPaymentFormParameter hostedPaymentFormParameter)
         {
             // get customer gateway
@@ -329,7 +329,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Payments
                 parameter.CustomData += "Acct: " + customerRow.AccountNo;
             }
 
-            Common.ViewModels.Payments.PaymentGatewayResult result = null;
+            Client.Common.ViewModels.Payments.PaymentGatewayResult result = null;
 
             // Registration must come before the payment so the relay can match the form postback.
             Client.Common.Utils.RelayUtils.RegisterRelayPayment(relayCompanyCredential, parameter, gatewayProvider);

@@ -22,7 +22,6 @@ using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Shared.Models.ServiceRequests;
-using NORDABEX.UMS.Shared.Models.ServiceRequests.ServiceRequestStatus;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.Client.Common.Controllers.ServiceRequests

@@ -53,6 +53,12 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Utilities
             return response;
         }
 
+        /// <summary>
+        /// The hosting form saves the exemptions together with the utility (CreateUtility2 /
+        /// EditUtility2), so this controller has nothing of its own to persist.
+        /// </summary>
+        protected override bool PersistCore() => true;
+
         protected override bool RefreshCore() =>
             TryExecute(() =>
             {

@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Customer;
 using NORDABEX.UMS.Client.Presentation.Common;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Customers.Notes;
+using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Customer
 {

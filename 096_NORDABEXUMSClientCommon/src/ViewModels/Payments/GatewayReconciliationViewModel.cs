@@ -37,6 +37,7 @@ using NORDABEX.UMS.Client.ViewModels.Payments;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using RestSharp;
 using System.Net;
+using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {

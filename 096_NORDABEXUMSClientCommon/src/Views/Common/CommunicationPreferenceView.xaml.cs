@@ -5,6 +5,7 @@ namespace NORDABEX.UMS.Client.Common.Views.Common
     using NORDABEX.UMS.FWK.UI;
     using System.Windows;
     using System.Windows.Controls;
+    using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
     /// <summary>
     /// Interaction logic for CommunicationPreferenceView.xaml
     /// </summary>

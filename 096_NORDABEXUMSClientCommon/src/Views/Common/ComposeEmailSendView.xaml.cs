@@ -8,6 +8,7 @@ namespace NORDABEX.UMS.Client.Common.Views.Common
     using System.Windows.Media.Animation;
     using NORDABEX.UMS.Client.ViewModels.Common;
     using System.Windows.Controls.Primitives;
+    using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
 
     /// <summary>
     /// Interaction logic for ComposeEmailSendView.xaml

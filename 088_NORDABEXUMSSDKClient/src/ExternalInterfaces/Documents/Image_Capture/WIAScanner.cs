@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WIA;
 
 namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.Documents.Image_Capture
 {

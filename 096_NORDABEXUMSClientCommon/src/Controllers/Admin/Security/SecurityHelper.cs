@@ -88,7 +88,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Admin.Security
 
         #region Filter Conditions
 
-        public static void SetupPermissionsFilterConditions(Common.ViewModels.Common.FilterConditions.FilterConditionsViewModel FilterConditions)
+        public static void SetupPermissionsFilterConditions(Client.Common.ViewModels.Common.FilterConditions.FilterConditionsViewModel FilterConditions)
         {
             // The Activity field is added first and becomes the default search field, matched with
             // Contains.
@@ -99,12 +99,12 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Admin.Security
             FilterConditions.FirstFilterCondition.WildcardType = FilterConditions.AllWildcardTypes.Where(o => o.SearchWildcard == FWK.UI.ControlEnumerations.SearchWildcard.Contains).FirstOrDefault();
         }
 
-        public static void SetupUserFilterConditions(Common.ViewModels.Common.FilterConditions.FilterConditionsViewModel FilterConditions)
+        public static void SetupUserFilterConditions(Client.Common.ViewModels.Common.FilterConditions.FilterConditionsViewModel FilterConditions)
         {
             SetupUserFilterConditions(FilterConditions, UserFilterConditionsType.Default, FWK.UI.ControlEnumerations.SearchWildcard.Contains);
         }
 
-        public static void SetupUserFilterConditions(Common.ViewModels.Common.FilterConditions.FilterConditionsViewModel FilterConditions, UserFilterConditionsType Type, FWK.UI.ControlEnumerations.SearchWildcard Wildcard)
+        public static void SetupUserFilterConditions(Client.Common.ViewModels.Common.FilterConditions.FilterConditionsViewModel FilterConditions, UserFilterConditionsType Type, FWK.UI.ControlEnumerations.SearchWildcard Wildcard)
         {
             if (Type.HasFlag(UserFilterConditionsType.UserID))
                 FilterConditions.AddFilterField(ResourceHolder.GetGridHeaders("Users.UserID"), "UserID");

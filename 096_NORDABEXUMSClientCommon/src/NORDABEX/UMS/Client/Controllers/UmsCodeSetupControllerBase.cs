@@ -84,6 +84,12 @@ namespace NORDABEX.UMS.Client.Controllers
 		protected abstract void DoEditCore ();
 		protected abstract void DoDeleteCore ();
 
+		/// <summary>
+		/// A code setup list saves each add, edit and delete as it is made, and never saves as a whole.
+		/// </summary>
+		public override bool Save ()
+		{ throw new System.NotSupportedException (); }
+
 		#endregion
 
 		#region Private Methods

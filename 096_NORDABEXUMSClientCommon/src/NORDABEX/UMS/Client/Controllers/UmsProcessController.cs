@@ -206,6 +206,14 @@ namespace NORDABEX.UMS.Client.Controllers
             StartProcess(OnProcessStart);
         }
 
+        /// <summary>
+        /// A process controller only runs its server job (ProcessCommand) and never saves.
+        /// </summary>
+        public override bool Save()
+        {
+            throw new NotSupportedException();
+        }
+
         #region Overrides
 
         /// <summary>

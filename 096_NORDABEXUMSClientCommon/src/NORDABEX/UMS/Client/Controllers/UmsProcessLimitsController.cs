@@ -1,5 +1,6 @@
 using NORDABEX.UMS.Client.Services;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;

@@ -60,6 +60,17 @@ namespace NORDABEX.UMS.Client.Controllers.Common
             return base.CanEditCore() && ViewModel.SelectedItem != null;
         }
         
+        /// <summary>
+        /// This list only removes links; a link is made where the web login is set up.
+        /// </summary>
+        protected override void DoAddCore()
+        {
+        }
+
+        protected override void DoEditCore()
+        {
+        }
+
         protected override void DoDeleteCore()
         {
             TryExecute(() => 

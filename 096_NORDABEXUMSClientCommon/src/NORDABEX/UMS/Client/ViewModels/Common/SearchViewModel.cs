@@ -35,6 +35,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     using NORDABEX.UMS.Client.Utils;
     using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.ExceptionManager;
+    using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
 
     #endregion Using Directives
