@@ -34,6 +34,8 @@ namespace NORDABEX.UMS.FWK.UI
         ListSelect = 2,
         Add = 3,
         Modify = 7,
+        // The name the edit buttons and the code setup lists give Modify.
+        Edit = Modify,
         Delete = 15
     }
 

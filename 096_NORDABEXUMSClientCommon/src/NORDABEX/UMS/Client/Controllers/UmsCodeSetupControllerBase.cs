@@ -135,13 +135,13 @@ namespace NORDABEX.UMS.Client.Controllers
 		/// allows add.
 		/// </summary>
 		protected virtual bool CanAddCore ()
-		{ return AccessManager.GetPermission (Activity) >= (int)Enumerations.AccessPermission.Add; }
+		{ return AccessManager.GetPermission (Activity) >= (int)AccessPermission.Add; }
 
 		protected virtual bool CanEditCore ()
-		{ return AccessManager.GetPermission (Activity) >= (int)Enumerations.AccessPermission.Edit; }
+		{ return AccessManager.GetPermission (Activity) >= (int)AccessPermission.Edit; }
 
 		protected virtual bool CanDeleteCore ()
-		{ return AccessManager.GetPermission (Activity) >= (int)Enumerations.AccessPermission.Delete; }
+		{ return AccessManager.GetPermission (Activity) >= (int)AccessPermission.Delete; }
 
 		protected virtual bool CanCloseCore ()
 		{ return true; }
