@@ -17,7 +17,7 @@ using System;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.Shared.Models;
 using UMSwinAMS = NORDABEX.UMS.Client.Forms.AMS;
-using AccessManager = NORDABEX.UMS.FWK.UI.AccessManager.CUSIMDI;
+using AccessManager = NORDABEX.UMS.FWK.UI.AccessManager;
 using IWin32Window = System.Windows.Forms.IWin32Window;
 using MessageBox = NORDABEX.UMS.Client.Services.UmsMessageService;
 using ErrorService = NORDABEX.UMS.Client.Services.UmsErrorService;
@@ -93,7 +93,7 @@ namespace NORDABEX.UMS.Client.Controllers.AMS
             ManageBroadcastDetailsController controller = new ManageBroadcastDetailsController(broadcastID, amsTypeID, winView, messageService, errorService);
             winView.DataContext = controller;
             // The controller and its data are ready before the form is shown.
-            AccessManager.ShowForm(view, true);
+            AccessManager.CUSIMDI.ShowForm(view, true);
         }
 
         public void RefreshBroadcastStatus()

@@ -9,6 +9,7 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Interfaces;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
     /// <summary>

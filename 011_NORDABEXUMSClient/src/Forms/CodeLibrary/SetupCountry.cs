@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
     /// <summary>

@@ -13,6 +13,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.DataGrid;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary

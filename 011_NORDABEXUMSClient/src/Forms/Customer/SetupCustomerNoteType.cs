@@ -11,6 +11,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 
 using DescriptionBase = NORDABEX.UMS.Shared.Models.Common.DescriptionBase;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

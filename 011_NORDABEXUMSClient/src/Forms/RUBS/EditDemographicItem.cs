@@ -10,6 +10,7 @@ using NORDABEX.UMS.ExceptionManager;
 
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.RUBS
 {

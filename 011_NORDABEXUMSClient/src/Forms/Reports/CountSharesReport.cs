@@ -12,6 +12,7 @@ using System;
 using System.Data;
 using System.Linq.Expressions;
 using System.Windows.Forms;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

@@ -12,6 +12,7 @@ using NORDABEX.UMS.ExceptionManager;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
+using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 
 namespace NORDABEX.UMS.Client.Forms.Reports
