@@ -302,7 +302,14 @@ namespace NORDABEX.UMS.Shared.Models
 		/// <summary>
 		/// The administrator type, as the client's user view model names it.
 		/// </summary>
-		SuperAdmin = Administrator
+		SuperAdmin = Administrator,
+
+		// The names the client's sign-in uses: the administrator who may sign in with no company,
+		// the web customer portal user, and the field-service technician (vendor) who may not sign
+		// in to the client.
+		SystemAdministrator = Administrator,
+		Customer = WebCustomerUser,
+		Vendor = FieldServiceTech
 	}
 
 	/// <summary>

@@ -721,7 +721,7 @@ namespace NORDABEX.UMS.Client.ViewModels
                 return true;
             }
             // Prepare for the first user of this instance of UMS.
-            var TempUser = new User() { IsActive = true, UserType = new UserType { UserTypeID = (int)UserTypeConstants.Supervisor } };
+            var TempUser = new User() { IsActive = true, UserType = new UserType { UserTypeID = (int)UserTypeType.Administrator } };
             var TempUserViewModel = new UserViewModel(TempUser);
             TempUserViewModel.IsSettingPassword = true;
             var TempEditUserViewModel = new EditUserViewModel();
@@ -1270,7 +1270,7 @@ namespace NORDABEX.UMS.Client.ViewModels
                     CreateNoWindow = true,
                     WindowStyle = ProcessWindowStyle.Hidden
                 };
-                var TempResult = Process.Start(Info);
+                var TempResult = System.Diagnostics.Process.Start(Info);
             }
             catch (Exception exc)
             {

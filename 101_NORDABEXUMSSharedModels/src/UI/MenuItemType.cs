@@ -41,5 +41,11 @@ namespace NORDABEX.UMS.Shared.Models.UI
         /// </summary>
         [EnumMember]
         ReservedPopup = 4,
+
+        // The client's menu names for the same kinds: an entry that opens a form, a checkable
+        // entry, and a popup the client fills itself (reports, windows).
+        Form = Button,
+        ToggleButton = CheckBox,
+        ReportPopup = ReservedPopup,
     }
 }
