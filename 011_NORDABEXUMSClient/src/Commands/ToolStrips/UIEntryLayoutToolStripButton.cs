@@ -1,6 +1,7 @@
 using NORDABEX.UMS.Client.Common.Commands;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.Utils;
 using NORDABEX.UMS.Shared.Models.UI;
 using System;
 using System.Drawing;
