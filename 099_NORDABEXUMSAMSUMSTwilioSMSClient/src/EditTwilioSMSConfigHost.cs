@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.ViewModels;
+using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Views;
 using NORDABEX.UMS.Client.Presentation.Forms;
 
 

@@ -2418,7 +2418,8 @@ namespace NORDABEX.UMS.Client.Utils
             ldpDate = 5,
             mnuDeviceTestingHistory = 6,
             mnuDeviceTestingSchedule = 7,
-            mnuPaymentServicesDashboard = 8
+            mnuPaymentServicesDashboard = 8,
+            Label_GatewayDashboard = 9
 
         }
 

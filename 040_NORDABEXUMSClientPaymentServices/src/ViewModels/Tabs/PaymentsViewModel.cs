@@ -15,6 +15,7 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs
     using NORDABEX.UMS.ExceptionManager;
     using NORDABEX.UMS.FWK.UI;
     using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using PayMethod = NORDABEX.UMS.Client.PaymentServicesDashboard.Enumerations.PayMethod;
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
     using FileHelpers;
     using System;

@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.PaymentServicesDashboard.Controllers;
 using NORDABEX.UMS.Client.PaymentServicesDashboard.Properties;
 using NORDABEX.UMS.FWK.UI;
+using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs
 {
