@@ -10,6 +10,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     using NORDABEX.UMS.Interfaces;
     using Shared.Models.Search.CustomerLocation;
     using Utils;
+    using NORDABEX.UMS.Client.Utils;
 
     /// <summary>
     /// Looks up customer locations from account, location, bill group or phone input, on a

@@ -8,7 +8,6 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using System.Collections.Generic;
-using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 {
