@@ -2435,7 +2435,8 @@ namespace NORDABEX.UMS.Client.Utils
             ClosedWorkOrderCount = 9,
             OpenWorkOrderCount = 10,
             lblBeforeDateWatermark = 11,
-            lblFromDate = 12
+            lblFromDate = 12,
+            Label_GatewayDashboard = 13
         }
 
         public enum ClientMessageName
