@@ -5,6 +5,7 @@ using System.Diagnostics;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using System.Collections.Generic;
 
