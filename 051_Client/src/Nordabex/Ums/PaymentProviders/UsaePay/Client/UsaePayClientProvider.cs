@@ -217,6 +217,10 @@ namespace Nordabex.Ums.PaymentProviders.UsaePay.Client
 			}
 			return CreateCreditCardFormParameter(parameter);
 		}
+		public RelayGatewayResponse ParseGatewayResponse(object response, bool testMode)
+		{
+			return ParseUSAePayGatewayResponse(response as USAePayGatewayResponse, testMode);
+		}
 		private RelayGatewayResponse ParseUSAePayGatewayResponse(USAePayGatewayResponse USAePayGatewayResponse, bool testMode)
 		{
 			if (USAePayGatewayResponse == null)
