@@ -485,9 +485,16 @@ namespace NORDABEX.UMS.Shared.Models
         CreditCard,
         [EnumMember]
         ECheck,
-        // The payment setup wizard's names for the same two gateway kinds.
+        // The payment setup wizard's names for the same two gateway kinds (a card gateway takes
+        // hosted, interactive and card-present payments; the other one checks).
         Authorization = CreditCard,
-        Payments = ECheck
+        Payments = ECheck,
+        Unknown = None,
+        ACH = ECheck,
+        Interactive = CreditCard,
+        Transactional = ECheck,
+        CardPresent = CreditCard,
+        CardNotPresent = ECheck
     }
 
     [Serializable]

@@ -6,6 +6,10 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
     /// </summary>
     public enum GatewayPageType
     {
+        /// <summary>
+        /// No page; a starting value before a page is chosen.
+        /// </summary>
+        None = -1,
         Home = 0,
         ChooseGatewayType = 1,
         ChooseGatewayVendor = 2,

@@ -168,7 +168,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
                         // If the fetch fails, the error is shown and gateway stays null. The
                         // hosted view model is then left unchanged and Next keeps its previous
                         // state.
-                        gateway = Client.Utils.RemoteObjects.Invoke<IAdministration, NORDABEX.UMS.Shared.Models.Gateway>(x => { return x.FetchPaymentGateway(PaymentSetupWizardGatewayViewModel.SelectedGateway.GatewayID); });
+                        gateway = NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<IAdministration, NORDABEX.UMS.Shared.Models.Gateway>(x => { return x.FetchPaymentGateway(PaymentSetupWizardGatewayViewModel.SelectedGateway.GatewayID); });
                     }
                     catch (NORDABEX.UMS.ExceptionManager.FacadeException ex)
                     {
@@ -250,7 +250,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
                                 }
                                 break;
                             }
-                        case Soltera:
+                        case NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor.Soltera:
                             {
                                 if (string.IsNullOrEmpty(PaymentSetupWizardGatewayViewModel.CNPLoginID) == false)
                                     viewModel.EditGatewaySettings.UserName = PaymentSetupWizardGatewayViewModel.CNPLoginID;

@@ -103,7 +103,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
 
             // The portal address comes from remote settings at click time rather than being
             // cached, so a settings change is picked up without restarting the wizard.
-            Process.Start( RemoteSettingsManager.GetRemoteSettings( ).Soltera.Standard.TestUri.ToString( ) );
+            System.Diagnostics.Process.Start( RemoteSettingsManager.GetRemoteSettings( ).Soltera.Standard.TestUri.ToString( ) );
         }
 
         private bool CanDoOpenSolteraWebsiteCommand( )

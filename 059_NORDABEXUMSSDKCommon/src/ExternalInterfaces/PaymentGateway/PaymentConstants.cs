@@ -39,6 +39,11 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         PaymentServices = LormeRex,
         NORDABEXPayments = PaymentServices,
         Unknown = None,
+        // ... and under the names the payment setup wizard uses.
+        AuthorizeNET = AuthorizeNet,
+        AuthorizeDotNet = AuthorizeNet,
+        SolteraRealEx = Soltera,
+        _UNKNOWN = None,
     }
 
     /// <summary>
