@@ -1,5 +1,6 @@
 // Stand-in for Xceed.Wpf.Toolkit (not served): the toolkit's XAML namespace and the controls the client's
 // views declare in it. The real controls bring their own templates; these are plain controls.
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -10,9 +11,18 @@ using System.Windows.Markup;
 namespace Xceed.Wpf.Toolkit
 {
     /// <summary>
-    /// A control for picking a time of day (declared by GatewayReconciliationSettingsView.xaml).
+    /// A control for picking a time of day (declared by GatewayReconciliationSettingsView.xaml). IvrTechConfigurationView
+    /// binds the picked time both ways through Value.
     /// </summary>
     public class TimePicker : Control
     {
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(DateTime?), typeof(TimePicker),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public DateTime? Value
+        {
+            get { return (DateTime?)GetValue(ValueProperty); }
+            set { SetValue(ValueProperty, value); }
+        }
     }
 }

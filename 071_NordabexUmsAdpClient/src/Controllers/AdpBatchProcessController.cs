@@ -75,14 +75,14 @@ namespace Nordabex.Ums.Adp.Client.Controllers
       if (null == status) return;
       switch(ViewModel.ProcessType)
       {
-        case AdpBatchProcessType.GeoCoding:
+        case AdpBatchProcessType.GeoCodeAddresses:
           GeoCodeProcessCompleted(status);
           break;
 
-        case AdpBatchProcessType.Calculate:
-        case AdpBatchProcessType.Post:
-        case AdpBatchProcessType.Commit:
-        case AdpBatchProcessType.Abort:
+        case AdpBatchProcessType.CalculateTaxes:
+        case AdpBatchProcessType.PostTaxes:
+        case AdpBatchProcessType.CalculateAdjustedTaxes:
+        case AdpBatchProcessType.PostAdjustedTaxes:
           CalculateOrPostProcessCompleted(status);
           break;
       }
@@ -108,7 +108,7 @@ namespace Nordabex.Ums.Adp.Client.Controllers
     }
 
     /// <summary>
-    /// Calculate, post, commit and abort all return wrapper rows that are shown as the error
+    /// Calculating and posting taxes, on charges or adjustments, all return wrapper rows that are shown as the error
     /// report; nothing is shown when the list is null or empty.
     /// </summary>
     private void CalculateOrPostProcessCompleted(ProcessStatus status)

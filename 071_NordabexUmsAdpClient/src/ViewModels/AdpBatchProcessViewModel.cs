@@ -87,19 +87,19 @@ namespace Nordabex.Ums.Adp.Client.ViewModels
 
         public virtual bool IsGeoCodingAvailable
         {
-            get { return ProcessType == AdpBatchProcessType.Address; }
+            get { return ProcessType == AdpBatchProcessType.GeoCodeAddresses; }
         }
 
         public virtual bool IsDateRangeAvailable
         {
             get
             {
-                // Only these four process types take a From/To range; Address uses geocoding
+                // Only these four process types take a From/To range; GeoCodeAddresses uses geocoding
                 // options instead.
-                return ProcessType == AdpBatchProcessType.TransactionDetails ||
-                       ProcessType == AdpBatchProcessType.TransactionSummary ||
-                       ProcessType == AdpBatchProcessType.ServiceLevel ||
-                       ProcessType == AdpBatchProcessType.ValueTax;
+                return ProcessType == AdpBatchProcessType.CalculateTaxes ||
+                       ProcessType == AdpBatchProcessType.PostTaxes ||
+                       ProcessType == AdpBatchProcessType.CalculateAdjustedTaxes ||
+                       ProcessType == AdpBatchProcessType.PostAdjustedTaxes;
             }
         }
 
@@ -127,8 +127,8 @@ namespace Nordabex.Ums.Adp.Client.ViewModels
                 switch (ProcessType)
                 {
                     //Process needs address options.
-                    case AdpBatchProcessType.Address:
-                        // For Address at least one of the mailing or service options must be
+                    case AdpBatchProcessType.GeoCodeAddresses:
+                        // For GeoCodeAddresses at least one of the mailing or service options must be
                         // ticked; the error is tied to GeoCodeMailingAddresses.
                         if (IsGeoCodingAvailable &&
                             (string.IsNullOrEmpty(columnName) || columnName.Equals("GeoCodeMailingAddresses")) &&
@@ -137,10 +137,10 @@ namespace Nordabex.Ums.Adp.Client.ViewModels
                         break;
 
                     //Process uses a date range and needs nothing else.
-                    case AdpBatchProcessType.ServiceLevel:
-                    case AdpBatchProcessType.TransactionDetails:
-                    case AdpBatchProcessType.TransactionSummary:
-                    case AdpBatchProcessType.ValueTax:
+                    case AdpBatchProcessType.CalculateTaxes:
+                    case AdpBatchProcessType.PostTaxes:
+                    case AdpBatchProcessType.CalculateAdjustedTaxes:
+                    case AdpBatchProcessType.PostAdjustedTaxes:
                         break;
 
                     //No process type selected.

@@ -242,7 +242,8 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 		[EnumMember]
 		CityworksCore = 7,
         // The entries above under the names their callers use.
-        Elements = ElementsXS
+        Elements = ElementsXS,
+        CityWorksAssetViewer = Cityworks
 	}
 	/// <summary>
 	/// Presumably the values passed as intFilterType to ListWorkOrderProviders, though that

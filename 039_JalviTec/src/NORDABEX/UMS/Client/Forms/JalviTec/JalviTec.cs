@@ -165,7 +165,7 @@ namespace NORDABEX.UMS.Client.Forms.JalviTec
 			// box starts unchecked.
 			PrepareReportData(r => r.GetReportDataForAmortizationReport(int.Parse(ReportID), NORDABEXInit.CompanyID, dtsBaseSource.GetXml(), ldpFrom.DatePickerValue,
 			                                                       ldpTo.DatePickerValue, includeZeroBalance, includeBillableContract, includePendingContract,
-			                                                       Utilities.ReportQueryID));
+			                                                       NORDABEX.UMS.Client.Common.Utilities.ReportQueryID));
             return true;
         }
 

@@ -600,7 +600,7 @@ namespace NORDABEX.UMS.Client.Custom.BraneZa
             this.ldpTo.LabelText = "To:";
             this.ldpTo.Location = new System.Drawing.Point(163, 20);
             this.ldpTo.Name = "ldpTo";
-            this.ldpTo.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.Include;
+            this.ldpTo.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.None;
             this.ldpTo.Size = new System.Drawing.Size(141, 36);
             this.ldpTo.TabIndex = 1;
             this.ldpTo.Tag = "ldpTo";
@@ -612,7 +612,7 @@ namespace NORDABEX.UMS.Client.Custom.BraneZa
             this.ldpFrom.LabelText = "From:";
             this.ldpFrom.Location = new System.Drawing.Point(16, 20);
             this.ldpFrom.Name = "ldpFrom";
-            this.ldpFrom.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.Include;
+            this.ldpFrom.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.None;
             this.ldpFrom.Size = new System.Drawing.Size(141, 36);
             this.ldpFrom.TabIndex = 0;
             this.ldpFrom.Tag = "ldpFrom";
@@ -626,7 +626,7 @@ namespace NORDABEX.UMS.Client.Custom.BraneZa
             this.ofdExportPath.BrowseButtonTag = "btnBrowse";
             this.ofdExportPath.BrowseButtonText = "Browse";
             this.ofdExportPath.FileFilter = "XML Files|*.xml";
-            this.ofdExportPath.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Directory;
+            this.ofdExportPath.FileMode = NORDABEX.UMS.FWK.UI.FileMode.FolderBrowser;
             this.ofdExportPath.HeaderLabelText = "Export file path:";
             this.ofdExportPath.HeaderLabelWidth = 80;
             this.ofdExportPath.IsMandatory = true;

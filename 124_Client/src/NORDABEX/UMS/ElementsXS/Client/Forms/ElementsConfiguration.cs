@@ -53,7 +53,7 @@ namespace NORDABEX.UMS.ElementsXS.Client.Forms
 
             // The user list is loaded before the form binds SelectedValue, so the bound value can
             // match an entry.
-            this.lcgUserIDNo.ComboBoxDataSource = WcfFactoryController.Invoke<IWorkOrderService, DataTable>(w => w.ListInterfaceUsers(InterfaceType.FTP));
+            this.lcgUserIDNo.ComboBoxDataSource = WcfFactoryController.Invoke<IWorkOrderService, DataTable>(w => w.ListInterfaceUsers(InterfaceType.ServiceOrderProvider));
 
             this.lcgProxyID.ComboBoxDisplayMember = "ProxyName";
             this.lcgProxyID.ComboBoxValueMember = "ProxyID";
@@ -428,7 +428,7 @@ namespace NORDABEX.UMS.ElementsXS.Client.Forms
             this.ltgDepartmentId.TextBoxText = "";
             this.ltgDepartmentId.TextBoxTextAlign = HorizontalAlignment.Left;
             this.ltgDepartmentId.TextBoxWidth = 100;
-            this.ltgDepartmentId.Type = FWK.UI.StringValidationExpression.Text;
+            this.ltgDepartmentId.Type = FWK.UI.StringValidationExpression.Any;
             this.ltgDepartmentId.ViewEnabled = false;
         }
         #endregion

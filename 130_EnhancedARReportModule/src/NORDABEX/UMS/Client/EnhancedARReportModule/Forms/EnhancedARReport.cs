@@ -192,7 +192,7 @@ namespace NORDABEX.UMS.Client.EnhancedARReportModule.Forms
                 toDate = toDate.AddSeconds(ldpToTime.Value.Second);
                 // Call method to prepare report data
                 this.PrepareReportData(r => r.GetReportDataForEnhancedARReport(int.Parse(ReportID), AccessManager.CompanyID,
-                baseLimitDataset.GetXml(), fromDate, toDate, strGLCodes, Utilities.ReportQueryID));
+                baseLimitDataset.GetXml(), fromDate, toDate, strGLCodes, Common.Utilities.ReportQueryID));
             }
             catch (FacadeException ex)
             {
