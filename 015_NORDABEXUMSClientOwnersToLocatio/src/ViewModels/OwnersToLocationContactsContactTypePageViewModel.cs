@@ -130,7 +130,7 @@ namespace NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels
         {
             // Types are fetched only when moving forward and the list is null or empty. Coming
             // back keeps the loaded list and the current selection.
-            if (Direction == MoveDirection.Forward && _contactTypes?.Any() != true)
+            if (Direction == MoveDirection.Next && _contactTypes?.Any() != true)
                 LoadContactTypes();
         }
 

@@ -333,7 +333,7 @@ namespace NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels
         {
             // Processing starts only when arriving forward, and Back is disabled on this page, so
             // each visit runs exactly one copy.
-            if (Direction != MoveDirection.Forward)
+            if (Direction != MoveDirection.Next)
                 return;
             // The status is cleared first, so results from an earlier run do not show while the
             // new one starts.

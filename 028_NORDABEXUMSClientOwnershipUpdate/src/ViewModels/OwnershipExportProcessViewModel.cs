@@ -147,7 +147,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 					{
 						Publisher.Publish(ex);
 						
-						this.ProgressMessage = CustomMessage.Get(ex, Enumerations.ErrorType.Unexpected);
+						this.ProgressMessage = CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unexpected);
 						this.IsProcessing = false;
 					}
 
@@ -296,7 +296,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 			{
 				Publisher.Publish(ex);
 				
-				this.ProgressMessage = CustomMessage.Get(ex, Enumerations.ErrorType.Unexpected);
+				this.ProgressMessage = CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unexpected);
 				this.IsProcessing = false;
 			}
 			finally
@@ -351,7 +351,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 		#region OnActivated		
 		protected override void OnActivated(MoveDirection Direction)
 		{
-			if (Direction == MoveDirection.Forward)
+			if (Direction == MoveDirection.Next)
 			{
 				this.StartExport();
 			}
@@ -362,7 +362,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 		protected override void OnDeactivated(MoveDirection Direction)
 		{
 			// Cancel is forwarded to the server only while an export is still active.
-			if (Direction == MoveDirection.Cancel && this.ActiveExportGUID != Guid.Empty)
+			if (Direction == MoveDirection.Close && this.ActiveExportGUID != Guid.Empty)
 			{
 				// we are currently inside of the wizard at the last page, and we have an active GUID
 				this.CancelExport();

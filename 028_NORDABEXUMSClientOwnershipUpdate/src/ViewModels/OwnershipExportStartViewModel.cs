@@ -61,7 +61,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 			this._ChooseFileCommand = new DelegateCommand(this.DoChooseFile);
 
 			// read last filepath from settings
-			this._ExportFilePath = SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.Client, CONFIG_EXPORTFILEPATH);
+			this._ExportFilePath = SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.Application, CONFIG_EXPORTFILEPATH);
 			
 			// Set through the field so the constructor raises no change notification.
 			if (string.IsNullOrEmpty(this._ExportFilePath))
@@ -133,10 +133,10 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 		{
 			// The path is saved only when moving forward, so a cancelled wizard keeps the previous
 			// setting.
-			if (Direction == MoveDirection.Forward)
+			if (Direction == MoveDirection.Next)
 			{
 				// save last filepath to local settings
-				SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.Client, CONFIG_EXPORTFILEPATH, this.ExportFilePath);
+				SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.Application, CONFIG_EXPORTFILEPATH, this.ExportFilePath);
 			}
 		}
 		#endregion

@@ -302,7 +302,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
             dlg.Filter = "Text File|*.txt";
             dlg.Title = "Choose export path";
 
-            string LastReportPath = SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.WorkerApp_UserSettings, CONFIG_IMPORTREPORTPATH);
+            string LastReportPath = SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.Application, CONFIG_IMPORTREPORTPATH);
             // The default path is used when no earlier report path has been saved for the user.
             if (string.IsNullOrEmpty(LastReportPath))
                 LastReportPath = CONFIG_DEFAULTIMPORTREPORTPATH;
@@ -334,7 +334,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
         private void GenerateReportCore(string ReportFilePath)
         {
             // The path is stored before writing, so it is remembered even if the write fails.
-            SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.WorkerApp_UserSettings, CONFIG_IMPORTREPORTPATH, ReportFilePath);
+            SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.Application, CONFIG_IMPORTREPORTPATH, ReportFilePath);
 
             StringBuilder messageSB = new StringBuilder();
             if (ImportResult.Error != null)
@@ -481,7 +481,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
         protected override void OnActivated(MoveDirection Direction)
         {
             // The import starts only when entering this page going forward.
-            if (Direction == MoveDirection.Forward)
+            if (Direction == MoveDirection.Next)
                 StartImport();
         }
         /// <summary>

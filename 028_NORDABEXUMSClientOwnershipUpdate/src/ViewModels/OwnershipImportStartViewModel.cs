@@ -121,7 +121,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 			_ChooseFileCommand = new DelegateCommand(DoChooseFile);
 
 			// Restores the path saved when the user last left this page going forward.
-			_ImportFilePath = SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.User, CONFIG_IMPORTFILEPATH);
+			_ImportFilePath = SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.Application, CONFIG_IMPORTFILEPATH);
 
 			if (string.IsNullOrEmpty(_ImportFilePath))
 				_ImportFilePath = CONFIG_DEFAULTIMPORTFILEPATH;
@@ -196,7 +196,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 
 				// A saved ID that fails to parse or no longer matches a template falls through to
 				// the first template, or to null when the list is empty.
-				if (int.TryParse(SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.User, CONFIG_IMPORTTEMPLATEID), out LastTemplateID))
+				if (int.TryParse(SettingsManager.DefaultSettingsManager.GetSettingValue(SettingsType.Application, CONFIG_IMPORTTEMPLATEID), out LastTemplateID))
 				{
 					// The backing field is set directly, so no change notification or CanMoveNext
 					// refresh happens here.
@@ -216,8 +216,8 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 			{
 				// Settings are saved only when moving forward, so cancelling keeps the previous
 				// choices.
-				SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.User, CONFIG_IMPORTFILEPATH, ImportFilePath);
-				SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.User, CONFIG_IMPORTTEMPLATEID, SelectedTemplateID.ToString(CultureInfo.InvariantCulture));
+				SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.Application, CONFIG_IMPORTFILEPATH, ImportFilePath);
+				SettingsManager.DefaultSettingsManager.SetSettingValue(SettingsType.Application, CONFIG_IMPORTTEMPLATEID, SelectedTemplateID.ToString(CultureInfo.InvariantCulture));
 			}
 		}
 

@@ -164,7 +164,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 		}
 		protected override void OnDeactivated(MoveDirection Direction)
 		{
-			if (Direction == MoveDirection.Back || Direction == MoveDirection.Cancel)
+			if (Direction == MoveDirection.Back || Direction == MoveDirection.Close)
 			{
 				_ImportRecords.Clear();
 				VerifyMessage = string.Empty;

@@ -139,7 +139,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
         /// </summary>
         protected override void OnActivated(MoveDirection direction)
         {
-            if (direction == MoveDirection.Forward)
+            if (direction == MoveDirection.Next)
             {
                 OnPropertyChanged(() => PreviousReadingFilePath);
                 OnPropertyChanged(() => NewReadingFilePath);                

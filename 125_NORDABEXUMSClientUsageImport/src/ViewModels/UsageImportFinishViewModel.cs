@@ -77,7 +77,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
         /// </summary>
         protected override void OnActivated(MoveDirection direction)
         {
-            if (direction == MoveDirection.Forward)
+            if (direction == MoveDirection.Next)
             {
                 Save();
             }

@@ -139,7 +139,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
         }
         protected override PageVisibilityOverride GetShowNextButtonOverride()
         {
-            return PageVisibilityOverride.Hide;
+            return PageVisibilityOverride.Hidden;
         }
 
         protected override void OnActivated(MoveDirection direction)

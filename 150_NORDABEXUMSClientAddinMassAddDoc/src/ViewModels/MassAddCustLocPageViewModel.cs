@@ -357,11 +357,11 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
             switch (e?.ChangedPropertyName)
             {
                 case nameof(MassAddCustLocViewModel.AccountNo):
-                    searchType = SearchType.AccountNbr;
+                    searchType = SearchType.AccountNumber;
                     searchText = model.AccountNo;
                     break;
                 case nameof(MassAddCustLocViewModel.LocationNo):
-                    searchType = SearchType.LocationNoExact;
+                    searchType = SearchType.LocationNumber;
                     searchText = model.LocationNo;
                     break;
                 // Changes to any other property never trigger a lookup.
@@ -377,11 +377,11 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
                 Action reset = null;
                 switch (searchType)
                 {
-                    case SearchType.AccountNbr:
+                    case SearchType.AccountNumber:
                         savedId = model.LocationId;
                         reset = model.ResetAccount;
                         break;
-                    case SearchType.LocationNoExact:
+                    case SearchType.LocationNumber:
                         savedId = model.CustomerId;
                         reset = model.ResetLocation;
                         break;
@@ -521,9 +521,9 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
         {
             switch (searchType)
             {
-                case SearchType.AccountNbr:
+                case SearchType.AccountNumber:
                     return MassAddDocumentsNotesContactsResources.AccountNo;
-                case SearchType.LocationNoExact:
+                case SearchType.LocationNumber:
                     return MassAddDocumentsNotesContactsResources.LocationNo;
                 default:
                     return string.Empty;
@@ -674,7 +674,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
             // SearchType.None.
             if (model.AccountNo != string.Empty)
             {
-                searchType = SearchType.AccountNbr;
+                searchType = SearchType.AccountNumber;
                 searchText = model.AccountNo;
                 if (model.LocationNo == string.Empty)
                 {
@@ -690,7 +690,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
             }
             else if (model.LocationNo != string.Empty)
             {
-                searchType = SearchType.LocationNoExact;
+                searchType = SearchType.LocationNumber;
                 searchText = model.LocationNo;
                 multipleAttemp = CustomerLocations.Count(x => x.LocationNo == model.LocationNo) > 0;
             }

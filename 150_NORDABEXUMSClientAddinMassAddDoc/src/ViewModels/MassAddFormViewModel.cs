@@ -155,11 +155,11 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
         {
             switch (selectionType)
             {
-                case MassAddDocumentsNotesContactsType.Document:
+                case MassAddDocumentsNotesContactsType.Documents:
                     return new ItemPageViewModels.MassAddDocumentsPageViewModel();
-                case MassAddDocumentsNotesContactsType.Note:
+                case MassAddDocumentsNotesContactsType.Notes:
                     return new ItemPageViewModels.MassAddNotesPageViewModel();
-                case MassAddDocumentsNotesContactsType.Contact:
+                case MassAddDocumentsNotesContactsType.Contacts:
                     return new ItemPageViewModels.MassAddContactsPageViewModel();
                 default:
                     // An unknown type stores a null page; GetAddedItemsDictionary skips it through

@@ -139,7 +139,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
 
 		protected override PageVisibilityOverride GetShowNextButtonOverride()
 		{
-			return PageVisibilityOverride.ForceHidden;
+			return PageVisibilityOverride.Hidden;
 		}
 
 		protected override void OnDispose()

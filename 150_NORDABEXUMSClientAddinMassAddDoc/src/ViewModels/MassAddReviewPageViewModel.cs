@@ -118,7 +118,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
 		{
 			// Items are rebuilt only when coming forward from the welcome page; moving back from
 			// processing keeps the list already built.
-			if(direction != MoveDirection.Forward)
+			if(direction != MoveDirection.Next)
 			{
 				return;
 			}

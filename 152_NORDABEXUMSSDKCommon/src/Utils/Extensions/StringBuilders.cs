@@ -37,6 +37,15 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         }
 
         /// <summary>
+        /// Appends the value and then a tab, so values appended one after another come out as
+        /// tab-separated columns.
+        /// </summary>
+        public static StringBuilder AppendTab(this StringBuilder builder, string value)
+        {
+            return builder.Append(value).Append('\t');
+        }
+
+        /// <summary>
         /// True when the builder holds no text.
         /// </summary>
         public static bool IsEmpty(this StringBuilder builder)

@@ -328,7 +328,7 @@ namespace NORDABEX.UMS.OUE.Client
             {
                 // The capabilities are always requested for the Equifax provider, whatever
                 // exchange the export key names.
-                return wc.GetProviderCapabilities(CreditReview.CreditReviewProvider.Equifax);
+                return wc.GetProviderCapabilities(CreditReview.CreditReviewProvider.OnlineUtilityExchange);
             });
         }
         #endregion

@@ -176,13 +176,13 @@ namespace NORDABEX.UMS.Client.Forms.TapFee
 			{
 				// The first checked button wins. If none is checked, CurrentAccount is returned.
 				if (rbCurrentAccount.Checked)
-					return TapFeeReportEnumermations.TapFeeReportVacancyStatus.CurrentAccount;
+					return TapFeeReportEnumermations.TapFeeReportVacancyStatus.CurrentCustomer;
 				else if (rbAllStatus.Checked)
 					return TapFeeReportEnumermations.TapFeeReportVacancyStatus.All;
 				else if (rbVacant.Checked)
 					return TapFeeReportEnumermations.TapFeeReportVacancyStatus.Vacant;
 				else
-					return TapFeeReportEnumermations.TapFeeReportVacancyStatus.CurrentAccount;
+					return TapFeeReportEnumermations.TapFeeReportVacancyStatus.CurrentCustomer;
 			}
 		}
 

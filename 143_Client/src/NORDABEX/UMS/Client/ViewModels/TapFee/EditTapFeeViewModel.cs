@@ -1115,7 +1115,7 @@ namespace NORDABEX.UMS.Client.ViewModels.TapFee
 
             // The search dialog starts from the current LocationNumber text; if it is cancelled,
             // the result is null and nothing is loaded.
-            CustomerLocationResult result = SearchUtils.SearchCustomerLocation(SearchType.ByLocation, LocationNumber, Owner);
+            CustomerLocationResult result = SearchUtils.SearchCustomerLocation(SearchType.LocationNumber, LocationNumber, Owner);
 
             if (result != null)
             {
