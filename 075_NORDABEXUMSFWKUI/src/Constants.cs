@@ -68,7 +68,8 @@ namespace NORDABEX.UMS.FWK.UI
         Undefined = None,
         Owner = 31,
         ViewAddEditDeleteonClosedPeriod = 63,
-        MasterFileOnly = 127
+        MasterFileOnly = 127,
+        ReadWrite = Modify
     }
 
     /// <summary>

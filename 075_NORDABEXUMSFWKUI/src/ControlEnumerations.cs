@@ -2119,7 +2119,10 @@ namespace NORDABEX.UMS.FWK.UI
             DesignReport = 7,
             RefreshReport = 8,
             SQL = 9,
-            ViewOnlyResults = 10
+            ViewOnlyResults = 10,
+            Directprint = Print,
+            ExportPDF = 11,
+            None = 12
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Controllers.Reports
 {

@@ -27,6 +27,7 @@ using NORDABEX.UMS.Client.Views.Reports;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Shared.Reports;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 #endregion
 
 namespace NORDABEX.UMS.Client.Controllers.Reports

@@ -15,6 +15,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

@@ -19,6 +19,7 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.FWK.UI.Label;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

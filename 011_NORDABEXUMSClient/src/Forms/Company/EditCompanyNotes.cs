@@ -19,6 +19,7 @@ using System.Windows.Forms;
 using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 using NORDABEX.UMS.Client.Common.ViewModels.Information;
 using NoteCategoryType = NORDABEX.UMS.Client.Utils.Enumerations.NoteCategoryType;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

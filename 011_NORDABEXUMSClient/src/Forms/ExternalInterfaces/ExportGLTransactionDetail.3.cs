@@ -26,6 +26,7 @@ using NORDABEX.UMS.FWK.UI.TableStyle;
 using GLInterfaceType = NORDABEX.UMS.Shared.Models.Accounting.GLInterfaceType;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {

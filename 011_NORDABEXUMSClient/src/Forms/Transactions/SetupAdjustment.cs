@@ -27,6 +27,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
     using System.Linq;
     using System.Windows.Forms;
     using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+    using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
     public class SetupAdjustment : NordabexBaseTranSetupForm
     {

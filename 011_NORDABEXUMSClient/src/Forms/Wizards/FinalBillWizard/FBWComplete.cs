@@ -17,6 +17,7 @@ using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Forms.Payments;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {

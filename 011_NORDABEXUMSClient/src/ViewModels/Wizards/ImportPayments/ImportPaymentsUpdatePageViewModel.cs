@@ -17,6 +17,7 @@ using System.Linq;
 using System.Text;
 using System.Timers;
 using System.Windows.Forms;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 {

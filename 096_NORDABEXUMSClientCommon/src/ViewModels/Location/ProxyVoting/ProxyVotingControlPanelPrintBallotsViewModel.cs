@@ -25,6 +25,7 @@ using NORDABEX.UMS.Client.Common.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using static NORDABEX.UMS.FWK.UI.NordabexReportBaseForm;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Location.ProxyVoting
 {

@@ -36,6 +36,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.ExceptionManager;
     using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
+    using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 
     #endregion Using Directives
