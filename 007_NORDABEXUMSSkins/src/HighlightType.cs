@@ -24,13 +24,14 @@ namespace NORDABEX.UMS.Skins
 		/// The top level: TableHighlighter stops looking once a row matches Alert.
 		/// </summary>
 		Alert		= 9,
-		ErrorRow = Error,
-		WarningRow = Warning,
 		ActiveRow = 10,
 		EstimateRow = 11,
 		Red = 12,
 		White = 13,
 		Chartreuse = 14,
-		DarkOrange = 15
+		DarkOrange = 15,
+		// Kinds of their own: Highlighter keys its table by each name, so no name may repeat a number.
+		ErrorRow = 16,
+		WarningRow = 17
 	}
 }
