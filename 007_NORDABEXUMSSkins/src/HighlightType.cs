@@ -30,6 +30,7 @@ namespace NORDABEX.UMS.Skins
 		White = 13,
 		Chartreuse = 14,
 		DarkOrange = 15,
+		// Kinds of their own: Highlighter keys its table by each name, so no name may repeat a number.
 		ErrorRow = 16,
 		WarningRow = 17
 	}
