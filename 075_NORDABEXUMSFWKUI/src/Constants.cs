@@ -108,7 +108,11 @@ namespace NORDABEX.UMS.FWK.UI
         RowHeaderCheckBox = 9,
         SelectMouse = 10,
         Read = 11,
-        MultipleSelection = 12
+        MultipleSelection = 12,
+        SingleCell = Cell,
+        Select = 13,
+        WithCurrentItemUpdate = 14,
+        MultiCheck = 15
     }
 
     /// <summary>
@@ -295,7 +299,12 @@ namespace NORDABEX.UMS.FWK.UI
         TextOnly = 49,
         ValidateCustomer = 50,
         VerificationStatus = 51,
-        Path = 52
+        Path = 52,
+        Email_Address = Email,
+        Character = Characters,
+        ngStandardText = 53,
+        UserInput = 54,
+        NORDABEXOne = 55
     }
 
     #endregion

@@ -2047,7 +2047,8 @@ namespace NORDABEX.UMS.FWK.UI
             Ignore = 0,
             Refund = 1,
             TransferBalance = 2,
-            ConvertSOCtoOC = 3
+            ConvertSOCtoOC = 3,
+            undefined = 4
         }
 
         public enum RDType
@@ -2163,7 +2164,8 @@ namespace NORDABEX.UMS.FWK.UI
             // Names the filter conditions use
             EqualTo = Matches,
             ContainsString = Contains,
-            ContainsOrStartsWith = 5
+            ContainsOrStartsWith = 5,
+            None = 6
         }
 
         /// <summary>
@@ -2260,7 +2262,9 @@ namespace NORDABEX.UMS.FWK.UI
             Unknown = 4,
             UpdatesAreAvailable = 5,
             UpdatesAreScheduled = 6,
-            UpdatesNotFound = 7
+            UpdatesNotFound = 7,
+            NA = 8,
+            Error = 9
         }
 
         /// <summary>

@@ -53,7 +53,11 @@ namespace NORDABEX.UMS.FWK.UI
         Ignore = None,
         CompareFrom = 439,
         LessThanEqualsAbs = 440,
-        GreaterOrEqualThan = GreaterThanEqual
+        GreaterOrEqualThan = GreaterThanEqual,
+        VldGreaterThanOrEqualTo = GreaterThanEqual,
+        OperatorLessThanOrEqualTo = LessThanEqual,
+        LesserEqual = LessThanEqual,
+        LessThanAndEqual = LessThanEqual
     }
     #endregion
 }

@@ -3618,6 +3618,7 @@ namespace NORDABEX.UMS.Client.Utils
             ActiveOnly,
 
             InactiveOnly,
+            BothActiveAndInactive = Both
         }
 
         public enum TaxType

@@ -1103,7 +1103,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             Before = Horizontal,
             Middle = Horizontal,
             RIGHT = Right,
-            Underneath = Vertical
+            Underneath = Vertical,
+            MiddleRight = Horizontal,
+            None = 3
         }
     }
 }
