@@ -49,6 +49,12 @@ namespace NORDABEX.UMS.Shared.Models.UI
         Sidebar = 5,
 
         // The popup under the name the layout view models use.
-        PopupMenu = Popup
+        PopupMenu = Popup,
+
+        // The client's menu names for the same kinds: an entry that opens a form, a checkable
+        // entry, and a popup the client fills itself (reports, windows).
+        Form = Button,
+        ToggleButton = CheckBox,
+        ReportPopup = ReservedPopup,
     }
 }
