@@ -24,6 +24,7 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using Form = System.Windows.Forms.Form;
 using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
+using GatewayType = NORDABEX.UMS.Shared.Models.GatewayType;
 
 #endregion
 
@@ -174,7 +175,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
         // CompanyAssociations
         //........................................................
 
-        public Company[] CompanyAssociations
+        public NORDABEX.UMS.Shared.Models.Company[] CompanyAssociations
         {
             get { return _CompanyAssociations; }
             set
@@ -185,7 +186,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
                 OnPropertyChanged(() => CompanyAssociations);
             }
         }
-        private Company[] _CompanyAssociations;
+        private NORDABEX.UMS.Shared.Models.Company[] _CompanyAssociations;
 
         //........................................................
         // Commands
@@ -272,7 +273,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             {
                 case GatewayType.CreditCard:
                     return gatewayVendorViewModel.IsCreditCardGateway;
-                case GatewayType.eCheck:
+                case GatewayType.ECheck:
                     return gatewayVendorViewModel.IseCheckGateway;
                 default:
                     return false;
@@ -404,7 +405,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             using (gatewayViewModel.DeferUpdate())
             {
                 // Nothing to do if the gateway type is not eCheck
-                if (gatewayViewModel.GatewayTypeEnum != GatewayType.eCheck)
+                if (gatewayViewModel.GatewayTypeEnum != GatewayType.ECheck)
                     return;
 
                 // Get the data.

@@ -26,7 +26,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
     public class EditRelayClientCredentialsViewModel : InitFormViewModelBase
     {
         private RelayClientCredentialsViewModel _ActiveClientCredentials;
-        private Company[] _CompanyAssociations;
+        private NORDABEX.UMS.Shared.Models.Company[] _CompanyAssociations;
         private readonly DelegateCommand _OKCommand;
         private readonly DelegateCommand _CloseCommand;
         private Int32 _IsSaving;  // this is 0 if "not saving", and 1 if saving. It's a Int32 because locks only work on reference types and we wanted to use the Interlocked class to get memory synchronization.
@@ -56,7 +56,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             }
         }
 
-        public Company[] CompanyAssociations
+        public NORDABEX.UMS.Shared.Models.Company[] CompanyAssociations
         {
             get
             {

@@ -20,8 +20,6 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Admin;
 using System.Windows.Controls;
-using QueryCriteriaType = NORDABEX.UMS.Shared.Models.QueryCriteriaType;
-using CustomMessage = NORDABEX.UMS.Client.Common.Windows.CustomMessage;
 using MessageBox = System.Windows.Forms.MessageBox;
 using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 using IOC = System.IO;

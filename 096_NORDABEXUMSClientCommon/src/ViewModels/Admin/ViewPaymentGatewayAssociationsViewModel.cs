@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
-using NORDABEX.UMS.Client.CustomControls.Admin;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;

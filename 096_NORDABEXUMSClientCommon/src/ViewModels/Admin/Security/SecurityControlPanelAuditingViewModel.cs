@@ -19,7 +19,6 @@ using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using NORDABEX.UMS.ExceptionManager;
-using NORDABEX.UMS.Shared.Models.Common.Admin.Security;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
