@@ -20,6 +20,9 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using ForeignModels = NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Security.Cryptography;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 {
@@ -336,11 +339,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 
                     
                     // wrap the company associations into a model collection
-                    ModelCollection<Company> CompanyAssocModels;
-                    Company[] CompanyAssocs = CompanyAssociations;
+                    ModelCollection<NORDABEX.UMS.Shared.Models.Company> CompanyAssocModels;
+                    NORDABEX.UMS.Shared.Models.Company[] CompanyAssocs = CompanyAssociations;
                     if (CompanyAssocs != null && CompanyAssocs.Length > 0)
                     {
-                        CompanyAssocModels = new ModelCollection<Company>(CompanyAssocs);
+                        CompanyAssocModels = new ModelCollection<NORDABEX.UMS.Shared.Models.Company>(CompanyAssocs);
                     }
                     else
                     {
