@@ -2160,7 +2160,8 @@ namespace NORDABEX.UMS.FWK.UI
             // Names the filter conditions use
             EqualTo = Matches,
             ContainsString = Contains,
-            ContainsOrStartsWith = 5
+            ContainsOrStartsWith = 5,
+            BothSides = Contains
         }
 
         /// <summary>

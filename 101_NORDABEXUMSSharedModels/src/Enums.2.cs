@@ -307,6 +307,9 @@ namespace NORDABEX.UMS.Shared.Models
 		[EnumMember]
 		Kiosk = 9,
 
+		[EnumMember]
+		System = 10,
+
 		/// <summary>
 		/// The administrator type, as the client's user view model names it.
 		/// </summary>

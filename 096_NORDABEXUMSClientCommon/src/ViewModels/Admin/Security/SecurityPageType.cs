@@ -13,6 +13,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
     Roles = 2,
     Options = 3,
     Auditing = 4,
-    Reporting = 5
+    Reporting = 5,
+    // None under the name the control panel's view model uses.
+    Undefined = None
   }
 }
