@@ -2165,7 +2165,8 @@ namespace NORDABEX.UMS.FWK.UI
             EqualTo = Matches,
             ContainsString = Contains,
             ContainsOrStartsWith = 5,
-            None = 6
+            None = 6,
+            BothSides = Contains
         }
 
         /// <summary>
