@@ -44,7 +44,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
                 File.WriteAllBytes(ptrDocPath, docContents);
 
                 // The temp file is not deleted here, because the viewer may still have it open.
-                Process.Start(ptrDocPath);
+                System.Diagnostics.Process.Start(ptrDocPath);
             }
             catch (Exception ex)
             {
@@ -100,7 +100,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
                 string ptrDocPath = Path.ChangeExtension(Path.GetTempFileName(), extension);
                 File.WriteAllBytes(ptrDocPath, docContents);
 
-                Process.Start(ptrDocPath);
+                System.Diagnostics.Process.Start(ptrDocPath);
 
                 return OpenDocumentResult.Success;
             }

@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
 			IsBusy = true;
 			DataTask.ContinueWith(dataTask =>
 			{
-				var ex = dataTask.Exception ?? ParameterTask.Exception;
+				Exception ex = dataTask.Exception ?? ParameterTask.Exception;
 				bool success = ex == null;
 				if (success)
 				{

@@ -111,7 +111,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
                 ActiveVariance.Model.UserAltered = UserIDNo;
                 // The server-assigned ID is written back so the form title and later saves treat
                 // the record as existing. On failure the dialog stays open with the edits intact.
-                ActiveVariance.Model.DemographicVarianceID = Utils.RemoteObjects.Invoke((IWaterConservation r) => r.PersistDemographicVariance(ActiveVariance.Model));
+                ActiveVariance.Model.DemographicVarianceID = Client.Utils.RemoteObjects.Invoke((IWaterConservation r) => r.PersistDemographicVariance(ActiveVariance.Model));
                 ActiveVariance.ResetHasChanges();
                 RaiseRequestClose(true);
             }

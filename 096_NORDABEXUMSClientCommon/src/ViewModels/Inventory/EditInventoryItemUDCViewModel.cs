@@ -67,7 +67,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
                     ViewModel.Caption = value;
                     // Changing the caption reloads its values and picks the first one, so the
                     // value always belongs to the current caption; null when the list is empty.
-                    this.ValuesAvailableForCaption = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.selectedCaption, 3)); //default is InventoryItem
+                    this.ValuesAvailableForCaption = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.selectedCaption, 3)); //default is InventoryItem
                     this.SelectedValue = this.ValuesAvailableForCaption.FirstOrDefault();
                     OnPropertyChanged(() => this.SelectedCaption);
                 }
@@ -121,7 +121,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
             }
             else
             {
-                captionsAvailable = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, 3));
+                captionsAvailable = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, 3));
                 
                 List<string> toExclude = new List<string>();
 
@@ -144,7 +144,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
                 // one for that caption.
                 string curerntValue = ViewModel.Value;
                 this.SelectedCaption = CaptionsAvailable.FirstOrDefault(x => x == ViewModel.Caption);
-                this.valuesAvailableForCaption = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.SelectedCaption, 3));
+                this.valuesAvailableForCaption = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.SelectedCaption, 3));
                 // Restores the previous value only if it is still offered for the caption;
                 // otherwise it becomes null.
                 this.SelectedValue = ValuesAvailableForCaption.FirstOrDefault(x => x == curerntValue);

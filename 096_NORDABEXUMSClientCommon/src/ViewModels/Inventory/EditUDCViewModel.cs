@@ -67,7 +67,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
                 {
                     selectedCaption = value;
                     ViewModel.Caption = value;
-                    this.ValuesAvailableForCaption = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.selectedCaption, (int) this.SelectedUDCType));
+                    this.ValuesAvailableForCaption = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.selectedCaption, (int) this.SelectedUDCType));
                     // Keeps the current value when the new caption still offers it, falling back
                     // to the item's stored value when nothing is selected yet.
                     if (!this.ValuesAvailableForCaption.Contains(this.SelectedValue ?? this.ViewModel.Value))
@@ -143,10 +143,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
 
                     // A type change reloads captions for that type, then values for the current
                     // caption, so all three stay consistent.
-                    List<string> captions = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, (int) selectedUDCType)).ToList();
+                    List<string> captions = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, (int) selectedUDCType)).ToList();
                     IEnumerable<string> filteredCaptions = captions.Except(ReturnFilteredCaptions(captions));
                     this.CaptionsAvailable = filteredCaptions;
-                    this.ValuesAvailableForCaption = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.selectedCaption, (int) this.SelectedUDCType));
+                    this.ValuesAvailableForCaption = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.selectedCaption, (int) this.SelectedUDCType));
                     if (!this.ValuesAvailableForCaption.Contains(this.SelectedValue))
                     {
                         this.SelectedValue = this.ValuesAvailableForCaption.FirstOrDefault();
@@ -178,7 +178,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
                 }
             }
 
-            captionsAvailable = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, (int)UDCTypes.None));
+            captionsAvailable = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, (int)UDCTypes.None));
 
             this.CaptionsAvailable = captionsAvailable.Except(filteredCaptions).ToList();
             
@@ -189,7 +189,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
                 if ((int)ViewModel.UDCType != 0)
                 {
                     this.SelectedCaption = ViewModel.Caption;
-                    this.valuesAvailableForCaption = Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.SelectedCaption, (int)ViewModel.UDCType));
+                    this.valuesAvailableForCaption = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListValuesForCaption(this.SelectedCaption, (int)ViewModel.UDCType));
                     this.SelectedValue = ViewModel.Value;
                     this.SelectedUDCType = ViewModel.UDCType;
                 }

@@ -9,6 +9,7 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Locations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.Interfaces;
 
 #endregion
 
@@ -92,7 +93,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
            // Each call replaces the whole list with a fresh one from the server, so bindings must
            // pick up StockCertificates again through the change notice below.
            List<StockCertificateViewModel> oStockCertificateViewModels =
-                  RemoteObjects.Invoke(r => r.GetStockHistory((int)LocationID).ToList())
+                  RemoteObjects.Invoke((ILocation r) => r.GetStockHistory((int)LocationID).ToList())
                   .Select(stm => new StockCertificateViewModel(stm)).ToList();
             StockCertificates = new SortableBindingList<StockCertificateViewModel>(oStockCertificateViewModels);
             OnPropertyChanged(() => StockCertificates);

@@ -3,6 +3,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
+using NORDABEX.UMS.Shared.Models.UDCs;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System;
 using System.Collections.Generic;
@@ -259,7 +260,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWi
                 // Captions for user-defined fields of the logged-in company; if the call fails the
                 // wizard goes on with an empty list rather than stopping.
                 this.Captions = WcfFactoryController.Invoke<IInventory, ModelCollection<string>>(
-                    objInventory => objInventory.ListCaptions(AccessManager.CompanyID, (int)CaptionType.InventoryItemUDC));
+                    objInventory => objInventory.ListCaptions(AccessManager.CompanyID, (int)UDCTypes.Inventory));
             }
             catch (Exception ex)
             {

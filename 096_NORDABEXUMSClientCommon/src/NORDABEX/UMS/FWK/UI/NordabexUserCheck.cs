@@ -14,6 +14,7 @@ using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
+using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Button;
@@ -179,7 +180,7 @@ namespace NORDABEX.UMS.FWK.UI
             {
                 // On the smart-card path the lookup uses the logged-in user ID and ignores the
                 // text box.
-                User user = RemoteObjects.Invoke(r => r.FetchUserInfoByUserID(isPIV? AccessManager.UserID : ltgUserID.TextBoxText));
+                User user = RemoteObjects.Invoke((IAdministration r) => r.FetchUserInfoByUserID(isPIV? AccessManager.UserID : ltgUserID.TextBoxText));
 
                 if (user == null)
                 {
@@ -197,7 +198,7 @@ namespace NORDABEX.UMS.FWK.UI
                 if (!user.IsEmptyPassword)
                 {
                     string pwd = ltgPassword.TextBoxText;
-                    int retVal = RemoteObjects.Invoke(r => r.ValidateUser(ltgUserID.TextBoxText, pwd));
+                    int retVal = RemoteObjects.Invoke((IAdministration r) => r.ValidateUser(ltgUserID.TextBoxText, pwd));
 
                     if (retVal <= -1)
                     {
@@ -232,11 +233,11 @@ namespace NORDABEX.UMS.FWK.UI
                             // that finds no user is the address tried exactly as it appears on the
                             // certificate.
                             string emailAddress87 = Append87(emailAddress);
-                            User user87 = RemoteObjects.Invoke(r => r.FetchUserInfoByUserID(emailAddress87));
+                            User user87 = RemoteObjects.Invoke((IAdministration r) => r.FetchUserInfoByUserID(emailAddress87));
                             if (user87 == null)
                             {
                                 // try email address as the last resort.
-                                User userNo87 = RemoteObjects.Invoke(r => r.FetchUserInfoByUserID(emailAddress));
+                                User userNo87 = RemoteObjects.Invoke((IAdministration r) => r.FetchUserInfoByUserID(emailAddress));
                                 if (userNo87 == null)
                                 {
                                     MessageBox.Show(this.ParentForm,
@@ -309,7 +310,7 @@ namespace NORDABEX.UMS.FWK.UI
                     // differ, the record is looked up again by principal name.
                     if (user.UserID != userPrincipalName)
                     {
-                        user = RemoteObjects.Invoke(r => r.FetchUserInfoByUserID(userPrincipalName));
+                        user = RemoteObjects.Invoke((IAdministration r) => r.FetchUserInfoByUserID(userPrincipalName));
 
                         if (user == null)
                         {
@@ -732,7 +733,7 @@ namespace NORDABEX.UMS.FWK.UI
         {
             try
             {
-                var user = RemoteObjects.Invoke(a => a.FetchUserInfoByUserID(ltgUserID.TextBoxText));
+                var user = RemoteObjects.Invoke((IAdministration a) => a.FetchUserInfoByUserID(ltgUserID.TextBoxText));
                 if (user == null)
                 {
                     return;
