@@ -20,6 +20,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Reports;
 using NORDABEX.UMS.Shared.Reports;
 
@@ -203,7 +204,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Accounts
 
             // Fetched once, here. The list offered for selection does not change while the form is
             // open.
-            AccountStatuses = RemoteObjects.Invoke(r => r.ListAccountStatuses());
+            AccountStatuses = RemoteObjects.Invoke((ICodeLibrary r) => r.ListAccountStatuses());
 
             _FilterConditions = new DeepObservableCollectionFilterConditionsViewModel<AccountViewModel>();
 
@@ -564,7 +565,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Accounts
         {
             Dictionary<Account, AccountStatus> AccountsToChangeDictionary = BuildDictionary(AccountsToSave);
 
-            ModelCollection<Account> UpdatedAccounts = RemoteObjects.Invoke(r => r.ChangeMultipleAccountStatuses(AccountsToChangeDictionary, AccessManager.UserIDNo));
+            ModelCollection<Account> UpdatedAccounts = RemoteObjects.Invoke((ICodeLibrary r) => r.ChangeMultipleAccountStatuses(AccountsToChangeDictionary, AccessManager.UserIDNo));
 
             // -1 stands for no selection. After the replace, the lookup below then finds no match
             // and the selection stays empty.

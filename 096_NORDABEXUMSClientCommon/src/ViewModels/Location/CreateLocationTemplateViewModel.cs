@@ -155,7 +155,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
             // Without view rights the list stays empty, so no name clash can be found and the
             // overwrite command never has a selection.
             if (!CanViewTemplates) return;
-            ModelCollection<LocationTemplate> oLocationTemplates = RemoteObjects.Invoke(r => r.ListLocationTemplates(AccessManager.CompanyID));
+            ModelCollection<LocationTemplate> oLocationTemplates = RemoteObjects.Invoke((ILocation r) => r.ListLocationTemplates(AccessManager.CompanyID));
             // Deferring updates adds all templates as one change; ApplyFilter then shows them
             // under the current filter.
             using (Templates.DeferUpdate()) Templates.AllItems.AddRange((oLocationTemplates.Select(o => new LocationTemplateViewModel(o))));
@@ -239,7 +239,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
             if (templatedLocationID == 0) throw new ArgumentException("No templated location provided.", "templatedLocationID");
             try
             {
-                LocationTemplate oTemplate = RemoteObjects.Invoke(r => r.PersistLocationTemplate(updateModel, templatedLocationID));
+                LocationTemplate oTemplate = RemoteObjects.Invoke((ILocation r) => r.PersistLocationTemplate(updateModel, templatedLocationID));
                 // The server's ID and row version are copied back so a later save of the same
                 // model updates that row instead of adding one.
                 updateModel.LocationTemplateID = oTemplate.LocationTemplateID;

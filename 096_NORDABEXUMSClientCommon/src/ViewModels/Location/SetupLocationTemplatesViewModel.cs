@@ -141,7 +141,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
             if (!CanViewTemplates) return;
             // Templates are loaded for the company current at this moment, which is why a company
             // change starts a new refresh.
-            ModelCollection<LocationTemplate> oLocationTemplates = RemoteObjects.Invoke(r => r.ListLocationTemplates(AccessManager.CompanyID));
+            ModelCollection<LocationTemplate> oLocationTemplates = RemoteObjects.Invoke((ILocation r) => r.ListLocationTemplates(AccessManager.CompanyID));
             using (Templates.DeferUpdate()) Templates.AllItems.AddRange((oLocationTemplates.Select(o => new LocationTemplateViewModel(o))));
             Templates.ApplyFilter(); 
         }
@@ -212,7 +212,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
             if (this.ShowMessageBox(sMessage, MessageBoxButton.YesNo, MessageBoxImage.Warning) != MessageBoxResult.Yes) return;
             try
             {
-                RemoteObjects.Invoke(r => r.DeleteLocationTemplate(oSelectedTemplate.Model));
+                RemoteObjects.Invoke((ILocation r) => r.DeleteLocationTemplate(oSelectedTemplate.Model));
                 // The list is reloaded from the server after a delete rather than removing the row
                 // here, so it matches what the server now holds.
                 RefreshAsync();
