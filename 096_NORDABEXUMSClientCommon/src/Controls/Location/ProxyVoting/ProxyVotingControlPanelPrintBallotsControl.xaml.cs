@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using NORDABEX.UMS.Client.Presentation.Windows;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Common.Controls.Location;
-using WpfHelpers = NORDABEX.UMS.Client.Presentation.Helpers.WpfHelpers;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Location.ProxyVoting
 {
