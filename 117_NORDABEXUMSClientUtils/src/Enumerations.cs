@@ -2914,7 +2914,8 @@ namespace NORDABEX.UMS.Client.Utils
             Simple = 124,
             Full = 125,
             UnhandledException = Unhandled,
-            Severe = 126
+            Severe = 126,
+            RecordUpdate = 127
         }
 
         public enum EstimateOption
@@ -3617,6 +3618,7 @@ namespace NORDABEX.UMS.Client.Utils
             ActiveOnly,
 
             InactiveOnly,
+            BothActiveAndInactive = Both
         }
 
         public enum TaxType
@@ -3727,16 +3729,7 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge,
-            MISCFEE = MiscChrg,
-            CreditAdjustment = 49,
-            CreditMemoAdjustment = 50,
-            CreditMemoPayment = 51,
-            CreditPayment = 52,
-            CreditRefund = 53,
-            Reinstate = 54,
-            SRAccountCharges = 55,
-            ServiceRefund = 56
+            DeferredCharge
         }
 
         public enum UDCType
