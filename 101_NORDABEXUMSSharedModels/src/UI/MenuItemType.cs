@@ -42,6 +42,15 @@ namespace NORDABEX.UMS.Shared.Models.UI
         [EnumMember]
         ReservedPopup = 4,
 
+        /// <summary>
+        /// A popup shown in the side bar instead of the menu bar.
+        /// </summary>
+        [EnumMember]
+        Sidebar = 5,
+
+        // The popup under the name the layout view models use.
+        PopupMenu = Popup,
+
         // The client's menu names for the same kinds: an entry that opens a form, a checkable
         // entry, and a popup the client fills itself (reports, windows).
         Form = Button,
