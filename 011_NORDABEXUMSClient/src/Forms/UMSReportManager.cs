@@ -13,6 +13,7 @@ using NORDABEX.UMS.Shared.Models.Reports;
 
 namespace NORDABEX.UMS.Client.Forms
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Managers reports and provides an interface for report generation and display.
     /// </summary>

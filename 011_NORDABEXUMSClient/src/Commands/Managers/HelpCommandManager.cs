@@ -18,6 +18,7 @@ using WinForms = System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Commands.Managers
 {
+	using Process = System.Diagnostics.Process;
 	/// <summary>
 	/// This Class contains all the commands for the Back Office Help menu
 	/// </summary>

@@ -16,6 +16,7 @@ using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Commands.ToolStrips
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Menu item that opens a custom report. It is enabled only when the report type resolved to a
     /// Form, the user has report permission, and the activity can be viewed.

@@ -18,6 +18,7 @@ using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// A process form that lists pending shutoffs with one row per service. Staff pick a code for
     /// each service and then process, review or preview according to the chosen action.

@@ -19,6 +19,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Edit form listing budget-billing rows returned for the limits in LimitOptions. The live
     /// DataSet ds backs the grid, the bindings, Save, Delete All and Print.

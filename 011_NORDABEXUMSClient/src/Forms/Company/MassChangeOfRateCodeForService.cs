@@ -13,6 +13,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
+  using Utilities = NORDABEX.UMS.Client.Common.Utilities;
   /// <summary>
   /// This Class is for Mass Change of Rate code for Service
   /// </summary>

@@ -9,6 +9,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// This is the main screen handling the input for search filters and
     /// the layout of the report for AMS call status showing the date/time, account number, service address, message template and AMS origin

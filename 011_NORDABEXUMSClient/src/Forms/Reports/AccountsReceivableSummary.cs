@@ -15,6 +15,7 @@ using System.Linq.Expressions;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class AccountsReceivableSummary : NordabexReportBaseForm
     {
         public AccountsReceivableSummary()

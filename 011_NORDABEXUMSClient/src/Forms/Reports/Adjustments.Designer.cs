@@ -25,6 +25,7 @@ using NORDABEX.UMS.Shared.Models.Common.Limits;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class Adjustments : NordabexReportBaseForm
     {
         NordabexGroupBox grpDateRange;

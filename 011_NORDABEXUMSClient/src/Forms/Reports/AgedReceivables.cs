@@ -14,6 +14,7 @@ using CrystalDecisions.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     #region AgedReceivables
     public class AgedReceivables : NordabexReportBaseForm
     {

@@ -15,6 +15,7 @@ using Nordabex.Ums.Security.Cryptography;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// This is the auto payment report form. It adds payment type, SEC code and sort selections to
     /// the base report limits.

@@ -11,6 +11,7 @@ using System.Linq.Expressions;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class BackflowTestingSchedule : NordabexReportBaseForm
     {
         #region Control Declarations

@@ -13,6 +13,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class BankDetails : NordabexReportBaseForm
     {
         #region "Designer code"

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+   using Utilities = NORDABEX.UMS.Client.Common.Utilities;
    /// <summary>
    /// Report form for the collection register. The user's dates, sort order and report type are
    /// handed to the server, and the dates are also passed to the Crystal report.

@@ -11,6 +11,7 @@ using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class ContactsList : NordabexReportBaseForm
     {
         private NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox grpContactsToInclude;

@@ -14,6 +14,7 @@ using Cursor = System.Windows.Forms.Cursor;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class CurrentCustomer : NordabexReportBaseForm
     {
         private DataTable dtbSortOrder;

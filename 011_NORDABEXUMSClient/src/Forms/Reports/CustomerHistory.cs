@@ -12,6 +12,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Report screen for one customer and location. The history combo picks the report, the date
     /// controls limit it, and the report-type combo picks the view for some histories.

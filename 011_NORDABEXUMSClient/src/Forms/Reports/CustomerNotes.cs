@@ -15,6 +15,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Report setup form for customer notes, filtered by creation or grace date, category and sort
     /// order.

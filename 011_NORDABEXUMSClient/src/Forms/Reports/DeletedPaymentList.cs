@@ -17,6 +17,7 @@ using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Report screen for deleted payments, limited by delete date or payment date, with sort order,
     /// layout and account limits.

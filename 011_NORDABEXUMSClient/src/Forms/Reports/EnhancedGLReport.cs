@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     #region Namespace Imports
 
     using System;

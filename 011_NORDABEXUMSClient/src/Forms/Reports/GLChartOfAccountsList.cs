@@ -16,6 +16,7 @@ using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class GLChartOfAccountsList : NordabexReportBaseForm
     {
         #region Members

@@ -8,6 +8,7 @@ using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class GLCodeAssignmentsReport : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {
         public GLCodeAssignmentsReport()

@@ -10,6 +10,7 @@ using System.Data;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class GLCodeGroupReport : NordabexReportBaseForm
     {
         #region Constructor

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Report form for the general ledger. The "Filter by" index decides the mode: 0 means date and
     /// time range, 1 means session number.

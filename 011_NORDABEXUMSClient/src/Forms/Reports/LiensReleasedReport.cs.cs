@@ -11,6 +11,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class LiensReleasedReport : NordabexReportBaseForm
     {
         #region Windows Controls & Variables

@@ -14,6 +14,7 @@ using NORDABEX.UMS.FWK.UI.ComboBox;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class LocationContacts : NordabexReportBaseForm
     {
 

@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Models.Common.Limits;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Setup screen for the location services report; adds sort order, report type, active-state
     /// and rentals-only choices to the standard limits of the base form.

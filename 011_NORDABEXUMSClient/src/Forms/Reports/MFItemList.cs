@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     using System;
     using System.Data;
     using System.Linq.Expressions;

@@ -20,6 +20,7 @@ using System.Linq;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Meter change out report form; it adds a date range, sort order and report type to the limit
     /// filters of the base report form.

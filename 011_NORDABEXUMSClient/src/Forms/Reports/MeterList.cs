@@ -10,6 +10,7 @@ using CrystalDecisions.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class MeterList : NordabexReportBaseForm
     {
 		private string strSelectedApertures = "";

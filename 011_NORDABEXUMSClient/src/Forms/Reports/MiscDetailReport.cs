@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class MiscDetailReport : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm {
         private System.ComponentModel.IContainer components = null;
 

@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Models.Reports;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Move-out report form; the base form supplies the limit filters, report bar and data calls,
     /// and this class adds the date range, vacant filter, grouping, sort order and report type.

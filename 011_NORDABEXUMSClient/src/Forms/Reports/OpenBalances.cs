@@ -16,6 +16,7 @@ using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class OpenBalances : NordabexReportBaseForm
     {
 

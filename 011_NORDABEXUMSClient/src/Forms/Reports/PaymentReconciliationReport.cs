@@ -22,6 +22,7 @@ using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class PaymentReconciliationReport : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {
         #region constants

@@ -17,6 +17,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 
     public class RebateListReport : NordabexReportBaseForm
     {

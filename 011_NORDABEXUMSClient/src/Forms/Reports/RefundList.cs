@@ -17,6 +17,7 @@ using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Filter form for the refund list report: collects a refund date range, sort order and report
     /// type, along with the base form's limit options, and hands them to the report as data tables

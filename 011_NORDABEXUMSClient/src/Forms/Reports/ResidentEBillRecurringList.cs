@@ -14,6 +14,7 @@ using System.Data;
 #endregion
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Summary description for ResidentEBillRecurringList.
     /// </summary>

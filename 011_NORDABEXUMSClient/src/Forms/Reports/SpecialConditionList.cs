@@ -14,6 +14,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class SpecialConditionList : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {
 

@@ -13,6 +13,7 @@ using CrystalDecisions.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Report form for stock certificate mailing labels; collects date, class, pledgee and sort
     /// choices, sends them to the server and passes them to the report.

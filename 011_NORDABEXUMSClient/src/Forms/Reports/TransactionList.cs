@@ -18,6 +18,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+	using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 	/// <summary>
 	/// Report setup screen for the transaction list. It turns the user's choices into DataTables
 	/// for the report's data source, into Crystal parameter values, and into a

@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class UtilityBillingOverride : NordabexReportBaseForm
     {
         public UtilityBillingOverride()

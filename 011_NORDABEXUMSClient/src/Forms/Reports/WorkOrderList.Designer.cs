@@ -17,6 +17,7 @@ using NORDABEX.UMS.Skins;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Summary description for WorkOrderList.
     /// </summary>

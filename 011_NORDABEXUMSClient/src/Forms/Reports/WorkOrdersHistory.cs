@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class WorkOrdersHistory : NordabexReportBaseForm
     {
         #region Instance Variables

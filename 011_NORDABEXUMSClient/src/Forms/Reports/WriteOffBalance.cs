@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Write-off balance report screen. It combines the base limit filters with an as-of date, a
     /// zero-balance option, a sort order and a layout.

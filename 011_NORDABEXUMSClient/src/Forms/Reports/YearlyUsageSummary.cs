@@ -21,6 +21,7 @@ using System.Xml.Serialization;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class YearlyUsageSummary : FWK.UI.NordabexReportBaseForm
     {
         #region Private Variables
