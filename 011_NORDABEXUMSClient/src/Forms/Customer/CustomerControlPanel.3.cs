@@ -11,6 +11,7 @@ using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Exceptions;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

@@ -30,8 +30,8 @@ using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Forms;
-using CommonClientResource = NORDABEX.UMS.Client.Common.Properties.Resources;
 
 #endregion
 

@@ -11,6 +11,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.TabControl;
 using NORDABEX.UMS.FWK.UI.TabPage;
+using NORDABEX.UMS.FWK.UI.HelpProvider;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 using NORDABEX.UMS.Client.Controls.Common;
