@@ -2160,7 +2160,10 @@ namespace NORDABEX.UMS.FWK.UI
             // Names the filter conditions use
             EqualTo = Matches,
             ContainsString = Contains,
-            ContainsOrStartsWith = 5
+            ContainsOrStartsWith = 5,
+            BeginsWith = StartsWith,
+            // No wildcard chosen
+            None = 6
         }
 
         /// <summary>

@@ -2914,7 +2914,8 @@ namespace NORDABEX.UMS.Client.Utils
             Simple = 124,
             Full = 125,
             UnhandledException = Unhandled,
-            Severe = 126
+            Severe = 126,
+            ManagerError = 127
         }
 
         public enum EstimateOption

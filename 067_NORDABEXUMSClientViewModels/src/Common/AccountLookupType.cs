@@ -11,7 +11,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         BillGroup,
         PhoneNumber,
         AccountOnly,
-        LocationOnly
+        LocationOnly,
+        AccountNumber,
+        LocationNumber,
+        BillGroupNumber,
+        StartLocationNumber,
+        EndLocationNumber,
+        CustomerDisplayNo,
+        LocationDisplayNo
     }
     
 }

@@ -39,6 +39,7 @@ namespace NORDABEX.UMS.Shared.Models.Search
         [EnumMember] EmailAdrs = 24,
         [EnumMember] FullLocationAddress = 25,
         [EnumMember] StatementNumber = 26,
-        [EnumMember] CustomerMailingAddress = 27
+        [EnumMember] CustomerMailingAddress = 27,
+        [EnumMember] CustomerLocationID = 28
     }
 }

@@ -26,5 +26,16 @@ namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns
                     .ToArray();
             }
         }
+
+        /// <summary>
+        /// Disposes the columns of the set, once a grid no longer shows them.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            foreach (var column in AllColumns)
+            {
+                column.Dispose();
+            }
+        }
     }
 }

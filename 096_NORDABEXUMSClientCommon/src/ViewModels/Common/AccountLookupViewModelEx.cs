@@ -402,7 +402,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common {
 				case AccountLookupType.AccountNumber:
 				case AccountLookupType.BillGroupNumber:
 					exactMatchValue = customerLocationResult.AccountNo;
-					exactMatchSearchType = SearchType.BillAccountNumber;
+					exactMatchSearchType = SearchType.AccountNumber;
 					break;
 				case AccountLookupType.LocationNumber:
 					exactMatchValue = customerLocationResult.LocationNo;
@@ -446,7 +446,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common {
 					// back to the field value.
 					if (SearchType == SearchType.None) {
 						SearchText = AccountNumber;
-						SearchType = SearchType.BillAccountNumber;
+						SearchType = SearchType.AccountNumber;
 					}
 
 					// A filled location field is sent as the alternate filter, to narrow an
@@ -461,7 +461,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common {
 
 					if (SearchType == SearchType.None) {
 						SearchText = BillGroupNumber;
-						SearchType = SearchType.BillAccountNumber;
+						SearchType = SearchType.AccountNumber;
 					}
 
 					if (!string.IsNullOrEmpty(LocationNumber)) {

@@ -25,6 +25,11 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Common
 {
+  using Company = NORDABEX.UMS.Shared.Models.Company;
+  using Customer = NORDABEX.UMS.Shared.Models.Customer;
+  using Location = NORDABEX.UMS.Shared.Models.Location;
+  using Process = System.Diagnostics.Process;
+
   /// <summary>
   /// Lookup panel that finds one account by account number or location number and exposes its
   /// customer and location addresses for display. Search results come in both synchronously
@@ -62,8 +67,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
       _ClearCommand = new DelegateCommand(DoClearCommand, CanDoClearCommand);
       _MapLocationCommand = new DelegateCommand(DoLocationCommand, CanDoLocationCommand);
 
-      LocationSearchType = AccountLookupType.LocationNo;
-      AccountSearchType = AccountLookupType.AccountNo;
+      LocationSearchType = AccountLookupType.LocationNumber;
+      AccountSearchType = AccountLookupType.AccountNumber;
       // The Esri configuration is fetched once, at construction; a null result makes the map
       // command fall back to a Google Maps search.
       _esriConfiguration = GetEsriConfiguration();
@@ -336,7 +341,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
       // while the location is kept.
       if (results.Count() == 0)
       {
-        if (SelectedAccount != null && lookupType == AccountLookupType.AccountNo && DoNoWarnOnEmptyAccountNo && string.IsNullOrEmpty(AccountNumber))
+        if (SelectedAccount != null && lookupType == AccountLookupType.AccountNumber && DoNoWarnOnEmptyAccountNo && string.IsNullOrEmpty(AccountNumber))
         {
           // ignore empty account number
           SelectedAccount.Customer = new Customer();
@@ -420,7 +425,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
       Account.Customer.AccountNo = result.AccountNo;
       Account.Customer.CustomerName = result.CustomerName;
 
-      Account.Customer.Addresses = new ModelCollection<Address>
+      Account.Customer.Addresses = new ModelCollection<NORDABEX.UMS.Shared.Models.Address>
             {
                 new CustomerAddress
                 {

@@ -466,7 +466,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions
 		/// <param name="compareType">Indicates how the filter can be compared with the property value.</param>
 		/// <param name="formatProvider">Format Provider that should be used when parsing values. When null CurrentCulture is used for culture aware parsing</param>
 		/// <returns>Created instance of <see cref="FilterFieldInfo"/>.</returns>
-		public FilterFieldInfo AddFilterField(string DisplayName, string PropertyName, FieldPropertyCompareType compareType, IFormatProvider formatProvider)
+		public FilterFieldInfo AddFilterField(string DisplayName, string PropertyName, FieldPropertyCompareType compareType, IFormatProvider formatProvider = null)
 		{
 			return this.AddFilterField(DisplayName, PropertyName, compareType, formatProvider, null);
 		}

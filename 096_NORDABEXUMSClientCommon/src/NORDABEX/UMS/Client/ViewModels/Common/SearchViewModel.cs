@@ -36,6 +36,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
     using static NORDABEX.UMS.Client.Utils.Enumerations;
     using NORDABEX.UMS.ExceptionManager;
     using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
+    using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+    using NordabexDataGridView = NORDABEX.UMS.Client.Presentation.Controls.DataGridView.NordabexDataGridView;
 
 
     #endregion Using Directives
@@ -1045,7 +1048,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
                                             }
                                             else if (propertyInfo.PropertyType.Equals(typeof(bool)))
                                             {
-                                                this.SearchResultsFilterConditions.AddFilterField(item.CONST_NAME, item.CONST_VAL, FieldPropertyCompareType.Bool);
+                                                this.SearchResultsFilterConditions.AddFilterField(item.CONST_NAME, item.CONST_VAL, FieldPropertyCompareType.Boolean);
                                             }
                                             else if (propertyInfo.PropertyType.IsIntegerType())
                                             {
@@ -1960,7 +1963,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
                 throw new ArgumentNullException("item");
             }
 
-            this.RequestDisplayItem.RaiseEvent(this, item);
+            this.RaiseEvent(this.RequestDisplayItem, item);
         }
 
         /// <summary>
