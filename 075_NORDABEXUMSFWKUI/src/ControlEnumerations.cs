@@ -2166,7 +2166,8 @@ namespace NORDABEX.UMS.FWK.UI
             ContainsString = Contains,
             ContainsOrStartsWith = 5,
             None = 6,
-            BothSides = Contains
+            BothSides = Contains,
+            BeginsWith = StartsWith
         }
 
         /// <summary>

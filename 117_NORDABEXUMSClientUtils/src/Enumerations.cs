@@ -2915,7 +2915,8 @@ namespace NORDABEX.UMS.Client.Utils
             Full = 125,
             UnhandledException = Unhandled,
             Severe = 126,
-            RecordUpdate = 127
+            RecordUpdate = 127,
+            ManagerError = 128
         }
 
         public enum EstimateOption
