@@ -397,7 +397,7 @@ namespace NORDABEX.UMS.Cartegraph.Client
 			}
 			else
 			{
-				return provider.ProviderConfiguration.DeserializeFromXml<NORDABEX.UMS.Cartegraph.Shared.Configuration>();
+				return ObjectSerializer.DeserializeFromXml<NORDABEX.UMS.Cartegraph.Shared.Configuration>(provider.ProviderConfiguration);
 			}
 		}
 

@@ -66,7 +66,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.OAISYS.ViewModels
     /// Gets or sets the value for the server address.
     /// </summary>
     [NordabexRequired("server address")]
-    [NordabexStringValidation(ControlEnumerations.ValidationPatterns.EmailUrlPattern, ControlEnumerations.ClientExceptionName.ValidationEmailUrlError)]
+    [NordabexStringValidation(ControlEnumerations.ValidationPatterns.URL, ControlEnumerations.ClientExceptionName.ValidationEmailUrlError)]
     public String ServerAddress
     {
       get { return _ServerAddress; }

@@ -64,7 +64,7 @@ namespace NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.ViewModels
         }
 
         [NordabexRequired("From Number")]
-        [NordabexStringValidation(ControlEnumerations.ValidationPatterns.PHONE, ControlEnumerations.ClientExceptionName.INVALID_PHONE_NUMBER)]
+        [NordabexStringValidation(ControlEnumerations.ValidationPatterns.TelePhone, ControlEnumerations.ClientExceptionName.INVALID_PHONE_NUMBER)]
         public string FromNumber
         {
             get { return _fromNumber; }

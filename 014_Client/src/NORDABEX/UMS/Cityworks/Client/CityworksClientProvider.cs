@@ -149,8 +149,9 @@ namespace NORDABEX.UMS.Cityworks.Client
 
         public InterfaceCapabilities GetInterfaceCapabilities()
         {
-            // Delete is not among these capabilities, which matches DeleteServiceOrder throwing.
-            return InterfaceCapabilities.Core | InterfaceCapabilities.Core_Readonly | InterfaceCapabilities.ServiceOrderWorkOrder;
+            // Listing, adding and editing are what this provider does; delete is not among these
+            // capabilities, which matches DeleteServiceOrder throwing.
+            return InterfaceCapabilities.ListServiceOrders | InterfaceCapabilities.AddServiceOrders | InterfaceCapabilities.EditServiceOrders;
         }
 
         public void DeleteServiceOrder<T, Trow>(IWin32Window owner, WorkOrderProvider<T> provider, Account account, Trow row) where T : class

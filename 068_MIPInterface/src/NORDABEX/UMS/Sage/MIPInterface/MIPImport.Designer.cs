@@ -124,7 +124,7 @@ namespace NORDABEX.UMS.Sage.MIPInterface
             this.ltgUsername.TextBoxText = "";
             this.ltgUsername.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgUsername.TextBoxWidth = 170;
-            this.ltgUsername.Type = FWK.UI.StringValidationExpression.NoSpaceAllowed;
+            this.ltgUsername.Type = FWK.UI.StringValidationExpression.Any;
             this.ltgUsername.ViewEnabled = false;
             // 
             // ltgPassword
@@ -156,7 +156,7 @@ namespace NORDABEX.UMS.Sage.MIPInterface
             this.ltgPassword.TextBoxText = "";
             this.ltgPassword.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgPassword.TextBoxWidth = 170;
-            this.ltgPassword.Type = FWK.UI.StringValidationExpression.NoSpaceAllowed;
+            this.ltgPassword.Type = FWK.UI.StringValidationExpression.Any;
             this.ltgPassword.ViewEnabled = false;
             // 
             // ofdDefFile
@@ -168,7 +168,7 @@ namespace NORDABEX.UMS.Sage.MIPInterface
             this.ofdDefFile.BrowseButtonTag = "btnBrowse";
             this.ofdDefFile.BrowseButtonText = "Browse";
             this.ofdDefFile.FileFilter = "Definition Files|*.DEF|Text Files|*.txt|All Files|*.*";
-            this.ofdDefFile.FileMode = FWK.UI.FileMode.NoLongerExists;
+            this.ofdDefFile.FileMode = FWK.UI.FileMode.Open;
             this.ofdDefFile.FileName = "";
             this.ofdDefFile.Font = new System.Drawing.Font("Tahoma", 8F);
             this.ofdDefFile.HeaderLabelText = "Definition file:";

@@ -12,17 +12,17 @@ namespace NORDABEX.UMS.Cityworks.Shared.Utils
     public static class CityworksUtils
     {
         /// <summary>
-        /// Placeholder order is fixed: {0} is the encoded data when given, then LocationID and
-        /// CustomerID, so with no data the account fills {0} and {1}.
+        /// Placeholder order is fixed: {0} is the encoded query parameter when given, then LocationID
+        /// and CustomerID, so with no parameter the account fills {0} and {1}.
         /// </summary>
-        public static string GetUrl (string baseUrl, string endpointUri, Account account, object data)
+        public static string GetUrl (string baseUrl, string endpointUri, Account account = null, object queryParam = null)
         {
             var urlParams = new List<string>();
-            if (data != null)
+            if (queryParam != null)
             {
                 // Strings are encoded as-is; other objects are JSON-serialised first, e.g. an int
                 // array becomes "[1,2]", encoded "%5b1%2c2%5d".
-                urlParams.Add(HttpUtility.UrlEncode((data is string) ? (string) data : JsonConvert.SerializeObject(data)));
+                urlParams.Add(HttpUtility.UrlEncode((queryParam is string) ? (string) queryParam : JsonConvert.SerializeObject(queryParam)));
             }
             if (account != null)
             {

@@ -299,7 +299,7 @@ namespace NORDABEX.UMS.OUE.Client.Forms {
             this.ltgUserPWD.TextBoxText = "";
             this.ltgUserPWD.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgUserPWD.TextBoxWidth = 200;
-            this.ltgUserPWD.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.CommonString;
+            this.ltgUserPWD.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgUserPWD.ViewEnabled = false;
             //
             // ltgUserName
@@ -331,7 +331,7 @@ namespace NORDABEX.UMS.OUE.Client.Forms {
             this.ltgUserName.TextBoxText = "";
             this.ltgUserName.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgUserName.TextBoxWidth = 200;
-            this.ltgUserName.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.CommonString;
+            this.ltgUserName.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgUserName.ViewEnabled = false;
             //
             // ltgClientID
@@ -364,7 +364,7 @@ namespace NORDABEX.UMS.OUE.Client.Forms {
             this.ltgClientID.TextBoxText = "";
             this.ltgClientID.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgClientID.TextBoxWidth = 200;
-            this.ltgClientID.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.CommonString;
+            this.ltgClientID.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgClientID.ViewEnabled = false;
             //
             // grpProxy
@@ -414,7 +414,7 @@ namespace NORDABEX.UMS.OUE.Client.Forms {
             this.ltgProxyPassword.TextBoxText = "";
             this.ltgProxyPassword.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgProxyPassword.TextBoxWidth = 95;
-            this.ltgProxyPassword.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.CommonString;
+            this.ltgProxyPassword.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgProxyPassword.ViewEnabled = false;
             //
             // ltgProxyUser
@@ -447,7 +447,7 @@ namespace NORDABEX.UMS.OUE.Client.Forms {
             this.ltgProxyUser.TextBoxText = "";
             this.ltgProxyUser.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgProxyUser.TextBoxWidth = 95;
-            this.ltgProxyUser.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.CommonString;
+            this.ltgProxyUser.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgProxyUser.ViewEnabled = false;
             //
             // chkIsProxyRequiresAuthentication
@@ -526,7 +526,7 @@ namespace NORDABEX.UMS.OUE.Client.Forms {
             this.ltgProxyAddress.TextBoxText = "";
             this.ltgProxyAddress.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgProxyAddress.TextBoxWidth = 200;
-            this.ltgProxyAddress.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.CommonString;
+            this.ltgProxyAddress.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgProxyAddress.ViewEnabled = false;
             //
             // chkIsProxyEnabled

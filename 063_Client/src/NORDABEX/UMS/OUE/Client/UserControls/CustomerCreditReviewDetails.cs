@@ -371,7 +371,7 @@ namespace NORDABEX.UMS.OUE.Client.UserControls
             this.ltgDecisionMessage.TextBoxTabStop = false;
             this.ltgDecisionMessage.TextBoxText = "";
             this.ltgDecisionMessage.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
-            this.ltgDecisionMessage.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.null_Not_Empty_String;
+            this.ltgDecisionMessage.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgDecisionMessage.ViewEnabled = false;
             ACPResizeUtils.CreateTableLayoutForLabeledInput(
                 ltgDecisionMessage, "ltgDecisionMessage");
@@ -404,7 +404,7 @@ namespace NORDABEX.UMS.OUE.Client.UserControls
             this.ltgDecision.TextBoxTabStop = false;
             this.ltgDecision.TextBoxText = "";
             this.ltgDecision.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
-            this.ltgDecision.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.null_Not_Empty_String;
+            this.ltgDecision.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Any;
             this.ltgDecision.ViewEnabled = false;
             ACPResizeUtils.CreateTableLayoutForLabeledInput(
             ltgDecision, "ltgDecision");

@@ -134,7 +134,7 @@ namespace NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient.ViewModels
             }
             catch (Exception ex)
             {
-                this.ShowMessageBox(ex.Message, "Mass Irrigation Factor Update");
+                this.ShowMessageBox(ex.Message, "Mass Irrigation Factor Update", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
                 return false;
             }
         }
@@ -219,7 +219,7 @@ namespace NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    this.ShowMessageBox(ex.Message, "Mass Irrigation Factor Update");
+                    this.ShowMessageBox(ex.Message, "Mass Irrigation Factor Update", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
                 }
             }
         }
@@ -265,7 +265,7 @@ namespace NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient.ViewModels
             }
             catch (Exception ex)
             {
-                this.ShowMessageBox(ex.Message, "Mass Irrigation Factor Update");
+                this.ShowMessageBox(ex.Message, "Mass Irrigation Factor Update", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
         }
 

@@ -397,7 +397,7 @@ namespace NORDABEX.UMS.Client.Forms.TapFee
             this.grpSearchCycles.SuspendLayout();
             this.grpSearchCommunities.SuspendLayout();
             this.grpSearchBillGroup.SuspendLayout();
-            this.eprValidate.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.eprValidate)).BeginInit();
             this.grpTapDateRange.SuspendLayout();
             this.grpLocationStatus.SuspendLayout();
             this.grpReportOptions.SuspendLayout();
@@ -557,7 +557,7 @@ namespace NORDABEX.UMS.Client.Forms.TapFee
             this.grpSearchCycles.ResumeLayout(false);
             this.grpSearchCommunities.ResumeLayout(false);
             this.grpSearchBillGroup.ResumeLayout(false);
-            this.eprValidate.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.eprValidate)).EndInit();
             this.grpTapDateRange.ResumeLayout(false);
             this.grpLocationStatus.ResumeLayout(false);
             this.grpReportOptions.ResumeLayout(false);
