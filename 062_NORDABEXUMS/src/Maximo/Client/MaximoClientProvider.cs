@@ -124,7 +124,7 @@ namespace NORDABEX.UMS.Maximo.Client
 			}
 			// On .NET Framework, Process.Start with a URL hands it to the shell, which opens the
 			// default browser.
-			Process.Start(concat);
+			System.Diagnostics.Process.Start(concat);
 		}
 
 		public void DeleteServiceOrder<T, Trow>(IWin32Window owner, WorkOrderProvider<T> provider, Account account, Trow row)

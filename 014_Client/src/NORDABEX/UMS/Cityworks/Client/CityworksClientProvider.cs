@@ -49,7 +49,7 @@ namespace NORDABEX.UMS.Cityworks.Client
             try
             {
                 var path = CityworksUtils.GetUrl(GetConfiguration().BaseUrl, CityworksResources.AddUrl, account);
-                Process.Start(path);
+                System.Diagnostics.Process.Start(path);
             }
             catch (Exception e)
             {
@@ -76,7 +76,7 @@ namespace NORDABEX.UMS.Cityworks.Client
                     ? CityworksResources.EditServiceRequestUrl
                     : CityworksResources.EditWorkOrderUrl,
                     queryParam: displayModel.Id);
-                Process.Start(path);
+                System.Diagnostics.Process.Start(path);
             }
             catch (Exception e)
             {
@@ -118,7 +118,7 @@ namespace NORDABEX.UMS.Cityworks.Client
         public void LaunchApplication<T>(IWin32Window owner, WorkOrderProvider<T> provider) where T : class
         {
             // Unlike add and edit, a failure here is not caught, published or shown to the user.
-            Process.Start(GetConfiguration().BaseUrl);
+            System.Diagnostics.Process.Start(GetConfiguration().BaseUrl);
         }
 
         public System.Windows.Forms.DataGridTableStyle CreateTableStyle<T>(WorkOrderProvider<T> provider)
