@@ -1626,6 +1626,7 @@ namespace NORDABEX.UMS.FWK.UI
             locationTypeEmpty = 900712,
             r_LimitWizardCreditLimitNotReflectAllProperties = 900713,
             txtCheckTestedOrUntested = 900714,
+            ConfirmDeleteEndorsementDefinition = 900715
         }
 
         public enum ContractFinalMethod
@@ -2000,7 +2001,9 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             LockBox = 1,
             ManualEntry = 2,
-            AutoPayment = 3
+            AutoPayment = 3,
+            ImportLockbox = LockBox,
+            BatchEntry = ManualEntry
         }
 
         public enum AutoPaymentType
@@ -2086,7 +2089,12 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             Account = 1,
             Customer = 2,
-            Location = 3
+            Location = 3,
+            // The entries above under the names the recurring-item view models use.
+            Undefined = None,
+            CustomerAndLocationLevel = Account,
+            CustomerLevel = Customer,
+            LocationLevel = Location
         }
 
         /// <summary>
@@ -2100,7 +2108,18 @@ namespace NORDABEX.UMS.FWK.UI
             Email = 3,
             Close = 4,
             Process = 5,
-            ExportByGroup = 6
+            ExportByGroup = 6,
+            PREVIEW = Preview,
+            PrintPreview = Preview,
+            REPORT_PREVIEW = Preview,
+            View = Preview,
+            Display = Preview,
+            REPORT_PRINT = Print,
+            ExportToFile = Export,
+            DesignReport = 7,
+            RefreshReport = 8,
+            SQL = 9,
+            ViewOnlyResults = 10
         }
 
         /// <summary>
@@ -2140,7 +2159,8 @@ namespace NORDABEX.UMS.FWK.UI
             Automatic = 4,
             // Names the filter conditions use
             EqualTo = Matches,
-            ContainsString = Contains
+            ContainsString = Contains,
+            ContainsOrStartsWith = 5
         }
 
         /// <summary>
@@ -2233,7 +2253,11 @@ namespace NORDABEX.UMS.FWK.UI
             Info = 0,
             Good = 1,
             Warning = 2,
-            Danger = 3
+            Danger = 3,
+            Unknown = 4,
+            UpdatesAreAvailable = 5,
+            UpdatesAreScheduled = 6,
+            UpdatesNotFound = 7
         }
 
         /// <summary>
@@ -2244,7 +2268,8 @@ namespace NORDABEX.UMS.FWK.UI
             None = 0,
             Account = 1,
             Customer = 2,
-            Location = 3
+            Location = 3,
+            Lif = 4
         }
 
         public enum StatementProcessAction
@@ -2353,7 +2378,10 @@ namespace NORDABEX.UMS.FWK.UI
         public enum UrlContentType
         {
             Default = 0,
-            Image = 1
+            Image = 1,
+            Regular = Default,
+            HyperLink = Default,
+            ImageLink = Image
         }
 
         /// <summary>
@@ -2442,7 +2470,9 @@ namespace NORDABEX.UMS.FWK.UI
             Phone_ContactNumberPattern = TelePhone,
             T_2038_EMAIL_PATTERN = Email,
             Number = ContainsNumber,
-            Special = ContainsSpecialCharacter
+            Special = ContainsSpecialCharacter,
+            NoSpecialCharactersAllowed = 35,
+            PhoneNumberFormat = TelePhone
         }
     }
 }

@@ -239,6 +239,16 @@ namespace NORDABEX.UMS.Shared.Models
         GenericCardNotPresent,
         [EnumMember]
         PinDebit,
+        [EnumMember]
+        Charge,
+        [EnumMember]
+        Credit,
+        [EnumMember]
+        AddToFinalBill,
+        [EnumMember]
+        SpecialPayMethod,
+        [EnumMember]
+        WriteOff,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard
     }
@@ -485,9 +495,16 @@ namespace NORDABEX.UMS.Shared.Models
         CreditCard,
         [EnumMember]
         ECheck,
-        // The payment setup wizard's names for the same two gateway kinds.
+        // The payment setup wizard's names for the same two gateway kinds (a card gateway takes
+        // hosted, interactive and card-present payments; the other one checks).
         Authorization = CreditCard,
-        Payments = ECheck
+        Payments = ECheck,
+        Unknown = None,
+        ACH = ECheck,
+        Interactive = CreditCard,
+        Transactional = ECheck,
+        CardPresent = CreditCard,
+        CardNotPresent = ECheck
     }
 
     [Serializable]
@@ -500,6 +517,9 @@ namespace NORDABEX.UMS.Shared.Models
         ChargeRelated,
         [EnumMember]
         DepositRelated,
+        // The entries above under the names the GL view models use.
+        Charge = ChargeRelated,
+        Deposit = DepositRelated
     }
 
     [Serializable]
@@ -682,7 +702,10 @@ namespace NORDABEX.UMS.Shared.Models
         RateDefinedInTiers = 1,
         [EnumMember]
         [Description("Override rate as aggregate of demographics")]
-        AggregateOfDemographics = 2
+        AggregateOfDemographics = 2,
+        [EnumMember]
+        [Description("Only allow positive usage to apply penalty for aggregate account")]
+        OnlyAllowPositiveUsageToApplyPenaltyForAggregateAccount = 3
     }
 
     [Serializable]
@@ -740,7 +763,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Transaction,
         [EnumMember]
-        Account
+        Account,
+        [EnumMember]
+        PastDue
     }
 
     /// <summary>
@@ -885,6 +910,8 @@ namespace NORDABEX.UMS.Shared.Models
         ConservationTierByMonth,
         [EnumMember]
         ConservationRate,
+        [EnumMember]
+        System,
     }
 
     [Serializable]
@@ -1032,6 +1059,8 @@ namespace NORDABEX.UMS.Shared.Models
         ZIPCode,
         [EnumMember]
         PhoneNumber,
+        [EnumMember]
+        NumericalAnswer,
         // The entries above under the names their callers use.
         SystemSecurityNumber = SSN,
         HomePhoneAnswer = PhoneNumber

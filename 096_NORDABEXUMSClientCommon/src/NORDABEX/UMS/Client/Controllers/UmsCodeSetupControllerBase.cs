@@ -84,6 +84,12 @@ namespace NORDABEX.UMS.Client.Controllers
 		protected abstract void DoEditCore ();
 		protected abstract void DoDeleteCore ();
 
+		/// <summary>
+		/// A code setup list saves each add, edit and delete as it is made, and never saves as a whole.
+		/// </summary>
+		public override bool Save ()
+		{ throw new System.NotSupportedException (); }
+
 		#endregion
 
 		#region Private Methods
@@ -129,13 +135,13 @@ namespace NORDABEX.UMS.Client.Controllers
 		/// allows add.
 		/// </summary>
 		protected virtual bool CanAddCore ()
-		{ return AccessManager.GetPermission (Activity) >= (int)Enumerations.AccessPermission.Add; }
+		{ return AccessManager.GetPermission (Activity) >= (int)AccessPermission.Add; }
 
 		protected virtual bool CanEditCore ()
-		{ return AccessManager.GetPermission (Activity) >= (int)Enumerations.AccessPermission.Edit; }
+		{ return AccessManager.GetPermission (Activity) >= (int)AccessPermission.Edit; }
 
 		protected virtual bool CanDeleteCore ()
-		{ return AccessManager.GetPermission (Activity) >= (int)Enumerations.AccessPermission.Delete; }
+		{ return AccessManager.GetPermission (Activity) >= (int)AccessPermission.Delete; }
 
 		protected virtual bool CanCloseCore ()
 		{ return true; }
