@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NORDABEX.UMS.Cityworks.Client.ViewModels;
+using NORDABEX.UMS.Cityworks.Client.Views;
 using NORDABEX.UMS.Cityworks.Shared;
 using NORDABEX.UMS.Cityworks.Shared.Models;
 using NORDABEX.UMS.Client.Controllers;
