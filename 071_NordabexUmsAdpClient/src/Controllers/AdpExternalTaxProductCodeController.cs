@@ -84,7 +84,7 @@ namespace Nordabex.Ums.Adp.Client.Controllers
 
 			// Any property edit, not only a class or service change, marks the screen as changed.
 			_HasChanges = true;
-			OnViewModelPropertyChanged();
+			OnViewModelPropertyChanged(null);
 		}
 
 		public override Boolean Initialize()
@@ -208,7 +208,7 @@ namespace Nordabex.Ums.Adp.Client.Controllers
 				.Select(o => new ExternalTaxProductCodeViewModel(o.Model)));
 
 			ResetHasChanges();
-			OnViewModelPropertyChanged();
+			OnViewModelPropertyChanged(null);
 			return true;
 		}
 
@@ -342,7 +342,7 @@ namespace Nordabex.Ums.Adp.Client.Controllers
 			ProductCodes.AllItems.Add(item);
 
 			_HasChanges = true;
-			OnViewModelPropertyChanged();
+			OnViewModelPropertyChanged(null);
 		}
 
 		private Boolean CanDoAddCommand()
@@ -366,7 +366,7 @@ namespace Nordabex.Ums.Adp.Client.Controllers
 			ProductCodes.AllItems.Remove(item);
 
 			_HasChanges = true;
-			OnViewModelPropertyChanged();
+			OnViewModelPropertyChanged(null);
 		}
 
 		private Boolean CanDoDeleteCommand()

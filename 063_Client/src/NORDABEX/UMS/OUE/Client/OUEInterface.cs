@@ -198,7 +198,7 @@ namespace NORDABEX.UMS.OUE.Client
                 //Return response
                 return strResult;
             }
-            catch (Common.Exceptions.SDKException ex)
+            catch (NORDABEX.UMS.SDK.Common.Exceptions.SDKException ex)
             {
                 // The caption comes from the owner control's text when the owner is a Control, and
                 // otherwise defaults to "OUE Error".
