@@ -31,7 +31,7 @@ namespace NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient
             var permission = AccessManager.GetPermission(UMSActivity.UpdateAdjustmentFactorsByUDC);
             // Only Full or higher opens the window; lower levels throw, and the click handler
             // turns that into a message box.
-            if (permission >= UMSSecurityLevel.Full)
+            if (permission >= (int)AccessPermission.Full)
             {
                 var host = new UpdateAdjustmentFactorsHost();
                 var v = host.ElementHost.Child as NORDABEX.UMS.FWK.UI.Views.IUmsView;
