@@ -633,7 +633,17 @@ namespace NORDABEX.UMS.FWK.UI
 
         LockedOut,
 
-        FieldServiceTechsNotAllowed
+        FieldServiceTechsNotAllowed,
+
+        AccessGranted = Success,
+
+        UserIsNotValid = ValidationFailed,
+
+        UserIsInactive = InactiveUser,
+
+        UserIsLocked = LockedOut,
+
+        UserIsFailed = NoPermission
     }
 
     #endregion
