@@ -24,6 +24,10 @@ namespace NORDABEX.UMS.Shared.Models.Deposits
 
         [EnumMember]
         [Description("Refund Percent")]
-        RefundPercent = 4
+        RefundPercent = 4,
+
+        // The entries above under the names the deposit code view model uses.
+        FixedRefundAmount = RefundFixed,
+        PercentofOriginalAmount = RefundPercent
     }
 }

@@ -23,6 +23,9 @@ namespace NORDABEX.UMS.Shared.Models.Deposits
 
         [EnumMember]
         [Description("Apply to service")]
-        Service = 4
+        Service = 4,
+
+        // Service under the name the deposit code view model uses.
+        PerTransactionOrSpecificServicesInCycle = Service
     }
 }
