@@ -49,7 +49,7 @@ namespace NORDABEX.UMS.Cityworks.Client
             try
             {
                 var path = CityworksUtils.GetUrl(GetConfiguration().BaseUrl, CityworksResources.AddUrl, account);
-                Process.Start(path);
+                System.Diagnostics.Process.Start(path);
             }
             catch (Exception e)
             {
@@ -76,7 +76,7 @@ namespace NORDABEX.UMS.Cityworks.Client
                     ? CityworksResources.EditServiceRequestUrl
                     : CityworksResources.EditWorkOrderUrl,
                     queryParam: displayModel.Id);
-                Process.Start(path);
+                System.Diagnostics.Process.Start(path);
             }
             catch (Exception e)
             {
@@ -118,7 +118,7 @@ namespace NORDABEX.UMS.Cityworks.Client
         public void LaunchApplication<T>(IWin32Window owner, WorkOrderProvider<T> provider) where T : class
         {
             // Unlike add and edit, a failure here is not caught, published or shown to the user.
-            Process.Start(GetConfiguration().BaseUrl);
+            System.Diagnostics.Process.Start(GetConfiguration().BaseUrl);
         }
 
         public System.Windows.Forms.DataGridTableStyle CreateTableStyle<T>(WorkOrderProvider<T> provider)
@@ -149,8 +149,9 @@ namespace NORDABEX.UMS.Cityworks.Client
 
         public InterfaceCapabilities GetInterfaceCapabilities()
         {
-            // Delete is not among these capabilities, which matches DeleteServiceOrder throwing.
-            return InterfaceCapabilities.Core | InterfaceCapabilities.Core_Readonly | InterfaceCapabilities.ServiceOrderWorkOrder;
+            // Listing, adding and editing are what this provider does; delete is not among these
+            // capabilities, which matches DeleteServiceOrder throwing.
+            return InterfaceCapabilities.ListServiceOrders | InterfaceCapabilities.AddServiceOrders | InterfaceCapabilities.EditServiceOrders;
         }
 
         public void DeleteServiceOrder<T, Trow>(IWin32Window owner, WorkOrderProvider<T> provider, Account account, Trow row) where T : class
