@@ -13,7 +13,6 @@ using NORDABEX.UMS.Shared.Models.Search;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Interfaces;
-using static NORDABEX.UMS.Common.WS.Controllers.ServiceContract;
 using System.Linq;
 using System.ServiceModel;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;

@@ -76,7 +76,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
 
                 _UtilityStatus = value;
 
-                RaiseEvent(this, UtilityStatusChanged);
+                this.RaiseEvent(UtilityStatusChanged);
             }
         }
 
@@ -89,7 +89,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
 
                 _AccountBalance = value;
 
-                RaiseEvent(this, AccountBalanceChanged);
+                this.RaiseEvent(AccountBalanceChanged);
             }
         }
 
@@ -102,7 +102,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
 
                 _IsBudgetBill = value;
 
-                RaiseEvent(this, IsBudgetBillChanged);
+                this.RaiseEvent(IsBudgetBillChanged);
             }
         }
 
@@ -115,7 +115,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
 
                 _IsPastDue = value;
 
-                RaiseEvent(this, IsPastDueChanged);
+                this.RaiseEvent(IsPastDueChanged);
             }
         }
 
@@ -128,7 +128,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
 
                 _IsOnShutoff = value;
 
-                RaiseEvent(this, IsOnShutoffChanged);
+                this.RaiseEvent(IsOnShutoffChanged);
             }
         }
 
@@ -141,7 +141,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
 
                 _OnArrangement = value;
 
-                RaiseEvent(this, OnArrangementChanged);
+                this.RaiseEvent(OnArrangementChanged);
             }
         }
 
