@@ -1626,7 +1626,10 @@ namespace NORDABEX.UMS.FWK.UI
             locationTypeEmpty = 900712,
             r_LimitWizardCreditLimitNotReflectAllProperties = 900713,
             txtCheckTestedOrUntested = 900714,
-            ConfirmDeleteEndorsementDefinition = 900715
+            ConfirmDeleteEndorsementDefinition = 900715,
+            _2228714590 = 900716,
+            _2865277294 = 900717,
+            _305780760 = 900718
         }
 
         public enum ContractFinalMethod

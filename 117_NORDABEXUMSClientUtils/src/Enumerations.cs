@@ -3774,7 +3774,9 @@ namespace NORDABEX.UMS.Client.Utils
             /// <summary> For the value of the client machine name</summary>
             MachineName = 9,
             /// <summary> For the value of the client machine ID </summary>
-            MachineID = 10
+            MachineID = 10,
+            /// <summary> For the company last accessed on a client machine by a user </summary>
+            Last_Accessed_Company = 11
         }
 
         public enum UtilityStatus

@@ -24,5 +24,6 @@ namespace Nordabex.Providers.Payments.Core.Dtos
         public string LocationNumber { get; set; }
         public string Invoice { get; set; }
         public bool IsTurnKey { get; set; }
+        public bool FoundInBillingSystem { get; set; }
     }
 }

@@ -18,7 +18,6 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using System.Collections;
 using NORDABEX.UMS.Skins;
 using Clipboard = System.Windows.Clipboard;
-using UmsApp = NORDABEX.UMS.Client.Presentation.ApplicationBase;
 using NORDABEX.UMS.ExceptionManager;
 using Nordabex.Ums.Security;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
@@ -27,6 +26,8 @@ using NORDABEX.Shared.Payments.PaymentProcessing;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Information
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
+
     /// <summary>
     /// Controls the selected company on a form.
     /// </summary>
