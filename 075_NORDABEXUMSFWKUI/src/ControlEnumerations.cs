@@ -2050,7 +2050,8 @@ namespace NORDABEX.UMS.FWK.UI
             Ignore = 0,
             Refund = 1,
             TransferBalance = 2,
-            ConvertSOCtoOC = 3
+            ConvertSOCtoOC = 3,
+            undefined = 4
         }
 
         public enum RDType
@@ -2122,7 +2123,10 @@ namespace NORDABEX.UMS.FWK.UI
             DesignReport = 7,
             RefreshReport = 8,
             SQL = 9,
-            ViewOnlyResults = 10
+            ViewOnlyResults = 10,
+            Directprint = Print,
+            ExportPDF = 11,
+            None = 12
         }
 
         /// <summary>
@@ -2164,9 +2168,9 @@ namespace NORDABEX.UMS.FWK.UI
             EqualTo = Matches,
             ContainsString = Contains,
             ContainsOrStartsWith = 5,
-            BeginsWith = StartsWith,
-            // No wildcard chosen
-            None = 6
+            None = 6,
+            BothSides = Contains,
+            BeginsWith = StartsWith
         }
 
         /// <summary>
@@ -2263,7 +2267,9 @@ namespace NORDABEX.UMS.FWK.UI
             Unknown = 4,
             UpdatesAreAvailable = 5,
             UpdatesAreScheduled = 6,
-            UpdatesNotFound = 7
+            UpdatesNotFound = 7,
+            NA = 8,
+            Error = 9
         }
 
         /// <summary>

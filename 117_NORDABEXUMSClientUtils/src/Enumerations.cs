@@ -2915,7 +2915,8 @@ namespace NORDABEX.UMS.Client.Utils
             Full = 125,
             UnhandledException = Unhandled,
             Severe = 126,
-            ManagerError = 127
+            RecordUpdate = 127,
+            ManagerError = 128
         }
 
         public enum EstimateOption
@@ -3618,6 +3619,7 @@ namespace NORDABEX.UMS.Client.Utils
             ActiveOnly,
 
             InactiveOnly,
+            BothActiveAndInactive = Both
         }
 
         public enum TaxType
@@ -3728,16 +3730,7 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge,
-            MISCFEE = MiscChrg,
-            CreditAdjustment = 49,
-            CreditMemoAdjustment = 50,
-            CreditMemoPayment = 51,
-            CreditPayment = 52,
-            CreditRefund = 53,
-            Reinstate = 54,
-            SRAccountCharges = 55,
-            ServiceRefund = 56
+            DeferredCharge
         }
 
         public enum UDCType
