@@ -151,6 +151,14 @@ namespace NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Controllers
 
             return true;
         }
+
+        /// <summary>
+        /// Nothing to reload: the view model already holds what was saved.
+        /// </summary>
+        protected override bool RefreshCore()
+        {
+            return true;
+        }
         #endregion
     }
 }
