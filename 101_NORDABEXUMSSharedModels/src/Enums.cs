@@ -504,7 +504,8 @@ namespace NORDABEX.UMS.Shared.Models
         Interactive = CreditCard,
         Transactional = ECheck,
         CardPresent = CreditCard,
-        CardNotPresent = ECheck
+        CardNotPresent = ECheck,
+        PaymentGateway = CreditCard
     }
 
     [Serializable]

@@ -2833,6 +2833,7 @@ namespace NORDABEX.UMS.Client.Utils
             Facade = 55,
             FacadeException = 56,
             Fatal = 57,
+            FatalError = Fatal,
             FetchOperation = 58,
             Field = 59,
             ForeignKey = 60,

@@ -14,5 +14,16 @@ namespace NORDABEX.UMS.Client.Utils
 
         public static TResult Invoke<T, TResult>(Func<T, TResult> func) =>
             WcfFactoryController.Invoke(func);
+
+        /// <summary>
+        /// Marks a run of Invoke calls on T. Each Invoke opens and closes its own channel through
+        /// the factory controller, so the scope has nothing left to release.
+        /// </summary>
+        public static IDisposable Setup<T>() => new SetupScope();
+
+        private sealed class SetupScope : IDisposable
+        {
+            public void Dispose() { }
+        }
     }
 }

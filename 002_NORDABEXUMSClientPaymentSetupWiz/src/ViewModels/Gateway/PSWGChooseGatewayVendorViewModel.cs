@@ -180,7 +180,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
 
             // A new gateway type can make the shown vendors and the command's enable state stale,
             // so both are refreshed.
-            if(e.PropertyName == Util.GetPropertyName(() => PaymentSetupWizardGatewayViewModel.SelectedGatewayType))
+            if(e.PropertyName == Reflections.GetPropertyName(() => PaymentSetupWizardGatewayViewModel.SelectedGatewayType))
             {
                 RaiseSetGatewayVendorEvents();
                 AvailableGatewayVendors.ApplyFilter();

@@ -33,6 +33,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         [EnumMember] MagTek = 11,
         [EnumMember] IDTech = 12,
         [EnumMember] POSCOM = 13,
+        [EnumMember] PriorityCommerce = 14,
         // The same vendors under the names the card payment code uses (and the wizard's Unknown for None).
         AuthorizeNetAim = AuthorizeNet,
         Solterapay = Soltera,

@@ -24,6 +24,8 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using Form = System.Windows.Forms.Form;
 using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
+using GatewayType = NORDABEX.UMS.Shared.Models.GatewayType;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 #endregion
 
@@ -174,7 +176,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
         // CompanyAssociations
         //........................................................
 
-        public Company[] CompanyAssociations
+        public NORDABEX.UMS.Shared.Models.Company[] CompanyAssociations
         {
             get { return _CompanyAssociations; }
             set
@@ -185,7 +187,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
                 OnPropertyChanged(() => CompanyAssociations);
             }
         }
-        private Company[] _CompanyAssociations;
+        private NORDABEX.UMS.Shared.Models.Company[] _CompanyAssociations;
 
         //........................................................
         // Commands
@@ -272,7 +274,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             {
                 case GatewayType.CreditCard:
                     return gatewayVendorViewModel.IsCreditCardGateway;
-                case GatewayType.eCheck:
+                case GatewayType.ECheck:
                     return gatewayVendorViewModel.IseCheckGateway;
                 default:
                     return false;
@@ -404,7 +406,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             using (gatewayViewModel.DeferUpdate())
             {
                 // Nothing to do if the gateway type is not eCheck
-                if (gatewayViewModel.GatewayTypeEnum != GatewayType.eCheck)
+                if (gatewayViewModel.GatewayTypeEnum != GatewayType.ECheck)
                     return;
 
                 // Get the data.

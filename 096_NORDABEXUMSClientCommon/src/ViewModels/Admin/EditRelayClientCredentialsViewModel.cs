@@ -20,13 +20,16 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using ForeignModels = NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Security.Cryptography;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 {
     public class EditRelayClientCredentialsViewModel : InitFormViewModelBase
     {
         private RelayClientCredentialsViewModel _ActiveClientCredentials;
-        private Company[] _CompanyAssociations;
+        private NORDABEX.UMS.Shared.Models.Company[] _CompanyAssociations;
         private readonly DelegateCommand _OKCommand;
         private readonly DelegateCommand _CloseCommand;
         private Int32 _IsSaving;  // this is 0 if "not saving", and 1 if saving. It's a Int32 because locks only work on reference types and we wanted to use the Interlocked class to get memory synchronization.
@@ -56,7 +59,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             }
         }
 
-        public Company[] CompanyAssociations
+        public NORDABEX.UMS.Shared.Models.Company[] CompanyAssociations
         {
             get
             {
@@ -336,11 +339,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 
                     
                     // wrap the company associations into a model collection
-                    ModelCollection<Company> CompanyAssocModels;
-                    Company[] CompanyAssocs = CompanyAssociations;
+                    ModelCollection<NORDABEX.UMS.Shared.Models.Company> CompanyAssocModels;
+                    NORDABEX.UMS.Shared.Models.Company[] CompanyAssocs = CompanyAssociations;
                     if (CompanyAssocs != null && CompanyAssocs.Length > 0)
                     {
-                        CompanyAssocModels = new ModelCollection<Company>(CompanyAssocs);
+                        CompanyAssocModels = new ModelCollection<NORDABEX.UMS.Shared.Models.Company>(CompanyAssocs);
                     }
                     else
                     {

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using NORDABEX.UMS;
 using NORDABEX.UMS.Client.Common.ViewModels.Common;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
-using NORDABEX.UMS.Client.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
@@ -15,21 +14,16 @@ using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Admin;
-using NORDABEX.UMS.SDK.Client.Admin;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.Shared.Models;
 
 
 
-using Res = Resources.Strings;
-using ResEnums = Resources.Enumerations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Admin;
-using NORDABEX.UMS.Shared.Models.Client.User;
-using NORDABEX.UMS.Shared.Models.Exceptions;
 using NORDABEX.UMS.Shared.Models.Payments;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
-using NORDABEX.UMS.Shared.Models.Users;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 {

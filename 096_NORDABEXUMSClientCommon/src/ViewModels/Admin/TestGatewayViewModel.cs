@@ -19,6 +19,7 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
+using GatewayType = NORDABEX.UMS.Shared.Models.GatewayType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin {
 
