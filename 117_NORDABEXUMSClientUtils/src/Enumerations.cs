@@ -2915,7 +2915,9 @@ namespace NORDABEX.UMS.Client.Utils
             Simple = 124,
             Full = 125,
             UnhandledException = Unhandled,
-            Severe = 126
+            Severe = 126,
+            RecordUpdate = 127,
+            ManagerError = 128
         }
 
         public enum EstimateOption
@@ -3618,6 +3620,7 @@ namespace NORDABEX.UMS.Client.Utils
             ActiveOnly,
 
             InactiveOnly,
+            BothActiveAndInactive = Both
         }
 
         public enum TaxType
@@ -3728,16 +3731,7 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge,
-            MISCFEE = MiscChrg,
-            CreditAdjustment = 49,
-            CreditMemoAdjustment = 50,
-            CreditMemoPayment = 51,
-            CreditPayment = 52,
-            CreditRefund = 53,
-            Reinstate = 54,
-            SRAccountCharges = 55,
-            ServiceRefund = 56
+            DeferredCharge
         }
 
         public enum UDCType
