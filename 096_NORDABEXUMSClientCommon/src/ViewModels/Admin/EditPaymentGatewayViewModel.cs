@@ -25,6 +25,7 @@ using System.Windows.Input;
 using Form = System.Windows.Forms.Form;
 using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
 using GatewayType = NORDABEX.UMS.Shared.Models.GatewayType;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 #endregion
 
