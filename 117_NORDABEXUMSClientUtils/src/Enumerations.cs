@@ -2914,7 +2914,12 @@ namespace NORDABEX.UMS.Client.Utils
             Simple = 124,
             Full = 125,
             UnhandledException = Unhandled,
-            Severe = 126
+            Severe = 126,
+            // Names the add-in modules give the general kind, whose default message they show.
+            Other = General,
+            Common = General,
+            GeneralError = General,
+            ServerError = General
         }
 
         public enum EstimateOption
