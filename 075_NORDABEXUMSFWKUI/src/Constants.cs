@@ -68,7 +68,8 @@ namespace NORDABEX.UMS.FWK.UI
         Undefined = None,
         Owner = 31,
         ViewAddEditDeleteonClosedPeriod = 63,
-        MasterFileOnly = 127
+        MasterFileOnly = 127,
+        ReadWrite = Modify
     }
 
     /// <summary>
@@ -107,7 +108,11 @@ namespace NORDABEX.UMS.FWK.UI
         RowHeaderCheckBox = 9,
         SelectMouse = 10,
         Read = 11,
-        MultipleSelection = 12
+        MultipleSelection = 12,
+        SingleCell = Cell,
+        Select = 13,
+        WithCurrentItemUpdate = 14,
+        MultiCheck = 15
     }
 
     /// <summary>
@@ -294,7 +299,12 @@ namespace NORDABEX.UMS.FWK.UI
         TextOnly = 49,
         ValidateCustomer = 50,
         VerificationStatus = 51,
-        Path = 52
+        Path = 52,
+        Email_Address = Email,
+        Character = Characters,
+        ngStandardText = 53,
+        UserInput = 54,
+        NORDABEXOne = 55
     }
 
     #endregion

@@ -2915,6 +2915,8 @@ namespace NORDABEX.UMS.Client.Utils
             Full = 125,
             UnhandledException = Unhandled,
             Severe = 126,
+            RecordUpdate = 127,
+            ManagerError = 128,
             // Names the add-in modules give the general kind, whose default message they show.
             Other = General,
             Common = General,
@@ -3622,6 +3624,7 @@ namespace NORDABEX.UMS.Client.Utils
             ActiveOnly,
 
             InactiveOnly,
+            BothActiveAndInactive = Both
         }
 
         public enum TaxType
@@ -3732,16 +3735,7 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge,
-            MISCFEE = MiscChrg,
-            CreditAdjustment = 49,
-            CreditMemoAdjustment = 50,
-            CreditMemoPayment = 51,
-            CreditPayment = 52,
-            CreditRefund = 53,
-            Reinstate = 54,
-            SRAccountCharges = 55,
-            ServiceRefund = 56
+            DeferredCharge
         }
 
         public enum UDCType

@@ -15,9 +15,11 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// A process form that lists pending shutoffs with one row per service. Staff pick a code for
     /// each service and then process, review or preview according to the chosen action.
