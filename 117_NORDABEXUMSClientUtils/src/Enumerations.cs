@@ -2917,7 +2917,12 @@ namespace NORDABEX.UMS.Client.Utils
             UnhandledException = Unhandled,
             Severe = 126,
             RecordUpdate = 127,
-            ManagerError = 128
+            ManagerError = 128,
+            // Names the add-in modules give the general kind, whose default message they show.
+            Other = General,
+            Common = General,
+            GeneralError = General,
+            ServerError = General
         }
 
         public enum EstimateOption
