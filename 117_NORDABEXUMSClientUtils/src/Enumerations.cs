@@ -2833,6 +2833,7 @@ namespace NORDABEX.UMS.Client.Utils
             Facade = 55,
             FacadeException = 56,
             Fatal = 57,
+            FatalError = Fatal,
             FetchOperation = 58,
             Field = 59,
             ForeignKey = 60,
@@ -2916,7 +2917,12 @@ namespace NORDABEX.UMS.Client.Utils
             UnhandledException = Unhandled,
             Severe = 126,
             RecordUpdate = 127,
-            ManagerError = 128
+            ManagerError = 128,
+            // Names the add-in modules give the general kind, whose default message they show.
+            Other = General,
+            Common = General,
+            GeneralError = General,
+            ServerError = General
         }
 
         public enum EstimateOption
@@ -3767,7 +3773,9 @@ namespace NORDABEX.UMS.Client.Utils
             /// <summary> For the value of the client machine name</summary>
             MachineName = 9,
             /// <summary> For the value of the client machine ID </summary>
-            MachineID = 10
+            MachineID = 10,
+            /// <summary> For the company last accessed on a client machine by a user </summary>
+            Last_Accessed_Company = 11
         }
 
         public enum UtilityStatus
