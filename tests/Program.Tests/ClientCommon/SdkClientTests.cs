@@ -1,12 +1,13 @@
 using System;
 using System.Data;
 using NORDABEX.UMS.SDK.Client;
+using NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS;
 using Xunit;
 
 namespace Program.Tests.ClientCommon
 {
     /// <summary>
-    /// The SDK client's lookups in tables the server has sent.
+    /// The SDK client's lookups and conversions of tables the server has sent.
     /// </summary>
     public class SdkClientTests
     {
@@ -28,6 +29,26 @@ namespace Program.Tests.ClientCommon
             Assert.Null(SdkClientUtils.GetStateByID(7, states));
             // No ID asks nothing of the server.
             Assert.Null(SdkClientUtils.GetStateByID(0, null));
+        }
+
+        [Fact]
+        public void AmsErrorRowsBecomeErrorsAndEmptyValuesEmptyText()
+        {
+            var table = new DataTable();
+            foreach (var column in new[] { "AccountNo", "LocationNo", "PhoneNo", "ErrorMessage", "ErrorCode" })
+            {
+                table.Columns.Add(column, typeof(string));
+            }
+            table.Rows.Add("1001", "L-7", DBNull.Value, "No phone number", "E12");
+
+            var error = Assert.Single(AmsClientHelper.ConvertAmsErrors(table));
+
+            Assert.Equal("1001", error.AccountNo);
+            Assert.Equal("L-7", error.LocationNo);
+            Assert.Equal(string.Empty, error.PhoneNo);
+            Assert.Equal("No phone number", error.ErrorMessage);
+            Assert.Equal("E12", error.ErrorCode);
+            Assert.Empty(AmsClientHelper.ConvertAmsErrors(null));
         }
     }
 }
