@@ -1626,7 +1626,10 @@ namespace NORDABEX.UMS.FWK.UI
             locationTypeEmpty = 900712,
             r_LimitWizardCreditLimitNotReflectAllProperties = 900713,
             txtCheckTestedOrUntested = 900714,
-            ConfirmDeleteEndorsementDefinition = 900715
+            ConfirmDeleteEndorsementDefinition = 900715,
+            _2228714590 = 900716,
+            _2865277294 = 900717,
+            _305780760 = 900718
         }
 
         public enum ContractFinalMethod
@@ -1807,6 +1810,20 @@ namespace NORDABEX.UMS.FWK.UI
             Edit = 2,
             Delete = 3,
             View = 4,
+            // The payment setup wizard's choices.
+            Standard = 5,
+            Custom = 6,
+            ChooseSystemRelay = 7,
+            ConfigureRelay = 8,
+            ChooseExistingRelay = 9,
+            Setup = 10,
+            BrowseSearch = 11,
+            New = 12,
+            Existing = 13,
+            Choose = 14,
+            Create = 15,
+            Import = 16,
+            Notes = 17,
             AddMode = Add,
             Modify = Edit,
             None = NoMode
@@ -2165,7 +2182,9 @@ namespace NORDABEX.UMS.FWK.UI
             EqualTo = Matches,
             ContainsString = Contains,
             ContainsOrStartsWith = 5,
-            None = 6
+            None = 6,
+            BothSides = Contains,
+            BeginsWith = StartsWith
         }
 
         /// <summary>
