@@ -1891,7 +1891,10 @@ namespace NORDABEX.UMS.FWK.UI
             CustomerLocation = 2,
             Cycles = 4,
             Routes = 3,
-            Community = 6
+            Community = 6,
+            Cycle = Cycles,
+            Route = Routes,
+            Property = ActiveCompany
         }
 
         public enum GridToolTip

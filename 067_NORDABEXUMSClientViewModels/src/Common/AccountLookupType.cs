@@ -18,7 +18,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         StartLocationNumber,
         EndLocationNumber,
         CustomerDisplayNo,
-        LocationDisplayNo
+        LocationDisplayNo,
+        ByAccountNumber = AccountNumber,
+        ByLocationNumber = LocationNumber
     }
     
 }

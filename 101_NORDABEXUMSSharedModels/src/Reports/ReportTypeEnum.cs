@@ -39,6 +39,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] AccountsReceivable = 31,
         [EnumMember] AgedReceivable = 32,
         [EnumMember] PostingTotals = 33,
+        PostTranTotalsReport = PostingTotals,
         [EnumMember] BadDebtWriteOffList = 34,
         [EnumMember] OpenBalances = 35,
         [EnumMember] TransactionList = 36,
