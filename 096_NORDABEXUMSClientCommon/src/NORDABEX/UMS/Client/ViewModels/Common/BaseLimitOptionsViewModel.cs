@@ -1097,7 +1097,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
             BillGroupFlagTable.Rows.Add(IsBillGroup);
             ExportedData.Tables.Add(BillGroupFlagTable);
 
-            if (AccessManager.UserType == UserTypeType.User)
+            if (AccessManager.UserType == UserTypeType.CommunityUser)
             {
                 // The table is copied because a DataTable can belong to only one DataSet. The name
                 // check keeps Tables.Add from throwing on a duplicate name.
@@ -1132,8 +1132,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
             if (l == null)
                 throw new ArgumentNullException(nameof(l));
             // Company is set for every type and then cleared only for LimitType.Company.
-            l.Company = new Company { CompanyID = Model.CompanyID };
-            l.LimitOptionType = SelectedLimitOption;
+            l.Company = new Shared.Models.Company { CompanyID = Model.CompanyID };
+            l.LimitOptionType = (LimitType)SelectedLimitOption;
             switch (l.LimitOptionType)
             {
                 case LimitType.Company:
@@ -1176,22 +1176,22 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
                     break;
 
                 case LimitType.Community:
-                    l.Communities = new ModelCollection<Property>();
+                    l.Communities = new ModelCollection<Shared.Models.Property>();
                     foreach (CommunityInfo community in SelectedCommunities)
                     {
-                        Property item = new Property { PropertyID = community.ID };
+                        Shared.Models.Property item = new Shared.Models.Property { PropertyID = community.ID };
                         l.Communities.Add(item);
                     }
                     break;
             }
-            // Users of type User also get the selected communities added to every other limit
+            // Community users also get the selected communities added to every other limit
             // type. This relies on the Communities collection of the passed object already
             // existing, because only the Community case creates one here.
-            if (AccessManager.UserType == UserTypeType.User && l.LimitOptionType != LimitType.Community)
+            if (AccessManager.UserType == UserTypeType.CommunityUser && l.LimitOptionType != LimitType.Community)
             {
                 foreach (CommunityInfo community in SelectedCommunities)
                 {
-                    Property item = new Property { PropertyID = community.ID };
+                    Shared.Models.Property item = new Shared.Models.Property { PropertyID = community.ID };
                     l.Communities.Add(item);
                 }
             }
