@@ -7,6 +7,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
