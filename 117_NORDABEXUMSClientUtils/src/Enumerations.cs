@@ -2900,6 +2900,7 @@ namespace NORDABEX.UMS.Client.Utils
             Update = 115,
             User = 116,
             Validator = Validation,
+            InvalidInputs = Validation,
             ValidForm = 117,
             Warning = 118,
             ALL = All,
