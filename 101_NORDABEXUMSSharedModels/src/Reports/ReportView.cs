@@ -16,6 +16,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] Condensed = 2,
         [EnumMember] Detail = 3,
         Default = NA,
-        Preview = NA
+        Preview = NA,
+        None = NA
     }
 }
