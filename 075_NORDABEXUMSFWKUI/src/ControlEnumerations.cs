@@ -2398,7 +2398,9 @@ namespace NORDABEX.UMS.FWK.UI
         public enum UMSMenuTheme
         {
             Default = 0,
-            Dark = 1
+            Dark = 1,
+            Standard = Default,
+            Black = Dark
         }
 
         public enum UrlContentType

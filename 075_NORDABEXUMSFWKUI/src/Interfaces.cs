@@ -635,6 +635,18 @@ namespace NORDABEX.UMS.FWK.UI
 
         FieldServiceTechsNotAllowed,
 
+        UsersDisabledCompanyOperation,
+
+        CustomerUserPortalNotEnabled,
+
+        ForceLogIn,
+
+        NoAccount,
+
+        AccountIsClosed,
+
+        TrainingOnly,
+
         AccessGranted = Success,
 
         UserIsNotValid = ValidationFailed,
@@ -643,7 +655,23 @@ namespace NORDABEX.UMS.FWK.UI
 
         UserIsLocked = LockedOut,
 
-        UserIsFailed = NoPermission
+        UserIsFailed = NoPermission,
+
+        Valid = Success,
+
+        Invalid = ValidationFailed,
+
+        InvalidLogin = ValidationFailed,
+
+        AccountIsDisabled = InactiveUser,
+
+        AccountIsLockedOut = LockedOut,
+
+        MustChangePassword = RequirePasswordChange,
+
+        ChangePassword = RequirePasswordChange,
+
+        VendorsNotAllowedLogin = FieldServiceTechsNotAllowed
     }
 
     #endregion

@@ -3775,7 +3775,9 @@ namespace NORDABEX.UMS.Client.Utils
             /// <summary> For the value of the client machine ID </summary>
             MachineID = 10,
             /// <summary> For the company last accessed on a client machine by a user </summary>
-            Last_Accessed_Company = 11
+            Last_Accessed_Company = 11,
+            /// <summary> For the name of the machine whose printers this client machine uses </summary>
+            PrinterMachine = 12
         }
 
         public enum UtilityStatus

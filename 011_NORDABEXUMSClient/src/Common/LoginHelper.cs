@@ -223,7 +223,7 @@ namespace NORDABEX.UMS.Client.Common
 
             var lastLoggedInCompanyID = 0;
             // A missing or non-numeric stored company leaves the ID at zero.
-            int.TryParse(RemoteObjects.Invoke((IAdministration r) => r.ReadSetting(UMSSettings.ActiveCompanyID.ToString(), NORDABEXInit.MachineName, lastLoggedInUser)), out lastLoggedInCompanyID);
+            int.TryParse(RemoteObjects.Invoke((IAdministration r) => r.ReadSetting(UMSSettings.Last_Accessed_Company.ToString(), NORDABEXInit.MachineName, lastLoggedInUser)), out lastLoggedInCompanyID);
 
             // Falls back to the first listed company when the stored one is unset or no longer
             // available to this user; with no companies the ID stays zero.
@@ -242,7 +242,7 @@ namespace NORDABEX.UMS.Client.Common
             if (!isActiveDirectory)
                 ClientSettingsManager.Instance.LastLoggedInUserID = lastLoggedInUser;
 
-            RemoteObjects.Invoke((IAdministration r) => r.CreateUpdateSetting(UMSSettings.ActiveCompanyID.ToString(), lastLoggedInCompanyID.ToString(System.Globalization.CultureInfo.InvariantCulture), NORDABEXInit.MachineName, lastLoggedInUser));
+            RemoteObjects.Invoke((IAdministration r) => r.CreateUpdateSetting(UMSSettings.Last_Accessed_Company.ToString(), lastLoggedInCompanyID.ToString(System.Globalization.CultureInfo.InvariantCulture), NORDABEXInit.MachineName, lastLoggedInUser));
 
             // The login record is written on a pool thread so sign-in does not wait on it;
             // failures there are published, not returned.

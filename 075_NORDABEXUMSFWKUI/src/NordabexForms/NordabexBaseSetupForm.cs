@@ -13,7 +13,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
     /// </summary>
     public class NordabexBaseSetupForm : NordabexBaseForm
     {
-        protected NORDABEX.UMS.FWK.UI.Button.ImageButton btnClose;
+        public NORDABEX.UMS.FWK.UI.Button.ImageButton btnClose;
 
         public NordabexBaseSetupForm()
         {

@@ -39,7 +39,9 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.Addressing
 		BatchAddressCorrection = 4,
 
 		[EnumMember]
-		Online = 8
+		Online = 8,
+
+		Cass = SingleAddressCorrection
 	}
 
 	//This is intended to be the semantically friendly way to refer to a given provider.

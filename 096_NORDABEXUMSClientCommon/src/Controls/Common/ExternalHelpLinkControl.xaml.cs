@@ -65,7 +65,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Common
 			}
 
 			// Launches the URL through the shell, so the system's default handler opens it.
-			Process.Start(url);
+			System.Diagnostics.Process.Start(url);
 		}
 		#endregion
 	}
