@@ -156,7 +156,7 @@ namespace NORDABEX.UMS.Client.Common
                 else
                 {
                     //select the report using form
-                    NORDABEX.UMS.Client.Forms.Reports.ReportFormSelection objReportFormSel = new Forms.Reports.ReportFormSelection();
+                    NORDABEX.UMS.Client.Forms.Reports.ReportFormSelection objReportFormSel = new NORDABEX.UMS.Client.Forms.Reports.ReportFormSelection();
                     objReportFormSel.ReportID = intReportTypeID;
                     if (owner != null)
                     {
@@ -533,7 +533,7 @@ namespace NORDABEX.UMS.Client.Common
             if (mdi == null)
                 return; // controls may invoke this method to open workorder interface before client is set up, test for null just in case
 
-            mdi.ShowFormEx<Forms.Reports.ServiceControlPanel>(UMSActivity.EditAWorkOrder);
+            mdi.ShowFormEx<NORDABEX.UMS.Client.Forms.Reports.ServiceControlPanel>(UMSActivity.EditAWorkOrder);
 	    } 
 
         /// <summary>
@@ -746,7 +746,7 @@ namespace NORDABEX.UMS.Client.Common
                         dr[DLNoCol] = dr.IsNull("PersonDLNo") ? (object)DBNull.Value : dr[DLNoCol];
                     }
 
-                    using (Forms.Common.Search frmSearch = new Forms.Common.Search())
+                    using (NORDABEX.UMS.Client.Forms.Common.Search frmSearch = new NORDABEX.UMS.Client.Forms.Common.Search())
                     {
                         frmSearch.DuplicateCheck = 1;
                         // The search form receives the rows under the table name

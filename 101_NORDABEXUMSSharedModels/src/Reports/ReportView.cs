@@ -14,6 +14,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] NA = 0,
         [EnumMember] Summary = 1,
         [EnumMember] Condensed = 2,
-        [EnumMember] Detail = 3
+        [EnumMember] Detail = 3,
+        Default = NA
     }
 }
