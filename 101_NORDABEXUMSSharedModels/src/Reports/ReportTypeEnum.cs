@@ -316,6 +316,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         UsageBasedRateChanger = UsageBasedRateChange,
         WorkOrderList = ServiceOrderList,
         WorkOrdersHistory = WorkOrderHistory,
-        rptZipCodeTotals = ZipCodeTotals
+        rptZipCodeTotals = ZipCodeTotals,
+        PostTranTotalsReport = PostingTotals
     }
 }
