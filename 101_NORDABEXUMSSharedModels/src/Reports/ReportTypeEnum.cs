@@ -39,7 +39,6 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] AccountsReceivable = 31,
         [EnumMember] AgedReceivable = 32,
         [EnumMember] PostingTotals = 33,
-        PostTranTotalsReport = PostingTotals,
         [EnumMember] BadDebtWriteOffList = 34,
         [EnumMember] OpenBalances = 35,
         [EnumMember] TransactionList = 36,
@@ -317,6 +316,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         UsageBasedRateChanger = UsageBasedRateChange,
         WorkOrderList = ServiceOrderList,
         WorkOrdersHistory = WorkOrderHistory,
-        rptZipCodeTotals = ZipCodeTotals
+        rptZipCodeTotals = ZipCodeTotals,
+        PostTranTotalsReport = PostingTotals
     }
 }
