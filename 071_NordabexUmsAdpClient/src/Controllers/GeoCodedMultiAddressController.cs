@@ -34,6 +34,13 @@ namespace Nordabex.Ums.Adp.Client.Controllers
                                                                                                                                                                          }));
             return true;
         }
+        /// <summary>
+        /// Nothing to reload: the view model already holds what was saved.
+        /// </summary>
+        protected override bool RefreshCore()
+        {
+            return true;
+        }
         public override bool Initialize()
         {
             View.DataContext = this;

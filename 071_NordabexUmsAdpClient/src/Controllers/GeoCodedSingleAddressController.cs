@@ -28,6 +28,13 @@ namespace Nordabex.Ums.Adp.Client.Controllers
             SelectedAddress = ViewModel.WrappedAddresses.Select(p => p.CorrectedAddresses.Where(q => q.IsSelected).Select(q => q.Model).FirstOrDefault()).FirstOrDefault();
             return true;
         }
+        /// <summary>
+        /// Nothing to reload: the view model already holds what was saved.
+        /// </summary>
+        protected override bool RefreshCore()
+        {
+            return true;
+        }
         public override bool Initialize()
         {
             // The view model is built here rather than in the constructor, so it exists only after

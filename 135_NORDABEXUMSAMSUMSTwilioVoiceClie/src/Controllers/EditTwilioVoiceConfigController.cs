@@ -118,5 +118,13 @@ namespace NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.Controllers
                 return true;
             });
         }
+
+        /// <summary>
+        /// Nothing to reload: the view model already holds what was saved.
+        /// </summary>
+        protected override Boolean RefreshCore()
+        {
+            return true;
+        }
     }
 }

@@ -62,6 +62,14 @@ namespace Nordabex.Ums.ServiceOrders.Client.Controllers
             });
         }
 
+        /// <summary>
+        /// Nothing to reload: the view model already holds what was saved.
+        /// </summary>
+        protected override bool RefreshCore()
+        {
+            return true;
+        }
+
         #endregion
 
         #region "Initialization"
