@@ -12,15 +12,18 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         PhoneNumber,
         AccountOnly,
         LocationOnly,
-        AccountNumber,
-        LocationNumber,
-        BillGroupNumber,
         StartLocationNumber,
         EndLocationNumber,
         CustomerDisplayNo,
         LocationDisplayNo,
-        ByAccountNumber = AccountNumber,
-        ByLocationNumber = LocationNumber
+        // Second names the lookup view models give the lookups above.
+        AccountNumber = Account,
+        AccountNo = Account,
+        ByAccountNumber = Account,
+        LocationNumber = Location,
+        LocationNo = Location,
+        ByLocationNumber = Location,
+        BillGroupNumber = BillGroup
     }
     
 }

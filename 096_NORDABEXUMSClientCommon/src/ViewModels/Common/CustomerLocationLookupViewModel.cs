@@ -67,8 +67,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
       _ClearCommand = new DelegateCommand(DoClearCommand, CanDoClearCommand);
       _MapLocationCommand = new DelegateCommand(DoLocationCommand, CanDoLocationCommand);
 
-      LocationSearchType = AccountLookupType.LocationNumber;
-      AccountSearchType = AccountLookupType.AccountNumber;
+      LocationSearchType = AccountLookupType.LocationNo;
+      AccountSearchType = AccountLookupType.AccountNo;
       // The Esri configuration is fetched once, at construction; a null result makes the map
       // command fall back to a Google Maps search.
       _esriConfiguration = GetEsriConfiguration();
@@ -341,7 +341,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
       // while the location is kept.
       if (results.Count() == 0)
       {
-        if (SelectedAccount != null && lookupType == AccountLookupType.AccountNumber && DoNoWarnOnEmptyAccountNo && string.IsNullOrEmpty(AccountNumber))
+        if (SelectedAccount != null && lookupType == AccountLookupType.AccountNo && DoNoWarnOnEmptyAccountNo && string.IsNullOrEmpty(AccountNumber))
         {
           // ignore empty account number
           SelectedAccount.Customer = new Customer();
