@@ -4,9 +4,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Contacts
 {
     public class EditContactsFormViewModel : FormViewModelBase
     {
-        private Common.ViewModels.Contacts.EditContactsViewModel _EditContactsViewModel;
+        private Client.Common.ViewModels.Contacts.EditContactsViewModel _EditContactsViewModel;
 
-        public Common.ViewModels.Contacts.EditContactsViewModel EditContactsViewModel
+        public Client.Common.ViewModels.Contacts.EditContactsViewModel EditContactsViewModel
         {
             get
             {
@@ -55,7 +55,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Contacts
 
         public EditContactsFormViewModel()
         {
-            _EditContactsViewModel = new Common.ViewModels.Contacts.EditContactsViewModel();
+            _EditContactsViewModel = new Client.Common.ViewModels.Contacts.EditContactsViewModel();
         }
     }
 }

@@ -16,7 +16,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using UtilityStatus = NORDABEX.UMS.Client.Utils.Enumerations.UtilityStatus;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

@@ -64,7 +64,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
         #region Code to Support the Designer
 
-        private Views.Deposits.DepositMasterSetupView _depositView;
+        private Views.Deposits.DepositMasterView _depositView;
         private System.ComponentModel.IContainer components;
         private NordabexGroupBox grpLocMessageCenter;
         private NordabexDataGridBaseEx grdLocCenterNotes;
@@ -176,7 +176,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             this.grdLocationUdc = new NordabexDataGridTbg();
             this.tpgLocDeposits = new NordabexTabPage(this.components);
             this._depositHost = new FormElementHost();
-            this._depositView = new DepositMasterSetupView();
+            this._depositView = new DepositMasterView();
             this.tpgLocDetails = new NordabexTabPage(this.components);
             this.lcgRevenueClassID = new NordabexLblComboGrp();
             this.lcgCycleID = new NordabexLblComboGrp();

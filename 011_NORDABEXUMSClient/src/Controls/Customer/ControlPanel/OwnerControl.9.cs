@@ -1,3 +1,11 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.Interfaces;
+using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Shared.Models.Common;
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 
 public partial class OwnerControl : ControlPanelUserControlBase
@@ -198,5 +206,5 @@ RemoteObjects.Invoke(c => c.GetPayMethod(SelectedPaymentMethodID)) : null;
         }
     }
 
-    private ModelCollection<DisallowedPaymentMethod> GetDisallowedPaymentMethods() => RemoteObjects.Invoke(c => c.GetCustomerDisallowedPaymentMethods(CustomerID));
+    private ModelCollection<DisallowedPaymentMethod> GetDisallowedPaymentMethods() => RemoteObjects.Invoke<ICommonUtils, ModelCollection<DisallowedPaymentMethod>>(c => c.GetCustomerDisallowedPaymentMethods(CustomerID));
 }

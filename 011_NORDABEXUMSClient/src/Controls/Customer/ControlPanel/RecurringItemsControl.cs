@@ -1,3 +1,4 @@
+using System;
 using NORDABEX.UMS.Client.Common.Controls.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;

@@ -12,8 +12,8 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     using System.Data;
     using Forms.Customer;
     using ExceptionManager;
-    using Common;
-    using Common.Utils.ControlPanel;
+    using Client.Common;
+    using Client.Common.Utils.ControlPanel;
 
     /// <summary>
     /// Customer panel tab showing billed usage per service at a location, with meter-read history

@@ -19,6 +19,7 @@ using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using TransactionType = NORDABEX.UMS.FWK.UI.ControlEnumerations.TransactionType;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 

@@ -2,7 +2,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel.CommonControls
 {
   using System.Windows.Forms;
   using Client.Common.Utils.ControlPanel;
-  using Common;
+  using Client.Common;
   using FWK.UI;
   using FWK.UI.Button;
   using FWK.UI.NordabexBtnGrp;
