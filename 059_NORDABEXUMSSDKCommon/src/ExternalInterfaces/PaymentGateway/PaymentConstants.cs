@@ -176,7 +176,13 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
 		External = CardNotPresentHostedPaymentForm,
 		Eft = ECheck,
 		Hosted = CardPresentHostedPaymentForm,
-		Tokenization = RecurringTokens
+		Tokenization = RecurringTokens,
+		// The hosted form, relay and stored-token entries under the names the client's payment code uses.
+		SupportHPF = CardNotPresentHostedPaymentForm,
+		SupportWebPost = Relay,
+		SupportStoreFormPayment = RecurringTokensHostedPaymentForm,
+		RelayServerSecure = Relay,
+		RelayServerUnsecure = Relay
 	}
 	#endregion
 

@@ -15,6 +15,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
+using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
 
 namespace NORDABEX.UMS.Client.Common.Controllers.Payments
 {

@@ -241,7 +241,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
 
                 // The message box is marshalled through InvokeExpression because this runs on the
                 // worker thread.
-                this.InvokeExpression(() => MessageBox.Show(this.OwnerForm, String.Format(Utils.Globalization.GetMessage(ClientExceptionName.ExportFileGenerated)), this.FormText, MessageBoxButtons.OK, MessageBoxIcon.Information));
+                this.InvokeExpression(() => MessageBox.Show(this.OwnerForm, String.Format(Client.Utils.Globalization.GetMessage(ClientExceptionName.ExportFileGenerated)), this.FormText, MessageBoxButtons.OK, MessageBoxIcon.Information));
             }
             catch (Exception ex)
             {
