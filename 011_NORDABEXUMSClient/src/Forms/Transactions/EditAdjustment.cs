@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.ExceptionManager;

@@ -9,6 +9,9 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NordabexForms = NORDABEX.UMS.FWK.UI.NordabexForms;
+using GroupBox = NORDABEX.UMS.FWK.UI.GroupBox;
+using Button = NORDABEX.UMS.FWK.UI.Button;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {

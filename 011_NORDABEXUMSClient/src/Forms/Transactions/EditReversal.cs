@@ -12,6 +12,7 @@ using System.Resources;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using System.Linq;
+using NordabexForms = NORDABEX.UMS.FWK.UI.NordabexForms;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
