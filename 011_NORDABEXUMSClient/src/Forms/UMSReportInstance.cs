@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using FWK = NORDABEX.UMS.FWK.UI;
 using CrystalDecisions.Shared;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -9,6 +8,8 @@ using DataSet = System.Data.DataSet;
 
 namespace NORDABEX.UMS.Client.Forms
 {
+    using FWK = NORDABEX.UMS.FWK.UI;
+
     /// <summary>
     /// Carries one report request: the document, the action, its data and named discrete parameter
     /// values that are applied when the report form asks for them.

@@ -19,6 +19,7 @@ using System.Xml;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {
+    using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
     public class Search : NordabexBaseEditForm
     {
 

@@ -29,6 +29,9 @@ using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
+    using Company = NORDABEX.UMS.Shared.Models.Company;
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
     public class ServiceControlPanel : NordabexReportBaseForm
     {
         private FWK.UI.GroupBox.NordabexGroupBox grpWorkOrderDates;
