@@ -98,7 +98,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         /// list. Accounts must already be non-null, which the PaymentInfoDto constructor ensures.
         /// Calling this twice adds the account twice.
         /// </summary>
-        internal static void Populate(this PaymentInfoDto paymentInfo, PaymentGatewayParameter parameter, string vendorName)
+        public static void Populate(this PaymentInfoDto paymentInfo, PaymentGatewayParameter parameter, string vendorName)
         {
             if (paymentInfo == null)
             {

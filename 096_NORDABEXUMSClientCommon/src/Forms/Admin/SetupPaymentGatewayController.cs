@@ -83,7 +83,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
                 // Only user closes dispose; other close reasons leave the form and model in place.
                 if (e.CloseReason == CloseReason.UserClosing)
                 {
-                    ViewModels.IUmsViewModel Model = Form.ViewModel;
+                    NORDABEX.UMS.Client.ViewModels.IUmsViewModel Model = Form.ViewModel;
                     // The model is read first, then disposed after the form.
                     Form.Dispose(); //Order is Important!  Dispose first, then ViewModel.
                     if (Model != null) Model.Dispose();

@@ -16,6 +16,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.PaymentGateWay;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay;
+using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
@@ -266,18 +267,19 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin {
 		/// </summary>
 		private async Task TestCore(object state) {
 			try {
-				var Controller = new HostedPaymentFormController();
+				var Controller = new HostedPaymentFormController(ClientCredentials.SelectedItem.Model, OwnerHandle);
 
 				var p = new PaymentGatewayParameter();
 				p.Amount = Amount;
 				p.AuthOnly = AuthOnly;
-				p.EntryModeType = IsCardPresent ? PaymentEntryModeType.CardPresent : PaymentEntryModeType.CardNotPresent;
-				p.GatewayIdentifier = ActiveGateway.GatewayIdentifier;
-				p.IsTestMode = IsTestMode;
+				p.CardPresent = IsCardPresent;
+				p.GatewayID = ActiveGateway.GatewayID;
+				p.Vendor = ActiveGateway.VendorType;
+				p.Settings = PaymentGatewayUtils.CreateGatewaySettings(IsCardPresent ? ActiveGateway.CardPresentSettings : ActiveGateway.CardNotPresentSettings);
+				p.Settings.TestMode = IsTestMode;
 				p.TestWebPost = TestWebPost;
-				p.ExtraFields = null;
 
-				var provider = SDK.Client.SdkObjects.CreateCreditCardGatewayClientProvider();
+				var provider = PaymentGatewayClientManager.Instance.GetCreditCardProvider(ActiveGateway.Model.Vendor);
 				// The result is not inspected; a failure surfaces only as an exception, which is
 				// not caught here.
 				var res = await Controller.MakeRelayServerPayment(p, provider, null);
