@@ -211,6 +211,13 @@ namespace NORDABEX.UMS.FWK.UI
 
         // Names the forms show themselves with: a single instance is the non-modal singleton; Normal is a style of its own.
         SingleFormInstance = NonModalSingleton,
+        // The main window names the same styles Modal, NonModal and MultipleInstanceNonModal; a dialog is modal, a windowed or defined form the singleton.
+        Modal = ModalDialog,
+        Dialog = ModalDialog,
+        NonModal = NonModalSingleton,
+        Windowed = NonModalSingleton,
+        DefinedDialog = NonModalSingleton,
+        MultipleInstanceNonModal = NonModalMultipleInstance,
         Normal = 4
     }
 

@@ -1485,7 +1485,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
             Account _acctInfo = new Account()
             {
-                Location = new Location()
+                Location = new NORDABEX.UMS.Shared.Models.Location()
                 {
                     LocationID = dtbWorkOrder.Rows[0].Field<int>("LocationID"),
                     LocationNo = dtbWorkOrder.Rows[0].Field<string>("LocationNo"),
@@ -1508,7 +1508,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             Account _acctInfo = new Account()
             {
-                Location = new Location()
+                Location = new NORDABEX.UMS.Shared.Models.Location()
                 {
                     LocationID = 0,
                     LocationNo = null,

@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace NORDABEX.UMS.Client.Forms
+{
+    /// <summary>
+    /// Win32 calls and constants used by the main window (session change notices and the remote
+    /// session and remote control metrics).
+    /// </summary>
+    internal static class NativeMethods
+    {
+        internal const int WM_WTSSESSION_CHANGE = 0x02B1;
+
+        internal enum WTSSessionNotify
+        {
+            NOTIFY_FOR_THIS_SESSION = 0,
+            NOTIFY_FOR_ALL_SESSIONS = 1
+        }
+
+        internal enum WTSSession
+        {
+            WTS_CONSOLE_CONNECT = 0x1,
+            WTS_CONSOLE_DISCONNECT = 0x2,
+            WTS_REMOTE_CONNECT = 0x3,
+            WTS_REMOTE_DISCONNECT = 0x4,
+            WTS_SESSION_LOGON = 0x5,
+            WTS_SESSION_LOGOFF = 0x6,
+            WTS_SESSION_LOCK = 0x7,
+            WTS_SESSION_UNLOCK = 0x8,
+            WTS_SESSION_REMOTE_CONTROL = 0x9,
+            WTS_REMOTE_CONTROL = WTS_SESSION_REMOTE_CONTROL
+        }
+
+        internal enum SystemMetric
+        {
+            SM_REMOTESESSION = 0x1000,
+            SM_REMOTECONTROL = 0x2001
+        }
+
+        [DllImport("wtsapi32.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        internal static extern bool WTSRegisterSessionNotification(IntPtr hWnd, WTSSessionNotify dwFlags);
+
+        [DllImport("wtsapi32.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        internal static extern bool WTSUnRegisterSessionNotification(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        internal static extern int GetSystemMetrics(SystemMetric smIndex);
+    }
+}
