@@ -27,6 +27,7 @@ using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
 namespace NORDABEX.UMS.Client.Forms
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Provides extended methods for the UMSForms library based on
     /// <see cref="IUmsExtendedMethods"/>.
@@ -90,7 +91,7 @@ namespace NORDABEX.UMS.Client.Forms
                 if (objCustomer == null)
                     return;
 
-                this.GetAccountDetails(account, objCustomer);
+                GetAccountDetails(account, objCustomer);
 
                 objCustomer.FormID = Convert.ToInt32(UMSActivity.CSRControlPanel);
                 objCustomer.IsFromWizard = true;
@@ -142,7 +143,7 @@ namespace NORDABEX.UMS.Client.Forms
                 if (objCustomer == null)
                     return;
 
-                this.GetAccountDetails(account, objCustomer);
+                GetAccountDetails(account, objCustomer);
 
                 objCustomer.IsFromWizard = true;
                 // FormID comes from the supplied activity instead of always being CSRControlPanel.

@@ -22,6 +22,7 @@ using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class CustomerControlPanel : ControlPanelBase
     {
         public event EventHandler CustomerIDChanged;

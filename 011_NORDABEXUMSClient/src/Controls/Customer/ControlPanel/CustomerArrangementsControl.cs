@@ -23,6 +23,7 @@ using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class CustomerArrangementsControl : ControlPanelUserControlBase
     {
         #region variables

@@ -23,6 +23,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class HistoryControl: ControlPanelUserControlBase
     {
         #region [ Private Methods ]

@@ -41,6 +41,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class HistoryControl : ControlPanelUserControlBase
     {
         #region  -  Constructor and Overrides  -

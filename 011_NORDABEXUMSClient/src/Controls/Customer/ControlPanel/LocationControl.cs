@@ -57,6 +57,7 @@ using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class LocationControl : ControlPanelUserControlBase
     {
         // Fields...
