@@ -32,6 +32,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     using Company = NORDABEX.UMS.Shared.Models.Company;
     using Customer = NORDABEX.UMS.Shared.Models.Customer;
+    using Location = NORDABEX.UMS.Shared.Models.Location;
     public class ServiceControlPanel : NordabexReportBaseForm
     {
         private FWK.UI.GroupBox.NordabexGroupBox grpWorkOrderDates;
