@@ -208,11 +208,11 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             try
             {
-                CompanyStockOptions = RemoteObjects.Invoke(objCompany => objCompany.GetCompanyStockOptions(AccessManager.CompanyID));
+                CompanyStockOptions = RemoteObjects.Invoke<ICompany, CompanyStockOptionModel>(objCompany => objCompany.GetCompanyStockOptions(AccessManager.CompanyID));
                 StockCertificatePermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.AdjustStock);
                 AuditTabPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.AuditLog);
 
-                var currenttTabConfig = RemoteObjects.Invoke(objCodeLibrary => objCodeLibrary.GetCCPTabConfig(AccessManager.CompanyID));
+                var currenttTabConfig = RemoteObjects.Invoke<ICodeLibrary, CustomerControlPanelConfig>(objCodeLibrary => objCodeLibrary.GetCCPTabConfig(AccessManager.CompanyID));
                 if (!currenttTabConfig.ShowDemographicsTab)
                 {
                     tabControlPanel.TabPages.Remove(tpgDemographics);
@@ -288,7 +288,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     // new-customer loads (LocationID 0) reuse it, so existing accounts always read
                     // fresh data from the server.
                     tempData = BlankCustomerInfoDataSet ?? 
-                        (BlankCustomerInfoDataSet = RemoteObjects.Invoke(objCustomer => objCustomer.GetCustomerInfo(
+                        (BlankCustomerInfoDataSet = RemoteObjects.Invoke<ICustomer, DataSet>(objCustomer => objCustomer.GetCustomerInfo(
                             "*", NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo, LocationID)));
                     // Each load works on its own copy, so edits made on this screen never reach
                     // the shared blank cache.
@@ -298,7 +298,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 }
                 else
                 {
-                    tempData = RemoteObjects.Invoke(objCustomer =>
+                    tempData = RemoteObjects.Invoke<ICustomer, DataSet>(objCustomer =>
                         objCustomer.GetCustomerInfo("*", NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo, LocationID));
                 }
                 // The loaded data replaces the form's DataSet, so the earlier Clear only empties

@@ -24,6 +24,7 @@ using System.Threading;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class ContactsControl : ControlPanelUserControlBase
     {
         #region Enums

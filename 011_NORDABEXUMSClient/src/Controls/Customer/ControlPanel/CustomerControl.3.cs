@@ -52,14 +52,14 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 // A selected value of zero or less means no method, so there is no remote lookup
                 // and the last branch (no automatic payment) is taken.
                 PaymentMethod selectedPaymentMethod = SelectedPaymentMethodID > 0
-                    ? RemoteObjects.Invoke(objCommonUtils => objCommonUtils.GetPayMethod(SelectedPaymentMethodID))
+                    ? RemoteObjects.Invoke<ICommonUtils, PaymentMethod>(objCommonUtils => objCommonUtils.GetPayMethod(SelectedPaymentMethodID))
                     : null;
 
                 // The previous method is fetched again only when it differs from the selection.
                 // When the IDs match, the lookup already made is reused, so there are at most two
                 // remote calls.
                 PaymentMethod previousPaymentMethod = intCustPayMethodID == SelectedPaymentMethodID ? selectedPaymentMethod :
-                    intCustPayMethodID > 0 ? RemoteObjects.Invoke(objCommon => objCommon.GetPayMethod(intCustPayMethodID)) : null;
+                    intCustPayMethodID > 0 ? RemoteObjects.Invoke<ICommonUtils, PaymentMethod>(objCommon => objCommon.GetPayMethod(intCustPayMethodID)) : null;
 
                 // This is checked after both lookups but before any field or row changes, so a
                 // refused autopay leaves the form exactly as it was.
@@ -595,7 +595,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     {
                         // Removing the last phone while robocall is a communication preference
                         // shows a warning only. The delete still goes ahead.
-                        if (phoneNumberCount == 1 && RemoteObjects.Invoke(obj => obj.HasCommunicationTypeAsCommunicationPreference(CustomerID, CommunicationType.RoboCall)))
+                        if (phoneNumberCount == 1 && RemoteObjects.Invoke<ICustomer, bool>(obj => obj.HasCommunicationTypeAsCommunicationPreference(CustomerID, CommunicationType.RoboCall)))
                             MessageBox.Show(this, Globalization.GetMessage("MSG_CUSTOMER_HAS_ROBOCALL_AS_PREFERENCE"), ResourceHolder.GetString("lblDeletePhone"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         DeletePhone(lstPhoneNos);
 

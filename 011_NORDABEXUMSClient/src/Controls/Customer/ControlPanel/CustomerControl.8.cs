@@ -25,6 +25,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Common = NORDABEX.UMS.Client.Common;
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 
     public partial class CustomerControl : ControlPanelUserControlBase

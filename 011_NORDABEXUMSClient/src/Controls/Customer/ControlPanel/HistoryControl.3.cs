@@ -27,6 +27,7 @@ using SharedModels = NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Common = NORDABEX.UMS.Client.Common;
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Summary description for HistoryControl.

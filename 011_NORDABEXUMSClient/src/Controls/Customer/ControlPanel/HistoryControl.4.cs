@@ -25,6 +25,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public partial class HistoryControl : ControlPanelUserControlBase
     {
         #region Events

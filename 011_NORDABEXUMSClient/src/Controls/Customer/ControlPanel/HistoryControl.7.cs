@@ -11,6 +11,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using System.Windows;
+using TypeOfHistory = NORDABEX.UMS.Client.Utils.Enumerations.ControlPanelHistoryView;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

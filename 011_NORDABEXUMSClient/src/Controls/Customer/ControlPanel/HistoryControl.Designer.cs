@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public partial class HistoryControl
     {
         private void InitializeComponent()

@@ -14,6 +14,7 @@ using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Common = NORDABEX.UMS.Client.Common;
    /// <summary>
    /// Hosts the WPF notes editor inside the customer control panel and keeps the Notes tab colour
    /// in step with whether notes exist.

@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 

@@ -1,11 +1,15 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
+using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
+
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 
 public partial class OwnerControl : ControlPanelUserControlBase
@@ -133,7 +137,7 @@ public partial class OwnerControl : ControlPanelUserControlBase
         if (SelectedPaymentMethodID > 0 && SelectedPaymentMethodID != _payMethodID)
         {
             var disallowedPaymentMethods = GetDisallowedPaymentMethods();
-            var paymentMethod = RemoteObjects.Invoke(c => c.GetPayMethod(SelectedPaymentMethodID));
+            var paymentMethod = RemoteObjects.Invoke<ICommonUtils, PaymentMethod>(c => c.GetPayMethod(SelectedPaymentMethodID));
             if (chkOnrNoPayments.Checked)
             {
                 NoPaymentMessage();
@@ -198,7 +202,7 @@ public partial class OwnerControl : ControlPanelUserControlBase
         {
             var SelectedPaymentMethodID = Convert.ToInt32(lcgOnrPayMethodID.ComboBoxSelectedValue);
             var disallowedAccount = disallowedPaymentMethods.Any(p => p.CorePayMethodID == SelectedPaymentMethodID) ?
-RemoteObjects.Invoke(c => c.GetPayMethod(SelectedPaymentMethodID)) : null;
+RemoteObjects.Invoke<ICommonUtils, PaymentMethod>(c => c.GetPayMethod(SelectedPaymentMethodID)) : null;
             if (disallowedAccount is not null)
             {
                 lcgOnrPayMethodID.ComboBoxSelectedValue = -1;

@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
+    using Common = NORDABEX.UMS.Client.Common;
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     using System;
     using System.Linq;
