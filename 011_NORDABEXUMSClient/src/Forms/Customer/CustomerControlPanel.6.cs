@@ -31,6 +31,7 @@ using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public partial class CustomerControlPanel : ControlPanelBase
     {
         private void SetUpOwnerTab(bool isRental)
