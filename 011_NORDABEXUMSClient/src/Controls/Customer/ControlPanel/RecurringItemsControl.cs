@@ -1,4 +1,8 @@
 using System;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common.Controls.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
@@ -7,6 +11,7 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Customers;
 using NORDABEX.UMS.Client.ViewModels.Locations;
+using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 
