@@ -69,7 +69,10 @@ namespace NORDABEX.UMS.FWK.UI
         Owner = 31,
         ViewAddEditDeleteonClosedPeriod = 63,
         MasterFileOnly = 127,
-        ReadWrite = Modify
+        ReadWrite = Modify,
+        ReadOnly = View,
+        WriteOnly = Add,
+        FullControl = Delete
     }
 
     /// <summary>
@@ -304,7 +307,9 @@ namespace NORDABEX.UMS.FWK.UI
         Character = Characters,
         ngStandardText = 53,
         UserInput = 54,
-        NORDABEXOne = 55
+        NORDABEXOne = 55,
+        NameAdvanceChars = 56,
+        AlphaNumericDashUnderscoreApostrophe = 57
     }
 
     #endregion

@@ -579,6 +579,11 @@ namespace NORDABEX.UMS.FWK.UI
             return BuildDataSource(ctl, dtbSource, tableName, primaryKey, autoIncrement);
         }
 
+        public static DataTable BuildDataSource(Control ctl, DataTable dtbDataSource, string tableName)
+        {
+            return BuildDataSource(ctl, dtbDataSource, tableName, null, false);
+        }
+
         public static DataTable BuildDataSource(
             Control ctl, DataTable dtbDataSource, string tableName, string primaryKey, bool autoIncrement)
         {

@@ -239,6 +239,11 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             this.nordabexCombo.Bind(dataSource, displayMember, valueMember);
         }
 
+        public void Bind(object dataSource, string displayMember)
+        {
+            this.nordabexCombo.Bind(dataSource, displayMember);
+        }
+
         public void Bind(object dataSource, string displayMember, string valueMember, string descMember)
         {
             this.nordabexCombo.Bind(dataSource, displayMember, valueMember, descMember);

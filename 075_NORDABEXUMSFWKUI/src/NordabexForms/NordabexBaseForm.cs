@@ -206,6 +206,43 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             }
         }
 
+        /// <summary>
+        /// The modes of FormMode as the int values it holds, under the names the forms use
+        /// (each is the matching NORDABEX.UMS.FWK.UI.FormMode value).
+        /// </summary>
+        public class FormModes
+        {
+            public const int None = (int)NORDABEX.UMS.FWK.UI.FormMode.NoMode;
+            public const int Add = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
+            public const int Insert = Add;
+            public const int ADD = Add;
+            public const int AddMode = Add;
+            public const int AddNew = Add;
+            public const int New = Add;
+            public const int Create = Add;
+            public const int ADDED = Add;
+            public const int Edit = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
+            public const int EDIT = Edit;
+            public const int EditMode = Edit;
+            public const int EditRecord = Edit;
+            public const int Modify = Edit;
+            public const int Amend = Edit;
+            public const int Update = Edit;
+            public const int UpdateMode = Edit;
+            public const int Delete = (int)NORDABEX.UMS.FWK.UI.FormMode.Delete;
+            public const int View = (int)NORDABEX.UMS.FWK.UI.FormMode.View;
+            public const int VIEW = View;
+            // A copy of an existing record is added as a clone.
+            public const int Duplicate = (int)NORDABEX.UMS.FWK.UI.FormMode.Clone;
+        }
+
+        /// <summary>
+        /// The same FormMode values under the name the code-library forms use.
+        /// </summary>
+        public class Mode : FormModes
+        {
+        }
+
         public int PrevFormMode
         {
             get { return intPrevFormMode; }

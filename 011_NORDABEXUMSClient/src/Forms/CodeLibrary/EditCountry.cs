@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
+using EditMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -253,7 +253,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // CompanyID is stamped only for new records; an existing record keeps the
                     // company it was loaded with.
-                    if (FormMode == FormMode.New && DataSource is DataTable)
+                    if (FormMode == FormModes.New && DataSource is DataTable)
                     {
                         ((DataTable)DataSource).Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
                     }                    
@@ -298,7 +298,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // decides whether it is created or edited.
                 string strMeterSituationXml = ((DataSet)DataSource).GetXml();
 
-                if (FormMode == FormMode.New)
+                if (FormMode == FormModes.New)
                 {
                     RemoteObjects.Invoke<ICodeLibrary>(objCodeLibrary => { objCodeLibrary.CreateMeterSituationCode(strMeterSituationXml); });
                 }
@@ -370,7 +370,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         {
             using (EditWorkOrderCode objWorkOrderCode = new EditWorkOrderCode())
             {
-                objWorkOrderCode.FormMode = FormMode.New;
+                objWorkOrderCode.FormMode = FormModes.New;
                 // The child dialog takes this form's ID and always opens in New mode, so the
                 // button only adds codes.
                 objWorkOrderCode.FormID = this.FormID;
@@ -398,7 +398,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         /// <param name="enmMode"></param>
         private void EditMeterSituationCode_PermissionChanged(FormMode enmMode)
         {
-            if (enmMode == FormMode.View)
+            if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.View)
             {
                 // In view mode the lookup is disabled as well, since it would add a code and
                 // change the row.

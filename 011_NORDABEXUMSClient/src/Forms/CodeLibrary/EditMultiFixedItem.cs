@@ -22,6 +22,7 @@ using static NORDABEX.UMS.Client.Common.NORDABEXInit;
 using static NORDABEX.UMS.Client.Common.CustomMessage;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
+using CRUTypes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -20,6 +20,7 @@ using static NORDABEX.UMS.Client.Common.CustomMessage;
 using static NORDABEX.UMS.Client.Utils.RemoteObjects;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using static NORDABEX.UMS.Client.Common.NORDABEXInit;
+using CRUTypes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -350,7 +350,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 			// cycle during binding does not run the change checks.
 			lcgCycleID.ComboBoxSelectedIndexChanged += new ComboBoxSelectedIndexChangedHandler(lcgCycleID_ComboBoxSelectedIndexChanged);
 
-			if (this.FormMode == FormMode.Amend)
+			if (this.FormMode == FormModes.Amend)
 			{
 				intBillPeriodID = 0;
 				blnBillPeriodChanged = false;
@@ -374,7 +374,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 					}
 				}
 			}
-			else if (this.FormMode == FormMode.New)
+			else if (this.FormMode == FormModes.New)
 			{
                 // For a new route the window days and automate flag start from the company's
                 // meter-read automation defaults; the first row is used.
@@ -443,7 +443,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
 					if (frmEditCycle.ShowDialog(this) == DialogResult.OK)
 					{
-						if (this.FormMode == FormMode.Amend)
+						if (this.FormMode == FormModes.Amend)
 						{
 							// In Amend mode the handler is detached while the combo is rebound, so
 							// reloading the list does not count as the user changing the cycle or
@@ -453,7 +453,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 					
 						PopulateBillCycle();
 
-						if (this.FormMode == FormMode.Amend)
+						if (this.FormMode == FormModes.Amend)
 						{
 							lcgCycleID.ComboBoxSelectedIndexChanged += new ComboBoxSelectedIndexChangedHandler(lcgCycleID_ComboBoxSelectedIndexChanged);
 						}
@@ -512,7 +512,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 			    // The whole DataSet is sent as XML; the same payload serves both create and edit.
 			    string strXML = ((DataSet) (this.DataSource)).GetXml();
 
-				if(this.FormMode == FormMode.New)
+				if(this.FormMode == FormModes.New)
 				{				
 					RemoteObjects.Invoke<ICodeLibrary>(objCodeLibrary => objCodeLibrary.CreateBillRoute( strXML ));
                 }
@@ -539,7 +539,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 		#region EventHandlers
 		private void EditRoute_PermissionChanged(FormMode enmMode)
 		{ 
-			if (enmMode == FormMode.View)
+			if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.View)
 			{
 				// Only View mode turns the lookup off; other modes leave its state as it was.
 				btnLookUp.Enabled = false;
@@ -562,7 +562,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 				// In Amend mode the warning only fires when the newly picked cycle's billing
 				// period differs from the last one and from the route's original one, and only
 				// once until the user returns to the original period.
-				if (this.FormMode == FormMode.Amend && intBillPeriodID != (int)drvBillPeriod["BillPeriodID"])
+				if (this.FormMode == FormModes.Amend && intBillPeriodID != (int)drvBillPeriod["BillPeriodID"])
 				{
 					if ( (intOrgnBillPeriodID != (int)drvBillPeriod["BillPeriodID"]) && blnBillPeriodChanged == false )
 					{

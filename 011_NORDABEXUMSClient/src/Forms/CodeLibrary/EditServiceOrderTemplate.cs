@@ -13,6 +13,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Common;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using NordabexFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -14,6 +14,7 @@ using DataTable = System.Data.DataTable;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
 	/// This class/window provides Edit/New functionality to maintain State Details.
 	/// </summary>

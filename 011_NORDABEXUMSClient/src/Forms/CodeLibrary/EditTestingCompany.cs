@@ -45,7 +45,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
       base.FormLoad();
 
       System.Data.DataSet dstEditTestingCompany = new System.Data.DataSet();
-      if (this.FormMode == Utils.Enumerations.FormMode.ADD)
+      if (this.FormMode == (int)Utils.Enumerations.FormMode.ADD)
       {
         dtbTestingCompanyDetails = new System.Data.DataTable();
         dtbTestingCompanyDetails.TableName = "TestingCompanies";
@@ -75,7 +75,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         // row and the box instead.
         ltgAddress.NordabexTextBox.DataBindings.Clear();
       }
-      else if (this.FormMode == Utils.Enumerations.FormMode.EDIT)
+      else if (this.FormMode == (int)Utils.Enumerations.FormMode.EDIT)
       {
         dtbTestingCompanyDetails = new System.Data.DataTable();
         // This replaces the empty table created on the line above. The fetched table is what gets
@@ -112,8 +112,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
       // Local row deletion is only allowed in ADD mode. In EDIT mode
       // grdTestingCertificate_DeleteClick sends deletions to the server.
-      grdTestingCertificate.AllowDelete = (this.FormMode == Utils.Enumerations.FormMode.ADD);
-      grdTestingCertificate.WillNotifyStateChange = (this.FormMode == Utils.Enumerations.FormMode.ADD);
+      grdTestingCertificate.AllowDelete = (this.FormMode == (int)Utils.Enumerations.FormMode.ADD);
+      grdTestingCertificate.WillNotifyStateChange = (this.FormMode == (int)Utils.Enumerations.FormMode.ADD);
       SetDataSource(dstEditTestingCompany);
     }
 
@@ -129,7 +129,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         // An empty or whitespace-only address opens the dialog in ADD mode. Any text opens it in
         // EDIT mode.
         frmAddress.FormMode = (ltgAddress.TextBoxText.Trim().Length == 0 ?
-          Utils.Enumerations.FormMode.ADD : Utils.Enumerations.FormMode.EDIT);
+          (int)Utils.Enumerations.FormMode.ADD : (int)Utils.Enumerations.FormMode.EDIT);
 
         frmAddress.FormParent = this;
         frmAddress.DataSource = dtbTestingCompanyDetails;
@@ -200,7 +200,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
         // Only in ADD mode is the formatted text stored in the Address column, which was added to
         // the row in FormLoad. In EDIT mode only the display changes.
-        if (this.FormMode == Utils.Enumerations.FormMode.ADD)
+        if (this.FormMode == (int)Utils.Enumerations.FormMode.ADD)
         {
           dtrRows[0]["Address"] = strAddress.ToString();
           ltgAddress.NordabexTextBox.Text = dtrRows[0]["Address"].ToString();
@@ -267,7 +267,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
       {
         grdTestingCertificate.TableStyles.Add(tsTestingCompanyCertificate);
       }
-      if (this.FormMode == Utils.Enumerations.FormMode.ADD)
+      if (this.FormMode == (int)Utils.Enumerations.FormMode.ADD)
       {
         // In ADD mode the certificate table is built from the style's columns and keyed on
         // TestingCertID.
@@ -276,7 +276,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         // Copy keeps the schema, the rows and the primary key.
         dtbTestingCertificate = dtbTestingCertificate.Copy();
       }
-      if (this.FormMode == Utils.Enumerations.FormMode.EDIT)
+      if (this.FormMode == (int)Utils.Enumerations.FormMode.EDIT)
       {
         dtbTestingCertificate = dtbTestingCertificate.Copy();
       }
@@ -284,7 +284,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
     private void PopulateGrid()
     {
-      if (this.FormMode == Utils.Enumerations.FormMode.EDIT)
+      if (this.FormMode == (int)Utils.Enumerations.FormMode.EDIT)
       {
         // In EDIT mode the list is always re-read from the server, so the grid reflects saved
         // changes.
@@ -341,7 +341,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
           // In EDIT mode the grid is refreshed from the server after the dialog closes. In ADD
           // mode the new row stays local until Save.
-          if (this.FormMode == Utils.Enumerations.FormMode.EDIT)
+          if (this.FormMode == (int)Utils.Enumerations.FormMode.EDIT)
           {
             PopulateGrid();
           }
@@ -367,7 +367,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
           frmEditTestingCertificate.StartPosition = FormStartPosition.CenterParent;
           OpenEditDialog(frmEditTestingCertificate, grdTestingCertificate);
 
-          if (this.FormMode == Utils.Enumerations.FormMode.EDIT)
+          if (this.FormMode == (int)Utils.Enumerations.FormMode.EDIT)
           {
             PopulateGrid();
           }
@@ -388,7 +388,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
     {
       try
       {
-        if (this.FormMode == Utils.Enumerations.FormMode.EDIT)
+        if (this.FormMode == (int)Utils.Enumerations.FormMode.EDIT)
         {
           // In EDIT mode the selected certificates are deleted on the server immediately, not at
           // Save. In ADD mode this handler does nothing.
@@ -433,7 +433,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
         string strXmlTestingComapny = GetXML();
 
-        if (this.FormMode == Utils.Enumerations.FormMode.ADD)
+        if (this.FormMode == (int)Utils.Enumerations.FormMode.ADD)
         {
           // ADD sends the XML to CreateTestingCompany2 and EDIT sends it to EditTestingCompany2.
           // On failure an error is shown and false is returned.

@@ -6,6 +6,7 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Common;
+using NordabexFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -9,6 +9,7 @@ using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Add/edit dialog for one measure unit. A single row in "tblMeasureUnit" is bound to the code,
     /// description, multiplier and type controls.

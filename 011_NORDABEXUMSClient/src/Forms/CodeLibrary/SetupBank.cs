@@ -134,7 +134,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 using (EditBank frmEditBank = new EditBank())
                 {
                     frmEditBank.StartPosition = FormStartPosition.CenterParent;
-                    frmEditBank.FormMode = Enumerations.FormMode.Add;
+                    frmEditBank.FormMode = (int)Enumerations.FormMode.Add;
                     frmEditBank.ShowDialog(this);
                     PopulateGrid();
                 }

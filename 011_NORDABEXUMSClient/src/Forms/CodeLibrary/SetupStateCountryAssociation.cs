@@ -8,11 +8,13 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.Interfaces;
+using FormModeType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 #endregion
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Setup screen listing which states or provinces belong to which country in a read-only grid.
     /// The grid's add, edit and delete buttons drive an edit dialog or a remote delete, and the

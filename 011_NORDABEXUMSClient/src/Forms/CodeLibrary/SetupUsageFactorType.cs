@@ -11,6 +11,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Setup screen that lists usage factor types for the current company and routes add, edit and
     /// delete through the grid's button group.

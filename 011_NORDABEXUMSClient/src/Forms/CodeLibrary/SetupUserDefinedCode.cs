@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Setup screen for user-defined codes, filtered by code type through the combo above the grid.
     /// </summary>

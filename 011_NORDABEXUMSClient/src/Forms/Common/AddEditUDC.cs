@@ -16,6 +16,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
+using EditMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {

@@ -16,6 +16,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using System.Xml;
+using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {

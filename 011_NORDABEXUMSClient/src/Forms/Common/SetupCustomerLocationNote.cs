@@ -578,7 +578,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         lcgLocationID.ComboBoxText = LocationNo;
                     }
 
-                    if (base.FormMode == FormMode.Add)
+                    if (base.FormMode == FormModes.Add)
                     {
                         if (DataSource != null)
                         {
@@ -635,7 +635,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     lcgLocationID.ComboBoxEnabled = false;
                     lcgLocationID.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
                     lcgLocationID.ComboBoxText = LocationNo;
-                    if (base.FormMode == FormMode.Add)
+                    if (base.FormMode == FormModes.Add)
                     {
                         if (DataSource != null)
                         {
@@ -799,7 +799,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     SetDataBindings();
                     if (NoteType == NORDABEX.UMS.Client.Utils.Enumerations.NoteType.Customer || NoteType == NORDABEX.UMS.Client.Utils.Enumerations.NoteType.CustomerAdditionalBill)
                     {
-                        if (base.FormMode == FormMode.Add)
+                        if (base.FormMode == FormModes.Add)
                         {
                             chkIsGrace.Checked = false;
                             // New customer notes start with grace and expiration pickers disabled
@@ -829,7 +829,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         // When no location was given in Add mode and the account has exactly one
                         // location, that location is filled in; with zero or several the field is
                         // left for the user.
-                        if (LocationID < 1 && base.FormMode == FormMode.Add)
+                        if (LocationID < 1 && base.FormMode == FormModes.Add)
                         {
                             DataTable dt = RemoteObjects.Invoke<ICustomerUtils, DataTable>(objCustomerUtils => objCustomerUtils.LocationOnAccountNo(intCustomerID));
 
@@ -842,7 +842,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     }
                     else
                     {
-                        if (base.FormMode == FormMode.Add)
+                        if (base.FormMode == FormModes.Add)
                         {
                             ldpExpirationDate.DatePickerValue = System.DateTime.Today;
 
@@ -855,7 +855,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
                         chkIsPaymentCenter.Enabled = false;
                         chkIsPaymentCenter.Checked = false;
-                        if (base.FormMode == FormMode.Add)
+                        if (base.FormMode == FormModes.Add)
                         {
                             // Builds the LocationNote table only if the supplied DataSet lacks
                             // one, since Save reads the table by that name.
@@ -865,7 +865,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                             }
                         }
                     }
-                    if (base.FormMode == FormMode.Edit)
+                    if (base.FormMode == FormModes.Edit)
                     {
                         // A stored document name makes the path box read-only and enables Open;
                         // the bytes themselves stay in the row until Open writes them to disk.
@@ -953,7 +953,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     if (NoteType == NORDABEX.UMS.Client.Utils.Enumerations.NoteType.Location)
                     {
                         DataTable dt = null;
-                        if (base.FormMode == FormMode.Add)
+                        if (base.FormMode == FormModes.Add)
                         {
                             // In Add mode the LocationNote table is the one filled; a CustomerNote
                             // table left in the same DataSet is removed first so GetXML does not
@@ -986,7 +986,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                             // still carries the key name the location service reads. The column is
                             // added only once, since Save can run more than once on the same
                             // table.
-                            if (base.FormMode == FormMode.Edit)
+                            if (base.FormMode == FormModes.Edit)
                             {
                                 DataColumn dc = new DataColumn("LocationNoteID", typeof(int));
                                 dc.Expression = "CustomerNoteID";
@@ -1027,7 +1027,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                             {
                                 //allows the save operation when any other property of object other than the binary file is changed
                                 //but the source file exists in the disk only when new path for file is chosen.
-                                if ((base.FormMode == FormMode.Add) || (dialog.FileName != ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString()))
+                                if ((base.FormMode == FormModes.Add) || (dialog.FileName != ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString()))
                                 {
                                     // Existence is checked again here because IsValidData may have
                                     // passed with a path that has since been removed; a missing
@@ -1076,7 +1076,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
                         //Save Data
                         string strNotesXml = GetXML();
-                        if (base.FormMode == FormMode.Add)
+                        if (base.FormMode == FormModes.Add)
                         {
                             RemoteObjects.Invoke<ILocation, int>(objLocation => objLocation.CreateLocationNote(strNotesXml));
                         }
@@ -1120,7 +1120,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                             {
                                 //allows the save operation when any other property of object other than the binary file is changed
                                 //but the source file exists in the disk only when new path for file is chosen.
-                                if ((base.FormMode == FormMode.Add) || (dialog.FileName != ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString()))
+                                if ((base.FormMode == FormModes.Add) || (dialog.FileName != ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString()))
                                 {
                                     if (File.Exists(dialog.FileName))
                                     {
@@ -1185,7 +1185,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         }
                         //Save Data
                         string strNotesXml = GetXML();
-                        if (base.FormMode == FormMode.Add)
+                        if (base.FormMode == FormModes.Add)
                         {
                             RemoteObjects.Invoke<ICustomer, int>(objCustomer => objCustomer.CreateCustomerNote(strNotesXml));
                         }
@@ -1229,12 +1229,12 @@ namespace NORDABEX.UMS.Client.Forms.Common
                 {
                     // In Add mode the location list is loaded only when no LocationID was passed
                     // in; in Edit mode it is always loaded so a stored location can be matched.
-                    if (LocationID < 1 && base.FormMode == FormMode.Add)
+                    if (LocationID < 1 && base.FormMode == FormModes.Add)
                     {
                         DataTable dt = RemoteObjects.Invoke<ICustomerUtils, DataTable>(objCustomerUtils => objCustomerUtils.LocationOnAccountNo(intCustomerID));
                         lcgLocationID.Bind(dt, "LocationNo", "LocationID");
                     }
-                    if (base.FormMode == FormMode.Edit)
+                    if (base.FormMode == FormModes.Edit)
                     {
                         DataTable dt = RemoteObjects.Invoke<ICustomerUtils, DataTable>(objCustomerUtils => objCustomerUtils.LocationOnAccountNo(intCustomerID));
                         lcgLocationID.Bind(dt, "LocationNo", "LocationID");
@@ -1418,7 +1418,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
             {
                 // A path equal to the stored document name in Edit mode is not checked on disk,
                 // matching the rule Save uses.
-                if ((base.FormMode == FormMode.Add) || (dialog.FileName != ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString()))
+                if ((base.FormMode == FormModes.Add) || (dialog.FileName != ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString()))
                 {
                     if (!File.Exists(dialog.FileName))
                     {
@@ -1437,7 +1437,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
             {
                 valid = true;
             }
-            if (base.FormMode == FormMode.Edit)
+            if (base.FormMode == FormModes.Edit)
             {
                 valid = true;
             }

@@ -9,6 +9,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 namespace NORDABEX.UMS.Client.Forms.Company
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Form that collects an allocation type, an action and three dates on top of the inherited
     /// limit filters. It sends them to the server as one XML document and reports the outcome when

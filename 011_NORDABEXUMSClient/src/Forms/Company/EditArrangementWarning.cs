@@ -11,6 +11,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.Interfaces;
+using SelectedGridMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -8,6 +8,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Add/edit dialog for one collections code. PreLoadData picks the mode and data, and Save
     /// sends the row back as XML.

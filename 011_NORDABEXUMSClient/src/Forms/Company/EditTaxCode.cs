@@ -107,7 +107,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 lcgTaxTypeID.AddBlankRow = true;
                 lcgTaxTypeID.Bind (dtbTaxTypes, "TaxType", "TaxTypeID");
 
-                if (FormMode == FormMode.Edit)
+                if (FormMode == FormModes.Edit)
                     {
                     // In Edit mode the caller passes a table whose first row holds the TaxID.
                     // Everything else is then fetched fresh with that id, and the form switches to
@@ -172,7 +172,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         }
                     }
 
-                if (this.FormMode == FormMode.Add)
+                if (this.FormMode == FormModes.Add)
                     {
 
                     SetDataBindings();
@@ -216,7 +216,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // Both operands test View, so only View mode or PermissionID 1 disables the move
                 // buttons here.
-                if (this.FormMode == FormMode.View || this.FormMode == FormMode.View ||
+                if (this.FormMode == FormModes.View || this.FormMode == FormModes.View ||
                     this.PermissionID == 1)
                     {
                     this.btnServicesPODUp.Enabled = false;
@@ -332,7 +332,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             // In Add mode the only check is that at least one bracket remains that is neither
             // Deleted nor Detached. Returning true here skips base.IsValidData(). Other modes use
             // only the base check.
-            if (this.FormMode == FormMode.Add)
+            if (this.FormMode == FormModes.Add)
                 {
                     bool isNotOnlyDeletedRow = false;
                     DataRowState[] checkRowStates = { DataRowState.Deleted, DataRowState.Detached };
@@ -362,7 +362,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
             try
                 {
-                if (FormMode == FormMode.Add)
+                if (FormMode == FormModes.Add)
                     {
                     ((DataSet)this.DataSource).Tables[0].Rows[0]["DateAltered"] = DateTime.Now;
 
@@ -388,13 +388,13 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     for (int i = 0; i < ((DataSet)this.DataSource).Tables[0].Rows.Count; i++)
                         {
                         ((DataSet)this.DataSource).Tables[0].Rows[i]["UserAltered"] = NORDABEXInit.UserIDNo;
-                        ((DataSet)this.DataSource).Tables[0].Rows[i]["Mode"] = FormMode.Edit;
+                        ((DataSet)this.DataSource).Tables[0].Rows[i]["Mode"] = FormModes.Edit;
                         ((DataSet)this.DataSource).Tables[0].Rows[i]["CompanyID"] = NORDABEXInit.CompanyID;
                         }
 
                     for (int i = 0; i < ((DataSet)this.DataSource).Tables[1].Rows.Count; i++)
                         {
-                        ((DataSet)this.DataSource).Tables[1].Rows[i]["Mode"] = FormMode.Add;
+                        ((DataSet)this.DataSource).Tables[1].Rows[i]["Mode"] = FormModes.Add;
                         ((DataSet)this.DataSource).Tables[1].Rows[i]["CompanyID"] = NORDABEXInit.CompanyID;
                         ((DataSet)this.DataSource).Tables[1].Rows[i]["UserAltered"] = NORDABEXInit.UserIDNo;
                         }
@@ -413,7 +413,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     {
                     this.grdCalculationDetails.AllowDelete = false;
 
-                    if (FormMode == FormMode.Edit)
+                    if (FormMode == FormModes.Edit)
                         {
                         ((DataSet)DataSource).Clear();
                         ((DataSet)DataSource).Tables.Clear();
@@ -437,7 +437,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         {
                         // After a successful add the form changes to Edit mode, so later saves and
                         // grid actions use the Edit paths.
-                        FormMode = FormMode.Edit;
+                        FormMode = FormModes.Edit;
                         ((DataSet)DataSource).Clear();
                         ((DataSet)DataSource).Tables.Clear();
                         ((DataSet)DataSource).AcceptChanges();
@@ -631,7 +631,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     // In Edit mode the dialog's changes are taken to be on the server already, so
                     // the brackets are refetched and the DataSet table is swapped for the fresh
                     // one. In Add mode the rows stay local until Save.
-                    if (this.FormMode == FormMode.Edit)
+                    if (this.FormMode == FormModes.Edit)
                         {
                         this.PopulateTaxBracketGrid();
                         this.grdCalculationDetails.DataSource = this.dtbTaxBracket;
@@ -676,7 +676,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                     this.OpenEditDialog(frmEditTaxDetails, this.grdCalculationDetails);
 
-                    if (this.FormMode == FormMode.Edit)
+                    if (this.FormMode == FormModes.Edit)
                         {
                         this.PopulateTaxBracketGrid();
                         this.grdCalculationDetails.DataSource = this.dtbTaxBracket;
@@ -713,7 +713,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 {
                 // Deletion is handled here only in Edit mode, where it goes straight to the
                 // server. In Add mode the handler does nothing further.
-                if (FormMode == FormMode.Edit)
+                if (FormMode == FormModes.Edit)
                     {
                     // A saved tax must keep at least one bracket. This matches the rule
                     // IsValidData applies in Add mode.
@@ -860,7 +860,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     this.btnServicesPODDown.Enabled = false;
                     }
 
-                if (this.FormMode == FormMode.View ||
+                if (this.FormMode == FormModes.View ||
                     this.PermissionID == 1)
                     {
                     this.btnServicesPODUp.Enabled = false;
@@ -946,7 +946,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
             // In Add mode, once the grid has rows, selection changes notify the form of a state
             // change.
-            if (this.FormMode == FormMode.Add &&
+            if (this.FormMode == FormModes.Add &&
                 ((DataTable)this.grdCalculationDetails.DataSource).Rows.Count > 0)
                 {
                 this.grdCalculationDetails.WillNotifyStateChange = true;
@@ -956,7 +956,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
         private void EditTaxCode_PermissionChanged(FormMode enmMode)
             {
-            if (enmMode == FormMode.View)
+            if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.View)
                 {
                 this.btnServicesPODUp.Enabled = false;
                 this.btnServicesPODDown.Enabled = false;
@@ -983,7 +983,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     {
                         frmEditGlCode.FormParent = this;
                         // FormMode is set to Add because this form is used only to add codes.
-                        frmEditGlCode.FormMode = FormMode.Add;  //Since this form is only for add
+                        frmEditGlCode.FormMode = FormModes.Add;  //Since this form is only for add
                         frmEditGlCode.GLType = (int)GLCodeTypeType.Expense;
                         var dlgResult = frmEditGlCode.ShowDialog(this);
                         if (dlgResult == DialogResult.OK)

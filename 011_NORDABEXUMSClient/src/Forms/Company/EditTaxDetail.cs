@@ -244,7 +244,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 #endregion
 
                 #region Create Tax code 
-                if (FormMode == NORDABEX.UMS.Client.Utils.Enumerations.FormMode.New)
+                if (FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.New)
                 {
                     if (!this.DataSource.Tables[0].Columns.Contains("BracketNo"))
                     {
@@ -287,7 +287,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 #endregion
 
                 #region Edit Tax code
-                if (FormMode == NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit)
+                if (FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit)
                 {
                     if (TaxID <= 0)
                     {

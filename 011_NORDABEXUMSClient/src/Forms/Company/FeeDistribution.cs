@@ -371,7 +371,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 // and the two copies must match. The Apply Order button is enabled only for method
                 // 2 with distribution 4 in EDIT mode.
                 if (Convert.ToInt32(this.lcgFeeCalcMethodID.ComboBoxSelectedValue) == 2 && Convert.ToInt32(this.lcgFeeDistributionID.ComboBoxSelectedValue) == 4
-                    && this.FormMode == NORDABEX.UMS.FWK.UI.FormMode.EDIT)
+                    && this.FormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.EDIT)
                 {  
                     this.btnApplyOrder.Enabled = true;
                 }
@@ -465,7 +465,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             try
             {
                 if (Convert.ToInt32(this.lcgFeeCalcMethodID.ComboBoxSelectedValue) == 2 && Convert.ToInt32(this.lcgFeeDistributionID.ComboBoxSelectedValue) == 4
-                    && this.FormMode == NORDABEX.UMS.FWK.UI.FormMode.EDIT)
+                    && this.FormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.EDIT)
                 {
                     this.btnApplyOrder.Enabled = true;
                 }

@@ -8,6 +8,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
+using EditMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

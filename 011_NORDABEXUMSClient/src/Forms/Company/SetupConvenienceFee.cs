@@ -11,6 +11,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
 using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NordabexFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

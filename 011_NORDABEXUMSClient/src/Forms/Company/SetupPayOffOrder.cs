@@ -458,7 +458,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				CreateComboBox();
 				GetFeeType();
 				GetSelectedPriorities();
-				if (base.FormMode != FormMode.View)
+				if (base.FormMode != FormModes.View)
 				{
 					ServiceBtnEnableStatus();
 					SelectBtnEnableStatus();
@@ -475,7 +475,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				{
 					lcgPayOffPriorityID.ComboBoxEnabled = true;
 				}
-				if (base.FormMode == FormMode.View)
+				if (base.FormMode == FormModes.View)
 				{
 					lcgPayOffPriorityID.ComboBoxEnabled = false;
 				}
@@ -516,7 +516,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				{
 					btnTransactionPrioritiesUp.Enabled = false;
 				}
-				else if (base.FormMode != FormMode.View)
+				else if (base.FormMode != FormModes.View)
 				{
 					btnTransactionPrioritiesUp.Enabled = true;
 				}
@@ -524,7 +524,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				{
 					btnTransactionPrioritiesDown.Enabled = false;
 				}
-				else if (base.FormMode != FormMode.View)
+				else if (base.FormMode != FormModes.View)
 				{
 					btnTransactionPrioritiesDown.Enabled = true;
 					btnMoveLeft.Enabled = true;
@@ -543,7 +543,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
 		private void MoveLeftRightStateSet()
 		{
-			if (lstAvailablePriorities.CheckedItems.Count >= 1 && base.FormMode != FormMode.View)
+			if (lstAvailablePriorities.CheckedItems.Count >= 1 && base.FormMode != FormModes.View)
 			{
 				btnMoveRight.Enabled = true;
 			}
@@ -551,7 +551,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				btnMoveRight.Enabled = false;
 			}
-			if (lstSelectedPriorities.CheckedItems.Count >= 1 && base.FormMode != FormMode.View)
+			if (lstSelectedPriorities.CheckedItems.Count >= 1 && base.FormMode != FormModes.View)
 			{
 				btnMoveLeft.Enabled = true;
 			}
@@ -1233,7 +1233,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
 		private void PayOffOrder_PermissionChanged(FormMode enmMode)
 		{
-			if (enmMode == FormMode.View)
+			if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.View)
 			{
 				btnMoveLeft.Enabled = false;
 				btnMoveRight.Enabled = false;
