@@ -20,6 +20,7 @@ using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {
+    using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
     public class Search : NordabexBaseEditForm
     {
 
