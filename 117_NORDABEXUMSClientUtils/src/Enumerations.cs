@@ -2923,7 +2923,9 @@ namespace NORDABEX.UMS.Client.Utils
             Other = General,
             Common = General,
             GeneralError = General,
-            ServerError = General
+            ServerError = General,
+            ExceptionTypeLoad = DataRetrieval,
+            ExceptionTypeSave = Save
         }
 
         public enum EstimateOption
@@ -2936,6 +2938,14 @@ namespace NORDABEX.UMS.Client.Utils
             DateRange,
 
             PriorMonths
+        }
+
+        /// <summary>
+        /// The state a grid row is sent to the server in; an added row carries the Add form mode.
+        /// </summary>
+        public enum Mode
+        {
+            Added = (int)NORDABEX.UMS.FWK.UI.FormMode.Add
         }
 
         public enum ExceptionCondition

@@ -8,6 +8,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 #endregion
 

@@ -17,7 +17,6 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.ExceptionManager;
 using UmsButton = NORDABEX.UMS.FWK.UI.Button.NordabexButtonBase;
-using EditMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
