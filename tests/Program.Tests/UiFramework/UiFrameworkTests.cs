@@ -197,5 +197,37 @@ namespace Program.Tests.UiFramework
             Assert.Equal("xx34", "1234".ConcealText(2, 'x'));
             Assert.Equal("789", "789".ConcealText());
         }
+        [Fact]
+        public void EditFormBoundToTheRecordItLoadedKeepsThatRowAndMarksEditsModified()
+        {
+            // The testing-company, bank-address and NSF-code edit forms bind their controls to the
+            // record they fetched (a box named txtX to column X), under the name their save reads.
+            using (var form = new Form { Name = "EditTestingCompany" })
+            {
+                var name = new TextBox { Name = "txtName" };
+                form.Controls.Add(name);
+                var record = new DataTable();
+                record.Columns.Add("TestingCompanyID", typeof(int));
+                record.Rows.Add(7);
+                form.Show();
+
+                DataTable bound = DataBindingManager.BuildDataSource(form, record, "TestingCompanies");
+
+                Assert.Same(record, bound);
+                Assert.Equal("TestingCompanies", bound.TableName);
+                Assert.Equal(1, bound.Rows.Count);
+                Assert.Equal(1, bound.Rows[0]["Mode"]);
+                Assert.Equal(string.Empty, bound.Rows[0]["Name"]);
+                Assert.Equal(DataRowState.Unchanged, bound.Rows[0].RowState);
+
+                // An edit in the box reaches the loaded row, which then saves as a change.
+                name.Text = "Acme Testing";
+                name.DataBindings["Text"].WriteValue();
+                form.BindingContext[bound].EndCurrentEdit();
+                Assert.Equal("Acme Testing", bound.Rows[0]["Name"]);
+                Assert.Equal(DataRowState.Modified, bound.Rows[0].RowState);
+                form.Close();
+            }
+        }
     }
 }
