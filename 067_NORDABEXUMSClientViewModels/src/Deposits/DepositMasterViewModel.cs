@@ -7,6 +7,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Customers;
 using NORDABEX.UMS.Shared.Models.Deposits;
+using Permission = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.ViewModels.Deposits
 {

@@ -15,6 +15,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Customers;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using ClientEnumerations = NORDABEX.UMS.Client.Utils.Enumerations;
+using NoteType = NORDABEX.UMS.Shared.Models.NoteType;
 
 namespace NORDABEX.UMS.Client.ViewModels.Customers.Notes
 {
@@ -378,6 +379,21 @@ namespace NORDABEX.UMS.Client.ViewModels.Customers.Notes
                 if (LocationID <= 0) NoteForTypes = NoteForTypes.Except(new[] { ClientEnumerations.NoteFor.Location, ClientEnumerations.NoteFor.Account });
 
                 return NoteForTypes;
+            }
+        }
+
+        /// <summary>
+        /// The print-on choices this note may take. A customer note prints on Exemption only when its
+        /// category is Document Expiration, as the print-on-demand filter has it.
+        /// </summary>
+        public IEnumerable<ClientEnumerations.PrintOn> ValidPrintOnTypes
+        {
+            get
+            {
+                IEnumerable<ClientEnumerations.PrintOn> PrintOnTypes = Enum.GetValues(typeof(ClientEnumerations.PrintOn)).Cast<ClientEnumerations.PrintOn>();
+                if (NoteForType == ClientEnumerations.NoteFor.Customer && NoteCategoryIDType != ClientEnumerations.NoteCategoryType.DocumentExpiration) PrintOnTypes = PrintOnTypes.Except(new[] { ClientEnumerations.PrintOn.Exemption });
+
+                return PrintOnTypes;
             }
         }
 
