@@ -16,6 +16,7 @@ using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AssignUserReportsWizard
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     /// <summary>
     /// Controller behind the user report dialog: loads companies and reports, builds the distinct
     /// report type list and filters reports by the chosen type. It never saves anything itself; the

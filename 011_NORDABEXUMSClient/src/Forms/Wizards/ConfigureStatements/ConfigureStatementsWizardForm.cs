@@ -11,7 +11,6 @@ using NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
-using Enumerations = NORDABEX.UMS.FWK.UI.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.ConfigureStatements
 {

@@ -7,7 +7,6 @@ using NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
-using Enumerations = NORDABEX.UMS.FWK.UI.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.ImportPayments
 {
