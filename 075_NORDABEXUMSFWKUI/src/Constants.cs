@@ -184,7 +184,8 @@ namespace NORDABEX.UMS.FWK.UI
         Normal = NoMode,
         Print = 11,
         AddMode = Add,
-        ChangeMode = Edit
+        ChangeMode = Edit,
+        Display = View
     }
 
     public enum FileMode

@@ -2115,7 +2115,9 @@ namespace NORDABEX.UMS.FWK.UI
             Undefined = None,
             CustomerAndLocationLevel = Account,
             CustomerLevel = Customer,
-            LocationLevel = Location
+            LocationLevel = Location,
+            CUSTOMER = Customer,
+            LOCATION = Location
         }
 
         /// <summary>

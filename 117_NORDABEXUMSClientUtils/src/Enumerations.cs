@@ -2819,6 +2819,7 @@ namespace NORDABEX.UMS.Client.Utils
             DeleteFailure = Delete,
             Deletion = Delete,
             DevError = 43,
+            Dev = DevError,
             Display = 44,
             DisplayErrorWithoutEventLog = 45,
             Edit = 46,

@@ -23,7 +23,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         LocationNumber = Location,
         LocationNo = Location,
         ByLocationNumber = Location,
-        BillGroupNumber = BillGroup
+        BillGroupNumber = BillGroup,
+        SelectAccount = Account
     }
     
 }

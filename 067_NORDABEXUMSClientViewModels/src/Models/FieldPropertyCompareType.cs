@@ -18,6 +18,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Models
 		/// <summary>
 		/// The filter conditions name the default, text comparison String.
 		/// </summary>
-		String = Default
+		String = Default,
+		/// <summary>
+		/// The recurring items' effective-date filter names the date comparison DateRange.
+		/// </summary>
+		DateRange = DateTime
 	}
 }

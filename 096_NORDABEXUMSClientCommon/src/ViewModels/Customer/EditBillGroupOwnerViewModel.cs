@@ -15,6 +15,7 @@ using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using System.Threading;
 using NORDABEX.UMS.ExceptionManager;
 using System.Windows;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
 {
@@ -421,7 +422,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
 					new LocationOwner()
 					{
 						IsOwner = false,
-						Location = new Location()
+						Location = new NORDABEX.UMS.Shared.Models.Location()
 						{
 							LocationID = LocationID
 						}

@@ -452,7 +452,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
             }
             catch (FacadeException ex)
             {
-                this.ShowMessageBox(exception: ex);
+                this.ShowMessageBox(ex);
             }
             catch (Exception ex)
             {
@@ -553,7 +553,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
             }
             catch (FacadeException ex)
             {
-                this.ShowMessageBox(exception: ex);
+                this.ShowMessageBox(ex);
             }
             catch (Exception ex)
             {

@@ -22,7 +22,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Reports;
-using CustomMessageBox = NORDABEX.UMS.Client.Common.Utils.CustomMessage;
+using CustomMessageBox = NORDABEX.UMS.Client.Common.CustomMessage;
 using NORDABEX.UMS.Client.ViewModels.Customers;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Location
