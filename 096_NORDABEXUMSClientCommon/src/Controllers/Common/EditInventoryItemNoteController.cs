@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Forms;
+using NORDABEX.UMS.Client.Common.Windows.Inventory;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.ExceptionManager;

@@ -1,3 +1,4 @@
+using NORDABEX.UMS.Client.Common.Windows.Contacts;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;

@@ -5,6 +5,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.ServiceOrders.TypeSelection
     using System.Windows.Forms;
 
     using NORDABEX.UMS.Client.Common.ViewModels.ServiceOrders.TypeSelection;
+    using NORDABEX.UMS.Client.Common.Windows.ServiceOrders;
     using NORDABEX.UMS.Client.Controllers;
     using NORDABEX.UMS.Client.Services;
     using NORDABEX.UMS.Client.ViewModels;
