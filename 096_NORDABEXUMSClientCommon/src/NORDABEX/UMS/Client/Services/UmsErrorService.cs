@@ -35,7 +35,7 @@ namespace NORDABEX.UMS.Client.Services
         /// (i.e. a <see cref="NordabexBaseListForm{TModel}"/> edit form). Use <c>null</c> if you want to
         /// create end-user information without displaying it to the user.
         /// </param>
-        public UmsErrorService(Form form)
+        public UmsErrorService(Form form = null)
         {
             _weak = new WeakReference(form);
         }
