@@ -3190,7 +3190,8 @@ namespace NORDABEX.UMS.Client.Utils
         {
             Account = 1,
             Customer = 2,
-            Location = 3
+            Location = 3,
+            Misc = 4
         }
 
         public enum NoteType

@@ -40,6 +40,18 @@ namespace NORDABEX.UMS.Shared.Models.Search
         [EnumMember] FullLocationAddress = 25,
         [EnumMember] StatementNumber = 26,
         [EnumMember] CustomerMailingAddress = 27,
-        [EnumMember] CustomerLocationID = 28
+        [EnumMember] CustomerLocationID = 28,
+        // Second names that the client's forms give the same search fields.
+        All = None,
+        NoCombination = None,
+        AccountNo = AccountNumber,
+        Account = AccountNumber,
+        CustomerNumber = AccountNumber,
+        CUSTOMER = AccountNumber,
+        LocationNo = LocationNumber,
+        Location = LocationNumber,
+        LOCATION = LocationNumber,
+        Meter = MeterNumber,
+        Customer = AccountNumber
     }
 }

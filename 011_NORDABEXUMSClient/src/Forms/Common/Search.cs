@@ -11,6 +11,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Search;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
+using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;

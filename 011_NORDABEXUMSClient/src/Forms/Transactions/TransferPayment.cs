@@ -13,6 +13,8 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Common = NORDABEX.UMS.Client.Common;
+
     /// <summary>
     /// Summary description for TransferPayment.
     /// </summary>

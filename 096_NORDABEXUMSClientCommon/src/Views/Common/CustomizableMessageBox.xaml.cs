@@ -78,7 +78,7 @@ namespace NORDABEX.UMS.Client.Common.Views.Common {
             OwnerForm = owner;
             // Each option button passes its bound Answer as the command parameter, which arrives
             // here as the chosen option.
-            ChooseAnswerCommand = new ViewModels.DelegateCommand<Answer>(ChooseAnswer);
+            ChooseAnswerCommand = new Client.ViewModels.DelegateCommand<Answer>(ChooseAnswer);
 
             this.Title = "Customizable Message Box";
             this.Message = "Testing 1 2 3";
