@@ -11,7 +11,6 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Search;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
-using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
@@ -20,6 +19,7 @@ using System.Xml;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {
+    using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
     public class Search : NordabexBaseEditForm
     {
 
