@@ -73,6 +73,14 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
             return true;
         }
 
+        /// <summary>
+        /// The usage allowance is saved with its rate: the tab page hands the model to the rate form.
+        /// </summary>
+        public override bool Save()
+        {
+            throw new NotSupportedException();
+        }
+
         public override bool CanSave
         {
             get

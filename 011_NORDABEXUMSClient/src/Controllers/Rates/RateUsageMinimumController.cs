@@ -75,6 +75,14 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
         }
 
         /// <summary>
+        /// The usage minimum is saved with its rate: the tab page hands the model to the rate form.
+        /// </summary>
+        public override bool Save()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
         /// When saving is refused, every property is re-raised so the view refreshes and shows its
         /// validation state.
         /// </summary>

@@ -18,6 +18,7 @@ using NORDABEX.UMS.Client.ViewModels.Company;
 
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
 
 namespace NORDABEX.UMS.Client.Controls.Company
 {

@@ -22,6 +22,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Property
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 	public class ApprovalManager : NordabexBaseProcessForm
 	{
 		#region NORDABEX.UMS.Client.Property.ApprovalManager User Defined Variables

@@ -1,4 +1,5 @@
 namespace NORDABEX.UMS.Client.Forms.Property {
+    using Common = NORDABEX.UMS.Client.Common;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;

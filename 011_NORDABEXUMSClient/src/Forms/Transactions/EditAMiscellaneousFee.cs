@@ -39,6 +39,7 @@ using NORDABEX.UMS.Shared.Models.Reports;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 	public class EditAMiscellaneousFee : NordabexBaseProcessForm
 	{
 		private NordabexLblStrTxtGrp ltgLocationNo;

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 	public class EditBadDebtReinstatement : NordabexBaseSetupForm
 	{
 		private NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox grpCustLocInfo;

@@ -23,6 +23,7 @@ using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 #region NameSpace Declaration
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Class contains the properties of EditBadDebtReinstatementDetails class.
     /// </summary>
@@ -1638,7 +1639,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             for (int i = 0; i < dtbReinstateDetails.Rows.Count; i++)
             {
                 dtbReinstateDetails.Rows[i]["Mode"] = FormMode;
-                dtbReinstateDetails.Rows[i]["TranTypeID"] = (int)Enumerations.TransactionType.Reinstate;
+                dtbReinstateDetails.Rows[i]["TranTypeID"] = (int)Enumerations.TransactionType.ReinstateDebt;
                 dtbReinstateDetails.Rows[i]["TransIdentifier"] = intCustomerId;
                 // Every row points to TransactionID, which in modify mode may have been replaced
                 // during load.

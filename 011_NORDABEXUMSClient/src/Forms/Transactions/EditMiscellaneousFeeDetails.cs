@@ -490,7 +490,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 DataSource.Tables[0].Rows[0]["UnitCost"] = currentUnitCost;
                 DataSource.Tables[0].Rows[0]["TotalAmount"] = (decimal)currentQuantity * currentUnitCost + miscCodeTax;
                 DataSource.Tables[0].Rows[0]["TransIdentifier"] = lcgMiscCodeID.ComboBoxSelectedValue;
-                DataSource.Tables[0].Rows[0]["TranTypeID"] = Utils.Enumerations.TransactionType.ContractFees;// TranTypeID = 6  => Misc Fee
+                DataSource.Tables[0].Rows[0]["TranTypeID"] = Utils.Enumerations.TransactionType.MiscChrg;// TranTypeID = 6  => Misc Fee
                 DataSource.Tables[0].Rows[0]["CustomerID"] = CustomerID;
                 DataSource.Tables[0].Rows[0]["LocationID"] = LocationID;
                 DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;

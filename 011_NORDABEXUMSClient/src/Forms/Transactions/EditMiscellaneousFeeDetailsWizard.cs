@@ -369,7 +369,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 ((DataSet)DataSource).Tables[0].Rows[0]["MiscCodeID"] = lcgMiscCodeID.ComboBoxSelectedValue;
                 ((DataSet)DataSource).Tables[0].Rows[0]["Amount"] = decimal.Parse(ltgAmount.TextBoxText, NumberStyles.Currency);
                 ((DataSet)DataSource).Tables[0].Rows[0]["TransIdentifier"] = lcgMiscCodeID.ComboBoxSelectedValue;
-                ((DataSet)DataSource).Tables[0].Rows[0]["TranTypeID"] = Enumerations.TransactionType.SRAccountCharges;
+                ((DataSet)DataSource).Tables[0].Rows[0]["TranTypeID"] = Enumerations.TransactionType.MiscChrg;
                 ((DataSet)DataSource).Tables[0].Rows[0]["CustomerID"] = CustomerID;
                 ((DataSet)DataSource).Tables[0].Rows[0]["LocationID"] = LocationID;
                 ((DataSet)DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;

@@ -26,6 +26,7 @@ using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     #region Using Classes
 
     /// <summary>

@@ -30,6 +30,7 @@ using NORDABEX.UMS.Shared.Models.Transactions;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class PostTransactions : BaseLimitOptions
     {
         private System.ComponentModel.IContainer components;

@@ -25,6 +25,7 @@ using NORDABEX.UMS.Shared.Models.RefundProcess;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 	public class RefundChecks : NordabexReportBaseForm
 	{
 		#region Designer Variables

@@ -19,6 +19,7 @@ using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 #endregion Namespace
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Summary description for SelectATransactionToAdjust.
     /// </summary>

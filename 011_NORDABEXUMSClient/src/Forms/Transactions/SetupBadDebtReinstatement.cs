@@ -87,7 +87,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 base.CompanyID = intCompanyID;
                 // The transaction type is passed to the base form as the numeric enum value in
                 // text form, which the search XML is then built from.
-                base.TransactionType = ((int)Utils.Enumerations.TransactionType.BADDEBTREINSTATEMENT).ToString();
+                base.TransactionType = ((int)Utils.Enumerations.TransactionType.ReinstateDebt).ToString();
                 base.PopulateFilterCombo();
                 base.ApplyGridStyle();
                 

@@ -158,7 +158,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 base.Filters = dtbFilters;
 
                 base.CompanyID = NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID;
-                base.TransactionType = ((int)Utils.Enumerations.TransactionType.MISCFEE).ToString();
+                base.TransactionType = ((int)Utils.Enumerations.TransactionType.MiscChrg).ToString();
 
                 this.grdTranDetails.AddBtnEnable = true;
                

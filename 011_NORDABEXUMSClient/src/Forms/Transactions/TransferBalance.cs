@@ -28,6 +28,7 @@ using NORDABEX.UMS.Client.Common.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class TransferBalance : NordabexBaseProcessForm
     {
         /// <summary>

@@ -17,6 +17,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.WorkOrder
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Defines partial form to execute staging and processing of the import and export file of Work Orders.
     /// </summary>
