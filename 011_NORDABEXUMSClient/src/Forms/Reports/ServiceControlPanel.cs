@@ -30,7 +30,6 @@ using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
-    using Location = NORDABEX.UMS.Shared.Models.Location;
     using Company = NORDABEX.UMS.Shared.Models.Company;
     using Customer = NORDABEX.UMS.Shared.Models.Customer;
     using Location = NORDABEX.UMS.Shared.Models.Location;
