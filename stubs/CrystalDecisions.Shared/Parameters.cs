@@ -109,34 +109,17 @@ namespace CrystalDecisions.Shared
         public object Value { get; set; }
     }
 
-    /// <summary>The values of a parameter.</summary>
-    public class ParameterValues : IEnumerable
+    /// <summary>The values of a parameter (a list, as the code clears it through ArrayList).</summary>
+    public class ParameterValues : ArrayList
     {
-        private readonly List<ParameterValue> values = new List<ParameterValue>();
-
-        public int Count
+        public new ParameterValue this[int index]
         {
-            get { return values.Count; }
-        }
-
-        public ParameterValue this[int index]
-        {
-            get { return values[index]; }
+            get { return (ParameterValue)base[index]; }
         }
 
         public void Add(ParameterValue value)
         {
-            values.Add(value);
-        }
-
-        public void Clear()
-        {
-            values.Clear();
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return values.GetEnumerator();
+            base.Add(value);
         }
     }
 }

@@ -77,6 +77,11 @@ namespace NORDABEX.UMS.Client.Common
 
         #region Methods
 
+        public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID)
+        {
+            return GetReportDocument(reportTypeID, companyID, 0, null);
+        }
+
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID,
             int reportView)
         {

@@ -22,6 +22,7 @@ using CassAddressCorrection = NORDABEX.UMS.Shared.Models.ExternalInterfaces.Cass
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Used to launch an Address Correction process.
     /// </summary>

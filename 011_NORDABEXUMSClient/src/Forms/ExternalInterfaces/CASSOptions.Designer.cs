@@ -4,6 +4,7 @@ using NORDABEX.UMS.FWK.UI.RadioButton;
 using NORDABEX.UMS.FWK.UI.ComboBox;
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class CASSOptions : NordabexBaseEditForm
     {
         /// <summary>

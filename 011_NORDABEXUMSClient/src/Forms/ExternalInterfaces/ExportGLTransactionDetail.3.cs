@@ -30,6 +30,7 @@ using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class ExportGLTransactionDetail : NordabexBaseProcessForm
     {        
         /// <summary>

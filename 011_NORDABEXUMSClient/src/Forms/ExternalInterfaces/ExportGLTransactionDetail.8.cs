@@ -25,6 +25,7 @@ using NORDABEX.UMS.Shared.Models.ExternalInterfaces;
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {
+    using Common = NORDABEX.UMS.Client.Common;
 #pragma warning disable CS0618 // Type or member is obsolete
 #pragma warning disable CS0612 // Type or member is obsolete
 #pragma warning disable CS0169 // Remove unused private members

@@ -15,6 +15,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     ///Summary description for ImportCASSData.
     /// </summary>

@@ -16,6 +16,7 @@ using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Process form that sends a meter read file to the server for the chosen device type and read
     /// date. It prints rejected reads and offers to overwrite a duplicate import.

@@ -12,6 +12,7 @@ using System.Linq.Expressions;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 
     /// <summary>
     /// Defines the <see cref="AccountHistory" />.

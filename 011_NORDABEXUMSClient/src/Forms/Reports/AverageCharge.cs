@@ -18,6 +18,7 @@ using NORDABEX.UMS.Shared.Settings;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class AverageCharge : NordabexReportBaseForm
     {
         private DataTable dtAvailableGroup;
@@ -272,7 +273,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         /// </summary>
         protected override bool PrepareReport()
         {
-            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, 0));
             var dtsLimitOptions = GetLimitOptions();
             GetDates();
             // GetDates must run first because it refills dtTranMaster with the current picker

@@ -10,6 +10,7 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class AverageConsumption : NordabexReportBaseForm
     {
 

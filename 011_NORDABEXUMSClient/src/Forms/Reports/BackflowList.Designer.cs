@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class BackflowList : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {
         private NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox grpSortOrder;

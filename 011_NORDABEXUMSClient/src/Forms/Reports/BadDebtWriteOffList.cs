@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class BadDebtWriteOffList : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {
         private NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox grpChargeOffDates;

@@ -20,6 +20,7 @@ using System.Globalization;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Represents the BalanceCashDrawer report class.
     /// </summary>

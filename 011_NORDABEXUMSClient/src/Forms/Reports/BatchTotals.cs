@@ -16,6 +16,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class BatchTotals : NordabexReportBaseForm
     {
         private NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox grpSortOrder;

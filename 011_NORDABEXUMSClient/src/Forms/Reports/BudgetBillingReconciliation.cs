@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     #region Class Specifications
     /*----------------------------------------------------------------------------------
     Description :   This is the BudgetBillingReconciliation form to display report.

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Report form for web-portal users; adds a sort-order choice to the shared limit filters and
     /// sends it with them to the report service.

@@ -14,6 +14,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Orchestrates the report selection, query parameter gathering and printing for charge register report
     /// </summary>

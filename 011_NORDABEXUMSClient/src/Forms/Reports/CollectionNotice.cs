@@ -25,6 +25,7 @@ using NORDABEX.UMS.FWK.UI.RadioButton;
 using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class CollectionNotice : NordabexReportBaseForm {
         private NordabexGroupBox grpDisconnectDate;
         private NordabexGroupBox grpPreferences;

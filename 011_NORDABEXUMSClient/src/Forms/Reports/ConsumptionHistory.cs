@@ -15,6 +15,7 @@ using NORDABEX.UMS.Shared.Models.Reports;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Consumption history report form. The user's choices are packed as named tables into the base
     /// limit DataSet, sent to the server as XML, and also set as Crystal parameters for the printed

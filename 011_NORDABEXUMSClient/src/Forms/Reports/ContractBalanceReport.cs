@@ -17,6 +17,7 @@ using Label = NORDABEX.UMS.FWK.UI.Label;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Contract balance report form. It adds a date range, a sort order and a report type to the
     /// shared limit filters of the base report form.

@@ -16,6 +16,7 @@ using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class CountSharesReport : NordabexReportBaseForm
     {
         private NordabexGroupBox grpActiveShares;

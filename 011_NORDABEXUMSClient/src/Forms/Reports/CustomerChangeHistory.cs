@@ -14,6 +14,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class CustomerChangeHistory : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {
         #region "Declarations"

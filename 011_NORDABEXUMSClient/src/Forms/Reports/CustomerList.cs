@@ -8,6 +8,7 @@ using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class CustomerList : NordabexReportBaseForm
     {
         #region Fields

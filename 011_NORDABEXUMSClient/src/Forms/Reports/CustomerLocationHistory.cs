@@ -18,6 +18,8 @@ using System.ComponentModel;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Read-only transaction history for one customer at one location between two dates, with a
     /// printable report and a per-transaction detail view.

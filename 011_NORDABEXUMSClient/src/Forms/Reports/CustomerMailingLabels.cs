@@ -15,6 +15,7 @@ using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Summary description for CustomerMailingLabels.
     /// </summary>

@@ -12,6 +12,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Creates the Customer Payment History Report
     /// </summary>

@@ -18,6 +18,7 @@ using CrystalDecisions.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Implementation of Delinquent Register Report.
     /// </summary>

@@ -467,7 +467,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             // The report layout is chosen per report type, so cboReportType must have a selection
             // whose value parses as an integer; otherwise int.Parse throws before any data is
             // gathered.
-            PrepareReportDocumentName<IReport>(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, int.Parse(cboReportType.SelectedValue.ToString())));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, int.Parse(cboReportType.SelectedValue.ToString())));
 
             // GetDepositTypeCustomer and GetDepositTypeLocation append rows without clearing, so
             // this clear is what keeps rows from earlier runs out of the report.
@@ -490,7 +490,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
             // The server data is requested separately from the table-based data source above,
             // using the limits object built from the same controls.
-            this.PrepareReportData<IReport>(r => r.GetReportDataForDepositRegister(this.GetDepositRegisterLimits()));
+            this.PrepareReportData(r => r.GetReportDataForDepositRegister(this.GetDepositRegisterLimits()));
 
             return true;
         }

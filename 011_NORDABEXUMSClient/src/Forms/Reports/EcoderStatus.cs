@@ -17,6 +17,7 @@ using CrystalDecisions.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Ecoder Report Form
     /// </summary>

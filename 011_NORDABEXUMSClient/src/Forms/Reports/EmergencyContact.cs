@@ -17,6 +17,7 @@ using NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class EmergencyContact : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {
         #region Properties

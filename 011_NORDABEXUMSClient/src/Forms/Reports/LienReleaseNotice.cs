@@ -21,6 +21,8 @@ using NordabexFWK = NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class LienReleaseNotice : NordabexReportBaseForm
     {
         private NordabexFWK.GroupBox.NordabexGroupBox grpReleaseDateRange;

@@ -14,6 +14,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Setup screen for the vacant locations report; adds a sort order choice to the standard
     /// limits of the base form.
@@ -296,7 +297,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             // Unlike the location services report, the document name depends only on the report ID
             // and company.
             PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID),
-                NORDABEXInit.CompanyID));
+                NORDABEXInit.CompanyID, 0));
 
             //Get Order By
             GetOrderBy();

@@ -15,6 +15,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class MFIHistory : NordabexReportBaseForm
     {
         private DataTable dtbSortOrder;

@@ -384,7 +384,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         protected override bool PrepareReport()
         {
-            PrepareReportDocumentName<IReport>(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, 0));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, 0));
             GetOrderBy();
             GetDates();
 
@@ -409,7 +409,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             SetDataSource(objLimitData);
             var isEmailReport = IsEmailReport;
-            PrepareReportData<IReport>(r => r.GetReportDataForMeterExceptions(
+            PrepareReportData(r => r.GetReportDataForMeterExceptions(
                  int.Parse(ReportID),
                  NORDABEXInit.CompanyID,
                  objLimitData.GetXml(), true, isEmailReport, Utilities.ReportQueryID));

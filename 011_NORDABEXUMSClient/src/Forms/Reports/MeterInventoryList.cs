@@ -137,7 +137,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             // Throws if no report type is selected or ReportID is not numeric; the report type
             // value picks which report document the server returns.
-            PrepareReportDocumentName<IReport>(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, int.Parse(lcgReportType.SelectedValue.ToString())));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, int.Parse(lcgReportType.SelectedValue.ToString())));
 
             // The limit tables come first; the model table is added only for specific models, so
             // the server sees no model table when all models are wanted.
@@ -157,7 +157,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             SetDataSource(dtsBaseSource);
             // Both radio flags are sent, so the server decides on them rather than on whether the
             // model table is present.
-            PrepareReportData<IReport>(r => r.GetMeterInventoryList(int.Parse(ReportID), NORDABEXInit.CompanyID, dtsBaseSource.GetXml(), rbtMeterModels.Checked, rbtSpecificModels.Checked, Utilities.ReportQueryID));
+            PrepareReportData(r => r.GetMeterInventoryList(int.Parse(ReportID), NORDABEXInit.CompanyID, dtsBaseSource.GetXml(), rbtMeterModels.Checked, rbtSpecificModels.Checked, Utilities.ReportQueryID));
 
             return true;
         }

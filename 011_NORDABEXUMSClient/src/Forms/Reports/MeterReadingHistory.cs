@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     #region ' Imports '
     using System;
     using System.ComponentModel;

@@ -16,6 +16,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class MissingServiceList : NordabexReportBaseForm
     {
         #region InitializeComponent()

@@ -29,6 +29,7 @@ using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
 
     /// <summary>
     /// Notice screen for payment arrangements. The selected report type decides which date controls

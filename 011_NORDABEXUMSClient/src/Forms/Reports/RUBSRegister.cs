@@ -17,6 +17,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class RUBSRegister: NordabexReportBaseForm
     {
         NordabexGroupBox grpBillingDate;

@@ -10,6 +10,7 @@ using NORDABEX.UMS.Interfaces;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Unit listing report screen. It adds sort order, report type and include options to the base
     /// limit filters, and feeds all of them to the report query and the report parameters.

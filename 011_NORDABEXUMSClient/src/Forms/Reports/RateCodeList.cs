@@ -27,6 +27,7 @@ using NORDABEX.UMS.Client.Settings;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// Creates the Rate Code List Report
 
     public class RateCodeList : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm

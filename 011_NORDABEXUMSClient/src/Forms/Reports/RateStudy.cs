@@ -1,5 +1,7 @@
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
+    using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
     using System;
     using System.ComponentModel;
     using System.Data;
@@ -359,7 +361,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 if (DialogResult.Yes !=
                     System.Windows.Forms.MessageBox.Show(this,
-                    Globalization.GetMessage(ClientExceptionName.UMS_DELETE_CONFIRMATION),
+                    Globalization.GetMessage(ClientExceptionName.DeleteConfirmation),
                     this.Text,
                     System.Windows.Forms.MessageBoxButtons.YesNo,
                     System.Windows.Forms.MessageBoxIcon.Question))
@@ -487,7 +489,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 {
                     System.Windows.Forms.MessageBox.Show(
                         this,
-                        Globalization.GetMessage(ClientExceptionName.UMS_NO_RECORDS),
+                        Globalization.GetMessage(ClientExceptionName.NoRecordsFound),
                         this.Text,
                         System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxIcon.Information);

@@ -2,6 +2,7 @@
 #pragma warning disable 114
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
 #region Using Directives
     using System;
     using System.ComponentModel;

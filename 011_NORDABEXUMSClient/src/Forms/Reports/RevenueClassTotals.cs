@@ -13,6 +13,7 @@ using Enumerations = NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Report screen for revenue class totals. The date range, bill-type flags, sort order and
     /// report type are packed into a DataSet and sent as XML to the billing service. The same

@@ -16,6 +16,7 @@ using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class StockReport : NordabexReportBaseForm
     {
         # region Private Member(s)

@@ -14,6 +14,7 @@ using NORDABEX.UMS.Shared.Models.Reports;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Summary description for TesterList.
     /// </summary>

@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
 	public class UsageGrouping : NordabexReportBaseForm
 	{
 		/// <summary>

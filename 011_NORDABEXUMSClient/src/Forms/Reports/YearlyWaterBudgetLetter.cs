@@ -11,6 +11,7 @@ using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public partial class YearlyWaterBudgetLetter : FWK.UI.NordabexReportBaseForm
     {
         public YearlyWaterBudgetLetter()
