@@ -23,7 +23,6 @@ using System.Windows.Forms;
 using System.IO.Compression;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI.Button;
-using ResourceKeys = NORDABEX.UMS.Client.Utils.ResourceKeys;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

@@ -59,7 +59,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             this.openDialog.BrowseButtonLocationY = 18;
             this.openDialog.BrowseButtonText = "Browse";
             this.openDialog.FileFilter = "Text Files|*.txt|All Files|*.*";
-            this.openDialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.OpenExistingFile;
+            this.openDialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Open;
             this.openDialog.FileName = "";
             this.openDialog.HeaderLabelText = "Path and filename:";
             this.openDialog.HeaderLabelWidth = 96;

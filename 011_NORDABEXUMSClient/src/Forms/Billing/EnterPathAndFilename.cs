@@ -66,9 +66,9 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
         public override void FormLoad()
         {
-            if (FileMode == FileMode.SaveFile)
+            if (FileMode == FileMode.Save)
             {
-                openDialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.SaveFile;
+                openDialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Save;
             }
             // A null or empty starting path keeps the designer's empty file name rather than
             // overwriting it.

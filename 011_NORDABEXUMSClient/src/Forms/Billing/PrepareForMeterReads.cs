@@ -20,6 +20,7 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.Label;
+using NORDABEX.UMS.FWK.UI.NumericUpDown;
 using NORDABEX.UMS.FWK.UI.RadioButton;
 using NORDABEX.UMS.FWK.UI.TabControl;
 using NORDABEX.UMS.FWK.UI.TabPage;

@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI.TableStyle;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Properties;
+using PermissionState = NORDABEX.UMS.FWK.UI.AccessPermission;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
 namespace NORDABEX.UMS.Client.Forms.Payments

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Common.ViewModels.Payments;
 using NORDABEX.UMS.FWK.UI.Controllers;

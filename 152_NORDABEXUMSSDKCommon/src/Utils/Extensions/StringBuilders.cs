@@ -52,5 +52,21 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         {
             return builder.Length == 0;
         }
+
+        /// <summary>
+        /// Ends the current line, so the next value starts on a line of its own.
+        /// </summary>
+        public static StringBuilder NewLine(this StringBuilder builder)
+        {
+            return builder.AppendLine();
+        }
+
+        /// <summary>
+        /// Appends one tab per indent level (one level by default).
+        /// </summary>
+        public static StringBuilder Indent(this StringBuilder builder, int level = 1)
+        {
+            return builder.Append('\t', level);
+        }
     }
 }
