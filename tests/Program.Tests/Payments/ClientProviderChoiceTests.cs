@@ -2,10 +2,12 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Runtime.Serialization;
 using Nordabex.Ums.PaymentProviders.AuthNetClient.Client;
+using Nordabex.Ums.PaymentProviders.LormeRex.Client;
 using Nordabex.Ums.PaymentProviders.ProfitStars.Client;
 using Nordabex.Ums.PaymentProviders.Soltera.Client;
 using Nordabex.Ums.PaymentProviders.UsaePay.Client;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.PaymentGateWay;
+using NORDABEX.UMS.SDK.Common.ExternalInterfaces;
 using NORDABEX.UMS.Shared.Models;
 using Xunit;
 
@@ -21,7 +23,7 @@ namespace Program.Tests.Payments
         private static PaymentGatewayClientManager Manager()
         {
             var manager = (PaymentGatewayClientManager)FormatterServices.GetUninitializedObject(typeof(PaymentGatewayClientManager));
-            var catalog = new TypeCatalog(typeof(AuthNetClientProvider), typeof(UsaePayClientProvider), typeof(SolteraClientProvider), typeof(ProfitStarsClientProvider));
+            var catalog = new TypeCatalog(typeof(AuthNetClientProvider), typeof(UsaePayClientProvider), typeof(SolteraClientProvider), typeof(ProfitStarsClientProvider), typeof(LormeRexProvider));
             new CompositionContainer(catalog).ComposeParts(manager);
             return manager;
         }
@@ -31,12 +33,16 @@ namespace Program.Tests.Payments
         [Fact]
         public void EachVendorName_FindsItsProvider_ForTheKindsOfPaymentItTakes()
         {
+            // The manager catalogues only the assemblies that carry the client assembly mark.
+            Assert.True(System.Attribute.IsDefined(typeof(SolteraClientProvider).Assembly, typeof(ExternalInterfaceClientAssemblyAttribute)));
             var manager = Manager();
 
             Assert.IsType<SolteraClientProvider>(manager.GetCreditCardProvider(Vendor("Soltera")));
             Assert.IsType<SolteraClientProvider>(manager.GetEcheckProvider(Vendor("Soltera")));
             Assert.IsType<UsaePayClientProvider>(manager.GetCreditCardProvider(Vendor("USA ePay")));
             Assert.IsType<AuthNetClientProvider>(manager.GetEcheckProvider(Vendor("Authorize.Net")));
+            Assert.IsType<LormeRexProvider>(manager.GetCreditCardProvider(Vendor("LormeRex")));
+            Assert.IsType<LormeRexProvider>(manager.GetEcheckProvider(Vendor("LormeRex")));
             Assert.IsType<ProfitStarsClientProvider>(manager.GetEcheckProvider(Vendor("Select Payment- Real Time Gateway")));
             // ProfitStars only reports checks, so no card payment goes to it.
             Assert.Null(manager.GetCreditCardProvider(Vendor("Select Payment- Real Time Gateway")));
