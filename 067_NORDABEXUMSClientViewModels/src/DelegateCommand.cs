@@ -173,7 +173,7 @@ namespace NORDABEX.UMS.Client.ViewModels
 
         #region ICommand members
 
-        Boolean ICommand.CanExecute( Object parameter )
+        public Boolean CanExecute( Object parameter )
         {
             // A parameterless predicate takes precedence over the Ex one; with neither set the
             // command is always enabled.

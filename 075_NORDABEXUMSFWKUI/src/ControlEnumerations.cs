@@ -1894,7 +1894,8 @@ namespace NORDABEX.UMS.FWK.UI
             Community = 6,
             Cycle = Cycles,
             Route = Routes,
-            Property = ActiveCompany
+            Property = ActiveCompany,
+            ProcessAll = ActiveCompany
         }
 
         public enum GridToolTip

@@ -10,6 +10,6 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 		/// </summary>
 		Next,
 		Back,
-		Close
+		Close, Cancel = Close, Jump, TabIndex
 	}
 }

@@ -798,7 +798,7 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
             LimitOption.MeterSizes = new ModelCollection<MeterSize>();
             // Meter sizes are filled only for the MeterCodes option; otherwise the collection
             // stays empty, never null.
-            if (LimitOption.Option == DataExtractOptions.MeterCodes)
+            if (LimitOption.Option == DataExtractOptions.MeterSize)
             {
                 foreach (IncludeMeterSizesViewModel item in PreviousViewModel.PreviousViewModel.MeterSizesToInclude.AllItems.Where(o => o.IsSelected))
                 {

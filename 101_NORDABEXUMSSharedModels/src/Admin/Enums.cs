@@ -72,6 +72,9 @@ namespace NORDABEX.UMS.Shared.Models.Admin
 		
 		[EnumMember]
 		Detail = 3,
+
+		[EnumMember]
+		CSV = 4,
 	}
 
 }

@@ -315,7 +315,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         TesterListReport = TesterList,
         UsageBasedRateChanger = UsageBasedRateChange,
         WorkOrderList = ServiceOrderList,
+        TTechReport = TTech,
         WorkOrdersHistory = WorkOrderHistory,
+        detailedError = ImportDetailedError,
+        duplicateLineSerialNoView = DuplicateLineNumber,
         rptZipCodeTotals = ZipCodeTotals,
         PostTranTotalsReport = PostingTotals
     }

@@ -17,6 +17,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] Detail = 3,
         Default = NA,
         Preview = NA,
+        Report = NA,
+        Undefined = NA,
         None = NA
     }
 }

@@ -282,6 +282,7 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		SpecificDepositType = 8,
 
 		// The entries above under the names their callers use.
+		ApplyManualMiscRevenue = SpecificDepositType,
 		Billing = BillingTransaction,
 		Tran = BillingTransaction,
 		Deposit = DepositTransaction,
