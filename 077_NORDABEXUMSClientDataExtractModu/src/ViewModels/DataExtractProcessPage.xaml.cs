@@ -796,7 +796,7 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
             // Loop through the items in MeterSizesToInclude for meter codes that are marked as IsSelected. Create
             // a new MeterSize model for each and add it to MeterSize.
             LimitOption.MeterSizes = new ModelCollection<MeterSize>();
-            // Meter sizes are filled only for the MeterCodes option; otherwise the collection
+            // Meter sizes are filled only for the MeterSize option; otherwise the collection
             // stays empty, never null.
             if (LimitOption.Option == DataExtractOptions.MeterSize)
             {

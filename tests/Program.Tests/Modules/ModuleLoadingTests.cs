@@ -2,18 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using Nordabex.Ums.Adp.Client.ViewModels;
 using Nordabex.Ums.Adp.Shared.Models;
 using NORDABEX.UMS.Addin;
 using NORDABEX.UMS.Addin.Client;
-using NORDABEX.UMS.Client.EnhancedAgedReceivablesModule;
+using NORDABEX.UMS.Client.Forms;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.CreditReview;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.WorkOrder;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
-using NORDABEX.UMS.SDK.Common.Utils;
 using Xunit;
 
 namespace Program.Tests.Modules
@@ -77,22 +78,80 @@ namespace Program.Tests.Modules
         }
 
         [Fact]
-        public void Composed_addin_adds_its_menu_item_on_activation_and_removes_it_on_deactivation()
+        public void Client_start_up_loads_the_Addins_folder_modules_in_AddinID_order_and_each_adds_and_removes_its_menu()
         {
-            var container = Extensibility.ComposeCatalog(Extensibility.GetAssemblyCatalog(typeof(EnhancedAgedReceivablesModuleAddIn).Assembly));
-            var addin = Assert.Single(container.GetExportedValues<IUMSClientAddin>());
-            var manager = new RecordingInterfaceManager();
+            // The add-in modules whose types Mono can read (the others derive from WPF or ElementHost types); the
+            // Mitel EasyPop add-in opens a web service on activation, so it is left out here.
+            var addinModules = new[] { "Nordabex.Ums.Modules.RUBSReport.dll", "Nordabex.Ums.Modules.EnhancedAgedReceivables.dll", "Nordabex.Ums.Modules.ParcelInfoExport.dll" };
+            var folder = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "Addins"));
+            foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                var name = Path.GetFileName(file);
+                File.Copy(file, addinModules.Contains(name) ? Path.Combine(folder, "Addins", name) : Path.Combine(folder, name));
+            }
+            // The loader looks for the Addins folder beside the program that started; a bare program saved in the
+            // folder and run in the domain stands where the client's program stands.
+            var start = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("ClientStart"), AssemblyBuilderAccess.Save, folder);
+            var type = start.DefineDynamicModule("ClientStart", "ClientStart.exe").DefineType("Start", TypeAttributes.Public | TypeAttributes.Abstract | TypeAttributes.Sealed);
+            var main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(OpCodes.Ret);
+            type.CreateType();
+            start.SetEntryPoint(main);
+            start.Save("ClientStart.exe");
+            var domain = AppDomain.CreateDomain("client", null, new AppDomainSetup
+            {
+                ApplicationBase = folder,
+                ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile
+            });
+            try
+            {
+                domain.ExecuteAssembly(Path.Combine(folder, "ClientStart.exe"));
+                var probe = (AddinProbe)domain.CreateInstanceAndUnwrap(typeof(AddinProbe).Assembly.FullName, typeof(AddinProbe).FullName);
 
-            addin.OnActivated(manager);
+                Assert.Equal(new[] { "RUBS Report", "Enhanced Aged Receivables Report", "Parcel Information Export" }, probe.Load());
+                // Each inserts its entries first in the add-ins menu, under its own AddinID.
+                Assert.Equal(new[]
+                {
+                    "FE9255F7-B585-4C9D-831A-F55FB7F6724A mnuAdminsPopup [FE9255F7-B585-4C9D-831A-F55FB7F6724A mnuParcelInfoExport]",
+                    "AFDCA9CD-3C82-4ABC-AE91-23306BECFA9D mnuEnhanced Aged Receivables Report",
+                    "5F7A8451-458E-40EE-B7C6-E4073BEF9B9F mnuRubsReport"
+                }, probe.Activate());
+                Assert.Empty(probe.Deactivate());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                try { Directory.Delete(folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+            }
+        }
 
-            var item = Assert.Single(manager.Items);
-            Assert.Equal(new Guid("AFDCA9CD-3C82-4ABC-AE91-23306BECFA9D"), addin.AddinID);
-            Assert.Equal(addin.AddinID, item.OwnerID);
-            Assert.Equal("mnuEnhanced Aged Receivables Report", item.InternalName);
+        /// <summary>
+        /// Runs the client's start-up add-in calls (InitializationUtils, as the splash view model and UMSMain call it)
+        /// inside the domain that runs from the client folder.
+        /// </summary>
+        public sealed class AddinProbe : MarshalByRefObject
+        {
+            private IEnumerable<IUMSClientAddin> addins;
+            private readonly RecordingInterfaceManager manager = new RecordingInterfaceManager();
 
-            addin.OnDeactivated(manager);
+            public string[] Load()
+            {
+                addins = InitializationUtils.LoadAddins();
+                return addins.Select(a => a.DisplayName).ToArray();
+            }
 
-            Assert.Empty(manager.Items);
+            public string[] Activate()
+            {
+                InitializationUtils.ActivateAddins(addins, manager);
+                return manager.Describe();
+            }
+
+            public string[] Deactivate()
+            {
+                InitializationUtils.DeactivateAddins(addins, manager);
+                return manager.Describe();
+            }
         }
 
         [Fact]
@@ -115,6 +174,7 @@ namespace Program.Tests.Modules
 
         private sealed class MenuItem : IMenuItem
         {
+            public readonly List<IMenuItem> Items = new List<IMenuItem>();
             public Guid OwnerID { get; set; }
             public string DisplayName { get; set; }
             public string InternalName { get; set; }
@@ -124,7 +184,7 @@ namespace Program.Tests.Modules
         }
 
         /// <summary>
-        /// Stands where the main window's AddinInterfaceManager stands: keeps the add-ins' top-level menu items.
+        /// Stands where the main window's AddinInterfaceManager stands: keeps the add-ins' menu items.
         /// </summary>
         private sealed class RecordingInterfaceManager : IInterfaceManager
         {
@@ -139,8 +199,29 @@ namespace Program.Tests.Modules
                 return item;
             }
 
-            public IMenuItem AddPopupMenuItem(Guid OwnerID, string DisplayText, string InternalName, int BeforeIndex) => throw new NotSupportedException();
-            public IMenuItem AddSubMenuItem(IMenuItem SubMenu, AddinEnumerations.MenuItemType MenuItemType, Guid OwnerID, string DisplayText, string InternalName, Action ClickAction, int BeforeIndex) => throw new NotSupportedException();
+            public IMenuItem AddPopupMenuItem(Guid OwnerID, string DisplayText, string InternalName, int BeforeIndex)
+            {
+                var item = (MenuItem)AddMenuItem(OwnerID, DisplayText, InternalName, null, BeforeIndex);
+                item.MenuItemType = AddinEnumerations.MenuItemType.PopupMenu;
+                return item;
+            }
+
+            public IMenuItem AddSubMenuItem(IMenuItem SubMenu, AddinEnumerations.MenuItemType MenuItemType, Guid OwnerID, string DisplayText, string InternalName, Action ClickAction, int BeforeIndex)
+            {
+                var item = new MenuItem { OwnerID = OwnerID, DisplayName = DisplayText, InternalName = InternalName, MenuItemType = MenuItemType };
+                var items = ((MenuItem)SubMenu).Items;
+                items.Insert(Math.Max(0, Math.Min(BeforeIndex, items.Count)), item);
+                return item;
+            }
+
+            public string[] Describe() => Items.Select(Describe).ToArray();
+
+            private static string Describe(IMenuItem item)
+            {
+                var text = item.OwnerID.ToString().ToUpperInvariant() + " " + item.InternalName;
+                var items = ((MenuItem)item).Items;
+                return items.Count == 0 ? text : text + " [" + string.Join(", ", items.Select(Describe)) + "]";
+            }
             public void RemoveMenuItem(IMenuItem MenuItem) => Items.Remove(MenuItem);
             public void RemoveSubMenuItem(IMenuItem PopupMenu, IMenuItem SubMenuItem) => throw new NotSupportedException();
             public void ClearMenuItems(Guid OwnerID) => Items.RemoveAll(i => i.OwnerID == OwnerID);
