@@ -2819,6 +2819,7 @@ namespace NORDABEX.UMS.Client.Utils
             DeleteFailure = Delete,
             Deletion = Delete,
             DevError = 43,
+            Dev = DevError,
             Display = 44,
             DisplayErrorWithoutEventLog = 45,
             Edit = 46,
@@ -2923,7 +2924,9 @@ namespace NORDABEX.UMS.Client.Utils
             Other = General,
             Common = General,
             GeneralError = General,
-            ServerError = General
+            ServerError = General,
+            ExceptionTypeLoad = DataRetrieval,
+            ExceptionTypeSave = Save
         }
 
         public enum EstimateOption
@@ -2936,6 +2939,14 @@ namespace NORDABEX.UMS.Client.Utils
             DateRange,
 
             PriorMonths
+        }
+
+        /// <summary>
+        /// The state a grid row is sent to the server in; an added row carries the Add form mode.
+        /// </summary>
+        public enum Mode
+        {
+            Added = (int)NORDABEX.UMS.FWK.UI.FormMode.Add
         }
 
         public enum ExceptionCondition
