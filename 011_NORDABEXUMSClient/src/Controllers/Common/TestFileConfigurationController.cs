@@ -55,6 +55,12 @@ namespace NORDABEX.UMS.Client.Controllers.Common
             GetFileConfigColumns(rootConfigSection);
         }
 
+        public override bool Save()
+        {
+            // This window only tests a file configuration; it has nothing to save.
+            throw new System.NotSupportedException();
+        }
+
         public override bool Initialize()
         {
             View.DataContext = this;

@@ -68,6 +68,12 @@ namespace NORDABEX.UMS.Client.Controllers.Contacts
 
 		#region IUmsController Implementation
 
+		public override bool Save()
+		{
+			// This list window has nothing of its own to save.
+			throw new System.NotSupportedException();
+		}
+
 		public override bool Initialize()
 		{
 			ViewModel = new ManageContactsViewModel();

@@ -729,6 +729,14 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
 		/// returns false and shows the error if loading fails. An id of zero is passed through as
 		/// the id of a new type.
 		/// </summary>
+		/// <summary>
+		/// Refreshing loads the view again the way Initialize first loaded it.
+		/// </summary>
+		protected override bool RefreshCore()
+		{
+			return Initialize();
+		}
+
 		public override bool Initialize()
 		{
 			try

@@ -67,6 +67,14 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             return false;
         }
 
+        /// <summary>
+        /// Refreshing loads the view again the way Initialize first loaded it.
+        /// </summary>
+        protected override bool RefreshCore()
+        {
+            return Initialize();
+        }
+
         public override bool Initialize()
         {
             try
