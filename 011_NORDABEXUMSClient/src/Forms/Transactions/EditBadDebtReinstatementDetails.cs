@@ -23,6 +23,7 @@ using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 #region NameSpace Declaration
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using DataGridColumnStyles = NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
     using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Class contains the properties of EditBadDebtReinstatementDetails class.

@@ -16,6 +16,7 @@ using NordabexForms = NORDABEX.UMS.FWK.UI.NordabexForms;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
+    using DataGridColumnStyles = NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
     public partial class EditReversal : NordabexForms.NordabexBaseEditForm
     {
         #region Vars
