@@ -60,7 +60,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
 		/// <summary>
 		/// Gets the custom field tables.
 		/// </summary>
-		public CustomFieldTableViewModelCollection CustomFieldTables => _customFieldTables ?? (_customFieldTables = new CustomFieldTableViewModelCollection(null));
+		public CustomFieldTableViewModelCollection CustomFieldTables => _customFieldTables ?? (_customFieldTables = new CustomFieldTableViewModelCollection(new CustomFieldTableViewModel[0]));
 
 		/// <summary>
 		/// Gets or sets the selected custom field table.

@@ -36,7 +36,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
                 // back.
                 if (_listVariables == null)
                 {
-                    _listVariables = new VariableViewModelCollection(null);
+                    _listVariables = new VariableViewModelCollection(new VariableViewModel[0]);
                 }
                 return _listVariables;
             }

@@ -27,7 +27,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
                 // Created lazily so bindings never receive null; the instance is kept so later
                 // edits land in it.
                 if (_list == null)
-                    _list = new DepositCodeViewModelCollection(null);
+                    _list = new DepositCodeViewModelCollection(new DepositCodeViewModel[0]);
 
                 return _list;
             }

@@ -32,7 +32,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
             get
             {
                 if (_list == null)
-                    _list = new DepositMasterViewModelCollection(null);
+                    _list = new DepositMasterViewModelCollection(new DepositMasterViewModel[0]);
 
                 return _list;
             }

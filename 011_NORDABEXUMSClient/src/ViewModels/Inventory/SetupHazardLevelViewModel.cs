@@ -30,7 +30,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                 // A null collection passed to the constructor is replaced on first read, so the
                 // binding always gets a collection.
                 if (_list == null)
-                    _list = new HazardLevelViewModelCollection(null);
+                    _list = new HazardLevelViewModelCollection(new HazardLevelViewModel[0]);
                 return _list;
             }
         }

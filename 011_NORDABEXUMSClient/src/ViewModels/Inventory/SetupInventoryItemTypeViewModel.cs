@@ -28,7 +28,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         {
             // A null list from the constructor becomes an empty collection here, so bindings never
             // see null.
-            get => _list ?? (_list = new InventoryItemTypeViewModelCollection(null));
+            get => _list ?? (_list = new InventoryItemTypeViewModelCollection(new InventoryItemTypeViewModel[0]));
         }
         
         public InventoryItemTypeViewModel SelectedItem

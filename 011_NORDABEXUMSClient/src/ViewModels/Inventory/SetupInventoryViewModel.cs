@@ -40,7 +40,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
             get
             {
                 // A null collection passed to the constructor is replaced on first read and kept.
-                return _inventoryItems ?? (_inventoryItems = new InventoryItemViewModelCollection(null));
+                return _inventoryItems ?? (_inventoryItems = new InventoryItemViewModelCollection(new InventoryItemViewModel[0]));
             }
         }
 

@@ -29,7 +29,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                 // A null collection passed to the constructor is replaced on first read, so the
                 // binding always gets a collection.
                 if (_list == null)
-                    _list = new IsolationConditionViewModelCollection(null);
+                    _list = new IsolationConditionViewModelCollection(new IsolationConditionViewModel[0]);
                 return _list;
             }
         }

@@ -28,7 +28,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         {
             // Lazily swaps a null list for an empty collection, which is then kept for later
             // reads.
-            get => _list ?? (_list = new ManufacturerViewModelCollection(null));
+            get => _list ?? (_list = new ManufacturerViewModelCollection(new ManufacturerViewModel[0]));
         }
 
         public ManufacturerViewModel SelectedItem

@@ -27,7 +27,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         public MeterSizeViewModelCollection MeterSizes
         {
             // Lazily swaps a null list for an empty collection so bindings never get null.
-            get => _list ?? (_list = new MeterSizeViewModelCollection(null));
+            get => _list ?? (_list = new MeterSizeViewModelCollection(new MeterSizeViewModel[0]));
         }
 
         public MeterSizeViewModel SelectedItem

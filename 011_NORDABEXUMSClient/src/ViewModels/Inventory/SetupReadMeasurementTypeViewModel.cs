@@ -27,7 +27,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         public ReadMeasurementTypeViewModelCollection ReadMeasurementTypes
         {
             // Creates and stores an empty collection the first time a null list is read.
-            get => _list ?? (_list = new ReadMeasurementTypeViewModelCollection(null));
+            get => _list ?? (_list = new ReadMeasurementTypeViewModelCollection(new ReadMeasurementTypeViewModel[0]));
         }
 
         public ReadMeasurementTypeViewModel SelectedItem
