@@ -272,7 +272,7 @@ namespace NORDABEX.UMS.Client.ViewModels
 		/// </summary>
 		/// <param name="PropertyName">Name of the changed property</param>
 		[DebuggerStepThrough]
-		protected virtual void OnPropertyChanged(string PropertyName)
+		protected virtual void OnPropertyChanged([CallerMemberName] string PropertyName = null)
 		{
 			OnPropertyChanged(PropertyName, false);
 		}
@@ -344,7 +344,7 @@ namespace NORDABEX.UMS.Client.ViewModels
 		/// </summary>
 		/// <param name="PropertyName">Name of the changing property</param>
 		[DebuggerStepThrough]
-		protected virtual void OnPropertyChanging(string PropertyName)
+		protected virtual void OnPropertyChanging([CallerMemberName] string PropertyName = null)
 		{
 			// Unlike PropertyChanged, this event is raised directly on the calling thread without
 			// SyncObject marshalling.

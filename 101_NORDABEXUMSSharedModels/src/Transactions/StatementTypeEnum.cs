@@ -11,6 +11,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
     public enum StatementTypeEnum
     {
         [EnumMember] Bill = 1,
-        [EnumMember] Miscellaneous = 2
+        [EnumMember] Miscellaneous = 2,
+        // The NSF fee helper names the miscellaneous statement it creates InvoiceStatement.
+        InvoiceStatement = Miscellaneous
     }
 }

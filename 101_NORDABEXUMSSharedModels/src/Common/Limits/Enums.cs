@@ -288,7 +288,8 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Deposits = DepositTransaction,
 		All = Both,
 		AllTransactions = Both,
-		SelectedTransactions = SpecificTransactionType
+		SelectedTransactions = SpecificTransactionType,
+		CertainTransactions = SpecificTransactionType
 	}
 
 	[DataContract]

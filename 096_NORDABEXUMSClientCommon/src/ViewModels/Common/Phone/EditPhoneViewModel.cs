@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.FWK.UI;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using PhoneType = NORDABEX.UMS.Shared.Models.PhoneType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Phone
 {

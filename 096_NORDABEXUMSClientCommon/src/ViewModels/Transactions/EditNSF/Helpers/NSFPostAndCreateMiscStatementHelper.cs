@@ -16,6 +16,7 @@ using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using System.Windows.Forms;
+using BillStatus = NORDABEX.UMS.Shared.Models.BillStatus;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF.Helpers
 {
@@ -103,11 +104,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF.Helpers
             // single day.
             var limitOption = new BillProcessLimitOption
             {
-                Company = new Company { CompanyID = CompanyOptions.Instance.CompanyID },
+                Company = new NORDABEX.UMS.Shared.Models.Company { CompanyID = CompanyOptions.Instance.CompanyID },
                 CustomerLocation = new Account
                 {
-                    Customer = new Customer { AccountNo = ActiveNsfFee.ReversalAccountNo, CustomerID = ActiveNsfFee.ReversalCustomerID },
-                    Location = new Location
+                    Customer = new NORDABEX.UMS.Shared.Models.Customer { AccountNo = ActiveNsfFee.ReversalAccountNo, CustomerID = ActiveNsfFee.ReversalCustomerID },
+                    Location = new NORDABEX.UMS.Shared.Models.Location
                     {
                         LocationNo = ActiveNsfFee.ReversalLocationNo, LocationID = ActiveNsfFee.ReversalLocationID
                     }
