@@ -1662,7 +1662,12 @@ namespace NORDABEX.UMS.FWK.UI
             Profit = 2,
             NonProfit = 3,
             Government = 4,
-            Undefined = None
+            Undefined = None,
+            // The customer type converters' names.
+            Customer = Individual,
+            ProfitOrganization = Profit,
+            NonprofitOrganization = NonProfit,
+            GovernmentOrganization = Government
         }
 
         public enum DelinquencyProcessAction
