@@ -115,7 +115,8 @@ namespace NORDABEX.UMS.FWK.UI
         SingleCell = Cell,
         Select = 13,
         WithCurrentItemUpdate = 14,
-        MultiCheck = 15
+        MultiCheck = 15,
+        GridRows = Row
     }
 
     /// <summary>
@@ -309,7 +310,9 @@ namespace NORDABEX.UMS.FWK.UI
         UserInput = 54,
         NORDABEXOne = 55,
         NameAdvanceChars = 56,
-        AlphaNumericDashUnderscoreApostrophe = 57
+        AlphaNumericDashUnderscoreApostrophe = 57,
+        AlphaNumericAndSpace = AlphaNumericWithSpace,
+        NoSpace = AlphaNumericNoSpace
     }
 
     #endregion

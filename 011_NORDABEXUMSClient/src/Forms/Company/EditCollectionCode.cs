@@ -5,6 +5,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
+using NordabexFormModeType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -636,7 +636,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             try
             {
                 ltgName.TextBoxEnabled = false;
-                if (objSetupAddress.FormMode.Equals(FormMode.Edit) || objSetupAddress.FormMode.Equals(FormMode.View))
+                if (objSetupAddress.FormMode.Equals(NordabexBaseForm.FormModes.Edit) || objSetupAddress.FormMode.Equals(NordabexBaseForm.FormModes.View))
                 {
                     ltgName.TextBoxText = objSetupAddress.Company;
                     ltgCompanyAdrs1.TextBoxText = objSetupAddress.CompanyAdrs1;
@@ -685,7 +685,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 lcgCounty.ComboBoxDataSource = CountyDT.Copy();
                 lcgCounty.ComboBoxDisplayMember = CountyDT.Columns[1].ToString();
                 lcgCounty.ComboBoxValueMember = CountyDT.Columns[0].ToString();
-                if (objSetupAddress.FormMode.Equals(FormMode.View))
+                if (objSetupAddress.FormMode.Equals(NordabexBaseForm.FormModes.View))
                 {
                     lcgCounty.ComboBoxSelectedValue = objSetupAddress.CountyID;
                 }
