@@ -15,6 +15,7 @@ using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class SetupCustomerNoteType : NordabexBaseSetupForm
     {
 

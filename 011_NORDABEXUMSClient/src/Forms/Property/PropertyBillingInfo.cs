@@ -24,6 +24,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Property
 {
+    using Common = NORDABEX.UMS.Client.Common;
 	/// <summary>
 	/// Summary description for PropertyBillingInfo.
 	/// </summary>

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Property
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Dialog that shows the services in FiteredData with a check box each and returns the checked
     /// ones through Service as new property-service rows with default values.

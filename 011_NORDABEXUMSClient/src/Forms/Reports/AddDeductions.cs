@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Common = NORDABEX.UMS.Client.Common;
 	using System;
 	using System.ComponentModel;
 	using System.Data;
