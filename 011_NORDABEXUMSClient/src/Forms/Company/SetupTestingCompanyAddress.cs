@@ -17,6 +17,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.ExceptionManager;
 using UmsButton = NORDABEX.UMS.FWK.UI.Button.NordabexButtonBase;
+using static NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
@@ -681,7 +682,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 					DataTable zipCodeInfo = RemoteObjects.Invoke<Interfaces.ICustomerUtils, DataTable>(
 						objCustomerUtils => objCustomerUtils.GetZipCodeInfo(ltgTestingZIP.TextBoxText,
                         Convert.ToInt32(lcgCountryID.ComboBoxSelectedValue),
-						(int)ZipTypeEnum.AddressZip));
+						(int)Enumerations.AddressType.TestingCompany));
 					// Only non-null fields in the first returned row are applied; an unknown zip
 					// leaves state, city and county as they are.
 					if(zipCodeInfo != null && zipCodeInfo.Rows.Count > 0)
