@@ -1486,7 +1486,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
             Account _acctInfo = new Account()
             {
-                Location = new Location()
+                Location = new NORDABEX.UMS.Shared.Models.Location()
                 {
                     LocationID = dtbWorkOrder.Rows[0].Field<int>("LocationID"),
                     LocationNo = dtbWorkOrder.Rows[0].Field<string>("LocationNo"),
@@ -1509,7 +1509,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             Account _acctInfo = new Account()
             {
-                Location = new Location()
+                Location = new NORDABEX.UMS.Shared.Models.Location()
                 {
                     LocationID = 0,
                     LocationNo = null,
