@@ -10,6 +10,18 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 		/// </summary>
 		Next,
 		Back,
-		Close
+		Close,
+
+		// The same directions as the pages name them. The wizard deactivates a page with Close when
+		// it shuts, so leaving without a direction (None), by Cancel or by Finish is Close.
+		Forward = Next,
+		Foward = Next,
+		Backward = Back,
+		Reverse = Back,
+		None = Close,
+		Cancel = Close,
+		Finish = Close,
+		Neutral = Close,
+		Unknown = Close
 	}
 }

@@ -35,6 +35,7 @@ using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
 {
+    using Interfaces = NORDABEX.UMS.Interfaces;
     public class RefundProcessReviewTransactionsPageViewModel : WizardPageViewModel
     {
         #region REFUND WARNINGS, FILTER CONDITIONS, ADDITIONNAL INFO
