@@ -11,6 +11,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 		Next,
 		Back,
 		Close,
+		Jump,
+		TabIndex,
 
 		// The same directions as the pages name them. The wizard deactivates a page with Close when
 		// it shuts, so leaving without a direction (None), by Cancel or by Finish is Close.
