@@ -194,10 +194,10 @@ namespace NORDABEX.UMS.Client.Forms.RUBS
             this.grdFactor.EnableEditBtn = true;
             this.grdFactor.EnableMultipleSelection = true;
             this.grdFactor.FlatMode = false;
-            this.grdFactor.FormId = ((uint)(0u));
+            this.grdFactor.FormId = 0;
             this.grdFactor.GridSize = new System.Drawing.Size(394, 240);
             this.grdFactor.HeaderKey = null;
-            this.grdFactor.HeaderTextID = ((uint)(0u));
+            this.grdFactor.HeaderTextID = 0;
             this.grdFactor.IsColumnResized = false;
             this.grdFactor.Location = new System.Drawing.Point(10, 20);
             this.grdFactor.MessageID = 474;

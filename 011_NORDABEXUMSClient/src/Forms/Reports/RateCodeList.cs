@@ -547,7 +547,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
             // The selection tables are rebuilt from the current checks on every run, before they
             // are put into the dataset below.
-            this.SetParameters(); // Set the report parameters.
+            this.SetParams(); // Set the report parameters.
 
             this.GetOrderBy();  // Get the display order.
             this.GetRateCodes(); // Get the selected rate codes.
