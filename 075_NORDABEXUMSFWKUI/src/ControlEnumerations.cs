@@ -1894,7 +1894,8 @@ namespace NORDABEX.UMS.FWK.UI
             Community = 6,
             Cycle = Cycles,
             Route = Routes,
-            Property = ActiveCompany
+            Property = ActiveCompany,
+            ProcessAll = ActiveCompany
         }
 
         public enum GridToolTip
@@ -2115,7 +2116,9 @@ namespace NORDABEX.UMS.FWK.UI
             Undefined = None,
             CustomerAndLocationLevel = Account,
             CustomerLevel = Customer,
-            LocationLevel = Location
+            LocationLevel = Location,
+            CUSTOMER = Customer,
+            LOCATION = Location
         }
 
         /// <summary>
