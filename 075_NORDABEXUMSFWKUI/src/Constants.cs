@@ -69,7 +69,10 @@ namespace NORDABEX.UMS.FWK.UI
         Owner = 31,
         ViewAddEditDeleteonClosedPeriod = 63,
         MasterFileOnly = 127,
-        ReadWrite = Modify
+        ReadWrite = Modify,
+        ReadOnly = View,
+        WriteOnly = Add,
+        FullControl = Delete
     }
 
     /// <summary>
@@ -184,7 +187,8 @@ namespace NORDABEX.UMS.FWK.UI
         Normal = NoMode,
         Print = 11,
         AddMode = Add,
-        ChangeMode = Edit
+        ChangeMode = Edit,
+        Display = View
     }
 
     public enum FileMode
@@ -211,6 +215,13 @@ namespace NORDABEX.UMS.FWK.UI
 
         // Names the forms show themselves with: a single instance is the non-modal singleton; Normal is a style of its own.
         SingleFormInstance = NonModalSingleton,
+        // The main window names the same styles Modal, NonModal and MultipleInstanceNonModal; a dialog is modal, a windowed or defined form the singleton.
+        Modal = ModalDialog,
+        Dialog = ModalDialog,
+        NonModal = NonModalSingleton,
+        Windowed = NonModalSingleton,
+        DefinedDialog = NonModalSingleton,
+        MultipleInstanceNonModal = NonModalMultipleInstance,
         Normal = 4
     }
 
@@ -304,7 +315,9 @@ namespace NORDABEX.UMS.FWK.UI
         Character = Characters,
         ngStandardText = 53,
         UserInput = 54,
-        NORDABEXOne = 55
+        NORDABEXOne = 55,
+        NameAdvanceChars = 56,
+        AlphaNumericDashUnderscoreApostrophe = 57
     }
 
     #endregion
