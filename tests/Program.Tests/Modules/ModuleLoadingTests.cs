@@ -83,7 +83,7 @@ namespace Program.Tests.Modules
             // The add-in modules whose types Mono can read (the others derive from WPF or ElementHost types); the
             // Mitel EasyPop add-in opens a web service on activation, so it is left out here.
             var addinModules = new[] { "Nordabex.Ums.Modules.RUBSReport.dll", "Nordabex.Ums.Modules.EnhancedAgedReceivables.dll", "Nordabex.Ums.Modules.ParcelInfoExport.dll",
-                "Nordabex.Ums.Modules.EnhancedARReport.dll", "Nordabex.Ums.Modules.JalviTec.dll" };
+                "Nordabex.Ums.Modules.EnhancedARReport.dll", "Nordabex.Ums.Modules.JalviTec.dll", "Nordabex.Ums.Modules.TapFee.dll" };
             var folder = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "Addins"));
             foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
@@ -110,13 +110,14 @@ namespace Program.Tests.Modules
                 domain.ExecuteAssembly(Path.Combine(folder, "ClientStart.exe"));
                 var probe = (AddinProbe)domain.CreateInstanceAndUnwrap(typeof(AddinProbe).Assembly.FullName, typeof(AddinProbe).FullName);
 
-                Assert.Equal(new[] { "Enhanced AR Report", "RUBS Report", "JalviTec", "Enhanced Aged Receivables Report", "Parcel Information Export" }, probe.Load());
+                Assert.Equal(new[] { "Enhanced AR Report", "RUBS Report", "Tap Fee Module", "JalviTec", "Enhanced Aged Receivables Report", "Parcel Information Export" }, probe.Load());
                 // Each inserts its entries first in the add-ins menu, under its own AddinID.
                 Assert.Equal(new[]
                 {
                     "FE9255F7-B585-4C9D-831A-F55FB7F6724A mnuAdminsPopup [FE9255F7-B585-4C9D-831A-F55FB7F6724A mnuParcelInfoExport]",
                     "AFDCA9CD-3C82-4ABC-AE91-23306BECFA9D mnuEnhanced Aged Receivables Report",
                     "A36AF9A6-50BA-4750-A37B-318D0BCC3B79 mnuJalviTec",
+                    "A17187DE-CE6A-4C19-B3AC-A31341BCD073 mnuTapFeePopup [A17187DE-CE6A-4C19-B3AC-A31341BCD073 mnuTapFee, A17187DE-CE6A-4C19-B3AC-A31341BCD073 mnuTapFeeSummaryReport]",
                     "5F7A8451-458E-40EE-B7C6-E4073BEF9B9F mnuRubsReport",
                     "5007DCAD-50F1-4E2F-923B-592F1FD7FF3F mnuEnhanced AR Report"
                 }, probe.Activate());

@@ -11,6 +11,7 @@ namespace NORDABEX.UMS.Addin
 			PopupMenuItem,
 			// Names the client and add-ins use for the same two kinds
 			Standard = MenuItem,
+			ToolFormItem = MenuItem,
 			PopupMenu = PopupMenuItem,
 			Popup = PopupMenuItem
 		}
