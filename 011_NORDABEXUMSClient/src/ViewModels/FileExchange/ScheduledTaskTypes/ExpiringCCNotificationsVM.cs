@@ -26,11 +26,7 @@ using NORDABEX.UMS.Shared.Models.Common.CodeFilters;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.Shared.Settings;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using static NORDABEX.UMS.Client.Utils.Enumerations.Index;
 using static NORDABEX.UMS.Client.Utils.Globalization;
-using static NORDABEX.UMS.SDK.Common.Enumerations;
-using static NORDABEX.UMS.SDK.Common.Enumerations.Index;
-using static NORDABEX.UMS.SDK.Common.Globalization;
 
 namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
 {
@@ -207,7 +203,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
 
             // This can be null when the service returns nothing. Later lookups guard against that
             // with _templates?.Any().
-            _templates = RemoteObjects.Invoke<IAMSService, ModelCollection<MessageTemplate>>(objAMS => objAMS.GetMessageTemplateModels(NORDABEXInit.CompanyID))?.ToList();
+            _templates = RemoteObjects.Invoke<IAMSService, NORDABEX.UMS.Shared.Models.ModelCollection<MessageTemplate>>(objAMS => objAMS.GetMessageTemplateModels(NORDABEXInit.CompanyID))?.ToList();
 
             // Each list starts with a blank template whose ID defaults to 0. It serves as a "none"
             // choice, and the ...TemplateId properties report 0 for it.

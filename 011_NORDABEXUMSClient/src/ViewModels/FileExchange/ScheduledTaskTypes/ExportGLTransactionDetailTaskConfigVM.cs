@@ -1,5 +1,6 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ViewModels.Attributes;
+using DataAnnotations = NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
