@@ -15,7 +15,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
 	using System.Xml.Linq;
 	using Attributes.DataAnnotations;
 	using Common;
-	using Common.Utils;
+	using NORDABEX.UMS.Client.Common.Utils;
 	using Company;
 	using FWK.UI;
 	using Shared.Models.Companies;
