@@ -57,7 +57,14 @@ namespace NORDABEX.UMS.FWK.UI
         VldGreaterThanOrEqualTo = GreaterThanEqual,
         OperatorLessThanOrEqualTo = LessThanEqual,
         LesserEqual = LessThanEqual,
-        LessThanAndEqual = LessThanEqual
+        LessThanAndEqual = LessThanEqual,
+        OperatorGreaterThanOrEqualTo = GreaterThanEqual,
+        GreaterThanAndEqual = GreaterThanEqual,
+        LargerThanOrEqualTo = GreaterThanEqual,
+        SmallerThanOrEqualTo = LessThanEqual,
+        VldLessThanOrEqualTo = LessThanEqual,
+        Before = LessThan,
+        After = GreaterThan
     }
     #endregion
 }
