@@ -2436,7 +2436,10 @@ namespace NORDABEX.UMS.Client.Utils
             OpenWorkOrderCount = 10,
             lblBeforeDateWatermark = 11,
             lblFromDate = 12,
-            Label_GatewayDashboard = 13
+            Label_GatewayDashboard = 13,
+            // Report window titles; the label key is the member's own name, so these are not aliases of the menu entries.
+            DeviceTestingHistory = 14,
+            DeviceTestingSchedule = 15
         }
 
         public enum ClientMessageName
@@ -2922,6 +2925,7 @@ namespace NORDABEX.UMS.Client.Utils
             ManagerError = 128,
             // Names the add-in modules give the general kind, whose default message they show.
             Other = General,
+            Others = General,
             Common = General,
             GeneralError = General,
             ServerError = General,

@@ -281,6 +281,12 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         }
 
         [Browsable(false)]
+        public NORDABEX.UMS.FWK.UI.Label.NordabexLabel LabelControl
+        {
+            get { return this.NordabexLabel; }
+        }
+
+        [Browsable(false)]
         public Control Input
         {
             get { return this.nordabexCombo; }

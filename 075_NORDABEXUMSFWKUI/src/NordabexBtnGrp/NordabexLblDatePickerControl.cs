@@ -443,6 +443,34 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
                 NordabexDatePicker.Operator = value;
             }
         }
+
+        [Browsable(false)]
+        [DefaultValue(true)]
+        public bool IsValid
+        {
+            get
+            {
+                return NordabexDatePicker.IsValid;
+            }
+            set
+            {
+                NordabexDatePicker.IsValid = value;
+            }
+        }
+
+        [Browsable(false)]
+        [DefaultValue(null)]
+        public string MessageKey
+        {
+            get
+            {
+                return NordabexDatePicker.MessageKey;
+            }
+            set
+            {
+                NordabexDatePicker.MessageKey = value;
+            }
+        }
         
         [Category("Validation")]
         [DefaultValue(null)]
