@@ -99,7 +99,7 @@ namespace NORDABEX.UMS.Client.Utils
       /// <param name="ex">Exception</param>
       /// <returns>String</returns>
 
-        public static string Get(Exception ex)
+        public static string Get(this Exception ex)
         {
             Publisher.Publish(ex);
             return ex.Message;

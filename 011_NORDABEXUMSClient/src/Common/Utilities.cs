@@ -914,4 +914,18 @@ namespace NORDABEX.UMS.Client.Common
 		#endregion
 	}
 	#endregion	
+
+	/// <summary>
+	/// Conversions the report forms call on their report ids and selected values.
+	/// </summary>
+	public static class ConversionExtensions
+	{
+		/// <summary>
+		/// Converts a string or boxed number to an int.
+		/// </summary>
+		public static int ToInt(this object value)
+		{
+			return Convert.ToInt32(value);
+		}
+	}
 }

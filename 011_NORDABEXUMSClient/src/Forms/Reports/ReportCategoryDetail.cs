@@ -243,7 +243,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 // against the permissions.
                 dtbSelected = RemoteObjects.Invoke<IReport, DataTable>(objreports => objreports.GetReportCategoryPerm(intReportCategoryID));
                 SelectedData();
-                if (FormMode == (int)NordabexBaseForm.FormModeType.Edit)
+                if (FormMode == (int)NordabexBaseForm.FormModes.Edit)
                 {
                     DataTable dtbReportCategory = RemoteObjects.Invoke<IReport, DataTable>(objreports => objreports.GetReportCategoryDetail(ReportCategoryID));
                     dtbReportCategory.TableName = "Category";
@@ -380,16 +380,16 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                                     foreach (DataRow drowuse in rw)
                                     {
                                         dtbUsers.ImportRow(drowuse);
-                                        if (FormMode == (int)NordabexBaseForm.FormModeType.Add)
+                                        if (FormMode == (int)NordabexBaseForm.FormModes.Add)
                                         {
                                             dtbUsers.Rows[i]["UserPermID"] = 0;
-                                            dtbUsers.Rows[i]["FormMode"] = (int)NordabexBaseForm.FormModeType.Add;
+                                            dtbUsers.Rows[i]["FormMode"] = (int)NordabexBaseForm.FormModes.Add;
                                         }
-                                        if ((FormMode == (int)NordabexBaseForm.FormModeType.Edit) && (lstUsers.CheckedItems.Count != 0))
+                                        if ((FormMode == (int)NordabexBaseForm.FormModes.Edit) && (lstUsers.CheckedItems.Count != 0))
                                         {
                                             int intPermid = (int)((DataTable)lstUsers.DataSource).Rows[i]["UserIDNo"];
                                             dtbUsers.Rows[i]["UserPermID"] = 0;
-                                            dtbUsers.Rows[i]["FormMode"] = (int)NordabexBaseForm.FormModeType.Add;
+                                            dtbUsers.Rows[i]["FormMode"] = (int)NordabexBaseForm.FormModes.Add;
                                         }
                                         dtbUsers.AcceptChanges();
                                     }
@@ -410,7 +410,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 }
                 strXML = ((System.Data.DataSet)this.DataSource).GetXml();
 
-                if (FormMode == (int)NordabexBaseForm.FormModeType.Add)
+                if (FormMode == (int)NordabexBaseForm.FormModes.Add)
                 {
                     // In Add mode the server returns the new category ID, which is kept so later
                     // calls use it.

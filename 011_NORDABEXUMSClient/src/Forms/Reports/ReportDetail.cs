@@ -323,7 +323,7 @@ private void InitializeComponent()
 
       // In Update mode the row comes from the server. In Add mode it uses the bound DataSource
       // built in PreLoadData.
-      if ((this.FormMode == FormMode.Update))
+      if ((this.FormMode == FormModes.Update))
       {
         dtbReport = RemoteObjects.Invoke<IReport, DataTable>(reportObject => reportObject.FetchReportDetail(ReportListID));
         DataBindingManager.SetDataBindings(dtbReport, this);
@@ -667,7 +667,7 @@ private void InitializeComponent()
       // New IDs start at 10000, or at the current maximum plus one once that maximum has reached
       // 10000. A maximum of 42 gives 10000, and 10512 gives 10513. The same rule applies to type
       // and query IDs below.
-      if ((this.FormMode == FormMode.Add))
+      if ((this.FormMode == FormModes.Add))
       {
         // Auto manage ID number
         if (listMaxID >= 10000)
@@ -792,7 +792,7 @@ private void InitializeComponent()
             if (selectedUserRow == null)
             {
               var newUserRow = addedUsers.NewRow();
-              newUserRow["Mode"] = FormMode.Add;
+              newUserRow["Mode"] = FormModes.Add;
               newUserRow["UserIDNo"] = checkedUserIDNo;
               newUserRow["ReportListID"] = selectedReportListID;
               newUserRow["UserAltered"] = NORDABEXInit.UserIDNo;
@@ -812,7 +812,7 @@ private void InitializeComponent()
 
       DataSet reportData = new DataSet();
       // In Add mode there are no stored permissions, so DeletedUsers is left out of the payload.
-      if (this.FormMode == FormMode.Add)
+      if (this.FormMode == FormModes.Add)
       {
         reportData.Tables.Add(Details);
         reportData.Tables.Add(addedUsers);
@@ -831,7 +831,7 @@ private void InitializeComponent()
       }
       DataXML = reportData.GetXml();
 
-      if (this.FormMode == FormMode.Add)
+      if (this.FormMode == FormModes.Add)
       {
         // Only a create returns a new ID, and it replaces ReportListID for later use.
         ReportListID = RemoteObjects.Invoke<ICReports, int>(customReportObject => customReportObject.CreateReportList(DataXML));

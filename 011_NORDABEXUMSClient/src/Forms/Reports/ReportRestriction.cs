@@ -371,9 +371,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 				// Add or edit is decided only by whether GetReportRestrictDetails returned any
 				// rows. It does not depend on what the user changed.
 				if (dtbSelected.Rows.Count==0)
-                    FormMode=FormMode.Add;
+                    FormMode=FormModes.Add;
 				else
-                    FormMode=FormMode.Edit;
+                    FormMode=FormModes.Edit;
 
 				// Save reads DataSource as a DataSet, so the table handed over in PreLoadData or
 				// built by BuildDataSource must end up wrapped in one, or this cast throws and the
@@ -394,7 +394,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 // Only a new restriction gets ReportListID, UserAltered and ReportTypeID written
                 // into it, and only on the first row. An edited row keeps the values it was loaded
                 // with.
-                if (this.FormMode == FormMode.Add)
+                if (this.FormMode == FormModes.Add)
                 {
                     ((System.Data.DataSet)this.DataSource).Tables[0].Rows[0]["ReportListID"] = intReportListID;
                     ((System.Data.DataSet)this.DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
@@ -409,11 +409,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 // sent to the service. Every row and table in it is included in strXML.
                 string strXML = ((System.Data.DataSet)this.DataSource).GetXml();
 				
-                if (this.FormMode == FormMode.Add)
+                if (this.FormMode == FormModes.Add)
 				{                    
                     RemoteObjects.Invoke<ICReports>(objReport => { objReport.CreateReportRestriction(strXML); });
                 }
-                else if (this.FormMode == FormMode.Edit)
+                else if (this.FormMode == FormModes.Edit)
 				{
                     RemoteObjects.Invoke<ICReports>(objReport => { objReport.EditReportRestriction(strXML); });
                 }
