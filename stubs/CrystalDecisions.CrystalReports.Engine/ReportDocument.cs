@@ -125,6 +125,11 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
         }
 
+        /// <summary>Reloads the report's data; the stand-in keeps no saved data, so what it was handed stays.</summary>
+        public void Refresh()
+        {
+        }
+
         internal string Describe(ExportFormatType formatType)
         {
             StringBuilder text = new StringBuilder();

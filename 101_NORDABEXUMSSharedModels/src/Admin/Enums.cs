@@ -54,7 +54,10 @@ namespace NORDABEX.UMS.Shared.Models.Admin
 		TextBox = 1,
 		
 		[EnumMember]
-		CheckBox = 2
+		CheckBox = 2,
+
+		// A note the user adds in application setup is a text note.
+		Note = TextBox
 	}
 
 	[DataContract]

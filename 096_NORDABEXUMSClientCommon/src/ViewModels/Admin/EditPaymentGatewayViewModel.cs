@@ -492,7 +492,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             {
                 using (var form = new EditProxy())
                 {
-                    form.FormMode = FormMode.New;
+                    form.FormMode = (int)FormMode.New;
                     // The dialog is owned by this form's window handle, so it stays modal over it.
                     if (form.ShowDialog(OwnerHandle) == DialogResult.OK)
                         RefreshAsync(RefreshMode.AddProxy);

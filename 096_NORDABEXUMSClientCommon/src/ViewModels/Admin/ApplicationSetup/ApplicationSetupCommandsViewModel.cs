@@ -22,6 +22,7 @@ using System.Windows;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.ApplicationSetup
 {
+	using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 	public class ApplicationSetupCommandsViewModel : ApplicationSetupPageViewModelBase
 	{
 		#region Private Variables

@@ -26,6 +26,8 @@ using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.ApplicationSetup
 {
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+    using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
     /// <summary>
     /// View model for managing user notes in the application setup.
     /// </summary>

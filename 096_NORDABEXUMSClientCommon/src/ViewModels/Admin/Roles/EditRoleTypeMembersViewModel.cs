@@ -250,13 +250,13 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Roles {
 
 		private void MoveMembersViewModel_Moved(object sender, MoveLeftRightEventArgs<IEnumerable<SelectableUserViewModel>> e) {
 			switch (e.Direction) {
-				case MoveLeftRightDirection.MoveRight:
-				case MoveLeftRightDirection.MoveAllRight:
-					OnMoveMembersLeft(e);
-					break;
-				case MoveLeftRightDirection.MoveLeft:
-				case MoveLeftRightDirection.MoveAllLeft:
+				case MoveLeftRightDirection.Right:
+				case MoveLeftRightDirection.AllRight:
 					OnMoveMembersRight(e);
+					break;
+				case MoveLeftRightDirection.Left:
+				case MoveLeftRightDirection.AllLeft:
+					OnMoveMembersLeft(e);
 					break;
 				default:
 					throw new NotSupportedException(e.Direction.ToString());
@@ -619,9 +619,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Roles {
 					}
 				}
 			} catch (FacadeException fe) {
-				ShowMessageBox(fe);
+				this.ShowMessageBox(fe);
 			} catch (Exception ex) {
-				ShowMessageBox(ex);
+				this.ShowMessageBox(ex);
 			}
 		}
 

@@ -25,6 +25,9 @@ using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExcept
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
 {
+    using ReportDocumentName = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+    using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
     /// <summary>
     /// Security control panel page that loads user audit log entries for the chosen date range,
     /// filters them on the client and exports the user log report.
@@ -352,7 +355,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
                 {
                     objReportDocument.Refresh();
                     // If no document is found, nothing is exported and no message is shown.
-                    reportBase.GenerateReport(ReportAction.ExportReport, objResultData, objReportDocument, objResultData);
+                    reportBase.GenerateReport(ReportAction.Export, objResultData, objReportDocument, objResultData);
                 }
 
 

@@ -33,7 +33,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
             // toggle.
             HideWebUsersChecked = true;
 
-            RefreshCore();
+            RefreshCore(null);
         }
 
         protected override void RefreshCore(Object[] state)
@@ -49,20 +49,20 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
             {
                 // Server call runs inside the deferred update so the whole list lands as one
                 // change instead of one notification per user.
-                var aUsers = Invoke<IAdministration, ModelCollection<User>>(r => r.ListAllUsers());
+                var aUsers = NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<IAdministration, ModelCollection<User>>(r => r.ListAllUsers());
                 
                 // The checkbox only takes effect here, on reload; toggling it without a refresh
                 // leaves the current list unchanged.
                 if (HideWebUsersChecked)
                 {
                     // UserTypeID 3 is the type excluded when web users are hidden.
-                    AddRange(FilterConditions.AllItems, from o in aUsers
+                    FilterConditions.AllItems.AddRange(from o in aUsers
                                                         where o.UserType.UserTypeID != 3
                                                         select new UserViewModel(o));
                 }
                 else
                 {
-                    AddRange(FilterConditions.AllItems, from o in aUsers select new UserViewModel(o));
+                    FilterConditions.AllItems.AddRange(from o in aUsers select new UserViewModel(o));
                 }
             }
 
@@ -174,7 +174,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
             // Only a confirmed save tells listeners users changed; cancelling raises nothing.
             if (e.DialogResult != null && e.DialogResult == true)
             {
-                RaiseEvent(this, UsersUpdated);
+                this.RaiseEvent(UsersUpdated);
             }
         }
 
@@ -236,7 +236,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
             try
             {
                 // Returns null after showing the error, so callers must check for null and stop.
-                return Invoke<IAdministration, User>(r => r.FetchUserInfo(UserIDNo));
+                return NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<IAdministration, User>(r => r.FetchUserInfo(UserIDNo));
             }
             catch (ExceptionManager.FacadeException fex) { this.ShowMessageBox(fex); return null; }
             catch (Exception ex) { this.ShowMessageBox(ex); return null; }
@@ -247,7 +247,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
         {
             if (!CanDoRequestFilterFocusCommand()) return;
 
-            RaiseEvent(this, RequestFilterFocus);
+            this.RaiseEvent(RequestFilterFocus);
         }
         private Boolean CanDoRequestFilterFocusCommand()
         {
@@ -259,7 +259,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
         {
             // A missing or non-numeric setting counts as disabled; any non-zero number enables
             // directory search.
-            SystemSetting aSetting = Invoke<ISetting, SystemSetting>(r => r.FetchSetting(SystemSettingConstants.SEARCH_ACTIVE_DIRECTORY_ON));
+            SystemSetting aSetting = NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<ISetting, SystemSetting>(r => r.FetchSetting(SystemSettingConstants.SEARCH_ACTIVE_DIRECTORY_ON));
             if (aSetting == null) return false;
 
             Int32 aSettingValue;

@@ -259,6 +259,36 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
             return SystemSettingModels.TryGetValue(SystemSettingConstants, out Model) ? new SystemSettingViewModel<T>(Model) : null;
         }
 
+        /// <summary>
+        /// Reloads the security settings from the server in one call; a setting the server does
+        /// not return stays null.
+        /// </summary>
+        public void Refresh()
+        {
+            IDictionary<SystemSettingConstants, SystemSetting> Models = RemoteObjects.Invoke<ISetting, Dictionary<SystemSettingConstants, SystemSetting>>(r => r.FetchSystemSettings(new[]
+            {
+                SystemSettingConstants.UserNameLength,
+                SystemSettingConstants.PwdLength,
+                SystemSettingConstants.RequireMixedCase,
+                SystemSettingConstants.RequireNumber,
+                SystemSettingConstants.RequireSpecial,
+                SystemSettingConstants.FailsToLockout,
+                SystemSettingConstants.DaysToPwdChange,
+                SystemSettingConstants.NoRepeatPwdCount,
+                SystemSettingConstants.EnableActiveDirectory
+            }));
+
+            UserNameLength = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.UserNameLength);
+            PasswordLength = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.PwdLength);
+            RequireMixedCase = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.RequireMixedCase);
+            RequireNumber = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.RequireNumber);
+            RequireSpecial = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.RequireSpecial);
+            FailsToLockout = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.FailsToLockout);
+            DaysToPasswordChange = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.DaysToPwdChange);
+            NoRepeatPasswordCount = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.NoRepeatPwdCount);
+            EnableActiveDirectory = CreateSystemSettingViewModel<int>(Models, SystemSettingConstants.EnableActiveDirectory);
+        }
+
         internal bool Save()
         {
             try
@@ -292,7 +322,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
                 // This is raised from the finally block, so listeners hear SystemSettingsSaved
                 // even when validation fails, when false is returned, or when the remote call
                 // throws. A handler cannot treat it as proof that anything was stored.
-                Events.RaiseEvent(sender: this, handler: SystemSettingsSaved);
+                Events.RaiseEvent(this, SystemSettingsSaved);
             }
         }
 
