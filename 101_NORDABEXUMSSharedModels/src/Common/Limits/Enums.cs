@@ -290,7 +290,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		All = Both,
 		AllTransactions = Both,
 		SelectedTransactions = SpecificTransactionType,
-		CertainTransactions = SpecificTransactionType
+		CertainTransactions = SpecificTransactionType,
+		TransactionTotalReceiptType = SpecificTransactionType,
+		DepositStatus = SpecificDepositType
 	}
 
 	[DataContract]
