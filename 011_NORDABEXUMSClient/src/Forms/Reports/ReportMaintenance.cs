@@ -393,7 +393,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 using (ReportCategoryDetail objReportCategoryDetail = new ReportCategoryDetail())
                 {
                     // Open dialog in Add mode
-                    FormMode = SetupFormMode.Add;
+                    FormMode = FormModes.Add;
                     OpenAddDialog(objReportCategoryDetail, dtbCategory);
                     PopulateGrid();
                     ReloadCategory();
@@ -418,7 +418,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 //set custom edit form
                 using (ReportCategoryDetail objReportCategoryDetail = new ReportCategoryDetail())
                 {
-                    FormMode = SetupFormMode.Edit;
+                    FormMode = FormModes.Edit;
                     if (grdCategory.Position > -1)
                     {
                         // With no selected category ReportCategoryID keeps its default and the
@@ -453,7 +453,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 using (ReportDetail objReport = new ReportDetail())
                 {
-                    FormMode = SetupFormMode.Add;
+                    FormMode = FormModes.Add;
 
                     if (grdCategory.Position > -1)
                     {
@@ -490,7 +490,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 
                 using (ReportDetail objReportDetail = new ReportDetail())
                 {
-                    FormMode = SetupFormMode.Edit;
+                    FormMode = FormModes.Edit;
 
                     if (grdReports.Position > -1)
                     {
