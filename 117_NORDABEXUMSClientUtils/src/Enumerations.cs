@@ -2946,7 +2946,30 @@ namespace NORDABEX.UMS.Client.Utils
         /// </summary>
         public enum Mode
         {
-            Added = (int)NORDABEX.UMS.FWK.UI.FormMode.Add
+            Added = (int)NORDABEX.UMS.FWK.UI.FormMode.Add,
+            // The same modes under the names the rate forms use.
+            AddNew = (int)NORDABEX.UMS.FWK.UI.FormMode.Add,
+            Edit = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit,
+            ViewOnly = (int)NORDABEX.UMS.FWK.UI.FormMode.View
+        }
+
+        /// <summary>
+        /// The state a seasonal rate row is sent to the server in (its "Mode" column): rows added
+        /// on the form are Add, rows loaded from the server are Edit, and rows taken off are Remove.
+        /// </summary>
+        public enum UpdateMode
+        {
+            Add = 1,
+            Edit = 2,
+            Remove = 3
+        }
+
+        /// <summary>
+        /// Form ids of the client's windows, as the access manager reads them from FormID.
+        /// </summary>
+        public enum UMSWindows
+        {
+            EditSeasonalRate = 198
         }
 
         public enum ExceptionCondition
@@ -3408,7 +3431,19 @@ namespace NORDABEX.UMS.Client.Utils
             OccupancyAndSquareFootage,
             ConservationTierByAllocation,
             ConservationTierByMonth,
-            Conservation
+            Conservation,
+            // Rate types that are not set up on the rate forms (the delinquency charges and the
+            // expanded / fixed-charge types); the rate forms test for them but never list them.
+            Penalty,
+            Interest,
+            Lien,
+            Shutoff,
+            NordavikExpanded,
+            PelvitroExpanded,
+            NordavikRateFixedCharge,
+            NordavikExpandedFixedCharge,
+            PelvitroExpandedFixedCharge,
+            PelvitroRateFixedCharge
         }
 
         public enum RecurringAssociationType

@@ -22,6 +22,8 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using Common = NORDABEX.UMS.Client.Common;
+    using RateType = NORDABEX.UMS.Client.Utils.Enumerations.RateType;
     /// <summary>
     /// Represent the RateBase class
     /// </summary>
