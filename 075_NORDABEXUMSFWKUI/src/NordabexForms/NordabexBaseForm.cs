@@ -219,6 +219,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int AddMode = Add;
             public const int AddNew = Add;
             public const int New = Add;
+            public const int NEW = Add;
             public const int Create = Add;
             public const int ADDED = Add;
             public const int Edit = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;

@@ -26,6 +26,7 @@ using TextBox = NORDABEX.UMS.FWK.UI.TextBox;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
+  using USER_ACTION = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
   public class EditLienCode : NordabexBaseEditForm
   {
     private readonly int intActiveUserIdNo = NORDABEXInit.UserIDNo;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using FormModeState = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
     public partial class SeasonalRateOptions : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseEditForm
     {
         #region Class level variables
