@@ -49,7 +49,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
             {
                 // In View mode the current file name and its extension are kept, so that a later
                 // rename can name the old file.
-                if (FormMode == DataEntryForm.ePresentationMode.View)
+                if (FormMode == FormModes.View)
                 {
                     strPrevFilename = dr["Filename"].ToString();
                     strExtension = Path.GetExtension(strPrevFilename);

@@ -383,7 +383,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
                 // A new document needs file contents; an edit may keep the stored file when
                 // nothing new was chosen.
-                if (FormMode == Enumerations.DataEditMode.New)
+                if (FormMode == FormModes.New)
                 {
                     if (abFileContents != null)
                     {
@@ -398,7 +398,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         return false;
                     }
                 }
-                else if (FormMode == Enumerations.DataEditMode.Edit)
+                else if (FormMode == FormModes.Edit)
                 {
                     EditDocument();
                     return true;
