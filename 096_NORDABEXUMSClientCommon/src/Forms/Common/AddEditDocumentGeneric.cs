@@ -29,7 +29,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Common
 		{
 			// The single-row source must exist before the bindings are set, and both must come
 			// before the base load.
-			if (FormMode == NORDABEX.UMS.FWK.UI.FormMode.EDIT)
+			if (FormMode == FormModes.Edit)
 			{
 				SetEditDocumentAsSource();
 
