@@ -13,8 +13,7 @@ namespace NORDABEX.UMS.Client.Forms
 
         internal enum WTSSessionNotify
         {
-            NOTIFY_FOR_THIS_SESSION = 0,
-            NOTIFY_FOR_ALL_SESSIONS = 1
+            NOTIFY_FOR_THIS_SESSION = 0
         }
 
         internal enum WTSSession
@@ -23,12 +22,7 @@ namespace NORDABEX.UMS.Client.Forms
             WTS_CONSOLE_DISCONNECT = 0x2,
             WTS_REMOTE_CONNECT = 0x3,
             WTS_REMOTE_DISCONNECT = 0x4,
-            WTS_SESSION_LOGON = 0x5,
-            WTS_SESSION_LOGOFF = 0x6,
-            WTS_SESSION_LOCK = 0x7,
-            WTS_SESSION_UNLOCK = 0x8,
-            WTS_SESSION_REMOTE_CONTROL = 0x9,
-            WTS_REMOTE_CONTROL = WTS_SESSION_REMOTE_CONTROL
+            WTS_REMOTE_CONTROL = 0x9
         }
 
         internal enum SystemMetric
