@@ -27,6 +27,8 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
 {
+    // The server's update calls take the form-mode numbers in their Mode parameter.
+    using DataBaseActionType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 	public class EditCustomerSpecialConditionsViewModel : FormViewModelBase
 	{
 		#region Fields
