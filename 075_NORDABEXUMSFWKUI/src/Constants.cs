@@ -320,7 +320,27 @@ namespace NORDABEX.UMS.FWK.UI
         NameAdvanceChars = 56,
         AlphaNumericDashUnderscoreApostrophe = 57,
         AlphaNumericAndSpace = AlphaNumericWithSpace,
-        NoSpace = AlphaNumericNoSpace
+        NoSpace = AlphaNumericNoSpace,
+        EmailAddress = Email,
+        EMailAddress = Email,
+        EMAIL_NORMAL = Email,
+        EmailType = Email,
+        WebSite = URL,
+        PostalCode = ZipCode,
+        ZipCodeType = ZipCode,
+        Alphabetic = Alphabets,
+        Number = Numeric,
+        AlphaNumericExpression = AlphaNumeric,
+        NoValidation = None,
+        NotSpecified = None,
+        Text = 58,
+        Search = 59,
+        LookUpString = 60,
+        StreetAdrs = 61,
+        Address = 62,
+        AccountNo = 63,
+        PostAndInvoiceNo = 64,
+        BasicASCII = 65
     }
 
     #endregion
