@@ -520,7 +520,28 @@ namespace NORDABEX.UMS.Shared.Models
         DepositRelated,
         // The entries above under the names the GL view models use.
         Charge = ChargeRelated,
-        Deposit = DepositRelated
+        Deposit = DepositRelated,
+        // The fee, tax, lien, penalty, work-order and rate forms open and list the GL codes of charges
+        // under the name of their own kind; the deposit code form lists deposit GL codes as Other.
+        Normal = ChargeRelated,
+        General = ChargeRelated,
+        Expense = ChargeRelated,
+        Income = ChargeRelated,
+        Revenue = ChargeRelated,
+        CreditMemo = ChargeRelated,
+        LienCodes = ChargeRelated,
+        UtilityBilling = ChargeRelated,
+        P = ChargeRelated,
+        Rate = ChargeRelated,
+        Rates = ChargeRelated,
+        Base = ChargeRelated,
+        BaseCharge = ChargeRelated,
+        OtherCharge = ChargeRelated,
+        Regular = ChargeRelated,
+        Consumption = ChargeRelated,
+        ChartAcount = ChargeRelated,
+        WorkOrderType = ChargeRelated,
+        Other = DepositRelated
     }
 
     [Serializable]

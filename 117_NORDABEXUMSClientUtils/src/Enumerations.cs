@@ -2986,7 +2986,10 @@ namespace NORDABEX.UMS.Client.Utils
 
             ShutOffs,
 
-            OnLien
+            OnLien,
+
+            // Write-off: the condition that has no count or months.
+            WO
         }
 
         public enum ExceptionType

@@ -15,7 +15,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
         /// PointDown set to true also converts the scenarios and their entry rules, so the whole
         /// tree under this code is built in one call.
         /// </summary>
-        public static AdvancedAccountingGLCode ToModel(this AdvancedAccountingGLCodeViewModel vm, bool PointDown)
+        public static AdvancedAccountingGLCode ToModel(this AdvancedAccountingGLCodeViewModel vm, bool PointDown = true)
         {
             var model = new AdvancedAccountingGLCode
             {
@@ -140,7 +140,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
         /// The parent code is always converted shallowly, which stops a scenario-to-code conversion
         /// from looping back into its scenarios.
         /// </summary>
-        public static GLCodeScenario ToModel(this GLCodeScenarioViewModel vm, bool PointDown)
+        public static GLCodeScenario ToModel(this GLCodeScenarioViewModel vm, bool PointDown = true)
         {
             var model = new GLCodeScenario
             {
@@ -187,7 +187,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
         /// Both accounts and the parent scenario must be non-null, since each is converted without
         /// a check.
         /// </summary>
-        public static GLEntryRule ToModel(this GLEntryRuleViewModel vm, bool PointDown)
+        public static GLEntryRule ToModel(this GLEntryRuleViewModel vm, bool PointDown = true)
         {
             return new GLEntryRule
             {

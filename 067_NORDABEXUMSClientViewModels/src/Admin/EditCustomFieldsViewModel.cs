@@ -107,7 +107,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
         /// With load false the screen starts with an empty, unsubscribed collection until Load is
         /// called.
         /// </summary>
-        public EditCustomFieldsViewModel(CustomFieldTableType tableType, long? entityID, bool load, int? inventoryItemTypeID = null)
+        public EditCustomFieldsViewModel(CustomFieldTableType tableType, long? entityID = null, bool load = true, int? inventoryItemTypeID = null)
         {
             _OkCommand = new DelegateCommand(() => DoOk(), () => CanDoOk());
 

@@ -353,13 +353,13 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // Writes the defaults into row 0 as well, which assumes BuildDataSource
                     // created exactly one row. The combo selection alone would not reach the saved
                     // XML.
-                    this.DataSource.Tables[0].Rows[0]["CountryID"] = NORDABEXInit.CountryID;
-                    this.DataSource.Tables[0].Rows[0]["StateID"] = NORDABEXInit.StateID;
+                    ((DataSet)this.DataSource).Tables[0].Rows[0]["CountryID"] = NORDABEXInit.CountryID;
+                    ((DataSet)this.DataSource).Tables[0].Rows[0]["StateID"] = NORDABEXInit.StateID;
                 }
                 else if (this.FormMode == FormStatusType.Update)
                 {
-                    lcgCountryID.ComboBoxSelectedValue = this.DataSource.Tables[0].Rows[0]["CountryID"];
-                    lcgStateID.ComboBoxSelectedValue = this.DataSource.Tables[0].Rows[0]["StateID"];
+                    lcgCountryID.ComboBoxSelectedValue = ((DataSet)this.DataSource).Tables[0].Rows[0]["CountryID"];
+                    lcgStateID.ComboBoxSelectedValue = ((DataSet)this.DataSource).Tables[0].Rows[0]["StateID"];
                 }
                 else
                 {
@@ -391,11 +391,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             try
             {
                 // The column is added only when absent, so repeated saves reuse it.
-                if (!this.DataSource.Tables[0].Columns.Contains("UserAltered"))
+                if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("UserAltered"))
                 {
-                    this.DataSource.Tables[0].Columns.Add(new DataColumn("UserAltered", typeof(int)));
+                    ((DataSet)this.DataSource).Tables[0].Columns.Add(new DataColumn("UserAltered", typeof(int)));
                 }
-                this.DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((DataSet)this.DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
                 if (this.FormMode == FormStatusType.Update)
                 {
@@ -406,12 +406,12 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     this.FormMode = FormStatusType.Add;
 
-                    if (!this.DataSource.Tables[0].Columns.Contains("DateAltered"))
+                    if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("DateAltered"))
                     {
-                        this.DataSource.Tables[0].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
+                        ((DataSet)this.DataSource).Tables[0].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
                     }
                     // Uses local machine time and sets it on create only.
-                    this.DataSource.Tables[0].Rows[0]["DateAltered"] = DateTime.Now;
+                    ((DataSet)this.DataSource).Tables[0].Rows[0]["DateAltered"] = DateTime.Now;
                     // The ID returned by the service becomes CountyID for the caller.
                     intCountyID = RemoteObjects.Invoke<ICodeLibrary, int>(objCodeLibrary => objCodeLibrary.CreateCounty(GetXML()));
                 }
@@ -519,8 +519,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     {
                         // The binding call below finds the table by this name, so the rename has
                         // to come before it.
-                        this.DataSource.Tables[0].TableName = "EditCounty";
-                        this.DataSource.Tables[0].Rows[0]["CountryID"] = frmEditCountry.CountryID;
+                        ((DataSet)this.DataSource).Tables[0].TableName = "EditCounty";
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["CountryID"] = frmEditCountry.CountryID;
                         this.CountryID = frmEditCountry.CountryID;
                         // The list must be reloaded before rebinding, or the new CountryID would
                         // have no matching item in the combo.
@@ -557,8 +557,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     {
                         // The binding call below finds the table by this name, so the rename has
                         // to come before it.
-                        this.DataSource.Tables[0].TableName = "EditState";
-                        this.DataSource.Tables[0].Rows[0]["StateID"] = frmEditState.StateID;
+                        ((DataSet)this.DataSource).Tables[0].TableName = "EditState";
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["StateID"] = frmEditState.StateID;
                         this.StateID = frmEditState.StateID;
                         // The state list is filtered by the currently selected country, so a state
                         // added under another country will not show here.

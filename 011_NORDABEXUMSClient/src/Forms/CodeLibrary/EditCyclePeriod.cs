@@ -451,11 +451,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // Only View mode reads the loaded row. New mode leaves the transaction flag at
                     // 0, so the fields are never locked for a new period.
-                    _isBilled = Convert.ToBoolean(DataSource.Rows[0]["IsBilled"].ToString());
+                    _isBilled = Convert.ToBoolean(((DataTable)DataSource).Rows[0]["IsBilled"].ToString());
                     //if IsBilled equals to false and CyclePeriodID is null, that means the cycle period is newly created
-                    if (!DataSource.Rows[0]["CyclePeriodID"].ToString().Equals(""))
+                    if (!((DataTable)DataSource).Rows[0]["CyclePeriodID"].ToString().Equals(""))
                     {
-                        _intHasTransaction = RemoteObjects.Invoke<ICodeLibrary, int>(objCodeLibrary => objCodeLibrary.CheckCyclePeriodTransaction(Convert.ToInt32(DataSource.Rows[0]["CyclePeriodID"].ToString())));
+                        _intHasTransaction = RemoteObjects.Invoke<ICodeLibrary, int>(objCodeLibrary => objCodeLibrary.CheckCyclePeriodTransaction(Convert.ToInt32(((DataTable)DataSource).Rows[0]["CyclePeriodID"].ToString())));
                     }
                     // A value of 1 means the period already has transactions; every field is then
                     // disabled so it cannot be edited.
@@ -642,7 +642,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // A value of 2 from CheckCyclePeriodTransaction triggers this warning, but the
                     // edit still proceeds. A value of 1 locks the fields at load time instead.
-                    if (DataSource.HasChanges() && _intHasTransaction == 2)
+                    if (((DataSet)DataSource).HasChanges() && _intHasTransaction == 2)
                     {
                         MessageBox.Show(Globalization.GetMessage(SystemMessages.BIL0090.ToString()), this.Text, MessageBoxButtons.OK,
                                         MessageBoxIcon.Warning);
@@ -650,7 +650,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
                     // Matches the edited row by its local ID. If no row has that ID, indexing
                     // element 0 throws and the general catch reports a save error.
-                    DataRow[] dtrUpdate = dtCyclePeriods.Select("ID = " + DataSource.Tables[0].Rows[0]["ID"].ToString());
+                    DataRow[] dtrUpdate = dtCyclePeriods.Select("ID = " + ((DataSet)DataSource).Tables[0].Rows[0]["ID"].ToString());
                     // In View mode, full picker values are stored, while New mode stores only the
                     // .Date part.
                     dtrUpdate[0]["BillDate"] = ldpBillDate.NordabexDatePicker.Value;
@@ -737,11 +737,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             // first row of whichever it is.
             if (DataSource.GetType() == typeof(DataSet))
             {
-                _strID = DataSource.Tables[0].Rows[0]["ID"].ToString();
+                _strID = ((DataSet)DataSource).Tables[0].Rows[0]["ID"].ToString();
             }
             else
             {
-                _strID = DataSource.Rows[0]["ID"].ToString();
+                _strID = ((DataTable)DataSource).Rows[0]["ID"].ToString();
             }
 
             // The check excludes the row being edited by its local ID, so saving without changing

@@ -218,7 +218,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // In Edit or View mode the caller's DataSource must already hold at least one
                     // row with a GLAccountID; the record is then re-fetched from the server rather
                     // than trusted from that row.
-                    this.intGLAccountID = Convert.ToInt32(this.DataSource.Rows[0]["GLAccountID"]);
+                    this.intGLAccountID = Convert.ToInt32(((DataTable)this.DataSource).Rows[0]["GLAccountID"]);
                     dtbGlAccountDetails = RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICodeLibrary objCodeLib) => objCodeLib.FetchGLAccount(this.intGLAccountID));
                     DataSource = dtbGlAccountDetails;
                 }
@@ -255,8 +255,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // The two audit columns may be absent from the loaded table, and writing to them
                 // without this step would throw.
                 AddColumns();
-                this.DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo.ToString();
-                this.DataSource.Tables[0].Rows[0]["CompanyID"] = NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID.ToString();
+                ((DataSet)this.DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo.ToString();
+                ((DataSet)this.DataSource).Tables[0].Rows[0]["CompanyID"] = NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID.ToString();
 
                 if (this.FormMode == NORDABEX.UMS.FWK.UI.ControlEnumerations.ControlState.New)
                 {
@@ -308,13 +308,13 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         }
         private void AddColumns()
         {
-            if (!this.DataSource.Tables[0].Columns.Contains("UserAltered"))
+            if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("UserAltered"))
             {
-                this.DataSource.Tables[0].Columns.Add("UserAltered");
+                ((DataSet)this.DataSource).Tables[0].Columns.Add("UserAltered");
             }
-            if (!this.DataSource.Tables[0].Columns.Contains("CompanyID"))
+            if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("CompanyID"))
             {
-                this.DataSource.Tables[0].Columns.Add("CompanyID");
+                ((DataSet)this.DataSource).Tables[0].Columns.Add("CompanyID");
             }
         }
         /// <summary>

@@ -176,16 +176,16 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // The server payload built by GetXML is taken from the first table, so the
                 // UserAltered column is added once if the loaded data lacks it; without this check
                 // a second save would throw on a duplicate column.
-                if (!DataSource.Tables[0].Columns.Contains("UserAltered"))
+                if (!((DataSet)DataSource).Tables[0].Columns.Contains("UserAltered"))
                 {
-                    DataSource.Tables[0].Columns.Add(new DataColumn("UserAltered", Type.GetType("System.Int32")));
+                    ((DataSet)DataSource).Tables[0].Columns.Add(new DataColumn("UserAltered", Type.GetType("System.Int32")));
 
                 }
 
                 // Only the first row is stamped, so the data source is expected to hold exactly
                 // one revenue class row; an empty table throws here and is reported through the
                 // general catch.
-                DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((DataSet)DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
                 
                 if (FormMode == NordabexFormMode.EDIT)
                 {

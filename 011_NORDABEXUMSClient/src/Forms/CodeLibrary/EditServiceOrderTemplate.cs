@@ -488,7 +488,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // This re-reads the table through DataSource, because AddToDataSource may store a
                 // different instance than the one it was given. The key and the extra column must
                 // be set on the table that is actually saved.
-                dtbCriteriaResponses = this.DataSource.Tables["ServiceOrderTemplateTask"];
+                dtbCriteriaResponses = ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"];
                 dtbCriteriaResponses.PrimaryKey = new DataColumn[] { dtbCriteriaResponses.Columns["ServiceOrderTemplateTaskID"] };
 
                 if (!(dtbCriteriaResponses.Columns.Contains("UserAltered")))
@@ -510,7 +510,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
             // This assumes the template row is already loaded and has a server ID, which holds
             // only in Edit mode.
-            strSOTID = this.DataSource.Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
+            strSOTID = ((DataSet)this.DataSource).Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
 
             try
             {
@@ -553,7 +553,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // added there.
                     if (this.FormMode == NordabexFormMode.Edit)
                     {
-                        string strSOTID = this.DataSource.Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
+                        string strSOTID = ((DataSet)this.DataSource).Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
                         editForm.SOTID = Convert.ToInt32(strSOTID);
                     }
 
@@ -656,24 +656,24 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // CompanyID and UserAltered are stamped just before serializing, so the XML
                     // always carries the current session's values.
-                    this.DataSource.Tables["ServiceOrderTemplate"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
-                    if (!(DataSource.Tables["ServiceOrderTemplate"].Columns.Contains("UserAltered")))
+                    ((DataSet)this.DataSource).Tables["ServiceOrderTemplate"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+                    if (!(((DataSet)DataSource).Tables["ServiceOrderTemplate"].Columns.Contains("UserAltered")))
                     {
                         // The column is added only when it is missing, so repeated Save attempts
                         // after a failure do not throw on a duplicate column.
-                        DataSource.Tables["ServiceOrderTemplate"].Columns.Add("UserAltered", typeof(Int32));
+                        ((DataSet)DataSource).Tables["ServiceOrderTemplate"].Columns.Add("UserAltered", typeof(Int32));
                     }
-                    DataSource.Tables["ServiceOrderTemplate"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                    ((DataSet)DataSource).Tables["ServiceOrderTemplate"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
                     // In Add mode this XML includes the ServiceOrderTemplateTask table, so the
                     // template and its tasks are created in one call.
-                    string strSOTXml = this.DataSource.GetXml();
+                    string strSOTXml = ((DataSet)this.DataSource).GetXml();
 
                     if (this.FormMode == NordabexFormMode.Add)
                     {
                         // The new ID is written back so that later code using this row sees the
                         // saved template.
-                        DataSource.Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"] = RemoteObjects.Invoke<ICodeLibrary, int>(objCodeLibrary =>
+                        ((DataSet)DataSource).Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"] = RemoteObjects.Invoke<ICodeLibrary, int>(objCodeLibrary =>
                         {
                             return objCodeLibrary.CreateServiceOrderTemplate(strSOTXml);
                         });
@@ -722,7 +722,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             }
             else if (this.FormMode == NordabexFormMode.Edit)
             {
-                string strSOTID = this.DataSource.Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
+                string strSOTID = ((DataSet)this.DataSource).Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
                 DataTable dtbTemp = RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary =>
                 {
                     return objCodeLibrary.ListServiceOrderTemplateTasks(Convert.ToInt32(strSOTID));
@@ -744,7 +744,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         /// </summary>
         private bool IsGridValidOnDelete()
         {
-            string strSOTID = this.DataSource.Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
+            string strSOTID = ((DataSet)this.DataSource).Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
             DataTable dtbTemp = RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary =>
             {
                 return objCodeLibrary.ListServiceOrderTemplateTasks(Convert.ToInt32(strSOTID));
@@ -767,7 +767,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             string strSOTID;
             DataTable dtbSOTTask = null;
 
-            strSOTID = this.DataSource.Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
+            strSOTID = ((DataSet)this.DataSource).Tables["ServiceOrderTemplate"].Rows[0]["ServiceOrderTemplateID"].ToString();
 
             dtbSOTTask = RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary =>
             {

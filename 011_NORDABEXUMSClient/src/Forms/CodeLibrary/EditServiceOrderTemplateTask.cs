@@ -424,21 +424,21 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // are we adding a new task?
                     if (base.FormMode == (int)FormModes.New)
-                        this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["ServiceOrderTemplateID"] = intsotid;
+                        ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["ServiceOrderTemplateID"] = intsotid;
                     // does the client insert the USER ALTERED value??
-                    if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("UserAltered"))
+                    if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("UserAltered"))
                     {
                         // The column is added on demand so the row always carries the editing
                         // user's ID in the XML sent to the server.
-                        this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("UserAltered",
+                        ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("UserAltered",
                             typeof(Int32));
                     }
                     // The row is stamped with the current user's ID on every server save, whether
                     // the task is new or edited.
-                    DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                    ((DataSet)DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
                     // The whole DataSource is serialized, so every column SettingValues added
                     // travels with the row.
-                    var strSOTTaskXml = this.DataSource.GetXml();
+                    var strSOTTaskXml = ((DataSet)this.DataSource).GetXml();
                     // create the instance of the business class and invoke the method
                     RemoteObjects.Invoke<ICodeLibrary>(objCodeLibrary =>
                     {
@@ -483,59 +483,59 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         private void SettingValues()
         {
             // Add the selected service to the task row
-            if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("ServiceID"))
+            if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("ServiceID"))
             {
-                this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("ServiceID", typeof(System.Int32));
+                ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("ServiceID", typeof(System.Int32));
             }
 
-            this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["ServiceID"] = Convert.ToInt32(this.lcgServiceID.ComboBoxSelectedValue);
+            ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["ServiceID"] = Convert.ToInt32(this.lcgServiceID.ComboBoxSelectedValue);
 
-            if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("Service"))
+            if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("Service"))
             {
-                this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("Service", typeof(System.String));
+                ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("Service", typeof(System.String));
             }
 
-            this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["Service"] = this.lcgServiceID.ComboBoxText.Trim();
+            ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["Service"] = this.lcgServiceID.ComboBoxText.Trim();
 
-            if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrderCodeID"))
+            if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrderCodeID"))
             {
-                this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrderCodeID", typeof(System.Int32));
+                ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrderCodeID", typeof(System.Int32));
             }
 
-            this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrderCodeID"] = Convert.ToInt32(this.lcgWorkOrderCodeID.ComboBoxSelectedValue);
+            ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrderCodeID"] = Convert.ToInt32(this.lcgWorkOrderCodeID.ComboBoxSelectedValue);
 
-            if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrderCode"))
+            if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrderCode"))
             {
-                this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrderCode", typeof(System.String));
+                ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrderCode", typeof(System.String));
             }
 
-            this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrderCode"] = Convert.ToString(this.lcgWorkOrderCodeID.ComboBoxText.Trim());
+            ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrderCode"] = Convert.ToString(this.lcgWorkOrderCodeID.ComboBoxText.Trim());
 
-            if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrderCost"))
+            if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrderCost"))
             {
-                this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrderCost", typeof(System.Int64));
+                ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrderCost", typeof(System.Int64));
             }
 
             // This parses the currency-formatted text written by the code-selection handler, so it
             // must use the same current culture as that handler.
-            this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrderCost"] = decimal.Parse(this.ltgAmount.TextBoxText, System.Globalization.NumberStyles.Currency, CultureInfo.CurrentCulture);
+            ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrderCost"] = decimal.Parse(this.ltgAmount.TextBoxText, System.Globalization.NumberStyles.Currency, CultureInfo.CurrentCulture);
 
-            if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrder"))
+            if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("WorkOrder"))
             {
-                this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrder", typeof(System.String));
+                ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("WorkOrder", typeof(System.String));
             }
 
             // strWorkOrder is cached by the selection handler because the description box is
             // read-only display text.
-            this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrder"] = strWorkOrder;
+            ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["WorkOrder"] = strWorkOrder;
 
             // for Task comments
-            if (!this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Contains("Comments"))
+            if (!((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Contains("Comments"))
             {
-                this.DataSource.Tables["ServiceOrderTemplateTask"].Columns.Add("Comments", typeof(String));
+                ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Columns.Add("Comments", typeof(String));
             }
 
-            this.DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["Comments"] = Convert.ToString(this.lblComments.TextBoxText.Trim());
+            ((DataSet)this.DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["Comments"] = Convert.ToString(this.lblComments.TextBoxText.Trim());
         }
 
         /// <summary>
@@ -563,7 +563,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // so keeping the same pair does not count as a duplicate of itself.
                 dtrs = dtbSOTTask.Select("ServiceID = '" + this.lcgServiceID.ComboBoxSelectedValue +
                   "' AND WorkOrderCodeID = '" + this.lcgWorkOrderCodeID.ComboBoxSelectedValue +
-                    "' AND ServiceOrderTemplateTaskID <> " + Convert.ToInt32(DataSource.Tables["ServiceOrderTemplateTask"].Rows[0]["ServiceOrderTemplateTaskID"]));
+                    "' AND ServiceOrderTemplateTaskID <> " + Convert.ToInt32(((DataSet)DataSource).Tables["ServiceOrderTemplateTask"].Rows[0]["ServiceOrderTemplateTaskID"]));
             }
 
             if (dtrs.Length > 0)

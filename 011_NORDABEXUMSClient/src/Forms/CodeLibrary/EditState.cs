@@ -300,7 +300,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // Writing the ID into the first row as well as the combo keeps the bound data
                     // in step with the preset country. This assumes the data source already has at
                     // least one row here.
-                    this.DataSource.Tables[0].Rows[0]["CountryID"] = CountryID;
+                    ((DataSet)this.DataSource).Tables[0].Rows[0]["CountryID"] = CountryID;
                 }
                 else
                 {
@@ -341,11 +341,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     if (answer.HasValue && answer.Value)
                     {
                         //reset
-                        DataSource.Tables[0].TableName = "EditState";
+                        ((DataSet)DataSource).Tables[0].TableName = "EditState";
                         // The new country's ID is written into the row before the list is
                         // reloaded. That way the rebind selects the new country, which now appears
                         // in the refreshed list.
-                        DataSource.Tables[0].Rows[0]["CountryID"] = model.ActiveCountry.CountryID;
+                        ((DataSet)DataSource).Tables[0].Rows[0]["CountryID"] = model.ActiveCountry.CountryID;
                         CountryID = model.ActiveCountry.CountryID;
                         PopulateCountry();
                         DataBindingManager.SetDataBindings(DataSource, "EditState", this.lcgCountryID);
@@ -381,31 +381,31 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // The audit columns are added only when they are missing, because adding a column
                 // that already exists would throw. Saving can repeat on the same table, so this
                 // check keeps those repeats safe.
-                if (!DataSource.Tables[0].Columns.Contains("UserAltered"))
+                if (!((DataSet)DataSource).Tables[0].Columns.Contains("UserAltered"))
                 {
-                    DataSource.Tables[0].Columns.Add(new DataColumn("UserAltered", typeof(int)));
+                    ((DataSet)DataSource).Tables[0].Columns.Add(new DataColumn("UserAltered", typeof(int)));
                 }
-                if (!DataSource.Tables[0].Columns.Contains("StateDateAltered"))
+                if (!((DataSet)DataSource).Tables[0].Columns.Contains("StateDateAltered"))
                 {
-                    DataSource.Tables[0].Columns.Add(new DataColumn("StateDateAltered", typeof(DateTime)));
+                    ((DataSet)DataSource).Tables[0].Columns.Add(new DataColumn("StateDateAltered", typeof(DateTime)));
                 }
-                if (!DataSource.Tables[0].Columns.Contains("CountryStateDateAltered"))
+                if (!((DataSet)DataSource).Tables[0].Columns.Contains("CountryStateDateAltered"))
                 {
-                    DataSource.Tables[0].Columns.Add(new DataColumn("CountryStateDateAltered", typeof(DateTime)));
+                    ((DataSet)DataSource).Tables[0].Columns.Add(new DataColumn("CountryStateDateAltered", typeof(DateTime)));
                 }
-                if (!DataSource.Tables[0].Columns.Contains("DateAltered"))
+                if (!((DataSet)DataSource).Tables[0].Columns.Contains("DateAltered"))
                 {
-                    DataSource.Tables[0].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
+                    ((DataSet)DataSource).Tables[0].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
                 }
                 // The editing user is stamped on every save, both for new records and for edits.
-                DataSource.Tables[0].Rows[0]["UserAltered"] = Common.NORDABEXInit.UserIDNo;
+                ((DataSet)DataSource).Tables[0].Rows[0]["UserAltered"] = Common.NORDABEXInit.UserIDNo;
                 // The three date columns are set only for a new record. An edit sends whatever
                 // those columns already hold, which may be null.
                 if (FormMode == FormStateType.New)
                 {
-                    DataSource.Tables[0].Rows[0]["StateDateAltered"] = System.DateTime.Now;
-                    DataSource.Tables[0].Rows[0]["CountryStateDateAltered"] = System.DateTime.Now;
-                    DataSource.Tables[0].Rows[0]["DateAltered"] = System.DateTime.Now;
+                    ((DataSet)DataSource).Tables[0].Rows[0]["StateDateAltered"] = System.DateTime.Now;
+                    ((DataSet)DataSource).Tables[0].Rows[0]["CountryStateDateAltered"] = System.DateTime.Now;
+                    ((DataSet)DataSource).Tables[0].Rows[0]["DateAltered"] = System.DateTime.Now;
                     // Only the create call returns an ID, and it is stored so that the StateID
                     // property reports the new record.
                     intStateID = Client.Utils.RemoteObjects.Invoke<ICodeLibrary, int>(objCodeLibrary => objCodeLibrary.CreateState(GetXML()

@@ -133,10 +133,10 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             {
                 // Stamps the current user on the row before AcceptChanges, so this value counts as
                 // original and does not by itself mark the row as changed.
-                DataSource.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((DataTable)DataSource).Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
                 if (FormMode == (int)Enumerations.FormMode.ADD)
                 {
-                    DataSource.Rows[0]["IsActive"] = true;
+                    ((DataTable)DataSource).Rows[0]["IsActive"] = true;
                 }
                 if (FormParent.FormMode == (int)Enumerations.FormMode.EDIT)
                 {
@@ -145,13 +145,13 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                         // A new certificate under an existing company is saved straight through
                         // the remote service, so it starts with the placeholder number "0" until
                         // the user types one.
-                        DataSource.Rows[0]["CertificateNo"] = "0";
+                        ((DataTable)DataSource).Rows[0]["CertificateNo"] = "0";
                     }
                     PrimaryKey = "CertID";
                 }
                 // Accepting here makes the defaults set above the baseline. After this, only the
                 // user's edits show up as changes to the row.
-                DataSource.AcceptChanges();
+                ((DataTable)DataSource).AcceptChanges();
                 SetDataBindings();
             }
         }
@@ -164,7 +164,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // EditTestingCompany. The TestingCertID is passed in so the row being edited is
                 // not counted against itself. FormMode is an int, so it goes through its name
                 // string to become the enum.
-                bool blnValidate = ((EditTestingCompany)FormParent).ValidateUniqueness(ltgCertificateNo.TextBoxText.Trim(), (Enumerations.FormMode)Enum.Parse(typeof(Enumerations.FormMode), FormMode.ToString()), Convert.ToInt64(DataSource.Tables["TestingCompanyCertificate"].Rows[0]["TestingCertID"]));
+                bool blnValidate = ((EditTestingCompany)FormParent).ValidateUniqueness(ltgCertificateNo.TextBoxText.Trim(), (Enumerations.FormMode)Enum.Parse(typeof(Enumerations.FormMode), FormMode.ToString()), Convert.ToInt64(((DataSet)DataSource).Tables["TestingCompanyCertificate"].Rows[0]["TestingCertID"]));
                 if (blnValidate == false)
                 {
                     SetError(ltgCertificateNo, Globalization.GetMessage(128.ToString()));

@@ -33,7 +33,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 chkIsDefault.Checked = this.IsDefault;
                 // Copies the flag into the bound row so the saved data matches the checkbox even
                 // if the user never touches it.
-                DataSource.Tables["UDCValue"].Rows[0]["IsDefault"] = this.IsDefault;
+                ((DataSet)DataSource).Tables["UDCValue"].Rows[0]["IsDefault"] = this.IsDefault;
             }
             catch(FacadeException exp)
             {
@@ -60,17 +60,17 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     if (base.FormMode == NordabexFormMode.Edit)
                     {
-                        DataSource.Tables["UDCValue"].Rows[0]["UDCID"] = intudcid;
+                        ((DataSet)DataSource).Tables["UDCValue"].Rows[0]["UDCID"] = intudcid;
                     }
                     // Adds the column only once, so saving twice with the same DataSource does not
                     // throw on a duplicate column.
-                    if (DataSource.Tables["UDCValue"].Columns.Contains("UserAltered") == false)
+                    if (((DataSet)DataSource).Tables["UDCValue"].Columns.Contains("UserAltered") == false)
                     {
-                        DataSource.Tables["UDCValue"].Columns.Add("UserAltered", typeof(int));
+                        ((DataSet)DataSource).Tables["UDCValue"].Columns.Add("UserAltered", typeof(int));
                     }
-                    DataSource.Tables["UDCValue"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                    ((DataSet)DataSource).Tables["UDCValue"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
-                    string strUDCValXml = DataSource.GetXml();
+                    string strUDCValXml = ((DataSet)DataSource).GetXml();
                     NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.ICodeLibrary>(delegate(NORDABEX.UMS.Interfaces.ICodeLibrary objCodeLibrary)
                     {
                         objCodeLibrary.EditUDCVal(strUDCValXml);

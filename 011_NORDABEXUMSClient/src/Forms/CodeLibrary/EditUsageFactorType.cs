@@ -50,19 +50,19 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // The user and company columns are added only when the table lacks them, so a
                 // second save reuses them instead of failing on a duplicate column. Only row 0 is
                 // stamped, so the table must hold at least one row.
-                if (!DataSource.Tables[0].Columns.Contains("UserAltered"))
+                if (!((DataSet)DataSource).Tables[0].Columns.Contains("UserAltered"))
                 {
-                    DataSource.Tables[0].Columns.Add(new System.Data.DataColumn("UserAltered", typeof(System.Int32)));
+                    ((DataSet)DataSource).Tables[0].Columns.Add(new System.Data.DataColumn("UserAltered", typeof(System.Int32)));
                 }
 
-                DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((DataSet)DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
-                if (!DataSource.Tables[0].Columns.Contains("CompanyID"))
+                if (!((DataSet)DataSource).Tables[0].Columns.Contains("CompanyID"))
                 {
-                    DataSource.Tables[0].Columns.Add(new System.Data.DataColumn("CompanyID", typeof(System.Int32)));
+                    ((DataSet)DataSource).Tables[0].Columns.Add(new System.Data.DataColumn("CompanyID", typeof(System.Int32)));
                 }
 
-                DataSource.Tables[0].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+                ((DataSet)DataSource).Tables[0].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
 
                 // Edit mode sends the stamped row as an update; every other mode is treated as a
                 // create.

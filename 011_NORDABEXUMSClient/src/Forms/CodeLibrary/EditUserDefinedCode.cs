@@ -433,7 +433,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 AddToDataSource(dataSource);
                 // Re-read from the DataSet so the table used is the one the form actually holds
                 // after AddToDataSource.
-                dataSource = DataSource.Tables["UDCValue"];
+                dataSource = ((DataSet)DataSource).Tables["UDCValue"];
                 // UDCValID is the key so the grid can find rows for edit and delete in the local
                 // table.
                 dataSource.PrimaryKey = new DataColumn[] { dataSource.Columns["UDCValID"] };
@@ -448,7 +448,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         {
             // Assumes the "UDC" table has one row with a numeric UDCID; Convert.ToInt32 throws
             // otherwise.
-            string strUdcID = DataSource.Tables["UDC"].Rows[0]["UDCID"].ToString();
+            string strUdcID = ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"].ToString();
             DataTable dtUDCValue = null;
             try
             {
@@ -480,7 +480,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     objEditUserDefCodeValue.StartPosition = FormStartPosition.CenterParent;
                     // The first value of a code is forced to be the default and the checkbox is
                     // locked, so a code never has values without a default.
-                    if (DataSource.Tables["UDCValue"] != null && DataSource.Tables["UDCValue"].Rows.Count <= 0)
+                    if (((DataSet)DataSource).Tables["UDCValue"] != null && ((DataSet)DataSource).Tables["UDCValue"].Rows.Count <= 0)
                     {
                         objEditUserDefCodeValue.IsDefault = true;
                         objEditUserDefCodeValue.IsDefaultEnabled = false;
@@ -494,7 +494,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     objEditUserDefCodeValue.EditValue = false;
                     if (FormMode == FormModeEnum.FormModeEdit)
                     {
-                        string strUdcID = DataSource.Tables["UDC"].Rows[0]["UDCID"].ToString();
+                        string strUdcID = ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"].ToString();
                         objEditUserDefCodeValue.UDCid = Convert.ToInt32(strUdcID);
                     }
                     if (FormMode == FormModeEnum.FormModeAdd)
@@ -514,19 +514,19 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // The grid appends a newly added value as the last row of "UDCValue". If that
                     // row is marked default, every other row is cleared so exactly one default
                     // remains. With only one row there is nothing to clear.
-                    if (DataSource.Tables["UDCValue"] != null && DataSource.Tables["UDCValue"].Rows.Count > 1)
+                    if (((DataSet)DataSource).Tables["UDCValue"] != null && ((DataSet)DataSource).Tables["UDCValue"].Rows.Count > 1)
                     {
-                        if (Convert.ToBoolean(DataSource.Tables["UDCValue"].Rows[DataSource.Tables["UDCValue"].Rows.Count - 1]["IsDefault"]))
+                        if (Convert.ToBoolean(((DataSet)DataSource).Tables["UDCValue"].Rows[((DataSet)DataSource).Tables["UDCValue"].Rows.Count - 1]["IsDefault"]))
                         {
-                            for (int i = 0; i < DataSource.Tables["UDCValue"].Rows.Count; i++)
+                            for (int i = 0; i < ((DataSet)DataSource).Tables["UDCValue"].Rows.Count; i++)
                             {
-                                if (i != DataSource.Tables["UDCValue"].Rows.Count - 1)
+                                if (i != ((DataSet)DataSource).Tables["UDCValue"].Rows.Count - 1)
                                 {
-                                    DataSource.Tables["UDCValue"].Rows[i]["IsDefault"] = "false";
+                                    ((DataSet)DataSource).Tables["UDCValue"].Rows[i]["IsDefault"] = "false";
                                 }
                                 else
                                 {
-                                    DataSource.Tables["UDCValue"].Rows[i]["IsDefault"] = "true";
+                                    ((DataSet)DataSource).Tables["UDCValue"].Rows[i]["IsDefault"] = "true";
                                 }
                             }
 
@@ -579,24 +579,24 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                         GridRefresh();
                     }
 
-                    if (DataSource.Tables["UDCValue"] != null && DataSource.Tables["UDCValue"].Rows.Count > 1)
+                    if (((DataSet)DataSource).Tables["UDCValue"] != null && ((DataSet)DataSource).Tables["UDCValue"].Rows.Count > 1)
                     {
                         // The check only looks at the last row, so it catches the case where the
                         // edited value is also the last one. Rows are then matched by their UDCVal
                         // text, captured before the dialog opened. A renamed value therefore
                         // matches no row and all rows get cleared; duplicate texts would all be
                         // set to default.
-                        if (Convert.ToBoolean(DataSource.Tables["UDCValue"].Rows[DataSource.Tables["UDCValue"].Rows.Count - 1]["IsDefault"]))
+                        if (Convert.ToBoolean(((DataSet)DataSource).Tables["UDCValue"].Rows[((DataSet)DataSource).Tables["UDCValue"].Rows.Count - 1]["IsDefault"]))
                         {
-                            for (int i = 0; i < DataSource.Tables["UDCValue"].Rows.Count; i++)
+                            for (int i = 0; i < ((DataSet)DataSource).Tables["UDCValue"].Rows.Count; i++)
                             {
-                                if (DataSource.Tables["UDCValue"].Rows[i]["UDCVal"].ToString() != strUDCVal)
+                                if (((DataSet)DataSource).Tables["UDCValue"].Rows[i]["UDCVal"].ToString() != strUDCVal)
                                 {
-                                    DataSource.Tables["UDCValue"].Rows[i]["IsDefault"] = "false";
+                                    ((DataSet)DataSource).Tables["UDCValue"].Rows[i]["IsDefault"] = "false";
                                 }
                                 else
                                 {
-                                    DataSource.Tables["UDCValue"].Rows[i]["IsDefault"] = "true";
+                                    ((DataSet)DataSource).Tables["UDCValue"].Rows[i]["IsDefault"] = "true";
                                 }
                             }
 
@@ -661,18 +661,18 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             {
                 if (IsValidGridOnSave())
                 {
-                    DataSource.Tables["UDC"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+                    ((DataSet)DataSource).Tables["UDC"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
 
-                    if (!DataSource.Tables["UDC"].Columns.Contains("UserAltered"))
-                        DataSource.Tables["UDC"].Columns.Add("UserAltered", typeof(int));
-                    DataSource.Tables["UDC"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                    if (!((DataSet)DataSource).Tables["UDC"].Columns.Contains("UserAltered"))
+                        ((DataSet)DataSource).Tables["UDC"].Columns.Add("UserAltered", typeof(int));
+                    ((DataSet)DataSource).Tables["UDC"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
                     // Serialized before the mandatory prompt and before UDCID is written back, so
                     // the XML sent for a new code carries no service-assigned ID.
-                    string strUDCXml = DataSource.GetXml();
+                    string strUDCXml = ((DataSet)DataSource).GetXml();
                     // A mandatory code gets a confirm prompt naming the lower-cased type, for
                     // example "...  customers."; Cancel aborts the save.
-                    if (Convert.ToBoolean(DataSource.Tables["UDC"].Rows[0]["IsMandatory"].ToString()))
+                    if (Convert.ToBoolean(((DataSet)DataSource).Tables["UDC"].Rows[0]["IsMandatory"].ToString()))
                     {
                         string message = Globalization.GetMessage(690.ToString()) + " " + 
                                          this.lcgUDCTypeID.ComboBoxText.ToString().ToLower() + "s.";
@@ -686,7 +686,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     {
                         // The ID returned by the create call is written back so later edit-mode
                         // calls can look up this code's values.
-                        DataSource.Tables["UDC"].Rows[0]["UDCID"] = RemoteObjects.Invoke((ICodeLibrary objCodeLibrary) =>
+                        ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"] = RemoteObjects.Invoke((ICodeLibrary objCodeLibrary) =>
                         objCodeLibrary.CreateUDC2(strUDCXml));
                         // When saved with the Save button the form stays open, so it switches to
                         // edit mode and enables the edit-mode controls just as FormLoad does for
@@ -770,7 +770,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             }
             else if (FormMode == FormModeEnum.FormModeEdit)
             {
-                String strUdcID = DataSource.Tables["UDC"].Rows[0]["UDCID"].ToString();
+                String strUdcID = ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"].ToString();
                 DataTable dtUDCValue = null;
                 dtUDCValue = RemoteObjects.Invoke((ICodeLibrary objCodeLibrary) =>
                     objCodeLibrary.ListUDCValue(Convert.ToInt32(strUdcID), ""));
@@ -807,7 +807,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
         private bool IsGridValidOnDelete()
         {
-            String strUdcID = DataSource.Tables["UDC"].Rows[0]["UDCID"].ToString();
+            String strUdcID = ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"].ToString();
             // Counts the values stored on the service, not the rows shown in the grid, which a
             // search may have filtered. Exactly one stored value blocks the delete.
             if (RemoteObjects.Invoke((ICodeLibrary objCodeLibrary) =>
@@ -822,7 +822,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
         private void GridRefresh()
         {
-            String strUdcID = DataSource.Tables["UDC"].Rows[0]["UDCID"].ToString();
+            String strUdcID = ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"].ToString();
             DataTable dtUDCValue = null;
             dtUDCValue = RemoteObjects.Invoke((ICodeLibrary objCodeLibrary) =>
                     objCodeLibrary.ListUDCValue(Convert.ToInt32(strUdcID), ltgFor.NordabexTextBox.Text.Trim()));
@@ -838,7 +838,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             String strUdcID;
             try
             {
-                strUdcID = DataSource.Tables["UDC"].Rows[0]["UDCID"].ToString();
+                strUdcID = ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"].ToString();
                 DataTable dtUDCValue = null;
                 dtUDCValue = RemoteObjects.Invoke((ICodeLibrary objCodeLibrary) =>
                     objCodeLibrary.ListUDCValue(Convert.ToInt32(strUdcID), ltgFor.TextBoxText.Trim()));
@@ -876,17 +876,17 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
         private void RefreshFrmData()
         {
-            String strUdcID = DataSource.Tables["UDC"].Rows[0]["UDCID"].ToString();
+            String strUdcID = ((DataSet)DataSource).Tables["UDC"].Rows[0]["UDCID"].ToString();
             DataTable dtbUDC = RemoteObjects.Invoke((ICodeLibrary objCodeLibrary) =>
                                 objCodeLibrary.FetchUDC(Convert.ToInt32(strUdcID)));
             dtbUDC.TableName = "UDC";
 
-            if (DataSource.Tables.Contains("UDC"))
+            if (((DataSet)DataSource).Tables.Contains("UDC"))
             {
-                DataSource.Tables.Remove("UDC");
+                ((DataSet)DataSource).Tables.Remove("UDC");
             }
-            DataSource.Tables.Add(dtbUDC);
-            DataSource.AcceptChanges();
+            ((DataSet)DataSource).Tables.Add(dtbUDC);
+            ((DataSet)DataSource).AcceptChanges();
 
             base.SetDataBindings();
             // Recomputed because Save may have switched the form to edit mode.

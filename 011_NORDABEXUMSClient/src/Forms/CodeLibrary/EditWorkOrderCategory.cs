@@ -123,8 +123,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             {
                 // The editor is stamped before AcceptChanges so the stamp counts as original data
                 // rather than a pending user edit.
-                DataSource.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
-                DataSource.AcceptChanges();
+                ((System.Data.DataTable)DataSource).Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((System.Data.DataTable)DataSource).AcceptChanges();
                 SetDataBindings();
             }
             else
@@ -133,8 +133,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // here because the built table does not carry it, and row 0 must exist for the
                 // stamp.
                 BuildDataSource();
-                DataSource.Tables[0].Columns.Add("UserAltered");
-                DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((System.Data.DataSet)DataSource).Tables[0].Columns.Add("UserAltered");
+                ((System.Data.DataSet)DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
             }
         }
 
@@ -149,9 +149,9 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             {
                 // The whole DataSet, including UserAltered, is serialized, so the stamp set on
                 // load travels with the record.
-                string strWorkOrderTypexml = DataSource.GetXml();
+                string strWorkOrderTypexml = ((System.Data.DataSet)DataSource).GetXml();
 
-                if (FormMode == NORDABEXEnum.FormMode.Add)
+                if (FormMode == FormModes.Add)
                 {
                     RemoteObjects.Invoke<ICodeLibrary>((objCodeLibrary) => objCodeLibrary.CreateWorkOrderType(strWorkOrderTypexml));
                 }

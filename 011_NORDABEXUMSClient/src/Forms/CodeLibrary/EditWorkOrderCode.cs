@@ -691,7 +691,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // In edit mode the caller's DataSource must already hold a row with
                     // WorkOrderCodeID; that row is then replaced by a fresh fetch from the server.
-                    intWorkOrderCodeID = Convert.ToInt32(DataSource.Rows[0]["WorkOrderCodeID"]);
+                    intWorkOrderCodeID = Convert.ToInt32(((DataTable)DataSource).Rows[0]["WorkOrderCodeID"]);
 
                     dtbWorkOrdercode = RemoteObjects.Invoke<ICodeLibrary, DataTable>((objCodeLibrary) =>
                         objCodeLibrary.FetchWorkOrderCode(intWorkOrderCodeID));
@@ -825,29 +825,29 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         {
             try
             {
-                if (!DataSource.Tables["tblWorkOrderCode"].Columns.Contains("UserAltered"))
+                if (!((DataSet)DataSource).Tables["tblWorkOrderCode"].Columns.Contains("UserAltered"))
                 {
-                    DataSource.Tables["tblWorkOrderCode"].Columns.Add(new DataColumn("UserAltered", typeof(System.Int32)));
+                    ((DataSet)DataSource).Tables["tblWorkOrderCode"].Columns.Add(new DataColumn("UserAltered", typeof(System.Int32)));
                 }
 
-                if (!DataSource.Tables["tblWorkOrderCode"].Columns.Contains("CompanyID"))
+                if (!((DataSet)DataSource).Tables["tblWorkOrderCode"].Columns.Contains("CompanyID"))
                 {
-                    DataSource.Tables["tblWorkOrderCode"].Columns.Add(new DataColumn("CompanyID", typeof(System.Int32)));
+                    ((DataSet)DataSource).Tables["tblWorkOrderCode"].Columns.Add(new DataColumn("CompanyID", typeof(System.Int32)));
                 }
 
-                if (!DataSource.Tables["tblWorkOrderCode"].Columns.Contains("DateAltered"))
+                if (!((DataSet)DataSource).Tables["tblWorkOrderCode"].Columns.Contains("DateAltered"))
                 {
-                    DataSource.Tables["tblWorkOrderCode"].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
+                    ((DataSet)DataSource).Tables["tblWorkOrderCode"].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
                 }
 
-                DataSource.Tables["tblWorkOrderCode"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
-                DataSource.Tables["tblWorkOrderCode"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+                ((DataSet)DataSource).Tables["tblWorkOrderCode"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((DataSet)DataSource).Tables["tblWorkOrderCode"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
 
                 if (base.FormMode == ADD_MODE)
                 {
                     // DateAltered is set only when adding; an edit sends whatever value the
                     // fetched row already holds.
-                    DataSource.Tables["tblWorkOrderCode"].Rows[0]["DateAltered"] = DateTime.Now;
+                    ((DataSet)DataSource).Tables["tblWorkOrderCode"].Rows[0]["DateAltered"] = DateTime.Now;
 
                     // The new ID is kept so callers can read it through WorkOrderCodeID once the
                     // dialog closes.

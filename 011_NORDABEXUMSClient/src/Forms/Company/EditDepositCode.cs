@@ -966,7 +966,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 if (this.dsDepositDetails.Tables["DepositDetails"] != null && this.dsDepositDetails.Tables["DepositDetails"].Rows.Count > 0)
                 {
                     this.DisplayDepositDetails();
-                    this.FormMode = (int)NORDABEXEnumerations.FormModeEnum.Edit;
+                    this.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
                 }
 
                 if (this.dsDepositDetails.Tables["DepositService"] != null)
@@ -1066,11 +1066,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // The FormMode chosen in PreLoadData decides between create and edit. A mode that
                 // is neither Add nor Edit sends nothing and still returns true.
-                if (this.FormMode == (int)NORDABEXEnumerations.FormModeEnum.Add)
+                if (this.FormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.Add)
                 {
                     RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.ICompany>(objDepositCode => objDepositCode.CreateDeposit(strXML));
                 }
-                else if (this.FormMode == (int)NORDABEXEnumerations.FormModeEnum.Edit)
+                else if (this.FormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.Edit)
                 {
                     RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.ICompany>(objDepositCode => objDepositCode.EditDeposit(strXML));
                 }
@@ -1312,7 +1312,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 // The list behind the control is the DataView over the copy bound in PreLoadData,
                 // so item i of the control and row i of this view are the same service. Edits are
                 // written to the original table dt, not to that copy.
-                DataView dv = (DataView)this.clbApplyTTS.BindingContext[clbApplyTTS.DataSource].List;
+                DataView dv = (DataView)((CurrencyManager)this.clbApplyTTS.BindingContext[clbApplyTTS.DataSource]).List;
                 for (int i = 0; i < this.clbApplyTTS.Items.Count; i++)
                 {
                     string filter = "ServiceID = " + dv[i]["ServiceID"];
@@ -1480,7 +1480,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     using (EditGLCodeDetails frm = new EditGLCodeDetails())
                     {
                         frm.FormParent = this;
-                        frm.FormMode = (int)NORDABEXEnumerations.FormModeEnum.Add;
+                        frm.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                         frm.GLType = (int)GLCodeTypeType.Other;
                         if (frm.ShowDialog(this) == DialogResult.OK)
                         {
@@ -1605,7 +1605,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // Reads ServiceID from the bound copy's view by index, then looks the row up in
                 // the original InterestService table.
-                DataView dv = (DataView)this.clbInterestApplyTTS.BindingContext[clbInterestApplyTTS.DataSource].List;
+                DataView dv = (DataView)((CurrencyManager)this.clbInterestApplyTTS.BindingContext[clbInterestApplyTTS.DataSource]).List;
                 for (int i = 0; i < this.clbInterestApplyTTS.Items.Count; i++)
                 {
                     string filter = "ServiceID = " + dv[i]["ServiceID"];

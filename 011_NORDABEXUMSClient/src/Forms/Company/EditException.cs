@@ -276,7 +276,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             Boolean bIsDataValid = true;
             // Edit mode skips the duplicate check because the condition combo is disabled there,
             // so the condition cannot change.
-            if (this.FormMode != CustomEnums.FormMode.FORMMODE_ADD)
+            if (this.FormMode != FormModes.Add)
             {
                 // Valid.
                 return true;
@@ -401,7 +401,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             // This runs only in edit mode with a non-empty table; in add mode the designer
             // defaults of "0" stay in place.
             if (dtbDepositException != null &&
-                FormMode == CustomEnums.FormMode.FORMMODE_EDIT &&
+                FormMode == FormModes.Edit &&
                 dtbDepositException.Rows.Count > 0)
             {
                 // The pair of ConditionID and ExceptionType identifies the rule; only the first

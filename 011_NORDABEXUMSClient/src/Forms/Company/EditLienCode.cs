@@ -976,7 +976,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
           // In edit mode, the incoming DataSource only has to carry SLIPCodeID. The full record is
           // then reloaded from the service and replaces it before binding.
-          this.intSLIPCodeID = Convert.ToInt32(this.DataSource.Rows[0]["SLIPCodeID"]);
+          this.intSLIPCodeID = Convert.ToInt32(((DataTable)this.DataSource).Rows[0]["SLIPCodeID"]);
 
           this.dtbSlipLien = UMS.Client.Utils.RemoteObjects.Invoke<UMS.Interfaces.ICompany, DataTable>((objCompany) => 
           {
@@ -1039,34 +1039,34 @@ namespace NORDABEX.UMS.Client.Forms.Company
       {
         // Added for editing lien codes, add missing columns
         // to avoid error during saving
-        if (!this.DataSource.Tables["tblSlip"].Columns.Contains("UserAltered"))
-          this.DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("UserAltered", typeof(System.Int32)));
+        if (!((DataSet)this.DataSource).Tables["tblSlip"].Columns.Contains("UserAltered"))
+          ((DataSet)this.DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("UserAltered", typeof(System.Int32)));
         
-        this.DataSource.Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+        ((DataSet)this.DataSource).Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
-        if (!this.DataSource.Tables["tblSlip"].Columns.Contains("CompanyID"))
-          this.DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("CompanyID", typeof(int)));
+        if (!((DataSet)this.DataSource).Tables["tblSlip"].Columns.Contains("CompanyID"))
+          ((DataSet)this.DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("CompanyID", typeof(int)));
 
-        this.DataSource.Tables["tblSlip"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+        ((DataSet)this.DataSource).Tables["tblSlip"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
 
-        if (!(this.DataSource.Tables["tblSlip"].Columns.Contains("Mode")))
-          this.DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("Mode", typeof(int)));
+        if (!(((DataSet)this.DataSource).Tables["tblSlip"].Columns.Contains("Mode")))
+          ((DataSet)this.DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("Mode", typeof(int)));
 
-        if (!this.DataSource.Tables["tblSlip"].Columns.Contains("DateAltered"))
-          this.DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("DateAltered", typeof(System.DateTime)));
+        if (!((DataSet)this.DataSource).Tables["tblSlip"].Columns.Contains("DateAltered"))
+          ((DataSet)this.DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("DateAltered", typeof(System.DateTime)));
 
         // Add DateAltered here
-        if (!this.DataSource.Tables["tblSlip"].Columns.Contains("DateAltered"))
-          this.DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("DateAltered", typeof(System.DateTime)));
+        if (!((DataSet)this.DataSource).Tables["tblSlip"].Columns.Contains("DateAltered"))
+          ((DataSet)this.DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("DateAltered", typeof(System.DateTime)));
 
         // Only an edit stamps Mode and DateAltered just before sending. For a new record, Mode
         // keeps the NEW value set when the form loaded.
         if (this.FormMode == USER_ACTION.EDIT)
         {
-          this.DataSource.Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
-          this.DataSource.Tables["tblSlip"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
-          this.DataSource.Tables["tblSlip"].Rows[0]["Mode"] = this.FormMode;
-          this.DataSource.Tables["tblSlip"].Rows[0]["DateAltered"] = DateTime.Now;
+          ((DataSet)this.DataSource).Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+          ((DataSet)this.DataSource).Tables["tblSlip"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+          ((DataSet)this.DataSource).Tables["tblSlip"].Rows[0]["Mode"] = this.FormMode;
+          ((DataSet)this.DataSource).Tables["tblSlip"].Rows[0]["DateAltered"] = DateTime.Now;
 
           UMS.Client.Utils.RemoteObjects.Invoke<UMS.Interfaces.ICompany>((objCompany) => 
           {
@@ -1075,7 +1075,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         }
         else
         {
-          this.DataSource.Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+          ((DataSet)this.DataSource).Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
           UMS.Client.Utils.RemoteObjects.Invoke<UMS.Interfaces.ICompany>((objCompany) => 
           {
@@ -1171,7 +1171,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             objEditGlCodeDetailsForm.FormParent = this;
             objEditGlCodeDetailsForm.FormMode = USER_ACTION.NEW;
             //Added this line for different GLCode Group for Lien Codes
-            objEditGlCodeDetailsForm.GLType = GLCodeTypeType.LienCodes;
+            objEditGlCodeDetailsForm.GLType = (int)GLCodeTypeType.LienCodes;
 
             if (objEditGlCodeDetailsForm.ShowDialog(this) == DialogResult.OK)
             {

@@ -641,8 +641,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
 					// Edit mode expects the incoming DataSource to hold at least one row with
 					// MessageTemplateID and IsEmail; an empty table throws and is reported by the
 					// catch below.
-					intMessageTemplateID = Convert.ToInt32(DataSource.Rows[0]["MessageTemplateID"]);
-					isEmailTemplate = Convert.ToBoolean(DataSource.Rows[0]["IsEmail"]);
+					intMessageTemplateID = Convert.ToInt32(((DataTable)DataSource).Rows[0]["MessageTemplateID"]);
+					isEmailTemplate = Convert.ToBoolean(((DataTable)DataSource).Rows[0]["IsEmail"]);
 
                     if (isEmailTemplate)
                     {

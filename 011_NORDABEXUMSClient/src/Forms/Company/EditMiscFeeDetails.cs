@@ -11,6 +11,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Accounting;
 using NordabexFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using CommonTaxType = NORDABEX.UMS.Client.Utils.Enumerations.TaxType;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
@@ -850,12 +851,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     return;
                 }
 
-                // Basic accounting path: the code is created in Add mode as a Naming-type code.
+                // Basic accounting path: the code is created in Add mode as a charge-related code.
                 using (CodeLibrary.EditGLCodeDetails frm = new CodeLibrary.EditGLCodeDetails())
                 {
                     frm.FormParent = this;
                     frm.FormMode = NordabexFormMode.Add;
-                    frm.GLType = NordabexGLCompany.GLCodeMapType.Naming;
+                    frm.GLType = (int)NORDABEX.UMS.Shared.Models.GLCodeTypeType.Normal;
                     DialogResult res = frm.ShowDialog(this);
                     if (res == DialogResult.OK)
                     {
@@ -923,14 +924,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
         }
 
         /// <summary>
-        /// Reloads only Normal-type, Naming-map GL codes. These are the same kinds created by the
+        /// Reloads only the active charge-related GL codes. These are the same kind created by the
         /// two lookup paths.
         /// </summary>
         private void LoadGLCodeGroup()
         {
             dtbGLCodeDetails = RemoteObjects.Invoke<ICompanyUtils, DataTable>((objMiscFeePopulate) =>
             {
-                return objMiscFeePopulate.ListGLCodeGroupsOnType(NORDABEXInit.CompanyID, (int)NordabexGLCompany.GLCodeTypeType.Normal, (int)NordabexGLCompany.GLCodeMapType.Naming);
+                return objMiscFeePopulate.ListGLCodeGroupsOnType(NORDABEXInit.CompanyID, 1, (int)NORDABEX.UMS.Shared.Models.GLCodeTypeType.Normal);
             });
             lcgGLCodeID.AddBlankRow = true;
             lcgGLCodeID.Bind(dtbGLCodeDetails, "GLCode", "GLCodeID", "GLCodeDesc");

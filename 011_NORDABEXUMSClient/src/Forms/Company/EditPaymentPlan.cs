@@ -838,8 +838,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     // Conditions need a saved plan ID, so the tab stays disabled until the first
                     // save switches the form to EDIT.
                     this.tpgConditions.EnableControl(false);
-                    this.DataSource.Tables[0].TableName = "PaymentPlan";
-                    dtbPaymentPlan = this.DataSource.Tables[0];
+                    ((DataSet)this.DataSource).Tables[0].TableName = "PaymentPlan";
+                    dtbPaymentPlan = ((DataSet)this.DataSource).Tables[0];
                     // New plans start as type 1 and period 1, with settlement in the current
                     // month.
                     dtbPaymentPlan.Rows[0]["BillPlanTypeID"] = 1;
@@ -991,7 +991,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 // form's data set, and BillPlanExcptID is used as its key.
                 DataTable dt = grdConditions.BuildDataSourceFromGridStyle(dataGridTableStyle1);
                 this.AddToDataSource(dt);
-                dt = this.DataSource.Tables["PaymentPlanExc"];
+                dt = ((DataSet)this.DataSource).Tables["PaymentPlanExc"];
                 // Set Id as the primary key in the Condition table.
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["BillPlanExcptID"] };
                 if (!dt.Columns.Contains("UserAltered"))
@@ -1110,12 +1110,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // CompanyID and UserAltered are added before GetXML so that they are serialized
                 // with the plan.
-                if (!this.DataSource.Tables["PaymentPlan"].Columns.Contains("CompanyID"))
-                    this.DataSource.Tables["PaymentPlan"].Columns.Add("CompanyID", typeof(int));
-                this.DataSource.Tables["PaymentPlan"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
-                if (!this.DataSource.Tables["PaymentPlan"].Columns.Contains("UserAltered"))
-                    this.DataSource.Tables["PaymentPlan"].Columns.Add("UserAltered", typeof(int));
-                this.DataSource.Tables["PaymentPlan"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                if (!((DataSet)this.DataSource).Tables["PaymentPlan"].Columns.Contains("CompanyID"))
+                    ((DataSet)this.DataSource).Tables["PaymentPlan"].Columns.Add("CompanyID", typeof(int));
+                ((DataSet)this.DataSource).Tables["PaymentPlan"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+                if (!((DataSet)this.DataSource).Tables["PaymentPlan"].Columns.Contains("UserAltered"))
+                    ((DataSet)this.DataSource).Tables["PaymentPlan"].Columns.Add("UserAltered", typeof(int));
+                ((DataSet)this.DataSource).Tables["PaymentPlan"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
 
                 string strBillPlanXml = this.GetXML();
@@ -1140,7 +1140,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     RemoteObjects.Invoke<ICompany>(objCom => objCom.EditBillPlan(strBillPlanXml));
                     if (this.IsSaveClicked)
                     {
-                        int intBillPlanID = Convert.ToInt32(this.DataSource.Tables["PaymentPlan"].Rows[0]["BillPlanID"].ToString());
+                        int intBillPlanID = Convert.ToInt32(((DataSet)this.DataSource).Tables["PaymentPlan"].Rows[0]["BillPlanID"].ToString());
                         this.RefreshFrmData(intBillPlanID);
                         PopulateConditionGrid();
                     }
@@ -1305,16 +1305,16 @@ namespace NORDABEX.UMS.Client.Forms.Company
             // stored them.
             dtbPaymentPlan = RemoteObjects.Invoke<ICompany, DataTable>(objCom => objCom.FetchBillPlan(billPlanID));
             dtbPaymentPlan.TableName = "PaymentPlan";
-            if (this.DataSource.Tables.Contains("PaymentPlan")) this.DataSource.Tables.Remove("PaymentPlan");
-            this.DataSource.Tables.Add(dtbPaymentPlan);
+            if (((DataSet)this.DataSource).Tables.Contains("PaymentPlan")) ((DataSet)this.DataSource).Tables.Remove("PaymentPlan");
+            ((DataSet)this.DataSource).Tables.Add(dtbPaymentPlan);
             // AcceptChanges marks the refetched data as unchanged, so the base form does not treat
             // it as an unsaved edit.
-            this.DataSource.AcceptChanges();
+            ((DataSet)this.DataSource).AcceptChanges();
             this.DataMember = "PaymentPlan";
             this.SetDataBindings();
             // The field is reassigned from the data set so that it refers to the table the
             // controls are now bound to.
-            dtbPaymentPlan = this.DataSource.Tables["PaymentPlan"];
+            dtbPaymentPlan = ((DataSet)this.DataSource).Tables["PaymentPlan"];
         }
 
         public override bool IsValidData()

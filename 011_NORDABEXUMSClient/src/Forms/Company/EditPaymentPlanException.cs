@@ -204,19 +204,19 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // A new record gets defaults of condition 1, one month and a count of zero;
                 // AcceptChanges makes these the row's baseline rather than pending edits.
-                if (FormMode == NORDABEX.UMS.FWK.UI.Enumerations.NordabexFormMode.ADD && DataSource != null)
+                if (FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.ADD && DataSource != null)
                 {
                     // Only row 0 is used, so the PaymentPlanExc table is expected to hold exactly
                     // one row.
-                    DataSource.Tables["PaymentPlanExc"].Rows[0]["BillPlanConditionID"] = 1;
-                    DataSource.Tables["PaymentPlanExc"].Rows[0]["Months"] = System.Convert.ToInt32("1");
-                    DataSource.Tables["PaymentPlanExc"].Rows[0]["ExcptCount"] = System.Convert.ToInt32("0");
-                    DataSource.AcceptChanges();
+                    ((System.Data.DataSet)DataSource).Tables["PaymentPlanExc"].Rows[0]["BillPlanConditionID"] = 1;
+                    ((System.Data.DataSet)DataSource).Tables["PaymentPlanExc"].Rows[0]["Months"] = System.Convert.ToInt32("1");
+                    ((System.Data.DataSet)DataSource).Tables["PaymentPlanExc"].Rows[0]["ExcptCount"] = System.Convert.ToInt32("0");
+                    ((System.Data.DataSet)DataSource).AcceptChanges();
                 }
 
                 // The condition cannot change on an existing exception, since it decides which
                 // limits apply.
-                if (FormMode == NORDABEX.UMS.FWK.UI.Enumerations.NordabexFormMode.EDIT)
+                if (FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.EDIT)
                 {
                     lcgBillPlanConditionID.EnableControl(false);
                 }
@@ -274,19 +274,19 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // The UserAltered column is added only when missing, so repeated saves from the
                 // same form do not fail on a duplicate column.
-                if (!DataSource.Tables["PaymentPlanExc"].Columns.Contains("UserAltered"))
+                if (!((System.Data.DataSet)DataSource).Tables["PaymentPlanExc"].Columns.Contains("UserAltered"))
                 {
-                    DataSource.Tables["PaymentPlanExc"].Columns.Add("UserAltered", typeof(System.Int32));
+                    ((System.Data.DataSet)DataSource).Tables["PaymentPlanExc"].Columns.Add("UserAltered", typeof(System.Int32));
                 }
 
                 // The row is stamped with the current user before serialising, so the XML carries
                 // who made the change.
-                DataSource.Tables["PaymentPlanExc"].Rows[0]["UserAltered"] = Client.Common.NORDABEXInit.UserIDNo;
+                ((System.Data.DataSet)DataSource).Tables["PaymentPlanExc"].Rows[0]["UserAltered"] = Client.Common.NORDABEXInit.UserIDNo;
 
                 // The XML is built after the stamp; moving this line above it would send the
                 // record without UserAltered.
                 string strBillPlanExcpt = GetXML();
-                if (FormMode == NORDABEX.UMS.FWK.UI.Enumerations.NordabexFormMode.ADD)
+                if (FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.ADD)
                 {
                     NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICompany objCom) => objCom.CreateBillPlanExcpt(strBillPlanExcpt));
                 }

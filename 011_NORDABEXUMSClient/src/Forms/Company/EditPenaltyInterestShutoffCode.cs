@@ -1413,18 +1413,18 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     // The incoming DataSource only has to carry SLIPCodeID. It is replaced just
                     // below by the full row fetched from the service, and every later read uses
                     // row 0 of that fetched table.
-                    intSLIPCodeID = Convert.ToInt32(DataSource.Rows[0]["SLIPCodeID"]);
+                    intSLIPCodeID = Convert.ToInt32(((DataTable)DataSource).Rows[0]["SLIPCodeID"]);
                     _editPenaltyInterestShutoffCalculationVM.SLIPCodeID = intSLIPCodeID;
                     //query has been fetch according to slipcode
                     dtbSlipTaxDetails = RemoteObjects.Invoke((ICompany objCompany) => objCompany.FetchDeliquency(intSLIPCodeID));
                     dtbSlipTaxDetails.TableName = "tblSlip";
                     DataSource = dtbSlipTaxDetails;
-                    _editPenaltyInterestShutoffCalculationVM.MinBillPastDue = Convert.ToInt32(DataSource.Rows[0]["MinNoPastDueBills"]);
-                    _editPenaltyInterestShutoffCalculationVM.SLIPScopeID = Convert.ToInt32(DataSource.Rows[0]["SLIPScopeID"]);
-                    _editPenaltyInterestShutoffCalculationVM.MinCalculationFee = Convert.ToDecimal(DataSource.Rows[0]["MinCalcCost"]);
-                    _editPenaltyInterestShutoffCalculationVM.MinCalculationPercent = Convert.ToDecimal(DataSource.Rows[0]["MinCalcPercent"]);
-                    _editPenaltyInterestShutoffCalculationVM.AdditionalDelq = Convert.ToBoolean(DataSource.Rows[0]["IsAdditionalDelq"]);
-                    _editPenaltyInterestShutoffCalculationVM.PrintNoticeCost = Convert.ToDecimal(DataSource.Rows[0]["PrintNoticeCost"]);
+                    _editPenaltyInterestShutoffCalculationVM.MinBillPastDue = Convert.ToInt32(((DataTable)DataSource).Rows[0]["MinNoPastDueBills"]);
+                    _editPenaltyInterestShutoffCalculationVM.SLIPScopeID = Convert.ToInt32(((DataTable)DataSource).Rows[0]["SLIPScopeID"]);
+                    _editPenaltyInterestShutoffCalculationVM.MinCalculationFee = Convert.ToDecimal(((DataTable)DataSource).Rows[0]["MinCalcCost"]);
+                    _editPenaltyInterestShutoffCalculationVM.MinCalculationPercent = Convert.ToDecimal(((DataTable)DataSource).Rows[0]["MinCalcPercent"]);
+                    _editPenaltyInterestShutoffCalculationVM.AdditionalDelq = Convert.ToBoolean(((DataTable)DataSource).Rows[0]["IsAdditionalDelq"]);
+                    _editPenaltyInterestShutoffCalculationVM.PrintNoticeCost = Convert.ToDecimal(((DataTable)DataSource).Rows[0]["PrintNoticeCost"]);
 
                     // A single fetch returns both tier sets. They are split on IsAdditionalDelq,
                     // so every tier ends up in exactly one of the two collections. Save joins them
@@ -1489,7 +1489,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 {
                     lcgSLIPTypeID.ComboBoxSelectedValue = SlipType;
                     lcgSLIPTypeID.EnableControl(false);
-                    DataSource.Tables["tblSlip"].Rows[0]["SLIPTypeID"] = Convert.ToInt32(lcgSLIPTypeID.ComboBoxSelectedValue);
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["SLIPTypeID"] = Convert.ToInt32(lcgSLIPTypeID.ComboBoxSelectedValue);
                 }
                 // The Final Bills tab follows the stored IncludeFinalBill flag. The cast assumes
                 // the column is a non-null bool.
@@ -1554,48 +1554,48 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 // Save-only columns are added when missing, because a row loaded from
                 // FetchDeliquency or built for a new code may not have them. They have to exist
                 // before the view model values are copied in below.
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("UserAltered"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("UserAltered", typeof(Int32)));
-                if(!DataSource.Tables["tblSlip"].Columns.Contains("Mode"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("Mode", typeof(Int32)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("CompanyID"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("CompanyID", typeof(Int32)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("DateAltered"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("DelqPeriodID"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("DelqPeriodID", typeof(Int32)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("SLIPScopeID"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("SLIPScopeID", typeof(Int32)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("MinCalcCost"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("MinCalcCost", typeof(Decimal)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("MinCalcPercent"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("MinCalcPercent", typeof(Decimal)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("IsAdditionalDelq"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("IsAdditionalDelq", typeof(bool)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("MinNoPastDueBills"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("MinNoPastDueBills", typeof(Int32)));
-                if (!DataSource.Tables["tblSlip"].Columns.Contains("PrintNoticeCost"))
-                    DataSource.Tables["tblSlip"].Columns.Add(new DataColumn("PrintNoticeCost", typeof(Int32)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("UserAltered"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("UserAltered", typeof(Int32)));
+                if(!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("Mode"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("Mode", typeof(Int32)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("CompanyID"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("CompanyID", typeof(Int32)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("DateAltered"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("DateAltered", typeof(DateTime)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("DelqPeriodID"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("DelqPeriodID", typeof(Int32)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("SLIPScopeID"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("SLIPScopeID", typeof(Int32)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("MinCalcCost"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("MinCalcCost", typeof(Decimal)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("MinCalcPercent"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("MinCalcPercent", typeof(Decimal)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("IsAdditionalDelq"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("IsAdditionalDelq", typeof(bool)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("MinNoPastDueBills"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("MinNoPastDueBills", typeof(Int32)));
+                if (!((DataSet)DataSource).Tables["tblSlip"].Columns.Contains("PrintNoticeCost"))
+                    ((DataSet)DataSource).Tables["tblSlip"].Columns.Add(new DataColumn("PrintNoticeCost", typeof(Int32)));
                 // The calculation values live only in the view model. They are copied into the row
                 // so that GetXML, which serializes the row, includes them.
-                DataSource.Tables["tblSlip"].Rows[0]["SLIPScopeID"] = _editPenaltyInterestShutoffCalculationVM.SLIPScopeID;
-                DataSource.Tables["tblSlip"].Rows[0]["MinCalcCost"] = _editPenaltyInterestShutoffCalculationVM.MinCalculationFee;
-                DataSource.Tables["tblSlip"].Rows[0]["MinCalcPercent"] = _editPenaltyInterestShutoffCalculationVM.MinCalculationPercent;
-                DataSource.Tables["tblSlip"].Rows[0]["IsAdditionalDelq"] = _editPenaltyInterestShutoffCalculationVM.AdditionalDelq;
-                DataSource.Tables["tblSlip"].Rows[0]["MinNoPastDueBills"] = _editPenaltyInterestShutoffCalculationVM.MinBillPastDue;
-                DataSource.Tables["tblSlip"].Rows[0]["PrintNoticeCost"] = _editPenaltyInterestShutoffCalculationVM.PrintNoticeCost;
+                ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["SLIPScopeID"] = _editPenaltyInterestShutoffCalculationVM.SLIPScopeID;
+                ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["MinCalcCost"] = _editPenaltyInterestShutoffCalculationVM.MinCalculationFee;
+                ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["MinCalcPercent"] = _editPenaltyInterestShutoffCalculationVM.MinCalculationPercent;
+                ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["IsAdditionalDelq"] = _editPenaltyInterestShutoffCalculationVM.AdditionalDelq;
+                ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["MinNoPastDueBills"] = _editPenaltyInterestShutoffCalculationVM.MinBillPastDue;
+                ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["PrintNoticeCost"] = _editPenaltyInterestShutoffCalculationVM.PrintNoticeCost;
 
                 // New codes get audit fields, the company and a fixed DelqPeriodID of 1 before
                 // CreateShutoff. Edits only set the user, and the other values are kept from the
                 // fetched row.
                 if (FormMode == 1)
                 {
-                    DataSource.Tables["tblSlip"].Rows[0]["DateAltered"] = DateTime.Now;
-                    DataSource.Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
-                    DataSource.Tables["tblSlip"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
-                    DataSource.Tables["tblSlip"].Rows[0]["Mode"] = FormMode;
-                    DataSource.Tables["tblSlip"].Rows[0]["DateAltered"] = DateTime.Now;
-                    DataSource.Tables["tblSlip"].Rows[0]["DelqPeriodID"] = 1;
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["DateAltered"] = DateTime.Now;
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["Mode"] = FormMode;
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["DateAltered"] = DateTime.Now;
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["DelqPeriodID"] = 1;
                     // Both tier collections are merged into one list. The service tells them apart
                     // by their IsAdditionalDelq flag.
                     var tierDelqList = new ViewModels.Delinquency.SLIPTierViewModelCollection(
@@ -1604,7 +1604,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 }
                 else
                 {
-                    DataSource.Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                    ((DataSet)DataSource).Tables["tblSlip"].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
                     var tierDelqList = new ViewModels.Delinquency.SLIPTierViewModelCollection(
                         _editPenaltyInterestShutoffCalculationVM.SlipTier.Concat(_editPenaltyInterestShutoffCalculationVM.AdditionalSlipTier));
                     RemoteObjects.Invoke((ICompany objCompany) => objCompany.EditDeliquency(GetXML(), tierDelqList.ToListModel(), NORDABEXInit.UserIDNo));
@@ -1686,8 +1686,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     using (CodeLibrary.EditGLCodeDetails frmEditSLIPCode = new CodeLibrary.EditGLCodeDetails())
                     {
                         frmEditSLIPCode.FormParent = this;
-                        frmEditSLIPCode.FormMode = (int)BusinessEntity.GLCode.FormMode.Add;
-                        frmEditSLIPCode.GLType = (int)Shared.Models.GLCodeType.WorkOrderType;
+                        frmEditSLIPCode.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
+                        frmEditSLIPCode.GLType = (int)Shared.Models.GLCodeTypeType.WorkOrderType;
                         if (frmEditSLIPCode.ShowDialog(this) == DialogResult.OK)
                         {
                             // If the new GL code was saved as inactive, the list is not refreshed,
@@ -1715,7 +1715,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
             // Only active work-order GL codes are reloaded. When the result is empty the combo
             // keeps its earlier binding.
-            dtbGLCodeDetails = RemoteObjects.Invoke((ICompanyUtils objCompanyUtils) => objCompanyUtils.ListGLCodeGroupsOnType(NORDABEXInit.CompanyID, (int)Shared.Models.GLCodeType.WorkOrderType, (int)BusinessEntity.GLCode.ActiveView.ShowActive));
+            dtbGLCodeDetails = RemoteObjects.Invoke((ICompanyUtils objCompanyUtils) => objCompanyUtils.ListGLCodeGroupsOnType(NORDABEXInit.CompanyID, (int)Shared.Models.GLCodeTypeType.WorkOrderType, 1));
             if (dtbGLCodeDetails.Rows.Count > 0)
             {
                 lcgGLCodeID.Bind(dtbGLCodeDetails, "GLCode", "GLCodeID", "GLCodeDesc");
@@ -1730,10 +1730,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
         private void ShowAdvancedAccountingEditGLCodeDialog(Shared.Models.GLCodeTypeType GLCodeType)
         {
-            using (Client.Common.Windows.Accounting.EditAdvancedAccountingGLCodeWindow window = new Common.Windows.Accounting.EditAdvancedAccountingGLCodeWindow())
+            using (Client.Common.Windows.Accounting.EditAdvancedAccountingGLCodeWindow window = new Client.Common.Windows.Accounting.EditAdvancedAccountingGLCodeWindow())
             {
                 window.OwnerForm = this;
-                var viewModel = new Common.ViewModels.Accounting.EditAdvancedAccountingGLCodeViewModel(new ViewModels.Accounting.AdvancedAccountingGLCodeViewModel
+                var viewModel = new Client.Common.ViewModels.Accounting.EditAdvancedAccountingGLCodeViewModel(new ViewModels.Accounting.AdvancedAccountingGLCodeViewModel
                 {
                     GLCodeType = GLCodeType
                 });
@@ -1784,7 +1784,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         intTaxTypeId = 5;
                     }
                     editTaxCode.StartPosition = FormStartPosition.CenterParent;
-                    editTaxCode.FormMode = (int)BusinessEntity.Tax.FormMode.Add;
+                    editTaxCode.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                     editTaxCode.FormParent = this;
                     editTaxCode.FormID = FormID;
                     editTaxCode.TaxType = intTaxTypeId; //1-Federal Tax,2-State Tax,3-County Tax,4-City Tax, 5-Other Tax

@@ -203,20 +203,20 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // The column may be missing from the loaded data, so it is added on first save;
                 // adding it again would throw a duplicate-column error.
-                if (DataSource.Tables[0].Columns.Contains("UserAltered") == false)
+                if (((System.Data.DataSet)DataSource).Tables[0].Columns.Contains("UserAltered") == false)
                 {
-                    DataSource.Tables[0].Columns.Add("UserAltered");
+                    ((System.Data.DataSet)DataSource).Tables[0].Columns.Add("UserAltered");
 
                 }
                 // Every save overwrites the editor column with the current user's ID, so the
                 // service always receives who last touched the record, in both create and edit
                 // mode.
-                DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                ((System.Data.DataSet)DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
 
                 // Changes are accepted before serialising so the XML carries only current values
                 // and no pending row states.
-                DataSource.Tables[0].AcceptChanges();
-                string strServiceTypexml = DataSource.GetXml();
+                ((System.Data.DataSet)DataSource).Tables[0].AcceptChanges();
+                string strServiceTypexml = ((System.Data.DataSet)DataSource).GetXml();
                 // Create and edit send the same XML; only the remote call differs, chosen by the
                 // form mode.
                 if (this.FormMode == FormModes.Create)

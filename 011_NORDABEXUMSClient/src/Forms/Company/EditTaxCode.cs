@@ -1064,7 +1064,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                                                                                 .ListGLCodeGroupsOnType(
                                                                                     NORDABEXInit.CompanyID,
                                                                                     (int)GLCodeTypeType.Expense,
-                                                                                    (int)SpecialGLCodeGroup.AccountCode));
+                                                                                    (int)GLCodeTypeType.ChargeRelated));
 
             // A blank first row lets the code group stay empty, which matters when IsMandatory is
             // false.

@@ -190,7 +190,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 {
                     decimal mMaxValue;
                     mMaxValue = decimal.Parse(
-                        this.DataSource.Rows[0]["TaxBracketMax"].ToString(),
+                        ((DataTable)this.DataSource).Rows[0]["TaxBracketMax"].ToString(),
                         System.Globalization.NumberStyles.Currency, numInfo);
                 }
                 #endregion
@@ -227,30 +227,30 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 // Each column is added only when missing. Columns.Add throws
                 // DuplicateNameException for an existing name, so without the check a second Save
                 // on the same data would fail.
-                if (!this.DataSource.Tables[0].Columns.Contains("UserAltered"))
-                    this.DataSource.Tables[0].Columns.Add(new DataColumn("UserAltered", typeof(System.Int32)));
+                if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("UserAltered"))
+                    ((DataSet)this.DataSource).Tables[0].Columns.Add(new DataColumn("UserAltered", typeof(System.Int32)));
                 // The dialog works on a single row, so only row 0 is stamped.
-                this.DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo;
+                ((DataSet)this.DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo;
 
-                if (!this.DataSource.Tables[0].Columns.Contains("DateAltered"))
-                    this.DataSource.Tables[0].Columns.Add(new DataColumn("DateAltered", typeof(System.DateTime)));
-                if (!this.DataSource.Tables[0].Columns.Contains("Mode"))
-                    this.DataSource.Tables[0].Columns.Add(new DataColumn("Mode", typeof(System.Int32)));
-                if (!this.DataSource.Tables[0].Columns.Contains("CompanyID"))
-                    this.DataSource.Tables[0].Columns.Add(new DataColumn("CompanyID", typeof(System.Int32)));
-                if (!this.DataSource.Tables[0].Columns.Contains("TaxID"))
-                    this.DataSource.Tables[0].Columns.Add(new DataColumn("TaxID", typeof(System.Int32)));
+                if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("DateAltered"))
+                    ((DataSet)this.DataSource).Tables[0].Columns.Add(new DataColumn("DateAltered", typeof(System.DateTime)));
+                if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("Mode"))
+                    ((DataSet)this.DataSource).Tables[0].Columns.Add(new DataColumn("Mode", typeof(System.Int32)));
+                if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("CompanyID"))
+                    ((DataSet)this.DataSource).Tables[0].Columns.Add(new DataColumn("CompanyID", typeof(System.Int32)));
+                if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("TaxID"))
+                    ((DataSet)this.DataSource).Tables[0].Columns.Add(new DataColumn("TaxID", typeof(System.Int32)));
 
                 #endregion
 
                 #region Create Tax code 
                 if (FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.New)
                 {
-                    if (!this.DataSource.Tables[0].Columns.Contains("BracketNo"))
+                    if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("BracketNo"))
                     {
                         DataColumn colBracketNo = new DataColumn("BracketNo", typeof(int));
                         colBracketNo.DefaultValue = 0;
-                        this.DataSource.Tables[0].Columns.Add(colBracketNo);
+                        ((DataSet)this.DataSource).Tables[0].Columns.Add(colBracketNo);
                     }
 
                     // A TaxID of zero or less means the tax itself is not stored yet. The bracket
@@ -260,23 +260,23 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         // The new bracket is numbered one past BracketNo. For example, BracketNo 3
                         // gives bracket 4, so the caller must set BracketNo to the current highest
                         // number.
-                        this.DataSource.Tables[0].Rows[0]["BracketNo"] = BracketNo + 1;
-                        this.FormParent.MergeInfo(this.DataSource);
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["BracketNo"] = BracketNo + 1;
+                        this.FormParent.MergeInfo((DataSet)this.DataSource);
                     }
                     else
                     {
-                        if (!this.DataSource.Tables[0].Columns.Contains("BracketNo"))
+                        if (!((DataSet)this.DataSource).Tables[0].Columns.Contains("BracketNo"))
                         {
                             DataColumn colBracketNo = new DataColumn("BracketNo", typeof(int));
                             colBracketNo.DefaultValue = 0;
-                            this.DataSource.Tables[0].Columns.Add(colBracketNo);
+                            ((DataSet)this.DataSource).Tables[0].Columns.Add(colBracketNo);
                         }
 
-                        this.DataSource.Tables[0].Rows[0]["UserAltered"] = NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo;
-                        this.DataSource.Tables[0].Rows[0]["Mode"] = FormMode;
-                        this.DataSource.Tables[0].Rows[0]["CompanyID"] = NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID;
-                        this.DataSource.Tables[0].Rows[0]["TaxID"] = TaxID;
-                        this.DataSource.Tables[0].Rows[0]["BracketNo"] = BracketNo + 1;
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["UserAltered"] = NORDABEX.UMS.Client.Common.NORDABEXInit.UserIDNo;
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["Mode"] = FormMode;
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["CompanyID"] = NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID;
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["TaxID"] = TaxID;
+                        ((DataSet)this.DataSource).Tables[0].Rows[0]["BracketNo"] = BracketNo + 1;
 
                         RemoteObjects.Invoke<ICompany>(objCompany =>
                         {
@@ -291,12 +291,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 {
                     if (TaxID <= 0)
                     {
-                        this.FormParent.MergeInfo(this.DataSource);
+                        this.FormParent.MergeInfo((DataSet)this.DataSource);
                     }
                     else
                     {
                         // Find row to update
-                        int intID= Convert.ToInt32(this.DataSource.Tables[0].Rows[0]["TaxBracketID"]);
+                        int intID= Convert.ToInt32(((DataSet)this.DataSource).Tables[0].Rows[0]["TaxBracketID"]);
 
                         String expression;
                         // The filter matches on the TaxBracketID of the row being edited.
@@ -306,8 +306,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         foundRows = this.dtbTaxBrackets.Select(expression);
 
                         //Update tax brackets data table
-                        foundRows[0]["TaxBracketMax"] = this.DataSource.Tables[0].Rows[0]["TaxBracketMax"];
-                        foundRows[0]["TaxPercent"] = this.DataSource.Tables[0].Rows[0]["TaxPercent"];
+                        foundRows[0]["TaxBracketMax"] = ((DataSet)this.DataSource).Tables[0].Rows[0]["TaxBracketMax"];
+                        foundRows[0]["TaxPercent"] = ((DataSet)this.DataSource).Tables[0].Rows[0]["TaxPercent"];
 
                         // The stamp columns must exist before the loop writes them. Writing to a
                         // missing column throws ArgumentException.

@@ -790,7 +790,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
           {
             // The return value of MessageBox.Show is ignored; returning false stops the form from
             // loading.
-            int num = (int) MessageBox.Show((IWin32Window) this, ClientUtilities.GetPrerequisiteMessage((long) 90017, Field1Name), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            int num = (int) MessageBox.Show((IWin32Window) this, ClientUtilities.GetPrerequisiteMessage(90017, Field1Name), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;
           }
           this.PopulateServices();
