@@ -56,6 +56,8 @@ namespace NORDABEX.UMS.FWK.UI
         ViewUpdate = Modify,
         View_Edit = Modify,
         View_Add = Add,
+        AddSearch = Add,
+        Manage = Modify,
         CanDelete = Delete,
         Full = Delete,
         FULL = Delete,
@@ -223,7 +225,13 @@ namespace NORDABEX.UMS.FWK.UI
         Windowed = NonModalSingleton,
         DefinedDialog = NonModalSingleton,
         MultipleInstanceNonModal = NonModalMultipleInstance,
-        Normal = 4
+        Normal = 4,
+        // The setup lists show as an activated (maximized) child of the main window: the singleton.
+        MdiChild = NonModalSingleton,
+        WindowActive = NonModalSingleton,
+        SINGLETON_ACTIVATE = NonModalSingleton,
+        Maximized = NonModalSingleton,
+        ShowMaximized = NonModalSingleton
     }
 
     /// <summary>
@@ -320,7 +328,10 @@ namespace NORDABEX.UMS.FWK.UI
         NameAdvanceChars = 56,
         AlphaNumericDashUnderscoreApostrophe = 57,
         AlphaNumericAndSpace = AlphaNumericWithSpace,
-        NoSpace = AlphaNumericNoSpace
+        NoSpace = AlphaNumericNoSpace,
+        Address = 58,
+        AlphaNumericExpression = AlphaNumeric,
+        PostAndInvoiceNo = 59
     }
 
     #endregion

@@ -222,8 +222,11 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int NEW = Add;
             public const int Create = Add;
             public const int ADDED = Add;
+            public const int ADD_MODE = Add;
+            public const int AdjustAddMode = Add;
             public const int Edit = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
             public const int EDIT = Edit;
+            public const int EDIT_MODE = Edit;
             public const int EditMode = Edit;
             public const int EditRecord = Edit;
             public const int Modify = Edit;

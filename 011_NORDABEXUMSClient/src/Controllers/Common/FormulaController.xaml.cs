@@ -392,9 +392,9 @@ namespace NORDABEX.UMS.Client.Controllers.Common
             var insertParameter = ParseParameter(parameter);
 
             // Insert is allowed when something is selected, or when the formula is empty and the
-            // parameter carries UmsOperator.Null, since a first item has nothing to combine with.
+            // parameter carries UmsOperator.None, since a first item has nothing to combine with.
             return ViewModel.CanEdit && insertParameter != null &&
-                ((ViewModel.FormulaBuilder.RootExpression.Children.Count == 0 && insertParameter.Item2 == UmsOperator.Null) ||
+                ((ViewModel.FormulaBuilder.RootExpression.Children.Count == 0 && insertParameter.Item2 == UmsOperator.None) ||
                 ViewModel.FormulaBuilder.SelectedExpression != null);
         }
 

@@ -13,6 +13,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 using System.Linq;
+using EnumFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions {
     /// <summary>

@@ -616,7 +616,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 // column can be edited, while the other columns stay read-only through their
                 // styles.
                 grdReinstateDetails.ReadOnly = false;
-                if (FormMode == Enumerations.FormMode.eAdd)
+                if (FormMode == (int)Enumerations.FormMode.eAdd)
                 {
                     // Setting the text raises TextChangedHandler, which sets the change flag. The
                     // Leave handler is then called directly because no focus change happens during
@@ -643,7 +643,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                     ltgLocationNo_Leave(this.ltgLocationNo, EventArgs.Empty);
                     blnReturn = true;
                 }
-                if (FormMode == Enumerations.FormMode.eModify)
+                if (FormMode == (int)Enumerations.FormMode.eModify)
                 {
                     // In modify mode TransactionID must identify an existing reinstatement. When
                     // no master row comes back, a message is shown and the form does not open.
@@ -1215,14 +1215,14 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 // The service receives both tables as one XML document: the master row and every
                 // detail row.
                 string strXml = dsReinstate.GetXml();
-                if (this.FormMode == Enumerations.FormMode.eAdd)
+                if (this.FormMode == (int)Enumerations.FormMode.eAdd)
                 {
                     // Add mode creates a new reinstatement. Modify mode edits the one loaded in
                     // PreLoadData.
                     RemoteObjects.Invoke(((ITransaction objTransactions) => objTransactions.CreateBadDebtReinstates(strXml)));                    
                 }
                 else
-                    if (this.FormMode == Enumerations.FormMode.eModify)
+                    if (this.FormMode == (int)Enumerations.FormMode.eModify)
                     {
                         RemoteObjects.Invoke(((ITransaction objTransactions) => objTransactions.EditBadtDebtReinstate(strXml)));
                     }
@@ -1595,7 +1595,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             dtbMaster.Rows[0]["UserAltered"] = intUserId;
             // In add mode, TranMasterID and Version_No stay null. In modify mode, DateAltered,
             // TranMasterID and Version_No are sent as they were fetched, not as current values.
-            if (FormMode == Enumerations.FormMode.eAdd)
+            if (FormMode == (int)Enumerations.FormMode.eAdd)
                 dtbMaster.Rows[0]["DateAltered"] = DateTime.Now;
             else
             {
@@ -1648,7 +1648,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 dtbReinstateDetails.Rows[i]["DateCreated"] = DateTime.Now;
                 dtbReinstateDetails.Rows[i]["UserCreated"] = intUserId;
                 // In modify mode, DateAltered keeps the value fetched with the row.
-                if (FormMode == Enumerations.FormMode.eAdd)
+                if (FormMode == (int)Enumerations.FormMode.eAdd)
                 {
                     dtbReinstateDetails.Rows[i]["DateAltered"] = DateTime.Now;
                 }
