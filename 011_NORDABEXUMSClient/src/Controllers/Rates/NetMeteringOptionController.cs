@@ -53,7 +53,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
         public override bool Initialize()
         {
             ReadMeasurementTypes = WcfFactoryController.Invoke<IRatesUtils, ModelCollection<ReadMeasurementType>>(ru => ru.ListReadMeasurementTypesByRate(rateId));
-            CommodityRates = WcfFactoryController.Invoke<IRates2, ModelCollection<NORDABEX.UMS.Shared.Models.Rate>>(rate => rate.ListRateForServiceAndType(serviceId, NORDABEX.UMS.Shared.Models.RateTypeEnum.Commodity));
+            CommodityRates = WcfFactoryController.Invoke<IRates2, ModelCollection<NORDABEX.UMS.Shared.Models.Rate>>(rate => rate.ListRateForServiceAndType(serviceId, NORDABEX.UMS.Shared.Models.RateTypeEnum.CommodityAdjustmentRate));
 
             // Initializing all TrueUpOptions
             var TrueUpOptions = WcfFactoryController.Invoke<IRatesUtils, TrueUpOptionsWrapper>(ru => ru.PopulateTrueUpOptions());

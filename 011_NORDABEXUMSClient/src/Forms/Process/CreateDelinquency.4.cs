@@ -18,6 +18,7 @@ using System.Linq;
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {
+    using DelinquencyType = NORDABEX.UMS.Shared.Models.DelinquencyType;
     public partial class CreateDelinquency : BaseLimitOptions
     {
         #region Private Calling Methods

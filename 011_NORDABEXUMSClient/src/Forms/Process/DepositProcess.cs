@@ -23,6 +23,7 @@ using DepositProcessAction = NORDABEX.UMS.Client.Utils.Enumerations.DepositProce
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {
+    using BaseLimitOptions = NORDABEX.UMS.FWK.UI.BaseLimitOptions;
     public partial class DepositProcess : BaseLimitOptions
     {
         #region Constructor(s)

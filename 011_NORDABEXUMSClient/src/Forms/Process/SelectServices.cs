@@ -73,7 +73,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             this.dialog.BrowseButtonLocationY = 14;
             this.dialog.BrowseButtonText = "Browse...";
             this.dialog.FileFilter = "Text Files|*.txt|All Files|*.*";
-            this.dialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.SAVE;
+            this.dialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Save;
             this.dialog.FileName = "";
             this.dialog.HeaderLabelText = "Import file:";
             this.dialog.HeaderLabelWidth = 59;
@@ -120,7 +120,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             this.grdServices.PrimaryKey = null;
             this.grdServices.RowHeadersVisible = false;
             this.grdServices.ReadOnly = false;
-            this.grdServices.SelectionMode = NORDABEX.UMS.FWK.UI.GridSelectionMode.SINGLE;
+            this.grdServices.SelectionMode = NORDABEX.UMS.FWK.UI.GridSelectionMode.Single;
             this.grdServices.Size = new System.Drawing.Size(334, 138);
             this.grdServices.TabIndex = 253;
             this.grdServices.WillNotifyStateChange = false;
@@ -383,7 +383,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 // A Selected value that is not a bool counts as not ticked.
                 if (!blnIsFileNameMandatory && (dtbServices?.Columns?.Contains("Selected")).GetValueOrDefault())
                 {
-                    if ((dtbServices.Rows?.Cast<DataRow>())?.Any(row => ((row["Selected"] as bool?)).GetValueOrDefault()).GetValueOrDefault())
+                    if (((dtbServices.Rows?.Cast<DataRow>())?.Any(row => ((row["Selected"] as bool?)).GetValueOrDefault())).GetValueOrDefault())
                         ocgOKCancel.OKBtnEnabled = true;
                 }
 

@@ -29,6 +29,8 @@ using static NORDABEX.UMS.FWK.UI.DataGrid.NordabexDataGridTbg;
 using System.ComponentModel;
 using NORDABEX.UMS.Client.Settings.Controllers;
 using NORDABEX.UMS.Client.Forms.Reports;
+using NORDABEX.UMS.Shared.Models.Reports;
+using NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport;
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {

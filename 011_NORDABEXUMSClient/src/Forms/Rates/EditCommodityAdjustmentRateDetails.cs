@@ -34,6 +34,8 @@ using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using RateDetail = NORDABEX.UMS.ELDATO.Rates.RateDetail;
+    using RateUsage = NORDABEX.UMS.ELDATO.Rates.RateUsage;
     public class EditCommodityAdjustmentRateDetails : NORDABEX.UMS.Client.Forms.Rates.EditRateBaseClass
     {
         #region Section:  Class Scoped Variables

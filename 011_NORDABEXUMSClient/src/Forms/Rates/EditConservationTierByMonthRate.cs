@@ -25,6 +25,11 @@ using NORDABEX.UMS.FWK.UI.TabPage;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using RateAvg = NORDABEX.UMS.ELDATO.Rates.RateAvg;
+    using RateDetail = NORDABEX.UMS.ELDATO.Rates.RateDetail;
+    using RateSLIP = NORDABEX.UMS.ELDATO.Rates.RateSLIP;
+    using RateTax = NORDABEX.UMS.ELDATO.Rates.RateTax;
+    using RateUsage = NORDABEX.UMS.ELDATO.Rates.RateUsage;
     public partial class EditConservationTierByMonthRate : RateBase
     {
         /// <summary>  

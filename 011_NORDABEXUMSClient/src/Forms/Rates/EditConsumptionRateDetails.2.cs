@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Properties;
 using NORDABEX.UMS.Shared.Models;
-using FM = NORDABEX.UMS.Client.Common.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -22,6 +22,8 @@ using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using RateSLIP = NORDABEX.UMS.ELDATO.Rates.RateSLIP;
+    using RateTax = NORDABEX.UMS.ELDATO.Rates.RateTax;
 	/// <summary>
 	/// Edit form for a consumption rate.
 	/// </summary>

@@ -120,8 +120,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
         #region Non generated fields
         private bool ViewOnly;
-        private ELDATO.Rates.RateSLIP[] objRateFeeArr;
-        private ELDATO.Rates.RateTax[] objRateTaxArr;
+        private NORDABEX.UMS.ELDATO.Rates.RateSLIP[] objRateFeeArr;
+        private NORDABEX.UMS.ELDATO.Rates.RateTax[] objRateTaxArr;
         private ClientValidator.Validator validator;
         int intMedianDays;
         ArrayList arlMfiDelList;

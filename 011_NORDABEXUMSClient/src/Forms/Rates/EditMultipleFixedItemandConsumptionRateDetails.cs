@@ -13,6 +13,8 @@ using NORDABEX.UMS.Shared.Models.Rates;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using RateAvg = NORDABEX.UMS.ELDATO.Rates.RateAvg;
+    using RateUsage = NORDABEX.UMS.ELDATO.Rates.RateUsage;
     public partial class EditMultipleFixedItemandConsumptionRateDetails : RateBase
     {
         private DataTable dtbRateDetail = new DataTable();

@@ -31,6 +31,7 @@ using NORDABEX.UMS.Client.ViewModels.Accounting;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using RateDetail = NORDABEX.UMS.ELDATO.Rates.RateDetail;
     public class EditMultipleItemFixedRateDetails : RateBase
     {
         private const int intFormModeNew = 1;

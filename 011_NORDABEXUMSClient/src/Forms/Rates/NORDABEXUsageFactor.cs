@@ -14,7 +14,7 @@ using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Client.Common;
 using ComboBox = NORDABEX.UMS.FWK.UI.ComboBox.NordabexComboBox;
-using RadioButton = NORDABEX.UMS.FWK.UI.RadioButton.NordabexRadio;
+using RadioButton = NORDABEX.UMS.FWK.UI.RadioButton.NordabexRadioButton;
 using CheckBox = NORDABEX.UMS.FWK.UI.CheckBox.NordabexCheckBox;
 using NORDABEX.UMS.Client.Properties;
 using NORDABEX.UMS.FWK.UI.TabPage;
