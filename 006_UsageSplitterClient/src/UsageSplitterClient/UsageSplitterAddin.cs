@@ -98,8 +98,10 @@ namespace UsageSplitterClient
 
         private void CreateMappings()
         {
-            Mapper.CreateMap<UsageSplitterCommon.UsageSplitterResult, UsageSplitterResultVM>();
-            Mapper.CreateMap<UsageSplitterResultVM, UsageSplitterCommon.UsageSplitterResult>();
+            // AutoMapper 8 has no static CreateMap: the static Mapper that the client set up in
+            // Mappings.Create builds each map here (missing maps are created on first resolve).
+            Mapper.Configuration.ResolveTypeMap(typeof(UsageSplitterCommon.UsageSplitterResult), typeof(UsageSplitterResultVM));
+            Mapper.Configuration.ResolveTypeMap(typeof(UsageSplitterResultVM), typeof(UsageSplitterCommon.UsageSplitterResult));
         }
 
         #endregion Private
