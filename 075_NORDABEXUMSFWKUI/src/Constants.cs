@@ -19,6 +19,7 @@ namespace NORDABEX.UMS.FWK.UI
         Bottom = Horizontal,
         LowerRight = Horizontal,
         TopRight = Horizontal,
+        ButtonRight = Horizontal,
         Middle = Horizontal,
         X = Horizontal,
         Float = 2

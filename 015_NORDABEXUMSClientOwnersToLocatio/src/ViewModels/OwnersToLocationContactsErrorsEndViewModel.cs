@@ -263,7 +263,7 @@ namespace NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels
             {
                 ex.Publish();
                 ViewModelExtensions.ShowMessageBox(this, Owner, 
-                    NORDABEX.UMS.Client.CustomMessage.Get(ex),
+                    NORDABEX.UMS.Client.Common.CustomMessage.Get(ex),
 					Name, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 // On failure an empty GUID is returned after the message is shown. What the
                 // controller does with it is up to the controller.
