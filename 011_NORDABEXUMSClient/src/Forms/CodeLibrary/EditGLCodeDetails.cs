@@ -128,7 +128,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         /// </summary>
         public void RaiseError()
         {
-            Events.RaiseEvent(this, RequestTextFocus);
+            NORDABEX.UMS.SDK.Common.Utils.Extensions.Events.RaiseEvent(this, RequestTextFocus);
         }
 
         #endregion
