@@ -310,6 +310,12 @@ namespace NORDABEX.UMS.Shared.Models
 		[EnumMember]
 		System = 10,
 
+		[EnumMember]
+		CustomerService = 11,
+
+		[EnumMember]
+		Financial = 12,
+
 		/// <summary>
 		/// The administrator type, as the client's user view model names it.
 		/// </summary>

@@ -2473,7 +2473,17 @@ namespace NORDABEX.UMS.Client.Utils
             /// </summary>
             MSG_CONFIRM_EXTERNAL_BILL_EXPORT = 1000067,
             /// <summary>Scheduled import/export process completed, but no result data found</summary>
-            MSG_PROCESS_COMPLETED_BUT_NO_RESULT_DATA_FOUND = 1000068
+            MSG_PROCESS_COMPLETED_BUT_NO_RESULT_DATA_FOUND = 1000068,
+
+            // The route change wizard's pages name the messages above so.
+            RouteChangeWizardPageWelcomeHeader = MSG_WELCOME_ROUTE_CHANGE_WIZARD_NAME,
+            RouteChangeWizardPageWelcomeDescription = MSG_WELCOME_ROUTE_CHANGE_WIZARD_DESCRIPTION,
+            Edit_Target_Route_Info = MSG_ADD_EDIT_ROUTE_INFO_NAME,
+            Edit_Target_Route_Info_Help = MSG_ADD_EDIT_ROUTE_INFO_DESCRIPTION,
+            Edit_Target_Route_Info_Confirm = MSG_CONFIRM_SPLIT_ROUTE,
+            LOCATION_PROPERTIES = MSG_SPLIT_ROUTE_NAME,
+            SPLIT_ROUTE_DESC = MSG_SPLIT_ROUTE_DESCRIPTION,
+            PROCESSING_DESC = MSG_UPDATING_ROUTES
             }
 
         public enum CodeType

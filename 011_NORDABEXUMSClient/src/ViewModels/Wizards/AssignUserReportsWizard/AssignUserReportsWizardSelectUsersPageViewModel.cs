@@ -515,7 +515,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
             }
         }
 
-        private void OnMoveMembersRight(EventArgs<IEnumerable<SelectableUserViewModel>> e)
+        private void OnMoveMembersRight(NORDABEX.UMS.SDK.Common.EventArgs<IEnumerable<SelectableUserViewModel>> e)
         {
             // Empty lock on SwitchLock: the move waits here until a view switch in progress has
             // released it, so the selection is not recorded against a list that is being rebuilt.
@@ -542,7 +542,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
             }
         }
 
-        private void OnMoveMembersLeft(EventArgs<IEnumerable<SelectableUserViewModel>> e)
+        private void OnMoveMembersLeft(NORDABEX.UMS.SDK.Common.EventArgs<IEnumerable<SelectableUserViewModel>> e)
         {
             var sourceObj = this.SwitchLock;
             lock (sourceObj)

@@ -98,7 +98,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.MassAddUDCWizard
         #region Private Members
         #region Fields
 
-        private readonly List<UDC> _listOfUDCs = new List<UDC>();
+        private readonly List<Shared.Models.UDC> _listOfUDCs = new List<Shared.Models.UDC>();
         private readonly MassAddUDCModel _massAddUDCModel = new MassAddUDCModel();
         
         private int _isProcessing;

@@ -1,4 +1,3 @@
-using NORDABEX.UMS.Client.Common.Extensions;
 using NORDABEX.UMS.Client.Controls.Wizards.RouteChangeWizard;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
@@ -219,7 +218,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard
             {
                 // Select is deferred and the result is cached as-is, so each enumeration of
                 // RouteVMs builds new RouteVM objects from the same model collection.
-                return WcfFactoryController.Invoke<ILocation, ModelCollection<Models.Route>>(l => l.ListRoutes(AccessManager.CompanyID))
+                return WcfFactoryController.Invoke<ILocation, ModelCollection<NORDABEX.UMS.Shared.Models.Route>>(l => l.ListRoutes(AccessManager.CompanyID))
                                            .Select(r => RouteVM.FromModel(r, true));
             } // try
             catch (Exception e)

@@ -7,6 +7,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard
         /// </summary>
         None,
         Combine,
-        Split
+        Split,
+        // The welcome page's name for no mode.
+        Undefined = None
     }
 }

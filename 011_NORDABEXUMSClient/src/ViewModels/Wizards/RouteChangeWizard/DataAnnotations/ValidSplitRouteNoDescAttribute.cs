@@ -69,7 +69,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.DataAnnotatio
         {
             // The message template gets the type name in lower case, e.g. "number" or
             // "description".
-            ErrorMessage = string.Format(Utils.Globalization.GetMessage(exceptionName), _validationType.ToString().ToLower());
+            ErrorMessage = string.Format(Client.Utils.Globalization.GetMessage(exceptionName), _validationType.ToString().ToLower());
         }
         #endregion
     }

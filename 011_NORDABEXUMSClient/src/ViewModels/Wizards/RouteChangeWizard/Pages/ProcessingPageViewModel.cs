@@ -124,7 +124,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.Pages
                                 // The combine request is converted to its model before the call;
                                 // the split request is sent as it is.
                                 var request = FormModel.CombineRoutesRequest.ToModel();
-                                Utils.RemoteObjects.Invoke<ILocation>(l => l.CombineRoutes(request, AccessManager.UserIDNo));
+                                Client.Utils.RemoteObjects.Invoke<ILocation>(l => l.CombineRoutes(request, AccessManager.UserIDNo));
                             }
                             break;
                         case RouteChangeWizardMode.Split:
