@@ -2414,7 +2414,9 @@ namespace NORDABEX.UMS.Client.Utils
             ER_SELECT_VALID_BROADCAST_SCHEDULE_DATE = 1000598,
             PCC_FILE_SYSTEM_FOLDER_SELECTION_CONFIRMATION = 1000599,
             PCC_NO_DATA = 1000600,
-            Delete = 1000601
+            Delete = 1000601,
+            StatementConfigurationWizardProceedtoNext = 1000602,
+            StatementConfigurationCustomFieldInvalid = 1000603
         }
 
         public enum ClientLabelName

@@ -23,6 +23,7 @@ using NORDABEX.UMS.Client.ViewModels.ConfigureStatements;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Admin;
+using SLIPType = NORDABEX.UMS.Shared.Models.ConfigureStatements.SLIPType;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
 {

@@ -27,6 +27,7 @@ using System.Collections.ObjectModel;
 using NORDABEX.UMS.Client.ViewModels.ConfigureStatements;
 using NORDABEX.UMS.Client.Presentation.Common;
 using System.Data.SqlClient;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
 {

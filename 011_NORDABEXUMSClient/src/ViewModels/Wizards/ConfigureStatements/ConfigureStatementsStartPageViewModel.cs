@@ -29,7 +29,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
             _ServiceMoveUpCommand = new DelegateCommand(DoServiceMoveUp, CanDoServiceMoveUp);
             // The service list is loaded from the server once, when the page is created, for the
             // current CompanyID.
-            _ServicesFilterConditions = new NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModelCollection(Client.Utils.RemoteObjects.Invoke(x => x.ListCompanyStatementServiceConfigs(NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID)));
+            _ServicesFilterConditions = new NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModelCollection(Client.Utils.RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICompany x) => x.ListCompanyStatementServiceConfigs(NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID)));
             // Starts with the first service selected, or null if the company has none; both move
             // commands are disabled while nothing is selected.
             _SelectedService = ServicesFilterConditions.FirstOrDefault();
@@ -332,7 +332,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
             // The list is fetched again from the server rather than reused, so FormModel.Services
             // holds fresh objects; only the layout settings edited on this page are copied across,
             // matched by ServiceID.
-            var companyStatementService = Client.Utils.RemoteObjects.Invoke(x => x.ListCompanyStatementServiceConfigs(NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID)).Select(g => new Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel(g));
+            var companyStatementService = Client.Utils.RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICompany x) => x.ListCompanyStatementServiceConfigs(NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID)).Select(g => new Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel(g));
             FormModel.Services = new ObservableCollection<Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel>();
             FormModel.Services.AddRange(companyStatementService);
             foreach (var item in ServicesFilterConditions)

@@ -1,0 +1,49 @@
+using NORDABEX.UMS.Client.ViewModels.Wizards;
+using Xunit;
+
+namespace Program.Tests.ViewModels
+{
+    public class WizardNavigationTests
+    {
+        private sealed class Wizard : WizardFormViewModel { }
+
+        private sealed class Page : WizardPageViewModel
+        {
+            public bool AllowNext = true;
+            protected override bool GetCanMoveBackCore() => true;
+            protected override bool GetCanMoveNextCore() => true;
+            protected override bool GetCanFinishCore() => true;
+            protected override bool GetCanCancelCore() => true;
+            protected override void OnActivated(MoveDirection direction) { }
+            protected override void OnDeactivated(MoveDirection direction) { }
+            protected override bool ValidateMoveNextCore() => AllowNext;
+            protected override bool ValidateMoveBackCore() => true;
+        }
+
+        [Fact]
+        public void NextWaitsForThePageToValidateAndBackReturnsToThePageBefore()
+        {
+            var wizard = new Wizard();
+            var first = new Page { AllowNext = false };
+            var second = new Page();
+            wizard.PageModels.Add(first);
+            wizard.PageModels.Add(second);
+
+            // The first page added becomes the active one.
+            Assert.Same(first, wizard.ActivePageModel);
+            Assert.True(wizard.IsFirstPageActive);
+
+            wizard.MoveNext();
+            Assert.Same(first, wizard.ActivePageModel);
+
+            first.AllowNext = true;
+            wizard.MoveNext();
+            Assert.Same(second, wizard.ActivePageModel);
+            Assert.True(wizard.IsLastPageActive);
+            Assert.Same(first, second.PreviousViewModel);
+
+            wizard.MoveBack();
+            Assert.Same(first, wizard.ActivePageModel);
+        }
+    }
+}
