@@ -37,13 +37,13 @@ namespace NORDABEX.UMS.Client.Controls.Wizards.RouteChangeWizard
         {
             return new List<KeyValuePair<Type, Type>>
             {
-                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.WelcomePageViewModel), typeof(Common.Controls.Wizards.WizardPageWPFControl<Pages.WelcomePageControl>)),
-                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.RouteCombinerPageViewModel), typeof(Common.Controls.Wizards.WizardPageWPFControl<Pages.RouteCombinerPageControl>)),
-                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.EditRouteInfoPageViewModel), typeof(Common.Controls.Wizards.WizardPageWPFControl<Pages.EditRouteInfoPageControl>)),
-                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.ProcessingPageViewModel), typeof(Common.Controls.Wizards.WizardPageWPFControl<Pages.ProcessingPageControl>)),
-                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.FinishPageViewModel), typeof(Common.Controls.Wizards.WizardPageWPFControl<Pages.FinishPageControl>)),
-                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.RouteSplitterPageViewModel), typeof(Common.Controls.Wizards.WizardPageWPFControl<Pages.RouteSplitterPageControl>)),
-                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.AddEditRouteInfoPageViewModel), typeof(Common.Controls.Wizards.WizardPageWPFControl<Pages.AddEditRouteInfoPageControl>))
+                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.WelcomePageViewModel), typeof(Client.Common.Controls.Wizards.WizardPageWPFControl<Pages.WelcomePageControl>)),
+                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.RouteCombinerPageViewModel), typeof(Client.Common.Controls.Wizards.WizardPageWPFControl<Pages.RouteCombinerPageControl>)),
+                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.EditRouteInfoPageViewModel), typeof(Client.Common.Controls.Wizards.WizardPageWPFControl<Pages.EditRouteInfoPageControl>)),
+                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.ProcessingPageViewModel), typeof(Client.Common.Controls.Wizards.WizardPageWPFControl<Pages.ProcessingPageControl>)),
+                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.FinishPageViewModel), typeof(Client.Common.Controls.Wizards.WizardPageWPFControl<Pages.FinishPageControl>)),
+                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.RouteSplitterPageViewModel), typeof(Client.Common.Controls.Wizards.WizardPageWPFControl<Pages.RouteSplitterPageControl>)),
+                GetPair(typeof(ViewModels.Wizards.RouteChangeWizard.Pages.AddEditRouteInfoPageViewModel), typeof(Client.Common.Controls.Wizards.WizardPageWPFControl<Pages.AddEditRouteInfoPageControl>))
             };
         }
 
