@@ -72,7 +72,15 @@ namespace NORDABEX.UMS.FWK.UI
         ReadWrite = Modify,
         ReadOnly = View,
         WriteOnly = Add,
-        FullControl = Delete
+        FullControl = Delete,
+        EnterNew = Add,
+        Insert = Add,
+        AdminWithDelete = Delete,
+        /// <summary>
+        /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
+        /// questions); it holds the bits of every level below it, like the rights above.
+        /// </summary>
+        Execute = 255
     }
 
     /// <summary>
@@ -189,7 +197,9 @@ namespace NORDABEX.UMS.FWK.UI
         Print = 11,
         AddMode = Add,
         ChangeMode = Edit,
-        Display = View
+        Display = View,
+        ViewOnly = View,
+        Default = NoMode
     }
 
     public enum FileMode

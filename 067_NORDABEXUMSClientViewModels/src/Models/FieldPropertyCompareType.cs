@@ -22,6 +22,18 @@ namespace NORDABEX.UMS.Client.ViewModels.Models
 		/// <summary>
 		/// The recurring items' effective-date filter names the date comparison DateRange.
 		/// </summary>
-		DateRange = DateTime
+		DateRange = DateTime,
+		/// <summary>
+		/// Other names the grids' filter fields use for the comparisons above.
+		/// </summary>
+		Text = Default,
+		AsBoolean = Boolean,
+		AsDate = DateTime,
+		AsDateTime = DateTime,
+		Date = DateTime,
+		EqualDate = DateTime,
+		Number = Decimal,
+		Numeric = Decimal,
+		EqualNumeric = Decimal
 	}
 }

@@ -11,7 +11,7 @@ namespace NORDABEX.UMS.Shared.Models.PaymentImport
     [Serializable]
     [DataContract]
     [Flags]
-    public enum ImportErrorType
+    public enum ImportErrorType : long
     {
         [EnumMember]
         None = 0,
@@ -51,7 +51,7 @@ namespace NORDABEX.UMS.Shared.Models.PaymentImport
         [EnumMember]
         Exception = 1 << 14,
         [EnumMember]
-        OverPayFinalAccount = 1 << 15,
+        OverpayOnFinalAcct = 1 << 15,
          [EnumMember]
         IsOnShutOff = 1 << 16,
          [EnumMember]
@@ -59,13 +59,85 @@ namespace NORDABEX.UMS.Shared.Models.PaymentImport
          [EnumMember]
         IsNoPayments = 1 << 18,
         [EnumMember]
-        MissingPayMethod = 1 << 19,
+        PaymentMethodMissing = 1 << 19,
+        [EnumMember]
+        IsSQLException = 1 << 20,
         /// <summary>
-        /// A new error must take the next free shift, 1 &lt;&lt; 21, and must stay under 1 &lt;&lt;
-        /// 31 to fit in an int.
+        /// The import screens name more errors than an int has bits, so the type is a long and
+        /// these take the next shifts, 1L &lt;&lt; 21 and up; a new error takes the next free one.
         /// </summary>
         [EnumMember]
-        IsSQLException = 1 << 20
+        AccountNumberTooLong = 1L << 21,
+        [EnumMember]
+        BadAccountNumber = 1L << 22,
+        [EnumMember]
+        BadDebtRecovery = 1L << 23,
+        [EnumMember]
+        BadLocationNumber = 1L << 24,
+        [EnumMember]
+        BatchHaveBeenQueued = 1L << 25,
+        [EnumMember]
+        CreditCardPaymentNotAllowed = 1L << 26,
+        [EnumMember]
+        DataServiceFailedWarning = 1L << 27,
+        [EnumMember]
+        DuplicateInFile = 1L << 28,
+        [EnumMember]
+        EndDateExceedBatchDate = 1L << 29,
+        [EnumMember]
+        EndDateExceedCurrentDate = 1L << 30,
+        [EnumMember]
+        InvalidAccountOwner = 1L << 31,
+        [EnumMember]
+        InvalidAmount = 1L << 32,
+        [EnumMember]
+        InvalidAutoPayAccount = 1L << 33,
+        [EnumMember]
+        InvalidBankLockbox = 1L << 34,
+        [EnumMember]
+        InvalidBankPayment = 1L << 35,
+        [EnumMember]
+        InvalidCheckPayment = 1L << 36,
+        [EnumMember]
+        InvalidDirectPayment = 1L << 37,
+        [EnumMember]
+        InvalidOnlinePayment = 1L << 38,
+        [EnumMember]
+        IsPossibleDuplicatePayment = 1L << 39,
+        [EnumMember]
+        LocationNumberTooLong = 1L << 40,
+        [EnumMember]
+        MissingAccountAccessRight = 1L << 41,
+        [EnumMember]
+        MissingLocationAccessRight = 1L << 42,
+        [EnumMember]
+        MissingPaymentCategoryAccessRight = 1L << 43,
+        [EnumMember]
+        MissingWorkflowRight = 1L << 44,
+        [EnumMember]
+        PayMethodIsProhibited = 1L << 45,
+        [EnumMember]
+        PaymentAccountCannotBeFound = 1L << 46,
+        [EnumMember]
+        PaymentAmountNegativeRequired = 1L << 47,
+        [EnumMember]
+        PaymentAmountPositiveRequired = 1L << 48,
+        [EnumMember]
+        PaymentAmountRequired = 1L << 49,
+        [EnumMember]
+        PossibleDuplicateFullPayment = 1L << 50,
+        [EnumMember]
+        ReferenceRequiredForUnionCheck = 1L << 51,
+        [EnumMember]
+        RefundRequiresReference = 1L << 52,
+        [EnumMember]
+        ShutoffPossible = 1L << 53,
+        [EnumMember]
+        VerificationProcessFailed = 1L << 54,
+        [EnumMember]
+        WillCauseOverpayOnFinal = 1L << 55,
+        [EnumMember]
+        WillCauseShutoff = 1L << 56
 
     }
 }

@@ -59,6 +59,11 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         ContractReversal = 46,
         PaymentDiscountReversal = 47,
         DeferredCharge = 48,
-        TransactionReversal = 49
+        TransactionReversal = 49,
+        // The transactions wizard's kinds (reversal, NSF) name these; nothing here gives them a number.
+        Reversal = 50,
+        DOR_Reversal = 51,
+        NSF = 52,
+        NonSufficientFundsFeeAdjustment = 53
     }
 }

@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
             // Walks every non-zero enum member, so ImportErrorType is treated as a bit-flag set
             // and one Error value can produce several lines. A member that is a combination of
             // other bits would match as well and add its own line.
-            foreach (ImportErrorType Flag in Enum.GetValues(typeof(ImportErrorType)).Cast<ImportErrorType>().Where(flag => (uint)flag != 0))
+            foreach (ImportErrorType Flag in Enum.GetValues(typeof(ImportErrorType)).Cast<ImportErrorType>().Where(flag => (long)flag != 0))
             {
                 // A flag counts only when all of its bits are set in Error, not when any one of
                 // them is.

@@ -58,7 +58,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Common
 
 	        // Edit mode requires row 0 to exist already, to record the original filename and its
 	        // extension.
-	        if (FormMode == FormMode.EDIT)
+	        if (FormMode == FormModes.EDIT)
 	        {
 	            strPrevFilename = ((DataSet) DataSource).Tables["NoteAttachment"].Rows[0]["Filename"].ToString();
 	            strExtension = Path.GetExtension(strPrevFilename);
@@ -125,7 +125,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Common
 					aDataRow.Table.Columns.Add("NoteID");
                 aDataRow["NoteID"] = NoteID;
 
-			    if (FormMode == NORDABEX.UMS.FWK.UI.FormMode.ADD)
+			    if (FormMode == FormModes.ADD)
 			    {
 			        if (!aDataRow.Table.Columns.Contains("DateAltered"))
 			            aDataRow.Table.Columns.Add("DateAltered");

@@ -33,7 +33,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Company
             Name = "SetupChallengeQuestion";
             ResumeLayout(false);
             Tag = "SetupChallengeQuestion";
-            Text = AccessManager.GetFormText("SetupChallengeQuestion", FormMode.NONE);
+            Text = AccessManager.GetFormText("SetupChallengeQuestion", NORDABEX.UMS.FWK.UI.FormMode.NoMode);
             FormBorderStyle = FormBorderStyle.Sizable;
             ShowIcon = false;
         }

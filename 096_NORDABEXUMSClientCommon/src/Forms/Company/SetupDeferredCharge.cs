@@ -32,7 +32,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Company
             Name = "SetupDeferredCharge";
             ResumeLayout(false);
             Tag = "SetupDeferredCharge";
-            Text = AccessManager.GetFormText("SetupDeferredCharge", FormMode.NONE);
+            Text = AccessManager.GetFormText("SetupDeferredCharge", NORDABEX.UMS.FWK.UI.FormMode.NoMode);
             FormBorderStyle = FormBorderStyle.Sizable;
             ShowIcon = false;
         }

@@ -191,7 +191,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Contacts
                 lcgContactTypeEntityID.ComboBoxSelectedValue = ((selectedContactTypeEntityID == 0) ? 1 : selectedContactTypeEntityID);
 
                 // The owning record kind is fixed once a contact type exists.
-                if (base.FormMode == FormMode.Modify)
+                if (base.FormMode == FormModes.Modify)
                     lcgContactTypeEntityID.Enabled = false;
 
                 return true;
@@ -227,11 +227,11 @@ namespace NORDABEX.UMS.Client.Common.Forms.Contacts
                 // returns true.
                 switch (base.FormMode)
                 {
-                    case FormMode.New:
+                    case FormModes.New:
                         var NewContactType = GetContactTypeModelFromRow();
                         RemoteObjects.Invoke<ICommonUtils>(r => r.SaveContactType(NewContactType, AccessManager.UserIDNo));
                         break;
-                    case FormMode.Modify:
+                    case FormModes.Modify:
                         var ModifiedContactType = GetContactTypeModelFromRow();
                         RemoteObjects.Invoke<ICommonUtils>(r => r.SaveContactType(ModifiedContactType, AccessManager.UserIDNo));
                         break;

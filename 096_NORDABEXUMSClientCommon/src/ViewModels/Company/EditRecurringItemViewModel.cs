@@ -16,6 +16,7 @@ using NORDABEX.UMS.Client.ViewModels.Interfaces;
 using NORDABEX.UMS.Client.ViewModels.Services;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;

@@ -24,6 +24,7 @@ using System.Windows;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 using NORDABEX.UMS.ExceptionManager;
 using System.Windows.Data;
 using System.ComponentModel;

@@ -6,6 +6,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Testers
 	using NORDABEX.UMS.Client.ViewModels.Utility;
 	using NORDABEX.UMS.ExceptionManager;
 	using NORDABEX.UMS.FWK.UI;
+	using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 	using NORDABEX.UMS.Interfaces;
 	using NORDABEX.UMS.Shared.Models;
 	using System;

@@ -18,6 +18,7 @@ using NORDABEX.UMS.Shared.Models.Transactions;
 using static NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
 using NORDABEX.UMS.Shared.Reports;
 using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
+using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
 {    

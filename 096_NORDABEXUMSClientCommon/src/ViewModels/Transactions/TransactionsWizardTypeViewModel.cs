@@ -16,6 +16,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
     using NORDABEX.UMS.Shared.Models.Common;
 
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+    using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 
     #endregion
 

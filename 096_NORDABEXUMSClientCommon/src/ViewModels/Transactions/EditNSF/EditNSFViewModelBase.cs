@@ -47,6 +47,7 @@ using Nordabex.Ums.Security;
 using Resources = NORDABEX.UMS.FWK.UI.Properties.Resources;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF;
+using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 using Address = NORDABEX.UMS.Shared.Models.Address;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF

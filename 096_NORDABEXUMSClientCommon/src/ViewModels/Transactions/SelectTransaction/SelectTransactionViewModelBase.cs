@@ -25,6 +25,7 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common.Utils;
+using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction
 {

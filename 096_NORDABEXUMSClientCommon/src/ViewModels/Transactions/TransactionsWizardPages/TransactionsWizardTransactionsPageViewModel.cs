@@ -20,6 +20,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
+using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardPages
 {

@@ -18,7 +18,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
-using NORDABEX.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using System.Windows.Threading;

@@ -19,6 +19,7 @@ using NORDABEX.UMS.Shared.Models.Inventory;
 using System.Data;
 using System.Windows;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.Pages
