@@ -200,7 +200,7 @@ namespace NORDABEX.UMS.Client.ViewModels
         }
 
         [System.Diagnostics.DebuggerStepThrough]
-        protected virtual void RaiseRequestClose( Boolean? DialogResult )
+        protected virtual void RaiseRequestClose( Boolean? DialogResult = null )
         {
             RequestClose.Raise( this, new RequestCloseEventArgs( DialogResult ) );
         }

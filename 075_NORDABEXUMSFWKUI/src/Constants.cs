@@ -199,7 +199,9 @@ namespace NORDABEX.UMS.FWK.UI
         ChangeMode = Edit,
         Display = View,
         ViewOnly = View,
-        Default = NoMode
+        Default = NoMode,
+        NewEntry = Add,
+        EditEntry = Edit
     }
 
     public enum FileMode

@@ -2923,6 +2923,7 @@ namespace NORDABEX.UMS.Client.Utils
             Severe = 126,
             RecordUpdate = 127,
             ManagerError = 128,
+            Command = 129,
             // Names the add-in modules give the general kind, whose default message they show.
             Other = General,
             Others = General,

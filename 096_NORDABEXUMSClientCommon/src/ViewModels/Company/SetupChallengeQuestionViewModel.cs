@@ -268,8 +268,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
         private void LoadPermission()
         {
-            setupChallengeQuestionsPermissionLevel = AccessManager.GetPermission(UMSActivity.SETUP_CHALLENGE_QUESTION);
-            setupCompanyPermissionLevel = AccessManager.GetPermission(UMSActivity.SETUP_COMPANY);
+            setupChallengeQuestionsPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.SETUP_CHALLENGE_QUESTION);
+            setupCompanyPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.SETUP_COMPANY);
             OnPropertyChanged(() => CanViewCompanyOptions);
             OnPropertyChanged(() => CanEditCompanyOptions);
         }

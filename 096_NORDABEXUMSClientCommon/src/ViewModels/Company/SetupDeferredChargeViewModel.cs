@@ -252,7 +252,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 		/// </summary>
 		private void LoadPermission()
 		{
-			_PermissionLevel = AccessManager.GetPermission(UMSActivity.SetupDeferredCharge);
+			_PermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.SetupDeferredCharge);
 		}
 
 

@@ -1426,7 +1426,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
             // The grace-date filter matches only grace notes. Other notes never match, whatever
             // their stored GraceDate.
             if (vm == null || !vm.IsGrace) { return false; }
-            return FilterConditionsViewModel.GetIsDateTimeFilterMatch(searchWildcard, filterValue, vm.GraceDate);
+            return FilterConditionsViewModel.GetIsDateTimeFilterMatch(searchWildcard, filterValue, vm.GraceDate, filterField.FormatProvider);
         }
 
         private bool GetExpirationDateFilterMatch(FilterFieldInfo filterField, string filterValue, object instance, SearchWildcard searchWildcard)
@@ -1435,7 +1435,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
             // The expiration-date filter matches only notes with a Print On value (ID greater than
             // 0). Notes with the blank entry never match.
             if (vm == null || vm.PrintOnID <= 0) { return false; }
-            return FilterConditionsViewModel.GetIsDateTimeFilterMatch(searchWildcard, filterValue, vm.ExpirationDate);
+            return FilterConditionsViewModel.GetIsDateTimeFilterMatch(searchWildcard, filterValue, vm.ExpirationDate, filterField.FormatProvider);
         }
 
         #endregion
