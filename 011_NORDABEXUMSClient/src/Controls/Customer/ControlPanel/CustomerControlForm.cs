@@ -28,7 +28,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using NordabexTabControl = NORDABEX.UMS.FWK.UI.TabControl.NordabexTabControl;
 using NORDABEX.UMS.FWK.UI.Button;
-using ICustomer = NORDABEX.UMS.Client.MobileApp.BLL.Contracts.IAM.ICustomer;
 using System.Drawing.Text;
 using NORDABEX.UMS.Client.Common.Utils.ControlPanel;
 
