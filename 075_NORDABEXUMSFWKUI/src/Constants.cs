@@ -19,6 +19,7 @@ namespace NORDABEX.UMS.FWK.UI
         Bottom = Horizontal,
         LowerRight = Horizontal,
         TopRight = Horizontal,
+        ButtonRight = Horizontal,
         Middle = Horizontal,
         X = Horizontal,
         Float = 2
@@ -329,9 +330,26 @@ namespace NORDABEX.UMS.FWK.UI
         AlphaNumericDashUnderscoreApostrophe = 57,
         AlphaNumericAndSpace = AlphaNumericWithSpace,
         NoSpace = AlphaNumericNoSpace,
-        Address = 58,
+        EmailAddress = Email,
+        EMailAddress = Email,
+        EMAIL_NORMAL = Email,
+        EmailType = Email,
+        WebSite = URL,
+        PostalCode = ZipCode,
+        ZipCodeType = ZipCode,
+        Alphabetic = Alphabets,
+        Number = Numeric,
         AlphaNumericExpression = AlphaNumeric,
-        PostAndInvoiceNo = 59
+        NoValidation = None,
+        NotSpecified = None,
+        Text = 58,
+        Search = 59,
+        LookUpString = 60,
+        StreetAdrs = 61,
+        Address = 62,
+        AccountNo = 63,
+        PostAndInvoiceNo = 64,
+        BasicASCII = 65
     }
 
     #endregion
