@@ -30,7 +30,7 @@ namespace NORDABEX.UMS.Client.Utils
             sb.Append(textToAppend);
         }
 
-        public static string UMSFormat(this String s, string[] replaceValues)
+        public static string UMSFormat(this String s, params string[] replaceValues)
         {
             if (replaceValues == null)
             {

@@ -13,6 +13,7 @@ using NORDABEX.UMS.Shared.Models.Transactions;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using System.Linq;
 using NordabexForms = NORDABEX.UMS.FWK.UI.NordabexForms;
+using NordabexBaseForm = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
@@ -60,8 +61,8 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 // Add a table style to grdRevTranDetails
                 ApplyGridstyle();
 
-                ((NordabexFields.NordabexLblControlBase)(this.ltgConsumption)).EnableControl(false);
-                ((NordabexFields.NordabexLblControlBase)(this.ltgAmount)).EnableControl(false);
+                ((NORDABEX.UMS.FWK.UI.NordabexUserControl)(this.ltgConsumption)).EnableControl(false);
+                ((NORDABEX.UMS.FWK.UI.NordabexUserControl)(this.ltgAmount)).EnableControl(false);
 
                 if (FormMode == NordabexBaseForm.FormModes.AddMode)
                 {

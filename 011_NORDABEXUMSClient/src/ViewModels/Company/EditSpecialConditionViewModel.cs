@@ -526,7 +526,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
         /// </summary>
         public EditSpecialConditionViewModel()
         {
-            PermissionLevel = AccessManager.GetPermission(UMSActivity.CO_SPECIAL_CONDITION);
+            PermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.CO_SPECIAL_CONDITION);
 
             RemoteObjects.Invoke<ICompany, DataSet>(CompanyObject => CompanyObject.SpecialConditionPrepopulate(NORDABEXInit.CompanyID));
 

@@ -15,6 +15,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.ViewModels.Company
 {
+    using Utils = NORDABEX.UMS.Client.Utils;
     /// <summary>
     /// Lists the company's reading exceptions and their suppression counts, saving each edited row
     /// when the selection moves off it or when the form closes.

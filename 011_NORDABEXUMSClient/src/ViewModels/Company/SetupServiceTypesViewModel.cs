@@ -14,6 +14,7 @@ using System.Windows.Input;
 
 namespace NORDABEX.UMS.Client.ViewModels.Company
 {
+    using Utils = NORDABEX.UMS.Client.Utils;
     /// <summary>
     /// View model for the service category grid. Rows are edited inline, saved one by one through
     /// SaveItem, and a save prompt appears on close.

@@ -20,6 +20,7 @@ using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.ViewModels.Company
 {
+    using Utils = NORDABEX.UMS.Client.Utils;
     /// <summary>
     /// Lists the company's special conditions. Add and edit open a modal editor with an optional
     /// map image and trigger types. Delete warns first when the condition is in use.

@@ -111,7 +111,7 @@ namespace NORDABEX.UMS.Client.Controls.Utility.Maintenance
             SafeMessageBoxShow(GetSafeErrorMessage(fe));
          }
          catch (Exception ex) {
-            SafeMessageBoxShow(Common.CustomMessage.Get(ex));
+            SafeMessageBoxShow(NORDABEX.UMS.Client.Common.CustomMessage.Get(ex));
          }
          
       }

@@ -7,6 +7,7 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Shared.Models.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate
 {

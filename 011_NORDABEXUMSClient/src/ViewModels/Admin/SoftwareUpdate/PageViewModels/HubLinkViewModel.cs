@@ -16,6 +16,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SoftwareUpdate.Shared.Exceptions;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using Newtonsoft.Json;
+using HubAccessResult = NORDABEX.UMS.SoftwareUpdate.Shared.Models.HubAccessResponse.HubAccessResult;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels
 {
