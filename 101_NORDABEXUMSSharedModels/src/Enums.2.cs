@@ -311,6 +311,12 @@ namespace NORDABEX.UMS.Shared.Models
 		System = 10,
 
 		/// <summary>
+		/// A cashier limited to assigned routes; AdditionalInfo holds the routes.
+		/// </summary>
+		[EnumMember]
+		CashierAssignedRoute = 11,
+
+		/// <summary>
 		/// The administrator type, as the client's user view model names it.
 		/// </summary>
 		SuperAdmin = Administrator,
@@ -320,7 +326,12 @@ namespace NORDABEX.UMS.Shared.Models
 		// in to the client.
 		SystemAdministrator = Administrator,
 		Customer = WebCustomerUser,
-		Vendor = FieldServiceTech
+		Vendor = FieldServiceTech,
+
+		// The community (location) user, whose AdditionalInfo table holds the locations the
+		// cash drawer and pre-posting reports are limited to.
+		Location = CommunityUser,
+		SPOCUser = CommunityUser
 	}
 
 	/// <summary>

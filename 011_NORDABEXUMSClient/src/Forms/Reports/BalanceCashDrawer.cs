@@ -595,7 +595,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 objFormAdd.FormParent = this;
                 objFormAdd.FormID = this.FormID;
-                objFormAdd.FormMode = NordabexBaseSetupForm.FormModeType.New;
+                objFormAdd.FormMode = NordabexBaseSetupForm.FormModes.New;
 
                 objFormAdd.ShowDialog(this);
                 // The grid is reloaded after the dialog closes whatever the dialog result, so a
@@ -613,7 +613,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                 objFormAdd.FormParent = this;
                 objFormAdd.FormID = this.FormID;
-                objFormAdd.FormMode = NordabexBaseSetupForm.FormModeType.Edit;
+                objFormAdd.FormMode = NordabexBaseSetupForm.FormModes.Edit;
                 objFormAdd.DeductionID = (int)dRow["DeductionID"];
                 objFormAdd.Deductions = (string)dRow["Deductions"];
 

@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Reports;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     public class PostingTotals : NordabexReportBaseForm
     {

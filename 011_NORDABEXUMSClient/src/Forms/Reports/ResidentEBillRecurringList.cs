@@ -220,7 +220,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             int SelectedPayMethodID = Convert.ToInt32(lcgCategory.SelectedValue);
 
             PaymentMethod paymentMethod = RemoteObjects.Invoke((ICommonUtils commonUtils) => commonUtils.GetPayMethod(SelectedPayMethodID));
-            if ((paymentMethod.CorePayMethod == CorePayMethod.BankAccount) || (paymentMethod.CorePayMethod == CorePayMethod.CreditCard))
+            if ((paymentMethod.CorePayMethod == CorePayMethod.Draft) || (paymentMethod.CorePayMethod == CorePayMethod.CreditCard))
             {
                 // The table is renamed on every run, so one instance serves whichever branch the
                 // current category takes.

@@ -14,7 +14,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Active = 1,
 		
 		[EnumMember]
-		Both = 2
+		Both = 2,
+
+		[EnumMember]
+		NONE = 3
 	}
 
 	[DataContract]
@@ -215,6 +218,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 
 		[EnumMember]
 		Community = 6,
+
+		[EnumMember]
+		Report = 7,
 		// The entries above under the names their callers use.
 		BillGroup = Billgroup,
 		Company = ActiveCompany
