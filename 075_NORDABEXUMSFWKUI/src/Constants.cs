@@ -19,6 +19,7 @@ namespace NORDABEX.UMS.FWK.UI
         Bottom = Horizontal,
         LowerRight = Horizontal,
         TopRight = Horizontal,
+        ButtonRight = Horizontal,
         Middle = Horizontal,
         X = Horizontal,
         Float = 2
@@ -56,6 +57,8 @@ namespace NORDABEX.UMS.FWK.UI
         ViewUpdate = Modify,
         View_Edit = Modify,
         View_Add = Add,
+        AddSearch = Add,
+        Manage = Modify,
         CanDelete = Delete,
         Full = Delete,
         FULL = Delete,
@@ -223,7 +226,13 @@ namespace NORDABEX.UMS.FWK.UI
         Windowed = NonModalSingleton,
         DefinedDialog = NonModalSingleton,
         MultipleInstanceNonModal = NonModalMultipleInstance,
-        Normal = 4
+        Normal = 4,
+        // The setup lists show as an activated (maximized) child of the main window: the singleton.
+        MdiChild = NonModalSingleton,
+        WindowActive = NonModalSingleton,
+        SINGLETON_ACTIVATE = NonModalSingleton,
+        Maximized = NonModalSingleton,
+        ShowMaximized = NonModalSingleton
     }
 
     /// <summary>
@@ -320,7 +329,27 @@ namespace NORDABEX.UMS.FWK.UI
         NameAdvanceChars = 56,
         AlphaNumericDashUnderscoreApostrophe = 57,
         AlphaNumericAndSpace = AlphaNumericWithSpace,
-        NoSpace = AlphaNumericNoSpace
+        NoSpace = AlphaNumericNoSpace,
+        EmailAddress = Email,
+        EMailAddress = Email,
+        EMAIL_NORMAL = Email,
+        EmailType = Email,
+        WebSite = URL,
+        PostalCode = ZipCode,
+        ZipCodeType = ZipCode,
+        Alphabetic = Alphabets,
+        Number = Numeric,
+        AlphaNumericExpression = AlphaNumeric,
+        NoValidation = None,
+        NotSpecified = None,
+        Text = 58,
+        Search = 59,
+        LookUpString = 60,
+        StreetAdrs = 61,
+        Address = 62,
+        AccountNo = 63,
+        PostAndInvoiceNo = 64,
+        BasicASCII = 65
     }
 
     #endregion
