@@ -102,11 +102,11 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             //Get Mail Sorting Order
             if (rbtAscendingOrder.Checked)
             {
-                stringMRTKMailingListOrder = Utils.Enumerations.MRTKMailingListOrder.Ascending;
+                stringMRTKMailingListOrder = Utils.Enumerations.MRTKMailingListOrder.AscendingOrder;
             }
             else if (rbtDescendingOrder.Checked)
             {
-                stringMRTKMailingListOrder = Utils.Enumerations.MRTKMailingListOrder.Descending;
+                stringMRTKMailingListOrder = Utils.Enumerations.MRTKMailingListOrder.DescendingOrder;
             }
 
 

@@ -149,7 +149,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             this.dialog.BrowseButtonLocationY = 14;
             this.dialog.BrowseButtonText = "Browse...";
             this.dialog.FileFilter = "Text Files|*.txt|All Files|*.*";
-            this.dialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.OpenFile;
+            this.dialog.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Open;
             this.dialog.FileName = "";
             this.dialog.HeaderLabelText = "Path/filename:";
             this.dialog.HeaderLabelWidth = 75;

@@ -267,7 +267,7 @@ namespace NORDABEX.UMS.Client.Forms.RUBS
 		public override bool PreLoadData()
 		{
 			//Add new record
-			if (this.FormMode == NORDABEX.UMS.FWK.UI.NordabexBaseForm.FormModes.New)
+			if (this.FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.New)
 			{
 				// A failed fetch returns false before DataSource is set, so no bindings are made
 				// and the form should not go on loading.
@@ -338,7 +338,7 @@ namespace NORDABEX.UMS.Client.Forms.RUBS
 
 			try
 			{
-				if (FormMode == NORDABEX.UMS.FWK.UI.NordabexBaseForm.FormModes.New)
+				if (FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.New)
 				{
                     NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.IRUBS>((objRubs) => objRubs.CreateDemographicFactorDetail(strXML));
 				}

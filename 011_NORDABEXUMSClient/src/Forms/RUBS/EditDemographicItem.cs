@@ -19,6 +19,8 @@ namespace NORDABEX.UMS.Client.Forms.RUBS
     /// </summary>
     public class EditDemographicItem : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseEditForm
     {
+        private const int modeADD = 1;
+
         #region Constructors
 
         public EditDemographicItem()
