@@ -520,7 +520,18 @@ namespace NORDABEX.UMS.Shared.Models
         DepositRelated,
         // The entries above under the names the GL view models use.
         Charge = ChargeRelated,
-        Deposit = DepositRelated
+        Deposit = DepositRelated,
+        // A rate's GL codes are charge related; the rate forms name that kind after the charge
+        // they set up.
+        Base = ChargeRelated,
+        BaseCharge = ChargeRelated,
+        ChartAcount = ChargeRelated,
+        Consumption = ChargeRelated,
+        OtherCharge = ChargeRelated,
+        Rate = ChargeRelated,
+        Rates = ChargeRelated,
+        Regular = ChargeRelated,
+        Revenue = ChargeRelated
     }
 
     [Serializable]

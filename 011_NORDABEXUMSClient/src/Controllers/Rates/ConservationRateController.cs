@@ -847,14 +847,14 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
             if (CompanyOptions.Instance.WillCalcSurcharge)
             {
                 var r = WcfFactoryController.Invoke<IRates2, ModelCollection<Rate>>(rates =>
-                            rates.ListRateForServiceAndType(service.ServiceID, RateTypeEnum.SURCHARGE));
+                            rates.ListRateForServiceAndType(service.ServiceID, RateTypeEnum.SurchargeRate));
                 this.SurchargeRates = StatefulViewModelBase<Rate, RateVM>.CollectionFromModels(new[] { emptyRate }.Concat(r));
             }
 
             if (CompanyOptions.Instance.WillCalcSupplimental)
             {
                 var r = WcfFactoryController.Invoke<IRates2, ModelCollection<Rate>>(rates =>
-                            rates.ListRateForServiceAndType(service.ServiceID, RateTypeEnum.COMMODITY_ADJUSTMENT));
+                            rates.ListRateForServiceAndType(service.ServiceID, RateTypeEnum.CommodityAdjustmentRate));
                 this.CommodityRates = StatefulViewModelBase<Rate, RateVM>.CollectionFromModels(new[] { emptyRate }.Concat(r));
             }
         }

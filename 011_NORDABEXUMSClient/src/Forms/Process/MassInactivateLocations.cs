@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI.Label;
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {
+	using Common = NORDABEX.UMS.Client.Common;
 	/// <summary>
 	/// Makes the selected locations inactive.
 	/// </summary>

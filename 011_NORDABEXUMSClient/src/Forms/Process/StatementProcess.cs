@@ -34,6 +34,7 @@ using NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport;
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {
+    using Common = NORDABEX.UMS.Client.Common;
     /// <summary>
     /// Displays the screen for a Statement Process that 
     /// calls the web service method ProcessStatement.

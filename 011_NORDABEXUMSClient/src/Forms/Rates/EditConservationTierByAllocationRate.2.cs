@@ -10,6 +10,7 @@ using NORDABEX.UMS.Shared.Models.Rates;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public partial class EditConservationTierByAllocationRate : RateBase
     {
         /// <summary>

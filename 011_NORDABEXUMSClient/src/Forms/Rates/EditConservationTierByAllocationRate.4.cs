@@ -15,6 +15,7 @@ using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+	using Common = NORDABEX.UMS.Client.Common;
 	public partial class EditConservationTierByAllocationRate : RateBase
 	{
         #region Populate Controls Methods

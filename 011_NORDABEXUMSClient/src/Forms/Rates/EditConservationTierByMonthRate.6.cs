@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using Common = NORDABEX.UMS.Client.Common;
     using System;
     using System.Linq;
     using System.Data;

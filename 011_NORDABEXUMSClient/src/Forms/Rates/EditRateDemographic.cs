@@ -9,6 +9,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public partial class EditRateDemographic : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseEditForm
     {
         #region Private Variables

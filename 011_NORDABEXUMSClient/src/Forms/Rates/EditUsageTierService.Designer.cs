@@ -10,6 +10,7 @@ using Enumerations = NORDABEX.UMS.Client.Utils.Enumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+	using Common = NORDABEX.UMS.Client.Common;
 	public class EditUsageTierService : NordabexBaseEditForm
 	{
 		#region Auto Generated..

@@ -20,6 +20,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public partial class SetupRate : NordabexForm
     {
         #region module-level variables
