@@ -15,6 +15,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] Summary = 1,
         [EnumMember] Condensed = 2,
         [EnumMember] Detail = 3,
+        [EnumMember] Customer = 4,
         Default = NA,
         Preview = NA,
         Report = NA,
