@@ -2,6 +2,7 @@ using NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.Forms;
 using NORDABEX.UMS.Common.Addin.MassAddDocumentsNotesContacts.Resources;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
+using static NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
 using System;

@@ -26,7 +26,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
 
     #region Public Properties
 
-    public override IList<ModelBase> Items => this.GridViewModel?.Documents?.Select(model => model.Model).ToList() ?? new List<ModelBase>();
+    public override IList<ModelBase> Items => this.GridViewModel?.Documents?.Select(model => model.Model).ToList<ModelBase>() ?? new List<ModelBase>();
 
     public MassAddDocumentsGridViewModel GridViewModel { get; private set; }
 
