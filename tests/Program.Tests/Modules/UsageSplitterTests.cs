@@ -1,0 +1,36 @@
+using UsageSplitterClient;
+using Xunit;
+
+namespace Program.Tests.Modules
+{
+    /// <summary>
+    /// The usage splitter's one input: the longest usage period, in days, that a split may leave.
+    /// </summary>
+    public class UsageSplitterTests
+    {
+        [Fact]
+        public void Max_usage_period_takes_whole_days_from_1_to_100_and_reports_anything_else_as_invalid()
+        {
+            var viewModel = new UsageSplitterViewModel();
+
+            // A month is offered at the start, so a run can begin without editing.
+            Assert.Equal(31, viewModel.MaxUsagePeriodDays);
+            Assert.True(viewModel.MaxUsagePeriodDaysIsValid);
+
+            foreach (var text in new[] { "1", "100" })
+            {
+                viewModel.MaxUsagePeriodDaysString = text;
+                Assert.Equal(int.Parse(text), viewModel.MaxUsagePeriodDays);
+                Assert.True(viewModel.MaxUsagePeriodDaysIsValid);
+            }
+
+            // The validation attribute on the text reads MaxUsagePeriodDaysIsValid.
+            foreach (var text in new[] { "0", "101", "7.5", "", null })
+            {
+                viewModel.MaxUsagePeriodDaysString = text;
+                Assert.Null(viewModel.MaxUsagePeriodDays);
+                Assert.False(viewModel.MaxUsagePeriodDaysIsValid);
+            }
+        }
+    }
+}
