@@ -13,7 +13,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using ExceptionExtensions = NORDABEX.UMS.ExceptionManager.ExceptionExtensions;
 using FacadeException = NORDABEX.UMS.ExceptionManager.FacadeException;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Admin.ApplicationSetup
