@@ -22,6 +22,8 @@ namespace NORDABEX.UMS.FWK.UI
         ButtonRight = Horizontal,
         Middle = Horizontal,
         X = Horizontal,
+        Centered = Horizontal,
+        BottomRight = Horizontal,
         Float = 2
     }
 
@@ -110,6 +112,7 @@ namespace NORDABEX.UMS.FWK.UI
         RowHeaderSelect = Row,
         OnlyClickRow = Row,
         SingleSelect = Row,
+        OneToOne = Row,
         SelectionOnCell = Cell,
         NordabexSelectCell = Cell,
         Individual = Cell,

@@ -2943,7 +2943,14 @@ namespace NORDABEX.UMS.Client.Utils
             GeneralError = General,
             ServerError = General,
             ExceptionTypeLoad = DataRetrieval,
-            ExceptionTypeSave = Save
+            ExceptionTypeSave = Save,
+            LOAD_FORM = LoadForm,
+            FrmFormLoad = LoadForm,
+            SAVE_FORM = Save,
+            FrmInsert = Save,
+            Retrieve = DataRetrieval,
+            DatabaseUpdate = Update,
+            PARENT = 130
         }
 
         public enum EstimateOption

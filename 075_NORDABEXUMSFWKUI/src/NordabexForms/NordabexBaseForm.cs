@@ -222,6 +222,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int NEW = Add;
             public const int Create = Add;
             public const int ADDED = Add;
+            public const int FormModeAdd = Add;
             public const int ADD_MODE = Add;
             public const int AdjustAddMode = Add;
             public const int Edit = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
@@ -233,6 +234,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int Amend = Edit;
             public const int Update = Edit;
             public const int UpdateMode = Edit;
+            public const int FormModeEdit = Edit;
             public const int Delete = (int)NORDABEX.UMS.FWK.UI.FormMode.Delete;
             public const int View = (int)NORDABEX.UMS.FWK.UI.FormMode.View;
             public const int VIEW = View;

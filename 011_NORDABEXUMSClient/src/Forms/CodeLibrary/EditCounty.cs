@@ -8,6 +8,8 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI;
+using FormStatusType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -418,7 +418,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 if (base.FormParent.FormMode == (int)FormModes.New)
                 {
                     // The parent persists this task later, when the template itself is saved.
-                    base.FormParent.MergeInfo(this.DataSource);
+                    base.FormParent.MergeInfo((DataSet)this.DataSource);
                 }
                 else
                 {

@@ -194,7 +194,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // the parent's data. It is stored when the parent is saved.
                     if (FormParent.FormMode == (int)Enumerations.FormMode.ADD)
                     {
-                        FormParent.MergeInfo(DataSource);
+                        FormParent.MergeInfo((DataSet)DataSource);
                     }
                     else
                     {

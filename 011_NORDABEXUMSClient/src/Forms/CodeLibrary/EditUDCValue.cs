@@ -53,7 +53,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // otherwise the value goes straight to the server.
                 if (FormParent.FormMode == NordabexFormMode.Edit)
                 {
-                    FormParent.MergeInfo(DataSource);
+                    FormParent.MergeInfo((DataSet)DataSource);
                     FormParent.Refresh();
                 }
                 else

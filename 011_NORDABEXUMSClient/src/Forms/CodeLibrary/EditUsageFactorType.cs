@@ -7,6 +7,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
+using FormAccess = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

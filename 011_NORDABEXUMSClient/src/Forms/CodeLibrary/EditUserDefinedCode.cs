@@ -9,6 +9,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Utils;
+using FormModeEnum = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -15,6 +15,7 @@ using NORDABEX.UMS.Client.Common;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.Client.Common.Windows.Common.Address;
+using FormAction = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
