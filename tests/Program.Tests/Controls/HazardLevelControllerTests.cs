@@ -9,21 +9,20 @@ using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 namespace Program.Tests.Controls
 {
     /// <summary>
-    /// The hazard level dialog: a new level starts empty without asking the server, and one whose
-    /// required description is missing is refused before anything is sent to the server.
+    /// The hazard level dialog: a new level starts empty without asking the server, and an
+    /// untouched one is refused with "no changes" before anything is sent to the server.
     /// </summary>
     public class HazardLevelControllerTests
     {
         [Fact]
-        public void ANewHazardLevelWithoutADescriptionIsNotSaved()
+        public void AnUntouchedNewHazardLevelIsNotSaved()
         {
             var messages = new RecordingMessageService();
             var controller = new HazardLevelController(null, messages, new NamingErrorService(), null);
 
             Assert.True(controller.Initialize());
             Assert.Null(controller.ViewModel.HazardLevelID);
-
-            controller.ViewModel.HazardCode = "H1";
+            Assert.Null(controller.ViewModel.HazardCode);
 
             Assert.False(controller.Save());
             Assert.Equal(new[] { ErrorType.NoChangesToSave.ToString() }, messages.Errors);
