@@ -11,6 +11,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
         /// </summary>
         None,
         Visible,
-        Hidden
+        Hidden,
+        // The statement wizard's end page names Visible so.
+        AlwaysDisplayed = Visible
     }
 }

@@ -28,6 +28,7 @@ using NORDABEX.UMS.Client.ViewModels.ConfigureStatements;
 using NORDABEX.UMS.Client.Presentation.Common;
 using System.Data.SqlClient;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
 {
@@ -390,13 +391,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
             }
             catch (FacadeException c)
             {
-                MessageBox.Show(Owner, Common.CustomMessage.Get(c), "Statement Configuration Wizard", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Owner, Client.Common.CustomMessage.Get(c), "Statement Configuration Wizard", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 RetrieveObjects();
                 IsPersisting = false;
             }
             catch (Exception x)
             {
-                MessageBox.Show(Owner, Common.CustomMessage.Get(x, ErrorType.Error), "Statement Configuration Wizard", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Owner, Client.Common.CustomMessage.Get(x, ErrorType.Error), "Statement Configuration Wizard", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 RetrieveObjects();
                 IsPersisting = false;
             }
@@ -425,7 +426,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
                                             MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                     {
                         // Opens the folder that contains the file, not the file itself.
-                        Common.Utilities.StartExternalProcess(Path.GetDirectoryName(fileName));
+                        Client.Common.Utilities.StartExternalProcess(Path.GetDirectoryName(fileName));
                     }
                 }
             }
