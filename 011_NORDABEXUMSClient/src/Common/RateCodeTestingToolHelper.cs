@@ -2,6 +2,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Rates;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Rates;
+using Prorate = NORDABEX.UMS.Shared.Models.Rates.Prorate;
 
 namespace NORDABEX.UMS.Client.Common
 {
