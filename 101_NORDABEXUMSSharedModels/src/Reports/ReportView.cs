@@ -15,6 +15,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] Summary = 1,
         [EnumMember] Condensed = 2,
         [EnumMember] Detail = 3,
+        // The one view of the customer notes report, shown by its name.
+        [EnumMember] Customer = 4,
         Default = NA,
         Preview = NA,
         Report = NA,

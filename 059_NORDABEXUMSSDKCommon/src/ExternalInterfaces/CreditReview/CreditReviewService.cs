@@ -50,7 +50,12 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
         // The entries above under the names their callers use.
         CustomerReview = CanReviewCreditStatus,
         FileUpload = CanUploadFile,
-        ProviderConfigurable = MustConfigure
+        ProviderConfigurable = MustConfigure,
+        // The account export's names: new-customer restrictions need the new-customer export, the
+        // export is of delinquent (past-due) customers, and the export file is uploaded.
+        RestrictionsByNewCustomer = CanExportNewCustomers,
+        Exports = CanExportDelinquents,
+        ExportFile = CanUploadFile
 	}
 
     //This is intended to be the semantically friendly way to refer to a given provider.
