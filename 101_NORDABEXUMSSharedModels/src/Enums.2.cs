@@ -310,6 +310,12 @@ namespace NORDABEX.UMS.Shared.Models
 		[EnumMember]
 		System = 10,
 
+		[EnumMember]
+		CustomerService = 11,
+
+		[EnumMember]
+		Financial = 12,
+
 		/// <summary>
 		/// A cashier limited to assigned routes; AdditionalInfo holds the routes.
 		/// </summary>
