@@ -7,6 +7,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Enumerations = NORDABEX.UMS.Client.Utils.Enumerations;
+using FWK = NORDABEX.UMS.FWK;
 
 namespace NORDABEX
 {
