@@ -244,7 +244,8 @@ namespace NORDABEX.UMS.FWK.UI
         WindowActive = NonModalSingleton,
         SINGLETON_ACTIVATE = NonModalSingleton,
         Maximized = NonModalSingleton,
-        ShowMaximized = NonModalSingleton
+        ShowMaximized = NonModalSingleton,
+        MAXIMIZED = NonModalSingleton
     }
 
     /// <summary>

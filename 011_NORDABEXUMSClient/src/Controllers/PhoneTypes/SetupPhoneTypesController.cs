@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
+using static NORDABEX.UMS.FWK.UI.AccessManager;
 
 namespace NORDABEX.UMS.Client.Controllers.PhoneTypes
 {
