@@ -1964,7 +1964,11 @@ namespace NORDABEX.UMS.FWK.UI
             /// contiguous.
             /// </summary>
             ApplicationSetup = 15,                  // For storing notes for Site/Application based customization
-            Email = 16                             // For storing Disconnection Notices
+            Email = 16,                            // For storing Disconnection Notices
+            /// <summary>
+            /// Notes that only link another record; the account notes screen leaves them out of its list.
+            /// </summary>
+            Link = 17
         }
 
         public enum NoteType

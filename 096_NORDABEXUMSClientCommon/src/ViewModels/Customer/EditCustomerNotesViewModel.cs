@@ -32,6 +32,10 @@ using System.Windows.Input;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
 {
+    using NoteCategoryType = NORDABEX.UMS.FWK.UI.ControlEnumerations.NoteCategoryType;
+    using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+    using NoteFor = NORDABEX.UMS.Client.Utils.Enumerations.NoteFor;
+
     /// <summary>
     /// View model for the account notes screen of a customer or location. It keeps the list of
     /// notes through a filter model and maps server notes onto cached lookup lists. Every edit,
@@ -1135,7 +1139,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
                 Note.NoteFor = GetValidNoteForItems(Note).FirstOrDefault();
                 // New notes default to the General Note category. The comment below explains why a
                 // category must never be left null.
-                Note.NoteCategory = AllCategories.Where(o => o.NoteTypeID.ToEnum<NoteCategoryType>() == NoteCategoryType.GeneralNote).FirstOrDefault();
+                Note.NoteCategory = AllCategories.Where(o => o.NoteTypeID.ToEnum<NoteCategoryType>() == NoteCategoryType.General).FirstOrDefault();
                 // It's important to make sure the notecategory is set to a valid value, because
                 // pretty much all the permissions cascade from this value.
                 if (Note.NoteCategory == null)
