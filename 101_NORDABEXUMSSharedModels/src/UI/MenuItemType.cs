@@ -56,5 +56,7 @@ namespace NORDABEX.UMS.Shared.Models.UI
         Form = Button,
         ToggleButton = CheckBox,
         ReportPopup = ReservedPopup,
+        // The quick launch's name for an entry that runs a command.
+        MenuItem = Button,
     }
 }

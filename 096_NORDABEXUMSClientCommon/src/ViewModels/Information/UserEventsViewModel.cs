@@ -25,6 +25,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using Priority = NORDABEX.UMS.Shared.Models.Priority;
 using NORDABEX.UMS.ExceptionManager;
 using System.Windows.Data;
 using System.ComponentModel;

@@ -22,5 +22,13 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         {
             return value.Year == other.Year;
         }
+
+        /// <summary>
+        /// The first whole hour after the value (10:15 gives 11:00), the default start of a new event.
+        /// </summary>
+        public static DateTime GetNextRoundedHour(this DateTime value)
+        {
+            return new DateTime(value.Year, value.Month, value.Day, value.Hour, 0, 0, value.Kind).AddHours(1);
+        }
     }
 }
