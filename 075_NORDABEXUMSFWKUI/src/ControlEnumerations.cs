@@ -2151,7 +2151,8 @@ namespace NORDABEX.UMS.FWK.UI
             ViewOnlyResults = 10,
             Directprint = Print,
             ExportPDF = 11,
-            None = 12
+            None = 12,
+            HighUsageNotification = 13
         }
 
         /// <summary>

@@ -594,7 +594,17 @@ namespace NORDABEX.UMS.FWK.UI
         /// <summary>
         /// Community Change indicator
         /// </summary>
-        Community = 8
+        Community = 8,
+
+        /// <summary>
+        /// The limit button set the communities; the same change as Community
+        /// </summary>
+        LimitButtonClick = Community,
+
+        /// <summary>
+        /// Community limits removed indicator
+        /// </summary>
+        RemoveCommunityLimits = 9
     }
 
     #endregion

@@ -53,6 +53,7 @@ namespace NORDABEX.UMS.FWK.UI
         Ignore = None,
         CompareFrom = 439,
         LessThanEqualsAbs = 440,
+        CompareTo = 441,
         GreaterOrEqualThan = GreaterThanEqual,
         VldGreaterThanOrEqualTo = GreaterThanEqual,
         OperatorLessThanOrEqualTo = LessThanEqual,

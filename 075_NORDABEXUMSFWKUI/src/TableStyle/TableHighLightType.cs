@@ -14,7 +14,16 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
 		/// <summary>
 		/// for the Cell only HighLight
 		/// </summary>
-        Cell = 2
+        Cell = 2,
+
+		// Row highlights named by how the value is matched
+        EqualsStr = Row,
+        Integer = Row,
+
+		/// <summary>
+		/// for the text colour of the row
+		/// </summary>
+        Forecolor = 3
     }
     #endregion
 }
