@@ -400,7 +400,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             dsBankDetails = new DataSet();
             // This call supplies the Country, State, County and CountryState tables that the
             // combos and the lookup helpers read by name.
-            dsBankDetails = RemoteObjects.Invoke(objCompanyUtils => objCompanyUtils.CompanyPrePopulate());
+            dsBankDetails = RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICompanyUtils objCompanyUtils) => objCompanyUtils.CompanyPrePopulate());
 
             // add an empty county row
             DataRow newRow = dsBankDetails.Tables["County"].NewRow();
@@ -600,7 +600,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 if (this.FormMode == FormAction.Modify)
                 {
                     DataSet dsCompany = null;
-                    dsCompany = RemoteObjects.Invoke(objCompany => objCompany.FetchCompany(NORDABEXInit.CompanyID));
+                    dsCompany = RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICompany objCompany) => objCompany.FetchCompany(NORDABEXInit.CompanyID));
 
                     // Import Company Address from Company 
                     dtb_BankAddress.Rows[0]["Zip"] = dsCompany.Tables["Company"].Rows[0]["CompanyZip"];
@@ -658,7 +658,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // selected, Convert.ToInt32(null) passes 0.
                 if (blnZipCodeChanged)
                 {
-                    var cityInfoTable = RemoteObjects.Invoke(utils => utils.GetZipCodeInfo(ltgZip.TextBoxText, Convert.ToInt32(lcgCountryID.ComboBoxSelectedValue), 3));
+                    var cityInfoTable = RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICustomerUtils utils) => utils.GetZipCodeInfo(ltgZip.TextBoxText, Convert.ToInt32(lcgCountryID.ComboBoxSelectedValue), 3));
 
                     if (cityInfoTable != null && cityInfoTable.Rows.Count > 0)
                     {
@@ -707,7 +707,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
                         if (valueRet == true)
                         {
-                            DataTable dataSource = RemoteObjects.Invoke(lib => lib.ListCountries());
+                            DataTable dataSource = RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICodeLibrary lib) => lib.ListCountries());
                             dataSource.TableName = "Country";
                             // The table is removed first because adding a second table with the
                             // same name to a DataSet throws.
@@ -754,7 +754,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     DialogResult retValue = objEditState.ShowDialog(this);
                     if (retValue == DialogResult.OK)
                     {
-                        DataTable dataSource = RemoteObjects.Invoke(lib => lib.ListStates());
+                        DataTable dataSource = RemoteObjects.Invoke((NORDABEX.UMS.Interfaces.ICodeLibrary lib) => lib.ListStates());
                         dataSource.TableName = "CountryState";
                         if (dsBankDetails.Tables.Contains("CountryState"))
                         {
