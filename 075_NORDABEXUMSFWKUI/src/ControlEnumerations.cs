@@ -1900,7 +1900,11 @@ namespace NORDABEX.UMS.FWK.UI
             Cycle = Cycles,
             Route = Routes,
             Property = ActiveCompany,
-            ProcessAll = ActiveCompany
+            ProcessAll = ActiveCompany,
+            PickList = 7,
+            // A list of account numbers the user picks is the pick list limit.
+            AccountNumber = PickList,
+            ProrateLimit_PersonalProperty = 8
         }
 
         public enum GridToolTip
@@ -2074,7 +2078,12 @@ namespace NORDABEX.UMS.FWK.UI
             Refund = 1,
             TransferBalance = 2,
             ConvertSOCtoOC = 3,
-            undefined = 4
+            undefined = 4,
+            // The same types as the refund process wizard names them.
+            RefundCharge = Refund,
+            ExceptionRecord = Ignore,
+            Transfer = TransferBalance,
+            StopOnCollections = ConvertSOCtoOC
         }
 
         public enum RDType

@@ -64,7 +64,8 @@ namespace NORDABEX.UMS.FWK.UI
         SmallerThanOrEqualTo = LessThanEqual,
         VldLessThanOrEqualTo = LessThanEqual,
         Before = LessThan,
-        After = GreaterThan
+        After = GreaterThan,
+        Greater_Than_Equal = GreaterThanEqual
     }
     #endregion
 }

@@ -14,7 +14,12 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
 		/// <summary>
 		/// for the Cell only HighLight
 		/// </summary>
-        Cell = 2
+        Cell = 2,
+
+        /// <summary>
+        /// for the cell text (fore color) HighLight
+        /// </summary>
+        Forecolor = 3
     }
     #endregion
 }

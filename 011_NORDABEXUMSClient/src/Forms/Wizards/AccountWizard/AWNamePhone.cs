@@ -26,7 +26,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 	/// Account wizard page for entering the customer name.
 	/// </summary>
 	///
-	public class AWNamePhone : NORDABEX.UMS.FWK.UI.NordabexWizard.WizardPage
+	public class AWNamePhone : WizardPage
 	{
 
 		#region "Ctrl paths"

@@ -1,0 +1,18 @@
+using NORDABEX.UMS.Client.Presentation;
+
+namespace NORDABEX.UMS.Client.Controls.Wizards.MassAddUDCWizard
+{
+    /// <summary>
+    /// Interaction logic for MassAddUDCWizardResultsPageControl.xaml
+    /// </summary>
+    public partial class MassAddUDCWizardResultsPageControl : NordabexUserControl
+    {
+        /// <summary>
+        /// The page has no code-behind logic; it binds to the view model set by the hosting wizard page.
+        /// </summary>
+        public MassAddUDCWizardResultsPageControl()
+        {
+            InitializeComponent();
+        }
+    }
+}
