@@ -12,6 +12,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Admin;
+using static NORDABEX.UMS.Shared.Settings.RemoteSettingsData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
