@@ -3463,7 +3463,8 @@ namespace NORDABEX.UMS.Client.Utils
             NordavikRateFixedCharge,
             NordavikExpandedFixedCharge,
             PelvitroExpandedFixedCharge,
-            PelvitroRateFixedCharge
+            PelvitroRateFixedCharge,
+            Seasonal
         }
 
         public enum RecurringAssociationType

@@ -1511,23 +1511,23 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					int taxType = 0;
 					if (sender == this.btnCityLookup)
 					{
-						taxType = (int)Utils.Enumerations.Tax.City;
+						taxType = (int)Utils.Enumerations.TaxType.City;
 					}
 					else if (sender == this.btnFederalLookup)
 					{
-						taxType = (int)Utils.Enumerations.Tax.Federal;
+						taxType = (int)Utils.Enumerations.TaxType.Federal;
 					}
 					else if (sender == this.btnCountryLookup)
 					{
-						taxType = (int)Utils.Enumerations.Tax.County;
+						taxType = (int)Utils.Enumerations.TaxType.County;
 					}
 					else if (sender == this.btnStateLookup)
 					{
-						taxType = (int)Utils.Enumerations.Tax.State;
+						taxType = (int)Utils.Enumerations.TaxType.State;
 					}
 					else if (sender == this.btnOtherLookup)
 					{
-						taxType = (int)Utils.Enumerations.Tax.Other;
+						taxType = (int)Utils.Enumerations.TaxType.Other;
 					}
 
 					frmTaxCodeLookup.StartPosition = FormStartPosition.CenterParent;
@@ -1639,15 +1639,15 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 				if (sender == btnInterestLookup)
 				{
-					intSLIPType = (int)Utils.Enumerations.SLIP.Interest;
+					intSLIPType = (int)Utils.Enumerations.SLIPType.Interest;
 				}
 				else if (sender == btnPenaltyLookup)
 				{
-					intSLIPType = (int)Utils.Enumerations.SLIP.Penalty;
+					intSLIPType = (int)Utils.Enumerations.SLIPType.Penalty;
 				}
 				else if (sender == btnShutoffLookup)
 				{
-					intSLIPType = (int)Utils.Enumerations.SLIP.Shutoff;
+					intSLIPType = (int)Utils.Enumerations.SLIPType.Shutoff;
 				}
 				else
 				{
