@@ -1900,7 +1900,11 @@ namespace NORDABEX.UMS.FWK.UI
             Cycle = Cycles,
             Route = Routes,
             Property = ActiveCompany,
-            ProcessAll = ActiveCompany
+            ProcessAll = ActiveCompany,
+            PickList = 7,
+            // A list of account numbers the user picks is the pick list limit.
+            AccountNumber = PickList,
+            ProrateLimit_PersonalProperty = 8
         }
 
         public enum GridToolTip
@@ -1964,7 +1968,11 @@ namespace NORDABEX.UMS.FWK.UI
             /// contiguous.
             /// </summary>
             ApplicationSetup = 15,                  // For storing notes for Site/Application based customization
-            Email = 16                             // For storing Disconnection Notices
+            Email = 16,                            // For storing Disconnection Notices
+            /// <summary>
+            /// Notes that only link another record; the account notes screen leaves them out of its list.
+            /// </summary>
+            Link = 17
         }
 
         public enum NoteType
@@ -2074,7 +2082,12 @@ namespace NORDABEX.UMS.FWK.UI
             Refund = 1,
             TransferBalance = 2,
             ConvertSOCtoOC = 3,
-            undefined = 4
+            undefined = 4,
+            // The same types as the refund process wizard names them.
+            RefundCharge = Refund,
+            ExceptionRecord = Ignore,
+            Transfer = TransferBalance,
+            StopOnCollections = ConvertSOCtoOC
         }
 
         public enum RDType

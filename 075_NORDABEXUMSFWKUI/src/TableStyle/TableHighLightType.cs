@@ -20,9 +20,9 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
         EqualsStr = Row,
         Integer = Row,
 
-		/// <summary>
-		/// for the text colour of the row
-		/// </summary>
+        /// <summary>
+        /// for the cell text (fore color) HighLight
+        /// </summary>
         Forecolor = 3
     }
     #endregion
