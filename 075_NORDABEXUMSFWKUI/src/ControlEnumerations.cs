@@ -1900,7 +1900,11 @@ namespace NORDABEX.UMS.FWK.UI
             Cycle = Cycles,
             Route = Routes,
             Property = ActiveCompany,
-            ProcessAll = ActiveCompany
+            ProcessAll = ActiveCompany,
+            PickList = 7,
+            // A list of account numbers the user picks is the pick list limit.
+            AccountNumber = PickList,
+            ProrateLimit_PersonalProperty = 8
         }
 
         public enum GridToolTip
@@ -2078,7 +2082,12 @@ namespace NORDABEX.UMS.FWK.UI
             Refund = 1,
             TransferBalance = 2,
             ConvertSOCtoOC = 3,
-            undefined = 4
+            undefined = 4,
+            // The same types as the refund process wizard names them.
+            RefundCharge = Refund,
+            ExceptionRecord = Ignore,
+            Transfer = TransferBalance,
+            StopOnCollections = ConvertSOCtoOC
         }
 
         public enum RDType
@@ -2155,7 +2164,8 @@ namespace NORDABEX.UMS.FWK.UI
             ViewOnlyResults = 10,
             Directprint = Print,
             ExportPDF = 11,
-            None = 12
+            None = 12,
+            HighUsageNotification = 13
         }
 
         /// <summary>

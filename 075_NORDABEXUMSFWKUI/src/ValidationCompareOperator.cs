@@ -53,6 +53,7 @@ namespace NORDABEX.UMS.FWK.UI
         Ignore = None,
         CompareFrom = 439,
         LessThanEqualsAbs = 440,
+        CompareTo = 441,
         GreaterOrEqualThan = GreaterThanEqual,
         VldGreaterThanOrEqualTo = GreaterThanEqual,
         OperatorLessThanOrEqualTo = LessThanEqual,
@@ -64,7 +65,8 @@ namespace NORDABEX.UMS.FWK.UI
         SmallerThanOrEqualTo = LessThanEqual,
         VldLessThanOrEqualTo = LessThanEqual,
         Before = LessThan,
-        After = GreaterThan
+        After = GreaterThan,
+        Greater_Than_Equal = GreaterThanEqual
     }
     #endregion
 }

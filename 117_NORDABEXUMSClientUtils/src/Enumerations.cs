@@ -3470,7 +3470,8 @@ namespace NORDABEX.UMS.Client.Utils
             NordavikRateFixedCharge,
             NordavikExpandedFixedCharge,
             PelvitroExpandedFixedCharge,
-            PelvitroRateFixedCharge
+            PelvitroRateFixedCharge,
+            Seasonal
         }
 
         public enum RecurringAssociationType
