@@ -248,7 +248,9 @@ namespace NORDABEX.UMS.FWK.UI
         SINGLETON_ACTIVATE = NonModalSingleton,
         Maximized = NonModalSingleton,
         ShowMaximized = NonModalSingleton,
-        MAXIMIZED = NonModalSingleton
+        MAXIMIZED = NonModalSingleton,
+        // The event pop-up shows once per event (its subject names it), as the singleton.
+        OnlyFocusOnTheActiveForm = NonModalSingleton
     }
 
     /// <summary>
