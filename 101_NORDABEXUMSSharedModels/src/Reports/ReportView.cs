@@ -16,6 +16,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] Condensed = 2,
         [EnumMember] Detail = 3,
         [EnumMember] Customer = 4,
+        Detailed = Detail,
         Default = NA,
         Preview = NA,
         Report = NA,
