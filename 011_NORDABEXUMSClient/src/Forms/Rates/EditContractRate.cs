@@ -28,7 +28,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				MessageBox.Show(this, CustomMessage.Get(eGenExp), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
-			objRate = base.ELDATOProperty;
+			objRate = (UMS.ELDATO.Rates.NordabexRate)base.ELDATOProperty;
 			objRateContract = new UMS.ELDATO.Rates.RateContract();
 			objRateSLIP = new UMS.ELDATO.Rates.RateSLIP();
 			objRateTax = new UMS.ELDATO.Rates.RateTax();
