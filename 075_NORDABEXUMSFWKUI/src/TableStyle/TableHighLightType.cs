@@ -16,6 +16,10 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
 		/// </summary>
         Cell = 2,
 
+		// Row highlights named by how the value is matched
+        EqualsStr = Row,
+        Integer = Row,
+
         /// <summary>
         /// for the cell text (fore color) HighLight
         /// </summary>
