@@ -14,6 +14,7 @@ using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using static NORDABEX.UMS.FWK.UI.AccessManager;
 
 namespace NORDABEX.UMS.Client.Controllers.FileExchange
 {
