@@ -16,7 +16,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using NORDABEX.Shared.Models;
 using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.Controllers.Inventory
