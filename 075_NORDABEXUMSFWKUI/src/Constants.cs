@@ -81,6 +81,9 @@ namespace NORDABEX.UMS.FWK.UI
         EnterNew = Add,
         Insert = Add,
         AdminWithDelete = Delete,
+        // The full maintain and read-only rights as the user reports setup names them.
+        FULL_MAINTAIN_ACCESS = Delete,
+        READ_ONLY_ACCESS = View,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
         /// questions); it holds the bits of every level below it, like the rights above.
@@ -250,7 +253,10 @@ namespace NORDABEX.UMS.FWK.UI
         ShowMaximized = NonModalSingleton,
         MAXIMIZED = NonModalSingleton,
         // The event pop-up shows once per event (its subject names it), as the singleton.
-        OnlyFocusOnTheActiveForm = NonModalSingleton
+        OnlyFocusOnTheActiveForm = NonModalSingleton,
+        // A setup list shown as a child of the main window, activated when already open: the singleton.
+        Parented = NonModalSingleton,
+        ActivateIfAlreadyOpenedOrCreateNewInstance = NonModalSingleton
     }
 
     /// <summary>

@@ -2942,6 +2942,12 @@ namespace NORDABEX.UMS.Client.Utils
             Common = General,
             GeneralError = General,
             ServerError = General,
+            // The generic UMS error the client's forms and customer tabs show for any other exception.
+            UMS = General,
+            ClientGenericError = General,
+            // A failed save, and a form that failed its checks, as the contract rate form names them.
+            DataManipulation = Save,
+            ValidationError = Validation,
             ExceptionTypeLoad = DataRetrieval,
             ExceptionTypeSave = Save,
             LOAD_FORM = LoadForm,
@@ -3521,7 +3527,12 @@ namespace NORDABEX.UMS.Client.Utils
             SHTOFF = Shutoff,
             ShutOff = Shutoff,
             ShutOffType = Shutoff,
-            ShutoffCode = Shutoff
+            ShutoffCode = Shutoff,
+            // Lower-case spellings the contract rate form uses.
+            interest = Interest,
+            lien = Lien,
+            penalty = Penalty,
+            shutoff = Shutoff
         }
 
         public enum SearchType
@@ -3720,7 +3731,13 @@ namespace NORDABEX.UMS.Client.Utils
             StateTax = State,
             CountyTax = County,
             CityTax = City,
-            OtherTax = Other
+            OtherTax = Other,
+            // Lower-case spellings the contract rate form uses.
+            cityTax = City,
+            countyTax = County,
+            fedTax = Federal,
+            otherTax = Other,
+            stateTax = State
         }
 
         public enum TransactionType
@@ -3946,6 +3963,7 @@ namespace NORDABEX.UMS.Client.Utils
             RANGE_VALUE = IsWithInRange,
             RangeValidate = IsWithInRange,
             ValidateInRange = IsWithInRange,
+            TextIsBetween = IsWithInRange,
             MIN_VALUE = IsMinimumValue,
             IsPositiveNumber = IsPositive,
             DateTime = IsDateFormat,

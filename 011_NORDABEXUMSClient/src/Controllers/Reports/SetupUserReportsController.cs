@@ -80,7 +80,7 @@ namespace NORDABEX.UMS.Client.Controllers.Reports
 		{
 			// Add, edit and delete all require at least read-only permission on U03, not write
 			// access. Edit and delete also need a selected row.
-			return AccessManager.GetPermission(Activity) >= AccessPermission.READ_ONLY_ACCESS;
+			return (AccessPermission)AccessManager.GetPermission(Activity) >= AccessPermission.READ_ONLY_ACCESS;
 		}
 
 		protected override bool CanEditCore()
@@ -114,7 +114,7 @@ namespace NORDABEX.UMS.Client.Controllers.Reports
 
 		public bool CanEditOrDelete()
 		{
-			return AccessManager.GetPermission(Activity) >= AccessPermission.READ_ONLY_ACCESS && ViewModel.SelectedItem != null;
+			return (AccessPermission)AccessManager.GetPermission(Activity) >= AccessPermission.READ_ONLY_ACCESS && ViewModel.SelectedItem != null;
 		}
 
 		public override bool Refresh()
