@@ -58,7 +58,7 @@ namespace Program.Tests.ClientCommon
             protected override bool RefreshCore() => true;
         }
 
-        private class NamingErrorService : IUmsErrorService
+        internal class NamingErrorService : IUmsErrorService
         {
             public string GetErrorMessage(FacadeException fex) => fex.Message;
 
@@ -71,7 +71,7 @@ namespace Program.Tests.ClientCommon
             public string GetErrorMessage(string message, string[] replaceParams) => string.Format(message, replaceParams);
         }
 
-        private class RecordingMessageService : IUmsMessageService
+        internal class RecordingMessageService : IUmsMessageService
         {
             public List<string> Errors { get; } = new List<string>();
 

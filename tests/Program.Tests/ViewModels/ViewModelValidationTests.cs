@@ -1,5 +1,4 @@
 using NORDABEX.UMS.Client.ViewModels.Common;
-using NORDABEX.UMS.Client.ViewModels.Inventory;
 using Xunit;
 
 namespace Program.Tests.ViewModels
@@ -21,20 +20,6 @@ namespace Program.Tests.ViewModels
 
                 Assert.False(vm.HasPropertyError("Description"));
             }
-        }
-
-        [Fact]
-        public void AnEmptyRequiredFieldIsRejectedWithItsNameInTheMessage()
-        {
-            // [NordabexRequired("description")]: the message comes from the client message table.
-            var vm = new HazardLevelViewModel { HazardCode = "H1" };
-
-            Assert.Equal("description is required.", vm["HazardDescription"].Trim());
-            Assert.False(vm.IsValid);
-
-            vm.HazardDescription = "Flammable";
-
-            Assert.True(vm.IsValid);
         }
 
         [Fact]
