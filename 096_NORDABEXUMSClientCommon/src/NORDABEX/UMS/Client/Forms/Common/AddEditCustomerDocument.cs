@@ -28,12 +28,12 @@ namespace NORDABEX.UMS.Client.Forms.Common
         /// </summary>
         protected override string getFileName()
         {
-            return DataSource.Tables["CustomerDocument"].Rows[0]["Filename"].ToString();
+            return ((DataSet)DataSource).Tables["CustomerDocument"].Rows[0]["Filename"].ToString();
         }
 
         protected override void setFileName(string strVal)
         {
-            DataSource.Tables["CustomerDocument"].Rows[0]["Filename"] = strVal;
+            ((DataSet)DataSource).Tables["CustomerDocument"].Rows[0]["Filename"] = strVal;
         }
 
         public override void FormLoad()
@@ -49,9 +49,9 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
             // Keeps the stored file name so an edit can tell the service which earlier file it
             // replaces.
-            if (FormMode == SDK.Shared.OperationMode.Edit)
+            if (FormMode == FormModes.Edit)
             {
-                strPrevFilename = this.DataSource.Tables["CustomerDocument"].Rows[0]["Filename"].ToString();
+                strPrevFilename = ((DataSet)this.DataSource).Tables["CustomerDocument"].Rows[0]["Filename"].ToString();
                 strExtension = Path.GetExtension(strPrevFilename);
             }
 
@@ -130,7 +130,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
         protected override void DataTablePrep()
         {
-            DataTable dtbCustomerDocument = this.DataSource.Tables["CustomerDocument"];
+            DataTable dtbCustomerDocument = ((DataSet)this.DataSource).Tables["CustomerDocument"];
 
             if (dtbCustomerDocument.Rows.Count > 0)
             {
@@ -148,7 +148,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
                 // Only new records get the timestamps and Mode 1; edits keep the values they
                 // already have.
-                if (FormMode == OperationMode.Add)
+                if (FormMode == FormModes.Add)
                 {
                     if (!drSource.Table.Columns.Contains("DateAltered")) drSource.Table.Columns.Add("DateAltered");
                     if (!drSource.Table.Columns.Contains("Version_No")) drSource.Table.Columns.Add("Version_No");
