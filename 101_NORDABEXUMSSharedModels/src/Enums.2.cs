@@ -317,6 +317,12 @@ namespace NORDABEX.UMS.Shared.Models
 		Financial = 12,
 
 		/// <summary>
+		/// A user who is a person, as the event's user chooser names it.
+		/// </summary>
+		[EnumMember]
+		Human = 13,
+
+		/// <summary>
 		/// A cashier limited to assigned routes; AdditionalInfo holds the routes.
 		/// </summary>
 		[EnumMember]

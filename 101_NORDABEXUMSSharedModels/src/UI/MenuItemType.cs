@@ -48,6 +48,12 @@ namespace NORDABEX.UMS.Shared.Models.UI
         [EnumMember]
         Sidebar = 5,
 
+        /// <summary>
+        /// An element of a page that an event can be tied to.
+        /// </summary>
+        [EnumMember]
+        PageElement = 6,
+
         // The popup under the name the layout view models use.
         PopupMenu = Popup,
 

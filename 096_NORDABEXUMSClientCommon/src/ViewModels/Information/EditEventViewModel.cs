@@ -23,6 +23,7 @@ using NORDABEX.UMS.Client.ViewModels.Customers.Notes;
 using NORDABEX.UMS.Client.ViewModels.UI;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
