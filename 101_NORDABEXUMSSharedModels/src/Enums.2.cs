@@ -326,7 +326,7 @@ namespace NORDABEX.UMS.Shared.Models
 		/// A cashier limited to assigned routes; AdditionalInfo holds the routes.
 		/// </summary>
 		[EnumMember]
-		CashierAssignedRoute = 11,
+		CashierAssignedRoute = 14,
 
 		/// <summary>
 		/// The administrator type, as the client's user view model names it.
