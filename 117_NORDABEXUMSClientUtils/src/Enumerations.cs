@@ -82,7 +82,9 @@ namespace NORDABEX.UMS.Client.Utils
         public enum AutoPaymentProcessAction
         {
             ReviewCalculations = 1,
-            ProcessCreditCards = 2
+            ProcessCreditCards = 2,
+            // The credit card run as the process page names it.
+            Process = ProcessCreditCards
         }
 
         public enum AutoPaymentType

@@ -17,8 +17,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 		// The same directions as the pages name them. The wizard deactivates a page with Close when
 		// it shuts, so leaving without a direction (None), by Cancel or by Finish is Close.
 		Forward = Next,
+		MoveNext = Next,
 		Foward = Next,
 		Backward = Back,
+		MoveBack = Back,
 		Reverse = Back,
 		None = Close,
 		Cancel = Close,

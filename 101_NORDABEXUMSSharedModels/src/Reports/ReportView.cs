@@ -21,6 +21,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Preview = NA,
         Report = NA,
         Undefined = NA,
-        None = NA
+        None = NA,
+        Landscape = NA,
+        PrintView = NA
     }
 }

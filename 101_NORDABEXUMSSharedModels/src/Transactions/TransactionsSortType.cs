@@ -17,6 +17,7 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         [EnumMember] Address = 4,
         [EnumMember] ZIPCode = 5,
         // The entries above under the names their callers use.
-        AccountNumber = AccountNo
+        AccountNumber = AccountNo,
+        SortType1 = AccountNo
     }
 }

@@ -298,6 +298,7 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		SelectedTransactions = SpecificTransactionType,
 		CertainTransactions = SpecificTransactionType,
 		TransactionTotalReceiptType = SpecificTransactionType,
+		RefundType = SpecificTransactionType,
 		DepositStatus = SpecificDepositType
 	}
 

@@ -33,6 +33,8 @@ using NORDABEX.UMS.Skins;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 {
+    using AutoPaymentProcessAction = NORDABEX.UMS.Client.Utils.Enumerations.AutoPaymentProcessAction;
+
     public class ImportPaymentsAutoPaymentProcessCreditCardPageViewModel : WizardPageViewModel
     {
         #region Public Methods

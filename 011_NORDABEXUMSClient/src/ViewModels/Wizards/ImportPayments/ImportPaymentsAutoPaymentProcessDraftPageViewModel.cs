@@ -1,7 +1,6 @@
 #region Using Directives
 
 using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client;
-using NORDABEX.UMS.Client.Addin;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Controls.Transactions;

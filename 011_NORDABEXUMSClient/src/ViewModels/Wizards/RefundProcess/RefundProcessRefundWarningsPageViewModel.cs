@@ -25,6 +25,9 @@ using System.Windows.Input;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
 {
+    using ProcessType = NORDABEX.UMS.FWK.UI.ControlEnumerations.ProcessType;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+
     /// <summary>
     /// The <see cref="RefundProcessRefundWarningsPageViewModel"/> derives from <see cref="WizardPageViewModel"/>.
     /// </summary>
@@ -393,11 +396,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
             }
             catch (FacadeException exception)
             {
-                this.ShowMessageBox(Owner, Common.CustomMessage.Get(exception), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.ShowMessageBox(Owner, NORDABEX.UMS.Client.Common.CustomMessage.Get(exception), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception exception)
             {
-                this.ShowMessageBox(Owner, Common.CustomMessage.Get(exception, ErrorType.Defined), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.ShowMessageBox(Owner, NORDABEX.UMS.Client.Common.CustomMessage.Get(exception, ErrorType.Defined), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -656,7 +659,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
             ModelCollection<RefundWarningsModel> result = e.Result as ModelCollection<RefundWarningsModel>;
             if (result == null)
             {
-                this.ShowMessageBox(Owner, Common.CustomMessage.Get((Exception)null, ErrorType.Defined), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.ShowMessageBox(Owner, NORDABEX.UMS.Client.Common.CustomMessage.Get((Exception)null, ErrorType.Defined), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
@@ -809,7 +812,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
             }
             catch (Exception exception)
             {
-                this.ShowMessageBox(Owner, Common.CustomMessage.Get(exception, ErrorType.Defined), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.ShowMessageBox(Owner, NORDABEX.UMS.Client.Common.CustomMessage.Get(exception, ErrorType.Defined), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
         }

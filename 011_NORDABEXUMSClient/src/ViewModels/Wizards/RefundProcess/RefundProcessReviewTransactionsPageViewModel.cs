@@ -35,6 +35,10 @@ using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
 {
+    using ProcessType = NORDABEX.UMS.FWK.UI.ControlEnumerations.ProcessType;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+    using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+
     using Interfaces = NORDABEX.UMS.Interfaces;
     public class RefundProcessReviewTransactionsPageViewModel : WizardPageViewModel
     {
