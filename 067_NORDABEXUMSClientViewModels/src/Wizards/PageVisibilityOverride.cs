@@ -13,6 +13,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
         Visible,
         Hidden,
         // The statement wizard's end page names Visible so.
-        AlwaysDisplayed = Visible
+        AlwaysDisplayed = Visible,
+        // The deposit wizard's pages name them so.
+        Show = Visible,
+        Hide = Hidden
     }
 }

@@ -81,7 +81,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.MassAddDepositWizard
                     this.DepositCodesCollectionView = new ListCollectionView(depositCodes);
                     // Builds the path "DepositType.Description", so codes are grouped under their
                     // deposit type's description.
-                    var groupByType = nameof(DepositCode.DepositType) + "." + nameof(DepositType.Description);
+                    var groupByType = nameof(DepositCode.DepositType) + "." + nameof(DepositCategory.Description);
                     this.DepositCodesCollectionView.GroupDescriptions.Add(new PropertyGroupDescription(groupByType));
 
                     // Each forward entry sets the transaction date back to today.
