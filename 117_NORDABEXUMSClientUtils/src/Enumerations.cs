@@ -2418,7 +2418,8 @@ namespace NORDABEX.UMS.Client.Utils
             PCC_NO_DATA = 1000600,
             Delete = 1000601,
             StatementConfigurationWizardProceedtoNext = 1000602,
-            StatementConfigurationCustomFieldInvalid = 1000603
+            StatementConfigurationCustomFieldInvalid = 1000603,
+            WrkOrdCodeMap = 1000604
         }
 
         public enum ClientLabelName

@@ -777,9 +777,9 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 ldpFromDate.NordabexDatePicker.ValidateData();
                 if (ldpFromDate.NordabexDatePicker.IsValid == false)
                 {
-                    string msg = Globalization.GetMessage(((int)(ValidationMsg.EmptyEntry)).ToString());
+                    string msg = Globalization.GetMessage(((int)(ClientExceptionName.MSG_ISEMPTY)).ToString());
                     MessageBox.Show(this, msg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.SetError(ldpFromDate, Globalization.GetMessage(((int)(DateMessage.InvalidDateFormat)).ToString()));
+                    this.SetError(ldpFromDate, Globalization.GetMessage(((int)(ClientExceptionName.MSG_INVALID_DATEFORMAT)).ToString()));
                     return;
                 }
 
@@ -946,7 +946,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // first.
                     if (this.lcgBillPeriodID.ComboBoxSelectedIndex == -1)
                     {
-                        string msg = Globalization.GetMessage(((int)(CycleMessage.CycleEmptyBillPeriod)).ToString());
+                        string msg = Globalization.GetMessage(((int)(ClientExceptionName.MSG_CYCLEPERIOD_SELECT_BILLPERIOD)).ToString());
                         this.SetError(this.lcgBillPeriodID, msg);
                         return;
                     }
@@ -1078,7 +1078,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                         return objCodeLibrary.CheckCyclePeriodTransaction(intCyclePeriodID);
                     }) > 0)
                     {
-                        MessageBox.Show(this, Globalization.GetMessage(((int)(CycleMessage.CycleCheckCyclePeriodTran)).ToString()), "Delete Cycle Period", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, Globalization.GetMessage(((int)(ClientExceptionName.MSG_CYCLEPERIOD_DELETE_NOTALLOWED)).ToString()), "Delete Cycle Period", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
@@ -1218,12 +1218,12 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     }
                     else
                     {
-                        this.SetError(this.ltgGenerateCyclePeriod, Globalization.GetMessage(((int)(CycleMessage.CycleInvalidGenNumber)).ToString()));
+                        this.SetError(this.ltgGenerateCyclePeriod, Globalization.GetMessage(((int)(ClientExceptionName.MSG_GENERATE_CYCLEPERIOD_OUTOF_RANGE)).ToString()));
                     }
                 }
                 else
                 {
-                    this.SetError(this.ltgGenerateCyclePeriod, Globalization.GetMessage(((int)(CycleMessage.CycleEmptyGenNumber)).ToString()));
+                    this.SetError(this.ltgGenerateCyclePeriod, Globalization.GetMessage(((int)(ClientExceptionName.MSG_GENERATE_CYCLEPERIOD_ISEMPTY)).ToString()));
                 }
 
             }

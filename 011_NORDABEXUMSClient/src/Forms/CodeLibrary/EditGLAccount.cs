@@ -334,7 +334,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // The label text with its colon removed and the number "4" fill the
                     // placeholders in the short-length message.
                     this.SetError(ltgGLAccount, CustomMessage.Get(Globalization.GetMessage
-                                     (((int)GlobalResource.MessageCodes.LocalValidationShortLength).ToString()),
+                                     (((int)Enumerations.ClientExceptionName.MSG_ISMINIMUMLENGTH).ToString()),
                                       new[] { this.ltgGLAccount.LabelText.TrimEnd(':'), "4" }));
                     return false;
                 }

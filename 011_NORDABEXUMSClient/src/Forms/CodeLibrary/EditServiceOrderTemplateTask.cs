@@ -455,9 +455,9 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 if (exp.ErrorCode == 90001)
                 {
                     base.ClearError(lcgWorkOrderCodeID);
-                    base.SetError(this.lcgServiceID, Utils.Globalization.GetMessage(((int)MessageList.DuplicateServiceOrderCode).ToString()));
+                    base.SetError(this.lcgServiceID, Utils.Globalization.GetMessage(((int)ClientExceptionName.MSG_UNIQUE_SERVICE_ORDER_CODE).ToString()));
                     base.SetError(this.lcgWorkOrderCodeID,
-                        Utils.Globalization.GetMessage(((int)MessageList.WrkOrdCodeMap).ToString()));
+                        Utils.Globalization.GetMessage(((int)ClientExceptionName.WrkOrdCodeMap).ToString()));
                 }
 
                 MessageBox.Show(this,
@@ -568,9 +568,9 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
             if (dtrs.Length > 0)
             {
-                base.SetError(this.lcgServiceID, Utils.Globalization.GetMessage(((int)MessageList.DuplicateServiceOrderCode).ToString()));
+                base.SetError(this.lcgServiceID, Utils.Globalization.GetMessage(((int)ClientExceptionName.MSG_UNIQUE_SERVICE_ORDER_CODE).ToString()));
                 base.SetError(this.lcgWorkOrderCodeID,
-                    Utils.Globalization.GetMessage(((int)MessageList.WrkOrdCodeMap).ToString()));
+                    Utils.Globalization.GetMessage(((int)ClientExceptionName.WrkOrdCodeMap).ToString()));
                 return false;
             }
             else

@@ -110,7 +110,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     if (drow.Length > 1)
                     {
-                        SetError(ltgUDCVal, Globalization.GetMessage(((int)MessageList.UDCValueExists).ToString()));
+                        SetError(ltgUDCVal, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_UNIQUE_UDCVALUES).ToString()));
                         return false;
                     }
                     else
@@ -123,7 +123,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     if (drow.Length > 0)
                     {
-                        SetError(ltgUDCVal, Globalization.GetMessage(((int)MessageList.UDCValueExists).ToString()));
+                        SetError(ltgUDCVal, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_UNIQUE_UDCVALUES).ToString()));
                         return false;
                     }
                     else

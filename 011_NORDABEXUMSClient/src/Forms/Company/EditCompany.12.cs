@@ -11,7 +11,6 @@ using NORDABEX.UMS.Client.Common.Windows.Admin;
 using NORDABEX.UMS.Client.Reports;
 using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Utils;
-using NORDABEX.UMS.Client.Utils.Extensions.DocumentInformation;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.ExceptionManager;

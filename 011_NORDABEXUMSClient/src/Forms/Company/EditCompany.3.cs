@@ -15,10 +15,8 @@ using CrystalDecisions.Shared;
 using NORDABEX.Shared.Models;
 
 
-using DataSource = NORDABEX.UMS.Client.Common.DataSource;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.VOIPModule;
-using NORDABEX.UMS.Client.Common.Extensions;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

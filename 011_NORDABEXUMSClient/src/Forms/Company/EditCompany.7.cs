@@ -2,7 +2,6 @@ using NORDABEX.UMS.SDK.Common;
 using System;
 using System.Data;
 using System.Linq;
-using static NORDABEX.UMS.Client.Common.Enums;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

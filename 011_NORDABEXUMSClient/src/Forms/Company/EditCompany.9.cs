@@ -20,7 +20,6 @@ using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using Newtonsoft.Json;
-using PaysourceEntity = Nordabex.Ums.Client.ServiceProvider.PaymentSource;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -92,7 +92,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				// such as "1" or "00", fall through to the later checks.
 				if (ltgConsecutiveNo.TextBoxText == "" || ltgConsecutiveNo.TextBoxText == "0")
 				{
-					SetError(ltgConsecutiveNo, Globalization.GetMessage((long)MessageUMS.Global_EnterValue));
+					SetError(ltgConsecutiveNo, Globalization.GetMessage(ClientExceptionName.MSG_CONSECUTIVE_NO_REQUIRED));
 					return false;
 				}
 
@@ -100,7 +100,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				// here with the positive whole number message.
 				if (!short.TryParse(ltgConsecutiveNo.TextBoxText, out consecutiveNo))
 				{
-					SetError(ltgConsecutiveNo, Globalization.GetMessage((long)MessageUMS.Global_PositiveWholeNoValue));
+					SetError(ltgConsecutiveNo, Globalization.GetMessage(ClientExceptionName.MSG_CONSECUTIVE_NO_REQUIRES_INT));
 					return false;
 				}
 
@@ -108,7 +108,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				// message.
 				if (consecutiveNo < 2)
 				{
-					SetError(ltgConsecutiveNo, Globalization.GetMessage((long)MessageUMS.EditCompanyStockClass_TwoHigher));
+					SetError(ltgConsecutiveNo, Globalization.GetMessage(ClientExceptionName.MSG_CONSECUTIVE_NO_GREATER_THAN_ZERO));
 					return false;
 				}
 

@@ -78,28 +78,28 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
 				if (ltgStockClassCode.TextBoxText == "")
 				{
-					SetError(ltgStockClassCode, Globalization.GetMessage((int)MessageUMS.EditCompanyStockClass_EnterStkClsCode));
+					SetError(ltgStockClassCode, Globalization.GetMessage(ClientExceptionName.MSG_STOCK_CLASS_CODE_REQUIRED));
 					inValidData = false;
 				}
 				else
 				{
 					if (ltgStockClassCode.Length > 6)
 					{
-						SetError(ltgStockClassCode, Globalization.GetMessage((int)MessageUMS.EditCompanyStockClass_StkClsCodeMaxLength));
+						SetError(ltgStockClassCode, Globalization.GetMessage(ClientExceptionName.MSG_STOCK_CLASS_CODE_LENGTH_EXCEEDED));
 						inValidData = false;
 					}
 				}
 
 				if (ltgStockClassDesc.TextBoxText == "")
 				{
-					SetError(ltgStockClassDesc, Globalization.GetMessage((int)MessageUMS.EditCompanyStockClass_EnterStkClsDesc));
+					SetError(ltgStockClassDesc, Globalization.GetMessage(ClientExceptionName.MSG_STOCK_CLASS_DESC_REQUIRED));
 					inValidData = false;
 				}
 				else
 				{
 					if (ltgStockClassDesc.Length > 50)
 					{
-						SetError(ltgStockClassDesc, Globalization.GetMessage((int)MessageUMS.EditCompanyStockClass_StkClsDescMaxLength));
+						SetError(ltgStockClassDesc, Globalization.GetMessage(ClientExceptionName.MSG_STOCK_CLASS_DESC_LENGTH_EXCEEDED));
 						inValidData = false;
 					}
 				}
