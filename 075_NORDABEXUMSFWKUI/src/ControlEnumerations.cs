@@ -1805,6 +1805,13 @@ namespace NORDABEX.UMS.FWK.UI
         }
 
         /// <summary>
+        /// A form's FormMode values (ints) under the name the GL account form compares them by.
+        /// </summary>
+        public class ControlState : NordabexForms.NordabexBaseForm.FormModes
+        {
+        }
+
+        /// <summary>
         /// NoMode is 0, which makes it the value of an unset FormMode field, because enum fields
         /// default to zero.
         /// </summary>

@@ -249,6 +249,8 @@ namespace NORDABEX.UMS.Shared.Models
         SpecialPayMethod,
         [EnumMember]
         WriteOff,
+        [EnumMember]
+        Nordabex,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard
     }

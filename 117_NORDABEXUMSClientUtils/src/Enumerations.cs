@@ -3261,7 +3261,8 @@ namespace NORDABEX.UMS.Client.Utils
             Account = 1,
             Customer = 2,
             Location = 3,
-            Misc = 4
+            Misc = 4,
+            Both = 5
         }
 
         public enum NoteType
@@ -3382,7 +3383,10 @@ namespace NORDABEX.UMS.Client.Utils
 
             Event,
 
-            Popup
+            Popup,
+
+            // A note shown in the user events pane.
+            UserEventModule
         }
 
         public enum PrintOnFor
@@ -4050,7 +4054,9 @@ namespace NORDABEX.UMS.Client.Utils
             FOAC_PATTERN = 32,
             NUM3_PATTERN = 33,
             EMAIL_PATTERN = Email,
-            NUMERIC_PATTERN = Numeric
+            NUMERIC_PATTERN = Numeric,
+            // The next number ControlEnumerations.ValidationPatterns leaves free.
+            NameWithComma = 36
         }
     }
 }

@@ -156,6 +156,9 @@ namespace NORDABEX.UMS.Shared.Models.AMS
 
 		[EnumMember]
 		Error = 8,
+
+		[EnumMember]
+		Created = 9,
 		// The entries above under the names their callers use.
 		Completed = Complete,
 		Progressing = InProgress

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.ListBox;
@@ -169,6 +170,29 @@ namespace Program.Tests.UiFramework
                 StateController.EnableControl(form, true, false);
                 Assert.False(codes.Enabled);
                 Assert.True(history.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ReadOnlyCheckBoxStaysAWindowThatTakesInputButLeavesTheTabOrder()
+        {
+            // The first check box loads its disabled-glyph images; read-only is the hiding Enabled.
+            using (var form = new Form())
+            {
+                var box = new NordabexCheckBox { Checked = true };
+                form.Controls.Add(box);
+                form.Show();
+
+                box.Enabled = false;
+
+                Assert.False(box.Enabled);
+                Assert.True(((Control)box).Enabled);
+                Assert.False(box.TabStop);
+                Assert.True(box.Checked);
+
+                box.Enabled = true;
+                Assert.True(box.TabStop);
+                form.Close();
             }
         }
 

@@ -447,7 +447,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         {
             try
             {
-                if (this.FormMode == PrimaryKey.EFormMode.View)
+                if (this.FormMode == FormModes.Edit)
                 {
                     // Only View mode reads the loaded row. New mode leaves the transaction flag at
                     // 0, so the fields are never locked for a new period.
@@ -461,7 +461,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // disabled so it cannot be edited.
                     if (_intHasTransaction == 1)
                     {
-                        MessageBox.Show(this, Globalization.GetMessage(SystemMessages.BIL0091.ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(this, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_CYCLEPERIOD_EDIT_NOTALLOWED).ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         DisableFields();
                     }
                 }
@@ -500,11 +500,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // New periods get proposed dates; existing ones take their values from the
                     // bound data instead.
-                    if (this.FormMode == PrimaryKey.EFormMode.New)
+                    if (this.FormMode == FormModes.New)
                     {
                         SetStartDate();
                     }
-                    else if (this.FormMode == PrimaryKey.EFormMode.View)
+                    else if (this.FormMode == FormModes.Edit)
                     {
                         base.SetDataBindings();
                     }                    
@@ -562,11 +562,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             if (tsDaysDiff.Days + 1 < BillMinDays || tsDaysDiff.Days + 1 > BillMaxDays)
             {                
                 //Range of days are less/greater than the normal days accepted. 
-                string strMessage = Globalization.GetMessage((ClientMessages.BIL0110).ToString());
+                string strMessage = Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_CYCLEPERIOD_OUTSIDE_BILLPERIOD_PROMPT).ToString());
                 if (MessageBox.Show(this, strMessage, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
-                    SetError(ldpEndDate, Globalization.GetMessage((ClientMessages.BIL0104).ToString()));
+                    SetError(ldpEndDate, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_CYCLEPERIOD_WITHIN_BILLPERIOD).ToString()));
                     return false;
                 }
             }
@@ -601,7 +601,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 }
 
                 DataRow dtr = dtCyclePeriods.NewRow();
-                if (this.FormMode == PrimaryKey.EFormMode.New)
+                if (this.FormMode == FormModes.New)
                 {
                     //Key
                     dtr["CyclePeriodID"] = 0;
@@ -631,20 +631,20 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     // rows always follow the user's row at index 0.
                     if (intSavedCyclePeriod == 0)
                     {
-                        string strMessage = Globalization.GetMessage((ClientMessages.BIL0108).ToString());
+                        string strMessage = Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_AUTOGENERATE_CYCLE).ToString());
                         if (MessageBox.Show(this, strMessage, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             AutoGenerateCyclePeriods();
                         }
                     }                    
                 }
-                if (this.FormMode == PrimaryKey.EFormMode.View)
+                if (this.FormMode == FormModes.Edit)
                 {
                     // A value of 2 from CheckCyclePeriodTransaction triggers this warning, but the
                     // edit still proceeds. A value of 1 locks the fields at load time instead.
                     if (((DataSet)DataSource).HasChanges() && _intHasTransaction == 2)
                     {
-                        MessageBox.Show(Globalization.GetMessage(SystemMessages.BIL0090.ToString()), this.Text, MessageBoxButtons.OK,
+                        MessageBox.Show(Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_REGENERATE_CYCLEPERIOD_WARNING).ToString()), this.Text, MessageBoxButtons.OK,
                                         MessageBoxIcon.Warning);
                     }
 
@@ -749,7 +749,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             // unescaped, so a quote in it breaks the expression.
             if (dtCyclePeriods.Select("Code = '" + ltgCode.TextBoxText + "' AND ID <> " + _strID).Length != 0)
             {
-                SetError(ltgCode, Globalization.GetMessage((ClientMessages.BIL0109).ToString()));
+                SetError(ltgCode, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_UNIQUE_CYCLEPERIOD_CODE).ToString()));
                 blIsValid = false;
             }
 
@@ -757,7 +757,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             // Same duplicate rule as the code check, applied to the description.
             if (dtCyclePeriods.Select("CyclePeriod = '" + ltgCyclePeriod.TextBoxText + "' AND ID <> " + _strID).Length != 0)
             {
-                SetError(ltgCyclePeriod, Globalization.GetMessage((ClientMessages.BIL0105).ToString()));
+                SetError(ltgCyclePeriod, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_UNIQUE_CYCLEPERIOD_DESC).ToString()));
                 blIsValid = false;
             }
 

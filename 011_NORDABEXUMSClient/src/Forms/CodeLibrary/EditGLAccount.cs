@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Common;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {

@@ -359,9 +359,9 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 }
 
             }
-            catch (FacadeException e)
+            catch (FacadeException fex)
             {
-                MessageBox.Show(this, e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, fex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception serverException)
             {
@@ -401,7 +401,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 ((DataSet)DataSource).Tables[0].Rows[0]["UserAltered"] = Common.NORDABEXInit.UserIDNo;
                 // The three date columns are set only for a new record. An edit sends whatever
                 // those columns already hold, which may be null.
-                if (FormMode == FormStateType.New)
+                if (FormMode == FormModes.New)
                 {
                     ((DataSet)DataSource).Tables[0].Rows[0]["StateDateAltered"] = System.DateTime.Now;
                     ((DataSet)DataSource).Tables[0].Rows[0]["CountryStateDateAltered"] = System.DateTime.Now;

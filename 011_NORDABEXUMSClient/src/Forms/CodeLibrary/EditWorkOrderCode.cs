@@ -20,6 +20,7 @@ using NORDABEX.UMS.FWK.UI.Button;
 using NORDABEX.UMS.Client.ViewModels.Accounting;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
+using static NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 {
@@ -1007,11 +1008,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     int taxType = 0;
 
-                    if (sender == this.btnCity) { taxType = (int)CommonEnums.TaxTypeType.City; }
-                    else if (sender == this.btnFederal) { taxType = (int)CommonEnums.TaxTypeType.Federal; }
-                    else if (sender == this.btnCounty) { taxType = (int)CommonEnums.TaxTypeType.County; }
-                    else if (sender == this.btnState) { taxType = (int)CommonEnums.TaxTypeType.State; }
-                    else if (sender == this.btnOther) { taxType = (int)CommonEnums.TaxTypeType.Other; }
+                    if (sender == this.btnCity) { taxType = (int)Enumerations.TaxType.City; }
+                    else if (sender == this.btnFederal) { taxType = (int)Enumerations.TaxType.Federal; }
+                    else if (sender == this.btnCounty) { taxType = (int)Enumerations.TaxType.County; }
+                    else if (sender == this.btnState) { taxType = (int)Enumerations.TaxType.State; }
+                    else if (sender == this.btnOther) { taxType = (int)Enumerations.TaxType.Other; }
 
                     objForm.StartPosition = FormStartPosition.CenterParent;
                     objForm.FormMode = ADD_MODE;

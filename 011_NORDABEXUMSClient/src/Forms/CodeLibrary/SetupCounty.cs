@@ -188,7 +188,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 using (EditCounty frmEditCounty = new EditCounty())
                 {
                     // FormMode is set before the dialog opens so that OpenAddDialog sees add mode.
-                    this.FormMode = Common.Enumerations.FormType.AddForm;
+                    this.FormMode = FormModes.Add;
 
                     //Open the add form
                     OpenAddDialog(frmEditCounty, this.grdSetupCounty);
@@ -219,7 +219,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     // The edit form gets this form as its parent before it opens.
                     frmEditCounty.FormParent = this;
-                    this.FormMode = Common.Enumerations.FormType.EditForm;
+                    this.FormMode = FormModes.Edit;
 
                     //Get the state of the currently selected county
                     frmEditCounty.StateID = Convert.ToInt32(this.grdSetupCounty.EditRow().Rows[0]["StateID"]);

@@ -646,7 +646,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 int noteID = 0;
 
-                PopulateNoteType(NoteForID.Company);
+                PopulateNoteType(NoteForID.Setup);
                 PopulateNoteCategory(NORDABEXInit.CompanyID.ToString());
                 this.PopulateNotePrintsOn();
                 this.PopulateNotePriority();
@@ -978,7 +978,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     // fails validation.
                     if (ldpExpirationDate.DatePickerValue.Date < ldpDateCreated.DatePickerValue.Date)
                     {
-                        this.SetError(ldpExpirationDate, Globalization.GetMessage(((int)UMSExceptionEnum.EM_BADEXPIREPRINTDATE).ToString()));
+                        this.SetError(ldpExpirationDate, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_EXPIRATIONDATE_CANNOT_LESS_THAN_DATECREATED).ToString()));
                         success = false;
                     }
                 }

@@ -30,6 +30,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
@@ -523,7 +525,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			this.chkIsEmail.Text = "Email Template";
 			this.chkIsEmail.UseVisualStyleBackColor = false;
             this.chkIsEmail.CheckedChanged += OnCheckChangedIsEmail;
-			this.chkIsEmail.Enabled = FormMode == FormMode.Add;
+			this.chkIsEmail.Enabled = FormMode == FormModes.Add;
 
             //
             // emailTemplateHost
@@ -636,7 +638,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			try
 			{
                 LoadRetryDuration();
-                if (FormMode == FormMode.Edit)
+                if (FormMode == FormModes.Edit)
                 {
 					// Edit mode expects the incoming DataSource to hold at least one row with
 					// MessageTemplateID and IsEmail; an empty table throws and is reported by the
@@ -688,14 +690,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				}
 				else
 				{
-					FormMode = FormMode.Add;
+					FormMode = FormModes.Add;
 
 					// The email controller is created in Add mode too, so switching the checkbox
 					// to email has a view model ready; it gets a null id here.
 					LoadEmailTemplateData();
 
 					dtbMessageTemplate = this.BuildDataSource(dtbMessageTemplate);
-					chkIsEmail.Enabled = FormMode == FormMode.Add;
+					chkIsEmail.Enabled = FormMode == FormModes.Add;
 					isEmailTemplate = chkIsEmail.Checked;
 
                     if (!dtbMessageTemplate.Columns.Contains("Mode"))
@@ -704,7 +706,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     }
 					// The Mode column is added if absent so downstream code can tell a new row
 					// from an existing one.
-					dtbMessageTemplate.Rows[0]["Mode"] = (int)FormMode.Add;
+					dtbMessageTemplate.Rows[0]["Mode"] = (int)FormModes.Add;
 					dtbMessageTemplate.TableName = "tblMessageTemplate";
 					DataSource = dtbMessageTemplate;
 				}
@@ -764,7 +766,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
 		private void LoadEmailTemplateData()
 		{
-            int? messageTemplateId = FormMode == FormMode.Edit ?
+            int? messageTemplateId = FormMode == FormModes.Edit ?
                     intMessageTemplateID : (int?)null;
 
             emailTemplateController = new EditEmailTemplateController(

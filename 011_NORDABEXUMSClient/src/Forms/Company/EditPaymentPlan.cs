@@ -815,10 +815,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // In ADD mode the base form builds an empty bound row. The defaults below are
                 // written into that row.
-                if (this.FormMode == eAction.ADD) base.BuildDataSource();
+                if (this.FormMode == FormModes.Add) base.BuildDataSource();
 
                 // Retain data
-                if (this.FormMode == eAction.EDIT)
+                if (this.FormMode == FormModes.Edit)
                 {
                     // The passed row only supplies the plan ID. The full plan is fetched again
                     // from the service and replaces the passed table as the data source.
@@ -833,7 +833,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 }
 
                 //Set Default Values and Enablings
-                if ((this.DataSource != null) && (this.FormMode == eAction.ADD))
+                if ((this.DataSource != null) && (this.FormMode == FormModes.Add))
                 {
                     // Conditions need a saved plan ID, so the tab stays disabled until the first
                     // save switches the form to EDIT.
@@ -853,7 +853,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 }
                 ApplyGridStyles();
 
-                if (this.FormMode == eAction.EDIT)
+                if (this.FormMode == FormModes.Edit)
                 {
                     // This runs after ApplyGridStyles, so the fetched condition table replaces the
                     // empty one bound there.
@@ -879,7 +879,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     string strFilter = "CONST_NAME";
                     int period = (int)(lcgBillPeriodID.ComboBoxSelectedValue);
                     int intUsageDivisor = 0;
-                    if (dtbPaymentPlan != null && this.FormMode == eAction.EDIT)
+                    if (dtbPaymentPlan != null && this.FormMode == FormModes.Edit)
                     {
                         intUsageDivisor = Convert.ToInt32(dtbPaymentPlan.Rows[0]["UsageDivisor"]);
                     }
@@ -888,7 +888,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     // replaced with a default. For example, a stored 6 on a monthly plan becomes
                     // 12, and a stored 12 on a two-monthly plan becomes 6. On a new plan the
                     // divisor starts at 0, so it always takes the default.
-                    if (period == (int)eBillPeriod.MONTH)
+                    if (period == (int)BillPeriod.Monthly)
                     {
                         strFilter += " IN (11,12)";
                         // Only the lower bound is checked here, so any stored value of 11 or more
@@ -896,13 +896,13 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         if (intUsageDivisor < 11)
                             intUsageDivisor = 12;
                     }
-                    else if (period == (int)eBillPeriod.BIMONTH)
+                    else if (period == (int)BillPeriod.BiMonthly)
                     {
                         strFilter += " IN (5,6)";
                         if (intUsageDivisor < 5 || intUsageDivisor > 6)
                             intUsageDivisor = 6;
                     }
-                    else if (period == (int)eBillPeriod.TRIMONTH)
+                    else if (period == (int)BillPeriod.Quarterly)
                     {
                         strFilter += " IN (3,4)";
                         if (intUsageDivisor < 3 || intUsageDivisor > 4)
@@ -985,7 +985,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             if (grdConditions.TableStyles.Count <= 0) grdConditions.TableStyles.Add(dataGridTableStyle1);
             grdConditions.BuildDataSourceFromGridStyle(dataGridTableStyle1);
 
-            if (this.FormMode == eAction.EDIT)
+            if (this.FormMode == FormModes.Edit)
             {
                 // In EDIT mode an empty condition table shaped by the grid style is added to the
                 // form's data set, and BillPlanExcptID is used as its key.
@@ -1045,7 +1045,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     this.OpenEditDialog(popupPaymentCondition, grdConditions);
                     // In EDIT mode the grid is refetched after the dialog so that it shows the
                     // stored conditions. In ADD mode the conditions tab is disabled.
-                    if (this.FormMode == eAction.EDIT) this.PopulateConditionGrid();
+                    if (this.FormMode == FormModes.Edit) this.PopulateConditionGrid();
                 }
             }
             catch (FacadeException ex)
@@ -1066,7 +1066,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 {
                     popupPaymentCondition.StartPosition = FormStartPosition.CenterParent;
                     this.OpenAddDialog(popupPaymentCondition, grdConditions);
-                    if (this.FormMode == eAction.EDIT) this.PopulateConditionGrid();
+                    if (this.FormMode == FormModes.Edit) this.PopulateConditionGrid();
                 }
             }
             catch (FacadeException ex)
@@ -1085,7 +1085,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Deletion goes to the service only in EDIT mode, and the grid is then refetched
                 // to match the server.
-                if (this.FormMode == eAction.EDIT)
+                if (this.FormMode == FormModes.Edit)
                 {
                     string strpayPlanExceptionXml = grdConditions.GetDeleteXML();
                     RemoteObjects.Invoke<ICompany>(objCom => objCom.DeleteBillPlanExcpt(strpayPlanExceptionXml));
@@ -1119,7 +1119,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
 
                 string strBillPlanXml = this.GetXML();
-                if (this.FormMode == eAction.ADD)
+                if (this.FormMode == FormModes.Add)
                 {
                     // Create returns the new plan ID, which is needed to refetch the plan and load
                     // its conditions.
@@ -1128,7 +1128,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     {
                         // After a first save through the Save button, the form becomes an edit
                         // form for the new plan. This unlocks conditions and locks the plan type.
-                        this.FormMode = eAction.EDIT;
+                        this.FormMode = FormModes.Edit;
                         this.tpgConditions.EnableControl(true);
                         this.RefreshFrmData(intBillPlanID);
                         lcgBillPlanTypeID.EnableControl(false);
@@ -1171,10 +1171,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // In ADD mode the row gets new defaults for the chosen type. In EDIT mode only the
                 // enablings change, and stored values are kept.
-                if (this.FormMode == eAction.ADD)
+                if (this.FormMode == FormModes.Add)
                 {
                     dtbPaymentPlan.Rows[0].BeginEdit();
-                    if ((billPlanTypeID == (int)ePlanType.SETTLEMENT) || (billPlanTypeID == (int)ePlanType.ACTBUDGET))
+                    if ((billPlanTypeID == (int)BillPlanType.BudgetPlan) || (billPlanTypeID == (int)BillPlanType.ManualFixedPlan))
                     {
                         dtbPaymentPlan.Rows[0]["VarIncrement"] = 1;
                         lcgSettlementOpt.ComboBoxEnabled = true;
@@ -1216,7 +1216,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     dtbPaymentPlan.Rows[0]["AllowManualBudget"] = chkAllowManualBudget.Checked;
                     // Manual budget can be toggled only for the settlement type. For other types
                     // the value set above is kept.
-                    if (billPlanTypeID != (int)ePlanType.SETTLEMENT)
+                    if (billPlanTypeID != (int)BillPlanType.BudgetPlan)
                     {
                         chkAllowManualBudget.Enabled = false;
                     }
@@ -1228,22 +1228,22 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     dtbPaymentPlan.Rows[0]["SettlementMonth"] = DateTime.Today.Month;
                     // The settlement type gets a recalculation frequency of 1 and other types get
                     // 12. The next block also gives the other budget type 1.
-                    dtbPaymentPlan.Rows[0]["RecalcFrequency"] = (billPlanTypeID == (int)ePlanType.SETTLEMENT) ? 1 : 12;
+                    dtbPaymentPlan.Rows[0]["RecalcFrequency"] = (billPlanTypeID == (int)BillPlanType.BudgetPlan) ? 1 : 12;
 
-                    if (billPlanTypeID == (int)ePlanType.ACTBUDGET)
+                    if (billPlanTypeID == (int)BillPlanType.ManualFixedPlan)
                     {
-                        dtbPaymentPlan.Rows[0]["RecalcFrequency"] = (billPlanTypeID == (int)ePlanType.ACTBUDGET) ? 1 : 12;
+                        dtbPaymentPlan.Rows[0]["RecalcFrequency"] = (billPlanTypeID == (int)BillPlanType.ManualFixedPlan) ? 1 : 12;
                     }
 
                     string strFilter = "";
-                    if (billPlanTypeID.Equals((int)ePlanType.SETTLEMENT))
+                    if (billPlanTypeID.Equals((int)BillPlanType.BudgetPlan))
                     {
                         // The filter decides which bill periods the combo offers for the type.
                         // Types outside the two budget branches get an empty filter, which shows
                         // all periods.
                         strFilter = (billPlanTypeID == 1) ? "BillPeriodID IN (1 ,2 ,3)" : "BillPeriodID IN (1)";
                     }
-                    else if (billPlanTypeID.Equals((int)ePlanType.ACTBUDGET))
+                    else if (billPlanTypeID.Equals((int)BillPlanType.ManualFixedPlan))
                     {
                         strFilter = (billPlanTypeID == 3) ? "BillPeriodID IN (1 ,2 ,3)" : "BillPeriodID IN (1)";
                     }
@@ -1253,7 +1253,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     lcgBillPeriodID.ComboBoxDisplayMember = "BillPeriod";
                     lcgBillPeriodID.ComboBoxValueMember = "BillPeriodID";
                     // This type has its period combo disabled, so its period is set here.
-                    if (billPlanTypeID == (int)ePlanType.RATE)
+                    if (billPlanTypeID == (int)BillPlanType.LevelizedPlan)
                     {
                         //Default to Monthly when Rate is selected
                         dtbPaymentPlan.Rows[0]["BillPeriodID"] = 1;
@@ -1261,7 +1261,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 }
                 else
                 {
-                    if ((billPlanTypeID == (int)ePlanType.SETTLEMENT) || (billPlanTypeID == (int)ePlanType.ACTBUDGET))
+                    if ((billPlanTypeID == (int)BillPlanType.BudgetPlan) || (billPlanTypeID == (int)BillPlanType.ManualFixedPlan))
                     {
                         lcgSettlementOpt.ComboBoxEnabled = true;
                         lcgVarIncrement.ComboBoxEnabled = true;
@@ -1287,7 +1287,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         }
                         lcgRecalcFrequency.ComboBoxEnabled = false;
                     }
-                    if (billPlanTypeID != (int)ePlanType.SETTLEMENT)
+                    if (billPlanTypeID != (int)BillPlanType.BudgetPlan)
                     {
                         chkAllowManualBudget.Enabled = false;
                     }
@@ -1353,7 +1353,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 int intTabIndex = ((TabControl)sender).SelectedIndex;
                 // Index 2 is the Conditions tab. In ADD mode that tab is disabled, so a message
                 // explains that the plan must be saved first.
-                if (this.FormMode == eAction.ADD && intTabIndex == 2)
+                if (this.FormMode == FormModes.Add && intTabIndex == 2)
                 {
                     MessageBox.Show(Globalization.GetMessage(377.ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

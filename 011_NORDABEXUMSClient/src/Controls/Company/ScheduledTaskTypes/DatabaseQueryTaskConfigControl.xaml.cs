@@ -80,8 +80,8 @@ namespace NORDABEX.UMS.Client.Controls.Company.ScheduledTaskTypes
                 if ((sender as DatabaseQueryTaskConfigVM)?.DecryptPersonalInfo ?? false)
                 {
                     (sender as DatabaseQueryTaskConfigVM).DecryptPersonalInfo =
-                        MessageBox.Show(Globalization.GetMessage(Utils.Enumerations.ClientMessageName.ConfirmDecryptBankingInfo),
-                                        Globalization.GetMessage(Utils.Enumerations.ClientMessageName.ClientConfirmCaption),
+                        MessageBox.Show(Globalization.GetMessage(Utils.Enumerations.ClientMessageName.MSG_SENSITIVE_DATA_WARNING),
+                                        Globalization.GetMessage(Utils.Enumerations.ClientMessageName.MSG_SENSITIVE_DATA_TITLE),
                                         MessageBoxButton.OKCancel) == MessageBoxResult.OK;
                 }
             }
