@@ -23,7 +23,7 @@ using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.Address;
 using NORDABEX.UMS.Client.Common.Windows.Common.Address;
 
-using AccWizPage = NORDABEX.UMS.Client.Forms.Wizards.AccountWizard.AccWizPage;
+using AccWizPage = NORDABEX.UMS.Client.Forms.Wizards.AccWizPage;
 
 using NORDABEXInit = NORDABEX.UMS.Client.Common.NORDABEXInit;
 using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;

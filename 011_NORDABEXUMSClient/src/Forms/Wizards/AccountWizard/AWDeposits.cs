@@ -16,7 +16,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         private FWK.UI.Panel.NordabexTableLayoutPanel _panel;
         private FormElementHost _host;
 
-        private DepositMasterSetupView _depositView;
+        private DepositMasterView _depositView;
 
         private SetupDepositMasterController _depositController;
         /// <summary>
@@ -69,7 +69,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             this.components = new System.ComponentModel.Container();
             this._panel = new NORDABEX.UMS.FWK.UI.Panel.NordabexTableLayoutPanel();
             this._host = new NORDABEX.UMS.Client.Presentation.Forms.FormElementHost();
-            this._depositView = new Views.Deposits.DepositMasterSetupView();
+            this._depositView = new Views.Deposits.DepositMasterView();
             this._panel.SuspendLayout();
             this.SuspendLayout();
             this._panel.ColumnCount = 1;

@@ -24,7 +24,6 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using static NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS.AMSServiceEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 {
