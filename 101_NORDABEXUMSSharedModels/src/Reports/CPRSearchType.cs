@@ -10,6 +10,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [Description("Has preferences")]
         HasPreferences = 0,
         [Description("Missing preferences")]
-        MissingPreferences = 1
+        MissingPreferences = 1,
+        // The default search under the name its caller uses.
+        OrSearch = HasPreferences
     }
 }

@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.Views.Reports;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;

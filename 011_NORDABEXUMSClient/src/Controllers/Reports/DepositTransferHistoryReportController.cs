@@ -24,7 +24,7 @@ using System.Windows.Input;
 namespace NORDABEX.UMS.Client.Controllers.Reports
 {
 	public class DepositTransferHistoryReportController :
-		Common.Controllers.UmsProcessReportController<DepositTransferHistoryReportViewModel, IProcessBase>
+		UMS.Client.Common.Controllers.UmsProcessReportController<DepositTransferHistoryReportViewModel, IProcessBase>
 	{
 		#region Private Member Variables
 

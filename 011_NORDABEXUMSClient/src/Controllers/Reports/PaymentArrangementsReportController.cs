@@ -13,6 +13,7 @@ using NORDABEX.UMS.Client.Common.ViewModels.Reports;
 using NORDABEX.UMS.Client.Forms.Reports;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.Views;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Admin;

@@ -146,7 +146,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Reports
             // Every status starts unselected, so the "at least one status" rule fails until the
             // user picks one. A change to any item re-raises ArrangementStatuses to re-run that
             // check. A null source gives an empty collection.
-            _arrangementStatuses = accountStatuses?.CreateSelectableViewModels(arrangement => arrangement.Description, a => false, parentChanged: () => OnPropertyChanged(nameof(ArrangementStatuses))).ToModelCollection() ??
+            _arrangementStatuses = accountStatuses?.CreateSelectableViewModels(arrangement => arrangement.Description, a => false, containerPropertyChanged: () => OnPropertyChanged(nameof(ArrangementStatuses))).ToModelCollection() ??
                                    new ModelCollection<SelectableViewModel<ArrangementStatus>>();
         }
 
