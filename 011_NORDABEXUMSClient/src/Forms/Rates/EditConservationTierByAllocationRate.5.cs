@@ -155,10 +155,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 							validator.SetError(ltgCustomAveragingRoutine, ltgCustomAveragingRoutine.NordabexTextBox.MessageKey);
 						}
 					}
-					else if (	aggvalue == Shared.Models.Rates.AverageAggregationType.MedianTopNBills || 
-								aggvalue == Shared.Models.Rates.AverageAggregationType.MedianTopNBillsReducedMinUsage || 
-								aggvalue == Shared.Models.Rates.AverageAggregationType.TopNBills || 
-								aggvalue == Shared.Models.Rates.AverageAggregationType.TopNBillsReducedMinUsage)
+					else if (	aggvalue == Shared.Models.Rates.AverageAggregationType.AverageLowestN || 
+								aggvalue == Shared.Models.Rates.AverageAggregationType.AverageHighestN || 
+								aggvalue == Shared.Models.Rates.AverageAggregationType.SumLowestN || 
+								aggvalue == Shared.Models.Rates.AverageAggregationType.SumHighestN)
 					{
 						ltgTopN.NordabexTextBox.ValidateData();
 						if (!ltgTopN.NordabexTextBox.IsValid)

@@ -199,11 +199,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
               return;
 
             int selectedAggregation = (int)lcgAverageAggregationOptionID.ComboBoxSelectedValue;
-            bool customRoutineSelect = selectedAggregation == (int)AverageAggregation.CustomRoutine;
-            // Top N covers every enum value from TopNByReadings through TopNBySpecificFlag. Adding
+            bool customRoutineSelect = selectedAggregation == (int)Shared.Models.Rates.AverageAggregationType.Custom;
+            // Top N covers every enum value from AverageLowestN through SumHighestN. Adding
             // a member inside that numeric range makes it a Top N option too, and reordering the
             // enum changes which options show the field.
-            bool topNSelect = selectedAggregation >= (int)AverageAggregation.TopNByReadings && selectedAggregation <= (int)AverageAggregation.TopNBySpecificFlag;
+            bool topNSelect = selectedAggregation >= (int)Shared.Models.Rates.AverageAggregationType.AverageLowestN && selectedAggregation <= (int)Shared.Models.Rates.AverageAggregationType.SumHighestN;
 
             ltgTopN.Visible = topNSelect;
             ltgTopN.IsMandatory = topNSelect;

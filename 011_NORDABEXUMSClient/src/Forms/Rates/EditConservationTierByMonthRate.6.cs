@@ -25,8 +25,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     using (Forms.CodeLibrary.EditGLCodeDetails editGLCodeDetails = new Forms.CodeLibrary.EditGLCodeDetails())
                     {
-                        editGLCodeDetails.FormMode = Utils.Enumerations.FormMode.Add;
-                        editGLCodeDetails.GLType = GLCodeTypeType.Consumption;
+                        editGLCodeDetails.FormMode = (int)Utils.Enumerations.FormMode.Add;
+                        editGLCodeDetails.GLType = (int)GLCodeTypeType.Consumption;
                         if (editGLCodeDetails.ShowDialog(this) == DialogResult.OK)
                         {
                             // When the new code was saved inactive, the list is left unrefreshed

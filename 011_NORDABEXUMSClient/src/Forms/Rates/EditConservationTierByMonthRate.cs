@@ -162,7 +162,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // every later step in this block is skipped: the date defaults, the GL code rule,
                 // the button handlers and the tier button visibility. The form then opens without
                 // them.
-                RemoteObjects.Invoke<IRatesUtils, DataSet>(objRateUtils => objRateUtils.PrepopulateConsumptionRate(this.intCompanyId, NORDABEX.UMS.UMSEnums.LookUps.RateBucketType.Consumption, NORDABEX.UMS.UMSEnums.LookUps.RateCalcType.Blend, NORDABEX.UMS.UMSEnums.LookUps.RateEditorType.ByMonth));
+                RemoteObjects.Invoke<IRatesUtils, DataSet>(objRateUtils => objRateUtils.PrepopulateConsumptionRate(this.intCompanyId, 1, 2, 4));
 
                 // Both estimation windows default to the same span, from this calendar day one
                 // year ago through today. On 29 February, AddYears(-1) lands on 28 February of the

@@ -661,7 +661,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // Choosing the service billing-date type turns the primary-service combo on and
                 // makes it mandatory, which also makes ValidateData check it; any other choice
                 // turns it off and OK then copies the service ID into the primary service.
-                if ((int)lcgBillDateID.ComboBoxSelectedValue == (int)Shared.Models.BillingDateType.Service)
+                if ((int)lcgBillDateID.ComboBoxSelectedValue == (int)Shared.Models.BillDateEnum.ReadDate)
                 {
                     this.lcgPrimeServiceID.ComboBoxEnabled = true;
                     this.lcgPrimeServiceID.IsMandatory = true;

@@ -77,7 +77,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
         {
             // Any mode other than Edit, such as create, is always editable, and the permission is
             // checked only when editing.
-            get { return !IsInEditMode || AccessManager.GetPermission(UMSActivity.CMP_RATE_SETUP) >= SecurityGroupPermission.FullAccess; }
+            get { return !IsInEditMode || AccessManager.GetPermission(UMSActivity.CMP_RATE_SETUP) >= (int)AccessPermission.Full; }
         }
 
         public override bool HasChanges
