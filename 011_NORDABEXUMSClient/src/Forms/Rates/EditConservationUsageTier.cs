@@ -257,7 +257,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			this.ltgCostPerUnit.TextBoxText = "";
 			this.ltgCostPerUnit.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.ltgCostPerUnit.TextBoxWidth = 110;
-			this.ltgCostPerUnit.ValueType = NORDABEX.UMS.FWK.UI.DataType.Money;
+			this.ltgCostPerUnit.ValueType = NORDABEX.UMS.FWK.UI.DataType.Currency;
 			this.ltgCostPerUnit.ViewEnabled = false;
 			// 
 			// ltgPercentage
@@ -605,7 +605,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			}
 			else
 			{
-				MessageBox.Show(this, CustomMessage.Get(ErrorType.FailedValidation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -621,7 +621,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				erpRateTier.SetError(ltgPercentage, "");
 
 				// Tier numbers must lie in 1..255; the box also limits input to three digits.
-				objValidator.IsValid(ltgTierNo, "1", "255", ValidMethods.IsValidWitinRange);
+				objValidator.IsValid(ltgTierNo, "1", "255", ValidMethods.IsWithInRange);
 				objValidator.IsValid(ltgUnitVolume, ValidMethods.IsMandatory);
 				objValidator.IsValid(ltgPercentage, ValidMethods.IsMandatory);
 				// Format checks run only when the range and mandatory checks passed, so one field
@@ -630,9 +630,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				{
 					if (objValidator.IsValidDecimalFormat(ltgUnitVolume, "15,5"))
 					{
-						objValidator.IsValid(ltgUnitVolume, ValidMethods.IsValidDecimalFormat);
+						objValidator.IsValid(ltgUnitVolume, ValidMethods.IsDecimal);
 					}
-					objValidator.IsValid(ltgPercentage, ValidMethods.IsValidDecimalFormat);
+					objValidator.IsValid(ltgPercentage, ValidMethods.IsDecimal);
 				}
 				// Charge is parsed as current-culture currency, so symbols and group separators
 				// are accepted and a negative value such as "-1.25" parses.

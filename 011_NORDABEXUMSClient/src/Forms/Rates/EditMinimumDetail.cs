@@ -171,7 +171,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates {
             this.ltgVolumeAllocation.TextBoxText = "";
             this.ltgVolumeAllocation.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgVolumeAllocation.TextBoxWidth = 135;
-            this.ltgVolumeAllocation.ValueType = NORDABEX.UMS.FWK.UI.DataType.NumericDecimal;
+            this.ltgVolumeAllocation.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgVolumeAllocation.ViewEnabled = false;
             // 
             // ltgCostPerUnit
@@ -340,13 +340,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates {
         private void ocgMinimumDetails_OKClicked() {
             try {
                 if (!ValidateData()) {
-                    MessageBox.Show(this, CustomMessage.Get(ErrorType.EditingNotSucceeded), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
                 // Uniqueness is checked only after the field checks pass, because IsUnique reads
                 // the selected meter size and the date.
                 if (!this.IsUnique()) {
-                    MessageBox.Show(this, CustomMessage.Get(ErrorType.EditingNotSucceeded), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     eprMinimumDetail.SetError(lcgMeterSizeID, Globalization.GetMessage(Convert.ToString((int)(ClientExceptionName.MeterSizeMin))));
                     lcgMeterSizeID.Focus();
                     return;

@@ -141,7 +141,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgCostPerUnit.TextBoxText = "";
             this.ltgCostPerUnit.TextBoxTextAlign = HorizontalAlignment.Right;
             this.ltgCostPerUnit.TextBoxWidth = 110;
-            this.ltgCostPerUnit.ValueType = NORDABEX.UMS.FWK.UI.DataType.tddCurrency;
+            this.ltgCostPerUnit.ValueType = NORDABEX.UMS.FWK.UI.DataType.Currency;
             this.ltgCostPerUnit.ViewEnabled = false;
             this.lcgMFItemID.AddBlankRow = false;
             this.lcgMFItemID.ComboBoxCausesValidation = true;
@@ -260,7 +260,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception exception2)
             {
-                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.throwMsg), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -291,7 +291,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     // Reached on a failed validation or a duplicate. The specific error is already
                     // set on the error provider.
-                    MessageBox.Show(this, CustomMessage.Get(Enumerations.ErrorType.genericMsg), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, CustomMessage.Get(Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             catch (FacadeException exception)
@@ -300,7 +300,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception exception2)
             {
-                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.showMsg), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -362,7 +362,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception exception)
             {
-                MessageBox.Show(this, CustomMessage.Get(exception, Enumerations.ErrorType.showMsg), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, CustomMessage.Get(exception, Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -384,7 +384,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception exception2)
             {
-                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.throwMsg), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             return validationStatus;
         }
@@ -421,7 +421,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception exception2)
             {
-                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.throwMsg), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, CustomMessage.Get(exception2, Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 

@@ -100,7 +100,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 MessageBox.Show(this.Owner, fe.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // For this error code the form is not treated as lacking data.
-                if (fe.ErrorCode == ((int)ExceptionName.CUSSyst))
+                if (fe.ErrorCode == 90017)
                 {
                     this.InsufficientData = false;
                 }
@@ -1746,7 +1746,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             objRatePhaseItem = GetRatePhase(Phase.First);
             arlRatePhase.Add(objRatePhaseItem);
 
-            objRatePhaseItem = GetRatePhase(Phase.Regular);
+            objRatePhaseItem = GetRatePhase(Phase.Normal);
             arlRatePhase.Add(objRatePhaseItem);
 
             objRatePhaseItem = GetRatePhase(Phase.Final);
@@ -1811,7 +1811,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 case Phase.First:
                     break;
-                case Phase.Regular:
+                case Phase.Normal:
                     break;
                 case Phase.Final:
                     break;
@@ -1903,7 +1903,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                   using (CodeLibrary.EditGLCodeDetails objGlCode = new CodeLibrary.EditGLCodeDetails())
                   {
                       ((NordabexBaseForm)objGlCode).FormMode = intFormModeNew;
-                      objGlCode.GLType = (int)GLCodeType.Charge;
+                      objGlCode.GLType = (int)Enumerations.GLCodeType.ChargeRelated;
 
                       if (objGlCode.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                       {

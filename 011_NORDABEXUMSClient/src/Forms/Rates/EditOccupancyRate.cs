@@ -22,6 +22,8 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Accounting;
 using NORDABEX.UMS.Client.Presentation;
+using EFormEditMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using EPermissions = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -499,7 +501,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // here before Save writes the current user into it.
                     RateSource.Columns.Add("UserAltered", typeof(int));
                     RateSource.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
-                    RateSource.Rows[0]["RateTypeID"] = (int)ERateType.Allocate_Occupancy;
+                    RateSource.Rows[0]["RateTypeID"] = (int)Enumerations.RateType.Occupancy;
                 }
                 // In ADD mode the rate has no ID yet, so demographic rows cannot be added or
                 // deleted against it; the grid stays disabled until a save followed by edit
@@ -531,7 +533,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
             // Users below EDIT permission, or a form opened to delete, see the fee and tax combos
             // but cannot change them.
-            if (PermissionID < (int)EPermissions.EDIT || FormMode == (int)EFormEditMode.DELETE)
+            if (PermissionID < (int)EPermissions.EDIT || FormMode == (int)EFormEditMode.Delete)
             {
 
                 lcgCityTaxID.ComboBoxEnabled = false;
@@ -629,7 +631,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception sysErr)
             {
-                MessageBox.Show(this, CustomMessage.Get(sysErr, ErrorType.EDIT),
+                MessageBox.Show(this, CustomMessage.Get(sysErr, ErrorType.Edit),
                                 Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
@@ -709,7 +711,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             using (var frmOccupancyDemographic = new EditRateDemographic())
             {
                 frmOccupancyDemographic.RateID = intRateID;
-                frmOccupancyDemographic.RDTypeID = (int)ERDType.Occupancy;
+                frmOccupancyDemographic.RDTypeID = (int)NORDABEX.UMS.FCL.Utils.Enumerations.RDType.Occ;
                 frmOccupancyDemographic.ShowDialog(this);
             }
 
@@ -820,7 +822,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     using (var frmEditGLCodeDetails = new EditGLCodeDetails())
                     {
                         frmEditGLCodeDetails.FormMode = (int)EFormEditMode.ADD;
-                        frmEditGLCodeDetails.GLType = (int)EEditGLCodeType.Variable;
+                        frmEditGLCodeDetails.GLType = (int)GLCodeTypeType.ChargeRelated;
                         if (frmEditGLCodeDetails.ShowDialog(this) == DialogResult.OK)
                         {
                             // When the new GL code was saved inactive, the list is not refreshed

@@ -19,6 +19,7 @@ using NORDABEX.UMS.Client.Common.Windows.Accounting;
 using NORDABEX.UMS.Client.ViewModels.Accounting;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
+using NordabexFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

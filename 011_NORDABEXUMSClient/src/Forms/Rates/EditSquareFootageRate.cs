@@ -22,6 +22,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
     using System.Data;
     using System.Windows.Forms;
     using NORDABEX.UMS.Client.Common;
+    using NordabexFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
     public class EditSquareFootageRate : EditRateBaseEstimateForm
     {
@@ -368,7 +369,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.grdSquareFootage.TabIndex = 1;
             this.grdSquareFootage.TableName = null;
             this.grdSquareFootage.TriBtnLocation = new System.Drawing.Point(151, 228);
-            this.grdSquareFootage.TriButtonAlignment = NORDABEX.UMS.FWK.UI.ButtonAlignment.CenterBottom;
+            this.grdSquareFootage.TriButtonAlignment = NORDABEX.UMS.FWK.UI.ButtonAlignment.Bottom;
             this.grdSquareFootage.WillNotifyStateChange = false;
             this.grdSquareFootage.AddClick += new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.AddClickedHandler(this.grdSquareFootage_AddClick);
             this.grdSquareFootage.DeleteClick += new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.DeleteClickedHandler(this.grdSquareFootage_DeleteClick);
@@ -468,7 +469,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     this.RateSource.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
                     // The rate type is fixed to OccupancySF here, and lcgRateTypeID is disabled
                     // below so it cannot be changed.
-                    this.RateSource.Rows[0]["RateTypeID"] = (int)RateTypeType.OccupancySF;
+                    this.RateSource.Rows[0]["RateTypeID"] = (int)Enumerations.RateType.SquareFootage;
                 }
                 // In NEW mode the demographic grid is disabled. Its rows are keyed by intRateID,
                 // which is still zero until the first save.
@@ -605,7 +606,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
                 catch (Exception EX)
                 {
-                    MessageBox.Show(this, CustomMessage.Get(EX, ErrorType.Get), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(this, CustomMessage.Get(EX, ErrorType.GetOperation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return false;
                 }
             }
@@ -621,7 +622,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             using (EditRateDemographic editRateDemographicForm = new EditRateDemographic())
             {
                 editRateDemographicForm.RateID = this.intRateID;
-                editRateDemographicForm.RDTypeID = (int)RateDemographicType.Square;
+                editRateDemographicForm.RDTypeID = (int)NORDABEX.UMS.FCL.Utils.Enumerations.RDType.SQF;
                 editRateDemographicForm.ShowDialog(this);
             }
 
@@ -637,7 +638,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception EX)
             {
-                MessageBox.Show(this, CustomMessage.Get(EX, ErrorType.Get), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(this, CustomMessage.Get(EX, ErrorType.GetOperation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
         private void grdSquareFootage_DeleteClick()
@@ -706,7 +707,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception EX)
             {
-                MessageBox.Show(this, CustomMessage.Get(EX, ErrorType.Get), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(this, CustomMessage.Get(EX, ErrorType.GetOperation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             finally
             {
@@ -730,7 +731,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     using (EditGLCodeDetails gLCodeDetailsForm = new EditGLCodeDetails())
                     {
                         gLCodeDetailsForm.FormMode = NordabexFormMode.NEW;
-                        gLCodeDetailsForm.GLType = GLTypeType.Income;
+                        gLCodeDetailsForm.GLType = (int)GLCodeTypeType.Income;
 
                         if (gLCodeDetailsForm.ShowDialog(this) == DialogResult.OK)
                         {

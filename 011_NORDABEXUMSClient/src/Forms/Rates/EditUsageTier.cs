@@ -201,7 +201,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgVolumeAllocation.TextBoxText = "";
             this.ltgVolumeAllocation.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgVolumeAllocation.TextBoxWidth = 133;
-            this.ltgVolumeAllocation.ValueType = NORDABEX.UMS.FWK.UI.DataType.Real;
+            this.ltgVolumeAllocation.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgVolumeAllocation.ViewEnabled = false;
             // 
             // ltgUnitVolume
@@ -234,7 +234,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgUnitVolume.TextBoxText = "";
             this.ltgUnitVolume.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgUnitVolume.TextBoxWidth = 110;
-            this.ltgUnitVolume.ValueType = NORDABEX.UMS.FWK.UI.DataType.Real;
+            this.ltgUnitVolume.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgUnitVolume.ViewEnabled = false;
             // 
             // ltgCostPerUnit
@@ -328,7 +328,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             try
             {
                 Globalization.GetCaptions(this);
-                int formMode = (int)ClosingMode.ItemEdited;
+                int formMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
                 objFormRateDetail = (FormRateDetail)ELDATOProperty;
                 // A fixed default date is set first, so that PopulateForm overwrites it with the
                 // stored date in edit mode only.
@@ -364,7 +364,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception error)
             {
-                MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.LocallyHandle), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -408,12 +408,12 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
                 catch (Exception error)
                 {
-                    MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.LocallyHandle), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
             {
-                MessageBox.Show(this, CustomMessage.Get(NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.ErrorFound), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -437,9 +437,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 // The tier number must lie between 1 and 255. Maximum units must be numeric, and
                 // the ".00001" argument appears to act as its lower bound.
-                objValidator.IsValid(this.ltgTierNo, "1", "255", NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.OutsideRange);
+                objValidator.IsValid(this.ltgTierNo, "1", "255", NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsWithInRange);
                 objValidator.IsValid(this.ltgVolumeAllocation, ".00001", NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNumeric);
-                objValidator.IsValid(this.ltgUnitVolume, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNotNullOrEmptyOrSpaces);
+                objValidator.IsValid(this.ltgUnitVolume, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsMandatory);
 
                 // The cross-field range check runs only when the simpler checks passed. Number of
                 // units must then lie between .00001 and the entered maximum, for example 0.5 to
@@ -448,7 +448,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     if (this.objValidator.IsValidDecimalFormat(this.ltgVolumeAllocation, "15,5") == true)
                     {
-                        this.objValidator.IsValid(this.ltgUnitVolume, ".00001", this.ltgVolumeAllocation.TextBoxText, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.OutsideRange);
+                        this.objValidator.IsValid(this.ltgUnitVolume, ".00001", this.ltgVolumeAllocation.TextBoxText, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsWithInRange);
                     }
                     else
                     {
@@ -480,7 +480,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
                 else
                 {
-                    this.objValidator.IsValid(this.ltgCostPerUnit, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNotNullOrEmptyOrSpaces);
+                    this.objValidator.IsValid(this.ltgCostPerUnit, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsMandatory);
                 }
             }
             catch (FacadeException error)
@@ -489,7 +489,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception error)
             {
-                MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.LocallyHandle), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // If an exception was shown above, the result is whatever status the validator reached
@@ -513,7 +513,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // turns the edit into a new item instead, so FormMode becomes ItemSaved and
                 // RateDetailID becomes "0". The full duplicate check below then applies to the new
                 // item.
-                if (objFormRateDetail.FormMode == ((int)ClosingMode.ItemEdited).ToString() && blnUsedInBilling==true)
+                if (objFormRateDetail.FormMode == ((int)NORDABEX.UMS.FWK.UI.FormMode.Edit).ToString() && blnUsedInBilling==true)
                 {
                     // The prompt appears only when the user left the date unchanged. If the user
                     // presses OK, the date moves to today. If the user cancels, the original date
@@ -528,7 +528,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         }
 
                     }
-                    objFormRateDetail.FormMode = ((int)ClosingMode.ItemSaved).ToString();
+                    objFormRateDetail.FormMode = ((int)NORDABEX.UMS.FWK.UI.FormMode.Add).ToString();
                     objFormRateDetail.RateDetailID = "0";
                 }
 
@@ -538,7 +538,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // table was supplied, the table is empty and no duplicate is ever found.
                 DataRow[] objRow = dtbRateDetail.Select("TierNo = " + this.ltgTierNo.TextBoxText + " AND  EffectiveDate = '" + dtpEffectiveDate.DatePickerValue.ToString() + "'"); 
 
-                if (objFormRateDetail.FormMode == ((int)ClosingMode.ItemSaved).ToString())
+                if (objFormRateDetail.FormMode == ((int)NORDABEX.UMS.FWK.UI.FormMode.Add).ToString())
                 {
                     if (objRow.Length != 0)
                     {
@@ -547,7 +547,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         return false;
                     }
                 }
-                else if (objFormRateDetail.FormMode == ((int)ClosingMode.ItemEdited).ToString())
+                else if (objFormRateDetail.FormMode == ((int)NORDABEX.UMS.FWK.UI.FormMode.Edit).ToString())
                 {
                     // In edit mode the check runs only when the tier number or the date has
                     // changed. Otherwise the row being edited would match itself and be reported
@@ -589,7 +589,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             catch (Exception error)
             {
-                MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.GloballyHandle), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(error, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
