@@ -13,6 +13,7 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using FormMode_Enum = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -167,7 +168,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgUnitVolume.TextBoxText = "";
             this.ltgUnitVolume.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgUnitVolume.TextBoxWidth = 139;
-            this.ltgUnitVolume.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgUnitVolume.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgUnitVolume.ViewEnabled = false;
             // 
             // dtpEffectiveDate
@@ -252,7 +253,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgCostPerUnit.TextBoxText = "";
             this.ltgCostPerUnit.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgCostPerUnit.TextBoxWidth = 110;
-            this.ltgCostPerUnit.ValueType = NORDABEX.UMS.FWK.UI.DataType.NumericRightJustify;
+            this.ltgCostPerUnit.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgCostPerUnit.ViewEnabled = false;
             // 
             // btnOkCancel
@@ -333,7 +334,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgOctober.TextBoxText = "";
             this.ltgOctober.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgOctober.TextBoxWidth = 139;
-            this.ltgOctober.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgOctober.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgOctober.ViewEnabled = false;
             // 
             // ltgDecember
@@ -366,7 +367,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgDecember.TextBoxText = "";
             this.ltgDecember.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgDecember.TextBoxWidth = 139;
-            this.ltgDecember.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgDecember.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgDecember.ViewEnabled = false;
             // 
             // ltgNovember
@@ -399,7 +400,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgNovember.TextBoxText = "";
             this.ltgNovember.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgNovember.TextBoxWidth = 139;
-            this.ltgNovember.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgNovember.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgNovember.ViewEnabled = false;
             // 
             // ltgSeptember
@@ -432,7 +433,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgSeptember.TextBoxText = "";
             this.ltgSeptember.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgSeptember.TextBoxWidth = 139;
-            this.ltgSeptember.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgSeptember.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgSeptember.ViewEnabled = false;
             // 
             // ltgAugust
@@ -465,7 +466,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgAugust.TextBoxText = "";
             this.ltgAugust.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgAugust.TextBoxWidth = 139;
-            this.ltgAugust.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgAugust.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgAugust.ViewEnabled = false;
             // 
             // ltgJuly
@@ -498,7 +499,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgJuly.TextBoxText = "";
             this.ltgJuly.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgJuly.TextBoxWidth = 139;
-            this.ltgJuly.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgJuly.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgJuly.ViewEnabled = false;
             // 
             // ltgJune
@@ -531,7 +532,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgJune.TextBoxText = "";
             this.ltgJune.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgJune.TextBoxWidth = 139;
-            this.ltgJune.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgJune.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgJune.ViewEnabled = false;
             // 
             // ltgMay
@@ -564,7 +565,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgMay.TextBoxText = "";
             this.ltgMay.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgMay.TextBoxWidth = 139;
-            this.ltgMay.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgMay.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgMay.ViewEnabled = false;
             // 
             // ltgApril
@@ -597,7 +598,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgApril.TextBoxText = "";
             this.ltgApril.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgApril.TextBoxWidth = 139;
-            this.ltgApril.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgApril.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgApril.ViewEnabled = false;
             // 
             // ltgMarch
@@ -630,7 +631,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgMarch.TextBoxText = "";
             this.ltgMarch.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgMarch.TextBoxWidth = 139;
-            this.ltgMarch.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgMarch.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgMarch.ViewEnabled = false;
             // 
             // ltgFebruary
@@ -663,7 +664,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgFebruary.TextBoxText = "";
             this.ltgFebruary.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgFebruary.TextBoxWidth = 139;
-            this.ltgFebruary.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgFebruary.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgFebruary.ViewEnabled = false;
             // 
             // ltgJanuary
@@ -696,7 +697,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgJanuary.TextBoxText = "";
             this.ltgJanuary.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgJanuary.TextBoxWidth = 139;
-            this.ltgJanuary.ValueType = NORDABEX.UMS.FWK.UI.DataType.Numeric;
+            this.ltgJanuary.ValueType = NORDABEX.UMS.FWK.UI.DataType.Decimal;
             this.ltgJanuary.ViewEnabled = false;
             // 
             // EditConservationByMonthUsageTier
@@ -758,7 +759,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // replaces it.
                 dtpEffectiveDate.DatePickerValue = DateTime.Parse("1990/01/01");
 
-                // Zero fails the IsExceedingZero check, so a new tier cannot be saved until a unit
+                // Zero fails the IsGreaterThanZero check, so a new tier cannot be saved until a unit
                 // count is entered.
                 ltgUnitVolume.NordabexTextBox.Text = "0.00000";
 
@@ -866,12 +867,12 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
                 else
                 {
-                    MessageBox.Show(this, CustomMessage.Get(ErrorType.InputData), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
             {
-                MessageBox.Show(this, CustomMessage.Get(ErrorType.InputData), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -887,41 +888,41 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 this.erpRateTier.SetError(ltgUnitVolume, "");
 
                 // The tier number must be between 1 and 255. Its box accepts at most 3 characters.
-                objValidator.IsValid(this.ltgTierNo, "1", "255", Utils.Enumerations.ValidMethods.BetweenValue);
+                objValidator.IsValid(this.ltgTierNo, "1", "255", Utils.Enumerations.ValidMethods.IsWithInRange);
             
-                objValidator.IsValid(this.ltgUnitVolume, Utils.Enumerations.ValidMethods.IsRequired);
+                objValidator.IsValid(this.ltgUnitVolume, Utils.Enumerations.ValidMethods.IsMandatory);
 
-                objValidator.IsValid(this.ltgJanuary, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgFebruary, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgMarch, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgApril, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgMay, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgJune, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgJuly, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgAugust, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgSeptember, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgOctober, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgNovember, Utils.Enumerations.ValidMethods.IsRequired);
-                objValidator.IsValid(this.ltgDecember, Utils.Enumerations.ValidMethods.IsRequired);
+                objValidator.IsValid(this.ltgJanuary, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgFebruary, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgMarch, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgApril, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgMay, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgJune, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgJuly, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgAugust, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgSeptember, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgOctober, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgNovember, Utils.Enumerations.ValidMethods.IsMandatory);
+                objValidator.IsValid(this.ltgDecember, Utils.Enumerations.ValidMethods.IsMandatory);
 
                 // The greater-than-zero checks run only when every required field is filled, so an
                 // empty field gets one error, not two.
                 if (objValidator.ValidationStatus == true)
                 {
 
-                    objValidator.IsValid(this.ltgUnitVolume, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgJanuary, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgFebruary, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgMarch, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgApril, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgMay, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgJune, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgJuly, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgAugust, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgSeptember, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgOctober, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgNovember, Utils.Enumerations.ValidMethods.IsExceedingZero);
-                    objValidator.IsValid(this.ltgDecember, Utils.Enumerations.ValidMethods.IsExceedingZero);
+                    objValidator.IsValid(this.ltgUnitVolume, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgJanuary, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgFebruary, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgMarch, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgApril, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgMay, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgJune, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgJuly, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgAugust, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgSeptember, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgOctober, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgNovember, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
+                    objValidator.IsValid(this.ltgDecember, Utils.Enumerations.ValidMethods.IsGreaterThanZero);
                 }
 
                 // The charge is parsed with currency rules in the current culture, so symbols and
@@ -940,7 +941,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     }
                 }
                 else
-                    objValidator.IsValid(this.ltgCostPerUnit, Utils.Enumerations.ValidMethods.IsRequired);
+                    objValidator.IsValid(this.ltgCostPerUnit, Utils.Enumerations.ValidMethods.IsMandatory);
 
             }
             catch (ExceptionManager.FacadeException eFacade)

@@ -25,6 +25,8 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.ViewModels.Accounting;
 using NORDABEX.UMS.Client.ClientValidator;
+using objFormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using objPermission = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 
 namespace NORDABEX.UMS.Client.Forms.Rates
@@ -862,7 +864,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			this.ltgBillZeroServiceDays.TextBoxText = "";
 			this.ltgBillZeroServiceDays.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.ltgBillZeroServiceDays.TextBoxWidth = 130;
-			this.ltgBillZeroServiceDays.ValueType = NORDABEX.UMS.FWK.UI.DataType.ShortNumber;
+			this.ltgBillZeroServiceDays.ValueType = NORDABEX.UMS.FWK.UI.DataType.Integer;
 			this.ltgBillZeroServiceDays.ViewEnabled = false;
 			// 
 			// tpDemographicMultiplier
@@ -1233,7 +1235,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				// Any failed validation, including ValidateRateData in the base class, shows the
 				// generic required-field message; the details appear through the error provider.
-				MessageBox.Show(this, CustomMessage.Get(ErrorType.REQD_FIELD), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); 
+				MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); 
 			}
 			return isSaved;
 		}
@@ -1350,7 +1352,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if(lcgInterestCode.ComboBoxSelectedValue != null)
 				{
-					eldatoRateFee = GetRateSLIP(SLIPType.STINTERESTID);
+					eldatoRateFee = GetRateSLIP(SLIPType.Interest);
 					eldatoRateFee.SLIPCodeID = Convert.ToInt32(lcgInterestCode.ComboBoxSelectedValue);
 					alRateFee.Add(eldatoRateFee);
 				}
@@ -1359,7 +1361,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if(lcgLienCode.ComboBoxSelectedValue != null)
 				{
-					eldatoRateFee = GetRateSLIP(SLIPType.STLIENID);
+					eldatoRateFee = GetRateSLIP(SLIPType.Lien);
 					eldatoRateFee.SLIPCodeID = Convert.ToInt32(lcgLienCode.ComboBoxSelectedValue);
 					alRateFee.Add(eldatoRateFee);
 				}
@@ -1368,7 +1370,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if(lcgPenaltyCode.ComboBoxSelectedValue != null)
 				{
-					eldatoRateFee = GetRateSLIP(SLIPType.STPENALTYID);
+					eldatoRateFee = GetRateSLIP(SLIPType.Penalty);
 					eldatoRateFee.SLIPCodeID = Convert.ToInt32(lcgPenaltyCode.ComboBoxSelectedValue);
 					alRateFee.Add(eldatoRateFee);
 				}
@@ -1377,7 +1379,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if(lcgShutoffCode.ComboBoxSelectedValue != null)
 				{
-					eldatoRateFee = GetRateSLIP(SLIPType.STSHUTOFFID);
+					eldatoRateFee = GetRateSLIP(SLIPType.Shutoff);
 					eldatoRateFee.SLIPCodeID =Convert.ToInt32(lcgShutoffCode.ComboBoxSelectedValue);
 					alRateFee.Add(eldatoRateFee);
 				}
@@ -1414,7 +1416,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if(lcgCity.ComboBoxSelectedValue != null)
 				{
-					eldatoRateTax = GetRateTax(TaxType.TXCITY);
+					eldatoRateTax = GetRateTax(TaxType.City);
 					eldatoRateTax.TaxID = Convert.ToInt32(lcgCity.ComboBoxSelectedValue);
 					alRateTax.Add(eldatoRateTax);
 				}
@@ -1424,7 +1426,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if(lcgCounty.ComboBoxSelectedValue != null)
 				{
-					eldatoRateTax = GetRateTax(TaxType.TXCOUNTY);
+					eldatoRateTax = GetRateTax(TaxType.County);
 				    eldatoRateTax.TaxID = Convert.ToInt32(lcgCounty.ComboBoxSelectedValue);
 					alRateTax.Add(eldatoRateTax);
 				}
@@ -1435,7 +1437,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				if(lcgFederal.ComboBoxSelectedValue != null)
 				{
 
-					eldatoRateTax = GetRateTax(TaxType.TXFEDERAL);
+					eldatoRateTax = GetRateTax(TaxType.Federal);
 					eldatoRateTax.TaxID = Convert.ToInt32(lcgFederal.ComboBoxSelectedValue);
 					alRateTax.Add(eldatoRateTax);
 				}
@@ -1446,7 +1448,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				if(lcgOther.ComboBoxSelectedValue != null)
 				{
 				    
-					eldatoRateTax = GetRateTax(TaxType.TXOTHER);
+					eldatoRateTax = GetRateTax(TaxType.Other);
 					eldatoRateTax.TaxID = Convert.ToInt32(lcgOther.ComboBoxSelectedValue);
 					alRateTax.Add(eldatoRateTax);
 				}
@@ -1456,7 +1458,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if(lcgState.ComboBoxSelectedValue != null)
 				{
-					eldatoRateTax = GetRateTax(TaxType.TXSTATE);
+					eldatoRateTax = GetRateTax(TaxType.State);
 					eldatoRateTax.TaxID = Convert.ToInt32(lcgState.ComboBoxSelectedValue);
 					alRateTax.Add(eldatoRateTax);
 				}
@@ -1508,16 +1510,16 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			// Fee types not listed in the switch stay in the array but set no combo.
 			switch ((SLIPType) System.Enum.ToObject(typeof(NORDABEX.UMS.Client.Utils.Enumerations.SLIPType), objRateFee.SLIPTypeID))
 			{
-				case SLIPType.STINTERESTID:
+				case SLIPType.Interest:
 					lcgInterestCode.ComboBoxSelectedValue = objRateFee.SLIPCodeID;
 					break;
-				case SLIPType.STLIENID:
+				case SLIPType.Lien:
 					lcgLienCode.ComboBoxSelectedValue = objRateFee.SLIPCodeID;
 					break;
-				case SLIPType.STPENALTYID:
+				case SLIPType.Penalty:
 					lcgPenaltyCode.ComboBoxSelectedValue = objRateFee.SLIPCodeID;
 					break;
-				case SLIPType.STSHUTOFFID:
+				case SLIPType.Shutoff:
 					lcgShutoffCode.ComboBoxSelectedValue = objRateFee.SLIPCodeID;
 					break;
 			}
@@ -1546,19 +1548,19 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		{
             switch ((NORDABEX.UMS.Client.Utils.Enumerations.TaxType)System.Enum.ToObject(typeof(NORDABEX.UMS.Client.Utils.Enumerations.TaxType), objRateTaxs.TaxTypeID))
 			{
-                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.TXCITY:
+                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.City:
 						lcgCity.ComboBoxSelectedValue = objRateTaxs.TaxID;
 					break;
-                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.TXCOUNTY:
+                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.County:
 					lcgCounty.ComboBoxSelectedValue = objRateTaxs.TaxID;
 					break;
-                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.TXFEDERAL:
+                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.Federal:
 					lcgFederal.ComboBoxSelectedValue = objRateTaxs.TaxID;
 					break;
-                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.TXOTHER:
+                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.Other:
 					lcgOther.ComboBoxSelectedValue = objRateTaxs.TaxID;
 					break;
-                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.TXSTATE:
+                case NORDABEX.UMS.Client.Utils.Enumerations.TaxType.State:
 					lcgState.ComboBoxSelectedValue = objRateTaxs.TaxID;
 					break;
 			}
@@ -1566,18 +1568,18 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		private bool ValidateData()
 		{
 			objValidator	 = new NORDABEX.UMS.Client.ClientValidator.Validator(this.eprBase);
-			objValidator.IsValid(this.lcgServiceID,ValidMethods.COMBO);
-            objValidator.IsValid(this.lcgRateTypeID, ValidMethods.COMBO);
-    	    objValidator.IsValid(this.ltgRateCode,ValidMethods.TEXTBOX);
-            objValidator.IsValid(this.ltgRate, ValidMethods.TEXTBOX);
-			objValidator.IsValid(this.lcgBillPeriodID,ValidMethods.COMBO);
+			objValidator.IsValid(this.lcgServiceID,ValidMethods.IsMandatory);
+            objValidator.IsValid(this.lcgRateTypeID, ValidMethods.IsMandatory);
+    	    objValidator.IsValid(this.ltgRateCode,ValidMethods.IsMandatory);
+            objValidator.IsValid(this.ltgRate, ValidMethods.IsMandatory);
+			objValidator.IsValid(this.lcgBillPeriodID,ValidMethods.IsMandatory);
 			// Primary service is validated only while it is enabled, which means only for bill
 			// date 2.
 			if ( this.lcgPrimeServiceID.ComboBoxEnabled) 
-				objValidator.IsValid(this.lcgPrimeServiceID,ValidMethods.COMBO);
+				objValidator.IsValid(this.lcgPrimeServiceID,ValidMethods.IsMandatory);
 			// we are making this a mandatory field only when Licensed, Not Expired, and WillRequireGLToPost
 			if (NORDABEXInit.AccountingInterface.IsLicensed && !NORDABEXInit.AccountingInterface.IsExpired && NORDABEXInit.WillRequireGLToPost)	
-	    	    objValidator.IsValid(this.lcgBaseGLCodeID,ValidMethods.COMBO);
+	    	    objValidator.IsValid(this.lcgBaseGLCodeID,ValidMethods.IsMandatory);
             // The bill amounts are checked against 15,5 even though the text boxes allow up to 13
             // characters with 5 decimal digits.
             objValidator.IsValidDecimalFormat(this.ltgRateCostFirstBill, "15,5");
@@ -1587,15 +1589,15 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			if (ltgMinAmount.TextBoxText.Trim().Length > 0)
 			    objValidator.IsValidDecimalFormat(this.ltgMinAmount, "15,2");
 			else
-				objValidator.IsValid(ltgMinAmount,ValidMethods.TEXTBOX);
+				objValidator.IsValid(ltgMinAmount,ValidMethods.IsMandatory);
 			// Bill-zero service days must lie between 0 and the median days of the chosen bill
 			// period. While no bill period with an ID above 0 has been picked, intMedianDays stays
 			// 0, so only 0 passes.
-			objValidator.IsValid(ltgBillZeroServiceDays, "0", intMedianDays.ToString(), ValidMethods.RANGE);
+			objValidator.IsValid(ltgBillZeroServiceDays, "0", intMedianDays.ToString(), ValidMethods.IsWithInRange);
 
-			objValidator.IsValid(lcgProrateFirstID,ValidMethods.COMBO);
-			objValidator.IsValid(lcgProrateRegularID,ValidMethods.COMBO);
-			objValidator.IsValid(lcgProrateFinalID,ValidMethods.COMBO);
+			objValidator.IsValid(lcgProrateFirstID,ValidMethods.IsMandatory);
+			objValidator.IsValid(lcgProrateRegularID,ValidMethods.IsMandatory);
+			objValidator.IsValid(lcgProrateFinalID,ValidMethods.IsMandatory);
             return this.objValidator.ValidationStatus && ValidateRateData();
 		}
 		#endregion
@@ -1657,7 +1659,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     using (var objFrmEditCode = new EditGLCodeDetails())
                     {
                         objFrmEditCode.FormMode = (int) objFormMode.Add;
-                        objFrmEditCode.GLType = (int) GLType.GLREGULAR;
+                        objFrmEditCode.GLType = (int) GLCodeTypeType.Regular;
                         if (objFrmEditCode.ShowDialog(this) == DialogResult.OK)
                         {
                             if (objFrmEditCode.Controls.Find("chkIsActive", true).Length > 0)

@@ -17,6 +17,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 	/// </summary>
 	public class EditServiceDependentTier : NordabexBaseEditForm
 	{		
+        // The message the base edit form shows when Save or SaveAsNew meets an invalid record.
+        private const string MESSAGE_CODE_FOR_VALIDATION_IN_SAVEORSAVEASNEW_METHOD_FOR_AN_INVALIDRECORD = "123";
 		#region globalvariables
       
         public DataTable dtbServiceDependentTier; //Dependent rate tiers
@@ -63,7 +65,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             //The control 'ltgServiceChargeFrom' will be disabled always
             ltgServiceChargeFrom.EnableControl(false);
             
-            if (FormMode == FormMode.NEW)
+            if (FormMode == FormModes.NEW)
             {
                 SetDefaults();   
 
@@ -110,7 +112,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             
             //Edit Flow
             DateTime dt = new DateTime(1990, 1, 1, 0, 0, 0, 0);
-            if (FormMode != FormMode.NEW)
+            if (FormMode != FormModes.NEW)
             {
                 dtpEffectiveDate1.DatePickerValue = dt;
                 DateTime _dtEffectiveDate;
@@ -131,7 +133,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                                     // Switching to NEW makes Save add a row instead of updating
                                     // the used one.
-                                    FormMode = FormMode.NEW;         
+                                    FormMode = FormModes.NEW;         
                                     Text = ResourceHolder.GetString("NewServiceDependentTier");
                                     SetDefaults();
                                 }
@@ -302,7 +304,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             drServiceDependentRateEntry = new DataRow[1];
             // A new tier must not fall before the latest existing effective date.
-            if (FormMode == FormMode.NEW)
+            if (FormMode == FormModes.NEW)
             {
                 // A duplicate is a tier with the same To charge and the same effective date.
                 drServiceDependentRateEntry = dtbServiceDependentTier.Select
@@ -364,7 +366,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     maxDate = System.Convert.ToDateTime(strEffDate);
                     //Mode of the newly added row.
-                    if ((int)dr["Mode"] == (int)FormMode.NEW)
+                    if ((int)dr["Mode"] == (int)FormModes.NEW)
                     {
                         isLastTierNew = true;
                     }
@@ -389,7 +391,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // All changes are made on a copy, so a refused save leaves
                     // dtbServiceDependentTier as it was.
                     DataTable tblTiers = dtbServiceDependentTier.Copy();
-                    if (FormMode == FormMode.NEW)
+                    if (FormMode == FormModes.NEW)
                     {
                         drSelectedRow = tblTiers.NewRow();
                         drSelectedRow["ServiceChargeFrom"] = ConvertStringToDecimal(ltgServiceChargeFrom.TextBoxText);
@@ -413,7 +415,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                                     if (System.Convert.ToDateTime(dataRow1["EffectiveFrom"]).Date == dtpEffectiveDate1.DatePickerValue.Date)
                                     {
                                         dataRow1["Mode"] = GetRecordMode(ref drTier);
-                                        FormMode = FormMode.MODIFY;
+                                        FormMode = FormModes.Modify;
                                         overRideHistoryCheck = true;
                                     }
                                 }
@@ -423,7 +425,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         drSelectedRow["ComparisonMethodId"] = lcgSurchargeCCMID.ComboBoxSelectedValue;
                         drSelectedRow["UserAltered"] = NORDABEXInit.UserIDNo;
 
-                        drSelectedRow["Mode"] = FormMode.NEW;
+                        drSelectedRow["Mode"] = FormModes.NEW;
                         tblTiers.Rows.Add(drSelectedRow);
                     }
 
@@ -444,17 +446,17 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                                 dr["ComparisonMethodId"] = System.Convert.ToInt32(lcgSurchargeCCMID.ComboBoxSelectedValue);
                                 dr["UserAltered"] = NORDABEXInit.UserIDNo;
                                  
-                                if (FormMode == FormMode.NEW)
+                                if (FormMode == FormModes.NEW)
                                 {
-                                    dr["Mode"] = (int)FormMode.NEW;
+                                    dr["Mode"] = (int)FormModes.NEW;
                                 }
-                                else if (FormMode == FormMode.MODIFY && System.Convert.ToInt32(dr["ServiceDependentRateTierID"]) == 0)
+                                else if (FormMode == FormModes.Modify && System.Convert.ToInt32(dr["ServiceDependentRateTierID"]) == 0)
                                 {
-                                    dr["Mode"] = (int)FormMode.NEW;
+                                    dr["Mode"] = (int)FormModes.NEW;
                                 }
                                 else
                                 {
-                                    dr["Mode"] = (int)FormMode.MODIFY;
+                                    dr["Mode"] = (int)FormModes.Modify;
                                 }
                             }
                         }
@@ -555,13 +557,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // History is checked only when editing, and only until overRideHistoryCheck is
                 // set. Any modified or deleted tier already used by accounts makes the result
                 // false. The loop still finishes adjusting every row.
-                if(FormMode != FormMode.NEW)
+                if(FormMode != FormModes.NEW)
                 {
                     if (!overRideHistoryCheck)//If the user has clicked save atleast once.
                     {
                         DataRow drServiceDepRateTiers = dtbTiers.Rows[iTiers];
                         //New tiers added will not be checked for history check
-                        if (((int)drServiceDepRateTiers["Mode"]) == (int)FormMode.MODIFY || ((int)drServiceDepRateTiers["Mode"]) == (int)FormMode.DELETE)
+                        if (((int)drServiceDepRateTiers["Mode"]) == (int)FormModes.Modify || ((int)drServiceDepRateTiers["Mode"]) == (int)FormModes.Delete)
                         {
                             if (IsHistoryExist(ref drServiceDepRateTiers))//Check for History.
                             {
@@ -583,21 +585,21 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             int iMode;
             // Unsaved rows stay NEW, and saved rows become MODIFY. Any other combination, such as
             // a saved row marked DELETE, throws an exception.
-            if ((int)dr["ServiceDependentRateTierID"] == 0 && (int)dr["Mode"] == (int)FormMode.NEW)
+            if ((int)dr["ServiceDependentRateTierID"] == 0 && (int)dr["Mode"] == (int)FormModes.NEW)
             {
-                iMode = (int)FormMode.NEW;
+                iMode = (int)FormModes.NEW;
             }
-            else if ((int)dr["ServiceDependentRateTierID"] != 0 && (int)dr["Mode"] == (int)FormMode.NONE)
+            else if ((int)dr["ServiceDependentRateTierID"] != 0 && (int)dr["Mode"] == (int)FormModes.None)
             {
-                iMode = (int)FormMode.MODIFY;
+                iMode = (int)FormModes.Modify;
             }
-            else if ((int)dr["ServiceDependentRateTierID"] != 0 && (int)dr["Mode"] == (int)FormMode.NONE)
+            else if ((int)dr["ServiceDependentRateTierID"] != 0 && (int)dr["Mode"] == (int)FormModes.None)
             {
-                iMode = (int)FormMode.MODIFY;
+                iMode = (int)FormModes.Modify;
             }
-            else if ((int)dr["ServiceDependentRateTierID"] != 0 && (int)dr["Mode"] == (int)FormMode.MODIFY)
+            else if ((int)dr["ServiceDependentRateTierID"] != 0 && (int)dr["Mode"] == (int)FormModes.Modify)
             {
-                iMode = (int)FormMode.MODIFY;
+                iMode = (int)FormModes.Modify;
             }
             else
             {

@@ -51,7 +51,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         private int intUserId;
         private int intRateId;
         private int intFormMode;
-        private int intPermissionID = (int)NordabexPermissions.Admin;
+        private int intPermissionID = (int)AccessPermission.Admin;
         private bool blnWillNotifyStateChange;
         private System.Data.DataTable dtbUsageFactor = new System.Data.DataTable();
         /// <summary>
@@ -147,7 +147,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             if (!dtbUsageFactor.Columns.Contains("FormMode"))
                 {
                 dtbUsageFactor.Columns.Add("FormMode");
-                dtbUsageFactor.Columns["FormMode"].DefaultValue = (int)NordabexFormMode.Initial;
+                dtbUsageFactor.Columns["FormMode"].DefaultValue = (int)NORDABEX.UMS.FWK.UI.FormMode.NoMode;
                 dtbUsageFactor.AcceptChanges();
 
                 }
@@ -340,7 +340,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
             try
                 {
-                int intPermissionID = Convert.ToInt32(NordabexPermissions.Admin);
+                int intPermissionID = Convert.ToInt32(AccessPermission.Admin);
                 Form frmRate = this.FindForm();
                 
                 if (frmRate is RateBase)
@@ -353,7 +353,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // own mode is used only while the entity mode is still Initial.
                     if (frmRateType.ELDATOProperty is NordabexRate)
                         this.intFormMode = (frmRateType.ELDATOProperty as NordabexRate).FormMode;
-                    if (intFormMode == (int)NordabexFormMode.Initial)
+                    if (intFormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.NoMode)
                         intFormMode = frmRateType.FormMode;
 
                     }
@@ -380,21 +380,21 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     if (grdUsageFactors.CurrentRowIndex == 0)
                         {
                         btnMoveFactorUp.Enabled = false;
-                        btnMoveFactorDown.Enabled = ((intPermissionID >= (int)NordabexPermissions.Normal) && (intFormMode != (int)NordabexFormMode.Unchanged));
+                        btnMoveFactorDown.Enabled = ((intPermissionID >= (int)AccessPermission.Modify) && (intFormMode != (int)NORDABEX.UMS.FWK.UI.FormMode.View));
                         }
                     else
                         {
-                        btnMoveFactorDown.Enabled = ((intPermissionID >= (int)NordabexPermissions.Normal) && (intFormMode != (int)NordabexFormMode.Unchanged));
+                        btnMoveFactorDown.Enabled = ((intPermissionID >= (int)AccessPermission.Modify) && (intFormMode != (int)NORDABEX.UMS.FWK.UI.FormMode.View));
                         }
                     if (grdUsageFactors.CurrentRowIndex == dtbUsageFactor.Rows.Count - 1)
                         {
                         btnMoveFactorDown.Enabled = false;
-                        btnMoveFactorUp.Enabled = ((intPermissionID >= (int)NordabexPermissions.Normal) && (intFormMode != (int)NordabexFormMode.Unchanged));
+                        btnMoveFactorUp.Enabled = ((intPermissionID >= (int)AccessPermission.Modify) && (intFormMode != (int)NORDABEX.UMS.FWK.UI.FormMode.View));
                         }
                     else
                         if (grdUsageFactors.CurrentRowIndex != 0)
                             {
-                            btnMoveFactorUp.Enabled = ((intPermissionID >= (int)NordabexPermissions.Normal) && (intFormMode != (int)NordabexFormMode.Unchanged));
+                            btnMoveFactorUp.Enabled = ((intPermissionID >= (int)AccessPermission.Modify) && (intFormMode != (int)NORDABEX.UMS.FWK.UI.FormMode.View));
                             }
                     }
 
@@ -559,7 +559,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             if (frmRate is RateBase)
                 {
                 RateBase frmRateType = frmRate as RateBase;
-                if ((frmRateType.PermissionID < (int)NordabexPermissions.Normal) || (intFormMode == (int)NordabexFormMode.Unchanged))
+                if ((frmRateType.PermissionID < (int)AccessPermission.Modify) || (intFormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.View))
                     return;
                 frmRateType.blnTextChanged = true;
                 frmRateType.Controls["ocgRateBase"].Controls["NordabexOKBtn"].Enabled = true;
@@ -568,7 +568,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
             if (frmRate is NordabexBaseForm)
                 {
-                if ((frmRate as NordabexBaseForm).PermissionID < (int)NordabexPermissions.Normal || (intFormMode == (int)NordabexFormMode.Unchanged))
+                if ((frmRate as NordabexBaseForm).PermissionID < (int)AccessPermission.Modify || (intFormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.View))
                     {
                     return;
                     }
@@ -602,7 +602,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 DataRow[] drwTempUsageFactor = dtbUsageFactor.Select("UsageFactorID=" + intUsageFactorID);
                 // The row is sent to the delete table marked Deleted, with order 0, before it is
                 // removed from the live table.
-                drwTempUsageFactor[0]["IsDelete"] = (int)RowStatus.Deleted;
+                drwTempUsageFactor[0]["IsDelete"] = 1;
                 drwTempUsageFactor[0]["FactorOrder"] = 0;
                 dtbDeleteUsageFactor.Rows.Add(drwTempUsageFactor[0].ItemArray);
                 dtbDeleteUsageFactor.AcceptChanges();
@@ -639,13 +639,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 using (SetupUsageFactor frmSetupUsageFactor = new SetupUsageFactor())
                     {
                     // Opening the dialog marks this tab as changed even if the user cancels.
-                    this.FormMode = (int)NordabexFormMode.Changed;
+                    this.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
                     frmSetupUsageFactor.RateID = objRateFactor.RateID;
                     // The dialog works directly on dtbUsageFactor, so any rows it adds appear in
                     // the grid without a rebind. AcceptChanges afterwards clears their Added
                     // state.
                     frmSetupUsageFactor.DataSource = dtbUsageFactor;
-                    frmSetupUsageFactor.FormID = (int)NordabexForms.SetupUsageFactor;
+                    frmSetupUsageFactor.FormID = (int)UMSActivity.SetupUsageFactor;
                     frmSetupUsageFactor.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                     frmSetupUsageFactor.ShowDialog(this);
                     this.EnableButton();
