@@ -1,0 +1,36 @@
+using System;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using NORDABEX.UMS.FWK.UI.Views;
+
+namespace Program.Tests.Modules
+{
+    /// <summary>
+    /// Runs a module's own (non-public) step the way its command runs it, and stands where the module's WPF
+    /// view stands for a controller's Initialize.
+    /// </summary>
+    internal static class ModuleRule
+    {
+        public static object Run(object target, string method, params object[] args) => Run(target.GetType(), target, method, args);
+
+        public static object Run(Type type, object target, string method, params object[] args)
+        {
+            var info = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            try { return info.Invoke(target, args); }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+        }
+
+        public static void Set(object target, string field, object value) =>
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+
+        /// <summary>Sets the company's number lengths as the company load sets them.</summary>
+        public static void Company(string option, int value) =>
+            typeof(NORDABEX.UMS.FWK.UI.CompanyOptions).GetProperty(option).SetValue(NORDABEX.UMS.FWK.UI.CompanyOptions.Instance, value);
+
+        public sealed class View : IUmsView
+        {
+            public object DataContext { get; set; }
+            public IUmsViewPresenter Presenter { get; set; }
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using System.Runtime.Serialization;
+using NORDABEX.UMS.BadDebtExportCommon;
+using NORDABEX.UMS.Client.BadDebtExportClient;
+using NORDABEX.UMS.DocStar.Shared;
+using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.SDK.Common.ExternalInterfaces.DocMgmtProviders;
+using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.UpdateAdjustmentFactorsModuleCommon;
+using MassServiceLocationItemUpdateModuleClient;
+using Xunit;
+using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient.Controller;
+
+namespace Program.Tests.Modules
+{
+    /// <summary>
+    /// One own rule of each module of the first half (parts 001-079) that runs without WPF, a server or a device.
+    /// </summary>
+    public class ModuleRulesFirstHalfTests
+    {
+        [Fact]
+        public void BadDebtExport_writes_27_columns_quoting_only_the_text_fields_that_may_hold_commas()
+        {
+            // The controller's limit options are a WPF view model that Mono cannot load; the export's line format needs none of it.
+            var controller = FormatterServices.GetUninitializedObject(typeof(BadDebtExportController));
+            var row = new BadDebtRecord
+            {
+                AcctNo = "100", LocationID = 7, LocationCity = "Town", ServiceClass = "Res, A", CustomerName = "Joe \"JJ\" Smith",
+                Employer = "Acme", Activation = "A", ServiceAddress = "1 Main St", ServiceZip = "12345", MailingAddress = " ",
+                MailingCity = "Town", MailingState = "ST", MailingZip = "12345", BalanceDue = 1234.5m, LastBillPrintDate = new DateTime(2026, 1, 2),
+                UserID = "u1", DayPhone = "555", DisconnectDate = new DateTime(2026, 2, 3), NoticeIDType = "N"
+            };
+
+            var lines = ((string)ModuleRule.Run(controller, "FormatData", new ModelCollection<BadDebtRecord> { row })).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+
+            Assert.Equal(27, lines[0].Split(',').Length);
+            Assert.StartsWith("Acct No,Location ID,", lines[0]);
+            Assert.Equal("100,7,Town,\"Res, A\",\"Joe \"\"JJ\"\" Smith\",Acme,A,\"1 Main St\",,12345,,Town,ST,12345,\"1234.5\"," +
+                new DateTime(2026, 1, 2).ToShortDateString() + ",,u1,\"555\",,,,,,," + new DateTime(2026, 2, 3).ToShortDateString() + ",N", lines[1]);
+        }
+
+        [Fact]
+        public void DocStar_request_url_adds_the_viewer_page_and_the_credentials_coded_by_the_seeded_map()
+        {
+            var configuration = new DocStarConfiguration { BaseUrl = "http://docs", EncryptCredentials = true, SeedValue = 2 };
+            var credential = new DocMgmtProviderCredential { UserName = "iG", Password = "O" };
+
+            // With seed 2 the map's first letters 'i', 'G', 'O' stand at places 3, 4, 5.
+            Assert.Equal("http://docs/dswv/venom.asp?f=N&username=0304&password=05&sv=2&e=-1&", configuration.GetRequestUrl(credential));
+
+            configuration.UseWindowsAuth = true;
+            Assert.Equal("http://docs/dswv/venom.asp?f=N&", configuration.GetRequestUrl(credential));
+        }
+
+        [Fact]
+        public void UpdateAdjustmentFactors_reads_a_file_line_and_names_every_column_that_is_not_a_number()
+        {
+            var controller = new AdjustmentFactorsController(null, null, null);
+
+            var good = (UdcFilter)ModuleRule.Run(controller, "GetModelFromLine", "Location, 4 ,Zone,7, North, 12, 1.25");
+            Assert.False(good.HasError);
+            Assert.Equal(("Location", 4, "Zone", 7, "North", 12, 1.25m), (good.UdcType, good.UdcTypeId, good.UdcName, good.UdcId, good.UdcValue, good.UdcValId, good.NewAdjustmentFactor));
+
+            var bad = (UdcFilter)ModuleRule.Run(controller, "GetModelFromLine", "Location,4,Zone,x7,North,12,abc");
+            Assert.True(bad.HasError);
+            Assert.Equal("UdcId,NewAdjustmentFactor", bad.Result);
+        }
+
+        [Fact]
+        public void MassServiceLocationItemUpdate_reads_a_file_line_into_an_item_with_the_location_number_padded()
+        {
+            var length = CompanyOptions.Instance.LocationNoLength;
+            try
+            {
+                ModuleRule.Company("LocationNoLength", 6);
+                var controller = new MassServiceLocationItemUpdateController(null, null, null);
+
+                var item = (ServiceLocationItem)ModuleRule.Run(controller, "GetModelFromLine", "12.50, MF1, 2, WTR, 45");
+
+                Assert.Equal((12.50m, "MF1", 2m, "WTR", "000045"),
+                    (item.AmountOverride, item.MFItem.MFItemCode, item.Quantity, item.ServiceLocation.Service.Code, item.ServiceLocation.Location.LocationNo));
+            }
+            finally
+            {
+                ModuleRule.Company("LocationNoLength", length);
+            }
+        }
+    }
+}

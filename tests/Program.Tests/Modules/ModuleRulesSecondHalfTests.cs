@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MassAdjustmentImportModuleClient;
+using NORDABEX.UMS.Client.UsageImport.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Wizards;
+using NORDABEX.UMS.Common.UsageImport.Models;
+using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.GlGasSalesAdjustmentCommon;
+using NORDABEX.UMS.Shared.Models;
+using Xunit;
+using static NORDABEX.UMS.Common.UsageImport.Enumerations;
+using GlGasController = NORDABEX.UMS.Client.GlGasSalesAdjustmentClient.Controller;
+
+namespace Program.Tests.Modules
+{
+    /// <summary>
+    /// One own rule of each module of the second half (parts 081-151) that runs without WPF, a server or a device.
+    /// </summary>
+    public class ModuleRulesSecondHalfTests
+    {
+        [Fact]
+        public void UsageImport_sorts_each_meter_into_a_result_and_a_monthly_average()
+        {
+            var form = new UsageImportViewModel
+            {
+                MinChangeInReadDatesWithoutWarning = 20, MaxChangeInAverageWithoutWarning = 50, DefaultUsage = 7, DefaultUsageForNewCustomer = 9,
+                MaxMoveInDayWithoutShowingAsNew = new DateTime(2026, 6, 1)
+            };
+            var page = new UsageImportProcessingViewModel();
+            typeof(WizardPageViewModel).GetProperty("FormModel").SetValue(page, form);
+            ModuleRule.Set(page, "meterUsageOverridesDictionary", new[] { "M1", "M2", "M3", "M4", "M6" }.ToDictionary(m => m, m => 0d));
+            UsageAverageInfo Meter(string no, double previous, double reading, int days, double average = 280) => new UsageAverageInfo
+            {
+                MeterNumber = no, PreviousReadDate = new DateTime(2026, 1, 1), PreviousReading = previous,
+                NewReadDate = new DateTime(2026, 1, 1).AddDays(days), NewReading = reading, PreviousAverage = average
+            };
+            var records = new List<UsageAverageInfo>
+            {
+                Meter("M1", 100, 400, 30), Meter("M2", 100, 400, 30, 100), Meter("M3", 100, 110, 10), Meter("M4", 100, 400, 30), Meter("M5", 100, 400, 30),
+                Meter("M6", 100, 100.2, 30, 1)
+            };
+            records[3].CustomerMoveInDate = new DateTime(2026, 7, 1);
+
+            var result = (List<UsageAverageInfo>)ModuleRule.Run(page, "Calculate", records);
+
+            Assert.Equal(new[] { CalculationResult.Normal, CalculationResult.AverageIncreaseOverLimit, CalculationResult.ReadingTooFrequent,
+                CalculationResult.CustomerMovedIn, CalculationResult.MeterNotInUsageImport, CalculationResult.Normal }.Select(r => r.ToString()), result.Select(r => r.CalculationResult.ToString()));
+            // Usage over the days between the reads, per 30 days; an average under 1 counts as 1.
+            Assert.Equal(new[] { 300d, 300d, 30d, 9d, 7d, 1d }, result.Select(r => r.NewAverage));
+        }
+
+        [Fact]
+        public void MassAdjustmentImport_reads_each_file_line_into_an_adjustment_with_padded_numbers_and_the_form_comment()
+        {
+            var file = Path.GetTempFileName();
+            var (account, location) = (CompanyOptions.Instance.AccountNoLength, CompanyOptions.Instance.LocationNoLength);
+            try
+            {
+                File.WriteAllLines(file, new[] { " 123,45,WTR , 12.50,01/15/2026,3.5, RC1" });
+                ModuleRule.Company("AccountNoLength", 8);
+                ModuleRule.Company("LocationNoLength", 6);
+                var controller = new MassAdjustmentImportController(new ModuleRule.View(), null, null);
+                controller.Initialize();
+                controller.ViewModel.FilePath = file;
+                controller.ViewModel.Comment = "spring leak";
+
+                var item = ((ModelCollection<AdjustmentItem>)ModuleRule.Run(controller, "GetAdjustmentItems")).Single();
+
+                Assert.Equal(("00000123", "000045", "WTR", 12.50m, "RC1", 3.5m, "spring leak"),
+                    (item.Customer.AccountNo, item.Location.LocationNo, item.RateCode, item.Amount, item.AdjReasonCode, item.ConsumptionAdj, item.Comment));
+                Assert.Equal(new DateTime(2026, 1, 15).ToString(), item.TransactionDate);
+            }
+            finally
+            {
+                ModuleRule.Company("AccountNoLength", account);
+                ModuleRule.Company("LocationNoLength", location);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void GlGasSalesAdjustment_rate_file_has_a_column_per_revenue_class_and_service_of_the_first_rate()
+        {
+            var rate = new RateCodeUsage
+            {
+                RateCode = "G1, X", StartReadDate = new DateTime(2026, 1, 1), EndReadDate = new DateTime(2026, 1, 31), TotalActualUsageForRate = 10.5m, TotalBilledCustomersForRate = 3,
+                RevenueClassUsages = new ModelCollection<RevenueClassUsage> { new RevenueClassUsage { RevenueClass = "Res", TotalActualUsageForRevenueClass = 6 }, new RevenueClassUsage { RevenueClass = "Com", TotalActualUsageForRevenueClass = 4.5m } },
+                ServiceUsages = new ModelCollection<ServiceUsage> { new ServiceUsage { ServiceAbv = "GAS", TotalBilledUsageCostForService = 20.25m } }
+            };
+
+            var text = (string)ModuleRule.Run(typeof(GlGasController), (object)null, "GetFile1ExportText", new GlGasSalesAdjustmentData { RateCodeUsages = new ModelCollection<RateCodeUsage> { rate } });
+
+            Assert.Equal(new[]
+            {
+                "Prior_Read_Date,Read_Date,Rate_Class,Tot_Usage,Customer_Count,Res_Usage,Com_Usage,GAS_Charges",
+                new DateTime(2026, 1, 1).ToShortDateString() + "," + new DateTime(2026, 1, 31).ToShortDateString() + ",G1  X,10.5,3,6,4.5,20.25"
+            }, text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+        }
+    }
+}
