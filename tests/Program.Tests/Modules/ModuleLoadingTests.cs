@@ -34,7 +34,7 @@ namespace Program.Tests.Modules
             // WebView2 WPF package, whose assembly attributes name WPF, and the marked ADP and payment provider
             // assemblies, whose views derive from WPF types (ElementsXS, whose provider opens a WPF window, is not
             // referenced here for the same reason).
-            var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.PaymentProviders.dll" };
+            var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.Modules.IvrTech.dll", "Nordabex.Ums.PaymentProviders.dll" };
             var folder = Path.Combine(Path.GetTempPath(), "modules-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))

@@ -27,6 +27,22 @@ namespace Program.Tests.Modules
         public static void Company(string option, int value) =>
             typeof(NORDABEX.UMS.FWK.UI.CompanyOptions).GetProperty(option).SetValue(NORDABEX.UMS.FWK.UI.CompanyOptions.Instance, value);
 
+        /// <summary>Keeps what a controller tells the user.</summary>
+        public sealed class Messages : NORDABEX.UMS.Client.Services.IUmsMessageService
+        {
+            public readonly System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
+            public void ShowInformation(string information) => Shown.Add(information);
+            public void ShowInformation(string information, string title) => Shown.Add(information);
+            public void ShowWarning(string warning) => Shown.Add(warning);
+            public void ShowWarning(string warning, string title) => Shown.Add(warning);
+            public void ShowError(string error) => Shown.Add(error);
+            public void ShowError(string error, string title) => Shown.Add(error);
+            public bool AskYesNoQuestion(string question) => throw new NotSupportedException();
+            public bool AskYesNoQuestion(string question, string title) => throw new NotSupportedException();
+            public bool AskYesNoCancelQuestion(string question, out bool cancel) => throw new NotSupportedException();
+            public bool AskYesNoCancelQuestion(string question, string title, out bool cancel) => throw new NotSupportedException();
+        }
+
         public sealed class View : IUmsView
         {
             public object DataContext { get; set; }

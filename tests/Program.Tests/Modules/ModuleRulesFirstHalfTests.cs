@@ -9,7 +9,18 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.DocMgmtProviders;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.UpdateAdjustmentFactorsModuleCommon;
 using MassServiceLocationItemUpdateModuleClient;
+using NORDABEX.UMS.Client.GarronixUsageByBasinClient;
+using NORDABEX.UMS.Client.PhoneSystemModule.MitelEasyPop.Controllers;
+using NORDABEX.UMS.Common.VOIPModule;
+using Nordabex.Ums.Ams.IvrTech.Client.ViewModels;
+using Nordabex.Ums.Ams.IvrTech.Shared;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Threading.Tasks;
 using Xunit;
+using GarronixController = NORDABEX.UMS.Client.GarronixUsageByBasinClient.Controller;
+using GarronixViewModel = NORDABEX.UMS.Client.GarronixUsageByBasinClient.ViewModel;
 using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient.Controller;
 
 namespace Program.Tests.Modules
@@ -85,6 +96,64 @@ namespace Program.Tests.Modules
             {
                 ModuleRule.Company("LocationNoLength", length);
             }
+        }
+
+        [Fact]
+        public void GarronixUsageByBasin_writes_every_field_quoted_with_the_header_row_only_when_asked()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                var table = new DataTable();
+                table.Columns.Add("Basin");
+                table.Columns.Add("Usage", typeof(decimal));
+                table.Rows.Add("North \"A\"", 12.5m);
+                table.Rows.Add(null, 3m);
+                var messages = new ModuleRule.Messages();
+                var controller = new GarronixController(null, messages, null);
+                typeof(GarronixController).GetProperty("ViewModel").SetValue(controller, new GarronixViewModel { ExportHeaders = true });
+
+                ((Task)ModuleRule.Run(controller, "ProcessDataTable", table, file)).Wait();
+                Assert.Equal("\"Basin\",\"Usage\"\r\n\"North \"\"A\"\"\",\"12.5\"\r\n\"\",\"3\"\r\n", File.ReadAllText(file));
+
+                controller.ViewModel.ExportHeaders = false;
+                ((Task)ModuleRule.Run(controller, "ProcessDataTable", table, file)).Wait();
+                Assert.StartsWith("\"North", File.ReadAllText(file));
+                Assert.Equal(2, messages.Shown.Count);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MitelEasyPop_turns_the_pop_request_into_an_offered_then_connected_call_on_the_phone_controller()
+        {
+            var controller = new MitelController();
+            controller.Initialize();
+            var calls = new List<string>();
+            controller.CallOffered += (s, e) => calls.Add("offered " + e.CallDetails.PhoneNumber + " " + e.CallDetails.CallID);
+            controller.CallConnected += (s, e) => calls.Add("connected " + e.CallID);
+
+            new MitelEasyPopSvc().Get("5551234", "Ann");
+
+            var id = "5551234".GetHashCode();
+            Assert.Equal(new[] { "offered 5551234 " + id, "connected " + id }, calls);
+        }
+
+        [Fact]
+        public void IvrTech_checks_a_company_only_once_it_has_an_endpoint_and_wants_the_broadcast_to_start_before_it_ends()
+        {
+            var configuration = new IvrTechConfiguration { EndpointUri = "https://ivr", StartTime = new DateTime(2026, 1, 1, 18, 0, 0), EndTime = new DateTime(2026, 1, 1, 9, 0, 0) };
+            var company = new IvrTechConfigurationViewModel(configuration) { IsDataAnnotationValidationEnabled = true };
+
+            Assert.Equal("Start time should be less than the end time.", company["StartTime"]);
+            Assert.Equal("Please select the user to impersonate as.", company["ActAsUser"]);
+            Assert.Equal("", company["EndpointUri"]);
+
+            var undefined = new IvrTechConfigurationViewModel(new IvrTechConfiguration()) { IsDataAnnotationValidationEnabled = true };
+            Assert.Null(undefined["EndpointUri"]);
         }
     }
 }

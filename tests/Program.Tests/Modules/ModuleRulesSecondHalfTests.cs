@@ -9,8 +9,15 @@ using NORDABEX.UMS.Common.UsageImport.Models;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.GlGasSalesAdjustmentCommon;
 using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Client.ViewModels.TapFee;
+using NORDABEX.UMS.Interfaces;
+using Nordabex.Ums.SolvaVia.Shared;
+using NLog;
+using NLog.Config;
+using NLog.Targets;
 using Xunit;
 using static NORDABEX.UMS.Common.UsageImport.Enumerations;
+using SolvaViaController = Nordabex.Ums.SolvaVia.Client.Controller;
 using GlGasController = NORDABEX.UMS.Client.GlGasSalesAdjustmentClient.Controller;
 
 namespace Program.Tests.Modules
@@ -97,6 +104,78 @@ namespace Program.Tests.Modules
                 "Prior_Read_Date,Read_Date,Rate_Class,Tot_Usage,Customer_Count,Res_Usage,Com_Usage,GAS_Charges",
                 new DateTime(2026, 1, 1).ToShortDateString() + "," + new DateTime(2026, 1, 31).ToShortDateString() + ",G1  X,10.5,3,6,4.5,20.25"
             }, text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        [Fact]
+        public void SolvaVia_reads_the_customer_rows_under_the_header_of_the_workbook_trimmed_by_column()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllLines(file, new[]
+                {
+                    "Location,Type,First,MI,Last,Address,City,State,Zip,Country,Phone,Email",
+                    " L-045 ,R, Ann ,B,Lee,1 Main St,Town,ST,12345,US,5551234, ann@example.com "
+                });
+                var controller = new SolvaViaController(new ModuleRule.View(), null, null);
+                controller.Initialize();
+                controller.ViewModel.FilePath = file;
+
+                var row = ((List<CustomerDataModel>)ModuleRule.Run(controller, "GetDataFromFile")).Single();
+
+                Assert.Equal(("L-045", "R", "Ann", "B", "Lee", "1 Main St", "Town", "ST", "12345", "US", "5551234", "ann@example.com"),
+                    (row.LocationNo, row.CustomerType, row.CustomerFirstName, row.CustomerMInitial, row.CustomerLastName, row.CustomerAdrs1,
+                    row.CustomerCity, row.CustomerState, row.CustomerZIP, row.CustomerCountry, row.CustomerPhoneNo, row.CustomerEmailAdrs));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TapFee_reuses_an_unfinished_new_detail_row_and_totals_the_detail_amounts()
+        {
+            var viewModel = new EditTapFeeViewModel();
+
+            var first = (TapFeeDetailViewModel)ModuleRule.Run(viewModel, "AddDetailCore");
+            Assert.Same(first, ModuleRule.Run(viewModel, "AddDetailCore"));
+            first.ServiceID = 4;
+            first.Amount = 10.5m;
+            var second = (TapFeeDetailViewModel)ModuleRule.Run(viewModel, "AddDetailCore");
+            second.Amount = 4.25m;
+
+            Assert.Equal(2, viewModel.TapFeeDetails.Count());
+            Assert.Equal(14.75m.ToString("c2"), viewModel.TotalPaid);
+        }
+
+        [Fact]
+        public void ValPrinter_sends_each_line_indented_and_wraps_a_long_line_at_40_characters()
+        {
+            var saved = LogManager.Configuration;
+            var log = new MemoryTarget { Layout = "${message}" };
+            var configuration = new LoggingConfiguration();
+            configuration.AddRuleForAllLevels(log);
+            LogManager.Configuration = configuration;
+            try
+            {
+                IValidationPrinter printer = new NORDABEX.UMS.Client.ValPrinterProvider.Epson_TM_U675();
+                printer.PrinterName = "none";
+                Assert.False(printer.PrintValidation("  "));
+
+                // No print spooler here: the send fails after the line is built.
+                Assert.Throws<DllNotFoundException>(() => printer.PrintValidation("PAID 12.50   \n" + new string('x', 45)));
+
+                var sent = log.Logs.Single(l => l.StartsWith("built string: ")).Substring("built string: ".Length);
+                var pad = new string(' ', 20);
+                // Printer set-up codes lead (slip station, left align, font) and the eject code ends.
+                Assert.Equal("\u001Bc0\u0004\u001Bc1\u0004\u001Bc3\u0010\u001Bc4 \u001Ba\u001E\u001B!\u0001" + pad + "PAID 12.50" + Environment.NewLine + pad + new string('x', 40) + Environment.NewLine +
+                    pad + "xxxxx" + Environment.NewLine + "\u001B@", sent);
+            }
+            finally
+            {
+                LogManager.Configuration = saved;
+            }
         }
     }
 }
