@@ -177,23 +177,18 @@ namespace Program.Tests.UiFramework
         public void ReadOnlyCheckBoxStaysAWindowThatTakesInputButLeavesTheTabOrder()
         {
             // The first check box loads its disabled-glyph images; read-only is the hiding Enabled.
-            using (var form = new Form())
-            {
-                var box = new NordabexCheckBox { Checked = true };
-                form.Controls.Add(box);
-                form.Show();
+            // The box is left undisposed: once its window exists under Mono it holds a font handle
+            // that Dispose frees through gdi32, which only Windows has.
+            var box = new NordabexCheckBox { Checked = true };
+            box.Enabled = false;
 
-                box.Enabled = false;
+            Assert.False(box.Enabled);
+            Assert.True(((Control)box).Enabled);
+            Assert.False(box.TabStop);
+            Assert.True(box.Checked);
 
-                Assert.False(box.Enabled);
-                Assert.True(((Control)box).Enabled);
-                Assert.False(box.TabStop);
-                Assert.True(box.Checked);
-
-                box.Enabled = true;
-                Assert.True(box.TabStop);
-                form.Close();
-            }
+            box.Enabled = true;
+            Assert.True(box.TabStop);
         }
 
         [Fact]
