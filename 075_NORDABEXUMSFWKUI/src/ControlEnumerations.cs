@@ -2087,7 +2087,8 @@ namespace NORDABEX.UMS.FWK.UI
             RefundCharge = Refund,
             ExceptionRecord = Ignore,
             Transfer = TransferBalance,
-            StopOnCollections = ConvertSOCtoOC
+            StopOnCollections = ConvertSOCtoOC,
+            None = Ignore
         }
 
         public enum RDType

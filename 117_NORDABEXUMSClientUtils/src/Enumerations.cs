@@ -2958,7 +2958,10 @@ namespace NORDABEX.UMS.Client.Utils
             FrmInsert = Save,
             Retrieve = DataRetrieval,
             DatabaseUpdate = Update,
-            PARENT = 130
+            PARENT = 130,
+            // The refund process wizard's kinds: a defined failure, and a failed WCF call.
+            Defined = 131,
+            WCFClient = 132
         }
 
         public enum EstimateOption

@@ -13,6 +13,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 		Close,
 		Jump,
 		TabIndex,
+		// Directions of their own that the customer contact wizard's pages tell apart from Next.
+		First = 5,
+		ForwardAtFirstTime = 6,
 
 		// The same directions as the pages name them. The wizard deactivates a page with Close when
 		// it shuts, so leaving without a direction (None), by Cancel or by Finish is Close.

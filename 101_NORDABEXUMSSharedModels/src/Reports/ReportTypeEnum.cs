@@ -251,6 +251,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] PaymentArrangements = 271,
         [EnumMember] DeviceTestingSchedule = 272,
         [EnumMember] DeviceTestingHistory = 273,
+        [EnumMember] RefundTransactionsErrorReport = 274,
         // The entries above under the names their callers use.
         AUDIT_HISTORY = AuditHistoryReport,
         AccountHistory = AccountTransactionHistory,

@@ -221,6 +221,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 
 		[EnumMember]
 		Report = 7,
+
+		[EnumMember]
+		CustomerContactWizard = 8,
 		// The entries above under the names their callers use.
 		BillGroup = Billgroup,
 		Company = ActiveCompany

@@ -35,6 +35,7 @@ using Label = NORDABEX.UMS.FWK.UI.Label;
 using TextBox = NORDABEX.UMS.FWK.UI.TextBox;
 using Button = NORDABEX.UMS.FWK.UI.Button;
 using CheckBox = NORDABEX.UMS.FWK.UI.CheckBox;
+using FormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {

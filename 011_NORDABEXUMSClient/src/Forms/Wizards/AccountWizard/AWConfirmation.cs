@@ -29,6 +29,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
     public class AWConfirmation : WizardPage
     {
         #region Private Data Members

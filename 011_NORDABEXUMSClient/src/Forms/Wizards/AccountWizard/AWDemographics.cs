@@ -8,6 +8,8 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
+    using Location = NORDABEX.UMS.Shared.Models.Location;
     public class AWDemographics : WizardPage
     {
         private FormElementHost ElementHost;

@@ -44,6 +44,9 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
+    using Location = NORDABEX.UMS.Shared.Models.Location;
     public class AWFinish : WizardPage
     {
         private NordabexCheckBox chkPayment;

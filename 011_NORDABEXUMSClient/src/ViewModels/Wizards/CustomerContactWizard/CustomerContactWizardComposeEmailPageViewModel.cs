@@ -27,6 +27,7 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     public class CustomerContactWizardComposeEmailPageViewModel : WizardPageViewModel
     {
         #region Private Variables
@@ -710,7 +711,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             };
 
             foreach (MessageTemplateMergeField mtmf in _allMessageTemplateMergeFields
-                .Where(mtmf => !mtmf.MergeFieldIsAlias() && !excludedMergeFields.Contains(mtmf.MessageTemplateMergeFieldID)))
+                .Where(mtmf => !MergeFieldHelper.MergeFieldIsAlias(mtmf) && !excludedMergeFields.Contains(mtmf.MessageTemplateMergeFieldID)))
             {
                 // Only subject entries get a command that inserts into Subject. Body entries carry
                 // the column name in Tag only.

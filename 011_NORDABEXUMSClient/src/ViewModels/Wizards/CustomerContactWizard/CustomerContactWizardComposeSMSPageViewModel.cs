@@ -466,7 +466,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
         {
             // Preference entries for the company are loaded once and then attached to the
             // templates they reference.
-            var allCommPrefMessageTemplates = WcfFactoryController.Invoke<ICommonUtils, ModelCollection<CommunicationPreferenceMessageTemplate>>(c => c.ListCommunicationPreferenceMessageTemplates(NORDABEXInit.CompanyID));
+            var allCommPrefMessageTemplates = WcfFactoryController.Invoke<ICommonUtils, ModelCollection<CommunicationPreferenceMessageTemplate>>(c => c.ListCommunicationPreferenceMessageTemplates(NORDABEXInit.CompanyID, null, true, null));
 
             AllMessageTemplates = WcfFactoryController.Invoke<IAMSService, ModelCollection<MessageTemplate>>(a => a.GetMessageTemplateModels(AccessManager.CompanyID)).Select(mt => MatchMessageTemplateToCommActivities(mt, allCommPrefMessageTemplates)).ToModelCollection();
             ResetMessageTemplates();

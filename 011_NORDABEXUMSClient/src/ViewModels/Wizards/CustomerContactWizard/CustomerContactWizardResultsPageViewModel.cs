@@ -401,24 +401,24 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 		{
 			try
 			{
-				EmailProcessStatus = RemoteObjects.Invoke((p) => p.QueryStatusEx(EmailProcessingGuid, null));
-				RobocallProcessStatus = RemoteObjects.Invoke((p) => p.QueryStatusEx(RobocallProcessingGuid, null));
-				SMSProcessStatus = RemoteObjects.Invoke((p) => p.QueryStatusEx(SMSProcessingGuid, null));
+				EmailProcessStatus = RemoteObjects.Invoke((IProcess p) => p.QueryStatusEx(EmailProcessingGuid, null));
+				RobocallProcessStatus = RemoteObjects.Invoke((IProcess p) => p.QueryStatusEx(RobocallProcessingGuid, null));
+				SMSProcessStatus = RemoteObjects.Invoke((IProcess p) => p.QueryStatusEx(SMSProcessingGuid, null));
 
 				while (EmailProcessStatus != null && EmailProcessStatus.IsProcessing)
 				{
 					Thread.Sleep(TimeSpan.FromSeconds(1));
-					EmailProcessStatus = RemoteObjects.Invoke((p) => p.QueryStatusEx(EmailProcessingGuid, null));
+					EmailProcessStatus = RemoteObjects.Invoke((IProcess p) => p.QueryStatusEx(EmailProcessingGuid, null));
 				}
 				while (RobocallProcessStatus != null && RobocallProcessStatus.IsProcessing)
 				{
 					Thread.Sleep(TimeSpan.FromSeconds(1));
-					RobocallProcessStatus = RemoteObjects.Invoke((p) => p.QueryStatusEx(RobocallProcessingGuid, null));
+					RobocallProcessStatus = RemoteObjects.Invoke((IProcess p) => p.QueryStatusEx(RobocallProcessingGuid, null));
 				}
 				while (SMSProcessStatus != null && SMSProcessStatus.IsProcessing)
 				{
 					Thread.Sleep(TimeSpan.FromSeconds(1));
-					SMSProcessStatus = RemoteObjects.Invoke((p) => p.QueryStatusEx(SMSProcessingGuid, null));
+					SMSProcessStatus = RemoteObjects.Invoke((IProcess p) => p.QueryStatusEx(SMSProcessingGuid, null));
 				}
 				ThreadingHelper.SyncInvoke(OnProcessComplete);
 			}
@@ -506,7 +506,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 			// composed subject and body.
 			Int32? messageTemplateID = emailViewModel?.SelectedMessageTemplate?.MessageTemplateID;
 
-			EmailProcessingGuid = RemoteObjects.Invoke((p) => p.SendCustomerContactWizardCommunication(
+			EmailProcessingGuid = RemoteObjects.Invoke((IProcess p) => p.SendCustomerContactWizardCommunication(
 				emails,
 				emailViewModel.MailFrom,
 				emailViewModel.Subject,
@@ -528,7 +528,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 			ModelCollection<AttachmentModel> attachments = robocallViewModel.Attachments.Select(o => o.Model).ToModelCollection();
 			Int32? messageTemplateID = robocallViewModel?.SelectedMessageTemplate?.MessageTemplateID;
 
-			RobocallProcessingGuid = RemoteObjects.Invoke((p) => p.SendCustomerContactWizardCommunication(
+			RobocallProcessingGuid = RemoteObjects.Invoke((IProcess p) => p.SendCustomerContactWizardCommunication(
 				robocalls,
 				robocallViewModel.MailFrom,
 				robocallViewModel.Subject,
@@ -551,7 +551,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 			ModelCollection<AttachmentModel> attachments = smsViewModel.Attachments.Select(o => o.Model).ToModelCollection();
 			Int32? messageTemplateID = smsViewModel?.SelectedMessageTemplate?.MessageTemplateID;
 
-			SMSProcessingGuid = RemoteObjects.Invoke((p) => p.SendCustomerContactWizardCommunication(
+			SMSProcessingGuid = RemoteObjects.Invoke((IProcess p) => p.SendCustomerContactWizardCommunication(
 				texts,
 				smsViewModel.MailFrom,
 				smsViewModel.Subject,

@@ -27,6 +27,7 @@ using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     public class CustomerContactWizardReviewPageViewModel : WizardPageViewModel
     {
 
@@ -511,7 +512,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             try
             {
                 var rows = from o in ErrorRecords
-                           select new ThreeStrings(reportHeader1: o.Account.Customer.AccountNo, reportHeader2: o.Account.Location.LocationNo, value: o.ErrorMessage);
+                           select new ThreeStrings(o.Account.Customer.AccountNo, o.Account.Location.LocationNo, o.ErrorMessage);
 
                 ReportingUtils.ShowGenericThreeColumnReport("Error Finding Accounts to Import", "Account No", "Location No", "Error", rows, Owner);
             }

@@ -418,7 +418,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
                     // Cleared first, so a repeated activation replaces the list rather than adding
                     // to it.
                     _AllProcessTypes.Clear();
-                    var constants = RemoteObjects.Invoke(objProcess => objProcess.RefundProcessRefundWarningsPrepopulate(AccessManager.CompanyID));
+                    var constants = RemoteObjects.Invoke((IProcess objProcess) => objProcess.RefundProcessRefundWarningsPrepopulate(AccessManager.CompanyID));
                     _AllProcessTypes.AddRange(constants.ItemTypes.Select(o => new ProcessTypeViewModel(o)));
                 }
                 finally
@@ -458,7 +458,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
 
                 // Only starts the server-side process. The results are gathered by polling with
                 // this ID in bg_DoWork.
-                ProcessID = RemoteObjects.Invoke(objProcess => objProcess.ProcessRefundWarnings(LimitXml, RefundDate, FinalBilledBeforeDate, Comment, IsCurrent, IsFinal, IsWaiting, MinimumCreditAmount));
+                ProcessID = RemoteObjects.Invoke((IProcess objProcess) => objProcess.ProcessRefundWarnings(LimitXml, RefundDate, FinalBilledBeforeDate, Comment, IsCurrent, IsFinal, IsWaiting, MinimumCreditAmount));
 
             }
         }
@@ -808,7 +808,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
             {
                 // Any failure is shown to the user and turned into null, which the polling loop
                 // treats as cancelling the run.
-                return RemoteObjects.Invoke(objProcess => objProcess.QueryStatusEx(processGuid, null));
+                return RemoteObjects.Invoke((IProcess objProcess) => objProcess.QueryStatusEx(processGuid, null));
             }
             catch (Exception exception)
             {

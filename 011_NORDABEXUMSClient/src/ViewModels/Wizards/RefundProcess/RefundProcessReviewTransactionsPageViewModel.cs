@@ -306,9 +306,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
         }
         private DataTable GetRefundDate()
         {
-            var tblTranMaster = new DataTable("tblTranMaster") { Columns = { { nameof(Payment.TranDate), typeof(DateTime) } } };
+            var tblTranMaster = new DataTable("tblTranMaster") { Columns = { { nameof(TransactionRecord.TranDate), typeof(DateTime) } } };
             var row1 = tblTranMaster.NewRow();
-            row1[nameof(Payment.TranDate)] = PreviousViewModel.PreviousViewModel.RefundDate;
+            row1[nameof(TransactionRecord.TranDate)] = PreviousViewModel.PreviousViewModel.RefundDate;
             tblTranMaster.Rows.Add(row1);
             return tblTranMaster;
         }

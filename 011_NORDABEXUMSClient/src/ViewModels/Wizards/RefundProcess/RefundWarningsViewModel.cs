@@ -4,6 +4,7 @@ using NORDABEX.UMS.Client.Common.Windows.RefundProcess;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.FWK.UI;
+using Resources = NORDABEX.UMS.FWK.UI.Properties.Resources;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.RefundProcess;
