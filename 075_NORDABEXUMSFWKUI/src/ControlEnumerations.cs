@@ -2094,7 +2094,8 @@ namespace NORDABEX.UMS.FWK.UI
             RefundCharge = Refund,
             ExceptionRecord = Ignore,
             Transfer = TransferBalance,
-            StopOnCollections = ConvertSOCtoOC
+            StopOnCollections = ConvertSOCtoOC,
+            None = Ignore
         }
 
         public enum RDType
