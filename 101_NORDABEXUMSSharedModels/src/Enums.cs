@@ -250,7 +250,10 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         WriteOff,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
-        GenericCard = CreditCard
+        GenericCard = CreditCard,
+        // Second names the payment entry view models give None and ECheck.
+        Unknown = None,
+        ElectronicCheck = ECheck
     }
 
     [Serializable]
@@ -742,6 +745,8 @@ namespace NORDABEX.UMS.Shared.Models
         PrePayment,
         [EnumMember]
         DepositPayment,
+        [EnumMember]
+        DataFromAccount,
     }
     
     [Serializable]
@@ -767,7 +772,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         CustomerPortal = 8,
         [EnumMember]
-        IVR = 9
+        IVR = 9,
+        // Second name the payment entry view model gives Manual.
+        EnterPayment = Manual
     }
 
     [Serializable]
@@ -787,7 +794,13 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Account,
         [EnumMember]
-        PastDue
+        PastDue,
+        [EnumMember]
+        ManualDistribution,
+        [EnumMember]
+        ByServiceOldestToNewest,
+        [EnumMember]
+        ByAccount
     }
 
     /// <summary>

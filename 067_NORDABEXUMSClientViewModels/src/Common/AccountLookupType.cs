@@ -24,7 +24,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         LocationNo = Location,
         ByLocationNumber = Location,
         BillGroupNumber = BillGroup,
-        SelectAccount = Account
+        SelectAccount = Account,
+        CustomerAccountNumber = Account,
+        LocationAccountNumber = Location
     }
     
 }

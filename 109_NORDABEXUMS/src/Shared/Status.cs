@@ -12,6 +12,9 @@ namespace NORDABEX.UMS.Shared
 		Success,
 		Information,
 		Warning,
-		Error
+		Error,
+		SQLException,
+		// Second names the payment view models give the states above.
+		OK = Success
 	}
 }

@@ -5,6 +5,8 @@ using System.Windows.Controls;
 
 namespace NORDABEX.UMS.Client.Presentation.Controls.Groups
 {
+    using Label = System.Windows.Controls.Label;
+
     /// <summary>
     /// A label paired with an edit control. ControlGroupType selects the kind of control, and by
     /// default it is TextBox.

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Presentation;
+using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
 

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
 using NORDABEX.UMS.Client.Presentation;
+using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
 using DataGridViewTextBoxColumn = System.Windows.Forms.DataGridViewTextBoxColumn;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Utility

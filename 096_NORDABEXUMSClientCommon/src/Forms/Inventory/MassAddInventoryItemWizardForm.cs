@@ -6,7 +6,6 @@ using NORDABEX.UMS.Client.Common.Controls.Inventory.MassAddInventoryItemWizard.P
 using NORDABEX.UMS.Client.Common.Controls.Wizards;
 using NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.Pages;
 using NORDABEX.UMS.Client.Forms.Wizards;
-using Application = NORDABEX.UMS.FWK.UI.Application;
 
 namespace NORDABEX.UMS.Client.Common.Forms.Inventory
 {

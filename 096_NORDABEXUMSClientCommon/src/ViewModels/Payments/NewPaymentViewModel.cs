@@ -23,6 +23,8 @@ using NORDABEX.UMS.Client.ViewModels.Payments;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using PayDistribution = NORDABEX.UMS.Shared.Models.PayDistribution;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.POS;

@@ -16,8 +16,6 @@ using NORDABEX.UMS.Client.Settings;
 using NORDABEX.UMS.Client.Common.Forms;
 using Clipboard = System.Windows.Forms.Clipboard;
 using Message = System.Windows.Forms.Message;
-using GeoCoordinate = NORDABEX.UMS.Shared.Models.OpenItemSearch.GeoCoordinate;
-using LogManager = NORDABEX.UMS.Client.Utils.Managers.LogManager;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Transactions.TransactionsWizardPages
 {
