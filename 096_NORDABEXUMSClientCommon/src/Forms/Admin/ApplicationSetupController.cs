@@ -25,7 +25,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
 
             // Does nothing when no MDI shell is available, so calling this before the shell exists
             // is silently ignored.
-            nordabexMDI.ShowFormEx(new ApplicationSetupController());
+            nordabexMDI.ShowFormEx(new ApplicationSetupController(), FWK.UI.UMSActivity.AppSetup);
         }
 
         public static bool? ShowDialog(System.Windows.Forms.IWin32Window Owner)
@@ -110,7 +110,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
                 // shutdown, leave them alone.
                 if (e.CloseReason == CloseReason.UserClosing)
                 {
-                    ViewModels.IUmsViewModel Model = Form.ViewModel;
+                    NORDABEX.UMS.Client.ViewModels.IUmsViewModel Model = Form.ViewModel;
                     // Form.ViewModel is read before Dispose, because the form may no longer hand
                     // it back once disposed.
                     Form.Dispose(); //Order is Important!  Dispose first, then ViewModel.

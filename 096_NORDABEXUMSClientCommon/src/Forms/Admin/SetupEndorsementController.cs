@@ -81,7 +81,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
                 // Only a user close disposes the form and then the view model.
                 if (e.CloseReason == CloseReason.UserClosing)
                 {
-                    ViewModels.IUmsViewModel Model = Form.ViewModel;
+                    NORDABEX.UMS.Client.ViewModels.IUmsViewModel Model = Form.ViewModel;
                     // The view model is captured first because the form is disposed before it.
                     Form.Dispose(); //Order is Important!  Dispose first, then ViewModel.
                     if (Model != null) Model.Dispose();                    

@@ -106,7 +106,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
                 // Other close reasons leave the form and model undisposed.
                 if (e.CloseReason == CloseReason.UserClosing)
                 {
-                    ViewModels.IUmsViewModel Model = Form.ViewModel;
+                    NORDABEX.UMS.Client.ViewModels.IUmsViewModel Model = Form.ViewModel;
                     // The model reference is taken before Dispose, then released after the form.
                     Form.Dispose(); //Order is Important!  Dispose first, then ViewModel.
                     if (Model != null) Model.Dispose();

@@ -27,7 +27,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Location
                 return;
 
             // A missing MDI shell makes this a no-op.
-            nordabexMDI.ShowFormEx(new SetupLocationTemplatesController());
+            nordabexMDI.ShowFormEx(new SetupLocationTemplatesController(), UMSActivity.MenuHandlerCodeLibrarySetupLocationTemplates);
         }
 
         public static bool? ShowDialog(System.Windows.Forms.IWin32Window Owner)
@@ -86,7 +86,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Location
                 // Only a user close disposes the form and model.
                 if (e.CloseReason == CloseReason.UserClosing)
                 {
-                    ViewModels.IUmsViewModel Model = Form.ViewModel;
+                    NORDABEX.UMS.Client.ViewModels.IUmsViewModel Model = Form.ViewModel;
                     // The model is captured first, and the form is disposed before the view model.
                     Form.Dispose(); //Order is Important!  Dispose first, then ViewModel.
                     if (Model != null) Model.Dispose();

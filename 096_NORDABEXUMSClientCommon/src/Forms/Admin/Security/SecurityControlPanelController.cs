@@ -91,7 +91,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin.Security
                 // Disposal happens only when the user closes the form.
                 if (e.CloseReason == CloseReason.UserClosing)
                 {
-                    ViewModels.IUmsViewModel Model = Form.ViewModel;
+                    NORDABEX.UMS.Client.ViewModels.IUmsViewModel Model = Form.ViewModel;
                     // The view model is captured first because the form is disposed before it.
                     Form.Dispose(); //Order is Important!  Dispose first, then ViewModel.
                     if (Model != null) Model.Dispose();

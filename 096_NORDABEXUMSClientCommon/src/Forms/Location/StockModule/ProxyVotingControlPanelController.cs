@@ -91,7 +91,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Location.StockModule
                 // Other close reasons skip disposal.
                 if (e.CloseReason == CloseReason.UserClosing)
                 {
-                    ViewModels.IUmsViewModel Model = Form.ViewModel;
+                    NORDABEX.UMS.Client.ViewModels.IUmsViewModel Model = Form.ViewModel;
                     // The model is read before the form is disposed, then released after it.
                     Form.Dispose(); //Order is Important!  Dispose first, then ViewModel.
                     if (Model != null) Model.Dispose();
