@@ -252,7 +252,10 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Nordabex,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
-        GenericCard = CreditCard
+        GenericCard = CreditCard,
+        // Second names the payment entry view models give None and ECheck.
+        Unknown = None,
+        ElectronicCheck = ECheck
     }
 
     [Serializable]
@@ -744,6 +747,8 @@ namespace NORDABEX.UMS.Shared.Models
         PrePayment,
         [EnumMember]
         DepositPayment,
+        [EnumMember]
+        DataFromAccount,
     }
     
     [Serializable]
@@ -769,7 +774,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         CustomerPortal = 8,
         [EnumMember]
-        IVR = 9
+        IVR = 9,
+        // Second name the payment entry view model gives Manual.
+        EnterPayment = Manual
     }
 
     [Serializable]
@@ -789,7 +796,13 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Account,
         [EnumMember]
-        PastDue
+        PastDue,
+        [EnumMember]
+        ManualDistribution,
+        [EnumMember]
+        ByServiceOldestToNewest,
+        [EnumMember]
+        ByAccount
     }
 
     /// <summary>
