@@ -84,6 +84,18 @@ namespace NORDABEX.UMS.FWK.UI
         // The full maintain and read-only rights as the user reports setup names them.
         FULL_MAINTAIN_ACCESS = Delete,
         READ_ONLY_ACCESS = View,
+        // The names the customer control panel's tabs give the same rights: showing or querying is
+        // viewing, creating is adding, add-and-edit is modifying, all or full access is the top
+        // level; EveryOne and CANNOT_ACCESS ask for (or compare against) no right at all.
+        Show = View,
+        Query = View,
+        rpRead = View,
+        CanCreate = Add,
+        AddEdit = Modify,
+        AllAccess = Delete,
+        FullAccess = Delete,
+        EveryOne = None,
+        CANNOT_ACCESS = None,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
         /// questions); it holds the bits of every level below it, like the rights above.

@@ -250,7 +250,13 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         WriteOff,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
-        GenericCard = CreditCard
+        GenericCard = CreditCard,
+        // The bank draft under the names the control panel's auto-pay and owner tabs use (they set
+        // the draft type and bank for it); serialized as Draft. eCheck is ECheck as spelled there.
+        ACH = Draft,
+        EFT = Draft,
+        BankDraft = Draft,
+        eCheck = ECheck
     }
 
     [Serializable]

@@ -31,6 +31,7 @@ using MessageBox = System.Windows.Forms.MessageBox;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
 namespace NORDABEX.UMS.Client.Common
 {

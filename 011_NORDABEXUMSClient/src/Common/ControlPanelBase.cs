@@ -260,7 +260,7 @@ namespace NORDABEX.UMS.Client.Common
         /// Finds customers or locations. Errors are reported to the user here and never rethrown,
         /// so callers only need to handle a null result.
         /// </summary>
-        public virtual DataTable Search(string searchText, NORDABEX.UMS.Client.Utils.Enumerations.SearchType searchType, bool LoadSearchForm)
+        public virtual DataTable Search(string searchText, NORDABEX.UMS.Shared.Models.Search.SearchType searchType, bool LoadSearchForm)
         {
             try
             {
@@ -319,7 +319,7 @@ namespace NORDABEX.UMS.Client.Common
         /// result table, address- and meter-based types fill the location result table. Search
         /// types not listed are ignored.
         /// </summary>
-        public void Search(NORDABEX.UMS.Client.Utils.Enumerations.SearchType enmSearchType, string searchValue)
+        public void Search(NORDABEX.UMS.Shared.Models.Search.SearchType enmSearchType, string searchValue)
         {
             try
             {
@@ -329,12 +329,12 @@ namespace NORDABEX.UMS.Client.Common
                 {
                     switch (enmSearchType)
                     {
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.Name:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.HomePhone:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.DayPhone:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.SSN:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.DL:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.NordabexLocationID:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.Name:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.HomePhone:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.DayPhone:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.SSN:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.DL:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.NordabexLocationID:
                             if (dt != null && dt.Rows.Count > 0)
                             {
                                 // The table is copied so the stored result stays independent of
@@ -348,14 +348,14 @@ namespace NORDABEX.UMS.Client.Common
                             }
                             break;
 
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.Meter:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.Address:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.Document:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.Service:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.SDD:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.BillAddress:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.MailAddress:
-                        case NORDABEX.UMS.Client.Utils.Enumerations.SearchType.LocationNo:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.Meter:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.Address:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.Document:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.Service:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.SDD:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.BillAddress:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.MailAddress:
+                        case NORDABEX.UMS.Shared.Models.Search.SearchType.LocationNo:
                             if (dt != null && dt.Rows.Count > 0)
                             {
                                 dtbLocationSearchResult = dt.Copy();
@@ -550,7 +550,7 @@ namespace NORDABEX.UMS.Client.Common
             {
                 // The location number is left-padded with zeros to the configured length before
                 // searching, e.g. "123" with a length of 6 becomes "000123".
-                dtbLocationSearchResult = Search(locationOwner.LocationNo.PadLeft(NORDABEXInit.LocationNoLength, '0'), NORDABEX.UMS.Client.Utils.Enumerations.SearchType.Meter, false);
+                dtbLocationSearchResult = Search(locationOwner.LocationNo.PadLeft(NORDABEXInit.LocationNoLength, '0'), NORDABEX.UMS.Shared.Models.Search.SearchType.Meter, false);
                 LocationNumberSearchOperation();
             }
             catch (NORDABEX.UMS.ExceptionManager.FacadeException ex)

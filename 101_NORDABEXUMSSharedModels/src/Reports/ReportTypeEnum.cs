@@ -320,6 +320,14 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         detailedError = ImportDetailedError,
         duplicateLineSerialNoView = DuplicateLineNumber,
         rptZipCodeTotals = ZipCodeTotals,
-        PostTranTotalsReport = PostingTotals
+        PostTranTotalsReport = PostingTotals,
+        // The names the control panel's history and customer tabs print by: a report number with
+        // an underscore, the statement (88), the payment receipt (19), the recurring card list.
+        _19 = PaymentReceipt,
+        _88 = StatementLetter,
+        CustomerStatement = StatementLetter,
+        StatementOfAccount = StatementLetter,
+        Shutoff = ShutoffNotice,
+        RCC = RecurringCreditCardReport
     }
 }

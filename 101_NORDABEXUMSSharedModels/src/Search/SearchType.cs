@@ -41,6 +41,12 @@ namespace NORDABEX.UMS.Shared.Models.Search
         [EnumMember] StatementNumber = 26,
         [EnumMember] CustomerMailingAddress = 27,
         [EnumMember] CustomerLocationID = 28,
+        // Search fields the control panel routes on that have no number above.
+        [EnumMember] DayPhone = 29,
+        [EnumMember] Document = 30,
+        [EnumMember] Service = 31,
+        [EnumMember] SDD = 32,
+        [EnumMember] BillAddress = 33,
         // Second names that the client's forms give the same search fields.
         All = None,
         NoCombination = None,
@@ -52,6 +58,13 @@ namespace NORDABEX.UMS.Shared.Models.Search
         Location = LocationNumber,
         LOCATION = LocationNumber,
         Meter = MeterNumber,
-        Customer = AccountNumber
+        Customer = AccountNumber,
+        Name = CustomerName,
+        HomePhone = PhoneNumber,
+        SSN = SocialSecurityNumber,
+        DL = DriverLicenseNumber,
+        NordabexLocationID = CustomerLocationID,
+        Address = FullLocationAddress,
+        MailAddress = CustomerMailingAddress
     }
 }

@@ -129,11 +129,11 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             UserControls.ForEach(o => o.ResetModes());
 
-            tpgOwner.Mode = FormMode.View;
-            enmCustModeBefore = FormMode.View;
-            enmLocModeBefore = FormMode.View;
-            tpgCustomer.Mode = FormMode.View;
-            tpgLocation.Mode = FormMode.View;
+            tpgOwner.Mode = FWK.UI.FormMode.View;
+            enmCustModeBefore = FWK.UI.FormMode.View;
+            enmLocModeBefore = FWK.UI.FormMode.View;
+            tpgCustomer.Mode = FWK.UI.FormMode.View;
+            tpgLocation.Mode = FWK.UI.FormMode.View;
             base.ResetModes();
         }
 
@@ -262,11 +262,11 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 UsageControl.OnFormLoad();
 
                 
-                tpgOwner.Mode = FormMode.View;
-                enmCustModeBefore = FormMode.View;
-                enmLocModeBefore = FormMode.View;
-                tpgCustomer.Mode = FormMode.View;
-                tpgLocation.Mode = FormMode.View;
+                tpgOwner.Mode = FWK.UI.FormMode.View;
+                enmCustModeBefore = FWK.UI.FormMode.View;
+                enmLocModeBefore = FWK.UI.FormMode.View;
+                tpgCustomer.Mode = FWK.UI.FormMode.View;
+                tpgLocation.Mode = FWK.UI.FormMode.View;
 
                 ServiceOrderControl.OnFormLoad();
                 CustomerControl.ClearForLoad();
@@ -395,7 +395,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             // When the customer is being added or edited, the full customer values are used; in
             // view mode only the customer-location values are taken.
-            if (CustomerMode != FormMode.View)
+            if (CustomerMode != FWK.UI.FormMode.View)
             {
                 CustomerControl.ValueSettings();
             }

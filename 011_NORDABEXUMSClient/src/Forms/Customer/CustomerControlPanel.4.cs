@@ -352,7 +352,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     if (dtbSaveResult.Rows[0]["OwnerID"] != DBNull.Value)
                     {
                         OwnerControl.OwnerMode = 2;
-                        tpgOwner.Mode = FormMode.STATE_VIEW;
+                        tpgOwner.Mode = FWK.UI.FormMode.STATE_VIEW;
 
                         OwnerControl.OwnerID = Convert.ToInt32(dtbSaveResult.Rows[0]["OwnerID"]);
                     }
@@ -361,7 +361,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         // The previous mode is kept before switching to view.
                         enmLocModeBefore = this.tpgLocation.Mode;
                         LocationMode = 2;
-                        tpgLocation.Mode = FormMode.STATE_VIEW;
+                        tpgLocation.Mode = FWK.UI.FormMode.STATE_VIEW;
                     }
                     if (CustomerID > 0)
                     {
@@ -378,7 +378,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         }
                         enmCustModeBefore = this.tpgCustomer.Mode;
                         CustomerMode = 2;
-                        tpgCustomer.Mode = FormMode.STATE_VIEW;
+                        tpgCustomer.Mode = FWK.UI.FormMode.STATE_VIEW;
                         // For example "Account Control Panel - 1001 - Ann Lee".
                         this.Text = "Account Control Panel" + " - " + AccountTextBox.Text + " - " + CustomerName;
                     }
@@ -529,12 +529,12 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             {
                 IsCreatingCustomer = true;
                 CustomerMode = 1;
-                tpgCustomer.Mode = FormMode.STATE_ADD;
-                CustomerControl.SetAddressAutoPayTabFormModes(FormMode.STATE_ADD);
+                tpgCustomer.Mode = FWK.UI.FormMode.STATE_ADD;
+                CustomerControl.SetAddressAutoPayTabFormModes(FWK.UI.FormMode.STATE_ADD);
                 // The payment arrangements tab follows add mode only when that feature is enabled.
                 if (NORDABEXInit.IsPaymentArrangementEnabled)
                 {
-                    tpgPaymentArrangements.Mode = FormMode.STATE_ADD;
+                    tpgPaymentArrangements.Mode = FWK.UI.FormMode.STATE_ADD;
                 }
                 base.CreateCustomer();
             }
@@ -558,12 +558,12 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             {
                 IsCreatingLocation = true;
                 LocationMode = 1;
-                tpgCustomer.Mode = FormMode.STATE_NONE;
-                tpgLocation.Mode = FormMode.STATE_ADD;
+                tpgCustomer.Mode = FWK.UI.FormMode.STATE_NONE;
+                tpgLocation.Mode = FWK.UI.FormMode.STATE_ADD;
 
                 OwnerControl.OwnerID = 0;
                 // The services grid's add button depends on the permission level shown here.
-                if (AccessManager.GetPermission(41) >= 3 && tpgLocation.Mode == FormMode.STATE_ADD)
+                if (AccessManager.GetPermission(41) >= 3 && tpgLocation.Mode == FWK.UI.FormMode.STATE_ADD)
                 {
                     LocationControl.SetServicesGridEnableAddBtn(false);
                 }

@@ -121,11 +121,11 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
                             //Set up control panel Mode to MODE_VIEW
                             CustomerMode = 2;
-                            tpgCustomer.Mode = FormMode.MODE_VIEW;
-                            CustomerControl.SetAddressAutoPayTabFormModes(FormMode.MODE_VIEW);
+                            tpgCustomer.Mode = FWK.UI.FormMode.MODE_VIEW;
+                            CustomerControl.SetAddressAutoPayTabFormModes(FWK.UI.FormMode.MODE_VIEW);
                             if (NORDABEXInit.IsPaymentArrangementEnabled)
                             {
-                                tpgPaymentArrangements.Mode = FormMode.MODE_VIEW;
+                                tpgPaymentArrangements.Mode = FWK.UI.FormMode.MODE_VIEW;
                             }
 
                             //Populate information in Location control

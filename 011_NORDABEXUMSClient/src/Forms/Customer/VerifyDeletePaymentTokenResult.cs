@@ -7,6 +7,10 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         /// Sits between NoToken and TokenDeleted.
         /// </summary>
         RestoreState,
-        TokenDeleted
+        TokenDeleted,
+        // The tabs' answer that asks the user, then clears the draft values; the owner tab names it
+        // UserDecisionRequired.
+        ClearValues,
+        UserDecisionRequired = ClearValues
     }
 }
