@@ -255,7 +255,13 @@ namespace NORDABEX.UMS.Shared.Models
         GenericCard = CreditCard,
         // Second names the payment entry view models give None and ECheck.
         Unknown = None,
-        ElectronicCheck = ECheck
+        ElectronicCheck = ECheck,
+        // The bank draft under the names the control panel's auto-pay and owner tabs use (they set
+        // the draft type and bank for it); serialized as Draft. eCheck is ECheck as spelled there.
+        ACH = Draft,
+        EFT = Draft,
+        BankDraft = Draft,
+        eCheck = ECheck
     }
 
     [Serializable]
