@@ -31,10 +31,17 @@ namespace NORDABEX.Shared.Models
         SelectPayment,
         [EnumMember]
         USAePayHPF,
+        [EnumMember]
+        TyleriPayments,
+        [EnumMember]
+        ElementPayments,
+        [EnumMember]
+        FreedomPayments,
         // The same gateways under the names their display texts and the card payment code use;
         // serialized as the names above.
         SelectRealTime = SelectPayment,
         AuthorizeNetAIM = AuthorizeNet,
-        PaymentServices = NORDABEX
+        PaymentServices = NORDABEX,
+        SolteraPayments = Soltera
     }
 }

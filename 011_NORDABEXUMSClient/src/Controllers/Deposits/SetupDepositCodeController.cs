@@ -1,5 +1,6 @@
 namespace NORDABEX.UMS.Client.Controllers.Deposits
 {
+    using NORDABEX.UMS.Client.Forms.Deposits;
     using NORDABEX.UMS.Client.Services;
     using NORDABEX.UMS.Client.Utils;
     using NORDABEX.UMS.Client.ViewModels.Deposits;

@@ -10,6 +10,7 @@ using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
+using NORDABEX.UMS.Shared.Models.UDCs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -172,7 +173,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                 // to the first one. A caption with no values leaves SelectedValue null.
                 ValuesAvailableForCaption = RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory =>
                     {
-                        return objInventory.ListValuesForCaption(selectedCaption, (int)EInventoryUDCType.InventoryItem);
+                        return objInventory.ListValuesForCaption(selectedCaption, (int)UDCTypes.Inventory);
                     });
 
                 SelectedValue = ValuesAvailableForCaption.FirstOrDefault();
@@ -333,7 +334,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                 // Item, UDC type and company are stamped here rather than taken from the form, so
                 // the saved record always belongs to the current item and company.
                 ViewModel.Model.InventoryItem = this.CurrentSelection;
-                ViewModel.Model.UDCTypeID = (int)EInventoryUDCType.InventoryItem;
+                ViewModel.Model.UDCTypeID = (int)UDCTypes.Inventory;
                 ViewModel.Model.CompanyID = AccessManager.CompanyID;
 
                 RemoteObjects.Invoke<IInventory, object>(objInventory =>
@@ -638,7 +639,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                     // the mode.
                     DataTable dt = RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary =>
                     {
-                        return objCodeLibrary.ListUDCType((int)EInventoryUDCType.InventoryItem, NORDABEXInit.CompanyID);
+                        return objCodeLibrary.ListUDCType((int)UDCTypes.Inventory, NORDABEXInit.CompanyID);
                     });
                     
                     usercode.FormMode = formMode;

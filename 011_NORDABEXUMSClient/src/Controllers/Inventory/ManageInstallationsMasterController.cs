@@ -6,6 +6,7 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.Services;
 using System.ComponentModel;
 using NORDABEX.UMS.Client.Forms.Inventory;
+using NORDABEX.UMS.Client.Controllers.Utility;
 using NORDABEX.UMS.Client.Views.Inventory.ManageInstallations;
 using NORDABEX.UMS.FWK.UI;
 

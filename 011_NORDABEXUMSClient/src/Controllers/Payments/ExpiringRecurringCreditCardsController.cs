@@ -5,6 +5,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Payments;
+using NORDABEX.UMS.Client.Views.Payments;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.FWK.UI.Views;

@@ -93,7 +93,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
 		private void NORDABEXInit_AutoGenerateLocationNoChanged()
 		{
 			ltgLocationNo.IsMandatory = !NORDABEXInit.AutoGenerateLocationNo;
-			if (this.FormMode == FormMode.CreateMode || this.FormMode == FormMode.EditMode)
+			if (this.FormMode == FormModes.Create || this.FormMode == FormModes.EditMode)
 			{
 				ltgLocationNo.EnableControl(!NORDABEXInit.AutoGenerateLocationNo);
 			}
@@ -886,7 +886,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
             // The installation defaults for country, state, city and ZIP are applied only to new
             // locations not opened from TemplateName. FormParent must be non-null here, or GetType
             // throws.
-            if (this.FormMode == FormMode.CreateMode && this.FormParent.GetType() != typeof(NORDABEX.UMS.Client.Forms.Common.TemplateName))
+            if (this.FormMode == FormModes.Create && this.FormParent.GetType() != typeof(NORDABEX.UMS.Client.Forms.Common.TemplateName))
             {
                 lcgCountryID.ComboBoxSelectedValue = NORDABEXInit.CountryID;
                 lcgStateID.ComboBoxSelectedValue = NORDABEXInit.StateID;
@@ -1306,7 +1306,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
                 using (EditCountry editCountry = new EditCountry())
                 {
                     editCountry.FormParent = this;
-                    editCountry.FormMode = FormMode.CreateMode;
+                    editCountry.FormMode = FormModes.Create;
 
                     if (editCountry.ShowDialog(this) == DialogResult.OK)
                     {
@@ -1354,7 +1354,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
                 {
                     dlg.CountryID = Convert.ToInt32(lcgCountryID.ComboBoxSelectedValue);
                     dlg.FormParent = this;
-                    dlg.FormMode = FormMode.CreateMode;
+                    dlg.FormMode = FormModes.Create;
 
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                     {

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Nordabex.Ums.Security.Cryptography;
 using System.Security.Principal;
+using NordabexUserControl = NORDABEX.UMS.Client.Presentation.NordabexUserControl;
 
 namespace NORDABEX.UMS.Client.Views.Admin.SoftwareUpdate.Pages
 {
