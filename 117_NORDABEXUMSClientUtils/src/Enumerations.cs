@@ -50,7 +50,8 @@ namespace NORDABEX.UMS.Client.Utils
             Neptune = 8,
             Radix = 9,
             Sensus = 10,
-            NPTEQU = 11
+            NPTEQU = 11,
+            AmrDirectComdim = 12
         }
 
         public enum ArrangementFrequency
@@ -2503,7 +2504,8 @@ namespace NORDABEX.UMS.Client.Utils
             Customer = 1,
             Contact = 2,
             Company = 3,
-            PersonManagementPreferences = 4
+            PersonManagementPreferences = 4,
+            Report = 5
         }
 
         public enum ContractFinalMethod

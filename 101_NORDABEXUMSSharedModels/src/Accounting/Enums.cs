@@ -108,7 +108,64 @@ namespace NORDABEX.UMS.Shared.Models.Accounting
 		SageBelize = 31,
 
 		[EnumMember]
-		Workday = 32
+		Workday = 32,
+
+		[EnumMember]
+		Edit = 33,
+
+		[EnumMember]
+		No_Download_Interface = 34,
+
+		[EnumMember]
+		Ascend = 35,
+
+		[EnumMember]
+		GLImporter = 36,
+
+		[EnumMember]
+		MAS_90_4 = 37,
+
+		[EnumMember]
+		MAS_90_200 = 38,
+
+		[EnumMember]
+		FormatForMIP = 39,
+
+		[EnumMember]
+		CYMA_QuickBooks_IIF = 40,
+
+		[EnumMember]
+		APEasyV8 = 41,
+
+		[EnumMember]
+		ArmourAssignment = 42,
+
+		[EnumMember]
+		CashierAssignment = 43,
+
+		[EnumMember]
+		Eden = 44,
+
+		[EnumMember]
+		FinancialStateEasyHcs = 45,
+
+		[EnumMember]
+		Huber = 46,
+		// The entries above under the names the GL export form uses.
+		MAS_90 = MAS90,
+		MAS_200 = MAS200,
+		Great_Plains = GreatPlains,
+		Dynamics_GP = DynamicsGP,
+		DataQuest_2 = DataQuest2,
+		AIM_Adjusting_Journal = AIMAdjustingJournal,
+		AIM_Cash_Receipt = AIMCashReceipt,
+		MAS_Harris = Harris,
+		MUNIS_Direct_To_SQL = Munis,
+		MUNIS_Gateway_SQL_Server = RENROTRO,
+		EditFBMSInterface = FBMS,
+		CYMA_XML = CYMA_File,
+		CymaSoftware = CYMA_Direct,
+		CunifyQuickBooksOnline = QuickBooksOnline
 	}
 
 	[DataContract]
@@ -146,7 +203,12 @@ namespace NORDABEX.UMS.Shared.Models.Accounting
 		
 		[EnumMember]
 		RequiresAuthorization = 4,
+
+		[EnumMember]
+		NotFound = 5,
 		// The entries above under the names their callers use.
-		None = Unknown
+		None = Unknown,
+		NeedsAuthenticationSilent = RequiresRefresh,
+		Expired = RequiresAuthorization
 	}
 }

@@ -78,6 +78,8 @@ namespace NORDABEX.UMS.Shared.Models.Admin
 
 		[EnumMember]
 		CSV = 4,
+		// The entry above under the name its caller uses.
+		Default = None,
 	}
 
 }

@@ -36,8 +36,24 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         [EnumMember]
         [Description("High Usage Notifications")]
         HighUsageNotifications = 9,
+        [EnumMember]
+        [Description("Interest Notice")]
+        STMTinterest = 10,
+        [EnumMember]
+        [Description("Penalty Notice")]
+        PenaltyNotice = 11,
+        [EnumMember]
+        [Description("Letter")]
+        Letter = 12,
+        [EnumMember]
+        [Description("Certify Address")]
+        CertifyAddress = 13,
+        [EnumMember]
+        [Description("Bill Email")]
+        BillEmail = 14,
         // The entries above under the names their callers use.
         NSF = Nsf,
-        Manual_Statement = Statements
+        Manual_Statement = Statements,
+        DisconnectionNotice = Delinquency
     }
 }

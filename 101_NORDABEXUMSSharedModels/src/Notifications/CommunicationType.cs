@@ -26,6 +26,8 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         [Description("Print")]
         Printed = 8,
         // The entries above under the names their callers use.
-        SMS = TextSMS
+        SMS = TextSMS,
+        AMR = IVR,
+        MobileMessaging = TextSMS
     }
 }

@@ -175,7 +175,7 @@ namespace NORDABEX.UMS.Client.Controllers.Reports
 			limitOptions.ReportTypeID = (int)ReportType;
 			limitOptions.ReportQueryID = report.ReportQuery.ReportQueryID;
 			limitOptions.SortOrder = ViewModel.SelectedSortOrder.CONST_VAL;
-			limitOptions.ReportView = GetReportView(action);
+			limitOptions.ReportView = (Shared.Models.Admin.ReportViewEnum)GetReportView(action);
 
 			limitOptions.FromDate = ViewModel.FromDate;
 			// Pushes the inclusive To date to the last millisecond of that day, so records stamped

@@ -11,6 +11,7 @@ using NORDABEX.UMS.Client.Views.Reports;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using CommunicationTypeEnum = NORDABEX.UMS.Shared.Models.Notifications.CommunicationType;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;

@@ -926,14 +926,14 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 				// Rows are coloured by ReadSeverity from 4 (red) down to 1 (white). A row with a
 				// changeout is highlighted in chartreuse.
 				var severityHighlighter = new TableHighlighter("ReadSeverity", TableHighLightType.Row);
-				severityHighlighter.Add(Skins.HighlightType.Red, 4);
-				severityHighlighter.Add(Skins.HighlightType.DarkOrange, 3);
-				severityHighlighter.Add(Skins.HighlightType.Chartreuse, 2);
-				severityHighlighter.Add(Skins.HighlightType.White, 1);
+				severityHighlighter.Add(Skins.HighlightType.Red, new object[] { 4 });
+				severityHighlighter.Add(Skins.HighlightType.DarkOrange, new object[] { 3 });
+				severityHighlighter.Add(Skins.HighlightType.Chartreuse, new object[] { 2 });
+				severityHighlighter.Add(Skins.HighlightType.White, new object[] { 1 });
 				tableStyle.TableHilighters.Add(severityHighlighter);
 
 				var changeOutHighlighter = new TableHighlighter("HasChangeOut", TableHighLightType.Row);
-				changeOutHighlighter.Add(Skins.HighlightType.Chartreuse, true);
+				changeOutHighlighter.Add(Skins.HighlightType.Chartreuse, new object[] { true });
 				tableStyle.TableHilighters.Add(changeOutHighlighter);
 
 				grdMeterReadings.TableStyles.Add(tableStyle);
@@ -1684,7 +1684,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 		private void EnterMeterReadings_PermissionChanged(FormMode enmMode)
 		{
 			// if permissions are set, we need to enforce our datagrid controls on this page
-			if (enmMode == FormMode.Print)
+			if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.Print)
 			{
 				// Full view only allows viewing the fields, but disables them
 				lcgCurrentSituationCodeID.EnableControl(false);
@@ -1716,7 +1716,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 				using (EditMeterSituationCode frm = new EditMeterSituationCode())
 				{
 					frm.FormParent = this;
-					frm.FormMode = (int)FormMode.Add;
+					frm.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
 					frm.FormID = FormID;
 					if (frm.ShowDialog(this) == DialogResult.OK)
 					{

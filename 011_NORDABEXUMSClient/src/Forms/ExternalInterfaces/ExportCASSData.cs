@@ -408,7 +408,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                                 dstFile.Tables.Add(dtDataTable.Copy());
                                 this.Cursor = Cursors.WaitCursor;
                                 objReportBase.GenerateReport(FWK.UI.ControlEnumerations.ReportAction.Preview, dstFile
-                                                                , CaptionManager.GetReportDocument((int)Enumerations.ReportName.EIMRTKInitialRatesReport, NORDABEXInit.CompanyID, 0), dstFile);
+                                                                , CaptionManager.GetReportDocument((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.CASSError, NORDABEXInit.CompanyID, 0), dstFile);
                                 this.Cursor = Cursors.Default;
                             }
                             //Asks user if he wants to continue with the process

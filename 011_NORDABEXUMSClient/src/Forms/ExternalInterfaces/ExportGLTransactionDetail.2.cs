@@ -270,7 +270,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
         {
             CalcDetailsBtnEnableStatus();
 
-            if (this.FormMode == NordabexFormModes.Update)
+            if (this.FormMode == FormModes.Update)
             {
                 // The grid announces state changes only once it has rows, and only in Update mode.
                 if (((DataTable)grdTransactions.DataSource).Rows.Count > 0)
@@ -347,7 +347,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
         private void CalcDetailsBtnEnableStatus()
         {
             // A read-only user keeps the buttons as they are; no state is recalculated.
-            if (PermissionID == PermissionIDs.ReadOnly) return;
+            if (PermissionID == (int)AccessPermission.ReadOnly) return;
 
             if (grdTransactions.Position < 0)
             {
@@ -396,7 +396,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                 }
                 // View mode and read-only permission turn all four buttons off, whatever the
                 // position.
-                if (FormMode == NordabexFormModes.View || PermissionID == PermissionIDs.ReadOnly)
+                if (FormMode == FormModes.View || PermissionID == (int)AccessPermission.ReadOnly)
                 {
                     this.btnMoveUp.Enabled = false;
                     this.btnMoveDown.Enabled = false;

@@ -588,7 +588,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                         outputFile.Write(errorTableRows.ToString());
                         outputFile.Close();
                     }
-                    Process proStarter = new Process();
+                    System.Diagnostics.Process proStarter = new System.Diagnostics.Process();
                     proStarter.StartInfo.FileName = fileName;
                     // Starting a process on a document path opens it with the program associated
                     // with .html on this machine.

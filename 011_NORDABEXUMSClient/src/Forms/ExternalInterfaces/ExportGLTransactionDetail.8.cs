@@ -106,7 +106,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             using (EnterPathAndFilename frmEnterPathAndFilename = new EnterPathAndFilename())
             {
                 frmEnterPathAndFilename.CheckFileExists = false;
-                frmEnterPathAndFilename.FileMode = FileMode.OutputText;
+                frmEnterPathAndFilename.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Save;
 
                 // A path already chosen in this session is offered again; otherwise the last path
                 // saved for this user in the "AIDataFilePath" setting is used.
