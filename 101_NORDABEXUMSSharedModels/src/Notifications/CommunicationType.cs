@@ -28,6 +28,8 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         // The entries above under the names their callers use.
         SMS = TextSMS,
         RoboCall = IVR,
-        Robocall = IVR
+        Robocall = IVR,
+        AMR = IVR,
+        MobileMessaging = TextSMS
     }
 }
