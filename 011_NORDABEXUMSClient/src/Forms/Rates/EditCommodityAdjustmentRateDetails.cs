@@ -869,7 +869,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             // In edit mode the row being edited is skipped, so keeping its own tier number is not
             // reported as a duplicate.
-            int currentRow = objDetail.FormMode == (int)Enumerations.ELDATOFormMode.EditFormMode ? this.grdTierDetail.CurrentRowIndex : -1;
+            int currentRow = objDetail.FormMode == (int)Enumerations.FormMode.Edit ? this.grdTierDetail.CurrentRowIndex : -1;
             for (int i = 0; i < dtbRateDetail.Rows.Count; i++)
             {
                 // Tier numbers are compared as bytes, so a value above 255 in the table throws an
@@ -924,13 +924,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 objFormatter.CloneFormPropertyToEntity(objFormRateDetail[i], objRateDetail[i]);
 
                 // Every row is sent as a tier-type detail, whatever its origin.
-                objRateDetail[i].RDTypeID = (int)Enumerations.RateDetailTypeType.Tiers;
+                objRateDetail[i].RDTypeID = (int)Enumerations.RDType.CAR;
                 objRateDetail[i].UserAltered = UserID;
                 // Rows with no RateDetailID are sent as adds even when the rate is being edited.
                 // They are newly added tiers that have never been stored.
-                if (objRate.FormMode == (int)Enumerations.ELDATOFormMode.AddFormMode || objRateDetail[i].RateDetailID == 0)
+                if (objRate.FormMode == (int)Enumerations.FormMode.Add || objRateDetail[i].RateDetailID == 0)
                 {
-                    objRateDetail[i].FormMode = (int)Enumerations.ELDATOFormMode.AddFormMode;
+                    objRateDetail[i].FormMode = (int)Enumerations.FormMode.Add;
                     objRateDetail[i].DateAltered = System.DateTime.Today;
                 }
                 else
@@ -1002,7 +1002,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 NORDABEX.UMS.Client.ELDATO.Rates.FormRateDetail objFormRateDetailAdd = new NORDABEX.UMS.Client.ELDATO.Rates.FormRateDetail();
                 
-                objFormRateDetailAdd.FormMode = ((int)Enumerations.ELDATOFormMode.AddFormMode).ToString();
+                objFormRateDetailAdd.FormMode = ((int)Enumerations.FormMode.Add).ToString();
 
 
 	            NORDABEX.UMS.FWK.UI.NordabexForms.FormNavigatorClass objNavigatorChild = new FWK.UI.NordabexForms.FormNavigatorClass();
@@ -1018,7 +1018,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     objFormRateDetailAdd = (NORDABEX.UMS.Client.ELDATO.Rates.FormRateDetail)childForm.ELDATOProperty;
                     NORDABEX.UMS.ELDATO.Rates.RateDetail objRateDetailAdd = new NORDABEX.UMS.ELDATO.Rates.RateDetail(); ;
                     objFormatter.CloneFormPropertyToEntity(objFormRateDetailAdd, objRateDetailAdd);
-                    this.objFormatter.AddRowToDataTable(objRateDetailAdd, this.dtbRateDetail, this.grdTierDetail, (int)Enumerations.ELDATOFormMode.AddFormMode);
+                    this.objFormatter.AddRowToDataTable(objRateDetailAdd, this.dtbRateDetail, this.grdTierDetail, (int)Enumerations.FormMode.Add);
 
                     this.RefreshGrid();
                     EnableUpDownButtons();
@@ -1042,7 +1042,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             try
             {
                 Client.ELDATO.Rates.FormRateDetail objFormRateDetailEdit = new Client.ELDATO.Rates.FormRateDetail();
-                objFormRateDetailEdit.FormMode = ((int)Enumerations.ELDATOFormMode.EditFormMode).ToString();
+                objFormRateDetailEdit.FormMode = ((int)Enumerations.FormMode.Edit).ToString();
 
                 RateDetail objRateDetailEdit = new RateDetail();
                 objFormatter.CloneGridToFormProperty(this.grdTierDetail, objFormRateDetailEdit);
@@ -1108,7 +1108,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         // DeleteRow may return false, for example when the user declines. In that
                         // case nothing is queued for deletion, but the tiers are still renumbered
                         // and the grid refreshed.
-                        if (this.objFormatter.DeleteRow(this.dtbRateDetail, this.grdTierDetail, (int)Enumerations.ELDATOFormMode.DeleteFormMode))
+                        if (this.objFormatter.DeleteRow(this.dtbRateDetail, this.grdTierDetail, (int)Enumerations.FormMode.Delete))
                         {
                             // The deleted row's ID, its version bytes as Base64 and the current
                             // user are joined with a "ß" separator. This string goes into the
@@ -1200,7 +1200,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // In add mode with a clone source, the source rate is loaded and its core IDs are
                 // cleared, so it saves as a new rate with copies of the tiers and measurement
                 // types.
-                if (this.objRate.FormMode == (int)Enumerations.ELDATOFormMode.AddFormMode)
+                if (this.objRate.FormMode == (int)Enumerations.FormMode.Add)
                 {
                     if (this.objRate.CloneRateID > 0)
                     {
@@ -1232,7 +1232,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         this.PopulateRateUsageReadMeasurementType(0);
 
                 }
-                else if (this.objRate.FormMode == (int)Enumerations.ELDATOFormMode.EditFormMode)
+                else if (this.objRate.FormMode == (int)Enumerations.FormMode.Edit)
                 {
                     DataSet dsRates = RemoteObjects.Invoke<IRates2, DataSet>(objRates => objRates.FetchCommodityAdjustmentRate(objRate.RateID, NORDABEXInit.HideOldRateTiers));
                     objFormatter.CloneDatasetToEntity(dsRates.Tables["tblRate"], objFormRate, objRate);
@@ -1263,7 +1263,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 // The minimum usage tab is made read-only only for an existing rate opened in view
                 // mode with at least delete permission.
-                if (this.objRate.FormMode == (int)Enumerations.ELDATOFormMode.EditFormMode && this.FormMode == (int)Enumerations.EditFormMode.View && this.PermissionID >= (int)Enumerations.PermissionLevel.DeleteItem)
+                if (this.objRate.FormMode == (int)Enumerations.FormMode.Edit && this.FormMode == (int)Enumerations.FormMode.View && this.PermissionID >= (int)AccessPermission.Delete)
                     this.tpRateMinimumUsage.Enable(false);
                  
                 tpRateMinimumUsage.Initialize(); 
@@ -1422,7 +1422,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 objRate.UserAltered = UserID;
                 objRateUsage.UserAltered = UserID;
 
-                if (objRate.FormMode == (int)Enumerations.ELDATOFormMode.AddFormMode)
+                if (objRate.FormMode == (int)Enumerations.FormMode.Add)
                 {
                     objRate.DateAltered = System.DateTime.Today;
                     objRateUsage.DateAltered = System.DateTime.Today;
@@ -1471,7 +1471,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     }
                     else
                     {
-                        if (objRate.FormMode == (int)Enumerations.ELDATOFormMode.AddFormMode)
+                        if (objRate.FormMode == (int)Enumerations.FormMode.Add)
                         {
                             NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<IRates>(objRates => objRates.CreateCommodityAdjustmentRate(strRateXML, strRateUsageXML, strRateDetailXML, rateUsageMeasurementTypeXml, rateUsageMinimum));
                         }
@@ -1560,20 +1560,20 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             eprBase.SetError(this.ltgRate, "");
             eprBase.SetError(this.lstRateUsageMeasurementType, "");
             eprBase.SetError(this.lcgMeasureUnitID, "");
-            validator.IsValid(this.lcgServiceID);
-            validator.IsValid(this.lcgRateTypeID);
-            validator.IsValid(this.lcgBillPeriodID);
-            validator.IsValid(this.ltgRate);
-            validator.IsValid(this.ltgRateCode);
+            validator.IsValid(this.lcgServiceID, Enumerations.ValidMethods.IsMandatory);
+            validator.IsValid(this.lcgRateTypeID, Enumerations.ValidMethods.IsMandatory);
+            validator.IsValid(this.lcgBillPeriodID, Enumerations.ValidMethods.IsMandatory);
+            validator.IsValid(this.ltgRate, Enumerations.ValidMethods.IsMandatory);
+            validator.IsValid(this.ltgRateCode, Enumerations.ValidMethods.IsMandatory);
 
             // The GL code group is required only when the accounting interface is licensed, not
             // expired, and posting requires a GL code.
             if (NORDABEXInit.AccountingInterface.IsLicensed && !NORDABEXInit.AccountingInterface.IsExpired && NORDABEXInit.WillRequireGLToPost)
-                validator.IsValid(this.lcgUsageGLCodeID);
+                validator.IsValid(this.lcgUsageGLCodeID, Enumerations.ValidMethods.IsMandatory);
 
             if (chkOverrideUsageCalculation.Checked)
             {
-                validator.IsValid(this.lcgMeasureUnitID);
+                validator.IsValid(this.lcgMeasureUnitID, Enumerations.ValidMethods.IsMandatory);
             }
 
             // A non-empty maximum must parse as currency in the current culture. A failure returns
@@ -1592,7 +1592,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
             }
             else
-                validator.IsValid(this.ltgMaxAmount);
+                validator.IsValid(this.ltgMaxAmount, Enumerations.ValidMethods.IsMandatory);
             if(this.chkOverrideUsageCalculation.Checked)
             {
                 var svcType = this.lcgServiceID.ComboBoxSelectedItem as System.Data.DataRowView;
@@ -1653,9 +1653,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     this.btnMoveUp.Enabled = false;
                 }
                 //disable updown if merely viewing
-                if (objRate.FormMode == (int)Enumerations.ELDATOFormMode.EditFormMode && this.FormMode == (int)Enumerations.EditFormMode.View &&
-                    this.PermissionID == (int)Enumerations.PermissionLevel.DeleteItem || this.PermissionID != (int)Enumerations.PermissionLevel.DeleteItem &&
-                    this.FormMode == (int)Enumerations.EditFormMode.View)
+                if (objRate.FormMode == (int)Enumerations.FormMode.Edit && this.FormMode == (int)Enumerations.FormMode.View &&
+                    this.PermissionID == (int)AccessPermission.Delete || this.PermissionID != (int)AccessPermission.Delete &&
+                    this.FormMode == (int)Enumerations.FormMode.View)
                 {
                     this.btnMoveUp.Enabled = false;
                     this.btnMoveDown.Enabled = false;
@@ -1709,8 +1709,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // Not Advanced Accounting
                     using (EditGLCodeDetails editGLDetails = new EditGLCodeDetails())
                     {
-                        editGLDetails.FormMode = (int)(Enumerations.EditFormMode.Add);
-                        editGLDetails.GLType = (int)Utils.Enumerations.GLType.Rate;
+                        editGLDetails.FormMode = (int)(Enumerations.FormMode.Add);
+                        editGLDetails.GLType = (int)GLCodeTypeType.Rate;
 
                         if (editGLDetails.ShowDialog(this) == DialogResult.OK)
                         {
@@ -1865,7 +1865,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             using (EditUnitOfMeasure editUnitOfMeasureDetails = new EditUnitOfMeasure())
             {
-                editUnitOfMeasureDetails.FormMode = (int)(Enumerations.EditFormMode.Add);
+                editUnitOfMeasureDetails.FormMode = (int)(Enumerations.FormMode.Add);
 
                 if (editUnitOfMeasureDetails.ShowDialog(this) == DialogResult.OK)
                 {

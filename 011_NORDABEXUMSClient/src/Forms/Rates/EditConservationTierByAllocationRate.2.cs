@@ -7,6 +7,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Rates;
+using FormModeConstants = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -52,9 +53,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 // ViewOnly is later AND-ed into the move-up and move-down buttons. With it false,
                 // reordering stays disabled for the whole session from load.
-                ViewOnly = intPermissionID >= 3 && objRatesEldato.FormMode != NordabexForm.FormModeConstants.vbViewOnly;
+                ViewOnly = intPermissionID >= 3 && objRatesEldato.FormMode != FormModeConstants.View;
 
-                if (objRatesEldato.FormMode == FormModeConstants.vbAddMode)
+                if (objRatesEldato.FormMode == FormModeConstants.AddMode)
                 {
                     if (objRatesEldato.CloneRateID > 0)
                     {
@@ -142,7 +143,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         PopulateRateUsageReadMeasurementType(0);
                     }
                 }
-                else if (objRatesEldato.FormMode == FormModeConstants.vbEditMode)
+                else if (objRatesEldato.FormMode == FormModeConstants.EditMode)
                 {
                     lcgServiceID.ComboBoxEnabled = false;
                     ltgRateCode.TextBoxEnabled = true;
@@ -206,7 +207,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 if (grdChargeCalculation != null &&
                     grdChargeCalculation.DataSource != null &&
                     ((DataTable)(grdChargeCalculation.DataSource)).Rows.Count > 1 &&
-                    objRatesEldato.FormMode == FormModeConstants.vbEditMode &&
+                    objRatesEldato.FormMode == FormModeConstants.EditMode &&
                     objBindingManager.Position != -1)
                 {
                     if (((DataTable)grdChargeCalculation.DataSource).Rows[objBindingManager.Position]["EffectiveDate"]
@@ -233,8 +234,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 // Matches edit mode opened view-only by a user with Edit permission, or any
                 // view-only form for other permission levels. These inputs are then locked.
-                if ((objRatesEldato.FormMode == FormModeConstants.vbEditMode && FormMode == FormModeConstants.vbViewOnly && PermissionID == (int)PermissionLevels.Edit)
-                    || (PermissionID != (int)PermissionLevels.Edit && FormMode == FormModeConstants.vbViewOnly))
+                if ((objRatesEldato.FormMode == FormModeConstants.EditMode && FormMode == FormModeConstants.View && PermissionID == (int)NORDABEX.UMS.FWK.UI.AccessPermission.Edit)
+                    || (PermissionID != (int)NORDABEX.UMS.FWK.UI.AccessPermission.Edit && FormMode == FormModeConstants.View))
                 {
                     dtpDateRangeMin.Enabled = false;
                     dtpDateRangeMax.Enabled = false;
@@ -261,7 +262,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     ltgTopN.TextBoxEnabled = false;
                     ltgPriorMonths.TextBoxEnabled = false;
 
-                    if (FormMode == FormModeConstants.vbViewOnly)
+                    if (FormMode == FormModeConstants.View)
                     {
                         lcgSupplimentalRateID.ComboBoxEnabled = false;
                     }
@@ -299,7 +300,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                     conUsageTierByAllocationRate.RateDetail = dtbRateDetail; 
 
-                    objFormRateDetail.FormMode = FormModeConstants.vbEditMode.ToString();
+                    objFormRateDetail.FormMode = FormModeConstants.EditMode.ToString();
                     conUsageTierByAllocationRate.ELDATOProperty = objFormRateDetail;
                     conUsageTierByAllocationRate.AllocationTypeID = Convert.ToInt32(lcgAllocationTypeID.ComboBoxSelectedValue);
                     if (navigator.ShowChildForm(conUsageTierByAllocationRate, this) == DialogResult.Cancel)
@@ -352,7 +353,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 var navigator = new FormNavigatorClass();
                 using (var conUsageTierByAllocationRate = new EditConservationUsageTier())
                 {
-                    objFormRateDetail.FormMode = FormModeConstants.vbAddMode.ToString();
+                    objFormRateDetail.FormMode = FormModeConstants.AddMode.ToString();
                     conUsageTierByAllocationRate.ELDATOProperty = objFormRateDetail;
                     conUsageTierByAllocationRate.RateDetail = dtbRateDetail;
                     conUsageTierByAllocationRate.AllocationTypeID = Convert.ToInt32(lcgAllocationTypeID.ComboBoxSelectedValue);
@@ -361,7 +362,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     navigator.ShowChildForm(conUsageTierByAllocationRate, this);
                     if (conUsageTierByAllocationRate.ELDATOProperty != null && objFormRateDetail.TierNo != "0")
                     {
-                        objFormRateDetail.FormMode = FormModeConstants.vbAddMode.ToString();
+                        objFormRateDetail.FormMode = FormModeConstants.AddMode.ToString();
                         objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
                         PopulateChargeCalculationGrid(objFormRateDetail, false);
                         // Clearing DataMember before rebinding stops the grid from looking up a
@@ -408,7 +409,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // is left as it is.
                     if (dtbRateDetail.Rows.Count == 1)
                     {
-                        MessageBox.Show(Utils.Globalization.GetMessage(((int)MessageCodes.IDS_STR_SELECT_ALLOCATION_TIER_DETAIL).ToString()),
+                        MessageBox.Show(Utils.Globalization.GetMessage(227.ToString()),
                             Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     else if (iCurRow >= 0)

@@ -15,6 +15,7 @@ using NORDABEX.UMS.Interfaces;
 using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
 using Enumerations = NORDABEX.UMS.Client.Utils.Enumerations;
 using System.ComponentModel.Composition;
+using FormModeType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 #endregion
 
@@ -264,8 +265,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
                 // Both buttons are disabled in view mode. This covers a view-permission user
                 // looking at an existing rate, and any other user whose form is open in view mode.
-                if (((objRatesEldato.FormMode == FormModeType.Update) && (FormMode == FormModeType.View) && (PermissionID == UserPermissionType.View)) ||
-                    ((PermissionID != UserPermissionType.View) && (FormMode == FormModeType.View)))
+                if (((objRatesEldato.FormMode == FormModeType.Update) && (FormMode == FormModeType.View) && (PermissionID == (int)AccessPermission.View)) ||
+                    ((PermissionID != (int)AccessPermission.View) && (FormMode == FormModeType.View)))
                 {
                     btnMoveUp.Enabled = false;
                     btnMoveDown.Enabled = false;
@@ -352,7 +353,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     objRateDetailArr[intLoop].FormMode = FormModeType.Add;
                     objRateDetailArr[intLoop].DateAltered = DateTime.Now;
-                    objRateDetailArr[intLoop].RDTypeID = (byte) ((int) Enumerations.RateDetailType.RateDetail);
+                    objRateDetailArr[intLoop].RDTypeID = (byte) ((int) Enumerations.RDType.Consumption);
                 }
                 // In update mode every detail row is tied to the rate being edited, including rows
                 // added during this edit, which would otherwise keep RateID 0.
@@ -552,24 +553,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // Loads every list for this screen in one call, limited to the usage, service and
             // other charge categories. Each table below fills one combo by name.
             dsConsumptionCombo = RemoteObjects.Invoke<IRatesUtils, DataSet>(objRateUtils => objRateUtils.PrepopulateConsumptionRate(intCompanyId,
-                                                                                                                   (int)
-                                                                                                                   Enumerations
-                                                                                                                       .
-                                                                                                                       RateCategories
-                                                                                                                       .
-                                                                                                                       UsageCharge,
-                                                                                                                   (int)
-                                                                                                                   Enumerations
-                                                                                                                       .
-                                                                                                                       RateCategories
-                                                                                                                       .
-                                                                                                                       ServiceCharge,
-                                                                                                                   (int)
-                                                                                                                   Enumerations
-                                                                                                                       .
-                                                                                                                       RateCategories
-                                                                                                                       .
-                                                                                                                       OtherCharge));
+                                                                                                                   1, 2, 4));
 
             DataTable dbConsGl = dsConsumptionCombo.Tables["ConsumptionCode"];
             PopulateGlCombo(dbConsGl);

@@ -9,6 +9,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Shared.Models;
+using FormModeValues = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -56,10 +57,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 objFormatter.CreateDataTableFromProperty(objRateDetail, dtbRateDetail);
 
                 // assign read only based on permission 
-                ViewOnly = intPermissionID >= (int)NordabexPermission.Maintain_Records && objRatesEldato.FormMode != NordabexForm.FormModeValues.View;
+                ViewOnly = intPermissionID >= (int)NORDABEX.UMS.FWK.UI.AccessPermission.Add && objRatesEldato.FormMode != FormModeValues.View;
 
                 //Add
-                if (objRatesEldato.FormMode == NordabexForm.FormModeValues.Add)
+                if (objRatesEldato.FormMode == FormModeValues.Add)
                 {
                     if (objRatesEldato.CloneRateID > 0)
                     {
@@ -76,7 +77,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         tpUsageFactor.UsageFactor = dsCloneRate.Tables["tblRateUsageFactor"];
                         objFormatter.PopulateForm(objFormRates, this);
 
-                        chkProrateChange.Checked = objRatesEldato.RateChangeMethodID != ProrateChange.NoProrateChanges;
+                        chkProrateChange.Checked = objRatesEldato.RateChangeMethodID != 0;
                         objFormatter.PopulateForm(objFormRateUsage, this);
                         objFormatter.PopulateForm(objFormRateAvg, this);
 
@@ -151,7 +152,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     }
                 }
                 //Edit
-                else if (objRatesEldato.FormMode == NordabexForm.FormModeValues.Edit)
+                else if (objRatesEldato.FormMode == FormModeValues.Edit)
                 {
                     lcgServiceID.ComboBoxEnabled = false;
                     ltgRateCode.TextBoxEnabled = true;
@@ -166,7 +167,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     tpUsageFactor.UsageFactor = dsRate.Tables["tblRateUsageFactor"];
                     objFormatter.PopulateForm(objFormRates, this);
 
-                    chkProrateChange.Checked = objRatesEldato.RateChangeMethodID != ProrateChange.NoProrateChanges;
+                    chkProrateChange.Checked = objRatesEldato.RateChangeMethodID != 0;
                     objFormatter.PopulateForm(objFormRateUsage, this);
                     objFormatter.PopulateForm(objFormRateAvg, this);
 
@@ -206,7 +207,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // reordered within one effective date.
                 if ((grdChargeCalculation != null) &&
                     (grdChargeCalculation.DataSource != null) &&
-                    (((DataTable)grdChargeCalculation.DataSource).Rows.Count > 1) && objRatesEldato.FormMode == NordabexForm.FormModeValues.Edit &&
+                    (((DataTable)grdChargeCalculation.DataSource).Rows.Count > 1) && objRatesEldato.FormMode == FormModeValues.Edit &&
                     (cm.Position != -1))
                 {
                     if (((DataTable)grdChargeCalculation.DataSource).Rows[cm.Position]["EffectiveDate"]
@@ -230,8 +231,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 tpUsageFactor.PopulateFactorData();
                 // If Edit Mode shown as View with Maintain Records permission, or View without that permission
-                if (objRatesEldato.FormMode == NordabexForm.FormModeValues.Edit && FormMode == NordabexForm.FormModeValues.View && PermissionID == (int)NordabexPermission.Maintain_Records ||
-                    PermissionID != (int)NordabexPermission.Maintain_Records && FormMode == NordabexForm.FormModeValues.View)
+                if (objRatesEldato.FormMode == FormModeValues.Edit && FormMode == FormModeValues.View && PermissionID == (int)NORDABEX.UMS.FWK.UI.AccessPermission.Add ||
+                    PermissionID != (int)NORDABEX.UMS.FWK.UI.AccessPermission.Add && FormMode == FormModeValues.View)
                 {
                     //For Rate Details
                     dtpDateRangeMin.Enabled = false;
@@ -265,7 +266,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     ltgTopN.TextBoxEnabled = false;
                     ltgPriorMonths.TextBoxEnabled = false;
 
-                    if (FormMode == NordabexForm.FormModeValues.View)
+                    if (FormMode == FormModeValues.View)
                         lcgSupplimentalRateID.ComboBoxEnabled = false;
                 }
 
@@ -294,7 +295,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 FormNavigatorClass objNav = new FormNavigatorClass();
                 using (EditConservationByMonthUsageTier objEditConsumptionTier = new EditConservationByMonthUsageTier())
                 {
-                    objFormRateDetail.FormMode = NordabexForm.FormModeValues.Add.ToString();
+                    objFormRateDetail.FormMode = FormModeValues.Add.ToString();
                     objEditConsumptionTier.ELDATOProperty = objFormRateDetail;
                     objEditConsumptionTier.RateDetail = dtbRateDetail;
 
@@ -302,10 +303,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // TierNo "0" is treated as no tier having been produced by the dialog.
                     if (objEditConsumptionTier.ELDATOProperty != null && objFormRateDetail.TierNo != "0")
                     {
-                        objFormRateDetail.FormMode = NordabexForm.FormModeValues.Add.ToString();
+                        objFormRateDetail.FormMode = FormModeValues.Add.ToString();
 
                         objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
-                        PopulateChargeCalculationGrid(objFormRateDetail);
+                        PopulateChargeCalculationGrid(objFormRateDetail, false);
 
                         // DataMember is cleared before rebinding so the grid shows dtbRateDetail
                         // itself rather than a child list.
@@ -345,7 +346,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     objFormatter.CloneGridToFormProperty(grdChargeCalculation, objFormRateDetail);
                     objEditConservationTOUTier.RateDetail = dtbRateDetail;
-                    objFormRateDetail.FormMode = NordabexForm.FormModeValues.Edit.ToString();
+                    objFormRateDetail.FormMode = FormModeValues.Edit.ToString();
                     objEditConservationTOUTier.ELDATOProperty = objFormRateDetail;
 
                     DialogResult dlgRslt = objNav.ShowChildForm(objEditConservationTOUTier, this);
@@ -368,7 +369,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                             objFormRateDetail.CostPerUnit = decTemp.ToString();
 
                             objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
-                            PopulateChargeCalculationGrid(objFormRateDetail);
+                            PopulateChargeCalculationGrid(objFormRateDetail, false);
                             ocgRateBase.OKBtnEnabled = true;
                             if (grdChargeCalculation.TableStyles.Count == 0)
                             {
@@ -410,7 +411,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // The last remaining tier can never be deleted.
                     if (dtbRateDetail.Rows.Count == 1)
                     {
-                        MessageBox.Show(Globalization.GetMessage(MessageEnum.CannotDeleteLastTier.ToString()),
+                        MessageBox.Show(Globalization.GetMessage(227.ToString()),
                             this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else if (intCurrentRow >= 0)
@@ -432,7 +433,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         dtbRateDetail.Rows.RemoveAt(intCurrentRow);
                         grdChargeCalculation.DataSource = null;
 
-                        PopulateChargeCalculationGrid(objFormRateDetail);
+                        PopulateChargeCalculationGrid(objFormRateDetail, false);
                         ReOrderTier(delDate);
 
                         grdChargeCalculation.DataSource = null;

@@ -12,6 +12,9 @@ using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.ELDATO.Rates;
 using NORDABEX.UMS.Client.ELDATO.Rates;
 using NORDABEX.UMS.FWK.UI;
+using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using Permission = NORDABEX.UMS.FWK.UI.AccessPermission;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -44,7 +47,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // valid.
                     if (dtbRateDetail.Rows.Count == 0)
                     {
-                        MessageBox.Show(Globalization.GetMessage(((int)MessageType.MissingTier).ToString()), Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBox.Show(Globalization.GetMessage(227.ToString()), Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         return;
                     }
 
@@ -72,23 +75,23 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     RateSLIP[] arrRateSlip = GetFees();
                     RateDetail[] arrRateDtl = GetRateDetails();
 
-                    if (objRatesEldato.FormMode == (byte)FormMode.New)
+                    if (objRatesEldato.FormMode == (byte)FormModes.New)
                     {
-                        tpUsageFactor.FormMode = (byte)FormMode.New;
+                        tpUsageFactor.FormMode = (byte)FormModes.New;
                         objRatesEldato.DateAltered = DateTime.Now;
                         objRateUsage.DateAltered = DateTime.Now;
-                        objRateUsage.FormMode = (byte)FormMode.New;
+                        objRateUsage.FormMode = (byte)FormModes.New;
                         objRateAvg.DateAltered = DateTime.Now;
-                        objRateAvg.FormMode = (byte)FormMode.New;
+                        objRateAvg.FormMode = (byte)FormModes.New;
                     }
-                    else if (objRatesEldato.FormMode == (byte)FormMode.Edit)
+                    else if (objRatesEldato.FormMode == (byte)FormModes.Edit)
                     {
                         // In edit mode the usage-factor control needs the existing rate ID. In new
                         // mode it has none yet.
                         tpUsageFactor.FactorRateID = objRatesEldato.RateID;
-                        tpUsageFactor.FormMode = (byte)FormMode.Edit;
-                        objRateUsage.FormMode = (byte)FormMode.Edit;
-                        objRateAvg.FormMode = (byte)FormMode.Edit;
+                        tpUsageFactor.FormMode = (byte)FormModes.Edit;
+                        objRateUsage.FormMode = (byte)FormModes.Edit;
+                        objRateAvg.FormMode = (byte)FormModes.Edit;
                     }
 
                     // The deleted-tier IDs are collected by arlDelList elsewhere. Only the edit
@@ -109,7 +112,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                     rateUsageMeasurementTypeXml = dsRateUsageMeasurementType.GetXml();
                     
-                    if (objRatesEldato.FormMode == (byte)FormMode.New)
+                    if (objRatesEldato.FormMode == (byte)FormModes.New)
                     {
                         RemoteObjects.Invoke<IRates2>(
                             (IRates2 objRates) =>
@@ -129,7 +132,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
                 else
                 {
-                    MessageBox.Show(this, CustomMessage.Get(ErrorType.MissingRequired), Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
             }
             catch (FacadeException fe)
@@ -222,7 +225,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					}
 				}
 
-				if ((objRatesEldato.FormMode == (byte)FormMode.Edit && FormMode == (byte)FormMode.ViewRecord && PermissionID == (byte)Permission.ViewOnly) ||(PermissionID != (byte)Permission.ViewOnly && FormMode == (byte)FormMode.ViewRecord))
+				if ((objRatesEldato.FormMode == (byte)FormModes.Edit && FormMode == (byte)FormModes.View && PermissionID == (byte)Permission.ViewOnly) ||(PermissionID != (byte)Permission.ViewOnly && FormMode == (byte)FormModes.View))
 				{
 					btnMoveUp.Enabled = false;
 					btnMoveDown.Enabled = false;
@@ -298,13 +301,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 				// This check reads RateID before the edit-mode assignment below replaces it, so
 				// the order of the two blocks matters.
-				if (objRatesEldato.FormMode == (byte)FormMode.New || arrRateDetail[intCount].RateID == 0)
+				if (objRatesEldato.FormMode == (byte)FormModes.New || arrRateDetail[intCount].RateID == 0)
 				{
-					arrRateDetail[intCount].FormMode = (byte)FormMode.New;
+					arrRateDetail[intCount].FormMode = (byte)FormModes.New;
 					arrRateDetail[intCount].DateAltered = DateTime.Now;
 					arrRateDetail[intCount].RDTypeID = 1;
 				}
-				if (objRatesEldato.FormMode == (byte)FormMode.Edit)
+				if (objRatesEldato.FormMode == (byte)FormModes.Edit)
 				{
 					arrRateDetail[intCount].RateID = objRatesEldato.RateID;
 				}
@@ -374,7 +377,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				}
 			}
 
-			return new RateSLIP { FormMode = (byte)FormMode.New, RateID = objRatesEldato.RateID, DateAltered = DateTime.Now, SLIPTypeID = intType, UserAltered = intUserId };
+			return new RateSLIP { FormMode = (byte)FormModes.New, RateID = objRatesEldato.RateID, DateAltered = DateTime.Now, SLIPTypeID = intType, UserAltered = intUserId };
 		}
 
         /// <summary>
@@ -440,7 +443,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				}
 			}
 
-			return new RateTax { FormMode = (byte)FormMode.New, RateID = objRatesEldato.RateID, DateAltered = DateTime.Now, TaxTypeID = bytType, UserAltered = intUserId };
+			return new RateTax { FormMode = (byte)FormModes.New, RateID = objRatesEldato.RateID, DateAltered = DateTime.Now, TaxTypeID = bytType, UserAltered = intUserId };
 		}
 
         #region Fill Combos
@@ -454,7 +457,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             dsConsumptionCombo = RemoteObjects.Invoke<IRatesUtils, DataSet>(
                 (IRatesUtils objRateUtils) =>
-                { return objRateUtils.PrepopulateConsumptionRate(intCompanyId, (int)Enumerations.GLCode.PenaltyAdjustmentCode, (int)Enumerations.GLCode.RevenueAdjustmentCharge, (int)Enumerations.ServiceType.Water); });
+                { return objRateUtils.PrepopulateConsumptionRate(intCompanyId, 1, 2, 4); });
 
 			DataTable dbGLCode = dsConsumptionCombo.Tables["ConsumptionCode"];
 			PopulateGlCombo(dbGLCode);

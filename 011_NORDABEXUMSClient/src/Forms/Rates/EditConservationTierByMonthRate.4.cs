@@ -9,6 +9,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ELDATO.Rates;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
+using DataGridColumnStyles = NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 
 #endregion
 

@@ -62,7 +62,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // int.Parse assumes the selected value is numeric text. A non-numeric value throws
             // instead of failing validation.
             if (lcgUsageCalcMethodID.ComboBoxSelectedValue != null && int.Parse(lcgUsageCalcMethodID.ComboBoxSelectedValue.ToString()) ==
-                (int)eUsageCalcMethods.AverageConsumption)
+                2)
             {
                 validator.IsValid(lcgRoundDirectionID, ValidMethods.ValidateNotEmpty);
                 validator.IsValid(lcgAvgCCMID, ValidMethods.ValidateNotEmpty);
@@ -157,7 +157,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                         // Custom aggregation needs the routine field. The four top/bottom N
                         // options need the N field. Any other option checks neither.
-                        if (averageAggregationOption == AverageAggregationType.CustomAggregation)
+                        if (averageAggregationOption == AverageAggregationType.Custom)
                         {
                             ltgCustomAveragingRoutine.NordabexTextBox.ValidateData();
                             if (!ltgCustomAveragingRoutine.NordabexTextBox.IsValid)
@@ -166,10 +166,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                                 validator.SetError(ltgCustomAveragingRoutine, ltgCustomAveragingRoutine.NordabexTextBox.MessageKey);
                             }
                         }
-                        else if (averageAggregationOption == AverageAggregationType.BottomNAverage ||
-                            averageAggregationOption == AverageAggregationType.BottomNMedian ||
-                            averageAggregationOption == AverageAggregationType.TopNAverage ||
-                            averageAggregationOption == AverageAggregationType.TopNMedian)
+                        else if (averageAggregationOption == AverageAggregationType.AverageLowestN ||
+                            averageAggregationOption == AverageAggregationType.SumLowestN ||
+                            averageAggregationOption == AverageAggregationType.AverageHighestN ||
+                            averageAggregationOption == AverageAggregationType.SumHighestN)
                         {
                             ltgTopN.NordabexTextBox.ValidateData();
                             if (!ltgTopN.NordabexTextBox.IsValid)
@@ -217,11 +217,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             if (lcgRegularEstimateOptionID.ComboBoxSelectedValue != null)
             {
                 int intRegularEstimateSetup = int.Parse(lcgRegularEstimateOptionID.ComboBoxSelectedValue.ToString());
-                if (intRegularEstimateSetup == (int)eEstimateSetup.Date_Range)
+                if (intRegularEstimateSetup == 2)
                 {
                     validator.IsValid(ldpRegularDateFrom, ldpRegularDateTo, ValidMethods.ValidateNotAfter);
                 }
-                if (intRegularEstimateSetup == (int)eEstimateSetup.Prior_Months)
+                if (intRegularEstimateSetup == 3)
                 {
                     if (ltgRegularPriorMonths.TextBoxText.Trim().Length > 0)
                         validator.IsValid(ltgRegularPriorMonths, "1", "12", ValidMethods.ValidateInRange);
@@ -230,7 +230,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
             }
             if (lcgRegularNoEstimateOptionID.ComboBoxSelectedValue != null &&
-                        int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)eNoEstimateSetup.Fixed_Value)
+                        int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == 2)
             {
                 if (ltgRegularNoEstimateFixedUsage.TextBoxText.Trim().Length > 0)
                 {
@@ -246,11 +246,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             if (lcgFinalEstimateOptionID.ComboBoxSelectedValue != null)
             {
                 int intFinalEstimateSetup = int.Parse(lcgFinalEstimateOptionID.ComboBoxSelectedValue.ToString());
-                if (intFinalEstimateSetup == (int)eEstimateSetup.Date_Range)
+                if (intFinalEstimateSetup == 2)
                 {
                     validator.IsValid(ldpFinalDateFrom, ldpFinalDateTo, ValidMethods.ValidateNotAfter);
                 }
-                if (intFinalEstimateSetup == (int)eEstimateSetup.Prior_Months)
+                if (intFinalEstimateSetup == 3)
                 {
                     if (ltgFinalPriorMonths.TextBoxText.Trim().Length > 0)
                         validator.IsValid(ltgFinalPriorMonths, "1", "12", ValidMethods.ValidateInRange);
@@ -259,7 +259,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
             }
             if (lcgFinalNoEstimateOptionID.ComboBoxSelectedValue != null &&
-                        int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)eNoEstimateSetup.Fixed_Value)
+                        int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == 2)
             {
                 if (ltgFinalNoEstimateFixedUsage.TextBoxText.Trim().Length > 0)
                 {
@@ -329,7 +329,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     pnlDateRange.Visible = false;
                     // Option 1 forces custom aggregation and locks the combo. ValidateData then
                     // always requires the custom averaging routine for this method.
-                    lcgAverageAggregationOptionID.SelectedValue = (int)AverageAggregationType.CustomAggregation;
+                    lcgAverageAggregationOptionID.SelectedValue = (int)AverageAggregationType.Custom;
                     lcgAverageAggregationOptionID.ComboBoxEnabled = false;
                     break;
                 case "2":
@@ -361,14 +361,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 int intUsageCalcID = int.Parse(lcgUsageCalcMethodID.ComboBoxSelectedValue.ToString());
                 // Only Standard and AverageConsumption change the groups. Any other method leaves
                 // the groups as they were.
-                if (intUsageCalcID == (int)eUsageCalcMethods.Standard)
+                if (intUsageCalcID == 1)
                 {
                     grpAvgConsumptionSetup.Enabled = false;
                     grpRounding.Enabled = false;
                     grpAvgComparison.Enabled = false;
                     grpSpecialCases.Enabled = false;
                 }
-                else if (intUsageCalcID == (int)eUsageCalcMethods.AverageConsumption)
+                else if (intUsageCalcID == 2)
                 {
                     grpAvgConsumptionSetup.Enabled = true;
                     grpRounding.Enabled = true;
@@ -382,14 +382,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             if (lcgNoUsageOptionID.ComboBoxSelectedValue != null)
             {
-                eDefaultUsage eValue = (eDefaultUsage)Convert.ToInt32(lcgNoUsageOptionID.ComboBoxSelectedValue);
+                int eValue = Convert.ToInt32(lcgNoUsageOptionID.ComboBoxSelectedValue);
 
                 // Base_Charge enables only the cost field and Average enables only the percent
                 // field. The two combined options below enable both.
-                ltgAvgCostNone.TextBoxEnabled = eValue == eDefaultUsage.Base_Charge;
-                ltgAvgPercentNone.TextBoxEnabled = (eValue == eDefaultUsage.Average);
+                ltgAvgCostNone.TextBoxEnabled = eValue == 2;
+                ltgAvgPercentNone.TextBoxEnabled = (eValue == 1);
 
-                if ((eValue == eDefaultUsage.Average_Plus_Base_Charge_Fixed) || (eValue == eDefaultUsage.Tier1_Average_Plus_Base_Charge))
+                if ((eValue == 3) || (eValue == 5))
                 {
                     ltgAvgCostNone.TextBoxEnabled = true;
                     ltgAvgPercentNone.TextBoxEnabled = true;
@@ -397,10 +397,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 // In insert mode an enabled field is reset to its default (cost 0, percent 100).
                 // In edit mode an enabled field keeps its loaded value.
-                if (ltgAvgCostNone.TextBoxEnabled && objRatesEldato.FormMode == eMode.Insert)
+                if (ltgAvgCostNone.TextBoxEnabled && objRatesEldato.FormMode == 1)
                     ltgAvgCostNone.TextBoxText = "0";
 
-                if (ltgAvgPercentNone.TextBoxEnabled && objRatesEldato.FormMode == eMode.Insert)
+                if (ltgAvgPercentNone.TextBoxEnabled && objRatesEldato.FormMode == 1)
                     ltgAvgPercentNone.TextBoxText = "100";
 
                 // A disabled field always gets its default: cost 0, percent 100. The save
@@ -453,13 +453,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 int intRegularEstimateSetup = int.Parse(lcgRegularEstimateOptionID.ComboBoxSelectedValue.ToString());
                 // Date_Range shows the date pickers and Prior_Months shows the months field. Every
                 // other option hides both, which matches what ValidateData checks.
-                if (intRegularEstimateSetup == (int)eEstimateSetup.Date_Range)
+                if (intRegularEstimateSetup == 2)
                 {
                     ldpRegularDateFrom.Visible = true;
                     ldpRegularDateTo.Visible = true;
                     ltgRegularPriorMonths.Visible = false;
                 }
-                else if (intRegularEstimateSetup == (int)eEstimateSetup.Prior_Months)
+                else if (intRegularEstimateSetup == 3)
                 {
                     ldpRegularDateFrom.Visible = false;
                     ldpRegularDateTo.Visible = false;
@@ -480,13 +480,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 int intFinalEstimateSetup = int.Parse(lcgFinalEstimateOptionID.ComboBoxSelectedValue.ToString());
                 // Final estimates follow the same visibility rules as regular estimates.
-                if (intFinalEstimateSetup == (int)eEstimateSetup.Date_Range)
+                if (intFinalEstimateSetup == 2)
                 {
                     ldpFinalDateFrom.Visible = true;
                     ldpFinalDateTo.Visible = true;
                     ltgFinalPriorMonths.Visible = false;
                 }
-                else if (intFinalEstimateSetup == (int)eEstimateSetup.Prior_Months)
+                else if (intFinalEstimateSetup == 3)
                 {
                     ldpFinalDateFrom.Visible = false;
                     ldpFinalDateTo.Visible = false;
@@ -507,7 +507,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 // The fixed usage field is visible only for Fixed_Value, which is the only case
                 // ValidateData checks it.
-                if (int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)eNoEstimateSetup.Fixed_Value)
+                if (int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == 2)
                 {
                     ltgRegularNoEstimateFixedUsage.Visible = true;
                 }
@@ -522,7 +522,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             if (lcgFinalNoEstimateOptionID.ComboBoxSelectedValue != null)
             {
-                if (int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)eNoEstimateSetup.Fixed_Value)
+                if (int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == 2)
                 {
                     ltgFinalNoEstimateFixedUsage.Visible = true;
                 }
@@ -603,14 +603,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             using (var lobjMU = new EditUnitOfMeasure())
             {
-                lobjMU.FormMode = eMode.Insert;
+                lobjMU.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                 // Nothing changes unless the unit dialog closes with OK.
                 if (lobjMU.ShowDialog(this) == DialogResult.OK)
                 {
                     // set new unit of measure the add row data
                     dsConsumptionCombo.Tables["Uom"].Rows[0]["MeasureUnitID"] = lobjMU.MeasureUnitID;
                     DataSet ldsConsumptionCmb = RemoteObjects.Invoke<IRatesUtils, DataSet>(objRateUtils =>
-                        objRateUtils.PrepopulateConsumptionRate(NORDABEXInit.CompanyID, (int)eFormulaType.ConsumptionBasedFixedRate, (int)eFormulaType.ConsumptionBasedTieredRate, 4));
+                        objRateUtils.PrepopulateConsumptionRate(NORDABEXInit.CompanyID, 1, 2, 4));
 
                     // The combo is rebound to freshly loaded units so the new unit appears in its
                     // list.
