@@ -21,6 +21,8 @@ using System.Threading.Tasks;
 using Xunit;
 using GarronixController = NORDABEX.UMS.Client.GarronixUsageByBasinClient.Controller;
 using GarronixViewModel = NORDABEX.UMS.Client.GarronixUsageByBasinClient.ViewModel;
+using BraraLinController = NORDABEX.UMS.Client.BraraLin.Controller;
+using BraraLinViewModel = NORDABEX.UMS.Client.Addin.BraraLin.ViewModel;
 using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient.Controller;
 
 namespace Program.Tests.Modules
@@ -154,6 +156,41 @@ namespace Program.Tests.Modules
 
             var undefined = new IvrTechConfigurationViewModel(new IvrTechConfiguration()) { IsDataAnnotationValidationEnabled = true };
             Assert.Null(undefined["EndpointUri"]);
+        }
+
+        [Fact]
+        public void BraraLin_lists_refunds_grouped_by_check_with_a_gap_between_checks_then_totals_and_the_check_summary()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                var data = new DataSet();
+                var refunds = data.Tables.Add();
+                for (var c = 0; c < 13; c++) refunds.Columns.Add();
+                foreach (var (account, deposit, applied, refund, check) in new[] { ("A1", 100, 20, 80, "C1"), ("A2", 50, 0, 50, "C1"), ("A3", 75, 5, 70, "C2") })
+                    refunds.Rows.Add(account, "Name", "Addr 1", "Addr 2", "City", "R", deposit, applied, refund, "", "", "BT", check);
+                var checks = data.Tables.Add();
+                for (var c = 0; c < 4; c++) checks.Columns.Add();
+                checks.Rows.Add("C1", 150, 20, 130);
+                checks.Rows.Add("C2", 75, 5, 70);
+                var controller = new BraraLinController(null, new ModuleRule.Messages(), null);
+                typeof(BraraLinController).GetProperty("ViewModel").SetValue(controller, new BraraLinViewModel { FromDate = new DateTime(2026, 1, 1), ToDate = new DateTime(2026, 1, 31) });
+
+                // Run where no window message loop is expected, as the view model's start-up installs a Windows Forms context.
+                Task.Run(() => (Task)ModuleRule.Run(controller, "ProcessDataSet", data, file)).Wait();
+
+                var rows = File.ReadAllLines(file).Select(l => l.Split(',')).ToArray();
+                Assert.Equal("Finaled Accounts - Deposit Refunds", rows[0][0]);
+                Assert.Equal(new[] { "A1", "A2", "", "A3" }, rows.Skip(5).Take(4).Select(r => r[1]));
+                // Totals two rows under the last refund, the check summary four rows under them, its totals right under it.
+                Assert.Equal(new[] { "Totals", "225", "25", "200" }, new[] { 3, 7, 8, 9 }.Select(c => rows[10][c]));
+                Assert.Equal(new[] { "C1", "C2" }, new[] { rows[14][3], rows[15][3] });
+                Assert.Equal(new[] { "Totals", "225", "25", "200" }, new[] { 3, 7, 8, 9 }.Select(c => rows[16][c]));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }
