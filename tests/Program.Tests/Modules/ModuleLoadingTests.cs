@@ -32,8 +32,8 @@ namespace Program.Tests.Modules
             // The managers look at every assembly in the folder and list the types of each marked one; on this
             // machine the folder is the one the tests run from, less what Mono (which has no WPF) cannot read: the
             // WebView2 WPF package, whose assembly attributes name WPF, and the marked ADP and payment provider
-            // assemblies, whose views derive from WPF types (ElementsXS, whose provider opens a WPF window, is not
-            // referenced here for the same reason).
+            // assemblies, whose views derive from WPF types (the Cartegraph, Cityworks, ServiceOrders, TwilioVoice and
+            // ElementsXS modules, marked the same way, hold WPF views or open a WPF window and are not referenced here).
             var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.Modules.IvrTech.dll", "Nordabex.Ums.PaymentProviders.dll" };
             var folder = Path.Combine(Path.GetTempPath(), "modules-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -52,9 +52,10 @@ namespace Program.Tests.Modules
                 var probe = (ManagerProbe)domain.CreateInstanceAndUnwrap(typeof(ManagerProbe).Assembly.FullName, typeof(ManagerProbe).FullName);
 
                 Assert.Equal("Nordabex.Ums.CreditReview.Wudb.Client.WudbClientProvider", probe.CreditReview(CreditReviewProvider.WaterUtilityDatabase));
+                Assert.Equal("NORDABEX.UMS.OUE.Client.OUEInterface", probe.CreditReview(CreditReviewProvider.OnlineUtilityExchange));
                 Assert.Equal("NORDABEX.UMS.Client.CityworksModule.CityworksInterface", probe.ServiceOrder(ServiceOrderProvider.Cityworks));
                 // No module in the folder claims these, so none is handed out.
-                Assert.Null(probe.CreditReview(CreditReviewProvider.OnlineUtilityExchange));
+                Assert.Null(probe.CreditReview(CreditReviewProvider.None));
                 Assert.Null(probe.ServiceOrder(ServiceOrderProvider.Maximo));
             }
             finally
@@ -83,7 +84,8 @@ namespace Program.Tests.Modules
             // The add-in modules whose types Mono can read (the others derive from WPF or ElementHost types); the
             // Mitel EasyPop add-in opens a web service on activation, so it is left out here.
             var addinModules = new[] { "Nordabex.Ums.Modules.RUBSReport.dll", "Nordabex.Ums.Modules.EnhancedAgedReceivables.dll", "Nordabex.Ums.Modules.ParcelInfoExport.dll",
-                "Nordabex.Ums.Modules.EnhancedARReport.dll", "Nordabex.Ums.Modules.JalviTec.dll", "Nordabex.Ums.Modules.TapFee.dll" };
+                "Nordabex.Ums.Modules.EnhancedARReport.dll", "Nordabex.Ums.Modules.JalviTec.dll", "Nordabex.Ums.Modules.TapFee.dll",
+                "Nordabex.Ums.Modules.CymaDirectConfiguration.dll" };
             var folder = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "Addins"));
             foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
@@ -110,7 +112,7 @@ namespace Program.Tests.Modules
                 domain.ExecuteAssembly(Path.Combine(folder, "ClientStart.exe"));
                 var probe = (AddinProbe)domain.CreateInstanceAndUnwrap(typeof(AddinProbe).Assembly.FullName, typeof(AddinProbe).FullName);
 
-                Assert.Equal(new[] { "Enhanced AR Report", "RUBS Report", "Tap Fee Module", "JalviTec", "Enhanced Aged Receivables Report", "Parcel Information Export" }, probe.Load());
+                Assert.Equal(new[] { "CYMA Direct Configuration", "Enhanced AR Report", "RUBS Report", "Tap Fee Module", "JalviTec", "Enhanced Aged Receivables Report", "Parcel Information Export" }, probe.Load());
                 // Each inserts its entries first in the add-ins menu, under its own AddinID.
                 Assert.Equal(new[]
                 {
@@ -119,7 +121,8 @@ namespace Program.Tests.Modules
                     "A36AF9A6-50BA-4750-A37B-318D0BCC3B79 mnuJalviTec",
                     "A17187DE-CE6A-4C19-B3AC-A31341BCD073 mnuTapFeePopup [A17187DE-CE6A-4C19-B3AC-A31341BCD073 mnuTapFee, A17187DE-CE6A-4C19-B3AC-A31341BCD073 mnuTapFeeSummaryReport]",
                     "5F7A8451-458E-40EE-B7C6-E4073BEF9B9F mnuRubsReport",
-                    "5007DCAD-50F1-4E2F-923B-592F1FD7FF3F mnuEnhanced AR Report"
+                    "5007DCAD-50F1-4E2F-923B-592F1FD7FF3F mnuEnhanced AR Report",
+                    "153F2E86-D70C-4836-98CE-B91C8608DB36 mnuCymaDirectConfiguration"
                 }, probe.Activate());
                 Assert.Empty(probe.Deactivate());
             }
