@@ -222,7 +222,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 using(SetupAccountStatusViewModel accountStatusVM = new SetupAccountStatusViewModel())
                 {
                     //configure the account status view model and host it in a window
-                    accountStatusVM.Mode = SetupAccountStatusViewModel.SetupWindowMode.Add;
+                    accountStatusVM.Mode = FormModes.Add;
                     accountStatusVM.Title = "Add Account Status";
                     accountStatusVM.Label = "Account Status:";
                     accountStatusVM.IsValueRequired = true;
@@ -327,7 +327,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 using (SetupAccountStatusViewModel accountStatusVM = new SetupAccountStatusViewModel())
                 {
                     //configure the account status view model and host it in a window
-                    accountStatusVM.Mode = SetupAccountStatusViewModel.SetupWindowMode.Edit;
+                    accountStatusVM.Mode = FormModes.Edit;
                     accountStatusVM.Title = "Edit Account Status";
                     accountStatusVM.Label = "Account Status:";
                     accountStatusVM.IsValueRequired = true;
