@@ -40,7 +40,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
         /// </summary>
         private void EnterContractFinalBillingInformation_Activated(object sender, EventArgs e)
         {
-            if (this.FormMode == NORDABEX.UMS.FWK.UI.FormMode.EditMode)
+            if (this.FormMode == (int)NORDABEX.UMS.FWK.UI.FormMode.EditMode)
             {
                 ocgOKCancel.OKBtnEnabled = true;
             }
@@ -238,7 +238,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 // one row after loading.
                 if (this.HasUnpostedBill && blnIsGridUpdated)
                 {
-                    System.Windows.Forms.MessageBox.Show(this, Globalization.GetMessage(Convert.ToString(((int)MessageList.MSG0361))), Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                    System.Windows.Forms.MessageBox.Show(this, Globalization.GetMessage(Convert.ToString(((int)Enumerations.ClientExceptionName.MSG_REGENERATE_THE_BILL))), Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 }
                 // The dialog closes as saved even without a service call when the XML is empty.
                 return true;
