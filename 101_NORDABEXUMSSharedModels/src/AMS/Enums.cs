@@ -236,6 +236,11 @@ namespace NORDABEX.UMS.Shared.Models.AMS
         AltLocationID = 64,
         TotalAccountBalance = 65,
         ExceptionUsage = 66,
-        StatementID = 67
+        StatementID = 67,
+        // The invoice, assessment and tax totals that the customer contact wizard's robocall page leaves out of its menus.
+        ARInvoiceID = 68,
+        ARInvoiceTotal = 69,
+        AssessmentsTotal = 70,
+        TaxesDue = 71
     }
 }

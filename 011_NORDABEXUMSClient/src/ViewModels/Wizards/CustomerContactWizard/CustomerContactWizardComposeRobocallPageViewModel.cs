@@ -106,7 +106,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
         {
 
             var allCommPrefMessageTemplates = WcfFactoryController.Invoke<ICommonUtils, ModelCollection<CommunicationPreferenceMessageTemplate>>(c =>
-                c.ListCommunicationPreferenceMessageTemplates(NORDABEXInit.CompanyID));
+                c.ListCommunicationPreferenceMessageTemplates(NORDABEXInit.CompanyID, null, true, null));
 
             var allMessageTemplates = WcfFactoryController.Invoke<IAMSService, ModelCollection<MessageTemplate>>(a => a.GetMessageTemplateModels(AccessManager.CompanyID));
 
@@ -170,10 +170,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             _availableSubjectMergeFields = new ObservableCollection<ContextMenuViewModel>();
 
             int[] excludedMergeFields = {
-                (int) AMSEnumerations.MessageTemplateMergeFieldID.ARInvoiceID,
-                (int) AMSEnumerations.MessageTemplateMergeFieldID.ARInvoiceTotal,
-                (int) AMSEnumerations.MessageTemplateMergeFieldID.AssessmentsTotal,
-                (int) AMSEnumerations.MessageTemplateMergeFieldID.TaxesDue
+                (int) MergeField.ARInvoiceID,
+                (int) MergeField.ARInvoiceTotal,
+                (int) MergeField.AssessmentsTotal,
+                (int) MergeField.TaxesDue
             };
 
             IEnumerable<MessageTemplateMergeField> messageTemplateMergeFields;
