@@ -1831,7 +1831,11 @@ namespace NORDABEX.UMS.FWK.UI
             Notes = 17,
             AddMode = Add,
             Modify = Edit,
-            None = NoMode
+            None = NoMode,
+            // The record operations the demographics pages name.
+            Insert = Add,
+            Update = Edit,
+            NA = NoMode
         }
 
         public enum GLCodeType

@@ -348,19 +348,19 @@ namespace NORDABEX.UMS.Client.Forms.Wizards
 				case AccountWizardPage.Welcome:
 					return typeof(AWWelcome);
 						
-				case AccountWizardPage.Name:
+				case AccountWizardPage.NamePhone:
 					return typeof (AWNamePhone);
 
 				case AccountWizardPage.Address:
 					return typeof (AWAddress);
 
-				case AccountWizardPage.Contact:
+				case AccountWizardPage.ContactInfo:
 					return typeof(AWContactInfo);
 
                 case AccountWizardPage.CommunicationPreferences:
 			    	return typeof (AWCommunicationPreferences);
                 
-				case AccountWizardPage.CustomerPartners:
+				case AccountWizardPage.CustomerContacts:
 					return typeof (AWCustomerContacts);
 
 				case AccountWizardPage.Document:
@@ -369,7 +369,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards
 				case AccountWizardPage.Services:
 					return typeof (AWServices);
 
-				case AccountWizardPage.MultipleFixedItems:
+				case AccountWizardPage.MultiFixedItems:
 					return typeof (AWMultiFixedItems);
 
 				case AccountWizardPage.Demographics:

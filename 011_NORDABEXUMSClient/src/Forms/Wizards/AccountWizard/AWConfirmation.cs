@@ -29,6 +29,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
     using Customer = NORDABEX.UMS.Shared.Models.Customer;
     public class AWConfirmation : WizardPage
     {

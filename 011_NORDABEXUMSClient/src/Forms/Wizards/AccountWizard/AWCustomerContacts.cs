@@ -16,6 +16,7 @@ using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 
 using System.Data;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {

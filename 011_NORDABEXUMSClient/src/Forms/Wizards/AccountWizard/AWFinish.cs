@@ -44,6 +44,7 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
     using Company = NORDABEX.UMS.Shared.Models.Company;
     using Customer = NORDABEX.UMS.Shared.Models.Customer;
     using Location = NORDABEX.UMS.Shared.Models.Location;
@@ -370,7 +371,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 
                     Wizard.WizardSource.Tables["Customer"].Rows[0]["CompanyID"] = NORDABEXInit.CompanyID;
                     Wizard.WizardSource.Tables["Customer"].Rows[0]["IsActive"] = true;
-                    if (Wizard.FormMode == ControlEnumerations.FormMode.Insert)
+                    if (Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert)
                     {
                         Wizard.WizardSource.Tables["Customer"].Rows[0]["CustomerID"] = 0;
                     }
@@ -390,7 +391,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 
                 if (Wizard.WizardSource.Tables.Contains("CustomerAddress"))
                 {
-                    if (Wizard.FormMode == ControlEnumerations.FormMode.Insert)
+                    if (Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert)
                     {
                         // On insert the ID is 0 because the customer does not exist yet; the
                         // server assigns it.
@@ -417,7 +418,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 
                 if (Wizard.WizardSource.Tables.Contains("CustomerPhone"))
                 {
-                    if (Wizard.FormMode == ControlEnumerations.FormMode.Insert)
+                    if (Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert)
                     {
                         // The phone table may be present with no rows, so Rows[0] is guarded here,
                         // unlike the address table above.
@@ -692,7 +693,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                         }
                         else
                         {
-                            if (intCustomerID == 0 && Wizard.FormMode == ControlEnumerations.FormMode.Insert)
+                            if (intCustomerID == 0 && Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert)
                             {
                                 strMsg = RemoteObjects.Invoke<Interfaces.ICustomer, string>(objCustomer => objCustomer.CreateAccountWizardInfo2(strCustUtility, XMLForPosting,
                                         Wizard.DepositMasters,
@@ -700,7 +701,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                             }
                         }
                     }
-                    else if (intCustomerID == 0 && Wizard.FormMode == ControlEnumerations.FormMode.Insert)
+                    else if (intCustomerID == 0 && Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert)
                     {
                         strMsg = RemoteObjects.Invoke<Interfaces.ICustomer, string>(objCustomer => objCustomer.CreateAccountWizardInfo2(strCustUtility, XMLForPosting,
                                 Wizard.DepositMasters,
@@ -709,7 +710,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 }
                 // Edits require an existing customer and Update mode; any other mix of ID and mode
                 // calls neither service and leaves strMsg empty.
-                if (intCustomerID > 0 && Wizard.FormMode == ControlEnumerations.FormMode.Update)
+                if (intCustomerID > 0 && Wizard.FormMode == (int)ControlEnumerations.FormMode.Update)
                 {
                     strMsg = RemoteObjects.Invoke<Interfaces.ICustomer, string>(objCustomer => objCustomer.EditAccountWizardInfo2(strCustUtility, XMLForPosting, NORDABEXInit.IsAdmin,
                             Wizard.IsPublic,
@@ -735,7 +736,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 // strAccountNo can still be null here if the service returned a blank account part
                 // and no earlier value was set, in which case the Length check throws and the
                 // general catch reports it.
-                if ((Wizard.FormMode == ControlEnumerations.FormMode.Insert) && blnAutoAccountNo.Equals(true) && (strAccountNo.Length > 0))
+                if ((Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert) && blnAutoAccountNo.Equals(true) && (strAccountNo.Length > 0))
                 {
                     string message = Globalization.GetMessage(ClientExceptionName.AccCreatedAutoGenerateAccountNo);
                     message = CustomMessage.Get(message, strAccountNo.Trim());
@@ -781,7 +782,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                     // This local shadows the strAccountNo field; the field is reached through
                     // this.strAccountNo in the branch below.
                     string strAccountNo;
-                    if ((Wizard.FormMode == ControlEnumerations.FormMode.Insert) && (blnAutoAccountNo) &&
+                    if ((Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert) && (blnAutoAccountNo) &&
                         (!string.IsNullOrEmpty(this.strAccountNo)))
                     {
                         // Account numbers are left-padded with zeros to the company's configured
@@ -1007,7 +1008,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                         {
                             strAccountNo = dt.Rows[0]["AccountNo"].ToString();
                         }
-                        if ((Wizard.FormMode == ControlEnumerations.FormMode.Insert) && blnAutoAccountNo.Equals(true) && (strAccountNo.Length > 0))
+                        if ((Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert) && blnAutoAccountNo.Equals(true) && (strAccountNo.Length > 0))
                         {
                             string message = Globalization.GetMessage(ClientExceptionName.AccCreatedAutoGenerateAccountNo);
                             message = CustomMessage.Get(message, strAccountNo.Trim());
@@ -1270,7 +1271,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                     NORDABEX.UMS.Client.Forms.Customer.CustomerControlPanel CCP = CustomerControlPanel.CreateInstance();
                     if (CCP != null)
                     {
-                        if ((blnAutoAccountNo.Equals(true)) && (Wizard.FormMode == ControlEnumerations.FormMode.Insert) &&
+                        if ((blnAutoAccountNo.Equals(true)) && (Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert) &&
                             (strAccountNo.Length > 0))
                         {
                             CCP.AccountNumber = strAccountNo;
@@ -1292,7 +1293,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 else
                 {
                     ((NORDABEX.UMS.Client.Forms.Customer.CustomerControlPanel)Wizard.FormParent).CustomerID = Wizard.CustomerID;
-                    if ((blnAutoAccountNo.Equals(true)) && (Wizard.FormMode == ControlEnumerations.FormMode.Insert) &&
+                    if ((blnAutoAccountNo.Equals(true)) && (Wizard.FormMode == (int)ControlEnumerations.FormMode.Insert) &&
                         (strAccountNo.Length > 0))
                     {
                         ((NORDABEX.UMS.Client.Forms.Customer.CustomerControlPanel)Wizard.FormParent).AccountNumber = strAccountNo;

@@ -14,6 +14,7 @@ using FMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public class AWMultiFixedItems : WizardPage
     {
         private System.ComponentModel.IContainer components = null;

@@ -21,6 +21,7 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
     using Customer = NORDABEX.UMS.Shared.Models.Customer;
     /// <summary>
     /// First page of the account wizard; resolves a location number into a location, its formatted
