@@ -800,7 +800,13 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         ByServiceOldestToNewest,
         [EnumMember]
-        ByAccount
+        ByAccount,
+        [EnumMember]
+        Both,
+        [EnumMember]
+        UtilityPackageOrDefault,
+        // Second name the payment distribution view model gives Percentage.
+        Percent = Percentage
     }
 
     /// <summary>

@@ -122,10 +122,10 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Common
 
         private bool ConfirmSubscribe()
         {
-            string message = string.Format(Utils.Globalization.GetMessage("MSG_CONFIRM_SEND_SMS"), ViewModel.CustomersToSubscribe.Count);
+            string message = string.Format(Client.Utils.Globalization.GetMessage("MSG_CONFIRM_SEND_SMS"), ViewModel.CustomersToSubscribe.Count);
             if (ViewModel.EmailWhenComplete)
             {
-                message = string.Format(Utils.Globalization.GetMessage("MSG_CONFIRM_SEND_SMS_EMAIL"), ViewModel.CustomersToSubscribe.Count);
+                message = string.Format(Client.Utils.Globalization.GetMessage("MSG_CONFIRM_SEND_SMS_EMAIL"), ViewModel.CustomersToSubscribe.Count);
             }
 
             return System.Windows.Forms.MessageBox.Show(
@@ -144,7 +144,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Common
             if (ViewModel.EmailWhenComplete && string.IsNullOrEmpty(ViewModel.EmailAddress))
             {
                 System.Windows.Forms.MessageBox.Show(
-                    Utils.Globalization.GetMessage("MSG_MUST_PROVIDE_EMAIL"),
+                    Client.Utils.Globalization.GetMessage("MSG_MUST_PROVIDE_EMAIL"),
                     View.Presenter.Text,
                     System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Exclamation);
