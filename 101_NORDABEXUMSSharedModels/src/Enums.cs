@@ -249,11 +249,19 @@ namespace NORDABEX.UMS.Shared.Models
         SpecialPayMethod,
         [EnumMember]
         WriteOff,
+        [EnumMember]
+        Nordabex,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard,
         // Second names the payment entry view models give None and ECheck.
         Unknown = None,
-        ElectronicCheck = ECheck
+        ElectronicCheck = ECheck,
+        // The bank draft under the names the control panel's auto-pay and owner tabs use (they set
+        // the draft type and bank for it); serialized as Draft. eCheck is ECheck as spelled there.
+        ACH = Draft,
+        EFT = Draft,
+        BankDraft = Draft,
+        eCheck = ECheck
     }
 
     [Serializable]
