@@ -5,7 +5,8 @@ namespace NORDABEX.UMS.Client.Forms
 {
     /// <summary>
     /// Win32 calls and constants used by the main window (session change notices and the remote
-    /// session and remote control metrics).
+    /// session and remote control metrics) and by its Edit menu (the clipboard messages sent to the
+    /// focused Windows Forms control).
     /// </summary>
     internal static class NativeMethods
     {
@@ -41,5 +42,21 @@ namespace NORDABEX.UMS.Client.Forms
 
         [DllImport("user32.dll")]
         internal static extern int GetSystemMetrics(SystemMetric smIndex);
+
+        internal enum WindowMessages : uint
+        {
+            WM_CUT = 0x0300,
+            WM_COPY = 0x0301,
+            WM_PASTE = 0x0302
+        }
+
+        /// <summary>
+        /// The window that has keyboard focus on the calling thread; zero when there is none.
+        /// </summary>
+        [DllImport("user32.dll")]
+        internal static extern IntPtr GetFocus();
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        internal static extern IntPtr SendMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
     }
 }

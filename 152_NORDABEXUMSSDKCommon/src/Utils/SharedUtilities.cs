@@ -231,7 +231,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils
         /// <param name="assembly"></param>
         /// <param name="attributeType"></param>
         /// <returns></returns>
-        public static string GetAssemblyAttributeValue(Assembly assembly, AssemblyAttributeType attributeType)
+        public static string GetAssemblyAttributeValue(this Assembly assembly, AssemblyAttributeType attributeType)
         {
             Type attributeReflectionType;
             switch (attributeType)

@@ -8,6 +8,8 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.UI;
+using NativeMethods = NORDABEX.UMS.Client.Forms.NativeMethods;
+using WindowMessages = NORDABEX.UMS.Client.Forms.NativeMethods.WindowMessages;
 
 namespace NORDABEX.UMS.Client.Commands.Managers {
     /// <summary>
