@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.ListBox;
@@ -170,6 +171,24 @@ namespace Program.Tests.UiFramework
                 Assert.False(codes.Enabled);
                 Assert.True(history.Enabled);
             }
+        }
+
+        [Fact]
+        public void ReadOnlyCheckBoxStaysAWindowThatTakesInputButLeavesTheTabOrder()
+        {
+            // The first check box loads its disabled-glyph images; read-only is the hiding Enabled.
+            // The box is left undisposed: once its window exists under Mono it holds a font handle
+            // that Dispose frees through gdi32, which only Windows has.
+            var box = new NordabexCheckBox { Checked = true };
+            box.Enabled = false;
+
+            Assert.False(box.Enabled);
+            Assert.True(((Control)box).Enabled);
+            Assert.False(box.TabStop);
+            Assert.True(box.Checked);
+
+            box.Enabled = true;
+            Assert.True(box.TabStop);
         }
 
         [Fact]
