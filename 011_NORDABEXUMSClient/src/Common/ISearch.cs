@@ -7,6 +7,6 @@ namespace NORDABEX.UMS.Client.Common
         /// <summary>
         /// The search type selects how searchValue is read.
         /// </summary>
-        void Search(Enumerations.SearchType enmSearchType, string searchValue) ;
+        void Search(NORDABEX.UMS.Shared.Models.Search.SearchType enmSearchType, string searchValue) ;
     }
 }
