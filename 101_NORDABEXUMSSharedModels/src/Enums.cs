@@ -273,6 +273,8 @@ namespace NORDABEX.UMS.Shared.Models
         InventoryItemTesting,
         [EnumMember]
         InventoryItemTestingResult,
+        // The name the inventory item type screen uses for InventoryItemTesting.
+        InventoryItemTest = InventoryItemTesting,
     }
 
     [Serializable]

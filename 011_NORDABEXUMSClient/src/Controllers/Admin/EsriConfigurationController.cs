@@ -4,6 +4,7 @@ using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Admin.Esri;
+using NORDABEX.UMS.Client.Views.Admin.EsriConfiguration;
 using NORDABEX.UMS.Esri.Shared;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;

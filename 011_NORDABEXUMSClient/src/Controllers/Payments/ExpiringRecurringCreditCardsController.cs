@@ -384,7 +384,7 @@ namespace NORDABEX.UMS.Client.Controllers.Payments
             TryExecute(() =>
             {
                 var data = ViewModel.ExpiringCreditCards.Where(p => p.IsSelected).Select(p => p.Model);
-                Reports.ExpiringRecurringCreditCardsReport exReport = new Reports.ExpiringRecurringCreditCardsReport();
+                Client.Reports.ExpiringRecurringCreditCardsReport exReport = new Client.Reports.ExpiringRecurringCreditCardsReport();
                 exReport.SetDataSource(data);
                 AccessManager.CUSIMDI.ShowReport(exReport, this.Owner, false);
             });
