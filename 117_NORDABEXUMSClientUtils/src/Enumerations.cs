@@ -50,7 +50,8 @@ namespace NORDABEX.UMS.Client.Utils
             Neptune = 8,
             Radix = 9,
             Sensus = 10,
-            NPTEQU = 11
+            NPTEQU = 11,
+            AmrDirectComdim = 12
         }
 
         public enum ArrangementFrequency
@@ -2504,7 +2505,8 @@ namespace NORDABEX.UMS.Client.Utils
             Customer = 1,
             Contact = 2,
             Company = 3,
-            PersonManagementPreferences = 4
+            PersonManagementPreferences = 4,
+            Report = 5
         }
 
         public enum ContractFinalMethod
@@ -2959,7 +2961,10 @@ namespace NORDABEX.UMS.Client.Utils
             FrmInsert = Save,
             Retrieve = DataRetrieval,
             DatabaseUpdate = Update,
-            PARENT = 130
+            PARENT = 130,
+            // The refund process wizard's kinds: a defined failure, and a failed WCF call.
+            Defined = 131,
+            WCFClient = 132
         }
 
         public enum EstimateOption
@@ -3261,7 +3266,8 @@ namespace NORDABEX.UMS.Client.Utils
             Account = 1,
             Customer = 2,
             Location = 3,
-            Misc = 4
+            Misc = 4,
+            Both = 5
         }
 
         public enum NoteType
@@ -3382,7 +3388,10 @@ namespace NORDABEX.UMS.Client.Utils
 
             Event,
 
-            Popup
+            Popup,
+
+            // A note shown in the user events pane.
+            UserEventModule
         }
 
         public enum PrintOnFor
@@ -4050,7 +4059,9 @@ namespace NORDABEX.UMS.Client.Utils
             FOAC_PATTERN = 32,
             NUM3_PATTERN = 33,
             EMAIL_PATTERN = Email,
-            NUMERIC_PATTERN = Numeric
+            NUMERIC_PATTERN = Numeric,
+            // The next number ControlEnumerations.ValidationPatterns leaves free.
+            NameWithComma = 36
         }
     }
 }
