@@ -337,12 +337,12 @@ namespace NORDABEX.UMS.Client.Common
                 if (booIsSystem)
                 {
                     // System reports are compiled classes. The name is tried as a full type name
-                    // first, then inside the shared reports assembly. An unknown name makes
-                    // CreateInstance throw on a null type.
+                    // first, then inside the assembly that holds the report types. An unknown
+                    // name makes CreateInstance throw on a null type.
                     System.Type objReportClass = System.Type.GetType(ReportName);
                     if (objReportClass == null)
                     {
-                        objReportClass = System.Type.GetType("NORDABEX.UMS.Client.Reports." + ReportName + ", NORDABEX.UMS.Shared.Reports");
+                        objReportClass = typeof(NORDABEX.UMS.Shared.Reports.SharedReportingUtils).Assembly.GetType("NORDABEX.UMS.Client.Reports." + ReportName);
                     }
 
                     crDocument = (CrystalDecisions.CrystalReports.Engine.ReportDocument)Activator.CreateInstance(objReportClass);

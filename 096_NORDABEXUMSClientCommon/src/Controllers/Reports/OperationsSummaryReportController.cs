@@ -176,10 +176,10 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Reports
 
         private void DoAddItem(object commandParameter)
         {
-            // New rows default to AND and take the controller's current validation setting.
+            // New rows default to Add and take the controller's current validation setting.
             ViewModel.CommodityItems.Add(new CommodityItemViewModel(new CommodityItem
             {
-                Operation = CommodityItemOperation.AND
+                Operation = CommodityItemOperation.Add
             })
             { IsDataAnnotationValidationEnabled = this.ValidationEnabled });
         }
