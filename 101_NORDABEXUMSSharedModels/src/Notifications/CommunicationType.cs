@@ -27,6 +27,8 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         Printed = 8,
         // The entries above under the names their callers use.
         SMS = TextSMS,
+        RoboCall = IVR,
+        Robocall = IVR,
         AMR = IVR,
         MobileMessaging = TextSMS
     }
