@@ -28,6 +28,10 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using UtilityStatus = NORDABEX.UMS.Client.Utils.Enumerations.UtilityStatus;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

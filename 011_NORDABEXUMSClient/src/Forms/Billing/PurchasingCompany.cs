@@ -199,7 +199,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             try
             {
                 objEnterData = new EnterCollectionsSoldData();
-                objEnterData.FormMode = NordabexBaseForm.EditMode.AddMode;
+                objEnterData.FormMode = NordabexBaseForm.FormModes.AddMode;
                 // Copy keeps the column schema of the listed companies, and clearing the rows
                 // leaves an empty table in that shape for the base form's data source.
                 dtbTemp = dtbPurchasingCompany.Copy();
@@ -232,7 +232,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             try
             {
                 objEnterData = new EnterCollectionsSoldData();
-                objEnterData.FormMode = NordabexBaseForm.EditMode.EditMode;
+                objEnterData.FormMode = NordabexBaseForm.FormModes.EditMode;
                 objEnterData.CollectionCoID = CollectionCoID;
                 dtbTemp = dtbPurchasingCompany.Copy();
                 dtbTemp.Rows.Clear();

@@ -172,7 +172,7 @@ namespace NORDABEX.UMS.Client.Forms.Payments
                
                 // Rows whose MessageID equals 1 as a string are drawn with the deleted highlight.
                 NORDABEX.UMS.FWK.UI.TableStyle.TableHighlighter HilightDeleted = new NORDABEX.UMS.FWK.UI.TableStyle.TableHighlighter("MessageID", NORDABEX.UMS.FWK.UI.TableStyle.TableHighLightType.EqualsStr);
-                HilightDeleted.Add(NORDABEX.UMS.Skins.HighlightType.Deleted, 1);
+                HilightDeleted.Add(NORDABEX.UMS.Skins.HighlightType.Deleted, new object[] { 1 });
                 gridStyleSysNote.TableHilighters.Add(HilightDeleted);
 
 				grdNotes.TableStyles.Add(gridStyleSysNote);
