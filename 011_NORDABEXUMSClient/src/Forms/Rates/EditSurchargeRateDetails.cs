@@ -63,7 +63,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			catch (FacadeException e)
 			{
 				MessageBox.Show(this.Owner,e.Message,this.Text,MessageBoxButtons.OK,MessageBoxIcon.Error);			
-				if(e.ErrorCode == (int)ExceptionNames.EntityDoesNotExist)
+				if(e.ErrorCode == 90017)
 					base.InsufficientData = false;
 
 			}
@@ -518,7 +518,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 				// This screen always creates Surcharge rates, so the rate type is forced
 				// regardless of mode.
-				lcgRateTypeID.ComboBoxSelectedValue=(int)BillingTypes.Surcharge;
+				lcgRateTypeID.ComboBoxSelectedValue=(int)NORDABEX.UMS.Client.Utils.Enumerations.RateType.SurchargeRate;
 
 				// CodeGroup
 				DataTable dtCodeGroups = dsCombos.Tables["CodeGroup"];
@@ -652,8 +652,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			// In Secure mode comparison method stays locked for any permission except read-only.
 			// Read-only also locks it when the rate is in Edit mode. The same test is repeated in
 			// every handler that can unlock the box, so the lock holds after focus changes.
-			if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)Permission.Readonly ||
-				this.PermissionID != (int)Permission.Readonly && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
+			if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)AccessPermission.View ||
+				this.PermissionID != (int)AccessPermission.View && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
 			{
 				lcgRateCCMID.ComboBoxEnabled=false;
 			}
@@ -703,7 +703,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			objFormatter.CloneFormToEntity(this,objFormRateSurcharge,objRateSurcharge);
 			objRate.UserAltered=UserID;
 			// Surcharge rates always bill on the execution date, whatever the user picked.
-			objRate.BillDateID =(int)BillingDates.Execution;
+			objRate.BillDateID =(int)NORDABEX.UMS.Shared.Models.BillDateEnum.ChargeDate;
 			// This cast needs a selected service. ValidateData checks that the service is
 			// mandatory before this line runs.
 			objRate.PrimeServiceID=(int)this.lcgServiceID.ComboBoxSelectedValue;
@@ -896,8 +896,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		{
 			try
 			{
-				if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)Permission.Readonly ||
-					this.PermissionID != (int)Permission.Readonly && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
+				if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)AccessPermission.View ||
+					this.PermissionID != (int)AccessPermission.View && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
 				{
 					lcgRateCCMID.ComboBoxEnabled=false;
 				}
@@ -923,8 +923,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				if (ltgRateCost.TextBoxText.Length > 0 && ltgRatePercent.TextBoxText.Length > 0)
 				{lcgRateCCMID.ComboBoxEnabled=true;}
 
-				if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)Permission.Readonly ||
-					this.PermissionID != (int)Permission.Readonly && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
+				if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)AccessPermission.View ||
+					this.PermissionID != (int)AccessPermission.View && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
 				{
 					lcgRateCCMID.ComboBoxEnabled=false;
 				}
@@ -953,8 +953,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			else
 			{lcgRateCCMID.ComboBoxEnabled=false;}
 
-			if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)Permission.Readonly ||
-				this.PermissionID != (int)Permission.Readonly && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
+			if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)AccessPermission.View ||
+				this.PermissionID != (int)AccessPermission.View && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
 			{
 				lcgRateCCMID.ComboBoxEnabled=false;
 			}
@@ -967,8 +967,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			else
 			{lcgRateCCMID.ComboBoxEnabled=false;}
 
-			if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)Permission.Readonly ||
-				this.PermissionID != (int)Permission.Readonly && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
+			if(  objRate.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Edit && 	this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure && this.PermissionID == (int)AccessPermission.View ||
+				this.PermissionID != (int)AccessPermission.View && this.FormMode == (int)NORDABEX.UMS.Client.Utils.Enumerations.FormMode.Secure)
 			{
 				lcgRateCCMID.ComboBoxEnabled=false;
 			}

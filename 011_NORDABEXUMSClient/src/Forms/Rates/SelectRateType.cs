@@ -157,17 +157,17 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // onto Enumerations.RateType by number.
                 int rateTypeId = Convert.ToInt32(lcgRateTypeId.ComboBoxSelectedValue);
                 NordabexRate eldatoRate = new NordabexRate();
-                eldatoRate.FormMode = (FormMode)FormModeDescription.add;
+                eldatoRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                 FormNavigatorClass nav = new FormNavigatorClass();
                 switch ((Enumerations.RateType)Enum.ToObject(typeof(Enumerations.RateType), rateTypeId))
                 {
-                    case Enumerations.RateType.CommodityAdjustment:
+                    case Enumerations.RateType.CommodityAdjustmentRate:
                         frm = new EditCommodityAdjustmentRateDetails();
                         break;
                     case Enumerations.RateType.Consumption:
                         frm = new EditConsumptionRateDetails();
                         break;
-                    case Enumerations.RateType.Contract:
+                    case Enumerations.RateType.ContractRate:
                         frm = new EditContractRate();
                         break;
                     case Enumerations.RateType.Fixed:
@@ -179,16 +179,16 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     case Enumerations.RateType.MultipleFixedItemAndConsumption:
                         frm = new EditMultipleFixedItemandConsumptionRateDetails();
                         break;
-                    case Enumerations.RateType.MultipleFixedItem:
+                    case Enumerations.RateType.MultipleFixedItemRate:
                         frm = new EditMultipleItemFixedRateDetails();
                         break;
-                    case Enumerations.RateType.Surcharge:
+                    case Enumerations.RateType.SurchargeRate:
                         frm = new EditSurchargeRateDetails();
                         break;
                     // Opens the by-allocation editor only while the conservation licence is
                     // present and unexpired; otherwise frm stays null and the dialog stays open
                     // after the message.
-                    case Enumerations.RateType.Allocation_Conservation_Tier_Rate:
+                    case Enumerations.RateType.ConservationTierByAllocation:
                         if (NORDABEXInit.WaterConservationLicense.IsLicensed && !NORDABEXInit.WaterConservationLicense.IsExpired)
                         {
                             frm = new EditConservationTierByAllocationRate();
@@ -199,7 +199,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         }
                         
                         break;
-                    case Enumerations.RateType.Month_Conservation_Tier_Rate:
+                    case Enumerations.RateType.ConservationTierByMonth:
                         if (NORDABEXInit.WaterConservationLicense.IsLicensed && !NORDABEXInit.WaterConservationLicense.IsExpired)
                         {
                             frm = new EditConservationTierByMonthRate();
@@ -212,7 +212,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         break;
                     // Conservation rates are added through their controller, which is given this
                     // form as owner; this dialog then closes without using frm.
-                    case Enumerations.RateType.ConservationRate:
+                    case Enumerations.RateType.Conservation:
                         NORDABEX.UMS.Client.Controllers.Rates.ConservationRateController.ShowAddDialog(this);
                         Close();
                         break;
@@ -226,7 +226,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     using (EditOccupancyRate frmOccRate = new EditOccupancyRate())
                     {
-                        frmOccRate.FormMode = (FormMode)FormModeDescription.add;
+                        frmOccRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                         frmOccRate.FormID = FormID;
                         frmOccRate.ShowDialog(this);
                     }
@@ -238,7 +238,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     using (EditSquareFootageRate frmSquareFootageRate = new EditSquareFootageRate())
                     {
-                        frmSquareFootageRate.FormMode = (FormMode)FormModeDescription.add;
+                        frmSquareFootageRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                         frmSquareFootageRate.FormID = FormID;
                         frmSquareFootageRate.ShowDialog(this);
                     }
@@ -246,11 +246,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     Close();
                     return;
                 }
-                else if (rateTypeId == (Int32)Enumerations.RateType.Occupancy_SquareFootage)
+                else if (rateTypeId == (Int32)Enumerations.RateType.OccupancyAndSquareFootage)
                 {
                     using (EditOccupancySquareFootageRate frmOccSquareFootageRate = new EditOccupancySquareFootageRate())
                     {
-                        frmOccSquareFootageRate.FormMode = (FormMode)FormModeDescription.add;
+                        frmOccSquareFootageRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                         frmOccSquareFootageRate.FormID = FormID;
                         frmOccSquareFootageRate.ShowDialog(this);
                     }
@@ -258,11 +258,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     Close();
                     return;
                 }
-                else if (rateTypeId == (Int32)Enumerations.RateType.ServiceDependent)
+                else if (rateTypeId == (Int32)Enumerations.RateType.ServiceDependantRate)
                 {
                     using (EditServiceDependentRateDetails frmSvcDependentRate = new EditServiceDependentRateDetails())
                     {
-                        frmSvcDependentRate.FormMode = (FormMode)FormModeDescription.add;
+                        frmSvcDependentRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                         frmSvcDependentRate.FormID = FormID;
                         frmSvcDependentRate.ShowDialog(this);
                     }

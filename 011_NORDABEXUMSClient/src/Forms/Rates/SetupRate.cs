@@ -195,7 +195,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 NordabexRate objRate = new NordabexRate();
                 FormNordabexRate objFormRate = new FormNordabexRate();
-                objRate.FormMode = NordabexForm.eFormMode.EDIT;
+                objRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
                 objFormRate.FormMode = objRate.FormMode.ToString();
                 Formatter objFormatter = new Formatter();
                 objFormatter.CloneGridToEntity(this.grdRate, objFormRate, objRate);
@@ -221,7 +221,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 NordabexRate objRate = new NordabexRate();
                 FormNordabexRate objFormRate = new FormNordabexRate();
-                objRate.FormMode = NordabexForm.eFormMode.EDIT;
+                objRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;
                 objFormRate.FormMode = objRate.FormMode.ToString();
                 Formatter objFormatter = new Formatter();
                 objFormatter.CloneGridToEntity(this.grdRate, objFormRate, objRate);
@@ -257,7 +257,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             NORDABEX.UMS.Shared.Models.RateTypeEnum enumRateType = NORDABEX.UMS.SDK.Common.Utils.Extensions.Enums.ToEnum<NORDABEX.UMS.Shared.Models.RateTypeEnum>(objRate.RateTypeID);
 
             //S.B : Fixed Occupancy Rate Tiers
-            if (enumRateType == RateTypeEnum.Consumption_Occupancy)
+            if (enumRateType == RateTypeEnum.Occupancy)
             {
                 using (EditOccupancyRate objEditOccupancyRate = new EditOccupancyRate())
                 {
@@ -272,7 +272,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             //EO : Fixed Occupancy Rate Tiers
 
             //S.B : Fixed SquareFootage Rate Tiers
-            if (enumRateType == RateTypeEnum.Consumption_SqFtg)
+            if (enumRateType == RateTypeEnum.SquareFootage)
             {
                 using (EditSquareFootageRate objEditSquareFootageRate = new EditSquareFootageRate())
                 {
@@ -286,7 +286,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             //EO : Fixed SquareFootageRate Rate Tiers
 
-            if (enumRateType == RateTypeEnum.BillAdjustment_StormDrain)
+            if (enumRateType == RateTypeEnum.OccupancyAndSquareFootage)
             {
                 using (EditOccupancySquareFootageRate objEditOccupancySquareFootageRate = new EditOccupancySquareFootageRate())
                 {
@@ -299,7 +299,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 return;
             }
 
-            if (enumRateType == RateTypeEnum.Consumption_DynamicConservation)
+            if (enumRateType == RateTypeEnum.ConservationRate)
             {
                 // A nonzero RateID means edit. Otherwise a nonzero CloneRateID means clone. With
                 // both zero the add dialog opens.
@@ -340,19 +340,19 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 FormNavigatorClass objNav = new FormNavigatorClass();
                 switch ((Utils.Enumerations.RateType)Enum.ToObject(typeof(Utils.Enumerations.RateType), objRate.RateTypeID))
                 {
-                    case Utils.Enumerations.RateType.Standing://Commodity Adjustment
+                    case Utils.Enumerations.RateType.CommodityAdjustmentRate://Commodity Adjustment
                         objEditRate = new EditCommodityAdjustmentRateDetails();
                         break;
-                    case Utils.Enumerations.RateType.Standing2://Surcharge
+                    case Utils.Enumerations.RateType.SurchargeRate://Surcharge
                         objEditRate = new EditSurchargeRateDetails();
                         break;
-                    case Utils.Enumerations.RateType.Fixed3://Multiple Item
+                    case Utils.Enumerations.RateType.MultipleFixedItemRate://Multiple Item
                         objEditRate = new EditMultipleItemFixedRateDetails();
                         break;
-                    case Utils.Enumerations.RateType.Fixed4:
+                    case Utils.Enumerations.RateType.MultipleFixedItemAndConsumption:
                         objEditRate = new EditMultipleFixedItemandConsumptionRateDetails();
                         break;
-                    case Utils.Enumerations.RateType.Fixed2:
+                    case Utils.Enumerations.RateType.MinimumAndConsumption:
                         objEditRate = new EditMinimumandConsumptionRateDetails();
                         break;
                     case Utils.Enumerations.RateType.Fixed:
@@ -361,17 +361,17 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     case Utils.Enumerations.RateType.Consumption:
                         objEditRate = new EditConsumptionRateDetails();
                         break;
-                    case Utils.Enumerations.RateType.Fixed7: 
+                    case Utils.Enumerations.RateType.ContractRate: 
                         //S.B : Added for Contract
                         objEditRate = new EditContractRate();
                         //E.B : Added for Contract
                         break;
 
-                    case Utils.Enumerations.RateType.Consumption_TierbyAllocation:
+                    case Utils.Enumerations.RateType.ConservationTierByAllocation:
                         objEditRate = new EditConservationTierByAllocationRate();
                         break;
 
-                    case Utils.Enumerations.RateType.Consumption_TierByMonth:
+                    case Utils.Enumerations.RateType.ConservationTierByMonth:
                         objEditRate = new EditConservationTierByMonthRate();
                         break;
                 }
@@ -839,7 +839,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 NordabexRate objRate = new NordabexRate();
                 FormNordabexRate objFormRate = new FormNordabexRate();
-                objRate.FormMode = NordabexForm.eFormMode.COPY;
+                objRate.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
                 objFormRate.FormMode = objRate.FormMode.ToString();
                 Formatter objFormatter = new Formatter();
                 objFormatter.CloneGridToEntity(this.grdRate, objFormRate, objRate);
