@@ -249,8 +249,19 @@ namespace NORDABEX.UMS.Shared.Models
         SpecialPayMethod,
         [EnumMember]
         WriteOff,
+        [EnumMember]
+        Nordabex,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
-        GenericCard = CreditCard
+        GenericCard = CreditCard,
+        // Second names the payment entry view models give None and ECheck.
+        Unknown = None,
+        ElectronicCheck = ECheck,
+        // The bank draft under the names the control panel's auto-pay and owner tabs use (they set
+        // the draft type and bank for it); serialized as Draft. eCheck is ECheck as spelled there.
+        ACH = Draft,
+        EFT = Draft,
+        BankDraft = Draft,
+        eCheck = ECheck
     }
 
     [Serializable]
@@ -742,6 +753,8 @@ namespace NORDABEX.UMS.Shared.Models
         PrePayment,
         [EnumMember]
         DepositPayment,
+        [EnumMember]
+        DataFromAccount,
     }
     
     [Serializable]
@@ -767,7 +780,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         CustomerPortal = 8,
         [EnumMember]
-        IVR = 9
+        IVR = 9,
+        // Second name the payment entry view model gives Manual.
+        EnterPayment = Manual
     }
 
     [Serializable]
@@ -787,7 +802,13 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Account,
         [EnumMember]
-        PastDue
+        PastDue,
+        [EnumMember]
+        ManualDistribution,
+        [EnumMember]
+        ByServiceOldestToNewest,
+        [EnumMember]
+        ByAccount
     }
 
     /// <summary>
