@@ -150,9 +150,9 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                         newRow["UnitVolume"] = item.UnitVolume;
                         newRow["VolumeAllocation"] = item.VolumeAllocation;
                         newRow["TierMultiplierExcluded"] = item.TierMultiplierExcluded;
-                        // Meter size is copied only for water, so for other resource types these
-                        // columns keep the table's defaults.
-                        if (controller.rdtypeID == (int)ResourceType.Water)
+                        // Meter size is copied only for minimum-charge tiers, so for other rate
+                        // detail types these columns keep the table's defaults.
+                        if (controller.rdtypeID == (int)RDType.Min)
                         {
                             newRow["MeterSizeID"] = item.MeterSizeID;
                             newRow["MeterSize"] = item.MeterSize;

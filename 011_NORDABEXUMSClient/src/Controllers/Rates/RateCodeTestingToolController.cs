@@ -23,6 +23,8 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
 {
     public class RateCodeTestingToolController : UmsFormControllerBase<RateCodeTestingToolViewModel>
     {
+        // The RateChangeMethodID the rate forms save when their prorate-change box is checked.
+        private const int RateChangeMethodSplit = 1;
         IUmsMessageService uMsgSvc;
         private int _utilityID = 10000;
         private int _originalInstallationID = 20000;
@@ -82,7 +84,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                 // add an initial blank calc item
                 AddMeterUsageRow();
                 // if our rate is a fixed type, prefill the dropdown on the item
-                if (_rateModel.RateType.RateTypeID == RateType.RateTypeIDs.Fixed)
+                if (_rateModel.RateType.RateTypeID == (int)Enumerations.RateType.Fixed)
                 {
                     // Fixed-item rows exist only for fixed rates. Elsewhere MultiFixedItems stays
                     // unset, which MapRateToTables checks for.
@@ -259,7 +261,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                 if (results.Count > 0)
                 {
                     // process all "min consumption" type results
-                    var minResults = results.Where(r => r.RDTypeID == RateDetailType.RDTypeIDs.MinimumConsumption);
+                    var minResults = results.Where(r => r.RDTypeID == (int)Enumerations.RDType.Min);
                     if (minResults.Any())
                     {
                         // The service may return several rows for one register and detail, so only
@@ -284,7 +286,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                     }
 
                     // process all "consumption type" results
-                    var consResults = results.Where(r => r.RDTypeID == RateDetailType.RDTypeIDs.Consumption);
+                    var consResults = results.Where(r => r.RDTypeID == (int)Enumerations.RDType.Consumption);
                     if (consResults.Any())
                     {
                         foreach (var consGroup in consResults.GroupBy(c => new { c.RateDetailID, c.EffectiveDate }))
@@ -306,7 +308,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                     }
 
                     // process all "mfi type" results
-                    var mfiResults = results.Where(r => r.RDTypeID == RateDetailType.RDTypeIDs.MFIItem);
+                    var mfiResults = results.Where(r => r.RDTypeID == (int)Enumerations.RDType.MFI);
                     if (mfiResults.Any())
                     {
                         foreach (var mfiGroup in mfiResults.GroupBy(m => m.RateDetailID))
@@ -423,17 +425,17 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                 ret.UtilityInfoZendeRiaing.AmountOverride = 0;
                 ret.UtilityInfoZendeRiaing.IsBudgetBill = false;
 
-                var consumptionDetail = _rateModel.RateDetails.Where(d => d.RDTypeID == RateDetailType.RDTypeIDs.Consumption);
+                var consumptionDetail = _rateModel.RateDetails.Where(d => d.RDTypeID == (int)Enumerations.RDType.Consumption);
                 if (consumptionDetail.Any())
                 {
                     GetRateDetail(consumptionDetail).ForEach(c => ret.RateDetailZendeRiaing.Add(c));
                 }
-                var minDetail = _rateModel.RateDetails.Where(d => d.RDTypeID == RateDetailType.RDTypeIDs.MinimumConsumption);
+                var minDetail = _rateModel.RateDetails.Where(d => d.RDTypeID == (int)Enumerations.RDType.Min);
                 if (minDetail.Any())
                 {
                     GetRateDetail(minDetail).ForEach(c => ret.RateDetailZendeRiaing.Add(c));
                 }
-                var mfiDetail = _rateModel.RateDetails.Where(d => d.RDTypeID == RateDetailType.RDTypeIDs.MFIItem);
+                var mfiDetail = _rateModel.RateDetails.Where(d => d.RDTypeID == (int)Enumerations.RDType.MFI);
                 if (mfiDetail.Any())
                 {
                     GetRateDetail(mfiDetail).ForEach(c => ret.RateDetailZendeRiaing.Add(c));
@@ -513,7 +515,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
             DateTime previousEffectiveDate;
             var ret = new ModelCollection<RateDetailZendeRiaing>();
             // based on our rate change method, only show effective dates within our period for a "split" rate
-            if (rateDetail.FirstOrDefault().RDTypeID == RateDetailType.RDTypeIDs.Consumption)
+            if (rateDetail.FirstOrDefault().RDTypeID == (int)Enumerations.RDType.Consumption)
             {
                 // consumption tiers only lets you go as high as the max, so no adding artificially to the total count of them
                 byte? maxTierNo = rateDetail.Max(d => d.TierNo);
@@ -526,15 +528,15 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                     // period end. Any other method keeps only the row in force at the period end.
                     // Under Split, if no row is on or before the start date, effectiveDate is null
                     // and the comparison drops every row.
-                    if (_baseData.RateChangeMethodID == (int)Enumerations.RateChangeMethod.Split)
+                    if (_baseData.RateChangeMethodID == RateChangeMethodSplit)
                     {
-                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.Start);
+                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.StartDate);
                         _consumptionDetail =
                             group.Where(d => d.EffectiveDate >= effectiveDate && d.EffectiveDate <= ViewModel.EndDate).ToModelCollection();
                     }
                     else
                     {
-                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.End);
+                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.EndDate);
                         _consumptionDetail =
                             group.Where(d => d.EffectiveDate == effectiveDate).ToModelCollection();
                     }
@@ -595,22 +597,22 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                     }
                 }
             }
-            else if (rateDetail.FirstOrDefault().RDTypeID == RateDetailType.RDTypeIDs.MinimumConsumption)
+            else if (rateDetail.FirstOrDefault().RDTypeID == (int)Enumerations.RDType.Min)
             {
                 var effectiveMinimums = new ModelCollection<RateDetail>();
                 foreach (var group in rateDetail.GroupBy(d => d.MeterSizeID))
                 {
                     DateTime? effectiveDate = null;
                     var _minimumDetail = new ModelCollection<RateDetail>();
-                    if (_baseData.RateChangeMethodID == (int)Enumerations.RateChangeMethod.Split)
+                    if (_baseData.RateChangeMethodID == RateChangeMethodSplit)
                     {
-                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.Start);
+                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.StartDate);
                         _minimumDetail =
                             group.Where(d => d.EffectiveDate >= effectiveDate && d.EffectiveDate <= ViewModel.EndDate).ToModelCollection();
                     }
                     else
                     {
-                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.End);
+                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.EndDate);
                         _minimumDetail =
                             group.Where(d => d.EffectiveDate == effectiveDate).ToModelCollection();
                     }
@@ -628,22 +630,22 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                     }
                 }
             }
-            else if (rateDetail.FirstOrDefault().RDTypeID == RateDetailType.RDTypeIDs.MFIItem)
+            else if (rateDetail.FirstOrDefault().RDTypeID == (int)Enumerations.RDType.MFI)
             {
                 var effectiveMfis = new ModelCollection<RateDetail>();
                 foreach (var group in rateDetail.GroupBy(d => d.MFItemID))
                 {
                     DateTime? effectiveDate = null;
                     var _mfiDetail = new ModelCollection<RateDetail>();
-                    if (_baseData.RateChangeMethodID == (int)Enumerations.RateChangeMethod.Split)
+                    if (_baseData.RateChangeMethodID == RateChangeMethodSplit)
                     {
-                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.Start);
+                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.StartDate);
                         _mfiDetail =
                             group.Where(d => d.EffectiveDate >= effectiveDate && d.EffectiveDate <= ViewModel.EndDate).ToModelCollection();
                     }
                     else
                     {
-                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.End);
+                        effectiveDate = GetEffectiveDateBeforeDate(group, Enumerations.DateSelection.EndDate);
                         _mfiDetail =
                             group.Where(d => d.EffectiveDate == effectiveDate).ToModelCollection();
                     }
@@ -695,7 +697,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
             IEnumerable<RateDetail> query;
 
             // Get the detail on or before the start date
-            if (dateType == Enumerations.DateSelection.Start)
+            if (dateType == Enumerations.DateSelection.StartDate)
             {
                 query = detailGroup.Where(d => d.EffectiveDate <= ViewModel.StartDate);
                 if (query.Any())
@@ -724,7 +726,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
             retVal.EffectiveDate = rateDetail.EffectiveDate;
             // Split rows start on their own effective date so several rates can share the period.
             // Otherwise every row starts at the period start.
-            retVal.StartDate = _baseData.RateChangeMethodID == (int)Enumerations.RateChangeMethod.Split ? rateDetail.EffectiveDate : ViewModel.StartDate;
+            retVal.StartDate = _baseData.RateChangeMethodID == RateChangeMethodSplit ? rateDetail.EffectiveDate : ViewModel.StartDate;
             retVal.CostPerUnit = rateDetail.CostPerUnit;
             retVal.MFItemID = rateDetail.MFItemID;
             retVal.MeterSizeID = rateDetail.MeterSizeID;
