@@ -20,6 +20,16 @@ namespace Program.Tests.Modules
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
+        /// <summary>
+        /// A view model whose constructor asks the server, made without it: only its base class's constructor runs.
+        /// </summary>
+        public static T Without<T>(Type baseType)
+        {
+            var target = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(T));
+            baseType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(target, null);
+            return (T)target;
+        }
+
         public static void Set(object target, string field, object value) =>
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 

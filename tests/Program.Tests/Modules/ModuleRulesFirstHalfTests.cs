@@ -23,6 +23,7 @@ using GarronixController = NORDABEX.UMS.Client.GarronixUsageByBasinClient.Contro
 using GarronixViewModel = NORDABEX.UMS.Client.GarronixUsageByBasinClient.ViewModel;
 using BraraLinController = NORDABEX.UMS.Client.BraraLin.Controller;
 using BraraLinViewModel = NORDABEX.UMS.Client.Addin.BraraLin.ViewModel;
+using NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels;
 using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient.Controller;
 
 namespace Program.Tests.Modules
@@ -191,6 +192,16 @@ namespace Program.Tests.Modules
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void OwnersToLocationContacts_goes_on_from_the_contact_type_page_only_with_a_type_to_create()
+        {
+            var page = new OwnersToLocationContactsContactTypePageViewModel();
+
+            Assert.False((bool)ModuleRule.Run(page, "ValidateMoveNextCore"));
+            page.ContactTypeToCreate = new ContactType();
+            Assert.True((bool)ModuleRule.Run(page, "ValidateMoveNextCore"));
         }
     }
 }

@@ -10,6 +10,8 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.GlGasSalesAdjustmentCommon;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.TapFee;
+using NORDABEX.UMS.Client.MumuModule.ViewModels;
+using NORDABEX.UMS.Common.MUMUCommon.Models;
 using NORDABEX.UMS.Interfaces;
 using Nordabex.Ums.SolvaVia.Shared;
 using NLog;
@@ -176,6 +178,25 @@ namespace Program.Tests.Modules
             {
                 LogManager.Configuration = saved;
             }
+        }
+
+        [Fact]
+        public void Mumu_filters_the_locations_by_the_chosen_multiplier_value_and_sets_the_new_value_on_those_shown()
+        {
+            // The view model's constructor asks the server for the services; the filter and the mass update need none of it.
+            var viewModel = ModuleRule.Without<MassUtilityMultiplierUpdaterViewModel>(typeof(NORDABEX.UMS.Client.ViewModels.ViewModelBase));
+            ModuleRule.Set(viewModel, "None_Filter_Condition", "None");
+            var locations = new[] { 1m, 1.5m, 1m }.Select((m, i) => new ServiceLocationMultiplier { ServiceLocationID = i, BaseMultiplier = m, AllowancesMultiplier = 1m }).ToList();
+            ModuleRule.Set(viewModel, "_originalServiceLocations", new ModelCollection<ServiceLocationMultiplier>(locations));
+
+            viewModel.ResultFilterType = "Base";
+            viewModel.DoResultFilter(1m);
+            Assert.Equal(new[] { 0, 2 }, viewModel.ServiceLocationMultipliers.Select(l => l.ServiceLocationID));
+
+            viewModel.NewMultiplierValue = "2.25";
+            ModuleRule.Run(viewModel, "DoApplyNewMultiplier");
+            Assert.Equal(new[] { 2.25m, 1.5m, 2.25m }, locations.Select(l => l.BaseMultiplier));
+            Assert.All(locations, l => Assert.Equal(1m, l.AllowancesMultiplier));
         }
     }
 }
