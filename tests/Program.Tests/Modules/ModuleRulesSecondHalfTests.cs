@@ -10,6 +10,8 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.GlGasSalesAdjustmentCommon;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.TapFee;
+using NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.ViewModels;
+using NORDABEX.UMS.AMS.UMSTwilio.Voice.Shared;
 using NORDABEX.UMS.Client.MumuModule.ViewModels;
 using NORDABEX.UMS.Common.MUMUCommon.Models;
 using NORDABEX.UMS.Interfaces;
@@ -197,6 +199,24 @@ namespace Program.Tests.Modules
             ModuleRule.Run(viewModel, "DoApplyNewMultiplier");
             Assert.Equal(new[] { 2.25m, 1.5m, 2.25m }, locations.Select(l => l.BaseMultiplier));
             Assert.All(locations, l => Assert.Equal(1m, l.AllowancesMultiplier));
+        }
+
+        [Fact]
+        public void TwilioVoice_reads_a_saved_configuration_taking_the_default_for_an_unreadable_number_and_none_for_a_missing_one()
+        {
+            var saved = new TwilioVoiceConfigurationViewModel(new TwilioVoiceConfiguration
+            {
+                VoiceConfigurationName = "Outage",
+                VoiceConfiguration = "<Voice><MessageUrl>https://voice</MessageUrl><AccountSid>AC1</AccountSid><FromNumber>5551234</FromNumber>" +
+                    "<AuthToken>t</AuthToken><MachineDetectionTimeout>soon</MachineDetectionTimeout><MachineDetectionSpeechThreshold>1500</MachineDetectionSpeechThreshold></Voice>"
+            });
+
+            var edit = new EditTwilioVoiceConfigurationMasterViewModel(saved);
+
+            Assert.False(edit.IsAddMode);
+            Assert.Equal(("https://voice", "AC1", "", "5551234", "DetectMessageEnd"), (edit.EndpointUrl, edit.AccountSID, edit.SubAccountSID, edit.FromNumber, edit.MachineDetection));
+            Assert.Equal(new int?[] { 30, 1500, null, null },
+                new[] { edit.MachineDetectionTimeout, edit.MachineDetectionSpeechThreshold, edit.MachineDetectionSpeechEndThreshold, edit.MachineDetectionSilenceTimeout });
         }
     }
 }
