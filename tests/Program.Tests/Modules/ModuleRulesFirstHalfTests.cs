@@ -24,6 +24,10 @@ using GarronixViewModel = NORDABEX.UMS.Client.GarronixUsageByBasinClient.ViewMod
 using BraraLinController = NORDABEX.UMS.Client.BraraLin.Controller;
 using BraraLinViewModel = NORDABEX.UMS.Client.Addin.BraraLin.ViewModel;
 using NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels;
+using NORDABEX.UMS.Cityworks.Shared.Models;
+using NORDABEX.UMS.Cityworks.Shared.Utils;
+using NORDABEX.UMS.SDK.Common.Utils;
+using ServiceOrdersConfiguration = Nordabex.Ums.ServiceOrders.Shared.Configuration;
 using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient.Controller;
 
 namespace Program.Tests.Modules
@@ -202,6 +206,32 @@ namespace Program.Tests.Modules
             Assert.False((bool)ModuleRule.Run(page, "ValidateMoveNextCore"));
             page.ContactTypeToCreate = new ContactType();
             Assert.True((bool)ModuleRule.Run(page, "ValidateMoveNextCore"));
+        }
+
+        [Fact]
+        public void ServiceOrders_links_an_add_edit_or_delete_to_the_company_and_location_pages_of_the_service_order_site()
+        {
+            var configuration = new ServiceOrdersConfiguration { BaseUrl = "https://so/" };
+            var account = new Account { LocationID = 12, CustomerID = 0 };
+
+            Assert.Equal("https://so/#/companies/5/service-orders/new?locationID=12&customerID=", configuration.GetServiceOrderUrl("add", 5, account, "u", 1, 0));
+            account.CustomerID = 7;
+            Assert.Equal("https://so/#/companies/5/service-orders/new?locationID=12&customerID=7", configuration.GetServiceOrderUrl("add", 5, account, "u", 1, 0));
+            Assert.Equal("https://so/#/companies/5/service-orders/42", configuration.GetServiceOrderUrl("edit", 5, account, "u", 1, 42));
+            Assert.Equal("https://so/#/companies/5/service-orders/delete/42", configuration.GetServiceOrderUrl("delete", 5, account, "u", 1, 42));
+            Assert.Equal("https://so/", configuration.GetServiceOrderUrl("view", 5, account, "u", 1, 42));
+        }
+
+        [Fact]
+        public void Cityworks_reads_the_provider_settings_with_a_slash_after_the_site_and_fills_a_page_with_query_location_and_customer()
+        {
+            var provider = new WorkOrderProvider<object> { ProviderConfiguration = new CityworksConfiguration { BaseUrl = " https://cw/site ", ApiToken = "t" }.SerializeToXml() };
+
+            var configuration = CityworksUtils.GetCityworksConfiguration(() => provider);
+
+            Assert.Equal("https://cw/site/", configuration.BaseUrl);
+            Assert.Equal("https://cw/site/requests?ids=%5b1%2c2%5d&location=12&customer=7",
+                CityworksUtils.GetUrl(configuration.BaseUrl, "requests?ids={0}&location={1}&customer={2}", new Account { LocationID = 12, CustomerID = 7 }, new[] { 1, 2 }));
         }
     }
 }
