@@ -10,6 +10,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.GlGasSalesAdjustmentCommon;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.TapFee;
+using NORDABEX.UMS.Shared.CityworksModule;
 using NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.ViewModels;
 using NORDABEX.UMS.AMS.UMSTwilio.Voice.Shared;
 using NORDABEX.UMS.Client.MumuModule.ViewModels;
@@ -217,6 +218,21 @@ namespace Program.Tests.Modules
             Assert.Equal(("https://voice", "AC1", "", "5551234", "DetectMessageEnd"), (edit.EndpointUrl, edit.AccountSID, edit.SubAccountSID, edit.FromNumber, edit.MachineDetection));
             Assert.Equal(new int?[] { 30, 1500, null, null },
                 new[] { edit.MachineDetectionTimeout, edit.MachineDetectionSpeechThreshold, edit.MachineDetectionSpeechEndThreshold, edit.MachineDetectionSilenceTimeout });
+        }
+
+        [Fact]
+        public void CityworksModule_opens_a_new_request_with_token_and_account_or_the_site_page_with_the_account_filled_in()
+        {
+            var account = new Account { CompanyID = 3, LocationID = 12, CustomerID = 7 };
+            account.Customer.AccountNo = "0001";
+            account.Location.LocationNo = "0002";
+
+            var legacy = new CWConfiguration { BaseUrl = "https://cw", UseLegacyConnection = true };
+            Assert.Equal("https://cw/SingleRequest/Create?token=a+b&CompanyID=3&AccountNo=0001&LocationNo=0002", legacy.CreateSingleRequestUrl("a b", account));
+
+            var views = new CWConfiguration { BaseUrl = "https://cw", UseDatabaseViews = true, CanUseAddServiceOrdersUrl = true,
+                AddServiceOrdersUrl = "https://cw/add?c=[[CompanyID]]&l=[[LocationID]]&u=[[CustomerID]]" };
+            Assert.Equal("https://cw/add?c=3&l=12&u=7", views.CreateSingleRequestUrl("a b", account));
         }
     }
 }
