@@ -10,6 +10,10 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.GlGasSalesAdjustmentCommon;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.TapFee;
+using System.ComponentModel;
+using System.Data;
+using System.Runtime.Serialization;
+using NORDABEX.UMS.Client.Custom.BraneZa;
 using NORDABEX.UMS.Shared.CityworksModule;
 using NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.ViewModels;
 using NORDABEX.UMS.AMS.UMSTwilio.Voice.Shared;
@@ -233,6 +237,31 @@ namespace Program.Tests.Modules
             var views = new CWConfiguration { BaseUrl = "https://cw", UseDatabaseViews = true, CanUseAddServiceOrdersUrl = true,
                 AddServiceOrdersUrl = "https://cw/add?c=[[CompanyID]]&l=[[LocationID]]&u=[[CustomerID]]" };
             Assert.Equal("https://cw/add?c=3&l=12&u=7", views.CreateSingleRequestUrl("a b", account));
+        }
+
+        [Fact]
+        public void BraneZa_export_nests_each_invoice_s_items_under_its_header_without_repeating_the_invoice_number()
+        {
+            var data = new DataSet();
+            var headers = data.Tables.Add();
+            headers.Columns.Add("InvoiceNumber");
+            headers.Columns.Add("Customer");
+            headers.Rows.Add("I1", "Ann");
+            headers.Rows.Add("I'2", "Bob");
+            var items = data.Tables.Add();
+            items.Columns.Add("InvoiceNumber");
+            items.Columns.Add("Amount");
+            items.Rows.Add("I'2", "5");
+            items.Rows.Add("I1", "10");
+            items.Rows.Add("I1", "2.5");
+            // The form's export runs this in its background worker; the document needs nothing of the form.
+            var form = FormatterServices.GetUninitializedObject(typeof(GaldaTixExport));
+            var work = new DoWorkEventArgs(data);
+
+            ModuleRule.Run(form, "GenerateBraneZaDocument", new BackgroundWorker { WorkerReportsProgress = true }, work);
+
+            Assert.Equal("<ROOT><InvoiceHeader InvoiceNumber=\"I1\" Customer=\"Ann\"><InvoiceItem Amount=\"10\" /><InvoiceItem Amount=\"2.5\" /></InvoiceHeader>" +
+                "<InvoiceHeader InvoiceNumber=\"I'2\" Customer=\"Bob\"><InvoiceItem Amount=\"5\" /></InvoiceHeader></ROOT>", ((System.Xml.XmlDocument)work.Result).OuterXml);
         }
     }
 }
