@@ -14,6 +14,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Runtime.Serialization;
 using NORDABEX.UMS.Client.Custom.BraneZa;
+using NORDABEX.UMS.Client.VOIPModule.OAISYS.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Company;
+using NORDABEX.UMS.Common.VOIPModule.OAISYS.Models;
+using NORDABEX.UMS.Shared.Models.Companies;
 using NORDABEX.UMS.Shared.CityworksModule;
 using NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.ViewModels;
 using NORDABEX.UMS.AMS.UMSTwilio.Voice.Shared;
@@ -262,6 +266,23 @@ namespace Program.Tests.Modules
 
             Assert.Equal("<ROOT><InvoiceHeader InvoiceNumber=\"I1\" Customer=\"Ann\"><InvoiceItem Amount=\"10\" /><InvoiceItem Amount=\"2.5\" /></InvoiceHeader>" +
                 "<InvoiceHeader InvoiceNumber=\"I'2\" Customer=\"Bob\"><InvoiceItem Amount=\"5\" /></InvoiceHeader></ROOT>", ((System.Xml.XmlDocument)work.Result).OuterXml);
+        }
+
+        [Fact]
+        public void OAISYS_asks_for_the_recorder_password_only_when_it_is_being_changed_and_keeps_the_company_list_in_the_settings()
+        {
+            var settings = new OAISYSConfiguration { UserName = "rec" };
+            var viewModel = new OAISYSConfigurationViewModel(settings) { ServerAddress = "http://recorder", IsDataAnnotationValidationEnabled = true };
+
+            Assert.Empty(viewModel["Password"] ?? "");
+            viewModel.ChangePassword = true;
+            Assert.NotEmpty(viewModel["Password"]);
+
+            var company = new CompanyDocumentTypeViewModel(new CompanyDocumentType());
+            viewModel.CompanyConfigurations.Add(company);
+            Assert.Same(company.Model, settings.CompanyDocumentTypes.Single());
+            viewModel.CompanyConfigurations.Remove(company);
+            Assert.Empty(settings.CompanyDocumentTypes);
         }
     }
 }
