@@ -10,6 +10,19 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.GlGasSalesAdjustmentCommon;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.TapFee;
+using System.ComponentModel;
+using System.Data;
+using System.Runtime.Serialization;
+using NORDABEX.UMS.Client.Custom.BraneZa;
+using NORDABEX.UMS.Client.VOIPModule.OAISYS.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Company;
+using NORDABEX.UMS.Common.VOIPModule.OAISYS.Models;
+using NORDABEX.UMS.Shared.Models.Companies;
+using NORDABEX.UMS.Shared.CityworksModule;
+using NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.ViewModels;
+using NORDABEX.UMS.AMS.UMSTwilio.Voice.Shared;
+using NORDABEX.UMS.Client.MumuModule.ViewModels;
+using NORDABEX.UMS.Common.MUMUCommon.Models;
 using NORDABEX.UMS.Interfaces;
 using Nordabex.Ums.SolvaVia.Shared;
 using NLog;
@@ -176,6 +189,100 @@ namespace Program.Tests.Modules
             {
                 LogManager.Configuration = saved;
             }
+        }
+
+        [Fact]
+        public void Mumu_filters_the_locations_by_the_chosen_multiplier_value_and_sets_the_new_value_on_those_shown()
+        {
+            // The view model's constructor asks the server for the services; the filter and the mass update need none of it.
+            var viewModel = ModuleRule.Without<MassUtilityMultiplierUpdaterViewModel>(typeof(NORDABEX.UMS.Client.ViewModels.ViewModelBase));
+            ModuleRule.Set(viewModel, "None_Filter_Condition", "None");
+            var locations = new[] { 1m, 1.5m, 1m }.Select((m, i) => new ServiceLocationMultiplier { ServiceLocationID = i, BaseMultiplier = m, AllowancesMultiplier = 1m }).ToList();
+            ModuleRule.Set(viewModel, "_originalServiceLocations", new ModelCollection<ServiceLocationMultiplier>(locations));
+
+            viewModel.ResultFilterType = "Base";
+            viewModel.DoResultFilter(1m);
+            Assert.Equal(new[] { 0, 2 }, viewModel.ServiceLocationMultipliers.Select(l => l.ServiceLocationID));
+
+            viewModel.NewMultiplierValue = "2.25";
+            ModuleRule.Run(viewModel, "DoApplyNewMultiplier");
+            Assert.Equal(new[] { 2.25m, 1.5m, 2.25m }, locations.Select(l => l.BaseMultiplier));
+            Assert.All(locations, l => Assert.Equal(1m, l.AllowancesMultiplier));
+        }
+
+        [Fact]
+        public void TwilioVoice_reads_a_saved_configuration_taking_the_default_for_an_unreadable_number_and_none_for_a_missing_one()
+        {
+            var saved = new TwilioVoiceConfigurationViewModel(new TwilioVoiceConfiguration
+            {
+                VoiceConfigurationName = "Outage",
+                VoiceConfiguration = "<Voice><MessageUrl>https://voice</MessageUrl><AccountSid>AC1</AccountSid><FromNumber>5551234</FromNumber>" +
+                    "<AuthToken>t</AuthToken><MachineDetectionTimeout>soon</MachineDetectionTimeout><MachineDetectionSpeechThreshold>1500</MachineDetectionSpeechThreshold></Voice>"
+            });
+
+            var edit = new EditTwilioVoiceConfigurationMasterViewModel(saved);
+
+            Assert.False(edit.IsAddMode);
+            Assert.Equal(("https://voice", "AC1", "", "5551234", "DetectMessageEnd"), (edit.EndpointUrl, edit.AccountSID, edit.SubAccountSID, edit.FromNumber, edit.MachineDetection));
+            Assert.Equal(new int?[] { 30, 1500, null, null },
+                new[] { edit.MachineDetectionTimeout, edit.MachineDetectionSpeechThreshold, edit.MachineDetectionSpeechEndThreshold, edit.MachineDetectionSilenceTimeout });
+        }
+
+        [Fact]
+        public void CityworksModule_opens_a_new_request_with_token_and_account_or_the_site_page_with_the_account_filled_in()
+        {
+            var account = new Account { CompanyID = 3, LocationID = 12, CustomerID = 7 };
+            account.Customer.AccountNo = "0001";
+            account.Location.LocationNo = "0002";
+
+            var legacy = new CWConfiguration { BaseUrl = "https://cw", UseLegacyConnection = true };
+            Assert.Equal("https://cw/SingleRequest/Create?token=a+b&CompanyID=3&AccountNo=0001&LocationNo=0002", legacy.CreateSingleRequestUrl("a b", account));
+
+            var views = new CWConfiguration { BaseUrl = "https://cw", UseDatabaseViews = true, CanUseAddServiceOrdersUrl = true,
+                AddServiceOrdersUrl = "https://cw/add?c=[[CompanyID]]&l=[[LocationID]]&u=[[CustomerID]]" };
+            Assert.Equal("https://cw/add?c=3&l=12&u=7", views.CreateSingleRequestUrl("a b", account));
+        }
+
+        [Fact]
+        public void BraneZa_export_nests_each_invoice_s_items_under_its_header_without_repeating_the_invoice_number()
+        {
+            var data = new DataSet();
+            var headers = data.Tables.Add();
+            headers.Columns.Add("InvoiceNumber");
+            headers.Columns.Add("Customer");
+            headers.Rows.Add("I1", "Ann");
+            headers.Rows.Add("I'2", "Bob");
+            var items = data.Tables.Add();
+            items.Columns.Add("InvoiceNumber");
+            items.Columns.Add("Amount");
+            items.Rows.Add("I'2", "5");
+            items.Rows.Add("I1", "10");
+            items.Rows.Add("I1", "2.5");
+            // The form's export runs this in its background worker; the document needs nothing of the form.
+            var form = FormatterServices.GetUninitializedObject(typeof(GaldaTixExport));
+            var work = new DoWorkEventArgs(data);
+
+            ModuleRule.Run(form, "GenerateBraneZaDocument", new BackgroundWorker { WorkerReportsProgress = true }, work);
+
+            Assert.Equal("<ROOT><InvoiceHeader InvoiceNumber=\"I1\" Customer=\"Ann\"><InvoiceItem Amount=\"10\" /><InvoiceItem Amount=\"2.5\" /></InvoiceHeader>" +
+                "<InvoiceHeader InvoiceNumber=\"I'2\" Customer=\"Bob\"><InvoiceItem Amount=\"5\" /></InvoiceHeader></ROOT>", ((System.Xml.XmlDocument)work.Result).OuterXml);
+        }
+
+        [Fact]
+        public void OAISYS_asks_for_the_recorder_password_only_when_it_is_being_changed_and_keeps_the_company_list_in_the_settings()
+        {
+            var settings = new OAISYSConfiguration { UserName = "rec" };
+            var viewModel = new OAISYSConfigurationViewModel(settings) { ServerAddress = "http://recorder", IsDataAnnotationValidationEnabled = true };
+
+            Assert.Empty(viewModel["Password"] ?? "");
+            viewModel.ChangePassword = true;
+            Assert.NotEmpty(viewModel["Password"]);
+
+            var company = new CompanyDocumentTypeViewModel(new CompanyDocumentType());
+            viewModel.CompanyConfigurations.Add(company);
+            Assert.Same(company.Model, settings.CompanyDocumentTypes.Single());
+            viewModel.CompanyConfigurations.Remove(company);
+            Assert.Empty(settings.CompanyDocumentTypes);
         }
     }
 }
