@@ -446,7 +446,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 using (EditPreferredDate form = new EditPreferredDate())
                 {
                     form.FormParent = this;
-                    form.FormMode = Utils.Forms.FormMode.VIEW;
+                    form.FormMode = FormModes.VIEW;
                     if (form.ShowDialog(this) == DialogResult.OK)
                     {
                         // The preferred date grid is rebuilt after the lookup returns OK, so that

@@ -84,7 +84,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // In ADD mode the combo stays visible but disabled and the add button is hidden,
                 // and the required flags are not touched before returning.
-                if (this.FormMode == NogsystUtilities.FormModeEnum.ADD)
+                if (this.FormMode == FormModes.ADD)
                 {
                     lcgAccountBudgetsDemographicItemID.Enabled = false;
                     btnAddDemographicCategory.Visible = false;
@@ -278,11 +278,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
             // back.
             dtbDeliquency = WcfFactoryController.Invoke<ICompanyUtils, DataTable>(c => c.FetchDelinquencyTypesForPaymentArrangement());
             if (chkWillCalcPenalty.CheckState != CheckState.Checked)
-                DeleteDelinquecyType(ref dtbDeliquency, (int)SLIPType.Penalty);
+                DeleteDelinquecyType(ref dtbDeliquency, (int)ControlEnumerations.SLIPType.Penalty);
             if (chkWillCalcInterest.CheckState != CheckState.Checked)
-                DeleteDelinquecyType(ref dtbDeliquency, (int)SLIPType.Interest);
+                DeleteDelinquecyType(ref dtbDeliquency, (int)ControlEnumerations.SLIPType.Interest);
             if (chkWillCalcShutOff.CheckState != CheckState.Checked)
-                DeleteDelinquecyType(ref dtbDeliquency, (int)SLIPType.ShutOff);
+                DeleteDelinquecyType(ref dtbDeliquency, (int)ControlEnumerations.SLIPType.Shutoff);
 
             // -1 means nothing was selected. The current choice is captured before the rebind
             // clears it.
@@ -520,13 +520,13 @@ namespace NORDABEX.UMS.Client.Forms.Company
                // A copy is added because a DataTable can belong to only one DataSet.
                dscopy.Tables.Add(dtbDeletedArrangementWarnings.Copy());
                 strDeleteArrangementWarnings= dscopy.GetXml();
-                if (this.FormMode.Equals(NogsystUtilities.FormModeEnum.ADD))
+                if (this.FormMode.Equals(FormModes.ADD))
                 {
                     // In ADD mode the new ID returned here is what the logo, credit review and
                     // endorsement calls below use.
                     intCompanyID = WcfFactoryController.Invoke<ICompany, int>(c => c.CreateCompany(strCompanyXML));
                 }
-                else if (this.FormMode.Equals(NogsystUtilities.FormModeEnum.EDIT))
+                else if (this.FormMode.Equals(FormModes.EDIT))
                 {
                     WcfFactoryController.Invoke<ICompany>(c => c.EditCompany(strCompanyXML, strDeleteArrangementWarnings, true));
                 }
@@ -596,8 +596,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 SaveUserAutoPaySignUpNotification();
 
 
-                if (FormMode == NogsystUtilities.FormModeEnum.ADD ||
-                    FormMode == NogsystUtilities.FormModeEnum.EDIT)
+                if (FormMode == FormModes.ADD ||
+                    FormMode == FormModes.EDIT)
                 {
                     // The shared company list is refreshed after a create or edit so other screens
                     // see the change.

@@ -26,7 +26,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Visibility of the location association box is set only in Add mode. In Edit mode
                 // it keeps its designer setting.
-                if (FormMode == FWK.UI.Utils.FormMode.Add)
+                if (FormMode == FormModes.Add)
                 {
                     if (NORDABEXInit.PropertyManagement.IsLicensed && !NORDABEXInit.PropertyManagement.IsExpired)
                     {
@@ -156,7 +156,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 dtbCounty.Rows.InsertAt(dr, 0);
 
                 //Loads all the current company data
-                if (FormMode.Equals(FWK.UI.Utils.FormMode.Add))
+                if (FormMode.Equals(FormModes.Add))
                 {
                     dsCompanyDetails = WcfFactoryController.Invoke<Interfaces.ICompany, DataSet>(c => c.FetchCompany(intCompanyID));
                     // Later steps look up the company row by the name "CompanyDetails", for
@@ -168,7 +168,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     // FeeTypeDetails, with every row marked FormMode 1 and IDs of 0.
                     CopyFeeTables();
                 }
-                else if (FormMode.Equals(FWK.UI.Utils.FormMode.Edit))
+                else if (FormMode.Equals(FormModes.Edit))
                 {
 
                     DataTable dtbCompanies = (DataTable)DataSource;
@@ -256,11 +256,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 // mode, and only for the logged-in company. Enabled follows Visible, so a hidden
                 // image cannot be clicked.
                 this.imgGeoCode.Visible = NORDABEXInit.IsLicensed(NORDABEXInit.TaxInterface) &&
-                                           FormMode == FWK.UI.Utils.FormMode.Edit &&
+                                           FormMode == FormModes.Edit &&
                                            intCompanyID == NORDABEXInit.CompanyID;
                 this.imgGeoCode.Enabled = this.imgGeoCode.Visible;
 
-                if (FormMode.Equals(FWK.UI.Utils.FormMode.Add))
+                if (FormMode.Equals(FormModes.Add))
                 {
                     // A new company defaults to the CreditCard and OtherPayment core values. These
                     // must also pass the two filters in PreLoadData, or the combos have no
@@ -268,7 +268,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     lcgAMSCreditCardPayMethod.SelectedValue = (int)CorePayMethod.CreditCard;
                     lcgAMSCheckPayMethod.SelectedValue = (int)CorePayMethod.OtherPayment;
                 }
-                else if (FormMode.Equals(FWK.UI.Utils.FormMode.Edit))
+                else if (FormMode.Equals(FormModes.Edit))
                 {
                     // Edit mode reads the saved pay method IDs from the first company row, which
                     // FetchCompany is expected to return.
@@ -312,7 +312,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             lcgAccountBudgetsDemographicItemID.ComboBoxDisplayMember = "DemographicItemAndType";
             lcgAccountBudgetsDemographicItemID.ComboBoxValueMember = "DemographicItemID";
 
-            if (FormMode == FWK.UI.Utils.FormMode.Add)
+            if (FormMode == FormModes.Add)
             {
                 // In Add mode the list is loaded but cannot be picked.
                 lcgAccountBudgetsDemographicItemID.Enabled = false;
@@ -324,7 +324,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             using (EditDemographicItem editDemographicItem = new EditDemographicItem(intCompanyID))
             {
                 ((Form)editDemographicItem).StartPosition = FormStartPosition.CenterParent;
-                editDemographicItem.FormMode = FWK.UI.Utils.FormMode.Add;
+                editDemographicItem.FormMode = FormModes.Add;
                 editDemographicItem.FormParent = this;
                 ((Form)editDemographicItem).ShowDialog(this);
                 // The list is reloaded after the dialog closes, whatever its result, so a newly

@@ -145,7 +145,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             // The budget demographic item is written only outside Edit mode, when budgets are on
             // and an item is selected. Otherwise it is set to DBNull, so in Edit mode it is always
             // cleared.
-            drowCompanyDetails["AccountBudgetsDemographicItemID"] = (this.chkUseAccountBudgets.Checked && !FormMode.Equals(NORDABEXEnums.FormMode.Edit) && lcgAccountBudgetsDemographicItemID.SelectedValue != null) ?
+            drowCompanyDetails["AccountBudgetsDemographicItemID"] = (this.chkUseAccountBudgets.Checked && !FormMode.Equals(FormModes.Edit) && lcgAccountBudgetsDemographicItemID.SelectedValue != null) ?
                                                                   lcgAccountBudgetsDemographicItemID.SelectedValue : DBNull.Value;
 
             drowCompanyDetails["RemoveNSFServiceFee"] = this.chkRemoveNSFServiceFee.Checked;
@@ -228,16 +228,16 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
                 // In Edit mode the stored ID is ignored. A checked box always requests Insert, and
                 // an unchecked box always requests Delete.
-                if (FormMode.Equals(NORDABEX.UMS.Client.Common.Enums.NORDABEXEnums.FormMode.Edit))
+                if (FormMode.Equals(FormModes.Edit))
                 {
                     if (chkEnablePaymentArrangements.Checked)
                     {
-                        drowCompanyDetails["Mode"] = (int)NORDABEXEnums.NORDABEXEditMode.Insert;
+                        drowCompanyDetails["Mode"] = (int)FormModes.Add;
                         bInsert = true;
                     }
                     else
                     {
-                        drowCompanyDetails["Mode"] = (int)NORDABEXEnums.NORDABEXEditMode.Delete;
+                        drowCompanyDetails["Mode"] = (int)FormModes.Delete;
                         bInsert = false;
                     }
                 }
@@ -251,12 +251,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         // the box is checked. An ID of 0 means no record exists yet.
                         if (iCompanyArrangementId == 0)
                         {
-                            drowCompanyDetails["Mode"] = (int)NORDABEXEnums.NORDABEXEditMode.Insert;
+                            drowCompanyDetails["Mode"] = (int)FormModes.Add;
                             bInsert = true;
                         }
                         else
                         {
-                            drowCompanyDetails["Mode"] = (int)NORDABEXEnums.NORDABEXEditMode.Update;
+                            drowCompanyDetails["Mode"] = (int)FormModes.Update;
                             bInsert = true;
                         }
 
@@ -268,12 +268,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         // is sent for a record that was never saved.
                         if (iCompanyArrangementId == 0)
                         {
-                            drowCompanyDetails["Mode"] = (int)NORDABEXEnums.NORDABEXEditMode.Delete;
+                            drowCompanyDetails["Mode"] = (int)FormModes.Delete;
                             bInsert = false;
                         }
                         else
                         {
-                            drowCompanyDetails["Mode"] = (int)NORDABEXEnums.NORDABEXEditMode.Delete;
+                            drowCompanyDetails["Mode"] = (int)FormModes.Delete;
                             bInsert = true;
                         }
                     }

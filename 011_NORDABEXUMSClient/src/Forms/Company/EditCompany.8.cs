@@ -528,7 +528,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     this.lcgStateID.ComboBoxSelectedValue = -1;
                     this.lcgStateID.ComboBoxSelectedIndex = -1;
                 }
-                if (this.FormMode == BaseFormMode.AddNew)
+                if (this.FormMode == FormModes.AddNew)
                 {
                     this.lcgStateID.ComboBoxSelectedIndex = -1;
                 }

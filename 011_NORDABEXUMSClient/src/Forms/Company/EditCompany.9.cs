@@ -587,7 +587,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         /// </summary>
         private void PopulateCommunicationHelperInterface()
         {
-            if(FormMode==FacadeFormModes.Edit)
+            if(FormMode==FormModes.Edit)
             {
                 tpgCommunicationOptions = new NORDABEX.UMS.FWK.UI.TabPage.NordabexTabPage();
                 tpgCommunicationOptions.Name = "tpgCommunicationOptions";

@@ -658,7 +658,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             this.imgCompanyLogo.BrowseButtonText = "Browse";
             this.imgCompanyLogo.FileDialogLocation = new System.Drawing.Point(0, 0);
             this.imgCompanyLogo.FileFilter = "JPEG Files|*.jpg|GIF Files|*.gif|Bitmap Files|*.bmp";
-            this.imgCompanyLogo.FileMode = NORDABEX.UMS.FWK.UI.FileMode.OpenDialog;
+            this.imgCompanyLogo.FileMode = NORDABEX.UMS.FWK.UI.FileMode.Open;
             this.imgCompanyLogo.FileName = "";
             this.imgCompanyLogo.HeaderLabelText = "";
             this.imgCompanyLogo.HeaderLabelWidth = 0;
