@@ -1838,7 +1838,11 @@ namespace NORDABEX.UMS.FWK.UI
             Notes = 17,
             AddMode = Add,
             Modify = Edit,
-            None = NoMode
+            None = NoMode,
+            // The record operations the demographics pages name.
+            Insert = Add,
+            Update = Edit,
+            NA = NoMode
         }
 
         public enum GLCodeType
@@ -2094,7 +2098,8 @@ namespace NORDABEX.UMS.FWK.UI
             RefundCharge = Refund,
             ExceptionRecord = Ignore,
             Transfer = TransferBalance,
-            StopOnCollections = ConvertSOCtoOC
+            StopOnCollections = ConvertSOCtoOC,
+            None = Ignore
         }
 
         public enum RDType

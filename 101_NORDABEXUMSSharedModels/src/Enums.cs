@@ -252,7 +252,16 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Nordabex,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
-        GenericCard = CreditCard
+        GenericCard = CreditCard,
+        // Second names the payment entry view models give None and ECheck.
+        Unknown = None,
+        ElectronicCheck = ECheck,
+        // The bank draft under the names the control panel's auto-pay and owner tabs use (they set
+        // the draft type and bank for it); serialized as Draft. eCheck is ECheck as spelled there.
+        ACH = Draft,
+        EFT = Draft,
+        BankDraft = Draft,
+        eCheck = ECheck
     }
 
     [Serializable]
@@ -275,6 +284,8 @@ namespace NORDABEX.UMS.Shared.Models
         InventoryItemTesting,
         [EnumMember]
         InventoryItemTestingResult,
+        // The name the inventory item type screen uses for InventoryItemTesting.
+        InventoryItemTest = InventoryItemTesting,
     }
 
     [Serializable]
@@ -744,6 +755,8 @@ namespace NORDABEX.UMS.Shared.Models
         PrePayment,
         [EnumMember]
         DepositPayment,
+        [EnumMember]
+        DataFromAccount,
     }
     
     [Serializable]
@@ -769,7 +782,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         CustomerPortal = 8,
         [EnumMember]
-        IVR = 9
+        IVR = 9,
+        // Second name the payment entry view model gives Manual.
+        EnterPayment = Manual
     }
 
     [Serializable]
@@ -789,7 +804,19 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Account,
         [EnumMember]
-        PastDue
+        PastDue,
+        [EnumMember]
+        ManualDistribution,
+        [EnumMember]
+        ByServiceOldestToNewest,
+        [EnumMember]
+        ByAccount,
+        [EnumMember]
+        Both,
+        [EnumMember]
+        UtilityPackageOrDefault,
+        // Second name the payment distribution view model gives Percentage.
+        Percent = Percentage
     }
 
     /// <summary>

@@ -50,7 +50,8 @@ namespace NORDABEX.UMS.Client.Utils
             Neptune = 8,
             Radix = 9,
             Sensus = 10,
-            NPTEQU = 11
+            NPTEQU = 11,
+            AmrDirectComdim = 12
         }
 
         public enum ArrangementFrequency
@@ -2504,7 +2505,8 @@ namespace NORDABEX.UMS.Client.Utils
             Customer = 1,
             Contact = 2,
             Company = 3,
-            PersonManagementPreferences = 4
+            PersonManagementPreferences = 4,
+            Report = 5
         }
 
         public enum ContractFinalMethod
@@ -2959,7 +2961,10 @@ namespace NORDABEX.UMS.Client.Utils
             FrmInsert = Save,
             Retrieve = DataRetrieval,
             DatabaseUpdate = Update,
-            PARENT = 130
+            PARENT = 130,
+            // The refund process wizard's kinds: a defined failure, and a failed WCF call.
+            Defined = 131,
+            WCFClient = 132
         }
 
         public enum EstimateOption

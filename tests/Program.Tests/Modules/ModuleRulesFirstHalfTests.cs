@@ -21,6 +21,13 @@ using System.Threading.Tasks;
 using Xunit;
 using GarronixController = NORDABEX.UMS.Client.GarronixUsageByBasinClient.Controller;
 using GarronixViewModel = NORDABEX.UMS.Client.GarronixUsageByBasinClient.ViewModel;
+using BraraLinController = NORDABEX.UMS.Client.BraraLin.Controller;
+using BraraLinViewModel = NORDABEX.UMS.Client.Addin.BraraLin.ViewModel;
+using NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels;
+using NORDABEX.UMS.Cityworks.Shared.Models;
+using NORDABEX.UMS.Cityworks.Shared.Utils;
+using NORDABEX.UMS.SDK.Common.Utils;
+using ServiceOrdersConfiguration = Nordabex.Ums.ServiceOrders.Shared.Configuration;
 using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient.Controller;
 
 namespace Program.Tests.Modules
@@ -154,6 +161,77 @@ namespace Program.Tests.Modules
 
             var undefined = new IvrTechConfigurationViewModel(new IvrTechConfiguration()) { IsDataAnnotationValidationEnabled = true };
             Assert.Null(undefined["EndpointUri"]);
+        }
+
+        [Fact]
+        public void BraraLin_lists_refunds_grouped_by_check_with_a_gap_between_checks_then_totals_and_the_check_summary()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                var data = new DataSet();
+                var refunds = data.Tables.Add();
+                for (var c = 0; c < 13; c++) refunds.Columns.Add();
+                foreach (var (account, deposit, applied, refund, check) in new[] { ("A1", 100, 20, 80, "C1"), ("A2", 50, 0, 50, "C1"), ("A3", 75, 5, 70, "C2") })
+                    refunds.Rows.Add(account, "Name", "Addr 1", "Addr 2", "City", "R", deposit, applied, refund, "", "", "BT", check);
+                var checks = data.Tables.Add();
+                for (var c = 0; c < 4; c++) checks.Columns.Add();
+                checks.Rows.Add("C1", 150, 20, 130);
+                checks.Rows.Add("C2", 75, 5, 70);
+                var controller = new BraraLinController(null, new ModuleRule.Messages(), null);
+                typeof(BraraLinController).GetProperty("ViewModel").SetValue(controller, new BraraLinViewModel { FromDate = new DateTime(2026, 1, 1), ToDate = new DateTime(2026, 1, 31) });
+
+                // Run where no window message loop is expected, as the view model's start-up installs a Windows Forms context.
+                Task.Run(() => (Task)ModuleRule.Run(controller, "ProcessDataSet", data, file)).Wait();
+
+                var rows = File.ReadAllLines(file).Select(l => l.Split(',')).ToArray();
+                Assert.Equal("Finaled Accounts - Deposit Refunds", rows[0][0]);
+                Assert.Equal(new[] { "A1", "A2", "", "A3" }, rows.Skip(5).Take(4).Select(r => r[1]));
+                // Totals two rows under the last refund, the check summary four rows under them, its totals right under it.
+                Assert.Equal(new[] { "Totals", "225", "25", "200" }, new[] { 3, 7, 8, 9 }.Select(c => rows[10][c]));
+                Assert.Equal(new[] { "C1", "C2" }, new[] { rows[14][3], rows[15][3] });
+                Assert.Equal(new[] { "Totals", "225", "25", "200" }, new[] { 3, 7, 8, 9 }.Select(c => rows[16][c]));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void OwnersToLocationContacts_goes_on_from_the_contact_type_page_only_with_a_type_to_create()
+        {
+            var page = new OwnersToLocationContactsContactTypePageViewModel();
+
+            Assert.False((bool)ModuleRule.Run(page, "ValidateMoveNextCore"));
+            page.ContactTypeToCreate = new ContactType();
+            Assert.True((bool)ModuleRule.Run(page, "ValidateMoveNextCore"));
+        }
+
+        [Fact]
+        public void ServiceOrders_links_an_add_edit_or_delete_to_the_company_and_location_pages_of_the_service_order_site()
+        {
+            var configuration = new ServiceOrdersConfiguration { BaseUrl = "https://so/" };
+            var account = new Account { LocationID = 12, CustomerID = 0 };
+
+            Assert.Equal("https://so/#/companies/5/service-orders/new?locationID=12&customerID=", configuration.GetServiceOrderUrl("add", 5, account, "u", 1, 0));
+            account.CustomerID = 7;
+            Assert.Equal("https://so/#/companies/5/service-orders/new?locationID=12&customerID=7", configuration.GetServiceOrderUrl("add", 5, account, "u", 1, 0));
+            Assert.Equal("https://so/#/companies/5/service-orders/42", configuration.GetServiceOrderUrl("edit", 5, account, "u", 1, 42));
+            Assert.Equal("https://so/#/companies/5/service-orders/delete/42", configuration.GetServiceOrderUrl("delete", 5, account, "u", 1, 42));
+            Assert.Equal("https://so/", configuration.GetServiceOrderUrl("view", 5, account, "u", 1, 42));
+        }
+
+        [Fact]
+        public void Cityworks_reads_the_provider_settings_with_a_slash_after_the_site_and_fills_a_page_with_query_location_and_customer()
+        {
+            var provider = new WorkOrderProvider<object> { ProviderConfiguration = new CityworksConfiguration { BaseUrl = " https://cw/site ", ApiToken = "t" }.SerializeToXml() };
+
+            var configuration = CityworksUtils.GetCityworksConfiguration(() => provider);
+
+            Assert.Equal("https://cw/site/", configuration.BaseUrl);
+            Assert.Equal("https://cw/site/requests?ids=%5b1%2c2%5d&location=12&customer=7",
+                CityworksUtils.GetUrl(configuration.BaseUrl, "requests?ids={0}&location={1}&customer={2}", new Account { LocationID = 12, CustomerID = 7 }, new[] { 1, 2 }));
         }
     }
 }

@@ -5,6 +5,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Payments;
+using NORDABEX.UMS.Client.Views.Payments;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using NORDABEX.UMS.FWK.UI.Views;
@@ -383,7 +384,7 @@ namespace NORDABEX.UMS.Client.Controllers.Payments
             TryExecute(() =>
             {
                 var data = ViewModel.ExpiringCreditCards.Where(p => p.IsSelected).Select(p => p.Model);
-                Reports.ExpiringRecurringCreditCardsReport exReport = new Reports.ExpiringRecurringCreditCardsReport();
+                Client.Reports.ExpiringRecurringCreditCardsReport exReport = new Client.Reports.ExpiringRecurringCreditCardsReport();
                 exReport.SetDataSource(data);
                 AccessManager.CUSIMDI.ShowReport(exReport, this.Owner, false);
             });
