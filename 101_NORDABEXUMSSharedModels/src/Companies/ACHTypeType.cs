@@ -23,6 +23,13 @@ namespace NORDABEX.UMS.Shared.Models.Companies
         [EnumMember]
         CTX = 5,
         [EnumMember]
-        PPD = 6
+        PPD = 6,
+        // The Format 29 layouts (zipped and plain text) that the auto-payment wizard saves to a file.
+        [EnumMember]
+        Format29_PKZIP = 7,
+        [EnumMember]
+        Format29_Text = 8,
+        // CCD under the name the auto-payment wizard uses.
+        ACH_CCD = CCD
     }
 }

@@ -21,6 +21,8 @@ using NORDABEX.UMS.Client.Utils;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
 {
+    using Property = NORDABEX.UMS.Shared.Models.Property;
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     /// <summary>
     /// Keeps, per member type and per company or property ID, the users chosen on the right-hand
     /// list, so switching between sources keeps each source's selection for the report-mapping

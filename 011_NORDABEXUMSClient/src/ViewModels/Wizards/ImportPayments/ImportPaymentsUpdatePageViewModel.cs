@@ -193,7 +193,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
           ProcessStatus status = null;
           try
           {
-            status = RemoteObjects.Invoke<IProcess, ProcessStatus>(ProcessObject => { return ProcessObject.QueryStatusEx(ActiveProcessID); });
+            status = RemoteObjects.Invoke<IProcess, ProcessStatus>(ProcessObject => { return ProcessObject.QueryStatusEx(ActiveProcessID, null); });
           }
           catch (FacadeException Ex)
           {
