@@ -284,6 +284,8 @@ namespace NORDABEX.UMS.Shared.Models
         InventoryItemTesting,
         [EnumMember]
         InventoryItemTestingResult,
+        // The name the inventory item type screen uses for InventoryItemTesting.
+        InventoryItemTest = InventoryItemTesting,
     }
 
     [Serializable]
@@ -808,7 +810,13 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         ByServiceOldestToNewest,
         [EnumMember]
-        ByAccount
+        ByAccount,
+        [EnumMember]
+        Both,
+        [EnumMember]
+        UtilityPackageOrDefault,
+        // Second name the payment distribution view model gives Percentage.
+        Percent = Percentage
     }
 
     /// <summary>
