@@ -296,6 +296,7 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Tran = BillingTransaction,
 		Deposit = DepositTransaction,
 		Deposits = DepositTransaction,
+		Withdrawal = BillingTransaction,
 		All = Both,
 		AllTransactions = Both,
 		SelectedTransactions = SpecificTransactionType,
@@ -314,6 +315,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		
 		[EnumMember]
 		TranMasterID = 2,
+
+		[EnumMember]
+		OtherLimit = 3,
 		// The entries above under the names their callers use.
 		BySessionNo = SessionNo,
 		Sessions = SessionNo,
