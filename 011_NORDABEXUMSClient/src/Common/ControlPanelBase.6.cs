@@ -24,6 +24,7 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.Panel;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
 #endregion
 

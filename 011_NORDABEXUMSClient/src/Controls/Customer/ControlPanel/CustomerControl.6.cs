@@ -22,6 +22,8 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
@@ -696,7 +698,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			bool retVal = false;
 			using (SetupCustomerPhoneNo frmPhone = new SetupCustomerPhoneNo())
 			{
-				frmPhone.FormMode = FormMode.Add;
+				frmPhone.FormMode = (int)FormMode.Add;
 				frmPhone.FormParent = this.FindFormEx() as NordabexBaseForm;
 				// This opens in Add mode while the buttons use Edit mode. The form gets the live
 				// CustomerPhone table, so changes made in the dialog are made to that table.

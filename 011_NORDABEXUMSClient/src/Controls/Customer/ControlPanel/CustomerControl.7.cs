@@ -32,7 +32,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
             using (SetupCustomerPhoneNo frmSetupCustomerPhoneNo = new SetupCustomerPhoneNo())
             {
-                frmSetupCustomerPhoneNo.FormMode = FormMode.Edit;
+                frmSetupCustomerPhoneNo.FormMode = (int)FormMode.Edit;
                 frmSetupCustomerPhoneNo.FormParent = this.FindFormEx() as NordabexBaseForm;
                 frmSetupCustomerPhoneNo.ButtonMode = NordabexButtonMode.OkCancel;
                 frmSetupCustomerPhoneNo.StartPosition = FormStartPosition.CenterParent;

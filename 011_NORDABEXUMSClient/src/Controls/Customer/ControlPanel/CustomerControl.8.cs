@@ -22,6 +22,10 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

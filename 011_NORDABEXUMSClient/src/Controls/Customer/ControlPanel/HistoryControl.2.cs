@@ -22,6 +22,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel {
     /// <summary>
@@ -316,7 +317,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel {
                         // grid loaded is not opened.
                         if (IsTranRecordExists()) {
                             using (EditAMiscellaneousFee frmMisc = new EditAMiscellaneousFee()) {
-                                frmMisc.FormMode = FormMode.Update;
+                                frmMisc.FormMode = (int)FormMode.Update;
                                 frmMisc.FormParent = this.FindFormEx() as NordabexBaseForm;
                                 frmMisc.EditTranMasterID = Convert.ToInt32(drvHistory["TranMasterID"]);
                                 frmMisc.CustomerID = CustomerID;
@@ -325,7 +326,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel {
                                 frmMisc.AccountNo = AccountNumber;
                                 frmMisc.RowSelected = 0;
                                 frmMisc.StartPosition = FormStartPosition.CenterParent;
-                                frmMisc.FormMode = FormMode.Update;
+                                frmMisc.FormMode = (int)FormMode.Update;
                                 frmMisc.DataSource = grdTranHistory.DataSource as DataSet;
                                 frmMisc.FormID = (int)UMSActivity.EditMiscFeeCharge;
                                 frmMisc.FormParent = this.FindFormEx() as NordabexBaseForm;

@@ -24,6 +24,7 @@ using FWKControlEnums = NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using Globalization = NORDABEX.UMS.Client.Utils.Globalization;
 using RemoteObjects = NORDABEX.UMS.Client.Utils.RemoteObjects;
 using SharedModels = NORDABEX.UMS.Shared.Models;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
@@ -60,7 +61,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     using (var transferPayment = new Forms.Transactions.TransferPayment())
                     {
                         transferPayment.StartPosition = FormStartPosition.CenterParent;
-                        transferPayment.FormMode = FormMode.Edit;
+                        transferPayment.FormMode = (int)FormMode.Edit;
                         transferPayment.Position = 0;
                         transferPayment.IsDeposit = Convert.ToBoolean(drvHistory["IsDeposit"]);
                         transferPayment.TranMasterID = Convert.ToInt32(drvHistory["TranMasterID"]);
@@ -420,7 +421,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                             adjust.LocationID = Convert.ToInt32(drvHistory["LocationID"]);
                             adjust.PropertyID = propertyID;
                             adjust.StartPosition = FormStartPosition.CenterParent;
-                            adjust.FormMode = FormMode.Edit;
+                            adjust.FormMode = (int)FormMode.Edit;
                             adjust.Position = 0;
                             adjust.DataSource = dtbAccountHist;
                             adjust.FormID = 173;
@@ -450,7 +451,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                         adjust.TranDate = Convert.ToDateTime(drvHistory["TranDate"]);
                         adjust.CustomerID = Convert.ToInt32(drvHistory["CustomerID"]);
                         adjust.LocationID = Convert.ToInt32(drvHistory["LocationID"]);
-                        adjust.FormMode = FormMode.View;
+                        adjust.FormMode = (int)FormMode.View;
                         adjust.PropertyID = propertyID;
                         // The view-mode form gets a copy of the history schema holding a single
                         // blank row at position 0, so none of the real history rows are bound to
@@ -553,7 +554,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                             // drvHistory; both must refer to the same selected transaction.
                             reinstateBadDebt.TransactionID = Convert.ToInt32(grdTranHistory.EditRow().Rows[0]["TranMasterID"]);
                             reinstateBadDebt.StartPosition = FormStartPosition.CenterParent;
-                            reinstateBadDebt.FormMode = FormMode.Edit;
+                            reinstateBadDebt.FormMode = (int)FormMode.Edit;
                             reinstateBadDebt.Position = 0;
                             reinstateBadDebt.DataSource = ((DataGrid)grdTranHistory).DataSource;
                             reinstateBadDebt.FormID = 178;

@@ -181,7 +181,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
             using (SetupCustomerPhoneNo frmCustomerPhone = new SetupCustomerPhoneNo())
             {
-                frmCustomerPhone.FormMode = FWK.UI.FormMode.Add;
+                frmCustomerPhone.FormMode = (int)FWK.UI.FormMode.Add;
                 frmCustomerPhone.FormParent = this.FindFormEx() as NordabexBaseForm;
                 frmCustomerPhone.ButtonMode = 2;
                 frmCustomerPhone.StartPosition = FormStartPosition.CenterParent;
@@ -207,7 +207,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
             using (SetupCustomerPhoneNo frmCusPhone = new SetupCustomerPhoneNo())
             {
-                frmCusPhone.FormMode = FWK.UI.FormMode.Edit;
+                frmCusPhone.FormMode = (int)FWK.UI.FormMode.Edit;
                 frmCusPhone.FormParent = this.FindFormEx() as NordabexBaseForm;
                 frmCusPhone.ButtonMode = 3;
                 frmCusPhone.StartPosition = FormStartPosition.CenterParent;

@@ -6,6 +6,7 @@ using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
