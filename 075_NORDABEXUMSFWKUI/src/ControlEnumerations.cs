@@ -2316,7 +2316,9 @@ namespace NORDABEX.UMS.FWK.UI
             UpdatesAreScheduled = 6,
             UpdatesNotFound = 7,
             NA = 8,
-            Error = 9
+            Error = 9,
+            // The name the software update settings give Good.
+            Success = Good
         }
 
         /// <summary>

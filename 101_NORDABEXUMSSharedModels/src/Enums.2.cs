@@ -343,7 +343,13 @@ namespace NORDABEX.UMS.Shared.Models
 		// The community (location) user, whose AdditionalInfo table holds the locations the
 		// cash drawer and pre-posting reports are limited to.
 		Location = CommunityUser,
-		SPOCUser = CommunityUser
+		SPOCUser = CommunityUser,
+
+		// The same community user as the miscellaneous fee screens name it: a location
+		// administrator from outside the utility, who gets the fee codes of its location and no
+		// code lookup.
+		AdminLocation = CommunityUser,
+		External = CommunityUser
 	}
 
 	/// <summary>

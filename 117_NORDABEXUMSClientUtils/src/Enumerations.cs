@@ -2847,6 +2847,7 @@ namespace NORDABEX.UMS.Client.Utils
             EppError = 48,
             ErrorDBRefIntegrity = 49,
             ErrorWithMessage = 50,
+            ErrorMessage = ErrorWithMessage,
             ExceptionMessage = 51,
             ExceptionOnly = 52,
             ExceptionTrace = 53,

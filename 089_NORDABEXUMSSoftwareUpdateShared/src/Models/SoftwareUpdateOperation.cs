@@ -77,6 +77,8 @@ namespace NORDABEX.UMS.SoftwareUpdate.Shared.Models
 		CheckForUpdates = Check,
 		DownloadVersion = Download,
 		HubLink = Link,
-		HubUnlink = Unlink
+		HubUnlink = Unlink,
+		// No one operation: the update history asks for all of them.
+		None = All
 	}
 }

@@ -552,13 +552,13 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
         {
             Interlocked.Increment(ref numTasks);
             // notifyBindingEngine is passed because these notifications come from worker threads.
-            OnPropertyChanged(() => IsProcessing, notifyBindingEngine: true);
+            OnPropertyChanged(() => IsProcessing, true);
         }
 
         private void NotifyTaskFinished()
         {
             Interlocked.Decrement(ref numTasks);
-            OnPropertyChanged(() => IsProcessing, notifyBindingEngine: true);
+            OnPropertyChanged(() => IsProcessing, true);
         }
     }
 }

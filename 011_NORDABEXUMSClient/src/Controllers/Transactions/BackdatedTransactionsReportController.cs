@@ -104,7 +104,7 @@ namespace NORDABEX.UMS.Client.Controllers.Transactions
         {
 	        // Loads the sort choices from server constants; this is a remote call made each time
 	        // Initialize runs.
-	        SortOptions = RemoteObjects.Invoke(c => c.ListConstants("BACKDATED_TRANSACTIONS_REPORT_SORTORDER"));
+	        SortOptions = RemoteObjects.Invoke((ICommonUtils c) => c.ListConstants("BACKDATED_TRANSACTIONS_REPORT_SORTORDER"));
 	        // Defaults to the first constant, or null when the list is empty, in which case
 	        // GetSortBy fails on CONST_VAL.
 	        this.ViewModel.SelectedSortOrder = this.SortOptions.FirstOrDefault();
@@ -128,7 +128,7 @@ namespace NORDABEX.UMS.Client.Controllers.Transactions
             // Copied into locals so the lambda captures fixed values rather than fields.
             string limits2 = limitsAsXml;
             var userAltered = AccessManager.UserIDNo;
-            return RemoteObjects.Invoke(r => r.GetBackdatedTransactionsReportData(reportQueryId, limits2, ViewModel.FromDate, 
+            return RemoteObjects.Invoke((IReport r) => r.GetBackdatedTransactionsReportData(reportQueryId, limits2, ViewModel.FromDate, 
                 ViewModel.ThroughDate, ViewModel.SelectedDateComparisonOption.Id, ViewModel.ExcludeWhenDaysApartUnder, ViewModel.ExcludeTransFromSameMonthYear, userAltered));
         }
 

@@ -1,4 +1,5 @@
 using NORDABEX.UMS.Client.Presentation.Forms;
+using NORDABEX.UMS.Client.Views.Transactions;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {

@@ -258,7 +258,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions {
             this.ldpTrandate.LabelWidth = 92;
             this.ldpTrandate.Location = new System.Drawing.Point(10, 20);
             this.ldpTrandate.Name = "ldpTrandate";
-            this.ldpTrandate.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.Equals;
+            this.ldpTrandate.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.Equal;
             this.ldpTrandate.ShowUpDown = false;
             this.ldpTrandate.Size = new System.Drawing.Size(90, 36);
             this.ldpTrandate.TabIndex = 10;

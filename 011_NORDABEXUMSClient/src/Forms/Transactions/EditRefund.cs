@@ -389,7 +389,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             this.ltgTotalRefund.LabelWidth = 110;
             this.ltgTotalRefund.Location = new System.Drawing.Point(110, 20);
             this.ltgTotalRefund.Name = "ltgTotalRefund";
-            this.ltgTotalRefund.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.Equals;
+            this.ltgTotalRefund.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.Equal;
             this.ltgTotalRefund.Precision = ((byte)(15));
             this.ltgTotalRefund.Scale = ((byte)(5));
             this.ltgTotalRefund.Size = new System.Drawing.Size(110, 36);
