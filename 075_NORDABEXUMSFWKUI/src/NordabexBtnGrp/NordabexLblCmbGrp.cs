@@ -15,9 +15,12 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 
         public event CmbBoxSelectionChangeCommittedHandler CmbBoxSelectionChangeCommitted;
 
+        public event CmbBoxLeaveHandler CmbBoxLeave;
+
         public NordabexLblCmbGrp()
         {
             this.Name = "NordabexLblCmbGrp";
+            this.NordabexCombo.Leave += new EventHandler(NordabexCombo_Leave);
         }
 
         public NordabexCombo NordabexComboBox
@@ -55,6 +58,20 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             }
         }
 
+        protected virtual void OnCmbBoxLeave()
+        {
+            CmbBoxLeaveHandler cb = CmbBoxLeave;
+            if (cb != null)
+            {
+                cb();
+            }
+        }
+
+        private void NordabexCombo_Leave(object sender, EventArgs e)
+        {
+            this.OnCmbBoxLeave();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -62,6 +79,8 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
                 this.CmbBoxSelectedIndexChanged = null;
                 this.CmbBoxSelectedValueChanged = null;
                 this.CmbBoxSelectionChangeCommitted = null;
+                this.CmbBoxLeave = null;
+                this.NordabexCombo.Leave -= new EventHandler(NordabexCombo_Leave);
             }
             base.Dispose(disposing);
         }
