@@ -24,5 +24,14 @@ namespace NORDABEX.UMS.Shared.Models
             public const int MIN_CONS = 4;
             public const int MFI = 5;
         }
+
+        /// <summary>
+        /// Minimum and consumption rates bill their minimum in advance; their minimum details carry
+        /// the meter sizes the rate applies to.
+        /// </summary>
+        public static class RateTypeIDs
+        {
+            public const int Advance = Codes.MIN_CONS;
+        }
     }
 }
