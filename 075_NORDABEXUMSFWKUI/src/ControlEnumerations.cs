@@ -2539,5 +2539,14 @@ namespace NORDABEX.UMS.FWK.UI
             NoSpecialCharactersAllowed = 35,
             PhoneNumberFormat = TelePhone
         }
+
+        // Added for the customer control panel (umsclient): the customer tab's mode, held as an int
+        // in ControlPanelUserControlBase.CustomerMode; 1 is add (VCRM-2967 note in CustomerControl.4),
+        // 2 the mode set once a saved customer is shown for change.
+        public enum CustomerMode
+        {
+            ADD = 1,
+            Modify = 2
+        }
     }
 }

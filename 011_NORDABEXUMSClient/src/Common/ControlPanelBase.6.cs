@@ -58,18 +58,18 @@ namespace NORDABEX.UMS.Client.Common
                     UseWaitCursor = true;
                     if (fitToScreen)
                     {
-                        ControlPanelResizeHelper.SizeAndFitToScreen(_mainPanel);
+                        FitToScreen(true);
                         SetForeColorBorderAndFeatureButtons(Color.FromArgb(255, 75, 75, 75), false);
                     }
                     else
                     {
-                        ControlPanelResizeHelper.Resize(_mainPanel);
+                        FitToScreen(false);
                     }
                     SetMethodFontColor();
                 }
                 catch (Exception ex)
                 {
-                    ExceptionHandlerHelper.LogException(ex);
+                    NORDABEX.UMS.ExceptionManager.Publisher.Publish(ex);
                     // Restores the size requested before the failed resize so ACPSize matches the
                     // layout still on screen.
                     ACPSize = previousSize;

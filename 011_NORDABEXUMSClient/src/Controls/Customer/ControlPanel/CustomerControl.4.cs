@@ -163,7 +163,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                         }
 
                         // VCRM-2967 - By default, if adding a customer(CustomerMode.ADD=1), set combo boxes to first empty value instead of CityWorks prefix
-                        if (this.CustomerMode == CustomerMode.ADD)
+                        if (this.CustomerMode == (int)ControlEnumerations.CustomerMode.ADD)
                         {
                             this.lcgStateID.ComboBoxSelectedIndex = -1;
                             this.lcgCountyID.ComboBoxSelectedIndex = -1;
