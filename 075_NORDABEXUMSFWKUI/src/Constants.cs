@@ -145,7 +145,11 @@ namespace NORDABEX.UMS.FWK.UI
         Select = 13,
         WithCurrentItemUpdate = 14,
         MultiCheck = 15,
-        GridRows = Row
+        GridRows = Row,
+        // Added for the customer control panel (umsclient): several whole rows selected at once,
+        // as the customer UDC grid and the property grids name it.
+        ByMultipleRows = FullRowMultiSelect,
+        MultiExtended = FullRowMultiSelect
     }
 
     /// <summary>

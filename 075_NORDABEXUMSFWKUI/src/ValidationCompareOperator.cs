@@ -66,7 +66,11 @@ namespace NORDABEX.UMS.FWK.UI
         VldLessThanOrEqualTo = LessThanEqual,
         Before = LessThan,
         After = GreaterThan,
-        Greater_Than_Equal = GreaterThanEqual
+        Greater_Than_Equal = GreaterThanEqual,
+        // Added for the customer control panel (umsclient): the owner and customer date-of-birth
+        // checks spell the same operator these ways.
+        LESS_THAN_OR_EQUAL = LessThanEqual,
+        LessThanOrEquals = LessThanEqual
     }
     #endregion
 }
