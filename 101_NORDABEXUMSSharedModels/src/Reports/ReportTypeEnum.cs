@@ -252,6 +252,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] DeviceTestingSchedule = 272,
         [EnumMember] DeviceTestingHistory = 273,
         [EnumMember] RefundTransactionsErrorReport = 274,
+        [EnumMember] TransactionReversalResultErrorReport = 275,
         // The entries above under the names their callers use.
         AUDIT_HISTORY = AuditHistoryReport,
         AccountHistory = AccountTransactionHistory,

@@ -24,6 +24,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         None = NA,
         Landscape = NA,
         PrintView = NA,
+        PrintPreview = NA,
         AuditHistoryReport = NA
     }
 }

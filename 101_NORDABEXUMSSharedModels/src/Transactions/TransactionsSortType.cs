@@ -18,6 +18,7 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         [EnumMember] ZIPCode = 5,
         // The entries above under the names their callers use.
         AccountNumber = AccountNo,
-        SortType1 = AccountNo
+        SortType1 = AccountNo,
+        Property = LocationNo
     }
 }
