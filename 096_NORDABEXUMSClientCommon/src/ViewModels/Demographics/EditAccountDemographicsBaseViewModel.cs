@@ -16,6 +16,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
 {
@@ -592,9 +593,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
             // The named confirmation is used when there is a description to show, otherwise the
             // generic confirm-delete message.
             if (!String.IsNullOrEmpty(viewModel.DemographicItemDescription))
-                message = CustomMessage.Get(ResourceHolder.GetMessage(ClientExceptionName.CORS_Msg_DeleteDependantConfirmation), viewModel.DemographicItemDescription);
+                message = CustomMessage.Get(Globalization.GetMessage(ClientExceptionName.CORS_Msg_DeleteDependantConfirmation), viewModel.DemographicItemDescription);
             else
-                message = ResourceHolder.GetMessage(ClientExceptionName.VAL_ConfirmDelete);
+                message = Globalization.GetMessage(ClientExceptionName.VAL_ConfirmDelete);
 
             // Anything but an explicit Yes, including closing the box, cancels the delete.
             if (this.ShowMessageBox(message, MessageBoxButton.YesNo, MessageBoxImage.Warning) != MessageBoxResult.Yes)
@@ -659,9 +660,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
 
             String message;
             if (!String.IsNullOrEmpty(viewModel.DisplayName))
-                message = CustomMessage.Get(ResourceHolder.GetMessage(ClientExceptionName.CORS_Msg_DeleteDependantConfirmation), viewModel.DisplayName);
+                message = CustomMessage.Get(Globalization.GetMessage(ClientExceptionName.CORS_Msg_DeleteDependantConfirmation), viewModel.DisplayName);
             else
-                message = ResourceHolder.GetMessage(ClientExceptionName.VAL_ConfirmDelete);
+                message = Globalization.GetMessage(ClientExceptionName.VAL_ConfirmDelete);
 
             if (this.ShowMessageBox(message, MessageBoxButton.YesNo, MessageBoxImage.Warning) != MessageBoxResult.Yes)
                 return;

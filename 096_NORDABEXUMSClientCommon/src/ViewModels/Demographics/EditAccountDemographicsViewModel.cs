@@ -188,11 +188,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
             }
             catch (FacadeException e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
             catch (Exception e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
             finally
             {
@@ -234,11 +234,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
             }
             catch (FacadeException e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
             catch (Exception e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
 
             return false;
@@ -293,11 +293,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
             }
             catch (FacadeException e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
             catch (Exception e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
             finally
             {
@@ -335,11 +335,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
             }
             catch (FacadeException e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
             catch (Exception e)
             {
-                ShowMessageBox(e);
+                this.ShowMessageBox(e);
             }
 
             return false;

@@ -249,8 +249,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
                     if (ActiveDemographic == null)
                         throw new InvalidOperationException("Customer location demographic must be provided before initialization.");
 
-                    var Types = Utils.RemoteObjects.Invoke((IRUBS r) => r.ListDemographicTypeModels());
-                    var Items = Utils.RemoteObjects.Invoke((IWaterConservation r) => r.GetDemographicItemModelsForCompany(FWK.UI.AccessManager.CompanyID));
+                    var Types = Client.Utils.RemoteObjects.Invoke((IRUBS r) => r.ListDemographicTypeModels());
+                    var Items = Client.Utils.RemoteObjects.Invoke((IWaterConservation r) => r.GetDemographicItemModelsForCompany(FWK.UI.AccessManager.CompanyID));
                     var TypesByID = new System.Collections.Generic.Dictionary<int, DemographicTypeViewModel>();
 
                     using (ActiveDemographic.DeferUpdate())
@@ -374,7 +374,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
                 ActiveDemographic.Model.UserAltered = UserIDNo;
                 // The returned ID is stored back on the model, so a new record becomes an edit of
                 // the saved one. The dialog stays open with changes intact if the call throws.
-                ActiveDemographic.Model.CustLocDemographicID = Utils.RemoteObjects.Invoke((IRUBS r) => r.PersistCustomerLocationDemographic(ActiveDemographic.Model));
+                ActiveDemographic.Model.CustLocDemographicID = Client.Utils.RemoteObjects.Invoke((IRUBS r) => r.PersistCustomerLocationDemographic(ActiveDemographic.Model));
                 ActiveDemographic.ResetHasChanges();
                 RaiseRequestClose(true);
             }
