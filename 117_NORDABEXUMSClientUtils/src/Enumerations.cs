@@ -2445,7 +2445,8 @@ namespace NORDABEX.UMS.Client.Utils
             Label_GatewayDashboard = 13,
             // Report window titles; the label key is the member's own name, so these are not aliases of the menu entries.
             DeviceTestingHistory = 14,
-            DeviceTestingSchedule = 15
+            DeviceTestingSchedule = 15,
+            PaymentArrangements = 16
         }
 
         public enum ClientMessageName

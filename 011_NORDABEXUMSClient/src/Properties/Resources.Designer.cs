@@ -166,11 +166,38 @@ namespace NORDABEX.UMS.Client.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to All Assembly Types.
+        /// </summary>
+        internal static string allAssemblyTypes {
+            get {
+                return ResourceManager.GetString("allAssemblyTypes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All Backflows.
+        /// </summary>
+        internal static string allMeters {
+            get {
+                return ResourceManager.GetString("allMeters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Cust ID.
         /// </summary>
         internal static string AltCustomerId {
             get {
                 return ResourceManager.GetString("AltCustomerId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Assembly Type.
+        /// </summary>
+        internal static string AssemblyType {
+            get {
+                return ResourceManager.GetString("AssemblyType", resourceCulture);
             }
         }
         
@@ -238,6 +265,15 @@ namespace NORDABEX.UMS.Client.Properties {
             get {
                 object obj = ResourceManager.GetObject("back_72", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Backflows To Include.
+        /// </summary>
+        internal static string backflowsToInclude {
+            get {
+                return ResourceManager.GetString("backflowsToInclude", resourceCulture);
             }
         }
         
@@ -709,6 +745,15 @@ namespace NORDABEX.UMS.Client.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Date Filter.
+        /// </summary>
+        internal static string DateFilter {
+            get {
+                return ResourceManager.GetString("DateFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Date of Birth.
         /// </summary>
         internal static string DateOfBirth {
@@ -869,6 +914,15 @@ namespace NORDABEX.UMS.Client.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to From.
+        /// </summary>
+        internal static string From {
+            get {
+                return ResourceManager.GetString("From", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to GeoCode.
         /// </summary>
         internal static string GeoCode {
@@ -989,6 +1043,15 @@ namespace NORDABEX.UMS.Client.Properties {
         internal static string MessageCenter {
             get {
                 return ResourceManager.GetString("MessageCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Backflow Size.
+        /// </summary>
+        internal static string meterSize {
+            get {
+                return ResourceManager.GetString("meterSize", resourceCulture);
             }
         }
         
@@ -1215,11 +1278,29 @@ namespace NORDABEX.UMS.Client.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Report Type.
+        /// </summary>
+        internal static string reportType {
+            get {
+                return ResourceManager.GetString("reportType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Social Security No.
         /// </summary>
         internal static string SocialSecurityNo {
             get {
                 return ResourceManager.GetString("SocialSecurityNo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sort Order.
+        /// </summary>
+        internal static string SortOrder {
+            get {
+                return ResourceManager.GetString("SortOrder", resourceCulture);
             }
         }
         
@@ -1275,6 +1356,15 @@ namespace NORDABEX.UMS.Client.Properties {
         internal static string Title {
             get {
                 return ResourceManager.GetString("Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to To.
+        /// </summary>
+        internal static string To {
+            get {
+                return ResourceManager.GetString("To", resourceCulture);
             }
         }
         

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using NORDABEX.UMS.Client.Properties;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
