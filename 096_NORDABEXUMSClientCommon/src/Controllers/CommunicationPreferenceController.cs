@@ -13,6 +13,7 @@ using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Client.Common.Views.Common;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+using CommunicationTypeId = NORDABEX.UMS.Shared.Models.Notifications.CommunicationType;
 
 namespace NORDABEX.UMS.Client.Common.Controllers
 {
