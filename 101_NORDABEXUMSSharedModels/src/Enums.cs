@@ -475,6 +475,8 @@ namespace NORDABEX.UMS.Shared.Models
         DateRange,
         [EnumMember]
         PriorMonths,
+        // The consumption rate form's name for prior months.
+        PriorBills = PriorMonths,
     }
 
     [Serializable]
@@ -710,6 +712,8 @@ namespace NORDABEX.UMS.Shared.Models
         Fixed,
         Base,
         DailyRate,
+        // The consumption rate form's name for a fixed usage figure.
+        FixedUsage = Fixed,
     }
 
     [Serializable]

@@ -95,7 +95,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ldpRegularDateTo = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblDatePicker();
             this.ldpRegularDateFrom = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblDatePicker();
             this.lcgRegularEstimateOptionID = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblCmbGrp();
-            this.tpUsageFactor = new NORDABEX.UMS.Client.Controls.NORDABEXUsageFactor();
+            this.tpUsageFactor = new NORDABEX.UMS.Client.Forms.Rates.NORDABEXUsageFactor();
             this.tpUsageAllowance = new NORDABEX.UMS.Client.Controls.Rates.UsageAllowanceTabPage();
             this.grpProprateChange = new NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox(this.components);
             this.chkProrateChange = new NORDABEX.UMS.FWK.UI.CheckBox.NordabexCheckBox(this.components);
@@ -2030,7 +2030,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // 
             this.tpUsageFactor.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.tpUsageFactor.FactorRateID = 0;
-            this.tpUsageFactor.FormMode = NORDABEX.UMS.Client.Common.FormMode.Add;
+            this.tpUsageFactor.FormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.Add;
             this.tpUsageFactor.Location = new System.Drawing.Point(4, 22);
             this.tpUsageFactor.Name = "tpUsageFactor";
             this.tpUsageFactor.Size = new System.Drawing.Size(426, 362);
@@ -2038,7 +2038,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.tpUsageFactor.Tag = "tpUsageFactor";
             this.tpUsageFactor.Text = "Usage Factors";
             this.tpUsageFactor.UsageFactorSize = new System.Drawing.Size(489, 229);
-            this.tpUsageFactor.UserAltered = UMSTypes.TriState.False;
+            this.tpUsageFactor.UserAltered = 0;
             this.tpUsageFactor.WillNotifyStateChange = true;
             // 
             // tpUsageAllowance

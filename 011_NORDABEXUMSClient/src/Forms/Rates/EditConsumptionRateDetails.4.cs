@@ -19,6 +19,8 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Controls.Rates;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.ExceptionManager;
+using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using Permission = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -258,23 +260,23 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					RateDetail [] objRateDetailELDATOArr = GetRateDetails();
 
 					//Update the form mode of the rate and its parts
-					if (objRatesEldato.FormMode == (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd)
+					if (objRatesEldato.FormMode == (int)FormModes.New)
 					{
-						tpUsageFactor.FormMode = (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd;
+						tpUsageFactor.FormMode = (int)FormModes.New;
 						objRatesEldato.DateAltered = DateTime.Now;
 						objRateUsage.DateAltered = DateTime.Now;
-						objRateUsage.FormMode =(int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd;
+						objRateUsage.FormMode =(int)FormModes.New;
 						objRateAvg.DateAltered = DateTime.Now;
-						objRateAvg.FormMode=(int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd;
+						objRateAvg.FormMode=(int)FormModes.New;
 					}
 					else
-						if (objRatesEldato.FormMode == (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeEdit)
+						if (objRatesEldato.FormMode == (int)FormModes.Edit)
 					{
 						// In edit mode the usage factors are tied to the existing rate's ID.
 						tpUsageFactor.FactorRateID = objRatesEldato.RateID;
-						tpUsageFactor.FormMode = (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeEdit;
-						objRateUsage.FormMode =(int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeEdit;
-						objRateAvg.FormMode =(int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeEdit;
+						tpUsageFactor.FormMode = (int)FormModes.Edit;
+						objRateUsage.FormMode =(int)FormModes.Edit;
+						objRateAvg.FormMode =(int)FormModes.Edit;
 					}
 
 					// arlDelList is sent only on edit. The create call does not take the deletion
@@ -297,7 +299,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					allowanceXml = tpUsageAllowance.GetXml();
 					rateUsageMeasurementTypeXml = dsRateUsageMeasurementType.GetXml();
 
-					if (objRatesEldato.FormMode == (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd)
+					if (objRatesEldato.FormMode == (int)FormModes.New)
 
 					{
 						RemoteObjects.Invoke<IRates2>(objRates =>  objRates.CreateConsumptionRate 
@@ -346,7 +348,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				{
 					this.tpcRateBase.SelectedTab = this.tpUsageAllowance;
 				}
-				MessageBox.Show (this, CustomMessage.Get (Enumerations.ErrorType.DataValidation),Text, 
+				MessageBox.Show (this, CustomMessage.Get (Enumerations.ErrorType.Validation),Text, 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
@@ -354,7 +356,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			//Check to see that a tier row has been added
 			if (dtbRateDetail.Rows.Count == 0)
 			{
-				MessageBox.Show	(Globalization.GetMessage (((int)eMessages.MSG_TIER_RATE).ToString()), this.Text,
+				MessageBox.Show	(Globalization.GetMessage (227.ToString()), this.Text,
 					MessageBoxButtons.OK,  MessageBoxIcon.Error);
 				return false;
 			}
@@ -439,10 +441,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				// When editing from a contract, the buttons are turned off whenever the form mode
 				// matches. The override permission level is checked in both branches, so it does
 				// not change the outcome.
-				if (objRatesEldato.FormMode == (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeEdit && 
-					FormMode == Convert.ToInt32(Enumerations.EditAttribute.EditFromContract) &&
-					this.PermissionID == (int)Enumerations.PermissionLevel.Override ||
-					(this.PermissionID != (int)Enumerations.PermissionLevel.Override && FormMode == Convert.ToInt32(Enumerations.EditAttribute.EditFromContract)))
+				if (objRatesEldato.FormMode == (int)FormModes.Edit && 
+					FormMode == FormModes.View &&
+					this.PermissionID == (int)Permission.Add ||
+					(this.PermissionID != (int)Permission.Add && FormMode == FormModes.View))
 				{
 					btnMoveUp.Enabled = false;
 					btnMoveDown.Enabled = false;
@@ -516,15 +518,15 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 				// A detail row is treated as new when the whole rate is new or the row has no
 				// RateID yet.
-				if (objRatesEldato.FormMode == (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd || objRatesDtlELDATOArr [i].RateID == 0)
+				if (objRatesEldato.FormMode == (int)FormModes.New || objRatesDtlELDATOArr [i].RateID == 0)
 				{ 
-					objRatesDtlELDATOArr [i].FormMode = (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd; 
+					objRatesDtlELDATOArr [i].FormMode = (int)FormModes.New; 
 					objRatesDtlELDATOArr [i].DateAltered = DateTime.Now;
-					objRatesDtlELDATOArr [i].RDTypeID = (int)Enumerations.RateDetailType.Rate; 
+					objRatesDtlELDATOArr [i].RDTypeID = (int)NORDABEX.UMS.FCL.Utils.Enumerations.RDType.Consumption; 
 				}
 				// In edit mode every detail row takes the rate's ID. This runs after the RateID ==
 				// 0 check above, so a row with RateID 0 is still marked as an add.
-				if (objRatesEldato.FormMode == (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeEdit)
+				if (objRatesEldato.FormMode == (int)FormModes.Edit)
 				
 					objRatesDtlELDATOArr[i].RateID = objRatesEldato.RateID; 
 				
@@ -543,27 +545,27 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 			if (CompanyTaxAndFees.WillCalcInterest && lcgInterestCode.ComboBoxSelectedValue!=null)
 			{ 
-				objSLIP = GetRateSLIP (Enumerations.SLIPType.Interests); 
+				objSLIP = GetRateSLIP (Enumerations.SLIPType.Interest); 
 				objSLIP.SLIPCodeID = Convert.ToInt32(lcgInterestCode.ComboBoxSelectedValue); 
 				arlSLIP.Add (objSLIP); 
 			} 
 
 			if (CompanyTaxAndFees.WillCalcLien && lcgLienCode.ComboBoxSelectedValue!=null)
 			{ 
-				objSLIP = GetRateSLIP (Enumerations.SLIPType.Liens); 
+				objSLIP = GetRateSLIP (Enumerations.SLIPType.Lien); 
 				objSLIP.SLIPCodeID = Convert.ToInt32(lcgLienCode.ComboBoxSelectedValue); 
 				arlSLIP.Add (objSLIP); 
 			} 
 
 			if (CompanyTaxAndFees.WillCalcPenalty && lcgPenaltyCode.ComboBoxSelectedValue!=null)
 			{ 
-				objSLIP = GetRateSLIP (Enumerations.SLIPType.Penalties); 
+				objSLIP = GetRateSLIP (Enumerations.SLIPType.Penalty); 
 				objSLIP.SLIPCodeID = Convert.ToInt32(lcgPenaltyCode.ComboBoxSelectedValue); 
 				arlSLIP.Add (objSLIP); 
 			}
 			if (CompanyTaxAndFees.WillCalcShutOff && lcgShutoffCode.ComboBoxSelectedValue!=null)
 			{ 
-				objSLIP = GetRateSLIP (Enumerations.SLIPType.Shutoffs); 
+				objSLIP = GetRateSLIP (Enumerations.SLIPType.Shutoff); 
 				objSLIP.SLIPCodeID = Convert.ToInt32(lcgShutoffCode.ComboBoxSelectedValue); 
 				arlSLIP.Add (objSLIP); 
 			} 
@@ -592,7 +594,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			}
 			return new RateSLIP ()
 			{
-				FormMode = (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd,
+				FormMode = (int)FormModes.New,
 				RateID  = objRatesEldato.RateID,
 				DateAltered = DateTime.Now,
 				SLIPTypeID = SLIPTypeID, 
@@ -669,7 +671,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			}
 			return new RateTax ()
 			{
-				FormMode = (int)Guardian.WA.UMS.Shared.Utils.Enumerations.EditMode.modeAdd,
+				FormMode = (int)FormModes.New,
 				RateID  = objRatesEldato.RateID,
 				DateAltered = DateTime.Now,
 				TaxTypeID = TaxTypeID, 
@@ -684,7 +686,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			// The lists are fetched once for sewer consumption rates with pending status for the
 			// current company. Every combo below reads a named table from this single DataSet.
 			dsConsumptionCombo = RemoteObjects.Invoke<IRatesUtils, DataSet>
-				(objRateUtils => objRateUtils.PrepopulateConsumptionRate (NORDABEXInit.CompanyID, (byte)Enumerations.UtilityType.Sewer, (byte)Enumerations.RateType.Consumption, (byte)Enumerations.RateStatus.Pending));
+				(objRateUtils => objRateUtils.PrepopulateConsumptionRate (NORDABEXInit.CompanyID, 1, 2, 4));
 
 			DataTable dtbConsumptionCombo = dsConsumptionCombo.Tables ["ConsumptionCode"];
 			PopulateGlCombo (dtbConsumptionCombo);

@@ -15,6 +15,10 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Skins;
 using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Client.Forms.CodeLibrary;
+using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using UsageCalculationType = NORDABEX.UMS.Shared.Models.EstimateOptionEnum;
+using EstimateUsageNoSourceType = NORDABEX.UMS.Shared.Models.NoEstimateOptionEnum;
+using UMSUsageCalcMethodType = NORDABEX.UMS.Shared.Models.Rates.UsageCalcMethodEnum;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -148,8 +152,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // Reading SelectedValue as an int relies on the combo having passed its own
                     // check above.
                     AverageAggregationType averageAggregationOptionID = (AverageAggregationType)(int)lcgAverageAggregationOptionID.SelectedValue;
-                    // Custom aggregation needs a routine name, while the Top, Last, Bottom and
-                    // High/Low-discard options need a count in ltgTopN.
+                    // Custom aggregation needs a routine name, while the highest-N and lowest-N
+                    // options (average or sum) need a count in ltgTopN.
                     if (averageAggregationOptionID == AverageAggregationType.Custom)
                     {
                         ltgCustomAveragingRoutine.NordabexTextBox.ValidateData();
@@ -159,8 +163,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                             validator.SetError(ltgCustomAveragingRoutine, ltgCustomAveragingRoutine.NordabexTextBox.MessageKey);
                         }
                     }
-                    else if (averageAggregationOptionID == AverageAggregationType.Top_N || averageAggregationOptionID == AverageAggregationType.Last_N ||
-                        averageAggregationOptionID == AverageAggregationType.Bottom_N || averageAggregationOptionID == AverageAggregationType.High_Low_Discard)
+                    else if (averageAggregationOptionID == AverageAggregationType.AverageHighestN || averageAggregationOptionID == AverageAggregationType.SumHighestN ||
+                        averageAggregationOptionID == AverageAggregationType.AverageLowestN || averageAggregationOptionID == AverageAggregationType.SumLowestN)
                     {
                         ltgTopN.NordabexTextBox.ValidateData();
                         if (!ltgTopN.NordabexTextBox.IsValid)
@@ -424,11 +428,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 }
                 // In Add mode an enabled box starts at cost 0 or percent 100, while in edit mode
                 // the stored value is kept.
-                if (ltgAvgCostNone.TextBoxEnabled && objRatesEldato.FormMode == FormMode.Add)
+                if (ltgAvgCostNone.TextBoxEnabled && objRatesEldato.FormMode == FormModes.Add)
                 {
                     ltgAvgCostNone.TextBoxText = "0";
                 }
-                if (ltgAvgPercentNone.TextBoxEnabled && objRatesEldato.FormMode == FormMode.Add)
+                if (ltgAvgPercentNone.TextBoxEnabled && objRatesEldato.FormMode == FormModes.Add)
                 {
                     ltgAvgPercentNone.TextBoxText = "100";
                 }
@@ -652,14 +656,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             using (EditUnitOfMeasure forms = new EditUnitOfMeasure())
             {
-                forms.FormMode = FormMode.Add;
+                forms.FormMode = FormModes.Add;
                 if (forms.ShowDialog(this) == DialogResult.OK)
                 {
                     // Writes to row 0 of the Uom table, so that table must already hold at least
                     // one row.
                     this.dsConsumptionCombo.Tables["Uom"].Rows[0]["MeasureUnitID"] = forms.MeasureUnitID;
                     DataSet objDataSet = RemoteObjects.Invoke<IRatesUtils, DataSet>
-                        (objRateUtils => objRateUtils.PrepopulateConsumptionRate(NORDABEXInit.CompanyID, (Int32)UsageRoutineType.Select, (Int32)UsageCalculationType.DateRange, (int)AverageCalculationMethodType.ChargeCodeMap));
+                        (objRateUtils => objRateUtils.PrepopulateConsumptionRate(NORDABEXInit.CompanyID, 1, (Int32)UsageCalculationType.DateRange, 4));
 
                     this.lcgMeasureUnitID.Bind(objDataSet.Tables["Uom"].DefaultView, "MeasureUnit", "MeasureUnitID", "MeasureUnitCode");
 

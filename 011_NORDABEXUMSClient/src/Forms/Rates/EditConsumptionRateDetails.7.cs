@@ -25,6 +25,11 @@ using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Client.Common.ViewModels;
 using NORDABEX.UMS.Client.Presentation;
 using FormMode = NORDABEX.UMS.Client.Utils.Enumerations.FormMode;
+using Prorate = NORDABEX.UMS.Shared.Models.Rates.Prorate;
+using RateType = NORDABEX.UMS.Shared.Models.RateType;
+using BillPeriod = NORDABEX.UMS.Shared.Models.BillPeriod;
+using RateUsage = NORDABEX.UMS.Shared.Models.Rates.RateUsage;
+using RateDetail = NORDABEX.UMS.Shared.Models.RateDetail;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

@@ -12,6 +12,10 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
+using RateAvg = NORDABEX.UMS.ELDATO.Rates.RateAvg;
+using RateUsage = NORDABEX.UMS.ELDATO.Rates.RateUsage;
+using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using Permission = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -147,12 +151,12 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             PopulateSurCharge(dtbSurchage);
        
 
-            btnRateUsageChange.Enabled = objRate.FormMode == Utils.Enumerations.FormMode.Edit;
+            btnRateUsageChange.Enabled = objRate.FormMode == FormModes.Edit;
             // ViewOnly is true when the permission is at least View and the form is not in
             // SetView. The move buttons are combined with it further down.
-            ViewOnly = intPermissionID >= (int)Utils.Enumerations.PermissionLevel.View && !(objRate.FormMode == Utils.Enumerations.FormMode.SetView);
+            ViewOnly = intPermissionID >= (int)Permission.View && !(objRate.FormMode == FormModes.View);
 
-            if (objRate.FormMode == Utils.Enumerations.FormMode.Add)
+            if (objRate.FormMode == FormModes.Add)
             {
                 if (objRate.CloneRateID > 0)
                 {
@@ -213,7 +217,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     PopulateRateUsageReadMeasurementType(0);
                 }
             }
-            else if (objRate.FormMode == Utils.Enumerations.FormMode.Edit)
+            else if (objRate.FormMode == FormModes.Edit)
             {
                 try
                 {
@@ -308,9 +312,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
             // Fields are locked in SetView for any permission level except View, and for an Edit
             // rate opened in SetView with View permission.
-            if ((objRate.FormMode == Utils.Enumerations.FormMode.Edit && base.FormMode == Utils.Enumerations.FormMode.SetView
-    && base.PermissionID == Utils.Enumerations.PermissionLevel.View)
-    || (base.PermissionID != Utils.Enumerations.PermissionLevel.View && base.FormMode == Utils.Enumerations.FormMode.SetView)
+            if ((objRate.FormMode == FormModes.Edit && base.FormMode == FormModes.View
+    && base.PermissionID == (int)Permission.View)
+    || (base.PermissionID != (int)Permission.View && base.FormMode == FormModes.View)
     )
             {
                 dtpDateRangeMin.Enabled = false;
@@ -343,7 +347,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 tpUsageAllowance.Enable(false);
                 btnNetMeteringOption.Enabled = false;
 
-                if (base.FormMode == Utils.Enumerations.FormMode.SetView)
+                if (base.FormMode == FormModes.View)
                 {
                     lcgSupplimentalRateID.Enabled = false;
                 }
@@ -355,7 +359,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // The checks need more than one row, Edit mode and a current position before the
             // row-to-row comparison below runs. Add, clone and view modes always leave Move Down
             // disabled.
-            if ((grdConsChargeCalculation != null) && (grdConsChargeCalculation.DataSource != null) && ((grdConsChargeCalculation.DataSource as DataTable).Rows.Count > 1) && objRate.FormMode == Utils.Enumerations.FormMode.Edit && cm.Position != -1)
+            if ((grdConsChargeCalculation != null) && (grdConsChargeCalculation.DataSource != null) && ((grdConsChargeCalculation.DataSource as DataTable).Rows.Count > 1) && objRate.FormMode == FormModes.Edit && cm.Position != -1)
             {
                 // Move Down is enabled only when the current row and the row below it share an
                 // EffectiveDate, so tiers can only be reordered within one effective date.
@@ -505,7 +509,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 // FormMode travels as the numeric enum value in string form, which is read back
                 // with Convert.ToInt32 after an edit.
-                objFormRateDetailMin.FormMode = ((int)Utils.Enumerations.FormMode.Add).ToString();
+                objFormRateDetailMin.FormMode = ((int)FormModes.Add).ToString();
                 FormNavigatorClass objFormNav = new FormNavigatorClass();
                 using (EditMinimumDetail frmMin = new EditMinimumDetail())
                 {
@@ -519,7 +523,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // This grabs the form data upon save click.
                     objFormRateDetailMin = (FormRateDetail)frmMin.ELDATOProperty;
                     // The new row goes into dtbMinTier in Add mode, then the grid is refreshed.
-                    objFormatter.AddRowToDataTable(objFormRateDetailMin, dtbMinTier, grdMinChargeCalculation, (int)Utils.Enumerations.FormMode.Add);
+                    objFormatter.AddRowToDataTable(objFormRateDetailMin, dtbMinTier, grdMinChargeCalculation, (int)FormModes.Add);
                     PopulateMinTierGrid();
                 }
             }
@@ -542,7 +546,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 FormRateDetail objFormRateDetailMin = new FormRateDetail();
                 // stores the selected row ino objFormRateDetailMin
                 objFormatter.CloneGridToFormProperty(grdMinChargeCalculation, objFormRateDetailMin);
-                objFormRateDetailMin.FormMode = ((int)Utils.Enumerations.FormMode.Edit).ToString();
+                objFormRateDetailMin.FormMode = ((int)FormModes.Edit).ToString();
                 FormNavigatorClass objFormNav = new FormNavigatorClass();
                 using (EditMinimumDetail frmMin = new EditMinimumDetail())
                 {

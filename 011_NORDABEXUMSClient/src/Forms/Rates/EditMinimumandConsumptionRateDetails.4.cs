@@ -10,6 +10,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 using NORDABEX.UMS.ELDATO.Rates;
 
 #endregion
@@ -175,7 +176,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // and phases use DateTime.Today.
             RateSLIP objNewRateFee = new RateSLIP
                                          {
-                                             FormMode = (int)FormMode.AddMode,
+                                             FormMode = FormModes.AddMode,
                                              RateID = this.objRate.RateID,
                                              DateAltered = DateTime.Now,
                                              SLIPTypeID = intSLIPType,
@@ -242,7 +243,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             RateTax objNewRateTax = new RateTax
                                         {
-                                            FormMode = (int)FormMode.AddMode,
+                                            FormMode = FormModes.AddMode,
                                             RateID = this.objRate.RateID,
                                             DateAltered = DateTime.Now,
                                             TaxTypeID = bytTaxType,
@@ -350,14 +351,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 objFormRateMinTier[intIndex] = new FormRateDetail();
                 objFormatter.CloneDatasetToFormProperty(dtbMinTier, objFormRateMinTier[intIndex], intIndex);
                 objFormatter.CloneFormPropertyToEntity(objFormRateMinTier[intIndex], objRateMinTier[intIndex]);
-                objRateMinTier[intIndex].RDTypeID = (int)enmRateDetailType.MinTier;
+                objRateMinTier[intIndex].RDTypeID = (int)NORDABEX.UMS.Client.Utils.Enumerations.RDType.Min;
                 objRateMinTier[intIndex].UserAltered = this.UserID;
                 // A row with RateDetailID 0 was added in the grid and must be inserted even when
                 // the rate itself is being edited. Only new rows get today's date; existing rows
                 // keep the date read from the row.
-                if (objRate.FormMode == (int)FormMode.AddMode || objRateMinTier[intIndex].RateDetailID == 0)
+                if (objRate.FormMode == FormModes.AddMode || objRateMinTier[intIndex].RateDetailID == 0)
                 {
-                    objRateMinTier[intIndex].FormMode = (int)FormMode.AddMode;
+                    objRateMinTier[intIndex].FormMode = FormModes.AddMode;
                     objRateMinTier[intIndex].DateAltered = DateTime.Today;
                 }
                 else
@@ -377,13 +378,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                 objFormatter.CloneDatasetToFormProperty(dtbConsTier, objFormRateDetails[intIndex], intIndex);
                 objFormatter.CloneFormPropertyToEntity(objFormRateDetails[intIndex], objRateDetails[intIndex]);
-                objRateDetails[intIndex].RDTypeID = (int)enmRateDetailType.Consumption;
+                objRateDetails[intIndex].RDTypeID = (int)NORDABEX.UMS.Client.Utils.Enumerations.RDType.Consumption;
                 objRateDetails[intIndex].UserAltered = this.UserID;
                 // The same rule applies as for minimum tiers: rows without a RateDetailID are
                 // inserted.
-                if (objRate.FormMode == (int)FormMode.AddMode || objRateDetails[intIndex].RateDetailID == 0)
+                if (objRate.FormMode == FormModes.AddMode || objRateDetails[intIndex].RateDetailID == 0)
                 {
-                    objRateDetails[intIndex].FormMode = (int)FormMode.AddMode;
+                    objRateDetails[intIndex].FormMode = FormModes.AddMode;
                     objRateDetails[intIndex].DateAltered = DateTime.Today;
                 }
                 else
@@ -406,7 +407,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // whatever order they were loaded in.
             objNewRatePhase = GetRatePhase(Phase.First);
             retRatePhaseList.Add(objNewRatePhase);
-            objNewRatePhase = GetRatePhase(Phase.Regular);
+            objNewRatePhase = GetRatePhase(Phase.Normal);
             retRatePhaseList.Add(objNewRatePhase);
             objNewRatePhase = GetRatePhase(Phase.Final);
             retRatePhaseList.Add(objNewRatePhase);
@@ -428,7 +429,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                                             {
                                                 PhaseID = (int)enmPhase,
                                                 DateAltered = DateTime.Today,
-                                                FormMode = (int)FormMode.AddMode,
+                                                FormMode = FormModes.AddMode,
                                                 RateID = objRate.RateID,
                                                 UserAltered = this.UserID
                                             };

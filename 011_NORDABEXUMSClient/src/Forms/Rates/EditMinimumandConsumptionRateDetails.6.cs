@@ -18,6 +18,8 @@ using NORDABEX.UMS.Shared.Models.Rates;
 using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.SoftwareUpdate.Shared;
 using FormMode = NORDABEX.UMS.Client.Utils.Enumerations.FormMode;
+using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using Prorate = NORDABEX.UMS.Shared.Models.Rates.Prorate;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -212,7 +214,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             using (NordabexBaseForm form = new EditUnitOfMeasure())
             {
-                form.FormMode = FormMode.Add;
+                form.FormMode = FormModes.Add;
                 DialogResult result = form.ShowDialog(this);
                 if (result == DialogResult.OK)
                 {
@@ -249,7 +251,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     using (NordabexBaseForm form = new EditGLCodeDetails())
                     {
-                        form.FormMode = FormMode.Add;
+                        form.FormMode = FormModes.Add;
                         (form as EditGLCodeDetails).GLType = 1;
                         DialogResult result = form.ShowDialog(this);
                         if (result == DialogResult.OK)
@@ -287,7 +289,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     using (NordabexBaseForm form = new EditGLCodeDetails())
                     {
-                        form.FormMode = FormMode.Add;
+                        form.FormMode = FormModes.Add;
                         (form as EditGLCodeDetails).GLType = 1;
                         DialogResult result = form.ShowDialog(this);
 

@@ -7,6 +7,8 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Rates;
+using RateType = NORDABEX.UMS.Shared.Models.RateType;
+using BillPeriod = NORDABEX.UMS.Shared.Models.BillPeriod;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
@@ -135,7 +137,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     rate.RateDetails.Add(new RateDetail()
                     {
                         RateDetailID = !blnIsRateDetailIDValid ? consTierId++ : RateDetailID,
-                        RDTypeID = (int)RateDetailEnum.Minimum,
+                        RDTypeID = (int)NORDABEX.UMS.Client.Utils.Enumerations.RDType.Min,
                         MeterSizeID = Convert.ToInt32(dr["MeterSizeID"].ToString()),
                         VolumeAllocation = Convert.ToDecimal(dr["VolumeAllocation"].ToString()),
                         CostPerUnit = decimal.Parse(dr["CostPerUnit"].ToString()),
@@ -154,7 +156,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     rate.RateDetails.Add(new RateDetail()
                     {
                         RateDetailID = !blnIsRateDetailIDValid ? consTierId++ : RateDetailID,
-                        RDTypeID = (int)RateDetailEnum.Consumption,
+                        RDTypeID = (int)NORDABEX.UMS.Client.Utils.Enumerations.RDType.Consumption,
                         TierNo = Byte.Parse(dr["TierNo"].ToString()),
                         CostPerUnit = decimal.Parse(dr["CostPerUnit"].ToString()),
                         UnitVolume = Convert.ToDecimal(dr["UnitVolume"].ToString()),

@@ -120,7 +120,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ldpRegularDateTo = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblDatePicker();
             this.ldpRegularDateFrom = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblDatePicker();
             this.lcgRegularEstimateOptionID = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblCmbGrp();
-            this.tpUsageFactor = new NORDABEX.UMS.Client.Controls.Rates.NORDABEXUsageFactor();
+            this.tpUsageFactor = new NORDABEX.UMS.Client.Forms.Rates.NORDABEXUsageFactor();
             this.grpProprateChange = new NORDABEX.UMS.FWK.UI.GroupBox.NordabexGroupBox(this.components);
             this.chkProrateChange = new NORDABEX.UMS.FWK.UI.CheckBox.NordabexCheckBox(this.components);
             this.tpUsageAllowance = new NORDABEX.UMS.Client.Controls.Rates.UsageAllowanceTabPage(this.components);
