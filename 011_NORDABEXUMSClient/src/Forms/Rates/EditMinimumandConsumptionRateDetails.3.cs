@@ -12,6 +12,8 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.Common;
 using fw = NORDABEX.UMS.SDK.Client;
+using NORDABEXFormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
@@ -145,7 +147,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     if (dtbConsTier.Rows.Count == 1)
                     {
                         MessageBox.Show(
-                            Globalization.GetMessage(((int)ErrorCodes.TIER_REQUIRED).ToString())
+                            Globalization.GetMessage(227.ToString())
                             , this.Text,
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
@@ -454,7 +456,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.GetConTierDetail();
 
             // Rates saved from this form always carry the no-override value.
-            objRateUsage.RateOverrideID = (int)(NORDABEXParamEnum.PARAM_RATEOverride.RP_NORATEOVERRIDE);
+            objRateUsage.RateOverrideID = 1;
 
             // DateAltered is stamped only for new rates. Edits keep the value cloned from the
             // form.
@@ -569,7 +571,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     this.tpcRateBase.SelectedTab = this.tpUsageAllowance;
                 }
-                MessageBox.Show(this, CustomMessage.Get(ErrorType.NotValidData), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(ErrorType.Validation), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             // A rate needs at least one minimum tier and at least one consumption tier. The
@@ -595,7 +597,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             else if (dtbConsTier.Rows.Count == 0)
             {
                 MessageBox.Show(
-                    Globalization.GetMessage(((int)(ErrorCodes.TIER_REQUIRED)).ToString())
+                    Globalization.GetMessage(227.ToString())
                     , this.Text,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
@@ -620,7 +622,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
                 dsMinAndCon = RemoteObjects.Invoke<IRatesUtils, DataSet>(objRatesUtils =>
                 {
-                    return objRatesUtils.PrepopulateMinimumConsumptionRate(CompanyID, (int)(UMSControlSpecialValues.AverageBillingInfo), (int)(UMSControlSpecialValues.MultipleFixedRateInfo), (int)(UMSControlSpecialValues.RateFeeInfo));
+                    return objRatesUtils.PrepopulateMinimumConsumptionRate(CompanyID, 1, 2, 4);
                 });
                 this.cmbAvgCCMID.DisplayMember = "AvgCCM";
                 this.cmbAvgCCMID.ValueMember = "AvgCCMID";
@@ -690,7 +692,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // two combos select independently. The usage copy defaults to half-up.
                 DataTable dtbTemp1 = dsMinAndCon.Tables["RoundDirection"].Copy();
                 this.lcgRoundUsageDirectionID.ComboBoxDataSource = dtbTemp1;
-                this.lcgRoundUsageDirectionID.ComboBoxSelectedValue = ((int)(NORDABEXParamEnum.ParamRoundDirection.RP_HALFUP)).ToString();
+                this.lcgRoundUsageDirectionID.ComboBoxSelectedValue = "4";
 
                 this.lcgRoundUsageIncrementID.ComboBoxDisplayMember = "RoundIncrement";
                 this.lcgRoundUsageIncrementID.ComboBoxValueMember = "RoundIncrementID";
@@ -698,7 +700,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // one.
                 DataTable dtbTemp = dsMinAndCon.Tables["RoundIncrement"].Copy();
                 this.lcgRoundUsageIncrementID.ComboBoxDataSource = dtbTemp;
-                this.lcgRoundUsageIncrementID.ComboBoxSelectedValue = ((int)(NORDABEXParamEnum.ParamRoundIncrement.RP_ONE)).ToString();
+                this.lcgRoundUsageIncrementID.ComboBoxSelectedValue = "1";
                 this.lcgUsageCalcMethodID.ComboBoxDisplayMember = "UsageCalcMethod";
                 this.lcgUsageCalcMethodID.ComboBoxValueMember = "UsageCalcMethodID";
                 this.lcgUsageCalcMethodID.ComboBoxDataSource = dsMinAndCon.Tables["UsageCalculation"];
@@ -711,9 +713,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // is the NONE value, which is also used as the insert position.
                 DataRow drNew = dtbService1.NewRow();
 
-                drNew["ServiceID"] = (int)(NORDABEXParamEnum.PARAM_SERVICE.NONE);
+                drNew["ServiceID"] = 0;
                 drNew["Service"] = " ";
-                dtbService1.Rows.InsertAt(drNew, (int)(NORDABEXParamEnum.PARAM_SERVICE.NONE));
+                dtbService1.Rows.InsertAt(drNew, 0);
 
 
                 // The blank row is accepted so it is not treated as a pending addition. The combo
