@@ -73,7 +73,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 			// All of the averaging checks run only when the usage calculation method is
 			// AverageUsage. A null selection skips them.
-			if (lcgUsageCalcMethodID.ComboBoxSelectedValue != null && int.Parse(lcgUsageCalcMethodID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageCalcMethod.AverageUsage)
+			if (lcgUsageCalcMethodID.ComboBoxSelectedValue != null && int.Parse(lcgUsageCalcMethodID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.Rates.UsageCalcMethodEnum.Average)
 			{
 				v.IsValid(lcgRoundDirectionID, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull);
 				v.IsValid(this.cmbAvgCCMID, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsNull);
@@ -142,7 +142,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				//new validation checks
 				this.lcgAverageAggregationOptionID.NordabexCombo.ValidateData();
 				// The aggregation type decides which extra field must be valid. Custom needs the
-				// routine text, and Top1, Top2, Top3 and TopN need the count. Other types need
+				// routine text, and the highest-N and lowest-N options need the count. Other types need
 				// neither.
 				if (this.lcgAverageAggregationOptionID.NordabexCombo.IsValid)
 				{
@@ -158,8 +158,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 							v.SetError(ltgCustomAveragingRoutine, ltgCustomAveragingRoutine.NordabexTextBox.MessageKey);
 						}
 					}
-					else if (aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.Top1 || aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.Top2 ||
-						aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.Top3 || aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.TopN)
+					else if (aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.AverageHighestN || aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.SumHighestN ||
+						aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.AverageLowestN || aggType == NORDABEX.UMS.Shared.Models.Rates.AverageAggregationType.SumLowestN)
 					{
 						ltgTopN.NordabexTextBox.ValidateData();
 						if (!ltgTopN.NordabexTextBox.IsValid)
@@ -240,11 +240,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 			if (lcgRegularEstimateOptionID.ComboBoxSelectedValue != null)
 			{
-				if (int.Parse(lcgRegularEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegular.UsePrevious)
+				if (int.Parse(lcgRegularEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.DateRange)
 				{
 					v.IsValid(this.ldpRegularDateFrom, this.ldpRegularDateTo, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsBefore);
 				}
-				if (int.Parse(lcgRegularEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegular.UseAverage)
+				if (int.Parse(lcgRegularEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.PriorMonths)
 				{
 					if (this.ltgRegularPriorMonths.TextBoxText.Trim().Length > 0)
 					{
@@ -258,7 +258,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			}
 			if (lcgRegularNoEstimateOptionID.ComboBoxSelectedValue != null)
 			{
-				if (int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegularNoEstimate.UseFixedUsage)
+				if (int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.NoEstimateOptionEnum.Fixed)
 				{
 					if (this.ltgRegularNoEstimateFixedUsage.TextBoxText.Trim().Length > 0)
 					{
@@ -277,12 +277,12 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				// value, but the average branch below compares with RateUsageFinal.UseAverage.
 				// Both enums have to keep matching numbers for these checks to agree with the
 				// combo values.
-				if (int.Parse(lcgFinalEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegular.UsePrevious)
+				if (int.Parse(lcgFinalEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.DateRange)
 				{
 					v.IsValid(this.ldpFinalDateFrom, this.ldpFinalDateTo, NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods.IsBefore);
 				}
 
-				if (int.Parse(lcgFinalEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageFinal.UseAverage)
+				if (int.Parse(lcgFinalEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.PriorMonths)
 				{
 					if (this.ltgFinalPriorMonths.TextBoxText.Trim().Length > 0)
 					{
@@ -296,7 +296,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			}
 			if (lcgFinalNoEstimateOptionID.ComboBoxSelectedValue != null)
 			{
-				if (int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageFinalNoEstimate.UseFixedUsage)
+				if (int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.NoEstimateOptionEnum.Fixed)
 				{
 					if (this.ltgFinalNoEstimateFixedUsage.TextBoxText.Trim().Length > 0)
 					{
@@ -387,7 +387,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		private bool isUnique(NORDABEX.UMS.ELDATO.Rates.RateDetail objDetail)
 		{
 			int index;
-			if (objDetail.FormMode == (int)NORDABEX.UMS.ELDATO.Rates.EnumRate.FormMode.Edit)
+			if (objDetail.FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.Edit)
 				index = grdConsChargeCalculation.CurrentRowIndex;
 			else
 				index = -1;
@@ -476,11 +476,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 				// In View mode both buttons are turned off, apart from the Premise permission case
 				// where the rate itself is in Edit mode.
-				if ((objRate.FormMode == (int)NORDABEX.UMS.ELDATO.Rates.EnumRate.FormMode.Edit
-					  && base.FormMode == (int)NORDABEX.UMS.ELDATO.Rates.EnumRate.FormMode.View
-					  && base.PermissionID == (int)NORDABEX.UMS.ELDATO.Security.EnumSecurity.Permission.Premise)
-				  || (base.PermissionID != (int)NORDABEX.UMS.ELDATO.Security.EnumSecurity.Permission.Premise
-					  && base.FormMode == (int)NORDABEX.UMS.ELDATO.Rates.EnumRate.FormMode.View))
+				if ((objRate.FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.Edit
+					  && base.FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.View
+					  && base.PermissionID == (int)NORDABEX.UMS.FWK.UI.AccessPermission.Add)
+				  || (base.PermissionID != (int)NORDABEX.UMS.FWK.UI.AccessPermission.Add
+					  && base.FormMode == NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.View))
 				{
 					this.btnMoveUp.Enabled = false;
 					this.btnMoveDown.Enabled = false;
@@ -557,13 +557,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			if (lcgRegularEstimateOptionID.ComboBoxSelectedValue != null)
 			{
 				int selectedVal = int.Parse(lcgRegularEstimateOptionID.ComboBoxSelectedValue.ToString());
-				if (selectedVal == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegular.UsePrevious)
+				if (selectedVal == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.DateRange)
 				{
 					this.ldpRegularDateFrom.Visible = true;
 					this.ldpRegularDateTo.Visible = true;
 					this.ltgRegularPriorMonths.Visible = false;
 				}
-				else if (selectedVal == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegular.UseAverage)
+				else if (selectedVal == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.PriorMonths)
 				{
 					this.ldpRegularDateFrom.Visible = false;
 					this.ldpRegularDateTo.Visible = false;
@@ -585,13 +585,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				int selectedVal = int.Parse(lcgFinalEstimateOptionID.ComboBoxSelectedValue.ToString());
 				// Final options are matched against the RateUsageRegular values, so the two enums
 				// have to share numbers.
-				if (selectedVal == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegular.UsePrevious)
+				if (selectedVal == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.DateRange)
 				{
 					this.ldpFinalDateFrom.Visible = true;
 					this.ldpFinalDateTo.Visible = true;
 					this.ltgFinalPriorMonths.Visible = false;
 				}
-				else if (selectedVal == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegular.UseAverage)
+				else if (selectedVal == (int)NORDABEX.UMS.Shared.Models.EstimateOptionEnum.PriorMonths)
 				{
 					this.ldpFinalDateFrom.Visible = false;
 					this.ldpFinalDateTo.Visible = false;
@@ -610,7 +610,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		{
 			if (lcgRegularNoEstimateOptionID.ComboBoxSelectedValue != null)
 			{
-				if (int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageRegularNoEstimate.UseFixedUsage)
+				if (int.Parse(lcgRegularNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.NoEstimateOptionEnum.Fixed)
 				{
 					this.ltgRegularNoEstimateFixedUsage.Visible = true;
 				}
@@ -625,7 +625,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		{
 			if (lcgFinalNoEstimateOptionID.ComboBoxSelectedValue != null)
 			{
-				if (int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.ELDATO.Rates.EnumRateELDATO.RateUsageFinalNoEstimate.UseFixedUsage)
+				if (int.Parse(lcgFinalNoEstimateOptionID.ComboBoxSelectedValue.ToString()) == (int)NORDABEX.UMS.Shared.Models.NoEstimateOptionEnum.Fixed)
 				{
 					this.ltgFinalNoEstimateFixedUsage.Visible = true;
 				}
