@@ -249,6 +249,17 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         {
         }
 
+        /// <summary>
+        /// The same FormMode values under the names the address and property forms use.
+        /// </summary>
+        public class AddEditFormMode : FormModes
+        {
+        }
+
+        public class EditFormMode : FormModes
+        {
+        }
+
         public int PrevFormMode
         {
             get { return intPrevFormMode; }

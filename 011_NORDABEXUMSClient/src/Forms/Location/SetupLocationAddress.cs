@@ -674,7 +674,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
 							strLocationNoNew = RemoteObjects.Invoke<ILocation, string>(objLocation => 
 								objLocation.CreateLocationFromTemplate(
 									this.BuildDataSetForLocationTemplate(dsLocationTemplate.Tables[0]).GetXml()));
-							string strMessage = Globalization.GetMessage(((int)MessageEnumerations.MessageID.ConfirmPopulate).ToString());
+							string strMessage = Globalization.GetMessage(((int)ControlEnumerations.ClientExceptionName.MSG_NEW_LOCATION_CREATED).ToString());
 							strMessage = CustomMessage.Get(strMessage, this.strLocationNoNew);
 							// The answer is stored in IsLocationToPopulate for the caller. Either
 							// answer still returns true, because the location was already created.
@@ -692,7 +692,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
 					{
 						// A duplicate number marks the location number field, shows a message and
 						// re-enables the field so the user can enter another number.
-						if(facEx.ErrorCode == (int)Enumerations.ExceptionID.RalmeraClientDuplicateKey)
+						if(facEx.ErrorCode == (int)Enumerations.ServerExceptionName.PrimaryUniqueKeyViolation)
 						{
 							string strMessage = facEx.Message;
 							this.SetError(this.ltgLocationNo, strMessage);
@@ -701,7 +701,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
 							MessageBox.Show(this, strMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							ltgLocationNo.EnableControl(true);
 						}
-						else if(facEx.ErrorCode == (int)Enumerations.ExceptionID.NumberAssignedViaAutoGenerateActive)
+						else if(facEx.ErrorCode == (int)NORDABEX.UMS.FCL.Utils.Enumerations.ServerExceptionName.LocationNoAutoGen)
 						{
 							string strMessage = facEx.Message;
 							this.SetError(this.ltgLocationNo, strMessage);
