@@ -24,6 +24,7 @@ namespace NORDABEX.UMS.FWK.UI
         X = Horizontal,
         Centered = Horizontal,
         BottomRight = Horizontal,
+        RowEnd = Horizontal,
         Float = 2
     }
 
@@ -149,7 +150,9 @@ namespace NORDABEX.UMS.FWK.UI
         // Added for the customer control panel (umsclient): several whole rows selected at once,
         // as the customer UDC grid and the property grids name it.
         ByMultipleRows = FullRowMultiSelect,
-        MultiExtended = FullRowMultiSelect
+        MultiExtended = FullRowMultiSelect,
+        // The customer documents grid: rows picked by their check boxes.
+        CheckboxChange = MultiCheck
     }
 
     /// <summary>

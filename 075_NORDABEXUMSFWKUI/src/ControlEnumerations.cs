@@ -2550,5 +2550,18 @@ namespace NORDABEX.UMS.FWK.UI
             ADD = 1,
             Modify = 2
         }
+
+        // Added for the customer basic info control (umsclient): client label keys, looked up by
+        // StringResource in the client label resources (ResourceHolder.GetString).
+        public enum Message
+        {
+            lblShutoff,
+            lblShutoff2
+        }
+
+        public static string StringResource(Message message)
+        {
+            return ResourceHolder.GetString(message.ToString());
+        }
     }
 }

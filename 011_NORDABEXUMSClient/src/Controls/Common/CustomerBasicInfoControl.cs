@@ -447,7 +447,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
 
             _pastDueShutoff.Flag = string.Empty;
             _balance.Flag = string.Empty;
-            UtilityStatus = ControlEnumerations.UtilityStatus.none;
+            UtilityStatus = ControlEnumerations.UtilityStatus.None;
             AccountBalance = 0.00m;
             IsBudgetBill = false;
         }

@@ -43,11 +43,11 @@ namespace NORDABEX.UMS.Client.Controls.Customer
             this.DocumentsGridGroup.TableName = "Document";
             // FormId and Tag both carry the customer-document activity, which also becomes
             // ActivityID and is passed to the dialogs as FormID.
-            this.DocumentsGridGroup.FormId = (int)ActivityItems.CustomerDocumentNew;
+            this.DocumentsGridGroup.FormId = (int)UMSActivity.CustomerDocument;
             this.DocumentsGridGroup.MessageID = MessageItems.CustomerDocumentDeleteConfirm;
-            this.DocumentsGridGroup.Tag = (int)ActivityItems.CustomerDocumentNew;
+            this.DocumentsGridGroup.Tag = (int)UMSActivity.CustomerDocument;
 
-            this.ActivityID = (int)ActivityItems.CustomerDocumentNew;
+            this.ActivityID = (int)UMSActivity.CustomerDocument;
         }
 
         #endregion Constructor

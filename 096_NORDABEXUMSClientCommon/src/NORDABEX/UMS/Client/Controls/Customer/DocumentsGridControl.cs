@@ -14,6 +14,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Controls.Customer
 {
@@ -277,7 +278,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer
                 bool.TryParse(row.Row["isSecured"].ToString(), out isSecure);
                 // The permission value is read but not used; the open call decides on access
                 // itself.
-                int iPermission = NORDABEX.UMS.FWK.UI.AccessManager.GetPermission((int)ActivityItems.DocumentManagement);
+                int iPermission = NORDABEX.UMS.FWK.UI.AccessManager.GetPermission((int)UMSActivity.VIEW_SECURE_DOCUMENTS);
                 OpenDocumentResult result = DocumentUtils.OpenDocument(docID, isSecure);
 
                 if (result == OpenDocumentResult.NoPermission)
