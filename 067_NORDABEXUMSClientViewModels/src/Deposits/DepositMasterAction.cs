@@ -18,6 +18,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
         ViewHistory,
         MakePayment,
         Void,
-        Refund
+        Refund,
+        // The setup list opens a posted deposit to be looked at only (View) and an unposted one to
+        // be changed (Edit, the Modify action).
+        View,
+        Edit = Modify
     }
 }

@@ -669,12 +669,12 @@ namespace NORDABEX.UMS.Client.Controllers.Deposits
             get
             {
                 // Customer deposits need a location and either a customer or AllowCustomerDeposit.
-                // Location deposits need a location. Revenue deposits need a customer or
-                // AllowCustomerDeposit. With LocationID 0 and CustomerID 5, only Revenue remains.
+                // Location deposits need a location. Account (revenue) deposits need a customer or
+                // AllowCustomerDeposit. With LocationID 0 and CustomerID 5, only Account remains.
                 return this.DepositCategoriesInternal.Where((p =>
                     (p.Model == DepositType.Customer && (AllowCustomerDeposit || this.Account.CustomerID > 0) && this.Account.LocationID > 0)
                     || (p.Model == DepositType.Location && this.Account.LocationID > 0)
-                    || (p.Model == DepositType.Revenue && (AllowCustomerDeposit || this.Account.CustomerID > 0))
+                    || (p.Model == DepositType.Account && (AllowCustomerDeposit || this.Account.CustomerID > 0))
                 ));
             }
         }
@@ -701,7 +701,7 @@ namespace NORDABEX.UMS.Client.Controllers.Deposits
         private bool CanTransferDeposit()
         {
             // Transfer also requires the PaymentPostTransfer permission at Add level or higher.
-            return this.ViewModel.IsPosted && AccessManager.GetPermission(UMSActivity.PaymentPostTransfer) >= (int)UMSPrivileges.Add;
+            return this.ViewModel.IsPosted && AccessManager.GetPermission(UMSActivity.PaymentPostTransfer) >= (int)FWK.UI.AccessPermission.Add;
         }
         private void DoTransferDeposit()
         {
