@@ -2966,7 +2966,22 @@ namespace NORDABEX.UMS.Client.Utils
             PARENT = 130,
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
-            WCFClient = 132
+            WCFClient = 132,
+            // The kind the reversal controller and account wizard show for an exception they don't name.
+            NotSpecified = NonSpecific,
+            // The catch-all kind the notes documents grid shows.
+            Universal = General
+        }
+
+        /// <summary>
+        /// A form's FormMode values (ints) under the names the note attachment form and the notes documents grid use.
+        /// </summary>
+        public class DataEditMode : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes
+        {
+        }
+
+        public class FormOpenMode : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes
+        {
         }
 
         public enum EstimateOption
