@@ -85,6 +85,14 @@ namespace NORDABEX.UMS.FWK.UI
         // The full maintain and read-only rights as the user reports setup names them.
         FULL_MAINTAIN_ACCESS = Delete,
         READ_ONLY_ACCESS = View,
+        // The account opt form's names: viewing the opt list is viewing, opting an account in or
+        // out of optional billing changes it.
+        A_VIEW = View,
+        F_OPTIONAL_BILLING = Modify,
+        // The stock forms' names: enabled with a message allows adding (a recorded proxy date can
+        // no longer be changed), enabled without a message allows changing too.
+        EnabledWithMessage = Add,
+        EnabledWithoutMessage = Modify,
         // The names the customer control panel's tabs give the same rights: showing or querying is
         // viewing, creating is adding, add-and-edit is modifying, all or full access is the top
         // level; EveryOne and CANNOT_ACCESS ask for (or compare against) no right at all.
@@ -229,6 +237,7 @@ namespace NORDABEX.UMS.FWK.UI
         ViewOnly = View,
         Default = NoMode,
         NewEntry = Add,
+        NewRecord = Add,
         EditEntry = Edit
     }
 

@@ -3590,7 +3590,9 @@ namespace NORDABEX.UMS.Client.Utils
             CommunityName,
             RegionSubdivisionName,
             AlternateID,
-            ConversionID
+            ConversionID,
+            // The stock certificate form searches locations by number.
+            Location = LocationNumber
         }
 
         public enum ServerExceptionName

@@ -47,7 +47,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Accounts
 
 		public AccountOptViewModel()
 		{
-			_PermissionLevel = AccessManager.GetPermission(UMSActivity.SUSPEND_APPLY_METER_AUDIT);
+			_PermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.SUSPEND_APPLY_METER_AUDIT);
 		}
 
 		public void Load(int customerLocationID)

@@ -24,6 +24,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Reports;
 using CustomMessageBox = NORDABEX.UMS.Client.Common.CustomMessage;
 using NORDABEX.UMS.Client.ViewModels.Customers;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Location
 {
@@ -748,11 +749,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
         public EditLocationStocksViewModel()
         {
             // Get the user's security permissions
-            StockClassPermissionLevel = AccessManager.GetPermission(UMSActivity.StockManagement_StockClasses);
-            StockCertificatePermissionLevel = AccessManager.GetPermission(UMSActivity.StockManagement_StockCertificates);
-            ReassignCertificatePermissionLevel = AccessManager.GetPermission(UMSActivity.StockManagement_ReassignCertificates);
-            ChangeCertificateNoPermissionLevel = AccessManager.GetPermission(UMSActivity.StockManagement_ChangeCertificateNos);
-            EnterProxyVotesPermissionLevel = AccessManager.GetPermission(UMSActivity.StockManagement_EnterProxyVotes);
+            StockClassPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.StockManagement_StockClasses);
+            StockCertificatePermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.StockManagement_StockCertificates);
+            ReassignCertificatePermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.StockManagement_ReassignCertificates);
+            ChangeCertificateNoPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.StockManagement_ChangeCertificateNos);
+            EnterProxyVotesPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.StockManagement_EnterProxyVotes);
 
             // initialize properties
             _StockClasses = new ObservableCollection<IncludeStockClassViewModel>();
