@@ -3024,7 +3024,9 @@ namespace NORDABEX.UMS.Client.Utils
         /// </summary>
         public enum UMSWindows
         {
-            EditSeasonalRate = 198
+            EditSeasonalRate = 198,
+            // The demographic item dialog opens under the RUBS demographic list's activity.
+            EditDemographicItem = (int)NORDABEX.UMS.FWK.UI.UMSActivity.RUBSDemographicList
         }
 
         public enum ExceptionCondition
@@ -4081,6 +4083,51 @@ namespace NORDABEX.UMS.Client.Utils
             NUMERIC_PATTERN = Numeric,
             // The next number ControlEnumerations.ValidationPatterns leaves free.
             NameWithComma = 36
+        }
+
+        /// <summary>
+        /// The customer/location reports by their report ID (the ReportTypeEnum numbers).
+        /// </summary>
+        public enum CustomerLocationReport
+        {
+            SERVICECONTRACTPAYMENTSCHEDULE = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ContractPaymentSchedule
+        }
+
+        /// <summary>
+        /// Server message codes the customer/location forms show as prerequisites.
+        /// </summary>
+        public enum CUSIAMSExceptionCodes
+        {
+            // No rate code set up for the service: the server's insufficient-data message.
+            RateCodeNotFound = (int)ServerExceptionName.InsufficientData
+        }
+
+        /// <summary>
+        /// The framework's control enumerations with the names the service contract form reads
+        /// beside them: the form modes, the contract status that still waits to start, and the
+        /// bill period IDs (the BillPeriod numbers).
+        /// </summary>
+        public class ServiceContractEnumerations : NORDABEX.UMS.FWK.UI.ControlEnumerations
+        {
+            public class Mode : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes
+            {
+            }
+
+            public enum ContractStatus
+            {
+                // A contract that is open but not billed yet: its status may still change and it has no start date.
+                O = (int)Enumerations.ContractStatus.Pending
+            }
+
+            public enum BillPeriodId
+            {
+                MONTHLY = (int)BillPeriod.Monthly,
+                BIMONTHLY = (int)BillPeriod.BiMonthly,
+                QUARTER = (int)BillPeriod.Quarterly,
+                SEMIANNUAL = (int)BillPeriod.SemiAnnual,
+                // One period a year.
+                DAY = (int)BillPeriod.Annual
+            }
         }
     }
 }

@@ -39,7 +39,7 @@ namespace NORDABEX.UMS.Client.Controls.Company
 
             // The permission is read once, at construction; a change to it during the session has
             // no effect until the control is built again.
-            this.PermissionLevel = AccessManager.GetPermission(UMSActivity.READING_EXCEPTION_SUPPRESSION);
+            this.PermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.READING_EXCEPTION_SUPPRESSION);
 
             (this.SuppressExceptionGrid.DataGridView as System.Windows.Forms.DataGridView).Columns.AddRange(
                 new GridColumns().AllColumns);

@@ -94,9 +94,9 @@ namespace NORDABEX.UMS.Client.Controls.Company
       base.SetManualDataBindings(ViewModel);
 
       this.CompanyStockOptionGrid.DataGridView.DataBindings.Add(
-        expression: () => this.CompanyStockOptionGrid.DataSource,
-        source: vm,
-        sourceMemberExpression: () => vm.StockClasses
+        () => this.CompanyStockOptionGrid.DataSource,
+        vm,
+        () => vm.StockClasses
         );
 
       // Paired with the unsubscribe in ClearManualDataBindings so a replaced view model stops

@@ -12,7 +12,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Shared.Models;
 using System.Globalization;
-using ControlEnumerations = NORDABEX.UMS.Client.Utils.Enumerations.ControlEnumerations;
+using ControlEnumerations = NORDABEX.UMS.Client.Utils.Enumerations.ServiceContractEnumerations;
 namespace NORDABEX.UMS.Client.Forms.Common
 {
 	/// <summary>

@@ -210,7 +210,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
             using (Forms.Company.EditCompanyReadExceptionSuppression newi = new Forms.Company.EditCompanyReadExceptionSuppression())
             {
                 newi.StartPosition = FormStartPosition.CenterParent;
-                newi.FormMode = (int)NORDABEX.UMS.FWK.UI.NordabexForms.FormMode.AddNew;
+                newi.FormMode = (int)NORDABEX.UMS.FWK.UI.FormMode.AddNew;
                 newi.ShowDialog();
             }
             // The list is reloaded whether the dialog saved or was cancelled.

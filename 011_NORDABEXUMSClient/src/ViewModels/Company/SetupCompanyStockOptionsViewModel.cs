@@ -18,6 +18,8 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
 using ResourceHolder = NORDABEX.UMS.FWK.UI.ResourceHolder;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using FormModeType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using NORDABEXForms = NORDABEX.UMS.Client.Utils.Enumerations.UMSWindows;
 using NORDABEX.UMS.FWK.UI;
 using System.Xml.Linq;
 
@@ -133,7 +135,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
 
         public SetupCompanyStockOptionsViewModel()
         {
-            StockClassPermissionLevel = AccessManager.GetPermission(UMSActivity.CompanyManagement_SetupCompanyStockOptions);
+            StockClassPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.CompanyManagement_SetupCompanyStockOptions);
 
             _CloseCommand = new DelegateCommand(DoClose, CanDoClose);
             _OKCommand = new DelegateCommand(DoOkCommand, CanDoOkCommand);
