@@ -4086,6 +4086,17 @@ namespace NORDABEX.UMS.Client.Utils
         }
 
         /// <summary>
+        /// The activities the location template picker checks, under the names it reads them by.
+        /// </summary>
+        public enum AccessMode
+        {
+            // Maintaining the location templates.
+            LOCATION_TEMPLATE_MAINTENANCE = (int)NORDABEX.UMS.FWK.UI.UMSActivity.SETUP_LOCATION_TEMPLATE,
+            // Saving over a location template (the code library's location templates).
+            EDIT_LOCATION_TEMPLATE = (int)NORDABEX.UMS.FWK.UI.UMSActivity.MenuHandlerCodeLibrarySetupLocationTemplates
+        }
+
+        /// <summary>
         /// The customer/location reports by their report ID (the ReportTypeEnum numbers).
         /// </summary>
         public enum CustomerLocationReport

@@ -15,6 +15,9 @@ namespace NORDABEX.UMS.Shared.Models.Companies
         [EnumMember]
         Prefix = 1,
         [EnumMember]
-        Suffix = 2
+        Suffix = 2,
+        // The names the ACH profile editor gives them: the organisation ID prefix and the company description suffix.
+        OrgID = Prefix,
+        CompanyDesc = Suffix
     }
 }

@@ -13,6 +13,8 @@ using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Interfaces;
+using AccessMode = NORDABEX.UMS.Client.Utils.Enumerations.AccessMode;
+using NordabexFormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {
