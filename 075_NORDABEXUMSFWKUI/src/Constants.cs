@@ -25,7 +25,11 @@ namespace NORDABEX.UMS.FWK.UI
         Centered = Horizontal,
         BottomRight = Horizontal,
         RowEnd = Horizontal,
-        Float = 2
+        Float = 2,
+        // The wizard pages' names for a row of buttons: add/edit/delete set to the left, to the right, centred.
+        AddEditDeleteBtnsGoLeft = Horizontal,
+        BA_RIGHT = Horizontal,
+        CEnter = Horizontal
     }
 
     /// <summary>
@@ -160,7 +164,14 @@ namespace NORDABEX.UMS.FWK.UI
         ByMultipleRows = FullRowMultiSelect,
         MultiExtended = FullRowMultiSelect,
         // The customer documents grid: rows picked by their check boxes.
-        CheckboxChange = MultiCheck
+        CheckboxChange = MultiCheck,
+        // The wizard pages' grids: whole rows selected (jagged highlight or one open page alike),
+        // and the services grid whose rows are picked by their check boxes.
+        Normal = Row,
+        RowSelection = Row,
+        FullRowHighlightJagged = Row,
+        SingleOpenPageSelection = Row,
+        CheckBox = MultiCheck
     }
 
     /// <summary>
@@ -284,7 +295,9 @@ namespace NORDABEX.UMS.FWK.UI
         OnlyFocusOnTheActiveForm = NonModalSingleton,
         // A setup list shown as a child of the main window, activated when already open: the singleton.
         Parented = NonModalSingleton,
-        ActivateIfAlreadyOpenedOrCreateNewInstance = NonModalSingleton
+        ActivateIfAlreadyOpenedOrCreateNewInstance = NonModalSingleton,
+        // The account wizard opens payment entry as a page beside it (not modal): the singleton.
+        Page = NonModalSingleton
     }
 
     /// <summary>

@@ -70,7 +70,9 @@ namespace NORDABEX.UMS.FWK.UI
         // Added for the customer control panel (umsclient): the owner and customer date-of-birth
         // checks spell the same operator these ways.
         LESS_THAN_OR_EQUAL = LessThanEqual,
-        LessThanOrEquals = LessThanEqual
+        LessThanOrEquals = LessThanEqual,
+        // The account wizard's move-in and transaction dates: checked against each other for a contradiction.
+        ContradictoryValueCheck = 442
     }
     #endregion
 }

@@ -145,7 +145,9 @@ namespace NORDABEX.UMS.Client.Utils
             Final = 3,
             Active = 4,
             Printed = 5,
-            Undefined = 6
+            Undefined = 6,
+            // The final bill wizard's spelling.
+            FINAL = Final
         }
 
         public enum BillingExceptionsEvaluateOption
@@ -2481,6 +2483,12 @@ namespace NORDABEX.UMS.Client.Utils
             MSG_CONFIRM_EXTERNAL_BILL_EXPORT = 1000067,
             /// <summary>Scheduled import/export process completed, but no result data found</summary>
             MSG_PROCESS_COMPLETED_BUT_NO_RESULT_DATA_FOUND = 1000068,
+            // The account wizard's messages: choose communication preferences on the map, finish the
+            // communication page, the SMS subscription label and the consent to a preference change.
+            AccountMap_CommunicationPreferenceSelect = 1000605,
+            ACCOUNTWIZARD_AWCOMMUNICATION_NOTCOMPLETE = 1000606,
+            LblSMSSubscriptionInfo = 1000607,
+            PreferenceConsentForChange = 1000608,
 
             // The route change wizard's pages name the messages above so.
             RouteChangeWizardPageWelcomeHeader = MSG_WELCOME_ROUTE_CHANGE_WIZARD_NAME,
@@ -2970,7 +2978,14 @@ namespace NORDABEX.UMS.Client.Utils
             // The kind the reversal controller and account wizard show for an exception they don't name.
             NotSpecified = NonSpecific,
             // The catch-all kind the notes documents grid shows.
-            Universal = General
+            Universal = General,
+            // The account and final bill wizards' kinds: a partly done step, a customer record, a row added,
+            // an unwanted action, and a failed processing step.
+            Partial = 133,
+            Customer = 134,
+            AddData = Add,
+            Unwanted = 135,
+            ProcessingError = Process
         }
 
         /// <summary>
@@ -3047,7 +3062,11 @@ namespace NORDABEX.UMS.Client.Utils
         {
             Calculate = 1,
 
-            Refund
+            Refund,
+
+            // The server's error codes the account wizard compares with: the account number is taken, and a duplicate value (deposit number).
+            AccountNoExist = (int)ClientExceptionName.MSG_ACCOUNT_NO_EXISTS,
+            DuplicateValue = (int)ClientExceptionName.DUPLICATE_VALUE
         }
 
         public enum ExportFormat
@@ -3860,7 +3879,9 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge
+            DeferredCharge,
+            // The account wizard posts the new account's charges (its rate charges), payments and adjustments.
+            Charge = Rate
         }
 
         public enum UDCType
@@ -3919,7 +3940,9 @@ namespace NORDABEX.UMS.Client.Utils
             Active = Current,
             Regular = Current,
             FinalRead = Final,
-            Service = 4
+            Service = 4,
+            // The final bill wizard's spelling.
+            FINAL = Final
         }
 
         public enum ValidMethods

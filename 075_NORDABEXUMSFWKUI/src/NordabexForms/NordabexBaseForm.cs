@@ -240,6 +240,8 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int VIEW = View;
             // A copy of an existing record is added as a clone.
             public const int Duplicate = (int)NORDABEX.UMS.FWK.UI.FormMode.Clone;
+            // A code-list entry added from a lookup button (the final bill wizard's address page).
+            public const int EditAdd = Add;
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
 			this.thtType = type;
 		}
 		
-		public void Add( HighlightType type, object[] objValues )
+		public void Add( HighlightType type, params object[] objValues )
 		{
 			// Each level may hold only one set of trigger values.
 			if( htValues.Contains( type ) )

@@ -51,6 +51,11 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         [EnumMember]
         [Description("Bill Email")]
         BillEmail = 14,
+        // The account wizard's general-information and notification activities.
+        [EnumMember]
+        Informational = 15,
+        [EnumMember]
+        Notifications = 16,
         // The entries above under the names their callers use.
         NSF = Nsf,
         Manual_Statement = Statements,

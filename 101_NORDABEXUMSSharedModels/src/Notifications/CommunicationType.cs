@@ -30,6 +30,8 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         RoboCall = IVR,
         Robocall = IVR,
         AMR = IVR,
-        MobileMessaging = TextSMS
+        MobileMessaging = TextSMS,
+        PhoneCall = IVR,
+        Mail = Printed
     }
 }

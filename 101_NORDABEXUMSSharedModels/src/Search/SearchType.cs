@@ -65,6 +65,9 @@ namespace NORDABEX.UMS.Shared.Models.Search
         DL = DriverLicenseNumber,
         NordabexLocationID = CustomerLocationID,
         Address = FullLocationAddress,
-        MailAddress = CustomerMailingAddress
+        MailAddress = CustomerMailingAddress,
+        // The final deposit application's account and location number searches.
+        CustomerAccountNumber = AccountNumber,
+        LocationAccountNumber = LocationNumber
     }
 }

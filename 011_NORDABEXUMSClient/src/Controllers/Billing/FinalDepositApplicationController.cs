@@ -23,6 +23,8 @@ using NORDABEX.UMS.Client.Common;
 
 namespace NORDABEX.UMS.Client.Controllers.Billing
 {
+    using Common = NORDABEX.UMS.Client.Common;
+
     public class FinalDepositApplicationController : UmsPersistController<SetupFinalDepositApplicationViewModel>, IDataErrorInfo
     {
         #region Properties

@@ -52,6 +52,24 @@ namespace NORDABEX.UMS.Client.Forms.Wizards
             }
         }
 
+        /// <summary>
+        /// The row modes a page's tables carry in their "Mode" column: a new row, a stored row, a stored row to delete.
+        /// </summary>
+        protected int INSERTMODE
+        {
+            get { return NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.Add; }
+        }
+
+        protected int UPDATEMODE
+        {
+            get { return NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.Edit; }
+        }
+
+        protected int DELETEMODE
+        {
+            get { return NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes.Delete; }
+        }
+
         #region methods
         private void InitializeComponent()
         {

@@ -241,6 +241,8 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 		Cartegraph = 6,
 		[EnumMember]
 		CityworksCore = 7,
+		[EnumMember]
+		CloudSoftware = 8,
         // The entries above under the names their callers use.
         Elements = ElementsXS,
         CityWorksAssetViewer = Cityworks

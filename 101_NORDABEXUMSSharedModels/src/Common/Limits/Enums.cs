@@ -252,6 +252,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		
 		[EnumMember]
 		DateRange = 2,
+
+		// The account wizard's own posting totals.
+		[EnumMember]
+		AccountWizard = 3,
 		// The entries above under the names their callers use.
 		Session = SessionNo,
 		Date = DateRange

@@ -17,6 +17,8 @@ using UmsModel = NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Controllers.Wizards.AccountWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
+
     public class CommunicationPreferencesAccountWizardController : CommunicationPreferenceController
     {
         private bool _hasEmail;

@@ -17,6 +17,8 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 {
+    using Permissions = NORDABEX.UMS.FWK.UI.AccessPermission;
+
     /// <summary>
     /// Lists a customer's documents. A customer ID of 0 means the customer is not saved yet.
     /// Documents added then are kept in _NewCustomerDocuments and shown alongside the rows from the

@@ -962,7 +962,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                                 communicationPreferences.Add(communicationPreference.ToModel());
                             }
 
-                            WcfFactoryController.Invoke<Interfaces.ICommonUtils>(c => c.SaveCommunicationPreferences(communicationPreferences, AccessManager.User, PersonType.Customer));
+                            WcfFactoryController.Invoke<Interfaces.ICommonUtils>(c => c.SaveCommunicationPreferences(communicationPreferences, AccessManager.User, (int)CommunicationPreferenceSetupPersonType.Customer));
                         }
                     }
 
@@ -1234,7 +1234,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         }
         private void OpenEditAWorkOrder()
         {
-            var provider = WcfFactoryController.Invoke<IWorkOrderService, object>(w => w.GetThisActiveProviderForCompany(AccessManager.CompanyID, ServiceOrderProvider.CloudSoftware)) as WorkOrderProvider<Object>;
+            var provider = WcfFactoryController.Invoke<IWorkOrderService, object>(w => w.GetThisActiveProviderForCompany(AccessManager.CompanyID, (int)ServiceOrderProvider.CloudSoftware)) as WorkOrderProvider<Object>;
             var client = ServiceOrderClientManager.Instance.GetProvider(ServiceOrderProvider.CloudSoftware);
             var acc = new Account()
             {

@@ -18,9 +18,15 @@ using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Client.Forms.Payments;
 using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using BillStatus = NORDABEX.UMS.Client.Utils.Enumerations.BillStatus;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using UtilityStatus = NORDABEX.UMS.Client.Utils.Enumerations.UtilityStatus;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
+
     /// <summary>
     /// Summary description for FBWComplete.
     /// </summary>

@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
+
 	/// <summary>
 	/// Wizard page where staff choose how each service contract is settled on closing, and see the
 	/// deposit application view.

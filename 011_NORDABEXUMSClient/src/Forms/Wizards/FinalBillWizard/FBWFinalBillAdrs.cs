@@ -18,6 +18,8 @@ using System.Windows.Forms;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
+    using NordabexAddWizard = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm;
+
     public class FBWFinalBillAdrs : WizardPage
     { 
         #region Data

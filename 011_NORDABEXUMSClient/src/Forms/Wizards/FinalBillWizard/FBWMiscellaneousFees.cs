@@ -23,6 +23,8 @@ using System.Globalization;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
+    using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+
     public class FBWMiscellaneousFees : WizardPage
     {
         #region fields

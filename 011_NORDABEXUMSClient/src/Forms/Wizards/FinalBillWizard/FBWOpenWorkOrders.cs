@@ -12,6 +12,8 @@ using System.Xml;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
+    using Common = NORDABEX.UMS.Client.Common;
+
     /// <summary>
     /// Summary description for FBWOpenWorkOrders.
     /// </summary>

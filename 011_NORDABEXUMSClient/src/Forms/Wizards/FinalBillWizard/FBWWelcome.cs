@@ -18,6 +18,9 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
+    using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
+
     /// <summary>
     /// Final Bill Wizard. This class is a part of the FinalBillWizard Wizard.
     /// <para> Module    : UMS</para>
