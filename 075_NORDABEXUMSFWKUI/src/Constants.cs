@@ -268,6 +268,7 @@ namespace NORDABEX.UMS.FWK.UI
         // The main window names the same styles Modal, NonModal and MultipleInstanceNonModal; a dialog is modal, a windowed or defined form the singleton.
         Modal = ModalDialog,
         Dialog = ModalDialog,
+        ModalForm = ModalDialog,
         NonModal = NonModalSingleton,
         Windowed = NonModalSingleton,
         DefinedDialog = NonModalSingleton,
@@ -275,6 +276,7 @@ namespace NORDABEX.UMS.FWK.UI
         Normal = 4,
         // The setup lists show as an activated (maximized) child of the main window: the singleton.
         MdiChild = NonModalSingleton,
+        MDIChild = NonModalSingleton,
         WindowActive = NonModalSingleton,
         SINGLETON_ACTIVATE = NonModalSingleton,
         Maximized = NonModalSingleton,

@@ -1915,7 +1915,9 @@ namespace NORDABEX.UMS.FWK.UI
             PickList = 7,
             // A list of account numbers the user picks is the pick list limit.
             AccountNumber = PickList,
-            ProrateLimit_PersonalProperty = 8
+            ProrateLimit_PersonalProperty = 8,
+            // One account's service location, the conservation allocation screens' default limit.
+            ToOneLimit = CustomerLocation
         }
 
         public enum GridToolTip

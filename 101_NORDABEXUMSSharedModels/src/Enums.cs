@@ -967,6 +967,8 @@ namespace NORDABEX.UMS.Shared.Models
         ConservationRate,
         [EnumMember]
         System,
+        // The water budget rate, whose tiers come from the account's allocations.
+        Budget = ConservationTierByAllocation,
     }
 
     [Serializable]

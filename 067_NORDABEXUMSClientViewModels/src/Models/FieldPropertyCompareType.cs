@@ -34,6 +34,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Models
 		EqualDate = DateTime,
 		Number = Decimal,
 		Numeric = Decimal,
-		EqualNumeric = Decimal
+		EqualNumeric = Decimal,
+		/// <summary>
+		/// The conservation grids' names: text that starts with the filter, a date equal to it,
+		/// a bill period (month and year) up to it.
+		/// </summary>
+		StartsWith = Default,
+		IsEqual = DateTime,
+		IsLessThanOrEqual = MonthYear
 	}
 }

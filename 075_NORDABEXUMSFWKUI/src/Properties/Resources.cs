@@ -15,6 +15,29 @@ namespace NORDABEX.UMS.FWK.UI.Properties
             get { return "The payment gateway response holds no payment identifier."; }
         }
 
+        /// <summary>
+        /// The client's message table, where the framework's message texts are looked up by name.
+        /// </summary>
+        private static readonly System.Lazy<System.Resources.ResourceManager> messages = new System.Lazy<System.Resources.ResourceManager>(() =>
+            new System.Resources.ResourceManager("NORDABEX.UMS.FCL.Resource.ClientMessages", System.Reflection.Assembly.Load("NORDABEX.UMS.Shared.FCL.Resource")));
+
+        /// <summary>
+        /// Question asked before a reversal or NSF voids the card charges at the gateway. Its text is not
+        /// in the sources: it is read from the message table under this name and is null until it is there.
+        /// </summary>
+        public static string VoidTransactionsConfirmation
+        {
+            get { return messages.Value.GetString(nameof(VoidTransactionsConfirmation)); }
+        }
+
+        /// <summary>
+        /// Caption of that question; read as VoidTransactionsConfirmation is.
+        /// </summary>
+        public static string VoidCard
+        {
+            get { return messages.Value.GetString(nameof(VoidCard)); }
+        }
+
         private static System.Drawing.Bitmap Blank(int size)
         {
             return new System.Drawing.Bitmap(size, size);

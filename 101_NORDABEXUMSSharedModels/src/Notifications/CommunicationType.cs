@@ -30,6 +30,7 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         RoboCall = IVR,
         Robocall = IVR,
         AMR = IVR,
+        VoiceMessage = IVR,
         MobileMessaging = TextSMS
     }
 }

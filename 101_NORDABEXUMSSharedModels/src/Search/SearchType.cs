@@ -65,6 +65,8 @@ namespace NORDABEX.UMS.Shared.Models.Search
         DL = DriverLicenseNumber,
         NordabexLocationID = CustomerLocationID,
         Address = FullLocationAddress,
-        MailAddress = CustomerMailingAddress
+        MailAddress = CustomerMailingAddress,
+        // The service request screen looks up the service address of a new-customer request.
+        ServiceAddressForCustomerRequest = FullLocationAddress
     }
 }

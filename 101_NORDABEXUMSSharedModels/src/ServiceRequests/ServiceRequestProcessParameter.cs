@@ -50,6 +50,10 @@ namespace NORDABEX.UMS.Shared.Models.ServiceRequests
 			UpdateStatus,
 			[EnumMember]
 			Process,
+			// The process controller's names for the same actions.
+			ListServiceRequests = Search,
+			UpdateServiceRequestStatuses = UpdateStatus,
+			ProcessServiceRequests = Process,
         }
 
 		[DataMember]

@@ -25,6 +25,8 @@ namespace NORDABEX.UMS.Shared.Models.ServiceRequests
             Approved,
             Rejected,
 			Processed,
+			// The status row that only the search filter offers; the process screen leaves it out of the statuses a request can take.
+			Search,
 		}
 
 	}

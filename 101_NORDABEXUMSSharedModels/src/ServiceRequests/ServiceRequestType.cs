@@ -24,6 +24,8 @@ namespace NORDABEX.UMS.Shared.Models.ServiceRequests
 		public enum RequestType
         { 
 			NewCustomer = 1,
+			// The process controller's name for the new-customer request.
+			Customer = NewCustomer,
 		}
 
 	}

@@ -64,6 +64,9 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         Reversal = 50,
         DOR_Reversal = 51,
         NSF = 52,
-        NonSufficientFundsFeeAdjustment = 53
+        NonSufficientFundsFeeAdjustment = 53,
+        // The reversal screens' related types (deposit returned, diversion account payment).
+        DepositReturned = 54,
+        DiversionAccountPayment = 55
     }
 }

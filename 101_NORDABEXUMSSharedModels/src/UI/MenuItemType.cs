@@ -54,6 +54,16 @@ namespace NORDABEX.UMS.Shared.Models.UI
         [EnumMember]
         PageElement = 6,
 
+        /// <summary>
+        /// The application menu and a plain menu, which the menu group editor places beside buttons
+        /// (popups go through its popup list).
+        /// </summary>
+        [EnumMember]
+        ApplicationMenu = 7,
+
+        [EnumMember]
+        Menu = 8,
+
         // The popup under the name the layout view models use.
         PopupMenu = Popup,
 

@@ -41,6 +41,8 @@ namespace NORDABEX.UMS.Shared.Models.UI
         ToolBarLeft = ToolbarLeft,
         ToolBarTop = ToolbarTop,
         ToolBarRight = ToolbarRight,
-        ToolBarBottom = ToolbarBottom
+        ToolBarBottom = ToolbarBottom,
+        // The main tool bar, which the menu group editor selects first.
+        ToolBar = ToolbarTop
     }
 }

@@ -12,6 +12,8 @@ namespace NORDABEX.UMS.Shared.Models.UI
         Left = 1,
         Right = 2,
         // The entries above under the names their callers use.
-        ImageRight = Right
+        ImageRight = Right,
+        // The image shown at its usual place, as the layout editor sets it when an image is picked.
+        AlwaysShow = Left
     }
 }

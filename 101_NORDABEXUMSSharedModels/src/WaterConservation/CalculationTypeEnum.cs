@@ -21,6 +21,10 @@ namespace NORDABEX.UMS.Shared.Models.WaterConservation
 
         [EnumMember]
         Formula = 2,
+
+        // An allocation worked out from the account's demographics (its AllocationDemographic).
+        [EnumMember]
+        Demographic = 3,
         // The entries above under the names their callers use.
         Average = AverageUsage
     }

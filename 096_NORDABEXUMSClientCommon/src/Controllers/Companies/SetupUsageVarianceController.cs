@@ -76,7 +76,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Companies
         protected bool CanCloneUsageVariance()
         {
             // Cloning creates a new rule, so it needs Add permission rather than Edit.
-            return (AccessManager.GetPermission(Activity) >= Permission.Add);
+            return (AccessManager.GetPermission(Activity) >= (int)AccessPermission.Add);
         }
 
         protected void DoCloneUsageVariance()

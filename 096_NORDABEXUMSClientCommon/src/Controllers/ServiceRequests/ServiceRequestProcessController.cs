@@ -285,7 +285,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.ServiceRequests
             // Requests already at the target status are skipped, so they are not sent again. The
             // new status is written into each remaining model before the call, so those models
             // show it even if the server call fails.
-            var items = ViewModel.ServiceRequests.Where(p => p.RequestStatus.ServiceRequestStatusID != (int)status).Select(p => p.Model).Do(p => p.RequestStatus = newStatus).ToModelCollection();
+            var items = ViewModel.ServiceRequests.Where(p => p.RequestStatus.ServiceRequestStatusID != (int)status).Select(p => p.Model).Do(p => { p.RequestStatus = newStatus; return p; }).ToModelCollection();
 
             StartProcess(() =>
                 TryExecute(() => WcfFactoryController.Invoke<IProcess, Guid>(p => p.UpdateServiceRequestStatuses(items,AccessManager.User))));

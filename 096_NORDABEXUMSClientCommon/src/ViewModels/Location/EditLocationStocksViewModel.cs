@@ -25,6 +25,7 @@ using NORDABEX.UMS.Shared.Reports;
 using CustomMessageBox = NORDABEX.UMS.Client.Common.CustomMessage;
 using NORDABEX.UMS.Client.ViewModels.Customers;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using NordabexForms = NORDABEX.UMS.FWK.UI.NordabexForms;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Location
 {
@@ -888,13 +889,13 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
                     // Stock classes and proxy vote options are reloaded from the server for the
                     // current company. Both lists are cleared first so that repeat calls do not
                     // add duplicates.
-                    foreach (StockClassModel StockClassObj in RemoteObjects.Invoke((objCompany) => objCompany.GetCompanyStockClasses(AccessManager.CompanyID)))
+                    foreach (StockClassModel StockClassObj in RemoteObjects.Invoke((ICompany objCompany) => objCompany.GetCompanyStockClasses(AccessManager.CompanyID)))
                     {
                         IncludeStockClassViewModel model = new IncludeStockClassViewModel(StockClassObj);
                         StockClasses.Add(model);
                     }
 
-                    foreach (ProxyVoteModel ProxyVoteObj in RemoteObjects.Invoke((objLocation) => objLocation.GetLocationProxyVoteOptions(AccessManager.CompanyID)))
+                    foreach (ProxyVoteModel ProxyVoteObj in RemoteObjects.Invoke((ILocation objLocation) => objLocation.GetLocationProxyVoteOptions(AccessManager.CompanyID)))
                     {
                         ProxyVoteViewModel model = new ProxyVoteViewModel(ProxyVoteObj);
                         ProxyVoteOptions.Add(model);
@@ -931,7 +932,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
                 try
                 {
                     this.ActiveStockCertificates = new ModelCollection<StockCertificateViewModel>();
-                    ModelCollection<StockCertificateModel> StockCertificate = RemoteObjects.Invoke((objLocation) => objLocation.GetActiveStockCertificates(AccessManager.CompanyID, this.ActiveLocationID));
+                    ModelCollection<StockCertificateModel> StockCertificate = RemoteObjects.Invoke((ILocation objLocation) => objLocation.GetActiveStockCertificates(AccessManager.CompanyID, this.ActiveLocationID));
                     // A null or empty result falls through to a blank, disabled form with the
                     // certificate actions turned off.
                     if (StockCertificate != null && StockCertificate.Any())
@@ -1006,7 +1007,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
 
         public bool GetStockCertificateExists(int locationID)
         {
-            return RemoteObjects.Invoke((objLocation) => objLocation.GetStockCertificateExists(locationID));
+            return RemoteObjects.Invoke((ILocation objLocation) => objLocation.GetStockCertificateExists(locationID));
         }
 
         protected override void OnDispose()
@@ -1093,12 +1094,12 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
                 // the location is attached and the record sent with 0x1.
                 if (activeItem.StockCertificateID > 0)
                 {
-                    RemoteObjects.Invoke((objLocation) => objLocation.UpdateLocationStockCertificate(AccessManager.CompanyID, activeItem.Model, 0x2, AccessManager.UserIDNo));
+                    RemoteObjects.Invoke((ILocation objLocation) => objLocation.UpdateLocationStockCertificate(AccessManager.CompanyID, activeItem.Model, 0x2, AccessManager.UserIDNo));
                 }
                 else
                 {
                     activeItem.LocationID = this.ActiveLocationID;
-                    RemoteObjects.Invoke((objLocation) => objLocation.UpdateLocationStockCertificate(AccessManager.CompanyID, activeItem.Model, 0x1, AccessManager.UserIDNo));
+                    RemoteObjects.Invoke((ILocation objLocation) => objLocation.UpdateLocationStockCertificate(AccessManager.CompanyID, activeItem.Model, 0x1, AccessManager.UserIDNo));
                 }
                 // Reloads from the server so the saved record, with any server-assigned ID,
                 // becomes the active one.
@@ -1195,7 +1196,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
             {
                 // The confirmation text depends on the company option for multiple certificates.
                 // Either way a Yes answer clears the form for a new entry.
-                if (RemoteObjects.Invoke((objCompany) => objCompany.GetCompanyStockOptions(AccessManager.CompanyID)).AllowMultipleCertificates == false)
+                if (RemoteObjects.Invoke((ICompany objCompany) => objCompany.GetCompanyStockOptions(AccessManager.CompanyID)).AllowMultipleCertificates == false)
                 {
                     if (MessageBox.Show(Owner, Globalization.GetMessage(ClientExceptionName.EditLocation_StockTab__ConfirmNew), "Stocks", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                     {
@@ -1317,7 +1318,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
                 DataSet datReport = new DataSet();
 
                 // Get Report Query ID
-                DataTable dtblReportListDetail = RemoteObjects.Invoke((objReportList) => objReportList.GetReportListDetail(intReportID));
+                DataTable dtblReportListDetail = RemoteObjects.Invoke((IReport objReportList) => objReportList.GetReportListDetail(intReportID));
                 // With no detail row, intReportQueryID stays 0 and is still passed to the report
                 // data call.
                 if (dtblReportListDetail.Rows.Count > 0)
@@ -1334,7 +1335,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
 
                 //Get Report Datatable
                 if (objReport != null)
-                    ReportBase.GenerateReport(NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction.Print, RemoteObjects.Invoke((objReport1) => objReport1.GetPrintStockCertificateReportData(intReportID, AccessManager.CompanyID, ActiveStockCertificate.StockCertificateID, intReportQueryID)), objReport, datReport);
+                    ReportBase.GenerateReport(NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction.Print, RemoteObjects.Invoke((IReport objReport1) => objReport1.GetPrintStockCertificateReportData(intReportID, AccessManager.CompanyID, ActiveStockCertificate.StockCertificateID, intReportQueryID)), objReport, datReport);
             }
             catch (FacadeException exFacade)
             {

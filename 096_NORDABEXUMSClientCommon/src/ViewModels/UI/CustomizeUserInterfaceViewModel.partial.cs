@@ -27,6 +27,9 @@ using EventHandler = System.EventHandler;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 {
+	using UIModels = NORDABEX.UMS.Shared.Models.UI;
+	using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+
 	/// <summary>
 	/// Main dialog for editing menu groups. It keeps one editor per group in EditMenuGroupCache,
 	/// keyed by that group's view model.
@@ -273,8 +276,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 			AllMenuTypes = RemoteObjects.Invoke<IAdministration,
 				IEnumerable<MenuType>>( r => r.ListMenuTypes() );
 
-			ModelCollection<MenuGroup> dbMenuGroups = RemoteObjects.Invoke<IAdministration,
-				ModelCollection<MenuGroup>>( r => r.ListMenuGroupsByUser( AccessManager.UserIDNo ) );
+			ModelCollection<UIModels.MenuGroup> dbMenuGroups = RemoteObjects.Invoke<IAdministration,
+				ModelCollection<UIModels.MenuGroup>>( r => r.ListMenuGroupsByUser( AccessManager.UserIDNo ) );
 
 			// Admins also see every group not already assigned to them. Filtering by ID keeps a
 			// group from appearing twice.
@@ -282,8 +285,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 			{
 				int[] UserMenuGroupIDs = dbMenuGroups.Select( o => o.MenuGroupID ).ToArray();
 
-				ModelCollection<MenuGroup> mgs = RemoteObjects.Invoke<IAdministration,
-					ModelCollection<MenuGroup>>( r => r.ListAllMenuGroups() );
+				ModelCollection<UIModels.MenuGroup> mgs = RemoteObjects.Invoke<IAdministration,
+					ModelCollection<UIModels.MenuGroup>>( r => r.ListAllMenuGroups() );
 				dbMenuGroups.AddRange( mgs.Where( o => !UserMenuGroupIDs.Contains( o.MenuGroupID ) ) );
 			}
 
@@ -291,7 +294,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 			// group.
 			using (MenuGroupFilterConditions.DeferUpdate())
 			{
-				foreach (MenuGroup menuGroup in dbMenuGroups)
+				foreach (UIModels.MenuGroup menuGroup in dbMenuGroups)
 				{
 					var vm = new MenuGroupViewModel( menuGroup ) { IsDataAnnotationValidationEnabled = false };
 
@@ -338,7 +341,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 			// default names, for example "<NewMenuGroupName> 1" and then "<NewMenuGroupName> 2".
 			// Invariant formatting keeps the digits the same under any culture.
 			AddCount++;
-			var vm = new MenuGroupViewModel( new MenuGroup
+			var vm = new MenuGroupViewModel( new UIModels.MenuGroup
 				{
 					Name = ResourceHolder.GetString( "NewMenuGroupName" ) + " " +
 						AddCount.ToString( CultureInfo.InvariantCulture ),
@@ -398,7 +401,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 				return;
 
 			AddCount++;
-			var model = new MenuGroup
+			var model = new UIModels.MenuGroup
 				{
 					Name = ResourceHolder.GetString( "NewMenuGroupName" ) + " " +
 						AddCount.ToString( CultureInfo.InvariantCulture ),
@@ -477,7 +480,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 					MenuGroupFilterConditions.AllItems.Remove( menuGroup );
 					RemoveEditMenuGroup( menuGroup );
 
-					MenuGroup mgModel = null;
+					UIModels.MenuGroup mgModel = null;
 					// If the deleted group is the one currently in use, the menu switches to the
 					// standard group with ID 1. Otherwise, or if that group is not in the list,
 					// the main menu is reloaded.

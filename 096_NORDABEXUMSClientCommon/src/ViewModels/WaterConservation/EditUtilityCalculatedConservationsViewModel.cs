@@ -27,6 +27,7 @@ using System.Data;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.WaterConservation
 {
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
     public class EditUtilityCalculatedConservationsViewModel : FormViewModelBase
     {
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.ViewModels.ServiceRequests;
+using NORDABEX.UMS.Shared.Models.ServiceRequests;
 
 namespace NORDABEX.UMS.Client.Common.Views.ServiceRequests
 {
@@ -23,7 +24,7 @@ namespace NORDABEX.UMS.Client.Common.Views.ServiceRequests
 			// matches and the base template is used.
 			switch ((item as ServiceRequestViewModel)?.RequestType?.ServiceRequestTypeID)
 			{
-				case (int) NORDABEXReferenceConstants.ServiceRequestTypeDescription.NewCustomer:
+				case (int) ServiceRequestType.RequestType.NewCustomer:
 					return NewCustomerTemplate;
 			}
 

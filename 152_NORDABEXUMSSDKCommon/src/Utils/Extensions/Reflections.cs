@@ -80,6 +80,21 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         }
         
         /// <summary>
+        /// Names the property of <typeparamref name="T"/> that an expression in the form
+        /// <code>(o=&gt;o.Data)</code> reads (a value-type property comes boxed in a Convert).
+        /// </summary>
+        [DebuggerStepThrough]
+        public static string PropertyName<T>(Expression<Func<T, object>> PropertyExpression)
+        {
+            if (PropertyExpression == null) throw new ArgumentNullException("PropertyExpression");
+            Expression Body = PropertyExpression.Body;
+            if (Body.NodeType == ExpressionType.Convert) Body = ((UnaryExpression)Body).Operand;
+            MemberExpression MemberExp = Body as MemberExpression;
+            if (MemberExp == null) throw new ArgumentException("Invalid Member Expression", "PropertyExpression");
+            return MemberExp.Member.Name;
+        }
+
+        /// <summary>
         /// Returns a property getter for the given <paramref name="propertyInfo"/>.
         /// </summary>
         [DebuggerStepThrough]

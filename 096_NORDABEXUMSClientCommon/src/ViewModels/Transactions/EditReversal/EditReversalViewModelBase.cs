@@ -19,7 +19,10 @@ using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
-using TransactionType = NORDABEX.UMS.FWK.UI.ControlEnumerations.TransactionType;
+using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
