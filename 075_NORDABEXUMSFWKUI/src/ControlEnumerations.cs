@@ -1794,7 +1794,9 @@ namespace NORDABEX.UMS.FWK.UI
         public enum FileDialogFilters
         {
             Csv = 1,
-            CsvOrAll = 2
+            CsvOrAll = 2,
+            // The import pages' name for the CSV-or-all filter.
+            CommaSeparatedValueFilesPlus = CsvOrAll
         }
 
         public enum FinalDepositType
@@ -1936,7 +1938,11 @@ namespace NORDABEX.UMS.FWK.UI
             [System.ComponentModel.Description("Mass Add")]
             MassAdd = 1,
             [System.ComponentModel.Description("Import")]
-            Import = 2
+            Import = 2,
+            // The miscellaneous transaction wizard's further activities: applying to the accounts a
+            // limit picks, and the option whose transactions are prepared before processing.
+            ByApplyStatement = 3,
+            Greater_Than_One_Days = 4
         }
 
         /// <summary>

@@ -2967,6 +2967,8 @@ namespace NORDABEX.UMS.Client.Utils
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
+            // The miscellaneous transaction pages' name for a failed service call.
+            InfraStructureFault = WCFClient,
             // The kind the reversal controller and account wizard show for an exception they don't name.
             NotSpecified = NonSpecific,
             // The catch-all kind the notes documents grid shows.

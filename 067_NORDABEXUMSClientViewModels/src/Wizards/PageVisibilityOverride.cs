@@ -16,6 +16,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
         AlwaysDisplayed = Visible,
         // The deposit wizard's pages name them so.
         Show = Visible,
-        Hide = Hidden
+        Hide = Hidden,
+        // The miscellaneous transaction review page names Hidden so.
+        Collapsed = Hidden
     }
 }

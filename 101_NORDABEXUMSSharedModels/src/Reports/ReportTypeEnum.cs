@@ -253,6 +253,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] DeviceTestingHistory = 273,
         [EnumMember] RefundTransactionsErrorReport = 274,
         [EnumMember] TransactionReversalResultErrorReport = 275,
+        [EnumMember] MiscTransactionErrorReport = 276,
         // The entries above under the names their callers use.
         AUDIT_HISTORY = AuditHistoryReport,
         AccountHistory = AccountTransactionHistory,

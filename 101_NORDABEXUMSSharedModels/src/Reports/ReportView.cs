@@ -25,6 +25,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Landscape = NA,
         PrintView = NA,
         PrintPreview = NA,
-        AuditHistoryReport = NA
+        AuditHistoryReport = NA,
+        Screen = NA
     }
 }

@@ -67,6 +67,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         NonSufficientFundsFeeAdjustment = 53,
         // The reversal screens' related types (deposit returned, diversion account payment).
         DepositReturned = 54,
-        DiversionAccountPayment = 55
+        DiversionAccountPayment = 55,
+        // The miscellaneous transaction wizard posts its charges and credits as the misc charge type.
+        MiscellaneousTransaction = MiscChrg
     }
 }

@@ -240,7 +240,11 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Credit = 1,
 		
 		[EnumMember]
-		Charge = 2
+		Charge = 2,
+
+		// Credits and charges alike, the wizard's default filter.
+		[EnumMember]
+		Both = 3
 	}
 
 	[DataContract]

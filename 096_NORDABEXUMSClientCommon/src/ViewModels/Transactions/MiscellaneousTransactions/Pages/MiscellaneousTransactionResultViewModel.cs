@@ -132,8 +132,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
 
             // The first column is left empty and the order must match the columns of the error
             // report's "Command" data source.
-            List<k<string, string, string, string, string>> reportData = errorstoShow
-            .Select(t => new k<string, string, string, string, string>(string.Empty, t.MiscellaneousRecord.Name, t.MiscellaneousRecord.AccountNo, t.MiscellaneousRecord.LocationNo, t.ErrorMessage))
+            List<System.Tuple<string, string, string, string, string>> reportData = errorstoShow
+            .Select(t => new System.Tuple<string, string, string, string, string>(string.Empty, t.MiscellaneousRecord.Name, t.MiscellaneousRecord.AccountNo, t.MiscellaneousRecord.LocationNo, t.ErrorMessage))
             .ToList();
 
             ReportDataSource reportDataSourceWithReportingData = new ReportDataSource("Command", reportData);

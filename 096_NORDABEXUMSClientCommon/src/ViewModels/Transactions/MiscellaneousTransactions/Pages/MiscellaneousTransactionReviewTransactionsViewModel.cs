@@ -14,6 +14,7 @@ using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.ExceptionManager;
+using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransactions.Pages
 {

@@ -99,10 +99,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
 		{
 			switch (this.FormModel?.SelectedActivityOption)
 			{
-				case MiscTranWizardType.ManualAdd:
+				case MiscTranWizardType.MassAdd:
 					return typeof(MiscellaneousTransactionDetailsViewModel);
 
-				case MiscTranWizardType.FileImport:
+				case MiscTranWizardType.Import:
 					return typeof(MiscellaneousTransactionImportViewModel);
 
 				default:
@@ -162,10 +162,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
 		{
 			switch (this.FormModel?.SelectedActivityOption)
 			{
-				case MiscTranWizardType.ManualAdd:
+				case MiscTranWizardType.MassAdd:
 					return ComputeTotalAmountForMassAdd();
 
-				case MiscTranWizardType.FileImport:
+				case MiscTranWizardType.Import:
 					return ComputeTotalAmountForImport();
 
 				default:
@@ -211,11 +211,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
 			{
 				switch (FormModel?.SelectedActivityOption)
 				{
-					case MiscTranWizardType.ManualAdd:
+					case MiscTranWizardType.MassAdd:
 						PopulateTranRecordsForMassAdd();
 						break;
 
-					case MiscTranWizardType.FileImport:
+					case MiscTranWizardType.Import:
 						PopulateTranRecordsForImport();
 						break;
 				}
@@ -266,8 +266,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
 
 		private void SetTableColumnRenderings()
 		{
-			RenderMassAddTable = SetColumnRendering(MiscTranWizardType.ManualAdd);
-			RenderImportTable = SetColumnRendering(MiscTranWizardType.FileImport);
+			RenderMassAddTable = SetColumnRendering(MiscTranWizardType.MassAdd);
+			RenderImportTable = SetColumnRendering(MiscTranWizardType.Import);
 		}
 
 		private bool SetColumnRendering(MiscTranWizardType miscTranWizardType)
