@@ -32,6 +32,7 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         AMR = IVR,
         MobileMessaging = TextSMS,
         PhoneCall = IVR,
-        Mail = Printed
+        Mail = Printed,
+        VoiceMessage = IVR
     }
 }

@@ -68,6 +68,8 @@ namespace NORDABEX.UMS.Shared.Models.Search
         MailAddress = CustomerMailingAddress,
         // The final deposit application's account and location number searches.
         CustomerAccountNumber = AccountNumber,
-        LocationAccountNumber = LocationNumber
+        LocationAccountNumber = LocationNumber,
+        // The service request screen looks up the service address of a new-customer request.
+        ServiceAddressForCustomerRequest = FullLocationAddress
     }
 }
