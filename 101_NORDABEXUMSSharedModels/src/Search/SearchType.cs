@@ -47,6 +47,10 @@ namespace NORDABEX.UMS.Shared.Models.Search
         [EnumMember] Service = 31,
         [EnumMember] SDD = 32,
         [EnumMember] BillAddress = 33,
+        // UtilityMaintenance's own search (this account / this location, billing agent name).
+        [EnumMember] ByThisAccount = 34,
+        [EnumMember] ByThisLocation = 35,
+        [EnumMember] ByBillingAgentName = 36,
         // Second names that the client's forms give the same search fields.
         All = None,
         NoCombination = None,
@@ -65,6 +69,12 @@ namespace NORDABEX.UMS.Shared.Models.Search
         DL = DriverLicenseNumber,
         NordabexLocationID = CustomerLocationID,
         Address = FullLocationAddress,
-        MailAddress = CustomerMailingAddress
+        MailAddress = CustomerMailingAddress,
+        ByName = CustomerName,
+        ByAccountNo = AccountNumber,
+        ByLocationNo = LocationNumber,
+        ByLocAddress = FullLocationAddress,
+        ByLocName = LocationDescription,
+        ByPhone = PhoneNumber
     }
 }

@@ -92,21 +92,21 @@ namespace NORDABEX.UMS.Client.Commands.Managers
 
         private void SetupSecurityCommand_Execute(object sender, EventArgs<object> e)
         {
-            SecurityControlPanelController.Show();
+            SecurityControlPanelController.Show(_SetupSecurityCommand.Activity);
         }
 
         private void SetupPaymentGatewayCommand_Execute(object sender, EventArgs<object> e)
         {
-            SetupPaymentGatewayController.Show();
+            SetupPaymentGatewayController.Show(_SetupPaymentGatewayCommand.Activity);
         }
         private void SetupMailServersCommand_Execute(object sender, EventArgs<object> e)
         {
-            SetupMailServerController.Show();
+            SetupMailServerController.Show(_SetupMailServersCommand.Activity);
         }
 
         private void SetupEndorsementCommand_Execute(object sender, EventArgs<object> e)
         {
-            SetupEndorsementController.Show();
+            SetupEndorsementController.Show(_SetupEndorsementCommand.Activity);
         }
 
         private void SetupCustomFieldsCommand_Execute(object sender, EventArgs<object> e)
@@ -158,13 +158,13 @@ namespace NORDABEX.UMS.Client.Commands.Managers
         {
             // The same activity id is passed to the form as was given to the command, so both
             // refer to one activity.
-            SetupPaymentMethodsController.Show(commandId: UMSActivity.PaymentMethodSetup);
+            SetupPaymentMethodsController.Show(FormActivityID: UMSActivity.PaymentMethodSetup);
         }
 
         private void CustomizeCustomerControlPanel_Execute(object sender, EventArgs<object> e)
         {
             // Passes the command's activity id through to the form, as for payment methods.
-            CustomizeCustomerControlPanelController.Show(commandId: UMSActivity.CustomerControlPanelCustomization);
+            CustomizeCustomerControlPanelController.Show(FormActivityID: UMSActivity.CustomerControlPanelCustomization);
         }
 
         #region Setup Command Section
@@ -414,34 +414,34 @@ namespace NORDABEX.UMS.Client.Commands.Managers
         /// two forms at run time.
         /// </summary>
         private readonly AdvancedMenuDelegateCommand _SetupCompanyCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.SetupCompany);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.SetupCompany);
 
         private readonly AdminFormMenuDelegateCommand<SetupServiceTypeEx> _SetupServiceCategoryCommand =
-            new AdminFormMenuDelegateCommand<SetupServiceTypeEx>(commandId: UMSActivity.SetupServiceCategory);
+            new AdminFormMenuDelegateCommand<SetupServiceTypeEx>(activity: UMSActivity.SetupServiceCategory);
 
         private readonly AdminFormMenuDelegateCommand<SetupServices> _SetupServicesCommand =
-            new AdminFormMenuDelegateCommand<SetupServices>(commandId: UMSActivity.SetupServices);
+            new AdminFormMenuDelegateCommand<SetupServices>(activity: UMSActivity.SetupServices);
 
         private readonly AdminFormMenuDelegateCommand<SetupCountry> _SetupCountryCommand =
-            new AdminFormMenuDelegateCommand<SetupCountry>(commandId: UMSActivity.SetupCountry);
+            new AdminFormMenuDelegateCommand<SetupCountry>(activity: UMSActivity.SetupCountry);
 
         private readonly AdminFormMenuDelegateCommand<SetupCounty> _SetupCountyCommand =
-            new AdminFormMenuDelegateCommand<SetupCounty>(commandId: UMSActivity.SetupCounty);
+            new AdminFormMenuDelegateCommand<SetupCounty>(activity: UMSActivity.SetupCounty);
 
         /// <summary>
         /// This command reuses the SetupCountry activity id rather than one of its own.
         /// </summary>
         private readonly AdminFormMenuDelegateCommand<SetupStateCountryAssociation> _SetupStateAssociationCommand =
-            new AdminFormMenuDelegateCommand<SetupStateCountryAssociation>(commandId: UMSActivity.SetupCountry);
+            new AdminFormMenuDelegateCommand<SetupStateCountryAssociation>(activity: UMSActivity.SetupCountry);
 
         private readonly AdvancedMenuDelegateCommand _SetupSecurityCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.NonApplicable);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.NonApplicable);
 
         private readonly AdminFormMenuDelegateCommand<SetupRevenueClass> _SetupRevenueClassCommand =
-            new AdminFormMenuDelegateCommand<SetupRevenueClass>(commandId: UMSActivity.SetupRevenueClass);
+            new AdminFormMenuDelegateCommand<SetupRevenueClass>(activity: UMSActivity.SetupRevenueClass);
 
         private readonly AdminFormMenuDelegateCommand<SetupUnitOfMeasure> _SetupUnitOfMeasureCommand =
-            new AdminFormMenuDelegateCommand<SetupUnitOfMeasure>(commandId: UMSActivity.SetupUnitOfMeasure);
+            new AdminFormMenuDelegateCommand<SetupUnitOfMeasure>(activity: UMSActivity.SetupUnitOfMeasure);
 
         /// <summary>
         /// Built without an activity id, unlike the other form commands.
@@ -450,47 +450,47 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             new AdminFormMenuDelegateCommand<MassInactivateLocations>();
 
         private readonly AdvancedMenuDelegateCommand _SetupPaymentGatewayCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.NonApplicable);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.NonApplicable);
 
         private readonly AdvancedMenuDelegateCommand _SetupMailServersCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.NonApplicable);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.NonApplicable);
 
         private readonly AdminFormMenuDelegateCommand<CompanyReportAssociation> _SetupReportAssociationCommand =
-            new AdminFormMenuDelegateCommand<CompanyReportAssociation>(commandId: UMSActivity.SetupReportAssociation);
+            new AdminFormMenuDelegateCommand<CompanyReportAssociation>(activity: UMSActivity.SetupReportAssociation);
 
         private readonly AdminFormMenuDelegateCommand<ReportMaintenance> _SetupCustomReportsCommand =
-            new AdminFormMenuDelegateCommand<ReportMaintenance>(commandId: UMSActivity.SetupCustomReports);
+            new AdminFormMenuDelegateCommand<ReportMaintenance>(activity: UMSActivity.SetupCustomReports);
 
         private readonly AdvancedMenuDelegateCommand _SetupCustomFieldsCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.None);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.None);
 
         private readonly AdvancedMenuDelegateCommand _SetupEndorsementCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.None);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.None);
 
         private readonly AdvancedMenuDelegateCommand _ApplicationSetupCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.AppSetup);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.AppSetup);
 
         private readonly AdvancedMenuDelegateCommand _ConfigureVOIPCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.None);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.None);
 
         private readonly AdvancedMenuDelegateCommand _ConfigureCallRecorderCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.None);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.None);
 
         private readonly AdvancedMenuDelegateCommand _SetupPaymentMethodsCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.PaymentMethodSetup);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.PaymentMethodSetup);
 
         private readonly AdminFormMenuDelegateCommand<SetupAccountStatus> _SetupAccountStatusCommand =
-            new AdminFormMenuDelegateCommand<SetupAccountStatus>(commandId: UMSActivity.AccountStatusSetup);
+            new AdminFormMenuDelegateCommand<SetupAccountStatus>(activity: UMSActivity.AccountStatusSetup);
 
 
         private readonly AdvancedMenuDelegateCommand _CustomizeCustomerControlPanel =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.CustomerControlPanelCustomization);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.CustomerControlPanelCustomization);
 
         private readonly AdvancedMenuDelegateCommand _ConfigureSoftwareUpdatesCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.NonApplicable);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.NonApplicable);
 
         private readonly AdvancedMenuDelegateCommand _SetupOSGThirdPartyPrintCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.OSGThirdPartyPrint);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.OSGThirdPartyPrint);
 
         /// <summary>
         /// COMMAND - PaymentServicesDashboardCommand
@@ -501,7 +501,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
         public ICommand PaymentServicesDashboardCommand => _PaymentServicesDashboardCommand;
 
         private readonly AdvancedMenuDelegateCommand _PaymentServicesDashboardCommand =
-            new AdvancedMenuDelegateCommand(commandId: UMSActivity.NonApplicable);
+            new AdvancedMenuDelegateCommand(activity: UMSActivity.NonApplicable);
 
         private void ConfigureSoftwareUpdatesCommand_Execute(object sender, EventArgs<object> e)
         {
@@ -522,7 +522,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             // provider reports at least one gateway. A null provider result or a null gateway list
             // counts as no gateways, so the command stays disabled.
             e.CanExecute = e.CanExecute && 
-                           (ServiceProvider.ClientServiceProvider.GetRequiredService<Nordabex.Providers.Payments.Core.Abstractions.IDashboardProvider>()?
+                           (Nordabex.Ums.Client.ServiceProvider.ClientServiceProvider.GetRequiredService<Nordabex.Providers.Payments.Core.Abstractions.IDashboardProvider>()?
                                             .GetGatewaysForDashboard()?.Any() ?? false);
         }
 

@@ -73,7 +73,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             _CreateDelinquencyCommand = new StandardFormMenuDelegateCommand<UMSProcess.CreateDelinquency>(UMSActivity.CreateDelinquency);
             // AccessPermission.All is passed instead of the default, so the permission check for
             // this screen differs from the other billing commands.
-            _AccountLevelBudgetsCommand = new StandardFormMenuDelegateCommand<UMSBilling.AccountLevelBudgets>(UMSActivity.AccountLevelBudgetsScreen, FWK.UI.AccessPermission.All);
+            _AccountLevelBudgetsCommand = new StandardFormMenuDelegateCommand<UMSBilling.AccountLevelBudgets>(UMSActivity.AccountLevelBudgetsScreen, FWK.UI.AccessPermission.AllAccess);
             // The option check is layered on top of the permission result.
             _AccountLevelBudgetsCommand.CanExecute += _AccountLevelBudgetsCommand_CanExecute;
 

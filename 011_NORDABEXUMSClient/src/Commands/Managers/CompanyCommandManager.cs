@@ -811,7 +811,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
 
             // The only command here built with ShowWindowStyle.modal. The other advanced commands
             // use the constructor without a window style.
-            _SetupServiceOrderProvidersCommand = new AdvancedMenuDelegateCommand(UMSActivity.ServiceOrderProviders, ShowWindowStyle.modal);
+            _SetupServiceOrderProvidersCommand = new AdvancedMenuDelegateCommand(UMSActivity.ServiceOrderProviders, ShowWindowStyle.Modal);
             _SetupServiceOrderProvidersCommand.Execute += new EventHandler<SDK.Common.EventArgs<object>>(_SetupServiceOrderProvidersCommand_Execute);
             
             _setupUserReportsCommand = new AdvancedMenuDelegateCommand(UMSActivity.SetupUserReports);

@@ -27,7 +27,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers {
 
             // Unlike setup, calculation is created with AccessPermission.RW, so it asks for
             // read-write permission rather than the default.
-            _CalculateConservationCommand = new StandardFormMenuDelegateCommand<CalculateConservationAllocations>(UMSActivity.CalculateConservationAllocations, AccessPermission.RW);
+            _CalculateConservationCommand = new StandardFormMenuDelegateCommand<CalculateConservationAllocations>(UMSActivity.CalculateConservationAllocations, AccessPermission.ReadWrite);
             _CalculateConservationCommand.VerifyLicense += Conservation_VerifyLicense;
 
         }

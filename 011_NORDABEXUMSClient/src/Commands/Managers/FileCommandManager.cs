@@ -185,10 +185,10 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             _NewMiscFeeCommand.Execute += NewMiscFeeCommand_Execute;
 
             // New Adjustment
-            _NewAdjustmentCommand = new StandardFormMenuDelegateCommand<SelectATransactionToAdjust>(UMSActivity.SelectATransactionToAdjustToAdjustShow, ShowWindowStyle.ShowDialog);
+            _NewAdjustmentCommand = new StandardFormMenuDelegateCommand<SelectATransactionToAdjust>(UMSActivity.SelectATransactionToAdjustToAdjustShow, ShowWindowStyle.ModalDialog);
 
             // New State
-            _NewStateCommand = new AdminFormMenuDelegateCommand<EditState>(UMSActivity.StateToAddOrEditShow, ShowWindowStyle.ShowDialog);
+            _NewStateCommand = new AdminFormMenuDelegateCommand<EditState>(UMSActivity.StateToAddOrEditShow, ShowWindowStyle.ModalDialog);
 
             // New Company
             _NewCompanyCommand = new AdvancedMenuDelegateCommand(UMSActivity.CompanyToAdd);
@@ -285,7 +285,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
                 return;
 
             // show company editing form in add mode
-            MDI.ShowFormEx<EditCompany>(new AddModeFormInstanceController<EditCompany>(), UMSActivity.CompanyToAdd, ShowWindowStyle.ShowDialog);
+            MDI.ShowFormEx<EditCompany>(new AddModeFormInstanceController<EditCompany>(), UMSActivity.CompanyToAdd, ShowWindowStyle.ModalDialog);
         }
 
         private void NewCompanyCommand_CanExecute(object sender, CanExecuteEventArgs<object> e)
@@ -372,7 +372,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             if (ActiveForm == null || !(ActiveForm is IPrintable))
                 return; //no active child form or no IPrintable?
 
-            CaptureForm(ActiveForm as IPrintable, PrintScreenOptions.PrintForm);
+            CaptureForm(ActiveForm as IPrintable, PrintScreenOptions.PrintToPrinter);
         }
 
         private void DoPrintScreenClipboardCommand()
@@ -384,7 +384,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             if (ActiveForm == null || !(ActiveForm is IPrintable))
                 return; //no active child form or no IPrintable?
 
-            CaptureForm(ActiveForm as IPrintable, PrintScreenOptions.Clipboard);
+            CaptureForm(ActiveForm as IPrintable, PrintScreenOptions.CopyToClipBoard);
         }
 
         private void DoPrintScreenSaveFileCommand()
@@ -396,7 +396,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             if (ActiveForm == null || !(ActiveForm is IPrintable))
                 return; //no active child form or no IPrintable?
 
-            CaptureForm(ActiveForm as IPrintable, PrintScreenOptions.SaveFile);
+            CaptureForm(ActiveForm as IPrintable, PrintScreenOptions.SaveToFile);
         }
 
         private bool CanDoPrintScreenCommand()

@@ -284,7 +284,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             var controlPanel = CustomerControlPanel.CreateInstance();
             // CreateInstance can return null, in which case nothing is shown.
             if (controlPanel == null) return;
-            nordabexMDI.ShowForm(controlPanel, ShowWindowStyle.UMS);
+            nordabexMDI.ShowForm(controlPanel, ShowWindowStyle.DefinedDialog);
         }
 
         private void ControlPanelCommand_CanExecute(object sender, CanExecuteEventArgs<object> e)
@@ -423,7 +423,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
                 var capabilities = WcfFactoryController.Invoke((SDK.Common.ExternalInterfaces.WorkOrder.IWorkOrderService w) => w.GetActiveProviderCapabilitiesForCompany(companyID));
                 // The service order command is enabled only when the active work order provider
                 // for this company can read work orders; any exception leaves it disabled.
-                CanOpenServiceOrderControlPanel = SDK.Common.ExternalInterfaces.WorkOrder.WorkOrderInterfaceUtilities.IsFunctionalityAvailable(capabilities, SDK.Common.ExternalInterfaces.WorkOrder.InterfaceCapabilities.ReadWorkOrders);
+                CanOpenServiceOrderControlPanel = SDK.Common.ExternalInterfaces.WorkOrder.WorkOrderInterfaceUtilities.IsFunctionalityAvailable(capabilities, SDK.Common.ExternalInterfaces.WorkOrder.InterfaceCapabilities.ReadWorkOrdersList);
             }
             catch (Exception ex)
             {

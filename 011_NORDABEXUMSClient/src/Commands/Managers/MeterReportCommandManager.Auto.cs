@@ -57,7 +57,7 @@ public class MeterReportCommandManager : CommandManagerBase
         // The report type and the activity name differ here, so a rename on either side must keep
         // this pairing intact.
         _MeterChangeOutCommand = new ReportFormMenuDelegateCommand<MeterChangeOutReport>(
-            ReportTypeEnum.MeterChangeOutressReportDOT,
+            ReportTypeEnum.MeterChangeOutReport,
             UMSActivity.RRPT_MeterChangeOutReport);
         _MeterListCommand = new ReportFormMenuDelegateCommand<MeterList>(
             ReportTypeEnum.MeterList,

@@ -257,7 +257,7 @@ public class MiscellaneousCommandManager : CommandManagerBase
         // SearchCustomerLocation may return null, for example when no previous search exists or
         // the dialog is cancelled; the null-conditional then leaves location null.
         var location = NORDABEX.UMS.Client.Common.Utilities.SearchCustomerLocation(
-            SearchType.LastSearch,
+            NORDABEX.UMS.Client.Common.Utils.SearchUtils.LastSearchType,
             string.Empty,
             (System.Windows.Forms.IWin32Window)AccessManager.CUSIMDI)?.ToAccount();
 

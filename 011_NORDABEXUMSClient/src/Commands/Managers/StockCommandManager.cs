@@ -129,7 +129,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             // None for printing and the voting list; any one grant enables the command.
             if (userType == Company_Admin_UserTypeID)
                 e.CanExecute = true;
-            else if (ResetVotesPermissionLevel < AccessPermission.PC &&
+            else if (ResetVotesPermissionLevel < AccessPermission.Modify &&
                 PrintBallotsPermissionLevel == AccessPermission.None &&
                 VotingListPermissionLevel == AccessPermission.None)
                 e.CanExecute = false;

@@ -65,7 +65,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
             {
                 // Only the "only selected customer" limit option looks up an address; every other
                 // option opens a blank message.
-                if (((BaseLimitOptions)frm).LimitOptionsSelectedValue == (int)BaseLimitOptions.NORDABEXLimitOptions.OnlySelectedCustomer)
+                if (((BaseLimitOptions)frm).LimitOptionsSelectedValue == (int)FWK.UI.ControlEnumerations.LimitOptions.CustomerLocation)
                 {
                     // A CustomerID of 0 means no customer is loaded, so a bare "mailto:" is used
                     // instead of a server lookup.

@@ -27,7 +27,6 @@ using NORDABEX.UMS.Shared.Reports;
 using NORDABEX.UMS.Client.Utils;
 using Microsoft.Extensions.DependencyInjection;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
-using static NORDABEX.UMS.Client.Common.NordabexAddInMgr;
 using NORDABEX.UMS.Client.Common.Utils;
 
 namespace NORDABEX.UMS.Client.Forms.Customer

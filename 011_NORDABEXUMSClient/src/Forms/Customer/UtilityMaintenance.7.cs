@@ -12,6 +12,7 @@ using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Rates;
+using NORDABEX.UMS.Shared.Models.Search;
 using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
 using NORDABEX.UMS.Shared.Models.Utilities;
 using Nordabex.Ums.Security;
@@ -66,7 +67,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         /// length check below is always true and the search goes through SearchCustomerLocation.
         /// The else branch, with its LimitResults = 1 lookup, is never reached.
         /// </summary>
-        public void Search(Enumerations.SearchType enmSearchType, string searchValue)
+        public void Search(SearchType enmSearchType, string searchValue)
         {
             if (ltgAccountNo.TextBoxEnabled)
             {
@@ -84,17 +85,17 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     // empty table warns the user and clears the account box.
                     if (results != null && results.Rows.Count == 0)
                     {
-                        if (enmSearchType == Enumerations.SearchType.ByName)
+                        if (enmSearchType == SearchType.ByName)
                         {
                             MessageBox.Show(this, Globalization.GetMessage(Enumerations.ClientExceptionName.EX_GENERAL_NO_RECORDS_FOUND), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
-                        if (enmSearchType == Enumerations.SearchType.ByAccountNo)
+                        if (enmSearchType == SearchType.ByAccountNo)
                         {
                             MessageBox.Show(this, Globalization.GetMessage(Enumerations.ClientExceptionName.EX_GENERAL_ACCOUNTS_NUMBER_NOT_FOUND), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         // Every search type other than by-account and by-name gets the generic
                         // no-records message.
-                        if (enmSearchType != Enumerations.SearchType.ByAccountNo && enmSearchType != Enumerations.SearchType.ByName)
+                        if (enmSearchType != SearchType.ByAccountNo && enmSearchType != SearchType.ByName)
                         {
                             MessageBox.Show(this, Globalization.GetMessage(Enumerations.ClientExceptionName.EX_GENERAL_NO_RECORDS_FOUND), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -103,14 +104,14 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 }
                 else
                 {
-                    if ((ltgAccountNo.TextBoxText.Trim().Length > 0 && enmSearchType != Enumerations.SearchType.ByThisAccount)
-                          && (enmSearchType != Enumerations.SearchType.ByAccountNo && enmSearchType != Enumerations.SearchType.ByName && enmSearchType != Enumerations.SearchType.ByBillingAgentName))
+                    if ((ltgAccountNo.TextBoxText.Trim().Length > 0 && enmSearchType != SearchType.ByThisAccount)
+                          && (enmSearchType != SearchType.ByAccountNo && enmSearchType != SearchType.ByName && enmSearchType != SearchType.ByBillingAgentName))
                     {
                         string strFilter = ltgAccountNo.TextBoxText;
                     }
-                    else if (ltgLocationNo.TextBoxText.Trim().Length > 0 && enmSearchType != Enumerations.SearchType.ByThisLocation &&
-                        enmSearchType != Enumerations.SearchType.ByLocationNo && enmSearchType != Enumerations.SearchType.ByLocAddress &&
-                        enmSearchType != Enumerations.SearchType.ByLocName && enmSearchType != Enumerations.SearchType.ByPhone)
+                    else if (ltgLocationNo.TextBoxText.Trim().Length > 0 && enmSearchType != SearchType.ByThisLocation &&
+                        enmSearchType != SearchType.ByLocationNo && enmSearchType != SearchType.ByLocAddress &&
+                        enmSearchType != SearchType.ByLocName && enmSearchType != SearchType.ByPhone)
                     {
                         string strFilter2 = ltgLocationNo.TextBoxText;
                     }

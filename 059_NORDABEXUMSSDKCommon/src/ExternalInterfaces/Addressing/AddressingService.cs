@@ -41,7 +41,12 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.Addressing
 		[EnumMember]
 		Online = 8,
 
-		Cass = SingleAddressCorrection
+		// Exporting the corrected batch as a mailer file (the client's CASS batch command asks for it with batch correction).
+		[EnumMember]
+		CASSExportMailer = 16,
+
+		Cass = SingleAddressCorrection,
+		CASSBatchCorrection = BatchAddressCorrection
 	}
 
 	//This is intended to be the semantically friendly way to refer to a given provider.

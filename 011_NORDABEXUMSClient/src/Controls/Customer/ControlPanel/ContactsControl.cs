@@ -213,7 +213,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                         // When certification finds no match, the whole first address line is kept
                         // as the street name and the number and suffix are cleared, so no stale
                         // split parts are saved alongside it.
-                        if (result == Common.SingleAddressCorrection.AddressCertificationResultType.AddressNotFound)
+                        if (result == Common.SingleAddressCorrection.AddressCertificationResultType.AddressNotFoundUserWantsToContinue)
                         {
                             address.StreetName = address.Model.Address1;
                             address.StreetNo = null;

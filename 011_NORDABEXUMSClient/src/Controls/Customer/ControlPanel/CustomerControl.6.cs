@@ -23,6 +23,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using AccessRights = NORDABEX.UMS.FWK.UI.AccessPermission;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel

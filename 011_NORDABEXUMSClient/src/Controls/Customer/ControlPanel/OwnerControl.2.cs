@@ -14,6 +14,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     using UMS.Client.Utils;
     using UMS.FWK.UI;
     using UMS.FWK.UI.Button;
+    using AccessLevel = NORDABEX.UMS.FWK.UI.AccessPermission;
 
     /// <summary>
     /// Owner Control.

@@ -22,6 +22,7 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ViewModels;
+using UMSFormMode = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
