@@ -1915,7 +1915,11 @@ namespace NORDABEX.UMS.FWK.UI
             PickList = 7,
             // A list of account numbers the user picks is the pick list limit.
             AccountNumber = PickList,
-            ProrateLimit_PersonalProperty = 8
+            ProrateLimit_PersonalProperty = 8,
+            Notice = 9,
+            Terminations = 10,
+            Shutoff = 11,
+            Reconnect = 12
         }
 
         public enum GridToolTip

@@ -332,6 +332,8 @@ namespace NORDABEX.UMS.Shared.Models
         /// </summary>
         [EnumMember]
         WriteOff = 15,
+        [EnumMember]
+        MonetaryAmount = 16,
     }
 
     [Serializable]

@@ -155,7 +155,9 @@ namespace NORDABEX.UMS.Client.Utils
             /// </summary>
             TotalBill,
 
-            EachService
+            EachService,
+            // The entry above under the name its caller uses.
+            ByService = EachService
         }
 
         public enum BillingExeptionsPostedOption
@@ -168,7 +170,9 @@ namespace NORDABEX.UMS.Client.Utils
 
             Posted,
 
-            Both
+            Both,
+            // The entry above under the name its caller uses.
+            PostedOrUnPosted = Both
         }
 
         public enum BillingType

@@ -21,7 +21,13 @@ namespace NORDABEX.UMS.Shared.Models.WaterConservation
 
         [EnumMember]
         Formula = 2,
+
+        [EnumMember]
+        StaticQuantity = 3,
         // The entries above under the names their callers use.
-        Average = AverageUsage
+        Average = AverageUsage,
+        ConsumptionAverage = AverageUsage,
+        Demographic = Formula,
+        PerCapitaConsumption = Formula
     }
 }

@@ -165,7 +165,7 @@ namespace NORDABEX.UMS.Client.Controls.Reports
             {
                 if (chkHighBills.Checked && ctxHighBills.Text == string.Empty)
                 {
-                    eprValidate.SetError(ctxHighBills, Globalization.GetMessage(((int)Enumerations.ClientMessage.eSelectValue).ToString()).Replace("~1", chkHighBills.Text));
+                    eprValidate.SetError(ctxHighBills, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.Select_Value_For_Field_X).ToString()).Replace("~1", chkHighBills.Text));
                     _isValid = false;
                 }
                 else
@@ -174,7 +174,7 @@ namespace NORDABEX.UMS.Client.Controls.Reports
                 }
                 if (chkLowBills.Checked && ctxLowBills.Text == string.Empty)
                 {
-                    eprValidate.SetError(ctxLowBills, Globalization.GetMessage(((int)Enumerations.ClientMessage.eSelectValue).ToString()).Replace("~1", chkLowBills.Text));
+                    eprValidate.SetError(ctxLowBills, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.Select_Value_For_Field_X).ToString()).Replace("~1", chkLowBills.Text));
                     _isValid = false;
                 }
                 else

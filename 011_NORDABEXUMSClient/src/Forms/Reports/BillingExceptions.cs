@@ -157,7 +157,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         protected override bool PrepareReport()
         {
             PrepareReportDocumentName(r =>
-                r.GetReportDocumentName(int.Parse(this.ReportID), NORDABEXInit.CompanyID, (int)ReportDelivery.Default));
+                r.GetReportDocumentName(int.Parse(this.ReportID), NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Reports.ReportView.Default));
 
             // This is rebuilt on every run, so a changed sort choice is picked up without
             // reopening the form.
@@ -182,7 +182,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     this.ctlBillingExceptionsOptions.MaxDaysExceededSelected, this.ctlBillingExceptionsOptions.HighBillsSelected,
                     this.ctlBillingExceptionsOptions.HighBillAmount, this.ctlBillingExceptionsOptions.LowBillsSelected,
                     this.ctlBillingExceptionsOptions.LowBillAmount, this.ctlBillingExceptionsOptions.SpecialConditionsSelected,
-                    this.ctlBillingExceptionsOptions.SuppressedStatementsSelected, NORDABEXInit.WillAllowBillSuppression, Common.Utilities.ReportQueryID));
+                    this.ctlBillingExceptionsOptions.SuppressedStatementsSelected, NORDABEXInit.WillAllowBillSuppression, Client.Common.Utilities.ReportQueryID));
 
             return true;
         }

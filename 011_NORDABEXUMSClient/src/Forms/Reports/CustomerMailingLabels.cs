@@ -755,7 +755,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
             // The report document name has to be resolved before the data and parameters for it
             // are prepared.
-            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, (int)Enumerations.ReportType.Standard));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Reports.ReportView.Detail));
 
             // The sort order table always gets exactly one row, taken from the selected combo
             // value and its display text.

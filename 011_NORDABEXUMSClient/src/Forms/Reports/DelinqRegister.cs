@@ -208,11 +208,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 SetDataSource(dsBaseSource);
 
                 //Prepare the data
-                if (Convert.ToInt32(lcgDelinquency.ComboBoxSelectedValue.ToString()) == (int) DelinquencyType.Disconnection)
+                if (Convert.ToInt32(lcgDelinquency.ComboBoxSelectedValue.ToString()) == (int) Enumerations.DelinquencyType.Shutoff)
                 {
                     PrepareReportData(r => r.GetReportDataForDelinquencyRegister(reportTypeId, NORDABEXInit.CompanyID,
                         dsBaseSource.GetXml(), ldpTo.DatePickerValue, Utilities.ReportQueryID,
-                        (int)ChargeType.Disconnection, true, ldpFrom.DatePickerValue ));
+                        (int)Enumerations.SLIPType.Shutoff, true, ldpFrom.DatePickerValue ));
                 }
                 else
                 {

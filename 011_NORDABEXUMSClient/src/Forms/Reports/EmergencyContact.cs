@@ -269,7 +269,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             // When community limits are removed at community level, the lists are rebuilt from
             // whatever is still selected in the community list box.
             if (eventArgs.Type == LimitOptionChangeType.RemoveCommunityLimits &&
-                LimitOptionsSelectedValue == (int)LimitOptionLevel.Community)
+                LimitOptionsSelectedValue == (int)ControlEnumerations.LimitOptions.Community)
             {
                 var ids = new List<int>();
                 foreach (DataRowView item in lstSearchCommunities.SelectedItems)
@@ -394,7 +394,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         protected override bool PrepareReport()
         {
-            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, (int)ReportPageType.Webpage));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Reports.ReportView.Default));
             var dtsBaseSource = PopulateLimitOptions();
             SetDataSource(dtsBaseSource);
 

@@ -342,7 +342,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         protected override bool PrepareReport()
         {
             // ReportID must hold an integer string, otherwise int.Parse throws here.
-            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, (int)ReportType.LIENSRELEASE));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Reports.ReportView.Detail));
             DataSet dtsBaseSource = SetBaseSource();
             // The filters reach the server as the DataSet's XML, so the table names tblDelqMaster
             // and SortBy and their column names are part of the contract with the server.

@@ -311,7 +311,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
             // The sort row is appended to the limit options so the data query and the report
             // source both get the chosen order in one XML document.
-            var dtsBaseSource = base.GetLimitOptions(append: true);
+            var dtsBaseSource = base.GetLimitOptions(true);
             dtsBaseSource.Tables.Add(GetOrderBy());
             base.SetDataSource(dtsBaseSource);
 

@@ -13,6 +13,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
     using NORDABEX.UMS.Interfaces;
     using ExceptionManager;
     using NORDABEX.UMS.FWK.UI;
+    using LimitOptions = NORDABEX.UMS.FWK.UI.ControlEnumerations.LimitOptions;
 
     public partial class MultiplePropertyGrouping : NORDABEX.UMS.FWK.UI.NordabexReportBaseForm
     {

@@ -148,7 +148,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             DateTime dtFrom, dtTo;
             
-            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, ReportFairDistributionMethodType.Date));
+            PrepareReportDocumentName(r => r.GetReportDocumentName(int.Parse(ReportID), NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Reports.ReportView.Detail));
 
             // Sort Order
             GetOrderBy();
