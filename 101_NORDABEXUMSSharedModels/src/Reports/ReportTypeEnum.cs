@@ -330,6 +330,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         CustomerStatement = StatementLetter,
         StatementOfAccount = StatementLetter,
         Shutoff = ShutoffNotice,
-        RCC = RecurringCreditCardReport
+        RCC = RecurringCreditCardReport,
+        // The meter-reading edit form's names: the problem records of a reading update, and one
+        // register's change-out report.
+        MeterReadingImportException = ErrorReportMeterUpd,
+        DialChangeOutActivityLog = MeterChangeOutReport
     }
 }

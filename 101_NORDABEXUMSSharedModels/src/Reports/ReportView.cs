@@ -23,6 +23,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Undefined = NA,
         None = NA,
         Landscape = NA,
+        PageOrientationPortrait = NA,
         PrintView = NA,
         PrintPreview = NA,
         AuditHistoryReport = NA

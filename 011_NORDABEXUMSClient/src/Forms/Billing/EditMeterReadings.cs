@@ -20,6 +20,8 @@ using NORDABEX.UMS.FWK.UI.Label;
 using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using ReportName = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
+using ReportSubType = NORDABEX.UMS.Shared.Models.Reports.ReportView;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {

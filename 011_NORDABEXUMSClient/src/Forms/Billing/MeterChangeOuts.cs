@@ -352,7 +352,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 this.ldpCurrentReadDate.NordabexDatePicker.Leave += new System.EventHandler(this.ldpCurrentReadDate_DatePickerValueChanged);
                 
                 // Users below Create permission can view the dates but not change them.
-                if (AccessManager.GetPermission(PermissionID.MeterChangeOuts) < (int)NORDABEX.UMS.FWK.UI.NordabexForms.PermissionAccessLevel.Create)
+                if (AccessManager.GetPermission(UMSActivity.ChangeOut) < (int)AccessPermission.Add)
                 {
                     ldpPriorReadDate.EnableControl(false);
                     ldpCurrentReadDate.EnableControl(false);
@@ -401,7 +401,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 dgtPriorRead.HeaderText = "";
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtPriorRead).Leave += new NordabexUI.DataGridColumnStyles.DataGridCellLeave(PreviousRead_Leave);
                 dgtPriorRead.Width = 112;
-                ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtPriorRead).ReadOnly = AccessManager.GetPermission(PermissionID.MeterChangeOuts) < (int)PermissionAccessLevel.Create;
+                ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtPriorRead).ReadOnly = AccessManager.GetPermission(UMSActivity.ChangeOut) < (int)AccessPermission.Add;
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtPriorRead).AllowNegative = false;
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtPriorRead).MinimumValue = (decimal)0.00;
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtPriorRead).Precision = 15;
@@ -416,7 +416,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtCurrentRead).Leave += new NordabexUI.DataGridColumnStyles.DataGridCellLeave(CurrentRead_Leave);
                 dgtCurrentRead.Width = 112;
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtCurrentRead).ReadOnly = false;
-                ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtCurrentRead).AllowNegative = AccessManager.GetPermission(PermissionID.MeterChangeOuts) < (int)PermissionAccessLevel.Create;
+                ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtCurrentRead).AllowNegative = AccessManager.GetPermission(UMSActivity.ChangeOut) < (int)AccessPermission.Add;
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtCurrentRead).MinimumValue = (decimal)0.00;
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtCurrentRead).Precision = 15;
                 ((NordabexUI.DataGridColumnStyles.DataGridDecimalColumn)dgtCurrentRead).Scale = 5;
@@ -850,7 +850,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
         /// </summary>
         private void MeterChangeOuts_PermissionChanged(NORDABEX.UMS.FWK.UI.FormMode enmMode)
         {
-            if (enmMode == FormMode.Browse || enmMode == FormMode.View)
+            if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.View)
             {
                 ldpCurrentReadDate.EnableControl(false);
                 ldpPriorReadDate.EnableControl(false);
