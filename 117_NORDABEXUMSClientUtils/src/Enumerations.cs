@@ -157,7 +157,9 @@ namespace NORDABEX.UMS.Client.Utils
             /// </summary>
             TotalBill,
 
-            EachService
+            EachService,
+            // The entry above under the name its caller uses.
+            ByService = EachService
         }
 
         public enum BillingExeptionsPostedOption
@@ -170,7 +172,9 @@ namespace NORDABEX.UMS.Client.Utils
 
             Posted,
 
-            Both
+            Both,
+            // The entry above under the name its caller uses.
+            PostedOrUnPosted = Both
         }
 
         public enum BillingType

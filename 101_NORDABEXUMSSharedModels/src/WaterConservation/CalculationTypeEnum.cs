@@ -22,10 +22,12 @@ namespace NORDABEX.UMS.Shared.Models.WaterConservation
         [EnumMember]
         Formula = 2,
 
-        // An allocation worked out from the account's demographics (its AllocationDemographic).
         [EnumMember]
-        Demographic = 3,
+        StaticQuantity = 3,
         // The entries above under the names their callers use.
-        Average = AverageUsage
+        Average = AverageUsage,
+        ConsumptionAverage = AverageUsage,
+        Demographic = Formula,
+        PerCapitaConsumption = Formula
     }
 }
