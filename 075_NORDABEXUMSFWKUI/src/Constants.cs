@@ -284,7 +284,10 @@ namespace NORDABEX.UMS.FWK.UI
         OnlyFocusOnTheActiveForm = NonModalSingleton,
         // A setup list shown as a child of the main window, activated when already open: the singleton.
         Parented = NonModalSingleton,
-        ActivateIfAlreadyOpenedOrCreateNewInstance = NonModalSingleton
+        ActivateIfAlreadyOpenedOrCreateNewInstance = NonModalSingleton,
+        // The new payment screen's names: a child of the main window (the singleton), and a dialog.
+        ShowMDIChild = NonModalSingleton,
+        ShowDialog = ModalDialog
     }
 
     /// <summary>

@@ -2019,6 +2019,7 @@ namespace NORDABEX.UMS.FWK.UI
             BatchNo = 1,
             BatchDate = 2,
             AssignedUser = 3,
+            All = 4,
         }
 
         public enum BatchLimitOptions

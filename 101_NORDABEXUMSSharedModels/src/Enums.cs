@@ -251,6 +251,40 @@ namespace NORDABEX.UMS.Shared.Models
         WriteOff,
         [EnumMember]
         Nordabex,
+        [EnumMember]
+        Interest,
+        [EnumMember]
+        Penalty,
+        [EnumMember]
+        Fee,
+        [EnumMember]
+        Forgive,
+        [EnumMember]
+        UPU,
+        [EnumMember]
+        DPU,
+        [EnumMember]
+        CSA,
+        [EnumMember]
+        RCC,
+        [EnumMember]
+        TCC,
+        [EnumMember]
+        Online,
+        [EnumMember]
+        AdvancePay,
+        [EnumMember]
+        AutoPayDeduction,
+        [EnumMember]
+        NoCharge,
+        [EnumMember]
+        JournalEntry,
+        [EnumMember]
+        Prepayment,
+        [EnumMember]
+        RealTime,
+        [EnumMember]
+        CreditorDevice,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard,
         // Second names the payment entry view models give None and ECheck.
@@ -261,7 +295,14 @@ namespace NORDABEX.UMS.Shared.Models
         ACH = Draft,
         EFT = Draft,
         BankDraft = Draft,
-        eCheck = ECheck
+        eCheck = ECheck,
+        // The names the new payment screens use: the auto draft is the bank draft, a card is the
+        // credit card, a debit card the PIN debit, Misc the other method, MultiPayment Multiple.
+        AutoDraft = Draft,
+        Card = CreditCard,
+        Debit = PinDebit,
+        Misc = Other,
+        MultiPayment = Multiple
     }
 
     [Serializable]
@@ -457,6 +498,10 @@ namespace NORDABEX.UMS.Shared.Models
         Check,
         [EnumMember]
         PayStub,
+        [EnumMember]
+        BackOfReceipt,
+        [EnumMember]
+        CashStub,
         // The entries above under the names their callers use.
         PaymentStub = PayStub,
         Undefined = None
@@ -520,6 +565,10 @@ namespace NORDABEX.UMS.Shared.Models
         Transactional = ECheck,
         CardPresent = CreditCard,
         CardNotPresent = ECheck,
+        // The new payment screens' names for the card and check gateways.
+        Credit = CreditCard,
+        CreditCardGateway = CreditCard,
+        EcheckGateway = ECheck,
         PaymentGateway = CreditCard
     }
 
@@ -819,6 +868,12 @@ namespace NORDABEX.UMS.Shared.Models
         Both,
         [EnumMember]
         UtilityPackageOrDefault,
+        [EnumMember]
+        MaximizeCurrentBalance,
+        [EnumMember]
+        RandomKeyedEntries,
+        [EnumMember]
+        FirstKeyedThenOldestToNewest,
         // Second name the payment distribution view model gives Percentage.
         Percent = Percentage
     }
@@ -981,8 +1036,11 @@ namespace NORDABEX.UMS.Shared.Models
         DoNotPrint,
         [EnumMember]
         PrintOnSave,
+        [EnumMember]
+        PromptNoPrint,
         // The entries above under the names their callers use.
-        NoPrint = DoNotPrint
+        NoPrint = DoNotPrint,
+        AutoPrint = PrintOnSave
     }
 
     [Serializable]

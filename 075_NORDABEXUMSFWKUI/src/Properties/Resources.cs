@@ -15,6 +15,15 @@ namespace NORDABEX.UMS.FWK.UI.Properties
             get { return "The payment gateway response holds no payment identifier."; }
         }
 
+        /// <summary>
+        /// Question asked before deleting an unposted payment that the gateway can still void:
+        /// Yes voids it at the gateway as well, No only deletes it.
+        /// </summary>
+        public static string MSG_CONFIRM_VOID
+        {
+            get { return "Do you want to void this payment with the payment gateway as well?"; }
+        }
+
         private static System.Drawing.Bitmap Blank(int size)
         {
             return new System.Drawing.Bitmap(size, size);

@@ -326,6 +326,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The names the control panel's history and customer tabs print by: a report number with
         // an underscore, the statement (88), the payment receipt (19), the recurring card list.
         _19 = PaymentReceipt,
+        Payment_Receipts = PaymentReceipt,
+        // The batch payment details screen previews its batch's payments through the batch totals
+        // report (same BatchDetail, SortBy and tblCompany parameters).
+        BatchPayment = BatchTotals,
         _88 = StatementLetter,
         CustomerStatement = StatementLetter,
         StatementOfAccount = StatementLetter,

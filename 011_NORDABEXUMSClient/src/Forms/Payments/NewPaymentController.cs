@@ -9,8 +9,11 @@ using NORDABEX.UMS.Client.ViewModels.Payments;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Forms.Payments {
+	using Common = NORDABEX.UMS.Client.Common;
+
 	/// <summary>
 	/// Built per window by the MDI shell: holds the startup inputs until CreateInstance builds the
 	/// form from them.

@@ -8,7 +8,10 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
 	public enum GatewayType
 	{
 		[EnumMember] CreditCard = 1,
-		[EnumMember] ECheck = 2
+		[EnumMember] ECheck = 2,
+		// The names the payment entry screens use.
+		CreditCardGateway = CreditCard,
+		EcheckGateway = ECheck
 	}
 
 	[Serializable, DataContract]
@@ -34,6 +37,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         [EnumMember] IDTech = 12,
         [EnumMember] POSCOM = 13,
         [EnumMember] PriorityCommerce = 14,
+        [EnumMember] Paygistix = 15,
         // The same vendors under the names the card payment code uses (and the wizard's Unknown for None).
         AuthorizeNetAim = AuthorizeNet,
         Solterapay = Soltera,

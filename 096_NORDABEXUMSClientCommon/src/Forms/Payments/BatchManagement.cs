@@ -29,11 +29,14 @@ using Button = NORDABEX.UMS.FWK.UI.Button;
 using Company = NORDABEX.UMS.Shared.Models.Company;
 using DataGrid = NORDABEX.UMS.FWK.UI.DataGrid;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
 #endregion
 
 namespace NORDABEX.UMS.Client.Common.Forms.Payments
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
+
     public class BatchManagement : NordabexBaseSetupForm
     {
         #region Property Declaration
@@ -1139,7 +1142,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Payments
         private void OnPermissionChange(FormMode enmMode)
         {
             //disable function which form mode is view only
-            if (enmMode == FormMode.View)
+            if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.View)
             {
                 // View-only mode turns off closing a batch. A later row change can turn it back on
                 // through the permission check in grdOpenBatches_SelectedRowChanged.

@@ -27,6 +27,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Client.Common.Utils;
 
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using ReportType = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {

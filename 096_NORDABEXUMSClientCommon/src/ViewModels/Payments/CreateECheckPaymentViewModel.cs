@@ -274,7 +274,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 
                         var Builder = new StringBuilder();
                         Builder.AppendInNewLine(Result.ResponseMessage);
-                        Builder.AppendInNewLine(CustomMessage.Get(ResourceHolder.GetMessage(ClientExceptionName.AuthCodeWithValue), Result.AuthCode));
+                        Builder.AppendInNewLine(CustomMessage.Get(ResourceHolder.GetMessage((ControlEnumerations.ClientExceptionName)ClientExceptionName.AuthCodeWithValue), Result.AuthCode));
                         AuthMessage = Builder.ToString();
 
                         ECheck.AuthorizationCode = Result.AuthCode;

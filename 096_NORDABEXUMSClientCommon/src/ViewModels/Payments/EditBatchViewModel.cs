@@ -13,9 +13,12 @@ using System.Windows;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
 using static NORDABEX.UMS.Client.Common.ViewModels.Payments.BatchPaymentDetailsViewModel;
+using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {
+    using Utils = NORDABEX.UMS.Client.Utils;
+
     public class EditBatchViewModel : FormViewModelBase
     {
         #region State Variables
@@ -306,8 +309,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         void TryInitializeCore()
         {
             try { InitializeCore(); }
-            catch (ExceptionManager.FacadeException ex) { ShowMessageBox(ex); }
-            catch (Exception ex) { ShowMessageBox(ex); }
+            catch (ExceptionManager.FacadeException ex) { this.ShowMessageBox(ex); }
+            catch (Exception ex) { this.ShowMessageBox(ex); }
         }
 
         protected void InitializeCore()
@@ -434,8 +437,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     }
                 }
             }
-            catch (ExceptionManager.FacadeException ex) { ShowMessageBox(ex); }
-            catch (Exception ex) { ShowMessageBox(ex); }
+            catch (ExceptionManager.FacadeException ex) { this.ShowMessageBox(ex); }
+            catch (Exception ex) { this.ShowMessageBox(ex); }
         }
 
         Boolean CanDoViewPaymentsCommand()
@@ -477,7 +480,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             {
                 var msg = ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.Batch_ChangeBatchDateAllLoans);
 
-                if (ShowMessageBox(msg, MessageBoxButton.YesNo, MessageBoxImage.Warning) != MessageBoxResult.Yes)
+                if (this.ShowMessageBox(msg, MessageBoxButton.YesNo, MessageBoxImage.Warning) != MessageBoxResult.Yes)
                     return;
             }
 
@@ -501,9 +504,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                 // batch number field as invalid.
                 if (ex.Message == "The batch number already exists.")
                     this.ActiveBatch.BatchNumberAlreadyExists = true;
-                ShowMessageBox(ex.Message, MessageBoxButton.OK, MessageBoxImage.Hand);
+                this.ShowMessageBox(ex.Message, MessageBoxButton.OK, MessageBoxImage.Hand);
             }
-            catch (Exception ex) { ShowMessageBox(ex); }
+            catch (Exception ex) { this.ShowMessageBox(ex); }
         }
 
         Boolean CanDoOKCommand()

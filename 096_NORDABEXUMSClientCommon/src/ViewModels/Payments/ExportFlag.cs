@@ -6,6 +6,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
   public enum ExportFlag
   {
     Pending = 0,
-    Exported
+    Exported,
+    // The scheduled payments list's name for a payment not yet exported.
+    NotExported = Pending
   }
 }

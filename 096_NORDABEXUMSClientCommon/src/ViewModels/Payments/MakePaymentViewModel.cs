@@ -14,6 +14,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
     using System.Windows.Forms;
 
     using UMS.Client.Utils;
+    using UMS.Client.Common.Utils;
+    using UMS.Client.Common.Windows.Payments;
+    using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
     using FactoryWCF = Nordabex.Ums.Wcf.Infrastructure.Shared.WcfFactoryController;
     using UMS.FWK.UI;
     using UMS.Interfaces;
@@ -214,7 +217,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     // The machine ID is stamped on the model just before the save call, so the
                     // persisted payment records this workstation.
                     payment.Model.Machine.MachineID = CommonUtils.MachineID;
-                    completedPayment = FactoryWCF.Invoke<IPayment2, Payment>(p => p.CreatePayment(payment.Model, ref serviceResult));
+                    completedPayment = FactoryWCF.Invoke<IPayment2, Payment>(p => p.CreatePayment(payment.Model, out serviceResult));
 
                     // Copies server-assigned keys back onto the view model, so a retry works on
                     // the saved rows and does not build new ones.

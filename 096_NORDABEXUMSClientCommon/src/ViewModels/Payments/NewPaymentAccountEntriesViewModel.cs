@@ -28,9 +28,13 @@ using System.Windows;
 using System.Windows.Input;
 using DialogResult = System.Windows.Forms.DialogResult;
 using TextBox = System.Windows.Controls.TextBox;
+using PayDistribution = NORDABEX.UMS.Shared.Models.PayDistribution;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
+    using Location = NORDABEX.UMS.Shared.Models.Location;
+
     /// <summary>
     /// View model for the account entries of the payment being keyed in. It keeps one entry per
     /// customer and location, mirrors each entry into ActivePayment.PayTrans, and sums the entries
@@ -321,7 +325,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         {
             // The "~1" token in the localized message is replaced with the account identifier.
             var msg = Globalization.GetMessage(ClientExceptionName.ICBillGroup_Confirm).Replace("~1", accountNo);
-            return ShowMessageBox(msg, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes;
+            return this.ShowMessageBox(msg, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes;
         }
 
         private void CustomerPaymentEntry_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -388,8 +392,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                 // That is the only difference between the two requests.
                 AccessManager.CUSIMDI.UmsExtendedMethods.ShowCustomerControlPanel(account, false);
             }
-            catch (FacadeException exception) { ShowMessageBox(exception.Message); }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (FacadeException exception) { this.ShowMessageBox(exception.Message); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
         }
 
         private void CustomerPaymentEntry_RequestViewSystemNotes(object sender, EventArgs e)
@@ -446,8 +450,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     }
                 }
             }
-            catch (FacadeException exception) { ShowMessageBox(exception.Message); }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (FacadeException exception) { this.ShowMessageBox(exception.Message); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
         }
 
         private void CustomerPaymentEntry_RequestDelete(object sender, EventArgs e)
@@ -495,8 +499,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     OnPropertyChanged(() => this.PaymentAmount);
                 }
             }
-            catch (FacadeException exception) { ShowMessageBox(exception.Message); }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (FacadeException exception) { this.ShowMessageBox(exception.Message); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
             finally { this.EditPaymentDistributionViewModel.ActiveEntryViewModel = null; }
         }
 
@@ -525,8 +529,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     }
                 }
             }
-            catch (FacadeException exception) { ShowMessageBox(exception.Message); }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (FacadeException exception) { this.ShowMessageBox(exception.Message); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
         }
 
         /// <summary>
@@ -570,8 +574,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 
                 AccessManager.CUSIMDI.UmsExtendedMethods.ShowCustomerControlPanel(account, true);
             }
-            catch (FacadeException exception) { ShowMessageBox(exception.Message); }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (FacadeException exception) { this.ShowMessageBox(exception.Message); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
         }
 
         #endregion
@@ -655,8 +659,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             if (this.IsUpdatingEntries) { return; }
 
             try { this.AccountPaymentEntryHelper.UpdatePaymentDetails(EntryViewModel); }
-            catch (FacadeException exception) { ShowMessageBox(exception.Message); }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (FacadeException exception) { this.ShowMessageBox(exception.Message); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
         }
 
         private void RefreshLoadedItems()
@@ -709,7 +713,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             }
             catch (Exception ex)
             {
-                ShowMessageBox(ex);
+                this.ShowMessageBox(ex);
             }
         }
 
@@ -749,7 +753,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             catch (Exception ex)
             {
                 _logger.Debug($"Exception in NewPaymentAccountEntriesViewModel.RefreshItemsCore. Thread ID: {threadId}. Error: {ex?.Message}");
-                ShowMessageBox(ex);
+                this.ShowMessageBox(ex);
             }
         }
 
@@ -771,8 +775,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     }
                 }
             }
-            catch (FacadeException exception) { ShowMessageBox(exception.Message); }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (FacadeException exception) { this.ShowMessageBox(exception.Message); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
         }
 
         /// <summary>
@@ -790,7 +794,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     };
                 thread.Start(customerEntries);
             }
-            catch (Exception exception) { ShowMessageBox(exception); }
+            catch (Exception exception) { this.ShowMessageBox(exception); }
         }
 
         private void AddCustomerEntriesAsyncCore(object state)
@@ -809,7 +813,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             catch (Exception ex)
             {
                 _logger.Debug($"Exception in NewPaymentAccountEntriesViewModel.AddCustomerEntriesAsyncCore. Thread ID: {threadId}. Error: {ex?.Message}");
-                ShowMessageBox(ex);
+                this.ShowMessageBox(ex);
             }
         }
 
@@ -922,7 +926,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             if (this.ActivePayment?.PayMasterID > 0 && this.ActivePayment.PayTrans.Count == 1) { return; }
 
             var message = Globalization.GetMessage(ClientExceptionName.PT_ConfirmRemove).Replace("~1", model.Identifier);
-            if (ShowMessageBox(message, MessageBoxButton.YesNo, MessageBoxImage.Exclamation) == MessageBoxResult.Yes)
+            if (this.ShowMessageBox(message, MessageBoxButton.YesNo, MessageBoxImage.Exclamation) == MessageBoxResult.Yes)
             {
                 this.RemovePayTranCore(model.PayTranViewModel);
                 this._CustomerPaymentEntries.Remove(model);

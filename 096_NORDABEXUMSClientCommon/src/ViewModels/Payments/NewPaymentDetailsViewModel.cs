@@ -21,6 +21,8 @@ using System.Threading;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
+
     public class NewPaymentDetailsViewModel
         : ActivePaymentHostViewModel
     {

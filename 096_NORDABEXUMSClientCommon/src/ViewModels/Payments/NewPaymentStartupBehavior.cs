@@ -8,6 +8,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
     None,
     InitializeNewPayment,
     PayContractDownPayment,
-    EditPayment
+    EditPayment,
+    // The names the new payment controller starts the screen with.
+    NewPayment = InitializeNewPayment,
+    Update = EditPayment
   }
 }

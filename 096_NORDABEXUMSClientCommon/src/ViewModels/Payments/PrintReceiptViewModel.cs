@@ -23,9 +23,12 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using System.Windows.Forms;
+using ReportCategoryID = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
+
     public class PrintReceiptViewModel : ViewModelBase
     {
         private int _IsPrinting;

@@ -19,6 +19,10 @@ namespace NORDABEX.UMS.Shared.Models.Payments.RecurringPayments
         [EnumMember]
         FixedAmount = 3,
         [EnumMember]
-        RequiredAmount = 4
+        RequiredAmount = 4,
+        [EnumMember]
+        EntirePaymentAmount = 5,
+        [EnumMember]
+        BalanceDue = 6
     }
 }

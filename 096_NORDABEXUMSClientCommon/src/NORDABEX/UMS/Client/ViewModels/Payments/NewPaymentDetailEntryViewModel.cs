@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
 using NORDABEX.UMS.Interfaces;
 using System.ServiceModel;
+using AccessRight = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.ViewModels.Payments
 {
