@@ -707,7 +707,7 @@ namespace NORDABEX.UMS.Client.Common
         /// Generates an ams error report for the given report errors.
         /// </summary>
         /// <param name="errors">The errors to include in the report.</param>
-        public static void GenerateAmsErrorReport(ModelCollection<Shared.Models.AMS.AmsError> errors, System.Windows.Forms.Form owner)
+        public static void GenerateAmsErrorReport(ModelCollection<Shared.Models.AMS.AmsError> errors, System.Windows.Forms.IWin32Window owner)
         {
             Client.Common.Utils.ReportingUtils.ShowGenericFiveColumnReport(ResourceHolder.GetReportColumns("lblAmsErrorReport"),
                     ResourceHolder.GetReportColumns("lblCustomerNo"),

@@ -1,4 +1,5 @@
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using Nordabex.Providers.Payments.Core;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.Utils;
@@ -32,6 +33,8 @@ using System.Xml;
 
 namespace NORDABEX.UMS.Client.Controllers.Payments
 {
+    using Common = NORDABEX.UMS.Client.Common;
+
     public class ExpiringRecurringCreditCardsController : UmsProcessLimitsController<ExpiringRecurringCreditCardsMasterViewModel, IProcess>
     {
         #region Variables
@@ -426,7 +429,7 @@ namespace NORDABEX.UMS.Client.Controllers.Payments
         private void DoDeleteCreditCards(object commandParameter)
         {
             IsDeleteProcess = true;
-            this.StartProcess(() => base.OnProcessStart());
+            this.StartProcess(() => this.OnProcessStart());
         }
 
         private void DoSelectAll(object commandParameter)
@@ -524,7 +527,7 @@ namespace NORDABEX.UMS.Client.Controllers.Payments
         {
             // Every utility status starts ticked except Closed, so closed accounts are left out of
             // the first search unless staff tick them.
-            return new List<SelectableViewModel<UtilityStatusCodeFilter>>(utilityStatusCodeFilters?.Select(uscf => new SelectableViewModel<UtilityStatusCodeFilter>(uscf, "", null) { IsSelected = uscf?.UtilityStatusID != (int)NORDABEX.UMS.SDK.Common.UI.UtilityStatus.Closed }) ?? Enumerable.Empty<SelectableViewModel<UtilityStatusCodeFilter>>());
+            return new List<SelectableViewModel<UtilityStatusCodeFilter>>(utilityStatusCodeFilters?.Select(uscf => new SelectableViewModel<UtilityStatusCodeFilter>(uscf, "", null) { IsSelected = uscf?.UtilityStatusID != (int)Utils.Enumerations.UtilityStatus.Final }) ?? Enumerable.Empty<SelectableViewModel<UtilityStatusCodeFilter>>());
         }
 
         protected override bool CanProcess()
@@ -760,7 +763,7 @@ namespace NORDABEX.UMS.Client.Controllers.Payments
             // The table is rebuilt inside the remote call rather than reusing dt, so the rows sent
             // reflect the selection at call time; dt only drives the empty check and the count
             // shown in the confirmation.
-            return AmsWrapper.StartProcess(() => WcfFactoryController.Invoke<IAMSService, int>(ams => ams.ProcessAMS(AccessManager.CompanyID, CreateAmsDataTable((AMSType)SelectedProvider.AmsTypeID), (AMSType)SelectedProvider.AmsTypeID, AMSExportType.ExpiringRecurringCreditCardReport, AccessManager.UserIDNo, SelectedTemplate.MessageTemplateID, objDoc.OuterXml, false, false)));
+            return AmsWrapper.StartProcess(() => WcfFactoryController.Invoke<IAMSService, int>(ams => ams.ProcessAMS(AccessManager.CompanyID, CreateAmsDataTable((AMSType)SelectedProvider.AmsTypeID), (AMSType)SelectedProvider.AmsTypeID, AMSExportType.ExpiringRecurringCreditCardReport, AccessManager.UserIDNo, SelectedTemplate.MessageTemplateID, objDoc.OuterXml, false, false, DateTime.Now)));
         }
 
         /// <summary>
