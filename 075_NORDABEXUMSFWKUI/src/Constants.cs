@@ -299,7 +299,10 @@ namespace NORDABEX.UMS.FWK.UI
         Parented = NonModalSingleton,
         ActivateIfAlreadyOpenedOrCreateNewInstance = NonModalSingleton,
         // The account wizard opens payment entry as a page beside it (not modal): the singleton.
-        Page = NonModalSingleton
+        Page = NonModalSingleton,
+        // The new payment screen's names: a child of the main window (the singleton), and a dialog.
+        ShowMDIChild = NonModalSingleton,
+        ShowDialog = ModalDialog
     }
 
     /// <summary>

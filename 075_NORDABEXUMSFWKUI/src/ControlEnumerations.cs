@@ -2031,6 +2031,7 @@ namespace NORDABEX.UMS.FWK.UI
             BatchNo = 1,
             BatchDate = 2,
             AssignedUser = 3,
+            All = 4,
         }
 
         public enum BatchLimitOptions
