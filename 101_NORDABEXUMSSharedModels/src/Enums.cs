@@ -302,7 +302,10 @@ namespace NORDABEX.UMS.Shared.Models
         Card = CreditCard,
         Debit = PinDebit,
         Misc = Other,
-        MultiPayment = Multiple
+        MultiPayment = Multiple,
+        // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
+        RegularPayment = Check,
+        OtherPayment = Other
     }
 
     [Serializable]

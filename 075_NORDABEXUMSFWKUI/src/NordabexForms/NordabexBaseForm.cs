@@ -252,6 +252,15 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         }
 
         /// <summary>
+        /// The same FormMode values under the name the company form's state and county lookups
+        /// use. A lookup opens the dialog on a new entry, so Lookup is Add.
+        /// </summary>
+        public class FacadeFormModes : FormModes
+        {
+            public const int Lookup = Add;
+        }
+
+        /// <summary>
         /// The same FormMode values under the names the address and property forms use.
         /// </summary>
         public class AddEditFormMode : FormModes

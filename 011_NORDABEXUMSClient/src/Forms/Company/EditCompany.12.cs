@@ -28,6 +28,8 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Taxes;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using EndorsementType = NORDABEX.UMS.Shared.Models.EndtTypeID;
+using RequestMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {

@@ -20,6 +20,7 @@ using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using Newtonsoft.Json;
+using NordabexBaseFacadeForm = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm;
 
 namespace NORDABEX.UMS.Client.Forms.Company
 {
