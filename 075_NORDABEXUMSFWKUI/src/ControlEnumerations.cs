@@ -1794,7 +1794,9 @@ namespace NORDABEX.UMS.FWK.UI
         public enum FileDialogFilters
         {
             Csv = 1,
-            CsvOrAll = 2
+            CsvOrAll = 2,
+            // The import pages' name for the CSV-or-all filter.
+            CommaSeparatedValueFilesPlus = CsvOrAll
         }
 
         public enum FinalDepositType
@@ -1915,7 +1917,13 @@ namespace NORDABEX.UMS.FWK.UI
             PickList = 7,
             // A list of account numbers the user picks is the pick list limit.
             AccountNumber = PickList,
-            ProrateLimit_PersonalProperty = 8
+            ProrateLimit_PersonalProperty = 8,
+            // One account's service location, the conservation allocation screens' default limit.
+            ToOneLimit = CustomerLocation,
+            Notice = 9,
+            Terminations = 10,
+            Shutoff = 11,
+            Reconnect = 12
         }
 
         public enum GridToolTip
@@ -1934,7 +1942,11 @@ namespace NORDABEX.UMS.FWK.UI
             [System.ComponentModel.Description("Mass Add")]
             MassAdd = 1,
             [System.ComponentModel.Description("Import")]
-            Import = 2
+            Import = 2,
+            // The miscellaneous transaction wizard's further activities: applying to the accounts a
+            // limit picks, and the option whose transactions are prepared before processing.
+            ByApplyStatement = 3,
+            Greater_Than_One_Days = 4
         }
 
         /// <summary>
@@ -2019,6 +2031,7 @@ namespace NORDABEX.UMS.FWK.UI
             BatchNo = 1,
             BatchDate = 2,
             AssignedUser = 3,
+            All = 4,
         }
 
         public enum BatchLimitOptions

@@ -157,7 +157,9 @@ namespace NORDABEX.UMS.Client.Utils
             /// </summary>
             TotalBill,
 
-            EachService
+            EachService,
+            // The entry above under the name its caller uses.
+            ByService = EachService
         }
 
         public enum BillingExeptionsPostedOption
@@ -170,7 +172,9 @@ namespace NORDABEX.UMS.Client.Utils
 
             Posted,
 
-            Both
+            Both,
+            // The entry above under the name its caller uses.
+            PostedOrUnPosted = Both
         }
 
         public enum BillingType
@@ -2975,6 +2979,8 @@ namespace NORDABEX.UMS.Client.Utils
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
+            // The miscellaneous transaction pages' name for a failed service call.
+            InfraStructureFault = WCFClient,
             // The kind the reversal controller and account wizard show for an exception they don't name.
             NotSpecified = NonSpecific,
             // The catch-all kind the notes documents grid shows.
@@ -3039,7 +3045,9 @@ namespace NORDABEX.UMS.Client.Utils
         /// </summary>
         public enum UMSWindows
         {
-            EditSeasonalRate = 198
+            EditSeasonalRate = 198,
+            // The demographic item dialog opens under the RUBS demographic list's activity.
+            EditDemographicItem = (int)NORDABEX.UMS.FWK.UI.UMSActivity.RUBSDemographicList
         }
 
         public enum ExceptionCondition
@@ -4104,6 +4112,51 @@ namespace NORDABEX.UMS.Client.Utils
             NUMERIC_PATTERN = Numeric,
             // The next number ControlEnumerations.ValidationPatterns leaves free.
             NameWithComma = 36
+        }
+
+        /// <summary>
+        /// The customer/location reports by their report ID (the ReportTypeEnum numbers).
+        /// </summary>
+        public enum CustomerLocationReport
+        {
+            SERVICECONTRACTPAYMENTSCHEDULE = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ContractPaymentSchedule
+        }
+
+        /// <summary>
+        /// Server message codes the customer/location forms show as prerequisites.
+        /// </summary>
+        public enum CUSIAMSExceptionCodes
+        {
+            // No rate code set up for the service: the server's insufficient-data message.
+            RateCodeNotFound = (int)ServerExceptionName.InsufficientData
+        }
+
+        /// <summary>
+        /// The framework's control enumerations with the names the service contract form reads
+        /// beside them: the form modes, the contract status that still waits to start, and the
+        /// bill period IDs (the BillPeriod numbers).
+        /// </summary>
+        public class ServiceContractEnumerations : NORDABEX.UMS.FWK.UI.ControlEnumerations
+        {
+            public class Mode : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes
+            {
+            }
+
+            public enum ContractStatus
+            {
+                // A contract that is open but not billed yet: its status may still change and it has no start date.
+                O = (int)Enumerations.ContractStatus.Pending
+            }
+
+            public enum BillPeriodId
+            {
+                MONTHLY = (int)BillPeriod.Monthly,
+                BIMONTHLY = (int)BillPeriod.BiMonthly,
+                QUARTER = (int)BillPeriod.Quarterly,
+                SEMIANNUAL = (int)BillPeriod.SemiAnnual,
+                // One period a year.
+                DAY = (int)BillPeriod.Annual
+            }
         }
     }
 }

@@ -23,8 +23,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Undefined = NA,
         None = NA,
         Landscape = NA,
+        PageOrientationPortrait = NA,
         PrintView = NA,
         PrintPreview = NA,
-        AuditHistoryReport = NA
+        AuditHistoryReport = NA,
+        Screen = NA
     }
 }

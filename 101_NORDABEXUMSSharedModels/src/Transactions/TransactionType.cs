@@ -64,6 +64,11 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         Reversal = 50,
         DOR_Reversal = 51,
         NSF = 52,
-        NonSufficientFundsFeeAdjustment = 53
+        NonSufficientFundsFeeAdjustment = 53,
+        // The reversal screens' related types (deposit returned, diversion account payment).
+        DepositReturned = 54,
+        DiversionAccountPayment = 55,
+        // The miscellaneous transaction wizard posts its charges and credits as the misc charge type.
+        MiscellaneousTransaction = MiscChrg
     }
 }
