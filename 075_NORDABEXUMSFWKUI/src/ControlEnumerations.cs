@@ -1919,7 +1919,11 @@ namespace NORDABEX.UMS.FWK.UI
             AccountNumber = PickList,
             ProrateLimit_PersonalProperty = 8,
             // One account's service location, the conservation allocation screens' default limit.
-            ToOneLimit = CustomerLocation
+            ToOneLimit = CustomerLocation,
+            Notice = 9,
+            Terminations = 10,
+            Shutoff = 11,
+            Reconnect = 12
         }
 
         public enum GridToolTip
@@ -2027,6 +2031,7 @@ namespace NORDABEX.UMS.FWK.UI
             BatchNo = 1,
             BatchDate = 2,
             AssignedUser = 3,
+            All = 4,
         }
 
         public enum BatchLimitOptions

@@ -30,7 +30,9 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         RoboCall = IVR,
         Robocall = IVR,
         AMR = IVR,
-        VoiceMessage = IVR,
-        MobileMessaging = TextSMS
+        MobileMessaging = TextSMS,
+        PhoneCall = IVR,
+        Mail = Printed,
+        VoiceMessage = IVR
     }
 }
