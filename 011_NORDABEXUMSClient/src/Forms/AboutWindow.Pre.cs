@@ -12,6 +12,7 @@ using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models.Admin;
+using NORDABEX.UMS.Shared.Models.Utils.Extensions;
 using static NORDABEX.UMS.Shared.Settings.RemoteSettingsData;
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
+using Process = System.Diagnostics.Process;
 
 namespace NORDABEX.UMS.Client.Forms
 {

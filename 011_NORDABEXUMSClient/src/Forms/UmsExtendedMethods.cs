@@ -501,7 +501,7 @@ namespace NORDABEX.UMS.Client.Forms
         /// <param name="form">The owner.</param>
         public void ShowGatewayReconciliationSettings(IWin32Window form)
         {
-            GatewayReconciliationSettingsController.ShowDialog(form, null);
+            Controllers.Payments.GatewayReconciliationSettingsController.ShowDialog(form, null);
         }
         #endregion
 

@@ -15,6 +15,7 @@ namespace NORDABEX.UMS.Shared
 		Error,
 		SQLException,
 		// Second names the payment view models give the states above.
-		OK = Success
+		OK = Success,
+		Failed = Error
 	}
 }

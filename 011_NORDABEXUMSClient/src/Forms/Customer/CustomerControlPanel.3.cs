@@ -19,6 +19,8 @@ using NORDABEX.UMS.Shared.Models;
 using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
 using Globalization = NORDABEX.UMS.Client.Utils.Globalization;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using AccessActivity = NORDABEX.UMS.FWK.UI.UMSActivity;
+using HighlightType = NORDABEX.UMS.Skins.HighlightType;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {
@@ -38,7 +40,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // change.
                 if (base.CustomerID == value) return;
                 base.CustomerID = value;
-                Events.RaiseEvent(this, CustomerIDChanged);
+                this.RaiseEvent(CustomerIDChanged);
             }
         }
 
@@ -50,7 +52,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // As with CustomerID, the change event is skipped when the value is the same.
                 if (base.LocationID == value) return;
                 base.LocationID = value;
-                Events.RaiseEvent(this, LocationIDChanged);
+                this.RaiseEvent(LocationIDChanged);
             }
         }
 
@@ -395,7 +397,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             // When the customer is being added or edited, the full customer values are used; in
             // view mode only the customer-location values are taken.
-            if (CustomerMode != FWK.UI.FormMode.View)
+            if (CustomerMode != (int)FWK.UI.FormMode.View)
             {
                 CustomerControl.ValueSettings();
             }
@@ -453,8 +455,8 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             using (AddEditUDC frmUDC = new AddEditUDC())
             {
-                frmUDC.UDCType = UDCType.CustomerAccount.ToString();
-                frmUDC.UDCTypeID = (int)UDCType.CustomerAccount;
+                frmUDC.UDCType = UDCType.Customer.ToString();
+                frmUDC.UDCTypeID = (int)UDCType.Customer;
                 frmUDC.ParentID = customerID;
                 frmUDC.StartPosition = FormStartPosition.CenterParent;
                 OpenAddDialog(frmUDC, grdUDC);
@@ -480,8 +482,8 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
             using (AddEditUDC frmUDC = new AddEditUDC())
             {
-                frmUDC.UDCType = UDCType.CustomerAccount.ToString();
-                frmUDC.UDCTypeID = (int)UDCType.CustomerAccount;
+                frmUDC.UDCType = UDCType.Customer.ToString();
+                frmUDC.UDCTypeID = (int)UDCType.Customer;
                 frmUDC.ParentID = customerID;
                 frmUDC.StartPosition = FormStartPosition.CenterParent;
 
@@ -625,7 +627,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                             // Treating the customer as active and clearing the existing count
                             // sends this case into the same confirmation path as a fresh move in,
                             // with the reconnect message added in front.
-                            iUtilityStatusID = (int)CustomerStatus.Active;
+                            iUtilityStatusID = (int)Enumerations.UtilityStatus.Current;
                             iTotalCount = 0;
                             waitingServiceIDMatchesCurrentCustomer = true;
                         }
@@ -633,7 +635,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 }
 
                 // check if any utilities were set "pro-inactive".
-                if (iTotalCount == 0 && iUtilityStatusID == (int)CustomerStatus.Active)	//To handle the same Move In on multiple click made by the user.
+                if (iTotalCount == 0 && iUtilityStatusID == (int)Enumerations.UtilityStatus.Current)	//To handle the same Move In on multiple click made by the user.
                 {
                     string strProtectedInactive = CustomMessage.Get(Globalization.GetMessage(
                         MessageCatalog.MoveInWarningMessageValidation.ToString()), AccountNumber, CustomerName);

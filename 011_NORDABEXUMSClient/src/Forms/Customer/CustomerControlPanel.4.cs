@@ -422,7 +422,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     SetControlFocus();
 
                     // The duplicate message is built from the exception itself.
-                    MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.Duplicate), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.AlreadyExists), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return false;
                 }
 

@@ -49,7 +49,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // A reload runs only when something actually changed or the panel was opened from
                 // the wizard. With an empty change list outside the wizard, the screen keeps its
                 // current data.
-                if (e.ChangeInfo.Count > 0 || IsFromWizard)
+                if (((System.Collections.ICollection)e.ChangeInfo).Count > 0 || IsFromWizard)
                 {
                     // Modes are reset before repopulating, so the new data is not bound while the
                     // controls are still in an edit mode from the previous account.

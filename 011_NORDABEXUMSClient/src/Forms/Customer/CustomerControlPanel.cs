@@ -219,7 +219,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                        dsCustomer != null &&
                        dsCustomer.Tables["Customer"] != null &&
                        dsCustomer.Tables["Customer"].Rows.Count > 0 &&
-                       AccessManager.GetPermission(NORDABEXFunctionType.EDIT_ACCOUNT_DETAILS_CANNOT_CHANGE_ACCT_LOCATION_NO) > AccessPermission.CANNOT_ACCESS;
+                       AccessManager.GetPermission((int)NORDABEXFunctionType.EDIT_ACCOUNT_DETAILS_CANNOT_CHANGE_ACCT_LOCATION_NO) > (int)AccessPermission.CANNOT_ACCESS;
             }
         }
 
@@ -254,7 +254,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                        dsCustomer != null &&
                        dsCustomer.Tables["CustomerLocation"] != null &&
                        dsCustomer.Tables["CustomerLocation"].Rows.Count > 0 &&
-                       AccessManager.GetPermission(NORDABEXFunctionType.EDIT_ACCOUNT_DETAILS_CANNOT_CHANGE_LOCATION_NO) > AccessPermission.CANNOT_ACCESS;
+                       AccessManager.GetPermission((int)NORDABEXFunctionType.EDIT_ACCOUNT_DETAILS_CANNOT_CHANGE_LOCATION_NO) > (int)AccessPermission.CANNOT_ACCESS;
             }
         }
 
@@ -268,7 +268,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                        dsCustomer != null &&
                        dsCustomer.Tables["CustomerLocation"] != null &&
                        dsCustomer.Tables["CustomerLocation"].Rows.Count > 0 &&
-                       AccessManager.GetPermission(NORDABEXFunctionType.EDIT_ACCOUNT_DETAILS_CANNOT_CHANGE_LOCATION_NO) > AccessPermission.CANNOT_ACCESS;
+                       AccessManager.GetPermission((int)NORDABEXFunctionType.EDIT_ACCOUNT_DETAILS_CANNOT_CHANGE_LOCATION_NO) > (int)AccessPermission.CANNOT_ACCESS;
             }
         }
 

@@ -105,7 +105,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     {
                         var drv = (DataRowView)manager.Current;
                         var dr = drv.Row;
-                        if (FormMode == (int)NORDABEX.FormMode.ADD)
+                        if (FormMode == (int)FWK.UI.FormMode.Add)
                         {
                             if (dsUtils != null && dsUtils.Tables.Count > 0 && dsUtils.Tables.Contains("Utility") &&
                                 dsUtils.Tables["Utility"].Rows.Count > 0)
@@ -230,7 +230,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 }
 
                 //555 999 update bill plan group box while editing a utility
-                if (FormMode == (int)NORDABEX.FormMode.EDIT)
+                if (FormMode == (int)FWK.UI.FormMode.Edit)
                     IsBillPlan_change(this, EventArgs.Empty);
                 lcgBillPlanID.IsMandatory = false;
                 blnFormLoad = true;
@@ -304,7 +304,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             ltgAccountNo.TextBoxMaxLength = NORDABEXInit.AccountNoLength;
             ltgLocationNo.TextBoxMaxLength = NORDABEXInit.LocationNoLength;
-            if (FormMode == (int)NORDABEX.FormMode.ADD)
+            if (FormMode == (int)FWK.UI.FormMode.Add)
             {
                 blnIsAddLoad = true;
                 EnableControl(false);
@@ -327,7 +327,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else if (FormMode == (int)NORDABEX.FormMode.EDIT)
+            else if (FormMode == (int)FWK.UI.FormMode.Edit)
             {
                 try
                 {
@@ -414,7 +414,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
             // In add mode there is no loaded table, so the grid builds an empty source from the
             // style. In edit mode the style is added to the grid's existing table styles.
-            if (FormMode == NORDABEXInit.FORM_MODE_ADD)
+            if (FormMode == (int)FWK.UI.FormMode.Add)
                 grdInstalledMFI.BuildDataSourceFromGridStyle(MFStyle);
             else
                 grdInstalledMFI.TableStyles.Add(MFStyle);
@@ -459,7 +459,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
             // Same rule as the fixed item grid: add mode builds an empty contract source from the
             // style.
-            if (FormMode == NORDABEXInit.FORM_MODE_ADD)
+            if (FormMode == (int)FWK.UI.FormMode.Add)
                 grdContracts.BuildDataSourceFromGridStyle(contractStyle);
             else
                 grdContracts.TableStyles.Add(contractStyle);

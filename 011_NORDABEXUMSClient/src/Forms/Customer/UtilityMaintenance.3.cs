@@ -202,7 +202,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             try
             {
-                CustomerLocationResult objResult = Utilities.SearchCustomerLocation(SearchType.Account_No, !string.IsNullOrEmpty(ltgAccountNo.TextBoxText) ? ltgAccountNo.TextBoxText.Trim() : string.Empty, this);
+                CustomerLocationResult objResult = Utilities.SearchCustomerLocation(SearchType.AccountNo, !string.IsNullOrEmpty(ltgAccountNo.TextBoxText) ? ltgAccountNo.TextBoxText.Trim() : string.Empty, this);
                 if (objResult != null)
                 {
                     intCustomerID = objResult.CustomerID;
@@ -281,7 +281,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             try
             {
-                CustomerLocationResult objResult = Utilities.SearchCustomerLocation(SearchType.Location_No, !string.IsNullOrEmpty(ltgLocationNo.TextBoxText) ? ltgLocationNo.TextBoxText.Trim() : string.Empty, this);
+                CustomerLocationResult objResult = Utilities.SearchCustomerLocation(SearchType.LocationNo, !string.IsNullOrEmpty(ltgLocationNo.TextBoxText) ? ltgLocationNo.TextBoxText.Trim() : string.Empty, this);
                 if (objResult != null)
                 {
                     intLocationID = objResult.LocationID;
@@ -382,7 +382,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         }
                     }
                     //Fetch the billdate and prime servicetype for existing uitlity when utility is not present connate (Refer ticket#581921)
-                    else if (((DataTable)lcgBillDateID.ComboBoxDataSource).Rows.Count > 0 && FormMode == Enumerations.FormMode.Add && objCurrencyManager != null && objCurrencyManager.Count > 0 && objCurrencyManager.Current != null)
+                    else if (((DataTable)lcgBillDateID.ComboBoxDataSource).Rows.Count > 0 && FormMode == (int)FWK.UI.FormMode.Add && objCurrencyManager != null && objCurrencyManager.Count > 0 && objCurrencyManager.Current != null)
                     {
                         DataRow drRow = ((DataRowView)objCurrencyManager.Current).Row;
                         int intRateTypeID = Convert.ToInt32(drRow["RateTypeID"]);
@@ -551,7 +551,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         // In Add mode a status passed in beforehand (intUtilityStatusID above
                         // zero) is written into the bound row and the combo is locked, so the new
                         // utility is created with that status and the user cannot change it.
-                        if (FormMode == Enumerations.FormMode.Add)
+                        if (FormMode == (int)FWK.UI.FormMode.Add)
                         {
                             if (intUtilityStatusID > 0)
                             {

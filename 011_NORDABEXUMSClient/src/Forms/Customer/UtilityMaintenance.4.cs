@@ -42,7 +42,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 blnFormLoading = true;
 
                 IsRateChanged = false;
-                FormMode = ApplicationConstants.EDITMODE;
+                FormMode = (int)FWK.UI.FormMode.Edit;
                 blnIsActive = false;
 
                 var data = Utils.RemoteObjects.Invoke<ICustomerUtils, DataSet>(m => m.PrePopulateUtility2(intUtilityID, NORDABEXInit.CompanyID, intLocationID));
@@ -276,7 +276,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             }
             catch (Exception ex)
             {
-                MessageBox.Show(Owner, Common.CustomMessage.Get(ex, Utils.Enumerations.ErrorType.UI), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Owner, Client.Common.CustomMessage.Get(ex, Utils.Enumerations.ErrorType.UI), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -376,7 +376,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 {
                     if (base.FormParent.GetType() == typeof(Location.ServiceLocationMaintenance))
                     {
-                        if (FormMode == ApplicationConstants.ADDMODE)
+                        if (FormMode == (int)FWK.UI.FormMode.Add)
                         {
                             if (intServiceLocationID > 0)
                             {
@@ -446,7 +446,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                                 }
                             }
                         }
-                        else if (FormMode == ApplicationConstants.EDITMODE)
+                        else if (FormMode == (int)FWK.UI.FormMode.Edit)
                         {
                             lcgRateID.EnableControl(false);
                         }
@@ -460,7 +460,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, Common.CustomMessage.Get(ex, Utils.Enumerations.ErrorType.UI), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Client.Common.CustomMessage.Get(ex, Utils.Enumerations.ErrorType.UI), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -480,7 +480,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, Common.CustomMessage.Get(ex, Utils.Enumerations.ErrorType.UI), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Client.Common.CustomMessage.Get(ex, Utils.Enumerations.ErrorType.UI), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

@@ -295,7 +295,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         protected override void ResetFormStatus()
         {
             if (lcgRateID.ComboBoxSelectedValue != null && Convert.ToInt32(lcgRateID.ComboBoxSelectedValue.ToString()) > 0 &&
-                !IsSaveClicked && FormMode == Enumerations.FormMode.Edit && blnFormLoad)
+                !IsSaveClicked && FormMode == (int)FWK.UI.FormMode.Edit && blnFormLoad)
                 NotifyStateChange();
             else
                 base.ResetFormStatus();
@@ -363,7 +363,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         /// </summary>
         private DataTable GetCommunityServices(int communityID)
         {
-            if (communityID > 0 && NORDABEXInit.PropertyManagement.IsLicensed && !NORDABEXInit.PropertyManagement.IsExpired && FormMode == Enumerations.FormMode.Edit)
+            if (communityID > 0 && NORDABEXInit.PropertyManagement.IsLicensed && !NORDABEXInit.PropertyManagement.IsExpired && FormMode == (int)FWK.UI.FormMode.Edit)
             {
                 dtbServices = RemoteObjects.Invoke<ILocation, DataTable>(objLocation =>
                     objLocation.ListLocationCommService(PropertyID, NORDABEXInit.CompanyID, LocationID, CustomerID));

@@ -144,7 +144,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             catch (Exception ex)
             {
                 // Errors are shown to the user instead of escaping the selection event.
-                MessageBox.Show(this, CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Developer), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.DevError), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -351,7 +351,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Developer), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.DevError), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

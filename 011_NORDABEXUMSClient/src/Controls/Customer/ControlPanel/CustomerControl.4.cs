@@ -201,7 +201,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -236,7 +236,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
             catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -274,7 +274,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
             catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -293,7 +293,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
             catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -338,7 +338,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
             catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -429,7 +429,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -471,7 +471,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -549,7 +549,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
             catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -604,7 +604,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
             catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -710,7 +710,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -734,7 +734,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.CLASS_EXCEPTION), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.ClientException), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

@@ -168,7 +168,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         {
             base.OnLocationIDChanged();
 
-            var location = new Location
+            var location = new NORDABEX.UMS.Shared.Models.Location
             {
                 LocationID = LocationID
             };

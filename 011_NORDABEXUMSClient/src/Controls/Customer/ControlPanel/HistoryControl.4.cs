@@ -354,7 +354,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             DateTime paymentDate = SelectedRow.GetValue<DateTime>("PaymentDate");
 
 			// Retrieve company parameters.
-            var company = new Company { CompanyID = AccessManager.CompanyID };
+            var company = new NORDABEX.UMS.Shared.Models.Company { CompanyID = AccessManager.CompanyID };
             var customer = new NORDABEX.UMS.Shared.Models.Customer { CustomerID = CustomerID, AccountNo = AccountNumber };
             var location = new NORDABEX.UMS.Shared.Models.Location { LocationID = LocationID, LocationNo = LocationNumber };
 

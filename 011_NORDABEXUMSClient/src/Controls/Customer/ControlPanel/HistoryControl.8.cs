@@ -35,6 +35,7 @@ using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
+using Process = System.Diagnostics.Process;
 
 
 #endregion

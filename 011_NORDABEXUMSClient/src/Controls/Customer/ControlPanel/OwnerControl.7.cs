@@ -576,7 +576,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             {
                 // Any failure, remote or local, is shown as a validation error and returns false,
                 // which blocks the save.
-                MessageBox.Show(this, CustomMessage.Get(lex, Utils.Enumerations.ErrorType.UIValidation), this.Text,
+                MessageBox.Show(this, CustomMessage.Get(lex, Utils.Enumerations.ErrorType.Validation), this.Text,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
                 return false;

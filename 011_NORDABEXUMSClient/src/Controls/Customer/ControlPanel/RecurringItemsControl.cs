@@ -12,6 +12,8 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Customers;
 using NORDABEX.UMS.Client.ViewModels.Locations;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+using NORDABEX.UMS.ExceptionManager;
+using HighlightType = NORDABEX.UMS.Skins.HighlightType;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 
