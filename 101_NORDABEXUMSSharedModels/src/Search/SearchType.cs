@@ -70,6 +70,11 @@ namespace NORDABEX.UMS.Shared.Models.Search
         NordabexLocationID = CustomerLocationID,
         Address = FullLocationAddress,
         MailAddress = CustomerMailingAddress,
+        // The final deposit application's account and location number searches.
+        CustomerAccountNumber = AccountNumber,
+        LocationAccountNumber = LocationNumber,
+        // The service request screen looks up the service address of a new-customer request.
+        ServiceAddressForCustomerRequest = FullLocationAddress,
         ByName = CustomerName,
         ByAccountNo = AccountNumber,
         ByLocationNo = LocationNumber,

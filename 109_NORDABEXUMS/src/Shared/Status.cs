@@ -16,6 +16,6 @@ namespace NORDABEX.UMS.Shared
 		SQLException,
 		// Second names the payment view models give the states above.
 		OK = Success,
-		Failed = Error
+		Failure = Error
 	}
 }

@@ -240,7 +240,11 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Credit = 1,
 		
 		[EnumMember]
-		Charge = 2
+		Charge = 2,
+
+		// Credits and charges alike, the wizard's default filter.
+		[EnumMember]
+		Both = 3
 	}
 
 	[DataContract]
@@ -252,6 +256,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		
 		[EnumMember]
 		DateRange = 2,
+
+		// The account wizard's own posting totals.
+		[EnumMember]
+		AccountWizard = 3,
 		// The entries above under the names their callers use.
 		Session = SessionNo,
 		Date = DateRange
