@@ -93,6 +93,13 @@ namespace NORDABEX.UMS.FWK.UI
         // no longer be changed), enabled without a message allows changing too.
         EnabledWithMessage = Add,
         EnabledWithoutMessage = Modify,
+        // The property form's rate and route buttons: listing, printing and filing is viewing,
+        // view-and-add adds, all is the top level.
+        ListPrintFile = View,
+        // The review transactions screen's right to delete (change) transactions.
+        Change = Modify,
+        ViewAdd = Add,
+        All = Delete,
         // The names the customer control panel's tabs give the same rights: showing or querying is
         // viewing, creating is adding, add-and-edit is modifying, all or full access is the top
         // level; EveryOne and CANNOT_ACCESS ask for (or compare against) no right at all.
@@ -160,7 +167,10 @@ namespace NORDABEX.UMS.FWK.UI
         ByMultipleRows = FullRowMultiSelect,
         MultiExtended = FullRowMultiSelect,
         // The customer documents grid: rows picked by their check boxes.
-        CheckboxChange = MultiCheck
+        CheckboxChange = MultiCheck,
+        // The adjustment lines grid (EditAdjustment): its amounts are edited cell by cell, no row
+        // is highlighted.
+        FullColumn = Cell
     }
 
     /// <summary>
@@ -245,7 +255,9 @@ namespace NORDABEX.UMS.FWK.UI
     {
         Open,
         Save,
-        FolderBrowser
+        FolderBrowser,
+        // The property form's logo picker loads an existing image.
+        Load = Open
     }
 
     public enum PrintScreenOptions

@@ -42,6 +42,8 @@ namespace NORDABEX.UMS.FWK.UI
         PLACE_CALCULATED_BILLS_PERMANENTLY_IN_HISTORY = 13,
         ESTIMATE_BILL = 14,
         COMMUNITY_PAYOFF_ORDER = 15,
+        // The property form opens the payoff order setup under this name.
+        PropertyPaymentOrder = COMMUNITY_PAYOFF_ORDER,
         VIEW_PRINT_HISTORY_BALANCES = 16,
         VIEW_PRINT_HISTORY_DEPOSIT = 17,
         VIEW_PRINT_HISTORY_LIEN = 18,

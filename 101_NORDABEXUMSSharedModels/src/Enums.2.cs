@@ -349,7 +349,10 @@ namespace NORDABEX.UMS.Shared.Models
 		// administrator from outside the utility, who gets the fee codes of its location and no
 		// code lookup.
 		AdminLocation = CommunityUser,
-		External = CommunityUser
+		External = CommunityUser,
+		// The adjustment form's name for it: a client's community user gets its property's
+		// reason codes.
+		Client = CommunityUser
 	}
 
 	/// <summary>

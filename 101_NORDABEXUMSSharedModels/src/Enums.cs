@@ -459,7 +459,12 @@ namespace NORDABEX.UMS.Shared.Models
         PayStub,
         // The entries above under the names their callers use.
         PaymentStub = PayStub,
-        Undefined = None
+        Undefined = None,
+        // The property form's names for its check and payment stub endorsement lists.
+        CheckEndorsements = Check,
+        Payment = PayStub,
+        InvoiceEndorsement = Check,
+        PaymentStubEndorsement = PayStub
     }
 
     [Serializable]

@@ -2420,7 +2420,13 @@ namespace NORDABEX.UMS.Client.Utils
             Delete = 1000601,
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
-            WrkOrdCodeMap = 1000604
+            WrkOrdCodeMap = 1000604,
+            // The bad debt reinstatement form's names for the account and location lookups.
+            ACCOUNTNO_NOT_FOUND = AccountNoNotFound,
+            LOCATION_NO_INVALID = LocationNoNotValid,
+            LOCATION_NO_NOT_FOUND = LocationNotPresent,
+            NO_CUSTOMER_FOR_LOCATION = CustomerForLocationNotPresent,
+            NO_LOCATION_FOR_CUSTOMER = LocationNoForAccountNotExist
         }
 
         public enum ClientLabelName

@@ -16,6 +16,7 @@ using NORDABEX.UMS.Client.ViewModels.Transactions;
 using NORDABEX.UMS.Client.ViewModels.Transactions.ReviewTransactions;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+using static NORDABEX.UMS.FWK.UI.AccessManager;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
@@ -360,10 +361,10 @@ namespace NORDABEX.UMS.Client.Controllers
         protected override Guid OnProcessStart()
         {
             var showVoidMessage = false;
-            var confirmationMessage = ResourceHolder.GetMessage((int)ClientExceptionName.DeleteTransactionsConfirmation);
-            // Cancel returns false and ends the process without deleting. The flag passed by ref
+            var confirmationMessage = ResourceHolder.GetMessage(((int)ClientExceptionName.DeleteTransactionsConfirmation).ToString());
+            // Cancel returns false and ends the process without deleting. The flag passed out
             // is not read afterwards.
-            if (!MessageService.AskYesNoCancelQuestion(confirmationMessage, ResourceHolder.GetDeleteTitles(((int)UMSActivity.DeleteTransactions).ToString()), ref showVoidMessage))
+            if (!MessageService.AskYesNoCancelQuestion(confirmationMessage, ResourceHolder.GetDeleteTitles(((int)UMSActivity.DeleteTransactions).ToString()), out showVoidMessage))
             {
                 return Guid.Empty;
             }
@@ -412,7 +413,7 @@ namespace NORDABEX.UMS.Client.Controllers
                 if (areAnyTransactionsVoidable)
                 {
                     var showVoidMessage = false;
-                    var voidMessage = ResourceHolder.GetMessage((int)ClientExceptionName.VoidTransactionInformation);
+                    var voidMessage = ResourceHolder.GetMessage(((int)ClientExceptionName.VoidTransactionInformation).ToString());
                     // The out flag is true only when the user chose Cancel. Yes means void the
                     // payments and No means delete without voiding. Cancel stops the delete and
                     // returns Guid.Empty, so no process starts.

@@ -15,6 +15,10 @@ namespace NORDABEX.UMS.Shared.Models.Companies
         [EnumMember]
         Prefix = 1,
         [EnumMember]
-        Suffix = 2
+        Suffix = 2,
+        // The ACH profile editor's names: its prefixes list holds the organisation id, its
+        // suffixes list the company description.
+        OrgID = Prefix,
+        CompanyDesc = Suffix
     }
 }

@@ -25,6 +25,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Landscape = NA,
         PrintView = NA,
         PrintPreview = NA,
-        AuditHistoryReport = NA
+        AuditHistoryReport = NA,
+        // The item history report is shown at the default level.
+        Web = NA
     }
 }

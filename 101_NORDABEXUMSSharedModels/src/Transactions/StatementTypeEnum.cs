@@ -13,6 +13,10 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         [EnumMember] Bill = 1,
         [EnumMember] Miscellaneous = 2,
         // The NSF fee helper names the miscellaneous statement it creates InvoiceStatement.
-        InvoiceStatement = Miscellaneous
+        InvoiceStatement = Miscellaneous,
+        // The statements TransferBalance and EditAMiscellaneousFee create beside their
+        // transactions (both ask for a miscellaneous statement due date).
+        CustomerStatement = Miscellaneous,
+        AdHoc = Miscellaneous
     }
 }

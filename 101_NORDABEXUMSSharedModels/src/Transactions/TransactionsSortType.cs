@@ -16,6 +16,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         [EnumMember] Name = 3,
         [EnumMember] Address = 4,
         [EnumMember] ZIPCode = 5,
+        // The review transactions screen lists transactions in the order they were entered.
+        [EnumMember] TransactionID = 6,
         // The entries above under the names their callers use.
         AccountNumber = AccountNo,
         SortType1 = AccountNo,

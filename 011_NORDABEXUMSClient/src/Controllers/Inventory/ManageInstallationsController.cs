@@ -260,7 +260,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory {
             // Allowed only for metered installations, for users with FullControl on consumption
             // reading, and when the read sequence is either unset or positive. A sequence of 0 or
             // a negative value disables the command.
-            return installation != null && installation.IsMetered && AccessManager.GetPermission(UMSActivity.WSN_ConsumptionRead) >= (int)FWK.UI.ActivityPerms.FullControl && (!installation.ReadSequence.HasValue || installation.ReadSequence > 0);
+            return installation != null && installation.IsMetered && AccessManager.GetPermission(UMSActivity.WSN_ConsumptionRead) >= (int)FWK.UI.AccessPermission.FullControl && (!installation.ReadSequence.HasValue || installation.ReadSequence > 0);
         }
 
         private void DoResequenceRoute(InstallationViewModel installation)

@@ -139,7 +139,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 
                 // Only an existing property can have locations using a service; in add mode the
                 // count stays 0 and deletion always goes ahead.
-                if (FormMode == Enumerations.FormMode.EditMode)
+                if (FormMode == (int)Enumerations.FormMode.EditMode)
                 {
                     intNoOfLocations = RemoteObjects.Invoke<ILocation, int>(objLocation => objLocation.GetLocationCountByPropertyService(intPropertyID, intServiceID));
                 }
@@ -248,7 +248,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
         {
             // Deleted rates are tracked only in edit mode, where they may already be stored; in
             // add mode rates are just dropped.
-            if (FormMode == Enumerations.FormMode.EditMode)
+            if (FormMode == (int)Enumerations.FormMode.EditMode)
             {
                 if (dtbDeletedServiceRateRecs == null)
                     dtbDeletedServiceRateRecs = dtbServiceRates.Clone();

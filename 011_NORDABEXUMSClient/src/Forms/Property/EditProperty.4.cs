@@ -16,6 +16,7 @@ using NORDABEX.UMS.Client.Common.Controllers;
 using NORDABEX.UMS.Client.Forms.Company;
 using NORDABEX.UMS.Shared.Models;
 using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using VWFormIDs = NORDABEX.UMS.FWK.UI.UMSActivity;
 
 #endregion Using statements
 
@@ -197,18 +198,18 @@ namespace NORDABEX.UMS.Client.Forms.Property
                     }
                 }
 
-                if (DataSource.Tables.Contains("PropertyService"))
+                if (((DataSet)DataSource).Tables.Contains("PropertyService"))
                 {
                     // Removed first because a DataSet cannot hold two tables with the same name.
                     // Adding without removing would throw.
-                    DataSource.Tables.Remove("PropertyService");
+                    ((DataSet)DataSource).Tables.Remove("PropertyService");
                 }
 
                 // A copy is sent, so the grid's own table is never moved into DataSource. A table
                 // can belong to only one DataSet.
                 dtbDummyResult = ((DataTable)grdServiceSel.DataSource).Copy();
                 dtbDummyResult.TableName = "PropertyService";
-                DataSource.Tables.Add(dtbDummyResult);
+                ((DataSet)DataSource).Tables.Add(dtbDummyResult);
 
                 // update interface connection details
                 PersistInterfaceDetails();
@@ -216,12 +217,12 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 //Setup the datatable containing the info about routes to be persisted
                 if (dtbRoutes != null)
                 {
-                    if (DataSource.Tables.Contains("PropertyRoutes"))
+                    if (((DataSet)DataSource).Tables.Contains("PropertyRoutes"))
                     {
-                        DataSource.Tables.Remove("PropertyRoutes");
+                        ((DataSet)DataSource).Tables.Remove("PropertyRoutes");
                     }
                     dtbRoutes.TableName = "PropertyRoutes";
-                    DataSource.Tables.Add(dtbRoutes);
+                    ((DataSet)DataSource).Tables.Add(dtbRoutes);
                 }
 
                 if (dtbServiceRates != null)
@@ -233,9 +234,9 @@ namespace NORDABEX.UMS.Client.Forms.Property
                     dtbServiceRates.TableName = "ServiceRates";
                     // The old table is only removed here. It is re-added below only if services
                     // and rate rows both exist.
-                    if (DataSource.Tables.Contains("ServiceRates"))
+                    if (((DataSet)DataSource).Tables.Contains("ServiceRates"))
                     {
-                        DataSource.Tables.Remove("ServiceRates");
+                        ((DataSet)DataSource).Tables.Remove("ServiceRates");
                     }
                 }
 
@@ -243,9 +244,9 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 {
                     dtbServiceRateOverrides.AcceptChanges();
                     dtbServiceRateOverrides.TableName = "ServiceRateOverride";
-                    if (DataSource.Tables.Contains("ServiceRateOverride"))
+                    if (((DataSet)DataSource).Tables.Contains("ServiceRateOverride"))
                     {
-                        DataSource.Tables.Remove("ServiceRateOverride");
+                        ((DataSet)DataSource).Tables.Remove("ServiceRateOverride");
                     }
                 }
 
@@ -255,7 +256,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 {
                     if (dtbServiceRates != null && dtbServiceRates.Rows.Count > 0)
                     {
-                        DataSource.Tables.Add(dtbServiceRates);
+                        ((DataSet)DataSource).Tables.Add(dtbServiceRates);
                     }
                     //Overriden servicerates
                     if (dtbServiceRateOverrides != null && dtbServiceRateOverrides.Rows.Count > 0)
@@ -268,7 +269,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                             strDefaultRows = " AND CommunityRateOverrideID = 0 ";
                         }
                         GetOverriddenRates(strDefaultRows);
-                        DataSource.Tables.Add(dtbServiceRateOverrides);
+                        ((DataSet)DataSource).Tables.Add(dtbServiceRateOverrides);
                     }
                 }
 
@@ -277,9 +278,9 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 {
                     dtbAssociatedPreferredDates.AcceptChanges();
                     dtbAssociatedPreferredDates.TableName = "CommunityPreferredDate";
-                    if (DataSource.Tables.Contains("CommunityPreferredDate"))
+                    if (((DataSet)DataSource).Tables.Contains("CommunityPreferredDate"))
                     {
-                        DataSource.Tables.Remove("CommunityPreferredDate");
+                        ((DataSet)DataSource).Tables.Remove("CommunityPreferredDate");
                     }
                 }
 
@@ -289,7 +290,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 
                 if (dtbAssociatedPreferredDates != null && dtbAssociatedPreferredDates.Rows.Count > 0)
                 {
-                    DataSource.Tables.Add(dtbAssociatedPreferredDates);
+                    ((DataSet)DataSource).Tables.Add(dtbAssociatedPreferredDates);
                 }
 
                 // The grid table is copied for the same reason as the service grid: it must stay
@@ -300,21 +301,21 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 // DataSource untouched.
                 if (dtbFiscalPeriods != null && dtbFiscalPeriods.Rows.Count > 0)
                 {
-                    if (DataSource.Tables.Contains("CommunityFiscalPeriod"))
+                    if (((DataSet)DataSource).Tables.Contains("CommunityFiscalPeriod"))
                     {
-                        DataSource.Tables.Remove("CommunityFiscalPeriod");
+                        ((DataSet)DataSource).Tables.Remove("CommunityFiscalPeriod");
                     }
-                    DataSource.Tables.Add(dtbFiscalPeriods);
+                    ((DataSet)DataSource).Tables.Add(dtbFiscalPeriods);
                 }
 
                 if (dtbDeletedFiscalPeriods != null && dtbDeletedFiscalPeriods.Rows.Count > 0)
                 {
-                    if (DataSource.Tables.Contains("DeletedCommunityFiscalPeriod"))
+                    if (((DataSet)DataSource).Tables.Contains("DeletedCommunityFiscalPeriod"))
                     {
-                        DataSource.Tables.Remove("DeletedCommunityFiscalPeriod");
+                        ((DataSet)DataSource).Tables.Remove("DeletedCommunityFiscalPeriod");
                     }
                     dtbDeletedFiscalPeriods.TableName = "DeletedCommunityFiscalPeriod";
-                    DataSource.Tables.Add(dtbDeletedFiscalPeriods);
+                    ((DataSet)DataSource).Tables.Add(dtbDeletedFiscalPeriods);
                 }
 
                 //Captures the deleted records from the Service Rates table
@@ -325,12 +326,12 @@ namespace NORDABEX.UMS.Client.Forms.Property
                         //Assign a name to the dataTable
                         dtbDeletedServiceRateRecs.TableName = "DeletedServiceRates";
 
-                        if (DataSource.Tables.Contains("DeletedServiceRates"))
+                        if (((DataSet)DataSource).Tables.Contains("DeletedServiceRates"))
                         {
-                            DataSource.Tables.Remove("DeletedServiceRates");
+                            ((DataSet)DataSource).Tables.Remove("DeletedServiceRates");
                         }
                         //Add the table to the DataSet
-                        DataSource.Tables.Add(dtbDeletedServiceRateRecs);
+                        ((DataSet)DataSource).Tables.Add(dtbDeletedServiceRateRecs);
                     }
 
                     //Captures the deleted records from the Service Rates Override table
@@ -339,54 +340,54 @@ namespace NORDABEX.UMS.Client.Forms.Property
                         //Assign a name to the dataTable
                         dtbDeletedOverriddenRateRecs.TableName = "DeletedOverriddenRates";
 
-                        if (DataSource.Tables.Contains("DeletedOverriddenRates"))
+                        if (((DataSet)DataSource).Tables.Contains("DeletedOverriddenRates"))
                         {
-                            DataSource.Tables.Remove("DeletedOverriddenRates");
+                            ((DataSet)DataSource).Tables.Remove("DeletedOverriddenRates");
                         }
 
                         //Add the table to the DataSet
-                        DataSource.Tables.Add(dtbDeletedOverriddenRateRecs);
+                        ((DataSet)DataSource).Tables.Add(dtbDeletedOverriddenRateRecs);
                     }
 
 
                     // Removed unconditionally, so a stale deleted-dates table from an earlier save
                     // is never resent, even when there is nothing new to add.
-                    if (DataSource.Tables.Contains("DeletedCommunityPreferredDate"))
+                    if (((DataSet)DataSource).Tables.Contains("DeletedCommunityPreferredDate"))
                     {
-                        DataSource.Tables.Remove("DeletedCommunityPreferredDate");
+                        ((DataSet)DataSource).Tables.Remove("DeletedCommunityPreferredDate");
                     }
 
                     //Property Preferred dates
                     if (dtbDeletedPreferredDates != null && dtbDeletedPreferredDates.Rows.Count > 0)
                     {
                         dtbDeletedPreferredDates.TableName = "DeletedCommunityPreferredDate";
-                        DataSource.Tables.Add(dtbDeletedPreferredDates);
+                        ((DataSet)DataSource).Tables.Add(dtbDeletedPreferredDates);
                     }
                 }
 
                 if (dtbAssocCodeDeletedRecs != null)
                 {
-                    if (DataSource.Tables.Contains("AssocCodeDeletedRecs"))
+                    if (((DataSet)DataSource).Tables.Contains("AssocCodeDeletedRecs"))
                     {
-                        DataSource.Tables.Remove("AssocCodeDeletedRecs");
+                        ((DataSet)DataSource).Tables.Remove("AssocCodeDeletedRecs");
                     }
 
                     dtbAssocCodeDeletedRecs.TableName = "AssocCodeDeletedRecs";
                     // Sent as a copy, so dtbAssocCodeDeletedRecs stays free to be cleared after a
                     // successful save.
-                    DataSource.Tables.Add(dtbAssocCodeDeletedRecs.Copy());
+                    ((DataSet)DataSource).Tables.Add(dtbAssocCodeDeletedRecs.Copy());
                 }
 
                 //Associated Community(Property) Codes
                 if (dtbAssocCommunityCode != null)
                 {
-                    if (DataSource.Tables.Contains("AssocCommunityCodes"))
+                    if (((DataSet)DataSource).Tables.Contains("AssocCommunityCodes"))
                     {
-                        DataSource.Tables.Remove("AssocCommunityCodes");
+                        ((DataSet)DataSource).Tables.Remove("AssocCommunityCodes");
                     }
                     dtbAssocCommunityCode.TableName = "AssocCommunityCodes";
                     // Copied so the form's working table is not attached to DataSource.
-                    DataSource.Tables.Add(dtbAssocCommunityCode.Copy());
+                    ((DataSet)DataSource).Tables.Add(dtbAssocCommunityCode.Copy());
                 }
 
                 //PayOff
@@ -394,28 +395,28 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 {
                     // These tables are removed before the merge so that dsPayoff's tables come in
                     // whole. Otherwise Merge would combine them with rows already present.
-                    if (DataSource.Tables.Contains("Company"))
+                    if (((DataSet)DataSource).Tables.Contains("Company"))
                     {
-                        DataSource.Tables.Remove("Company");
+                        ((DataSet)DataSource).Tables.Remove("Company");
                     }
 
-                    if (DataSource.Tables.Contains("ServiceCategory"))
+                    if (((DataSet)DataSource).Tables.Contains("ServiceCategory"))
                     {
-                        DataSource.Tables.Remove("ServiceCategory");
+                        ((DataSet)DataSource).Tables.Remove("ServiceCategory");
                     }
 
-                    if (DataSource.Tables.Contains("ProperySelectedPriorities"))
+                    if (((DataSet)DataSource).Tables.Contains("ProperySelectedPriorities"))
                     {
-                        DataSource.Tables.Remove("ProperySelectedPriorities");
+                        ((DataSet)DataSource).Tables.Remove("ProperySelectedPriorities");
                     }
                     //dsPayoff to DataSource
-                    DataSource.Merge(dsPayoff);
+                    ((DataSet)DataSource).Merge(dsPayoff);
                 }
 
                 // Always removed, so CalcMethod is sent only when fee distribution is overridden.
-                if (DataSource.Tables.Contains("CalcMethod"))
+                if (((DataSet)DataSource).Tables.Contains("CalcMethod"))
                 {
-                    DataSource.Tables.Remove("CalcMethod");
+                    ((DataSet)DataSource).Tables.Remove("CalcMethod");
                 }
 
 
@@ -424,7 +425,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                     //Check For the New and edited rows of CalcMethod
                     CheckFeeStatus(dsCompanyDetails.Tables["CalcMethod"]);
 
-                    DataSource.Merge(dsCompanyDetails.Tables["CalcMethod"]);
+                    ((DataSet)DataSource).Merge(dsCompanyDetails.Tables["CalcMethod"]);
                 }
 
 
@@ -484,7 +485,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 
                 // The XML is taken here. Tables added or changed after this point are not sent to
                 // CreateProperty or EditProperty.
-                string strPropertyxml = DataSource.GetXml();
+                string strPropertyxml = ((DataSet)DataSource).GetXml();
 
                 //Create the Dummy Dataset for the deleted records
                 DataSet dsDeletedRecs = new DataSet();
@@ -841,11 +842,11 @@ namespace NORDABEX.UMS.Client.Forms.Property
             // After any reload the form is in edit mode, so later saves call EditProperty instead
             // of creating another property.
             FormMode = 2;
-            if (DataSource.Tables.Contains("Property"))
+            if (((DataSet)DataSource).Tables.Contains("Property"))
             {
-                DataSource.Tables.Remove("Property");
+                ((DataSet)DataSource).Tables.Remove("Property");
             }
-            DataSource.Tables.Add(dtbDummyResult);
+            ((DataSet)DataSource).Tables.Add(dtbDummyResult);
             // FormLoad rebuilds the controls from the reloaded Property table.
             FormLoad();
         }

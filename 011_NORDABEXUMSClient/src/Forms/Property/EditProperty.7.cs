@@ -13,6 +13,8 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
+using ModeType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using FormPermType = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.Forms.Property
 {

@@ -30,7 +30,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 using (EditPreferredDate form = new EditPreferredDate())
                 {
                     form.FormParent = this;
-                    form.FormMode = FormMode.Edit;
+                    form.FormMode = FormModes.Edit;
                     form.ShowDialog(this);
                 }
             }

@@ -6,6 +6,7 @@ using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.DataGridColumnStyles;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Client.Utils;
+using static NORDABEX.UMS.Client.Utils.Globalization;
 
 namespace NORDABEX.UMS.Client.Forms.Property
 {

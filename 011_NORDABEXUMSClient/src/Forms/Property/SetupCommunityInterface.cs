@@ -89,7 +89,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                     // absent that parse fails and the error is shown in the catch below.
                     if (this.dtbPropertyInterfaceData.Columns.Contains("ConnDetails") && (this.dtbPropertyInterfaceData.Rows[0]["ConnDetails"].ToString() ?? string.Empty) == string.Empty)
                     {
-                        this.dtbConnectionDetails = FWK.UI.DataBindingManager.BuildDataSource(this.objIConnDetailsCtrl, iConnDetailsConfig.DataSource);
+                        this.dtbConnectionDetails = FWK.UI.DataBindingManager.BuildDataSource(this.objIConnDetailsCtrl, iConnDetailsConfig.DataSource, null);
                     }
                     else
                     {

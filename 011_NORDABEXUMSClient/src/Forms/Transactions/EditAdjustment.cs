@@ -14,6 +14,8 @@ using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.Interfaces;
 using System.Linq;
 using EnumFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using UserTypeType = NORDABEX.UMS.Shared.Models.UserTypeType;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions {
     /// <summary>

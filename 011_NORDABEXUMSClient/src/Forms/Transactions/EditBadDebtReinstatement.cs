@@ -12,6 +12,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using NordabexFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using NORDABEX.UMS.Shared.Models.Search.CustomerLocation;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {

@@ -31,6 +31,19 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
     public class SetupAdjustment : NordabexBaseTranSetupForm
     {
+        /// <summary>
+        /// The transaction types this screen lists: plain adjustments and their reversals.
+        /// </summary>
+        private enum TransactionTypes
+        {
+            Adjustment = NORDABEX.UMS.Shared.Models.Transactions.TransactionType.Adjustment,
+            ReverseAdj = NORDABEX.UMS.Shared.Models.Transactions.TransactionType.TransactionReversal
+        }
+
+        // The filter row picked when the screen opens, and the first selected grid row.
+        private const int CODE_INDEX = 0;
+        private const int ZERO = 0;
+
         private IContainer components = null;
         private NordabexReportBaseForm objReportBase;
         private DataTable dtbsearch = new DataTable();
@@ -312,9 +325,9 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                     // NotifyStateChange.
                     btnPost.Enabled = false;
                     new ServerProcessWrangler(
-                        processID: processID,
-                        reporter: null,
-                        completed: this.HandleProcessCompleted);
+                        processId: processID,
+                        progressUpdateCallback: null,
+                        processCompletedCallback: this.HandleProcessCompleted);
                 }
             });
         }

@@ -82,7 +82,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Portal
             get
             {
                 // Edit needs at least the Edit access level for the portal configuration activity.
-                return FWK.UI.AccessManager.GetPermission(FWK.UI.UMSActivity.CYLAVELConfigAcitivity) >= (int)FWK.UI.AccessLevel.Edit;
+                return FWK.UI.AccessManager.GetPermission(FWK.UI.UMSActivity.CYLAVELConfigAcitivity) >= (int)FWK.UI.AccessPermission.Edit;
             }
         }
 

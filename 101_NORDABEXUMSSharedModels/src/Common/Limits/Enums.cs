@@ -290,6 +290,20 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		[EnumMember]
 		SpecificDepositType = 8,
 
+		/// <summary>
+		/// Limits the run to the transactions the caller lists in TranMasters (SetupAdjustment
+		/// posts the listed adjustments, EditAMiscellaneousFee bills its one fee).
+		/// </summary>
+		[EnumMember]
+		Selected = 16,
+
+		/// <summary>
+		/// Limits the run to the transactions dated from FromDate to ToDate (TransferBalance's
+		/// statement for the moved balance).
+		/// </summary>
+		[EnumMember]
+		RestrictToDate = 32,
+
 		// The entries above under the names their callers use.
 		ApplyManualMiscRevenue = SpecificDepositType,
 		Billing = BillingTransaction,
@@ -303,7 +317,8 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		CertainTransactions = SpecificTransactionType,
 		TransactionTotalReceiptType = SpecificTransactionType,
 		RefundType = SpecificTransactionType,
-		DepositStatus = SpecificDepositType
+		DepositStatus = SpecificDepositType,
+		Single = Selected
 	}
 
 	[DataContract]
