@@ -15,6 +15,38 @@ namespace NORDABEX.UMS.FWK.UI.Properties
             get { return "The payment gateway response holds no payment identifier."; }
         }
 
+        /// <summary>
+        /// The client's message table, where the framework's message texts are looked up by name.
+        /// </summary>
+        private static readonly System.Lazy<System.Resources.ResourceManager> messages = new System.Lazy<System.Resources.ResourceManager>(() =>
+            new System.Resources.ResourceManager("NORDABEX.UMS.FCL.Resource.ClientMessages", System.Reflection.Assembly.Load("NORDABEX.UMS.Shared.FCL.Resource")));
+
+        /// <summary>
+        /// Question asked before a reversal or NSF voids the card charges at the gateway. Its text is not
+        /// in the sources: it is read from the message table under this name and is null until it is there.
+        /// </summary>
+        public static string VoidTransactionsConfirmation
+        {
+            get { return messages.Value.GetString(nameof(VoidTransactionsConfirmation)); }
+        }
+
+        /// <summary>
+        /// Caption of that question; read as VoidTransactionsConfirmation is.
+        /// </summary>
+        public static string VoidCard
+        {
+            get { return messages.Value.GetString(nameof(VoidCard)); }
+        }
+
+        /// <summary>
+        /// Question asked before deleting an unposted payment that the gateway can still void:
+        /// Yes voids it at the gateway as well, No only deletes it.
+        /// </summary>
+        public static string MSG_CONFIRM_VOID
+        {
+            get { return "Do you want to void this payment with the payment gateway as well?"; }
+        }
+
         private static System.Drawing.Bitmap Blank(int size)
         {
             return new System.Drawing.Bitmap(size, size);

@@ -23,9 +23,11 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Undefined = NA,
         None = NA,
         Landscape = NA,
+        PageOrientationPortrait = NA,
         PrintView = NA,
         PrintPreview = NA,
         AuditHistoryReport = NA,
+        Screen = NA,
         // The item history report is shown at the default level.
         Web = NA
     }
