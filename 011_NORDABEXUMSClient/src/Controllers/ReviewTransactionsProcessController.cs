@@ -254,8 +254,8 @@ namespace NORDABEX.UMS.Client.Controllers
             {
                 if (modal)
                 {
-                    // Passing an owner gives modal display, per the modal flag.
-                    CUSIMDI.ShowForm(host, owner: owner);
+                    // The modal flag shows the host modally over the shell.
+                    CUSIMDI.ShowForm(host, ShowWindowStyle.Modal);
                 }
                 else
                 {

@@ -224,7 +224,7 @@ public class ManageUnbilledUsageController : FormViewModelBase
                 IsProcessing = true;
                 // Runs inside the MinimumSeconds scope, so a fast reply still keeps IsProcessing
                 // set for at least 0.6 seconds and the busy state does not flicker.
-                var info = RemoteObjects.Invoke<IInventory, Inventory.ManageUnbilledUsageInfo>(client => client.GetManageUnbilledUsageInfo(locationId));
+                var info = RemoteObjects.Invoke<IInventory, global::NORDABEX.UMS.Shared.Models.Inventory.ManageUnbilledUsage.ManageUnbilledUsageInfo>(client => client.GetManageUnbilledUsageInfo(locationId));
                 // Captures the current selection before Registers is replaced, so the same
                 // register can be chosen again after a reload.
                 var selectedRegisterInstallationId = SelectedRegister?.RegisterInstallationId;
