@@ -27,6 +27,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         PrintView = NA,
         PrintPreview = NA,
         AuditHistoryReport = NA,
-        Screen = NA
+        Screen = NA,
+        // The item history report is shown at the default level.
+        Web = NA
     }
 }

@@ -18,6 +18,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         [EnumMember] ZIPCode = 5,
         // The miscellaneous transaction review lists its transactions in the order they were applied.
         [EnumMember] ApplicationID = 6,
+        // The review transactions screen lists transactions in the order they were entered.
+        [EnumMember] TransactionID = 7,
         // The entries above under the names their callers use.
         AccountNumber = AccountNo,
         SortType1 = AccountNo,
