@@ -1629,7 +1629,9 @@ namespace NORDABEX.UMS.FWK.UI
             ConfirmDeleteEndorsementDefinition = 900715,
             _2228714590 = 900716,
             _2865277294 = 900717,
-            _305780760 = 900718
+            _305780760 = 900718,
+            // The entry above under the name the payment arrangements report uses.
+            NoDataToOutput = NoDataToDisplay
         }
 
         public enum ContractFinalMethod

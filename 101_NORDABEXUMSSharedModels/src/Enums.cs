@@ -334,6 +334,9 @@ namespace NORDABEX.UMS.Shared.Models
         WriteOff = 15,
         [EnumMember]
         MonetaryAmount = 16,
+        // The reminder letter of a payment arrangement.
+        [EnumMember]
+        DeliquenyReminder = 17,
     }
 
     [Serializable]

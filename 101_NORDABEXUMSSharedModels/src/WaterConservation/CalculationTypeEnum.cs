@@ -22,12 +22,15 @@ namespace NORDABEX.UMS.Shared.Models.WaterConservation
         [EnumMember]
         Formula = 2,
 
+        // An allocation worked out from the account's demographics (its AllocationDemographic).
         [EnumMember]
-        StaticQuantity = 3,
+        Demographic = 3,
         // The entries above under the names their callers use.
         Average = AverageUsage,
+        // The allocation type form's names: an average of past consumption, a consumption per
+        // person (the demographics), and a quantity set by formula.
         ConsumptionAverage = AverageUsage,
-        Demographic = Formula,
-        PerCapitaConsumption = Formula
+        PerCapitaConsumption = Demographic,
+        StaticQuantity = Formula
     }
 }

@@ -29,6 +29,7 @@ using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Shared.Reports;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 #endregion
 
 namespace NORDABEX.UMS.Client.Controllers.Reports

@@ -92,7 +92,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             this.To.LabelText = "To:";
             this.To.Location = new System.Drawing.Point(110, 20);
             this.To.Name = "To";
-            this.To.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.ValidationGreaterThanEqual;
+            this.To.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.GreaterThanEqual;
             this.To.Size = new System.Drawing.Size(90, 36);
             this.To.TabIndex = 240;
             this.To.Tag = "ldpDateRangeTo";
@@ -282,7 +282,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             this.From.LabelText = "From:";
             this.From.Location = new System.Drawing.Point(10, 20);
             this.From.Name = "From";
-            this.From.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.ValidationLessThanEqual;
+            this.From.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.LessThanEqual;
             this.From.Size = new System.Drawing.Size(90, 36);
             this.From.TabIndex = 230;
             this.From.Tag = "ldpDateRangeInitial";

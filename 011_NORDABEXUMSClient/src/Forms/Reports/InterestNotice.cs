@@ -20,6 +20,7 @@ using NORDABEX.UMS.Client.Common.Common;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Shared.Models.Notifications;
+using enmLetterTypeDelinquency = NORDABEX.UMS.Client.Utils.Enumerations.DelqType;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {
@@ -284,7 +285,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             // With the export option checked, the delinquency report layout and data are used in
             // place of this form's own ReportID. ReportID must parse as an integer, otherwise
             // int.Parse throws.
-            var reportId = chkExportDeliquency.Checked ? (int)enmReport.Delinquency : int.Parse( ReportID );
+            var reportId = chkExportDeliquency.Checked ? (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.DelinquencyExportInterest : int.Parse( ReportID );
             PrepareReportDocumentName(r => r.GetReportDocumentName(reportId, NORDABEXInit.CompanyID, 0));
 
             PrepareReportData(r => r.GetReportDataForNotices3(reportId, NORDABEXInit.CompanyID, dtsBaseSource.GetXml(),
@@ -326,7 +327,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 return RemoteObjects.Invoke((IReport objReport) =>
                 {
-                    return objReport.GetReportDataForNotices3((int)enmReport.Delinquency, NORDABEXInit.CompanyID, dtsBaseSource.GetXml(),
+                    return objReport.GetReportDataForNotices3((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.DelinquencyExportInterest, NORDABEXInit.CompanyID, dtsBaseSource.GetXml(),
                         this.To.DatePickerValue, this.chkPrint.Checked, Utilities.ReportQueryID, this.chkWaivedFee.Checked,
                         this.From.DatePickerValue, chkIncludeSuppressed.Checked, NORDABEXInit.WillAllowBillSuppression,false);
                 });
@@ -530,7 +531,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         private void CertifyAddress()
         {
-            Utilities.GetReportDocument( ( int )enmReport.Address, NORDABEXInit.CompanyID, 0 );
+            Utilities.GetReportDocument( ( int )NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.InterestNotice, NORDABEXInit.CompanyID, 0 );
             DataSet dsetTemplates = new DataSet();
 
             dsetTemplates = GetReportData();
@@ -662,7 +663,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 string strFilterAndSortXml = GetFilterAndSortXML();
                 var extraParameters = GetExtraParameters();
-                NORDABEX.UMS.Client.Common.Utils.CommonUtils.Export(this, ExportContext.Delinquency, strFilterAndSortXml, extraParameters);
+                NORDABEX.UMS.Client.Common.Utils.CommonUtils.Export(this, ExportContext.Interest, strFilterAndSortXml, extraParameters);
             }
             catch(Exception ex)
             {
@@ -735,7 +736,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     iRow++;
                 }
 
-                if (base.enmReportAction == NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction.LetterPrint)
+                if (base.enmReportAction == NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction.Email)
                 {
                     var strFilterAndSortXml = GetFilterAndSortXML();
                     var xmlDoc = AddLimitOptionsXML(strFilterAndSortXml);

@@ -882,7 +882,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 Dictionary<string, object> newLimits = GetExtraParameters();
                 // The file export bypasses the certify step and the Crystal report entirely and
                 // uses only the filters and extra parameters.
-                Common.Utils.CommonUtils.Export(this, Shared.Models.ExportContext.PreviousBalanceUnpostedListing, filterXml, newLimits);
+                Client.Common.Utils.CommonUtils.Export(this, Shared.Models.ExportContext.Lien, filterXml, newLimits);
             }
             catch (Exception ex)
             {
@@ -894,7 +894,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             // Unlike SetBaseSource, the date table is not attached here. The dates go through
             // GetExtraParameters or AddLimitOptionsXML instead.
-            var filterSetting = GetLimitOptions(addXmlDeclaration: true);
+            var filterSetting = GetLimitOptions(true);
 
             // Populate our Order By table and attach to base source.
             GetOrderBy();
@@ -946,7 +946,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             dctpPamameters.Add("prmToDate", ldpDateRangeTo.DatePickerValue.ToShortDateString());
             // The delinquency type tells the report which bill set to search, here the lien notice
             // set.
-            dctpPamameters.Add("prmDelinquencyType", ((int)BillsToSearch.BillsForLienNotice).ToString());
+            dctpPamameters.Add("prmDelinquencyType", ((int)Enumerations.DelqType.Lien).ToString());
 
 
             // Optional parameters are added only when checked. An unchecked box leaves the
@@ -1014,7 +1014,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             // status, goes to the base unchanged.
             if (status != null && status.Result is Shared.Models.AMS.CommunicationBatchResult batchResult)
             {
-                Common.Common.BatchCommunicationHelper.HandleCommunicationBatchResult(this, batchResult);
+                Client.Common.Common.BatchCommunicationHelper.HandleCommunicationBatchResult(this, batchResult);
 
                 // The result is already handled here, so the base must not handle it again
                 bool tmpHandleProcessComplete = HandleProcessComplete;

@@ -26,6 +26,7 @@ using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Shared.Models.Reports;
 using System.Resources;
 using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
+using LetterType = NORDABEX.UMS.Shared.Models.DelinquencyType;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

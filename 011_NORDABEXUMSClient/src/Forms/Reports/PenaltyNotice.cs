@@ -30,6 +30,8 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.AMS;
 using NORDABEX.UMS.Shared.Models.Notifications;
 using ReportAction = NORDABEX.UMS.Client.Utils.Enumerations.ReportAction;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Reports
 {

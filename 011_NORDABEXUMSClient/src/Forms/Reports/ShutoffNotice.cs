@@ -161,7 +161,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             this.To.LabelText = "To:";
             this.To.Location = new System.Drawing.Point(110, 20);
             this.To.Name = "To";
-            this.To.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.LessThanEqualToDateField;
+            this.To.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.LessThanEqual;
             this.To.Size = new System.Drawing.Size(90, 36);
             this.To.TabIndex = 240;
             this.To.Tag = "ldpDateRangeTo";
@@ -356,7 +356,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             this.From.LabelText = "From:";
             this.From.Location = new System.Drawing.Point(10, 20);
             this.From.Name = "From";
-            this.From.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.GreaterThanEqualToDateField;
+            this.From.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.GreaterThanEqual;
             this.From.Size = new System.Drawing.Size(90, 36);
             this.From.TabIndex = 230;
             this.From.Tag = "ldpDateRangeInitial";
@@ -621,7 +621,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             DataSet dtsBaseSource = SetBaseSource();
             // The report ID follows the export box, so the document name and the data must be
             // prepared after that box reaches its final state.
-            int intReportID = chkExportShutOff.Checked ? (int)NORDABEX.UMS.Client.Utils.ReportIDs.ShutoffNoticeExportData : int.Parse(base.ReportID);
+            int intReportID = chkExportShutOff.Checked ? (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.DelinquencyExportShutoff : int.Parse(base.ReportID);
             PrepareReportDocumentName(r => r.GetReportDocumentName(intReportID, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, 0));
             PrepareReportData(r =>
                 r.GetReportDataForNotices3(
@@ -671,8 +671,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             else
             {
-                Report = NORDABEX.UMS.Client.Common.Utilities.GetReportDocument((int)NORDABEX.UMS.Client.Utils.ReportIDs.ShutoffNoticeExportData, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, 0);
-                return NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<IReport, DataSet>(objReport => objReport.GetReportDataForNotices3((int)NORDABEX.UMS.Client.Utils.ReportIDs.ShutoffNoticeExportData, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, dtsBaseSource.GetXml(), To.DatePickerValue, chkPrint.Checked, NORDABEX.UMS.Client.Common.Utilities.ReportQueryID, chkWaivedFee.Checked, From.DatePickerValue, chkIncludeSuppressed.Checked, NORDABEXInit.WillAllowBillSuppression, false));
+                Report = NORDABEX.UMS.Client.Common.Utilities.GetReportDocument((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.DelinquencyExportShutoff, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, 0);
+                return NORDABEX.UMS.Client.Utils.RemoteObjects.Invoke<IReport, DataSet>(objReport => objReport.GetReportDataForNotices3((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.DelinquencyExportShutoff, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, dtsBaseSource.GetXml(), To.DatePickerValue, chkPrint.Checked, NORDABEX.UMS.Client.Common.Utilities.ReportQueryID, chkWaivedFee.Checked, From.DatePickerValue, chkIncludeSuppressed.Checked, NORDABEXInit.WillAllowBillSuppression, false));
             }
         }
 
@@ -959,7 +959,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                 var filterAndSortXml = GetFilterAndSortXML();
                 var parameters = GetExtraParameters();
-                CommonUtils.Export(this, NORDABEX.UMS.Shared.Models.ExportContext.ShutOff, filterAndSortXml, parameters);
+                CommonUtils.Export(this, NORDABEX.UMS.Shared.Models.ExportContext.Shutoff, filterAndSortXml, parameters);
 
             }
             catch (Exception ex)
@@ -1025,7 +1025,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                 // Only a send starts the communication process. The filter XML gets the dates and
                 // options appended so the process sees the same selection as the report.
-                if (enmReportAction == ReportAction.Send)
+                if (enmReportAction == ReportAction.Email)
                 {
                     var filterAndSortXml = GetFilterAndSortXML();
                     var xmlDoc = AddLimitOptionsXML(filterAndSortXml);
