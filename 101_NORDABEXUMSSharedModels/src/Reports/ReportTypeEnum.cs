@@ -253,6 +253,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] DeviceTestingHistory = 273,
         [EnumMember] RefundTransactionsErrorReport = 274,
         [EnumMember] TransactionReversalResultErrorReport = 275,
+        [EnumMember] MiscTransactionErrorReport = 276,
         // The entries above under the names their callers use.
         AUDIT_HISTORY = AuditHistoryReport,
         AccountHistory = AccountTransactionHistory,
@@ -326,6 +327,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The names the control panel's history and customer tabs print by: a report number with
         // an underscore, the statement (88), the payment receipt (19), the recurring card list.
         _19 = PaymentReceipt,
+        Payment_Receipts = PaymentReceipt,
+        // The batch payment details screen previews its batch's payments through the batch totals
+        // report (same BatchDetail, SortBy and tblCompany parameters).
+        BatchPayment = BatchTotals,
         _88 = StatementLetter,
         CustomerStatement = StatementLetter,
         StatementOfAccount = StatementLetter,

@@ -26,6 +26,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         PageOrientationPortrait = NA,
         PrintView = NA,
         PrintPreview = NA,
-        AuditHistoryReport = NA
+        AuditHistoryReport = NA,
+        Screen = NA
     }
 }
