@@ -1121,5 +1121,37 @@ namespace NORDABEX.UMS.FWK.UI
             Events.RaiseEvent(null, CommandCompatabilityChanged);
         }
         #endregion
+
+        #region Rate ids
+        // The rate ids the service dependent rate form (rates) names through this class.
+
+        /// <summary>The rate detail kinds: the minimum-and-consumption lists and the service dependent tiers.</summary>
+        public enum RDNames
+        {
+            IndividualMinimumConsumption = 1,
+            SordidCreditLevelOne = 2,
+            SordidCreditLevelTwo = 4,
+            // The service dependent tiers' RDTypeID.
+            SalesTax = 7
+        }
+
+        public enum RateType
+        {
+            ServiceDependent = 7
+        }
+
+        /// <summary>A rate's RateChangeMethodID: 1 when its prorate-change box is checked.</summary>
+        public enum RateChangeMethodType
+        {
+            ApplyAtBillDate = 0,
+            ProratedAtEffectiveDate = 1
+        }
+
+        public enum BillDateType
+        {
+            CurBillDate = 1,
+            PrimaryServiceBillDate = 2
+        }
+        #endregion
     }
 }

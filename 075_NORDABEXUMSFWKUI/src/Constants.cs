@@ -138,6 +138,7 @@ namespace NORDABEX.UMS.FWK.UI
         SingleSelect = Row,
         OneToOne = Row,
         SelectionOnCell = Cell,
+        CELL = Cell,
         NordabexSelectCell = Cell,
         Individual = Cell,
         ContinuosRows = 3,

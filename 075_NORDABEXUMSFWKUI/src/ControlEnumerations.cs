@@ -2175,6 +2175,9 @@ namespace NORDABEX.UMS.FWK.UI
             SQL = 9,
             ViewOnlyResults = 10,
             Directprint = Print,
+            // The statement process's direct print.
+            Direct = Print,
+            Printer = Print,
             ExportPDF = 11,
             None = 12,
             HighUsageNotification = 13

@@ -70,7 +70,11 @@ namespace NORDABEX.UMS.FWK.UI
         // Added for the customer control panel (umsclient): the owner and customer date-of-birth
         // checks spell the same operator these ways.
         LESS_THAN_OR_EQUAL = LessThanEqual,
-        LessThanOrEquals = LessThanEqual
+        LessThanOrEquals = LessThanEqual,
+        // The delinquency and deposit process forms (rates) spell them so.
+        geq = GreaterThanEqual,
+        leq = LessThanEqual,
+        NoOp = None
     }
     #endregion
 }

@@ -3263,6 +3263,10 @@ namespace NORDABEX.UMS.Client.Utils
         public const string MNUCONFIGUREESRI = "mnuConfigureEsri";
         #endregion
 
+        // The limit option (LimitOption CONST_VAL) for a report batch, after the six the limit
+        // options form handles itself (0 to 6); the statement process checks for it.
+        public const int RB_LIMIT_SELECTED = 7;
+
         /// <summary>
         /// The constructor is private, so nothing can create or derive from this class. Every
         /// member is reached through the type name.

@@ -2420,7 +2420,11 @@ namespace NORDABEX.UMS.Client.Utils
             Delete = 1000601,
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
-            WrkOrdCodeMap = 1000604
+            WrkOrdCodeMap = 1000604,
+            // The mass process forms (rates) name these messages so.
+            NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
+            ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
+            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS
         }
 
         public enum ClientLabelName
@@ -2490,7 +2494,9 @@ namespace NORDABEX.UMS.Client.Utils
             Edit_Target_Route_Info_Confirm = MSG_CONFIRM_SPLIT_ROUTE,
             LOCATION_PROPERTIES = MSG_SPLIT_ROUTE_NAME,
             SPLIT_ROUTE_DESC = MSG_SPLIT_ROUTE_DESCRIPTION,
-            PROCESSING_DESC = MSG_UPDATING_ROUTES
+            PROCESSING_DESC = MSG_UPDATING_ROUTES,
+            // The statement process's export message: the same text as ClientExceptionName.ExportSucceeded.
+            ExportedSuccessfully = 1000263
             }
 
         public enum CodeType
@@ -2736,7 +2742,17 @@ namespace NORDABEX.UMS.Client.Utils
             UnpostedDepositRefundCondensed = 5,
             UnpostedDepositRefundSummary = 6,
             UnpostedDepositInterestSummary = 7,
-            UnpostedDepositInterestCondensed = 8
+            UnpostedDepositInterestCondensed = 8,
+            // The deposit process form's names for the same actions (its report views: detailed,
+            // condensed, summary).
+            DepositProcessAction = Calculate,
+            ReviewAndPost = ReviewCalculations,
+            PostDeposit = Post,
+            DepositProcessActionReport = UnpostedDepositRefundDetailed,
+            RefundProcessAction = UnpostedDepositRefundCondensed,
+            InterestProcessAction = UnpostedDepositRefundSummary,
+            InterestProcessActionReport = UnpostedDepositInterestSummary,
+            InterestProcessSelectableAction = UnpostedDepositInterestCondensed
         }
 
         public enum DepositRefundType
@@ -2959,6 +2975,7 @@ namespace NORDABEX.UMS.Client.Utils
             ExceptionTypeSave = Save,
             LOAD_FORM = LoadForm,
             FrmFormLoad = LoadForm,
+            PreLoad = LoadForm,
             SAVE_FORM = Save,
             FrmInsert = Save,
             Retrieve = DataRetrieval,
@@ -2967,6 +2984,8 @@ namespace NORDABEX.UMS.Client.Utils
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
+            // A failed remote call, as the mass change of service status form names it.
+            REMOTING_WITH_ARGS = WCFClient,
             // The kind the reversal controller and account wizard show for an exception they don't name.
             NotSpecified = NonSpecific,
             // The catch-all kind the notes documents grid shows.
@@ -3713,6 +3732,28 @@ namespace NORDABEX.UMS.Client.Utils
             CreateMiscStatements,
 
             ExportBillToAMS
+        }
+
+        /// <summary>
+        /// The statement process form's checks name some of its actions (the values of
+        /// StatementProcessAction, the form's action list) so.
+        /// </summary>
+        /// <summary>
+        /// The delete titles (DeleteTitleID, the keys of the delete-title table) the rate forms
+        /// name: the commodity adjustment rate's tiers are a rate's charge tiers (88).
+        /// </summary>
+        public enum TextName
+        {
+            CommodityAdjustmentRate = 88
+        }
+
+        public enum ProcessAction
+        {
+            Print = (int)StatementProcessAction.CreateStatements,
+            AutoPreview = (int)StatementProcessAction.CreatePrintStatementEditList,
+            ExportPreview = (int)StatementProcessAction.PrintAdjustedStatement,
+            EditPreview = (int)StatementProcessAction.PreviewAdjustedStatement,
+            OSGPrint = (int)StatementProcessAction.CreateMiscStatements
         }
 
         public enum StatementProcessSortBy

@@ -54,6 +54,8 @@ namespace NORDABEX.UMS.Shared.Models.Notifications
         // The entries above under the names their callers use.
         NSF = Nsf,
         Manual_Statement = Statements,
-        DisconnectionNotice = Delinquency
+        DisconnectionNotice = Delinquency,
+        // The statement process's address export (printed statements).
+        Print = Statements
     }
 }

@@ -330,6 +330,12 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         CustomerStatement = StatementLetter,
         StatementOfAccount = StatementLetter,
         Shutoff = ShutoffNotice,
-        RCC = RecurringCreditCardReport
+        RCC = RecurringCreditCardReport,
+        // The names the mass process forms print their error records by.
+        MassInactivateLocations = InactivateLocationsError,
+        MASSCHANGE_SERVICESTATUS = MassChangeOfServiceFailedList,
+        // The statement process's statement and zip code totals reports.
+        NewC2CStatement = StatementLetter,
+        NewC2CZipCodeTotals = ZipCodeTotals
     }
 }

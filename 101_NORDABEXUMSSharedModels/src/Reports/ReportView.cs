@@ -25,6 +25,13 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Landscape = NA,
         PrintView = NA,
         PrintPreview = NA,
-        AuditHistoryReport = NA
+        AuditHistoryReport = NA,
+        // The delinquency process's register views and notice lists (every view of a type).
+        Simple = Condensed,
+        AllReports = NA,
+        // The deposit refund report's three actions: detailed, condensed and summary.
+        View = Detail,
+        Print = Condensed,
+        Export = Summary
     }
 }

@@ -15,7 +15,6 @@ using NORDABEX.UMS.SoftwareUpdate.Shared;
 using Nordabex.Ums.Security;
 using System.Data;
 using System.Windows.Forms.Integration;
-using static NORDABEX.UMS.Client.Forms.Controls.Process.MiscTransArgumentControl;
 using static NORDABEX.UMS.Client.Forms.Process.CreateDelinquency;
 
 #endregion Using Declarations

@@ -24,6 +24,7 @@ using DepositProcessAction = NORDABEX.UMS.Client.Utils.Enumerations.DepositProce
 namespace NORDABEX.UMS.Client.Forms.Process
 {
     using BaseLimitOptions = NORDABEX.UMS.FWK.UI.BaseLimitOptions;
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     public partial class DepositProcess : BaseLimitOptions
     {
         #region Constructor(s)

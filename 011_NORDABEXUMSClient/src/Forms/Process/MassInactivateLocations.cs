@@ -3,6 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
+using ReportName = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
 using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.FWK.UI;

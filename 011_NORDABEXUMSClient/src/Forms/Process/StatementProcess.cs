@@ -776,21 +776,21 @@ namespace NORDABEX.UMS.Client.Forms.Process
             {
                 // Limit options and combo data must load before the preferred date lookup, because
                 // the action combo drives which controls are enabled.
-                PreloadBaseLimitData(RemoteObjects.Invoke(objCommonUtils => objCommonUtils.PrePopulateLimitOptions(NORDABEXInit.CompanyID)));
+                PreloadBaseLimitData(RemoteObjects.Invoke<ICommonUtils, DataSet>(objCommonUtils => objCommonUtils.PrePopulateLimitOptions(NORDABEXInit.CompanyID)));
                 PrePopulateCombo();
                 // Grab the location of the preferred date
-                intPreferredDateID = RemoteObjects.Invoke(objCompany => objCompany.GetCompanyPreferredDate(NORDABEXInit.CompanyID, 1));
+                intPreferredDateID = RemoteObjects.Invoke<ICompany, int>(objCompany => objCompany.GetCompanyPreferredDate(NORDABEXInit.CompanyID, 1));
                 // Check if it returned the value
                 if (intPreferredDateID != -1)
                 {
                     ldpStatementDueDate.EnableControl(false);
-                    ldpStatementDueDate.DatePickerValue = RemoteObjects.Invoke(
+                    ldpStatementDueDate.DatePickerValue = RemoteObjects.Invoke<ICompany, DateTime>(
                         objCompany => objCompany.GetStatementPreferredDate(intPreferredDateID, ldpStatementDate.DatePickerValue));
                 }
 
                 // Decides whether the OSG export checkbox may ever be shown.
                 // SetExportToOSGVisibility checks this flag.
-                _canDoExportToOSG = WcfFactoryController.Invoke(admin => admin.CanDoExternalBillExport(ExternalBillExportType.OSG));
+                _canDoExportToOSG = WcfFactoryController.Invoke<IAdministration, bool>(admin => admin.CanDoExternalBillExport(ExternalBillExportType.OSG));
             }
             catch (Exception exp)
             {
@@ -1244,7 +1244,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                                     objStatements[i] = objStmt[i].ToString();
                                 }
 
-                                RemoteObjects.Invoke(objReportService => objReportService.UpdateStatementPrintFlag(string.Join(",", objStatements), AccessManager.UserIDNo));
+                                RemoteObjects.Invoke<IReport>(objReportService => objReportService.UpdateStatementPrintFlag(string.Join(",", objStatements), AccessManager.UserIDNo));
                             }
 
                             // Once the report has been launched, the form drops its reference so
@@ -1277,7 +1277,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             {
                 // The count is stored because OnProcessComplete uses it to decide between the "no
                 // records" message and the "exported" message.
-                intRecCount = RemoteObjects.Invoke(objProcess => objProcess.TotalRecords(0, processID));
+                intRecCount = RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.TotalRecords(0, processID));
                 return intRecCount;
             }
             catch (Exception generalException)
@@ -1296,7 +1296,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
         {
             try
             {
-                return RemoteObjects.Invoke(objProcess => objProcess.QueryStatus(0, processID));
+                return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.QueryStatus(0, processID));
             }
             catch (Exception generalException)
             {
@@ -1351,7 +1351,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                             objReportBase.SessionId = NORDABEXInit.SessionID;
                             objReportBase.CerifyAddress = false;
                             objReportBase.GenerateReport(ControlEnumerations.ReportAction.Preview,
-                                RemoteObjects.Invoke(objProcess => objProcess.GetExportBillData(processID)),
+                                RemoteObjects.Invoke<IProcess, DataSet>(objProcess => objProcess.GetExportBillData(processID)),
                                 Common.Utilities.GetReportDocument(116, NORDABEXInit.CompanyID), dstGetLimits);
                         }
 
@@ -1362,12 +1362,12 @@ namespace NORDABEX.UMS.Client.Forms.Process
                         if (!_isExternalExport)
                         {
                             exportBillData =
-                                WcfFactoryController.Invoke(objProcess =>
+                                WcfFactoryController.Invoke<IProcess, string>(objProcess =>
                                     objProcess.GetEIExportData(NORDABEXInit.SessionID, processID));
                         }
                         else
                         {
-                            exportBillData = WcfFactoryController.Invoke(objProcess => objProcess.GetExternalBillExportResult(processID));
+                            exportBillData = WcfFactoryController.Invoke<IProcess, object>(objProcess => objProcess.GetExternalBillExportResult(processID));
                         }
                         // Export errors are shown whether or not any data came back.
                         ExportBillToFileUtils.HandleExportErrors(this, processID);
@@ -1424,9 +1424,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
                     #region Export External
                     //Export To OSG
                     case 13:
-                        string strEOArchive = RemoteObjects.Invoke(objProcess => objProcess.GetEIExportData(NORDABEXInit.SessionID, processID));
+                        string strEOArchive = RemoteObjects.Invoke<IProcess, string>(objProcess => objProcess.GetEIExportData(NORDABEXInit.SessionID, processID));
 
-                        DataTable dtb = RemoteObjects.Invoke(objProcess => objProcess.GetProcessErrorRecords(NORDABEXInit.SessionID, processID));
+                        DataTable dtb = RemoteObjects.Invoke<IProcess, DataTable>(objProcess => objProcess.GetProcessErrorRecords(NORDABEXInit.SessionID, processID));
                         // Only the first cell of the first error row is shown. If it is empty, a
                         // generic error message is used instead.
                         if (dtb != null && dtb.Rows.Count > 0)
@@ -1437,7 +1437,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                             }
                             else
                             {
-                                MessageBox.Show(this, NORDABEX.UMS.Client.Common.CustomMessage.Get(), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show(this, NORDABEX.UMS.Client.Common.CustomMessage.Get(Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
 
@@ -1481,7 +1481,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                     #region Statement
                     default:
                         // Fetch Process Error Table from web service
-                        DataTable dtbError = RemoteObjects.Invoke(objProcess => objProcess.GetProcessErrorRecords(NORDABEXInit.SessionID, processID));
+                        DataTable dtbError = RemoteObjects.Invoke<IProcess, DataTable>(objProcess => objProcess.GetProcessErrorRecords(NORDABEXInit.SessionID, processID));
                         if (dtbError != null && dtbError.Rows.Count > 0)
                         {
                             // A one-column error table signals a transaction fault and gets a
@@ -1747,14 +1747,14 @@ namespace NORDABEX.UMS.Client.Forms.Process
             try
             {
                 // Fetch the report sorting options from processutils web service
-                DataTable dtbSortBy = RemoteObjects.Invoke(objProcessUtils => objProcessUtils.ListStatementSortBy());
+                DataTable dtbSortBy = RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => objProcessUtils.ListStatementSortBy());
 
                 // Set the datasource for the sortby combobox
                 lcgSort.ComboBoxDisplayMember = "CONST_NAME";
                 lcgSort.ComboBoxValueMember = "CONST_VAL";
                 lcgSort.ComboBoxDataSource = dtbSortBy;
 
-                DataTable dtbProcessActions = RemoteObjects.Invoke(objProcessUtils => objProcessUtils.ListStatementAction());
+                DataTable dtbProcessActions = RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => objProcessUtils.ListStatementAction());
                 lcgAction.ComboBoxDisplayMember = "CONST_NAME";
                 lcgAction.ComboBoxValueMember = "CONST_VAL";
                 lcgAction.ComboBoxDataSource = dtbProcessActions;
@@ -3029,7 +3029,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             // include and print flags.
             DataTable objCustomer = new DataTable();
             // Call the GetCertifyAddress WS method to create a dataTable to be sent to CASS & USAT export file.
-            objCustomer = RemoteObjects.Invoke(objUtils => objUtils.ListCASSCertifyAddressData(ds.GetXml(),
+            objCustomer = RemoteObjects.Invoke<IExternalInterfaceUtils, DataTable>(objUtils => objUtils.ListCASSCertifyAddressData(ds.GetXml(),
                 chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, 
                 chkIncludeAutoPayment.Checked, chkPrintEmail.Checked, ldpStatementFromDate.DatePickerValue, 
                 ldpStatementToDate.DatePickerValue, chkIncludeSuppressedStatements.Checked, 
@@ -3162,12 +3162,12 @@ namespace NORDABEX.UMS.Client.Forms.Process
             // checkboxes are ignored in that case.
             if (LimitOptionsSelectedValue == Constants.RB_LIMIT_SELECTED)
             {
-                return RemoteObjects.Invoke(objReport => objReport.GetStatementReportData((int)ReportTypeEnum.NewC2CStatement, NORDABEXInit.CompanyID, ds.GetXml(), true, true, true, true, blnPreviewAdjusted, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, reportQueryID, 
+                return RemoteObjects.Invoke<IReport, DataSet>(objReport => objReport.GetStatementReportData((int)ReportTypeEnum.NewC2CStatement, NORDABEXInit.CompanyID, ds.GetXml(), true, true, true, true, blnPreviewAdjusted, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, reportQueryID, 
                     true, true, false, false));
             }
             else
             {
-                return RemoteObjects.Invoke(objReport => objReport.GetStatementReportData((int)ReportTypeEnum.NewC2CStatement, NORDABEXInit.CompanyID, ds.GetXml(), chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkPrintDuplicate.Checked, blnPreviewAdjusted, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, reportQueryID, chkPrintEmail.Checked,  chkIncludeSuppressedStatements.Checked, NORDABEXInit.WillAllowBillSuppression, chkPrintAutoPayOnly.Checked));
+                return RemoteObjects.Invoke<IReport, DataSet>(objReport => objReport.GetStatementReportData((int)ReportTypeEnum.NewC2CStatement, NORDABEXInit.CompanyID, ds.GetXml(), chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkPrintDuplicate.Checked, blnPreviewAdjusted, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, reportQueryID, chkPrintEmail.Checked,  chkIncludeSuppressedStatements.Checked, NORDABEXInit.WillAllowBillSuppression, chkPrintAutoPayOnly.Checked));
             }
         }
 
@@ -3181,11 +3181,11 @@ namespace NORDABEX.UMS.Client.Forms.Process
             // flags.
             if (LimitOptionsSelectedValue == Constants.RB_LIMIT_SELECTED)
             {
-                return RemoteObjects.Invoke(objReport => objReport.GetReportDataForZipCodeTotals((int)ReportTypeEnum.NewC2CZipCodeTotals, NORDABEXInit.CompanyID, ds.GetXml(), true, true, true, true, false, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, false, reportQueryID, false, false, false));
+                return RemoteObjects.Invoke<IReport, DataSet>(objReport => objReport.GetReportDataForZipCodeTotals((int)ReportTypeEnum.NewC2CZipCodeTotals, NORDABEXInit.CompanyID, ds.GetXml(), true, true, true, true, false, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, false, reportQueryID, false, false, false));
             }
             else
             {
-                return RemoteObjects.Invoke(objReport => objReport.GetReportDataForZipCodeTotals((int)ReportTypeEnum.NewC2CZipCodeTotals, NORDABEXInit.CompanyID, ds.GetXml(), chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkPrintDuplicate.Checked, false, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, chkPrintEmail.Checked, reportQueryID, chkIncludeSuppressedStatements.Checked, NORDABEXInit.WillAllowBillSuppression, chkPrintAutoPayOnly.Checked));
+                return RemoteObjects.Invoke<IReport, DataSet>(objReport => objReport.GetReportDataForZipCodeTotals((int)ReportTypeEnum.NewC2CZipCodeTotals, NORDABEXInit.CompanyID, ds.GetXml(), chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkPrintDuplicate.Checked, false, ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, chkPrintEmail.Checked, reportQueryID, chkIncludeSuppressedStatements.Checked, NORDABEXInit.WillAllowBillSuppression, chkPrintAutoPayOnly.Checked));
             }
         }
 
@@ -3200,7 +3200,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             if (intPreferredDateID != -1)
             {
                 // Set the date, because it was a configured value
-                ldpStatementDueDate.DatePickerValue = RemoteObjects.Invoke(
+                ldpStatementDueDate.DatePickerValue = RemoteObjects.Invoke<ICompany, DateTime>(
                     objCompany => objCompany.GetStatementPreferredDate(intPreferredDateID, ldpStatementDate.DatePickerValue));
             }
         }

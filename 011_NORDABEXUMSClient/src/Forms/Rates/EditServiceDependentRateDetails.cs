@@ -34,6 +34,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			get { return intRateID; }
 			set { intRateID = value; }
 		}
+		// The form's data is the rate's DataSet; the base edit form keeps it as an object.
+		private new DataSet DataSource {
+			get { return base.DataSource as DataSet; }
+			set { base.DataSource = value; }
+		}
 		NORDABEXUsageFactor tpUsageFactor;
 		private DataTable dtbAvailableServices = new DataTable();
 		private DataTable dtbSelectedServices = new DataTable();
@@ -1950,7 +1955,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				}
 				else
 					SetError(lstServiceID,"");
-				if (this.grdServiceDependentTier.DataSource.Rows.Count == 0)
+				if (((DataTable)this.grdServiceDependentTier.DataSource).Rows.Count == 0)
 				{
 					string strToBeShown = Globalization.GetMessage(692.ToString());
 					this.SetError(grdServiceDependentTier, strToBeShown);
@@ -1970,7 +1975,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 						SetError(lstSelectedConServices,strTobeShown);
 						isValid = false;
 					}
-					if (this.grdTierGrid.DataSource.Rows.Count == 0)
+					if (((DataTable)this.grdTierGrid.DataSource).Rows.Count == 0)
 					{
 						string strToBeShown = Globalization.GetMessage(RemoteException.NEED_ONE_TIER.ToString());
 						this.SetError(grdTierGrid, strToBeShown);
@@ -2578,11 +2583,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					dlg.RateID = this.RateID;
 					dlg.RDTypeID = (int)AccessManager.RDNames.SalesTax;
 
-					if (this.grdTierGrid.Position != -1 && this.grdTierGrid.DataSource != null && this.grdTierGrid.DataSource.Rows.Count != 0)
+					if (this.grdTierGrid.Position != -1 && this.grdTierGrid.DataSource != null && ((DataTable)this.grdTierGrid.DataSource).Rows.Count != 0)
 					{
 						if (this.FormMode == AppConstants.MODE_EDIT)
 						{
-							dlg.RateDetailID = Convert.ToInt32(this.grdTierGrid.DataSource.Rows[grdTierGrid.Position]["RateDetailID"]);
+							dlg.RateDetailID = Convert.ToInt32(((DataTable)this.grdTierGrid.DataSource).Rows[grdTierGrid.Position]["RateDetailID"]);
 						}
 						dlg.ConsumTier = (System.Data.DataTable)this.grdTierGrid.DataSource;
 					}
@@ -2620,7 +2625,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			// deleted on the server at once, without waiting for Save.
 			try
 			{
-				if (this.grdTierGrid.DataSource.Rows.Count == 1)
+				if (((DataTable)this.grdTierGrid.DataSource).Rows.Count == 1)
 				{
 					MessageBox.Show(Globalization.GetMessage(RemoteException.NEED_ONE_TIER.ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
@@ -2881,7 +2886,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				this.chkProrateChange.Checked=(intRateChangeMethodID!=0);
 			}
 			this.RateSource = dsEdit.Tables["tblRateDetail"].Copy();
-			this.DataSource = RateSource;
+			base.DataSource = RateSource;
 			this.dtbSelectedServices = dsEdit.Tables["tblSurchargeService"];
 			this.dtbSelectedconService = dsEdit.Tables["SelectedConsService"];
 
@@ -3165,10 +3170,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					dlg.dtbServiceDependentTier = (DataTable)this.grdServiceDependentTier.DataSource;
 					this.grdServiceDependentTier.DataSource = dlg.dtbServiceDependentTier;
 
-					if (OpenAddDialog(dlg, this.grdServiceDependentTier.DataSource) == DialogResult.OK)
+					if (OpenAddDialog(dlg, (DataTable)this.grdServiceDependentTier.DataSource) == DialogResult.OK)
 					{
 						this.grdServiceDependentTier.DataSource = dlg.dtbServiceDependentTier;
-						if (this.grdServiceDependentTier.DataSource.Rows.Count > 0)
+						if (((DataTable)this.grdServiceDependentTier.DataSource).Rows.Count > 0)
 						{
 							this.ClearError(this.grdServiceDependentTier);
 						}

@@ -254,7 +254,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		DateRange = 2,
 		// The entries above under the names their callers use.
 		Session = SessionNo,
-		Date = DateRange
+		Date = DateRange,
+		// The deposit process's posting totals for the session it posted.
+		Selected = SessionNo
 	}
 
 	/// <summary>
@@ -303,7 +305,11 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		CertainTransactions = SpecificTransactionType,
 		TransactionTotalReceiptType = SpecificTransactionType,
 		RefundType = SpecificTransactionType,
-		DepositStatus = SpecificDepositType
+		DepositStatus = SpecificDepositType,
+		// The deposit process posts the deposit types it lists; the delinquency process the
+		// transaction types it lists.
+		SpecifiedLocationOrCustomerAccount = SpecificDepositType,
+		PostThenCreate = SpecificTransactionType
 	}
 
 	[DataContract]
