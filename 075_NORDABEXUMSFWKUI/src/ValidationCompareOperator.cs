@@ -74,7 +74,9 @@ namespace NORDABEX.UMS.FWK.UI
         // The delinquency and deposit process forms (rates) spell them so.
         geq = GreaterThanEqual,
         leq = LessThanEqual,
-        NoOp = None
+        NoOp = None,
+        // The account wizard's move-in and transaction dates: checked against each other for a contradiction.
+        ContradictoryValueCheck = 442
     }
     #endregion
 }

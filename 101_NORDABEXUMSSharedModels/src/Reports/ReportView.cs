@@ -23,6 +23,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Undefined = NA,
         None = NA,
         Landscape = NA,
+        PageOrientationPortrait = NA,
         PrintView = NA,
         PrintPreview = NA,
         AuditHistoryReport = NA,
@@ -32,6 +33,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The deposit refund report's three actions: detailed, condensed and summary.
         View = Detail,
         Print = Condensed,
-        Export = Summary
+        Export = Summary,
+        Screen = NA
     }
 }
