@@ -3321,7 +3321,9 @@ namespace NORDABEX.UMS.Client.Utils
             PrintName = 11,
             RevenueClass = 12,
             ApplicationSetup = 15,
-            Email = 16
+            Email = 16,
+            // The dashboard print report's note list for a customer's notes (the next number).
+            Customer = 17
         }
 
         public enum NoteFor
