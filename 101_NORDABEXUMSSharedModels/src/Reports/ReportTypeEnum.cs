@@ -336,6 +336,12 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         StatementOfAccount = StatementLetter,
         Shutoff = ShutoffNotice,
         RCC = RecurringCreditCardReport,
+        // The names the mass process forms print their error records by.
+        MassInactivateLocations = InactivateLocationsError,
+        MASSCHANGE_SERVICESTATUS = MassChangeOfServiceFailedList,
+        // The statement process's statement and zip code totals reports.
+        NewC2CStatement = StatementLetter,
+        NewC2CZipCodeTotals = ZipCodeTotals,
         // The meter-reading edit form's names: the problem records of a reading update, and one
         // register's change-out report.
         MeterReadingImportException = ErrorReportMeterUpd,

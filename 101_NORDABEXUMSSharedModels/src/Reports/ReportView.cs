@@ -29,6 +29,13 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         AuditHistoryReport = NA,
         Screen = NA,
         // The item history report is shown at the default level.
-        Web = NA
+        Web = NA,
+        // The delinquency process's register views and notice lists (every view of a type).
+        Simple = Condensed,
+        AllReports = NA,
+        // The deposit refund report's three actions: detailed, condensed and summary.
+        View = Detail,
+        Print = Condensed,
+        Export = Summary
     }
 }

@@ -262,7 +262,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		AccountWizard = 3,
 		// The entries above under the names their callers use.
 		Session = SessionNo,
-		Date = DateRange
+		Date = DateRange,
+		// The deposit process's posting totals for the session it posted.
+		Selected = SessionNo
 	}
 
 	/// <summary>
@@ -326,7 +328,11 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		TransactionTotalReceiptType = SpecificTransactionType,
 		RefundType = SpecificTransactionType,
 		DepositStatus = SpecificDepositType,
-		Single = Selected
+		Single = Selected,
+		// The deposit process posts the deposit types it lists; the delinquency process the
+		// transaction types it lists.
+		SpecifiedLocationOrCustomerAccount = SpecificDepositType,
+		PostThenCreate = SpecificTransactionType
 	}
 
 	[DataContract]
