@@ -898,7 +898,8 @@ namespace NORDABEX.UMS.FWK.UI
         frmWorkOrderCategory_Main = 1042,
         uacAutoMeterSvrAdmin = 1043,
         ucPostDateRange = 1044,
-        ucRateUsageMeasureType = 1045
+        ucRateUsageMeasureType = 1045,
+        ManageGateways = 1046
     }
     #endregion
 }

@@ -302,7 +302,10 @@ namespace NORDABEX.UMS.Shared.Models
         Card = CreditCard,
         Debit = PinDebit,
         Misc = Other,
-        MultiPayment = Multiple
+        MultiPayment = Multiple,
+        // The gateway reconciliation's names: a method not yet known, and the Converge online card.
+        UNINITIALIZED = None,
+        ConvergeOnline = OnlineCreditCard
     }
 
     [Serializable]
@@ -810,6 +813,8 @@ namespace NORDABEX.UMS.Shared.Models
         DepositPayment,
         [EnumMember]
         DataFromAccount,
+        [EnumMember]
+        Other,
     }
     
     [Serializable]
@@ -837,7 +842,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         IVR = 9,
         // Second name the payment entry view model gives Manual.
-        EnterPayment = Manual
+        EnterPayment = Manual,
+        // A payment taken by a third party (the gateway) and imported at reconciliation.
+        Third = PaymentGateway
     }
 
     [Serializable]

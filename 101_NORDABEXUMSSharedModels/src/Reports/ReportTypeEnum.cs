@@ -330,6 +330,9 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The batch payment details screen previews its batch's payments through the batch totals
         // report (same BatchDetail, SortBy and tblCompany parameters).
         BatchPayment = BatchTotals,
+        // The gateway reconciliation screen prints its gateway payments as the payment
+        // reconciliation report.
+        PaymentGatewayPayments = PaymentReconciliationReport,
         _88 = StatementLetter,
         CustomerStatement = StatementLetter,
         StatementOfAccount = StatementLetter,

@@ -51,6 +51,7 @@ namespace NORDABEX.UMS.Shared.Models.Search
         All = None,
         NoCombination = None,
         AccountNo = AccountNumber,
+        UMSAccountNo = AccountNumber,
         Account = AccountNumber,
         CustomerNumber = AccountNumber,
         CUSTOMER = AccountNumber,

@@ -38,6 +38,11 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway
         [EnumMember] POSCOM = 13,
         [EnumMember] PriorityCommerce = 14,
         [EnumMember] Paygistix = 15,
+        // The gateways the reconciliation screen reads transactions from.
+        [EnumMember] Payscape = 16,
+        [EnumMember] FirstData = 17,
+        [EnumMember] Spreedly = 18,
+        [EnumMember] Converge = 19,
         // The same vendors under the names the card payment code uses (and the wizard's Unknown for None).
         AuthorizeNetAim = AuthorizeNet,
         Solterapay = Soltera,

@@ -38,9 +38,18 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using RestSharp;
 using System.Net;
 using GatewayVendor = NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.GatewayVendor;
+using NORDABEX.UMS.Shared.Reports;
+using GatewayTypes = NORDABEX.UMS.Shared.Models.GatewayType;
+using UMSAccessRight = NORDABEX.UMS.FWK.UI.UMSActivity;
+using Authorization = NORDABEX.UMS.Shared.Models.Payments.Authorization;
+using PayDistribution = NORDABEX.UMS.Shared.Models.PayDistribution;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
+    using Customer = NORDABEX.UMS.Shared.Models.Customer;
+    using Location = NORDABEX.UMS.Shared.Models.Location;
+
     public class GatewayReconciliationViewModel : FormViewModelBase
     {
         private readonly DelegateCommand _printCommand;
@@ -1269,7 +1278,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         {
             ICUSIMDI nordabexMDI = AccessManager.CUSIMDI;
             DataRow firstRowFound = null;
-            DataTable resultTable = nordabexMDI.UmsExtendedMethods.GetSearchResult(searchType, searchText, this.OwnerForm);
+            DataTable resultTable = nordabexMDI.UmsExtendedMethods.GetSearchResult(searchType, searchText, this.OwnerForm, false);
             if (resultTable != null)
             {
                 firstRowFound = resultTable.Rows.Cast<DataRow>().FirstOrDefault();
