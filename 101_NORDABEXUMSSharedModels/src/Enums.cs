@@ -376,6 +376,8 @@ namespace NORDABEX.UMS.Shared.Models
         /// </summary>
         [EnumMember]
         WriteOff = 15,
+        [EnumMember]
+        MonetaryAmount = 16,
     }
 
     [Serializable]
@@ -1029,6 +1031,8 @@ namespace NORDABEX.UMS.Shared.Models
         ConservationRate,
         [EnumMember]
         System,
+        // The water budget rate, whose tiers come from the account's allocations.
+        Budget = ConservationTierByAllocation,
     }
 
     [Serializable]

@@ -145,7 +145,9 @@ namespace NORDABEX.UMS.Client.Utils
             Final = 3,
             Active = 4,
             Printed = 5,
-            Undefined = 6
+            Undefined = 6,
+            // The final bill wizard's spelling.
+            FINAL = Final
         }
 
         public enum BillingExceptionsEvaluateOption
@@ -155,7 +157,9 @@ namespace NORDABEX.UMS.Client.Utils
             /// </summary>
             TotalBill,
 
-            EachService
+            EachService,
+            // The entry above under the name its caller uses.
+            ByService = EachService
         }
 
         public enum BillingExeptionsPostedOption
@@ -168,7 +172,9 @@ namespace NORDABEX.UMS.Client.Utils
 
             Posted,
 
-            Both
+            Both,
+            // The entry above under the name its caller uses.
+            PostedOrUnPosted = Both
         }
 
         public enum BillingType
@@ -2481,6 +2487,12 @@ namespace NORDABEX.UMS.Client.Utils
             MSG_CONFIRM_EXTERNAL_BILL_EXPORT = 1000067,
             /// <summary>Scheduled import/export process completed, but no result data found</summary>
             MSG_PROCESS_COMPLETED_BUT_NO_RESULT_DATA_FOUND = 1000068,
+            // The account wizard's messages: choose communication preferences on the map, finish the
+            // communication page, the SMS subscription label and the consent to a preference change.
+            AccountMap_CommunicationPreferenceSelect = 1000605,
+            ACCOUNTWIZARD_AWCOMMUNICATION_NOTCOMPLETE = 1000606,
+            LblSMSSubscriptionInfo = 1000607,
+            PreferenceConsentForChange = 1000608,
 
             // The route change wizard's pages name the messages above so.
             RouteChangeWizardPageWelcomeHeader = MSG_WELCOME_ROUTE_CHANGE_WIZARD_NAME,
@@ -2967,10 +2979,19 @@ namespace NORDABEX.UMS.Client.Utils
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
+            // The miscellaneous transaction pages' name for a failed service call.
+            InfraStructureFault = WCFClient,
             // The kind the reversal controller and account wizard show for an exception they don't name.
             NotSpecified = NonSpecific,
             // The catch-all kind the notes documents grid shows.
-            Universal = General
+            Universal = General,
+            // The account and final bill wizards' kinds: a partly done step, a customer record, a row added,
+            // an unwanted action, and a failed processing step.
+            Partial = 133,
+            Customer = 134,
+            AddData = Add,
+            Unwanted = 135,
+            ProcessingError = Process
         }
 
         /// <summary>
@@ -3024,7 +3045,9 @@ namespace NORDABEX.UMS.Client.Utils
         /// </summary>
         public enum UMSWindows
         {
-            EditSeasonalRate = 198
+            EditSeasonalRate = 198,
+            // The demographic item dialog opens under the RUBS demographic list's activity.
+            EditDemographicItem = (int)NORDABEX.UMS.FWK.UI.UMSActivity.RUBSDemographicList
         }
 
         public enum ExceptionCondition
@@ -3047,7 +3070,11 @@ namespace NORDABEX.UMS.Client.Utils
         {
             Calculate = 1,
 
-            Refund
+            Refund,
+
+            // The server's error codes the account wizard compares with: the account number is taken, and a duplicate value (deposit number).
+            AccountNoExist = (int)ClientExceptionName.MSG_ACCOUNT_NO_EXISTS,
+            DuplicateValue = (int)ClientExceptionName.DUPLICATE_VALUE
         }
 
         public enum ExportFormat
@@ -3860,7 +3887,9 @@ namespace NORDABEX.UMS.Client.Utils
             Rebate,
             ContractReversal,
             PaymentDiscountReversal,
-            DeferredCharge
+            DeferredCharge,
+            // The account wizard posts the new account's charges (its rate charges), payments and adjustments.
+            Charge = Rate
         }
 
         public enum UDCType
@@ -3919,7 +3948,9 @@ namespace NORDABEX.UMS.Client.Utils
             Active = Current,
             Regular = Current,
             FinalRead = Final,
-            Service = 4
+            Service = 4,
+            // The final bill wizard's spelling.
+            FINAL = Final
         }
 
         public enum ValidMethods
@@ -4081,6 +4112,51 @@ namespace NORDABEX.UMS.Client.Utils
             NUMERIC_PATTERN = Numeric,
             // The next number ControlEnumerations.ValidationPatterns leaves free.
             NameWithComma = 36
+        }
+
+        /// <summary>
+        /// The customer/location reports by their report ID (the ReportTypeEnum numbers).
+        /// </summary>
+        public enum CustomerLocationReport
+        {
+            SERVICECONTRACTPAYMENTSCHEDULE = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ContractPaymentSchedule
+        }
+
+        /// <summary>
+        /// Server message codes the customer/location forms show as prerequisites.
+        /// </summary>
+        public enum CUSIAMSExceptionCodes
+        {
+            // No rate code set up for the service: the server's insufficient-data message.
+            RateCodeNotFound = (int)ServerExceptionName.InsufficientData
+        }
+
+        /// <summary>
+        /// The framework's control enumerations with the names the service contract form reads
+        /// beside them: the form modes, the contract status that still waits to start, and the
+        /// bill period IDs (the BillPeriod numbers).
+        /// </summary>
+        public class ServiceContractEnumerations : NORDABEX.UMS.FWK.UI.ControlEnumerations
+        {
+            public class Mode : NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes
+            {
+            }
+
+            public enum ContractStatus
+            {
+                // A contract that is open but not billed yet: its status may still change and it has no start date.
+                O = (int)Enumerations.ContractStatus.Pending
+            }
+
+            public enum BillPeriodId
+            {
+                MONTHLY = (int)BillPeriod.Monthly,
+                BIMONTHLY = (int)BillPeriod.BiMonthly,
+                QUARTER = (int)BillPeriod.Quarterly,
+                SEMIANNUAL = (int)BillPeriod.SemiAnnual,
+                // One period a year.
+                DAY = (int)BillPeriod.Annual
+            }
         }
     }
 }

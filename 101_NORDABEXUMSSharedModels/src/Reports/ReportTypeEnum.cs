@@ -253,6 +253,7 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] DeviceTestingHistory = 273,
         [EnumMember] RefundTransactionsErrorReport = 274,
         [EnumMember] TransactionReversalResultErrorReport = 275,
+        [EnumMember] MiscTransactionErrorReport = 276,
         // The entries above under the names their callers use.
         AUDIT_HISTORY = AuditHistoryReport,
         AccountHistory = AccountTransactionHistory,
@@ -337,6 +338,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         CustomerStatement = StatementLetter,
         StatementOfAccount = StatementLetter,
         Shutoff = ShutoffNotice,
-        RCC = RecurringCreditCardReport
+        RCC = RecurringCreditCardReport,
+        // The meter-reading edit form's names: the problem records of a reading update, and one
+        // register's change-out report.
+        MeterReadingImportException = ErrorReportMeterUpd,
+        DialChangeOutActivityLog = MeterChangeOutReport
     }
 }
