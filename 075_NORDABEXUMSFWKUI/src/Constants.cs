@@ -97,6 +97,13 @@ namespace NORDABEX.UMS.FWK.UI
         // no longer be changed), enabled without a message allows changing too.
         EnabledWithMessage = Add,
         EnabledWithoutMessage = Modify,
+        // The property form's rate and route buttons: listing, printing and filing is viewing,
+        // view-and-add adds, all is the top level.
+        ListPrintFile = View,
+        // The review transactions screen's right to delete (change) transactions.
+        Change = Modify,
+        ViewAdd = Add,
+        All = Delete,
         // The names the customer control panel's tabs give the same rights: showing or querying is
         // viewing, creating is adding, add-and-edit is modifying, all or full access is the top
         // level; EveryOne and CANNOT_ACCESS ask for (or compare against) no right at all.
@@ -142,6 +149,7 @@ namespace NORDABEX.UMS.FWK.UI
         SingleSelect = Row,
         OneToOne = Row,
         SelectionOnCell = Cell,
+        CELL = Cell,
         NordabexSelectCell = Cell,
         Individual = Cell,
         ContinuosRows = 3,
@@ -171,7 +179,10 @@ namespace NORDABEX.UMS.FWK.UI
         RowSelection = Row,
         FullRowHighlightJagged = Row,
         SingleOpenPageSelection = Row,
-        CheckBox = MultiCheck
+        CheckBox = MultiCheck,
+        // The adjustment lines grid (EditAdjustment): its amounts are edited cell by cell, no row
+        // is highlighted.
+        FullColumn = Cell
     }
 
     /// <summary>
@@ -256,7 +267,9 @@ namespace NORDABEX.UMS.FWK.UI
     {
         Open,
         Save,
-        FolderBrowser
+        FolderBrowser,
+        // The property form's logo picker loads an existing image.
+        Load = Open
     }
 
     public enum PrintScreenOptions

@@ -303,6 +303,9 @@ namespace NORDABEX.UMS.Shared.Models
         Debit = PinDebit,
         Misc = Other,
         MultiPayment = Multiple,
+        // The gateway reconciliation's names: a method not yet known, and the Converge online card.
+        UNINITIALIZED = None,
+        ConvergeOnline = OnlineCreditCard,
         // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
         RegularPayment = Check,
         OtherPayment = Other
@@ -378,6 +381,9 @@ namespace NORDABEX.UMS.Shared.Models
         WriteOff = 15,
         [EnumMember]
         MonetaryAmount = 16,
+        // The reminder letter of a payment arrangement.
+        [EnumMember]
+        DeliquenyReminder = 17,
     }
 
     [Serializable]
@@ -509,7 +515,12 @@ namespace NORDABEX.UMS.Shared.Models
         CashStub,
         // The entries above under the names their callers use.
         PaymentStub = PayStub,
-        Undefined = None
+        Undefined = None,
+        // The property form's names for its check and payment stub endorsement lists.
+        CheckEndorsements = Check,
+        Payment = PayStub,
+        InvoiceEndorsement = Check,
+        PaymentStubEndorsement = PayStub
     }
 
     [Serializable]
@@ -815,6 +826,8 @@ namespace NORDABEX.UMS.Shared.Models
         DepositPayment,
         [EnumMember]
         DataFromAccount,
+        [EnumMember]
+        Other,
     }
     
     [Serializable]
@@ -842,7 +855,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         IVR = 9,
         // Second name the payment entry view model gives Manual.
-        EnterPayment = Manual
+        EnterPayment = Manual,
+        // A payment taken by a third party (the gateway) and imported at reconciliation.
+        Third = PaymentGateway
     }
 
     [Serializable]

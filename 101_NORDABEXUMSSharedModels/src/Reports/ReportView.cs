@@ -27,6 +27,15 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         PrintView = NA,
         PrintPreview = NA,
         AuditHistoryReport = NA,
-        Screen = NA
+        Screen = NA,
+        // The item history report is shown at the default level.
+        Web = NA,
+        // The delinquency process's register views and notice lists (every view of a type).
+        Simple = Condensed,
+        AllReports = NA,
+        // The deposit refund report's three actions: detailed, condensed and summary.
+        View = Detail,
+        Print = Condensed,
+        Export = Summary
     }
 }
