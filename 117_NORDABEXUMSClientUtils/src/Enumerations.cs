@@ -3979,7 +3979,10 @@ namespace NORDABEX.UMS.Client.Utils
             /// <summary> For the company last accessed on a client machine by a user </summary>
             Last_Accessed_Company = 11,
             /// <summary> For the name of the machine whose printers this client machine uses </summary>
-            PrinterMachine = 12
+            PrinterMachine = 12,
+            /// <summary> The client machine name and ID as the options form stores them </summary>
+            ClientMachineName = 13,
+            ClientMachineID = 14
         }
 
         public enum UtilityStatus

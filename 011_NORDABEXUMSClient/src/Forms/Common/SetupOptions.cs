@@ -33,6 +33,8 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using ImageLayout = System.Windows.Forms.ImageLayout;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
 namespace NORDABEX.UMS.Client.Forms.Common
 {
