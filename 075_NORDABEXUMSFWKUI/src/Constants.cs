@@ -171,7 +171,9 @@ namespace NORDABEX.UMS.FWK.UI
         RowSelection = Row,
         FullRowHighlightJagged = Row,
         SingleOpenPageSelection = Row,
-        CheckBox = MultiCheck
+        CheckBox = MultiCheck,
+        // The customer arrangement wizard's spelling of the row selection.
+        Row_Selection = Row
     }
 
     /// <summary>

@@ -72,7 +72,9 @@ namespace NORDABEX.UMS.FWK.UI
         LESS_THAN_OR_EQUAL = LessThanEqual,
         LessThanOrEquals = LessThanEqual,
         // The account wizard's move-in and transaction dates: checked against each other for a contradiction.
-        ContradictoryValueCheck = 442
+        ContradictoryValueCheck = 442,
+        // The customer arrangement wizard's start date spells it so.
+        Greater_Than = GreaterThan
     }
     #endregion
 }

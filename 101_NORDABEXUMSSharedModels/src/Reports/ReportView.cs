@@ -27,6 +27,9 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         PrintView = NA,
         PrintPreview = NA,
         AuditHistoryReport = NA,
-        Screen = NA
+        Screen = NA,
+        // The customer arrangement wizard's report views.
+        NormalView = NA,
+        BusinessLogicReportTypes = NA
     }
 }

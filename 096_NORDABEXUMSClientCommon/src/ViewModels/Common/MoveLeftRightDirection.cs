@@ -8,6 +8,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
     Left = 0,
     AllLeft,
     Right,
-    AllRight
+    AllRight,
+    // The assign-user-reports wizard's names for the same moves.
+    MoveLeft = Left,
+    MoveLeftAll = AllLeft,
+    MoveRight = Right,
+    MoveRightAll = AllRight
   }
 }

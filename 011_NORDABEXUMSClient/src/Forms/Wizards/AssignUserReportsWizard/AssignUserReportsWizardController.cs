@@ -1,5 +1,6 @@
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard;
+using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Controllers;
 using System;
 using System.Windows.Forms;

@@ -21,6 +21,9 @@ using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 {
+    using Common = NORDABEX.UMS.Client.Common;
+    using Utils = NORDABEX.UMS.Client.Utils;
+
   /// <summary>
   /// Wizard page that starts the server-side import, polls its progress every 250 ms, then offers a
   /// report of failed payments; Next and Back are always blocked, so the page ends only by Finish

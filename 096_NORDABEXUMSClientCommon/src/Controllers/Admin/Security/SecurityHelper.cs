@@ -23,7 +23,9 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Admin.Security
         MiddleName = 1 << 2,
         LastName = 1 << 3,
         DisplayName = 1 << 4,
-        Default = UserID | FirstName | LastName | DisplayName
+        Default = UserID | FirstName | LastName | DisplayName,
+        // The assign-user-reports wizard filters its user lists by first and last name.
+        FirstAndLastName = FirstName | LastName
     }
 
     public static class SecurityHelper
