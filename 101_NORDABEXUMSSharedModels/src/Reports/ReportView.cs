@@ -30,6 +30,15 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Screen = NA,
         // The customer arrangement wizard's report views.
         NormalView = NA,
-        BusinessLogicReportTypes = NA
+        BusinessLogicReportTypes = NA,
+        // The item history report is shown at the default level.
+        Web = NA,
+        // The delinquency process's register views and notice lists (every view of a type).
+        Simple = Condensed,
+        AllReports = NA,
+        // The deposit refund report's three actions: detailed, condensed and summary.
+        View = Detail,
+        Print = Condensed,
+        Export = Summary
     }
 }

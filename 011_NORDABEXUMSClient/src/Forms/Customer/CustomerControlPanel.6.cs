@@ -240,7 +240,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                             return objCustomer.CancelMoveIn(CustomerID, LocationID, NORDABEXInit.UserIDNo, false);
                         });
 
-                        if (srvResult.Status == Status.Failed)
+                        if (srvResult.Status == Status.Failure)
                         {
                             // Codes 90320 and 90321 only inform the user; the cancel is not
                             // retried.
@@ -256,7 +256,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                                         return objCustomer.CancelMoveIn(CustomerID, LocationID, NORDABEXInit.UserIDNo, true);
                                     });
 
-                                    if (srvResult.Status == Status.Failed)
+                                    if (srvResult.Status == Status.Failure)
                                     {
                                         MessageBox.Show(this, srvResult.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
