@@ -180,6 +180,8 @@ namespace NORDABEX.UMS.FWK.UI
         FullRowHighlightJagged = Row,
         SingleOpenPageSelection = Row,
         CheckBox = MultiCheck,
+        // The customer arrangement wizard's spelling of the row selection.
+        Row_Selection = Row,
         // The adjustment lines grid (EditAdjustment): its amounts are edited cell by cell, no row
         // is highlighted.
         FullColumn = Cell
