@@ -2188,6 +2188,7 @@ namespace NORDABEX.UMS.FWK.UI
             SQL = 9,
             ViewOnlyResults = 10,
             Directprint = Print,
+            RegularPrint = Print,
             ExportPDF = 11,
             None = 12,
             HighUsageNotification = 13

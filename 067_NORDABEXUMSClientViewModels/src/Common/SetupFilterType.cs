@@ -10,6 +10,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         AccountNo,
         LocationNo,
         TransactionDate,
-        Amount
+        Amount,
+        // The reversal and NSF lists' text filters, and their names for the two above.
+        LicenseNumber,
+        LastName,
+        FirstName,
+        All = AllRecords,
+        NotSpecified = None
     }
 }

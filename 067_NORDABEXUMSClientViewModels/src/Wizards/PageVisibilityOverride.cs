@@ -18,6 +18,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
         Show = Visible,
         Hide = Hidden,
         // The miscellaneous transaction review page names Hidden so.
-        Collapsed = Hidden
+        Collapsed = Hidden,
+        // The transactions wizard's start page hides its Next button so.
+        ForceHide = Hidden
     }
 }

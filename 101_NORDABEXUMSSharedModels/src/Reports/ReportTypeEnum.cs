@@ -254,6 +254,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] RefundTransactionsErrorReport = 274,
         [EnumMember] TransactionReversalResultErrorReport = 275,
         [EnumMember] MiscTransactionErrorReport = 276,
+        // The statement sent with an NSF notice, whose report list the NSF editor offers.
+        [EnumMember] MiscStatement = 277,
         // The entries above under the names their callers use.
         AUDIT_HISTORY = AuditHistoryReport,
         AccountHistory = AccountTransactionHistory,

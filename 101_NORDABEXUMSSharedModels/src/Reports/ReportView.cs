@@ -27,6 +27,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         PrintView = NA,
         PrintPreview = NA,
         AuditHistoryReport = NA,
-        Screen = NA
+        Screen = NA,
+        // One customer's statement, as the NSF editor lists it.
+        Individual = Customer
     }
 }

@@ -12,6 +12,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
     public enum ReversalTypes : byte
     {
         [EnumMember] Reversal = 1,
-        [EnumMember] NSF = 2
+        [EnumMember] NSF = 2,
+        // The select transaction view model's name for the reversal filter.
+        AlcoholContributionReversed = Reversal
     }
 }

@@ -14,6 +14,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         [EnumMember] None = 0,
         [EnumMember] Unposted = 1,
         [EnumMember] Locked = 2,
-        [EnumMember] Posted = 3
+        [EnumMember] Posted = 3,
+        // The reversal and NSF lists ask for posted transactions under this name.
+        Approved = Posted
     }
 }

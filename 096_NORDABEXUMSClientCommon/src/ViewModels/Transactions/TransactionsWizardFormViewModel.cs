@@ -17,6 +17,7 @@ using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using static NORDABEX.UMS.SDK.Common.Utils.Extensions.ILists;
 using NORDABEX.UMS.Shared.Reports;
+using NORDABEX.UMS.Interfaces;
 using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 
@@ -223,7 +224,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
 
             _AllWizardTypes = new SyncObservableCollection<TransactionsWizardTypeViewModel>();
 
-            ModelCollection<NORDABEXConstantEntry> AllWizardTypes = RemoteObjects.Invoke(r => r.ListTransactionsWizardTypes());
+            ModelCollection<NORDABEXConstantEntry> AllWizardTypes = RemoteObjects.Invoke((ITransactionUtils r) => r.ListTransactionsWizardTypes());
             _AllWizardTypes.AddRange(AllWizardTypes.Select(o => new TransactionsWizardTypeViewModel(o)));
 
             // Switching company closes the wizard so no data from the previous company is posted
@@ -249,7 +250,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
         /// </summary>
         internal static void PrintNsfNotice(long payMasterID, IWin32Window ownerHandle)
         {
-            NsfFee objNsfFee = RemoteObjects.Invoke(r => r.GetNsfFee(payMasterID));
+            NsfFee objNsfFee = RemoteObjects.Invoke((ITransaction r) => r.GetNsfFee(payMasterID));
              
             var tranMasterId = objNsfFee?.NsfTranMasterID;
             if (objNsfFee == null) return;
@@ -278,7 +279,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
                 {
                     DataSet reportData =
                       RemoteObjects.Invoke(
-                          (r) =>
+                          (IReport r) =>
                               r.GetReportData(ReportType, AccessManager.CompanyID, reportInputData.GetXml(),
                                   AccessManager.ReportManager.GetReportQueryID()));
                     if (reportData != null)

@@ -49,6 +49,7 @@ using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF;
 using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 using Address = NORDABEX.UMS.Shared.Models.Address;
+using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
 {
@@ -997,7 +998,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
                 {
                     if (CreateCommAuto)
                     {
-                        StatementReportListSelection = Common.Utils.ReportingUtils.GetReportList(ReportTypeEnum.MiscStatement, NORDABEX.UMS.Shared.Models.Reports.ReportView.Individual);
+                        StatementReportListSelection = Client.Common.Utils.ReportingUtils.GetReportList(ReportTypeEnum.MiscStatement, NORDABEX.UMS.Shared.Models.Reports.ReportView.Individual);
                         // A Yes answer still returns false when no report is picked.
                         if (StatementReportListSelection != null)
                         {

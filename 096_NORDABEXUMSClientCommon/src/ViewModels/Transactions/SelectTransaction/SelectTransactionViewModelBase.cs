@@ -25,6 +25,7 @@ using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.SDK.Common.Utils;
+using NORDABEX.UMS.Interfaces;
 using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction
@@ -66,7 +67,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction
 		{
             // Blocking remote call made during construction, so building this object waits for the
             // filter type list.
-            var _AllSetupFilterTypeList = RemoteObjects.Invoke(r => r.ListSetupFilterTypes());
+            var _AllSetupFilterTypeList = RemoteObjects.Invoke((ITransactionUtils r) => r.ListSetupFilterTypes());
 			
 			_AllSetupFilterTypes = new SyncObservableCollection<SetupFilterTypeViewModel>();
 			_AllSetupFilterTypes.AddRange(_AllSetupFilterTypeList.Select(o=> new SetupFilterTypeViewModel(o)));
@@ -190,13 +191,13 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction
                 switch (TransactionsType)
                 {
                     case TransactionsType.Reversal:
-                        RemoteObjects.Invoke(r => r.DeleteReversal(SelectedRecord.Model));
+                        RemoteObjects.Invoke((ITransaction r) => r.DeleteReversal(SelectedRecord.Model));
                         break;
 					
                     case TransactionsType.NSF:
                         // NSF deletes need the NsfFee subtype; a record of another type gives null
                         // here.
-                        RemoteObjects.Invoke(r => r.DeleteNsf(SelectedRecord.Model as NsfFee));
+                        RemoteObjects.Invoke((ITransaction r) => r.DeleteNsf(SelectedRecord.Model as NsfFee));
                         break;
 					
                     default: 
@@ -372,7 +373,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction
                             // still clears the refresh state.
                             throw new NotSupportedException(TransactionsType.ToString());
 					}
-					TransactionsList = RemoteObjects.Invoke(r => r.ListReversals(Parameters));
+					TransactionsList = RemoteObjects.Invoke((ITransaction r) => r.ListReversals(Parameters));
 
                     // Defers view updates so the display refreshes once after all items are added,
                     // not once per item.

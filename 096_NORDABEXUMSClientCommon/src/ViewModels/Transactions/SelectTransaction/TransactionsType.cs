@@ -9,7 +9,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.SelectTransaction
   {
     None = 0,
     Reversal = 1,
-    NSF
+    NSF,
+    // The select view model's name for no kind chosen yet.
+    NotSpecified = None
   }
 
   #endregion reversal

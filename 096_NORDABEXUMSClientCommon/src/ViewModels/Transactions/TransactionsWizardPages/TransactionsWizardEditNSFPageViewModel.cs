@@ -14,6 +14,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardP
     using NORDABEX.UMS.Client.ViewModels.Wizards;
 
     using NORDABEX.UMS.FWK.UI;
+    using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
     using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
     #endregion

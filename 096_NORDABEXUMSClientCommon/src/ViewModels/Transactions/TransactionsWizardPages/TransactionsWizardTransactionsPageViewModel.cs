@@ -21,6 +21,8 @@ using NORDABEX.UMS.Shared.Models.Payments;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using FormMode = NORDABEX.UMS.FWK.UI.ControlEnumerations.FormMode;
 using TransactionType = NORDABEX.UMS.Shared.Models.Transactions.TransactionType;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardPages
 {
