@@ -302,7 +302,10 @@ namespace NORDABEX.UMS.Shared.Models
         Card = CreditCard,
         Debit = PinDebit,
         Misc = Other,
-        MultiPayment = Multiple
+        MultiPayment = Multiple,
+        // The gateway reconciliation's names: a method not yet known, and the Converge online card.
+        UNINITIALIZED = None,
+        ConvergeOnline = OnlineCreditCard
     }
 
     [Serializable]
@@ -375,6 +378,9 @@ namespace NORDABEX.UMS.Shared.Models
         WriteOff = 15,
         [EnumMember]
         MonetaryAmount = 16,
+        // The reminder letter of a payment arrangement.
+        [EnumMember]
+        DeliquenyReminder = 17,
     }
 
     [Serializable]
@@ -506,7 +512,12 @@ namespace NORDABEX.UMS.Shared.Models
         CashStub,
         // The entries above under the names their callers use.
         PaymentStub = PayStub,
-        Undefined = None
+        Undefined = None,
+        // The property form's names for its check and payment stub endorsement lists.
+        CheckEndorsements = Check,
+        Payment = PayStub,
+        InvoiceEndorsement = Check,
+        PaymentStubEndorsement = PayStub
     }
 
     [Serializable]
@@ -812,6 +823,8 @@ namespace NORDABEX.UMS.Shared.Models
         DepositPayment,
         [EnumMember]
         DataFromAccount,
+        [EnumMember]
+        Other,
     }
     
     [Serializable]
@@ -839,7 +852,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         IVR = 9,
         // Second name the payment entry view model gives Manual.
-        EnterPayment = Manual
+        EnterPayment = Manual,
+        // A payment taken by a third party (the gateway) and imported at reconciliation.
+        Third = PaymentGateway
     }
 
     [Serializable]

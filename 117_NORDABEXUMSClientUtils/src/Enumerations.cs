@@ -2426,7 +2426,17 @@ namespace NORDABEX.UMS.Client.Utils
             Delete = 1000601,
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
-            WrkOrdCodeMap = 1000604
+            WrkOrdCodeMap = 1000604,
+            // The bad debt reinstatement form's names for the account and location lookups.
+            ACCOUNTNO_NOT_FOUND = AccountNoNotFound,
+            LOCATION_NO_INVALID = LocationNoNotValid,
+            LOCATION_NO_NOT_FOUND = LocationNotPresent,
+            NO_CUSTOMER_FOR_LOCATION = CustomerForLocationNotPresent,
+            NO_LOCATION_FOR_CUSTOMER = LocationNoForAccountNotExist,
+            // The mass process forms (rates) name these messages so.
+            NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
+            ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
+            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS
         }
 
         public enum ClientLabelName
@@ -2502,7 +2512,9 @@ namespace NORDABEX.UMS.Client.Utils
             Edit_Target_Route_Info_Confirm = MSG_CONFIRM_SPLIT_ROUTE,
             LOCATION_PROPERTIES = MSG_SPLIT_ROUTE_NAME,
             SPLIT_ROUTE_DESC = MSG_SPLIT_ROUTE_DESCRIPTION,
-            PROCESSING_DESC = MSG_UPDATING_ROUTES
+            PROCESSING_DESC = MSG_UPDATING_ROUTES,
+            // The statement process's export message: the same text as ClientExceptionName.ExportSucceeded.
+            ExportedSuccessfully = 1000263
             }
 
         public enum CodeType
@@ -2748,7 +2760,17 @@ namespace NORDABEX.UMS.Client.Utils
             UnpostedDepositRefundCondensed = 5,
             UnpostedDepositRefundSummary = 6,
             UnpostedDepositInterestSummary = 7,
-            UnpostedDepositInterestCondensed = 8
+            UnpostedDepositInterestCondensed = 8,
+            // The deposit process form's names for the same actions (its report views: detailed,
+            // condensed, summary).
+            DepositProcessAction = Calculate,
+            ReviewAndPost = ReviewCalculations,
+            PostDeposit = Post,
+            DepositProcessActionReport = UnpostedDepositRefundDetailed,
+            RefundProcessAction = UnpostedDepositRefundCondensed,
+            InterestProcessAction = UnpostedDepositRefundSummary,
+            InterestProcessActionReport = UnpostedDepositInterestSummary,
+            InterestProcessSelectableAction = UnpostedDepositInterestCondensed
         }
 
         public enum DepositRefundType
@@ -2971,6 +2993,7 @@ namespace NORDABEX.UMS.Client.Utils
             ExceptionTypeSave = Save,
             LOAD_FORM = LoadForm,
             FrmFormLoad = LoadForm,
+            PreLoad = LoadForm,
             SAVE_FORM = Save,
             FrmInsert = Save,
             Retrieve = DataRetrieval,
@@ -2979,6 +3002,8 @@ namespace NORDABEX.UMS.Client.Utils
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
+            // A failed remote call, as the mass change of service status form names it.
+            REMOTING_WITH_ARGS = WCFClient,
             // The miscellaneous transaction pages' name for a failed service call.
             InfraStructureFault = WCFClient,
             // The kind the reversal controller and account wizard show for an exception they don't name.
@@ -3302,7 +3327,9 @@ namespace NORDABEX.UMS.Client.Utils
             PrintName = 11,
             RevenueClass = 12,
             ApplicationSetup = 15,
-            Email = 16
+            Email = 16,
+            // The dashboard print report's note list for a customer's notes (the next number).
+            Customer = 17
         }
 
         public enum NoteFor
@@ -3742,6 +3769,28 @@ namespace NORDABEX.UMS.Client.Utils
             ExportBillToAMS
         }
 
+        /// <summary>
+        /// The statement process form's checks name some of its actions (the values of
+        /// StatementProcessAction, the form's action list) so.
+        /// </summary>
+        /// <summary>
+        /// The delete titles (DeleteTitleID, the keys of the delete-title table) the rate forms
+        /// name: the commodity adjustment rate's tiers are a rate's charge tiers (88).
+        /// </summary>
+        public enum TextName
+        {
+            CommodityAdjustmentRate = 88
+        }
+
+        public enum ProcessAction
+        {
+            Print = (int)StatementProcessAction.CreateStatements,
+            AutoPreview = (int)StatementProcessAction.CreatePrintStatementEditList,
+            ExportPreview = (int)StatementProcessAction.PrintAdjustedStatement,
+            EditPreview = (int)StatementProcessAction.PreviewAdjustedStatement,
+            OSGPrint = (int)StatementProcessAction.CreateMiscStatements
+        }
+
         public enum StatementProcessSortBy
         {
             /// <summary>
@@ -4112,6 +4161,17 @@ namespace NORDABEX.UMS.Client.Utils
             NUMERIC_PATTERN = Numeric,
             // The next number ControlEnumerations.ValidationPatterns leaves free.
             NameWithComma = 36
+        }
+
+        /// <summary>
+        /// The activities the location template picker checks, under the names it reads them by.
+        /// </summary>
+        public enum AccessMode
+        {
+            // Maintaining the location templates.
+            LOCATION_TEMPLATE_MAINTENANCE = (int)NORDABEX.UMS.FWK.UI.UMSActivity.SETUP_LOCATION_TEMPLATE,
+            // Saving over a location template (the code library's location templates).
+            EDIT_LOCATION_TEMPLATE = (int)NORDABEX.UMS.FWK.UI.UMSActivity.MenuHandlerCodeLibrarySetupLocationTemplates
         }
 
         /// <summary>
