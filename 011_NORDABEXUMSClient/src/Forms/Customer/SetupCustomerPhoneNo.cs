@@ -543,7 +543,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 newRow["DateAltered"] = DateTime.Now;
                 newRow["Mode"] = 1;
                 // In Add mode the number is always primary, whatever the checkbox says.
-                if (this.ButtonMode.Equals((int)Utils.Enumerations.ButtonMode.Add) || this.chkIsPrimary.Checked)
+                if (this.ButtonMode.Equals((int)FWK.UI.FormMode.Add) || this.chkIsPrimary.Checked)
                 {
                     newRow["IsPrimary"] = true;
                 }
@@ -609,19 +609,19 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // A positive stored ContactPhoneID or CustomerPhoneID means the row already exists
                 // on the server, so Mode becomes Edit. Otherwise it stays Add. For customer
                 // numbers, Mode then picks CreateCustomerPhone or CustomerPhoneEdit.
-                int Mode = (int)Utils.Enumerations.ButtonMode.Add;
+                int Mode = (int)FWK.UI.FormMode.Add;
                 if (ContactID > 0)
                 {
                     if (newRow[0]["ContactPhoneID"] != DBNull.Value && Convert.ToInt32(newRow[0]["ContactPhoneID"]) > 0)
                     {
-                        Mode = (int)Utils.Enumerations.ButtonMode.Edit;
+                        Mode = (int)FWK.UI.FormMode.Edit;
                     }
                 }
                 else
                 {
                     if (newRow[0]["CustomerPhoneID"] != DBNull.Value && Convert.ToInt32(newRow[0]["CustomerPhoneID"]) > 0)
                     {
-                        Mode = (int)Utils.Enumerations.ButtonMode.Edit;
+                        Mode = (int)FWK.UI.FormMode.Edit;
                     }
                 }
                 newRow[0]["Mode"] = Mode;
@@ -660,7 +660,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     dt.Rows.Add(itemArray);
                     dsPhone.Tables.Add(dt);
 
-                    if (Mode == (int)Utils.Enumerations.ButtonMode.Add)
+                    if (Mode == (int)FWK.UI.FormMode.Add)
                     {
                         RemoteObjects.Invoke<ICustomer>(obj => obj.CreateCustomerPhone(dsPhone.GetXml()));
                     }
@@ -698,7 +698,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     
                     // The other primaries are cleared before this row is set, so the flag it sets
                     // is not undone afterwards.
-                    if (this.ButtonMode.Equals((int)Utils.Enumerations.ButtonMode.Add) || this.chkIsPrimary.Checked)
+                    if (this.ButtonMode.Equals((int)FWK.UI.FormMode.Add) || this.chkIsPrimary.Checked)
                     {
                         UpdatePrimaryPhone(phoneTable);
                         newRow[0]["IsPrimary"] = true;
@@ -707,12 +707,12 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     {
                         newRow[0]["IsPrimary"] = false;
                     }
-                    if (this.FormMode == (int)Utils.Enumerations.ButtonMode.Add)
+                    if (this.FormMode == (int)FWK.UI.FormMode.Add)
                     {
                         newRow[0]["DateAltered"] = DateTime.Now;
                         newRow[0]["Mode"] = 1;
                     }
-                    else if (this.FormMode == (int)Utils.Enumerations.ButtonMode.Edit)
+                    else if (this.FormMode == (int)FWK.UI.FormMode.Edit)
                     {
                         newRow[0]["Mode"] = 2;
                     }
@@ -746,7 +746,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         /// </summary>
         private void UpdatePrimaryPhone(DataTable phoneTable)
         {
-            if (this.ButtonMode.Equals((int)Utils.Enumerations.ButtonMode.Add) || this.chkIsPrimary.Checked)
+            if (this.ButtonMode.Equals((int)FWK.UI.FormMode.Add) || this.chkIsPrimary.Checked)
             {
                 foreach (DataRow dr in phoneTable.Rows)
                 {
@@ -767,7 +767,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             // In Add mode without a preset type, the current primary number is shown as the
             // starting point.
-            if (this.ButtonMode == (int)Utils.Enumerations.ButtonMode.Add && dtbCustPhone != null && dtbCustPhone.Rows.Count > 0 && intPhoneType == 0)
+            if (this.ButtonMode == (int)FWK.UI.FormMode.Add && dtbCustPhone != null && dtbCustPhone.Rows.Count > 0 && intPhoneType == 0)
             {
                 DataRow[] dr = dtbCustPhone.Select("IsPrimary = true");
                 if (dr.Length > 0)
@@ -776,7 +776,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 }
             }
             // With a preset type, the existing row of that type is shown instead.
-            if (this.ButtonMode == (int)Utils.Enumerations.ButtonMode.Add && dtbCustPhone != null &&
+            if (this.ButtonMode == (int)FWK.UI.FormMode.Add && dtbCustPhone != null &&
                 dtbCustPhone.Rows.Count > 0 && intPhoneType > 0)
             {
                 DataRow[] dr = dtbCustPhone.Select("PhoneTypeID = " + intPhoneType);

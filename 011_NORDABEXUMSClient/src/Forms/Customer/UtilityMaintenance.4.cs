@@ -28,6 +28,7 @@ using NORDABEX.UMS.Client.Utils;
 using Microsoft.Extensions.DependencyInjection;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.Common.Utils;
+using RateType = NORDABEX.UMS.Shared.Models.RateType;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

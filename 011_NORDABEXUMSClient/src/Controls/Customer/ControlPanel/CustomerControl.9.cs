@@ -12,6 +12,7 @@ using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.Interfaces;
+using CustomerType = NORDABEX.UMS.Client.Utils.Enumerations.CustomerType;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

@@ -115,9 +115,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     // exception is a ViewOnly user creating an owner, who gets read-only fields.
                     // Below ViewOnly, the fields are always disabled and optional, because a
                     // mandatory field the user cannot edit would block validation.
-                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)ControlEnumerations.Permission.ViewOnly)
+                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)AccessPermission.ViewOnly)
                     {
-                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)ControlEnumerations.Permission.ViewOnly && CustomerControlPanel.tpgOwner.Mode == FormMode.Create)
+                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)AccessPermission.ViewOnly && CustomerControlPanel.tpgOwner.Mode == FormMode.Add)
                         {
                             lcgOnrDraftTypeID.EnableControl(false);
                             lcgOnrDraftTypeID.IsMandatory = false;
@@ -231,9 +231,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     // The permission rules match the ACH branch, but only the recurring option is
                     // shown here. The bank fields are forced off below, whatever the permission.
                     lcgOnrRecurringPayOptionID.Visible = true;
-                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)ControlEnumerations.Permission.ViewOnly)
+                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)AccessPermission.ViewOnly)
                     {
-                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)ControlEnumerations.Permission.ViewOnly && CustomerControlPanel.tpgOwner.Mode == FormMode.Create)
+                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)AccessPermission.ViewOnly && CustomerControlPanel.tpgOwner.Mode == FormMode.Add)
                         {
                             lcgOnrRecurringPayOptionID.EnableControl(false);
                         }
@@ -427,11 +427,11 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     ltgOnrMaxAmt.TextBoxWidth = 110;
                     ltgOnrMaxAmt.Visible = true;
 
-                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)ControlEnumerations.Permission.ViewOnly)
+                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)AccessPermission.ViewOnly)
                     {
                         // OwnerMode is checked here, whereas the fixed-amount branch checks
                         // CustomerControlPanel.tpgOwner.Mode.
-                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)ControlEnumerations.Permission.ViewOnly && OwnerMode == (int)FormMode.Create)
+                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)AccessPermission.ViewOnly && OwnerMode == (int)FormMode.Add)
                         {
                             ltgOnrMaxAmt.IsMandatory = false;
                             ltgOnrMaxAmt.EnableControl(false);
@@ -476,9 +476,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     ltgOnrMaxAmt.Size = new Size(94, 36);
                     ltgOnrMaxAmt.TextBoxWidth = 94;
                     ltgOnrMaxAmt.Visible = true;
-                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)ControlEnumerations.Permission.ViewOnly)
+                    if (AccessManager.GetPermission((int)PermissionId.Owners) >= (int)AccessPermission.ViewOnly)
                     {
-                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)ControlEnumerations.Permission.ViewOnly && CustomerControlPanel.tpgOwner.Mode == FormMode.Create)
+                        if (AccessManager.GetPermission((int)PermissionId.Owners) == (int)AccessPermission.ViewOnly && CustomerControlPanel.tpgOwner.Mode == FormMode.Add)
                         {
                             ltgOnrMaxAmt.IsMandatory = false;
                             ltgOnrMaxAmt.EnableControl(false);

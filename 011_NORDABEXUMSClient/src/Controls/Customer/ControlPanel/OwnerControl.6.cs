@@ -94,12 +94,12 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             }
             // Rows that already hold a number. This is compared with the total row count below.
             DataRow[] drPhones = phoneNumbers.Select("PhoneNo IS NOT NULL");
-            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == FWK.UI.AccessManager.AccessNone)
+            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == (int)FWK.UI.AccessPermission.None)
             {
                 tbgOwnerPhone.AddBtnEnabled = false;
             }
             else if (CustomerControlPanel.tpgOwner.Mode == FWK.UI.FormMode.Add &&
-                    FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == FWK.UI.AccessManager.AccessView)
+                    FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == (int)FWK.UI.AccessPermission.View)
             {
                 tbgOwnerPhone.AddBtnEnabled = true;
                 // Called directly so Edit and Delete follow the current selection even if setting
@@ -107,17 +107,17 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 lstPhoneNos_SelectedIndexChanged(this.lstOwnerPhoneNos, EventArgs.Empty);
             }
             else if (CustomerControlPanel.tpgOwner.Mode == FWK.UI.FormMode.Edit
-                && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == FWK.UI.AccessManager.AccessView)
+                && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == (int)FWK.UI.AccessPermission.View)
             {
                 tbgOwnerPhone.AddBtnEnabled = false;
                 lstPhoneNos_SelectedIndexChanged(this.lstOwnerPhoneNos, EventArgs.Empty);
             }
-            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == FWK.UI.AccessManager.AccessEdit)
+            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == (int)FWK.UI.AccessPermission.Edit)
             {
                 tbgOwnerPhone.AddBtnEnabled = true;
                 lstPhoneNos_SelectedIndexChanged(this.lstOwnerPhoneNos, EventArgs.Empty);
             }
-            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == FWK.UI.AccessManager.AccessModify)
+            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == (int)FWK.UI.AccessPermission.Modify)
             {
                 tbgOwnerPhone.AddBtnEnabled = true;
                 lstPhoneNos_SelectedIndexChanged(this.lstOwnerPhoneNos, EventArgs.Empty);
@@ -214,7 +214,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
                 // An owner in New mode with view-only phone permission opens the dialog with
                 // FormID 0 instead of the phone form ID.
-                if (OwnerMode == 1 && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == FWK.UI.AccessManager.AccessView)
+                if (OwnerMode == 1 && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == (int)FWK.UI.AccessPermission.View)
                 {
                     frmCusPhone.FormID = 0;
                 }
@@ -360,25 +360,25 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
         internal void HideDataForPrivateCustomer()
         {
-            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == FWK.UI.AccessManager.AccessNone)
+            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == (int)FWK.UI.AccessPermission.None)
             {
                 this.tpgOwnerPersonalInfo.EnableControl(false);
             }
             else if (CustomerControlPanel.tpgOwner.Mode == FWK.UI.FormMode.Add &&
-                     FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == FWK.UI.AccessManager.AccessView)
+                     FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == (int)FWK.UI.AccessPermission.View)
             {
                 this.tpgOwnerPersonalInfo.EnableControl((OwnerID > 0));
             }
             else if (CustomerControlPanel.tpgOwner.Mode == FWK.UI.FormMode.Edit
-                     && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == FWK.UI.AccessManager.AccessView)
+                     && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == (int)FWK.UI.AccessPermission.View)
             {
                 this.tpgOwnerPersonalInfo.EnableControl(false);
             }
-            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == FWK.UI.AccessManager.AccessEdit)
+            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == (int)FWK.UI.AccessPermission.Edit)
             {
                 this.tpgOwnerPersonalInfo.EnableControl((OwnerID > 0));
             }
-            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == FWK.UI.AccessManager.AccessModify)
+            else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == (int)FWK.UI.AccessPermission.Modify)
             {
                 this.tpgOwnerPersonalInfo.EnableControl((OwnerID > 0));
             }
@@ -399,18 +399,18 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             }
             // Address editing needs a saved owner, at least view phone permission, and an owner
             // different from the customer. This also gates personal info below.
-            bool boolOwnerAddaccess = (OwnerID > 0 && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) >= FWK.UI.AccessManager.AccessView && CustomerID != OwnerID);
+            bool boolOwnerAddaccess = (OwnerID > 0 && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) >= (int)FWK.UI.AccessPermission.View && CustomerID != OwnerID);
             this.tpgOwnerAddress.EnableControl(boolOwnerAddaccess);
             this.imgOnrGeoCode.Enabled = boolOwnerAddaccess && NORDABEXInit.IsLicensed(NORDABEXInit.TaxInterface);
             lstPhoneNos_SelectedIndexChanged(this.lstOwnerPhoneNos, EventArgs.Empty);
             // Personal info is editable with view rights only in Add mode, or with higher rights
             // in any mode. Both cases need address access and phone permission other than
             // view-only.
-            this.tpgOwnerPersonalInfo.EnableControl((FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == FWK.UI.AccessManager.AccessView
+            this.tpgOwnerPersonalInfo.EnableControl((FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == (int)FWK.UI.AccessPermission.View
                                                      && this.tpgOwnerPersonalInfo.Mode == FWK.UI.FormMode.Add
-                    || FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) > FWK.UI.AccessManager.AccessView)
+                    || FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) > (int)FWK.UI.AccessPermission.View)
                  && boolOwnerAddaccess
-                 && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) != FWK.UI.AccessManager.AccessView);
+                 && FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) != (int)FWK.UI.AccessPermission.View);
         }
 
         internal void PreparePopulateCustomerInfo()
@@ -441,15 +441,15 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             PopulateOwnerInfo();
 
             this.tabOwner.SelectedTab = this.tpgOwnerAddress;
-            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) >= FWK.UI.AccessManager.AccessView)
+            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) >= (int)FWK.UI.AccessPermission.View)
             {
                 // With view-only phone rights in Edit mode, the owner Add button follows the
                 // location permission and location tab mode.
-                if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == FWK.UI.AccessManager.AccessView
+                if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPhone) == (int)FWK.UI.AccessPermission.View
                     && CustomerControlPanel.tpgOwner.Mode == FWK.UI.FormMode.Edit)
                 {
-                    if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) < FWK.UI.AccessManager.AccessView
-                        || (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) == FWK.UI.AccessManager.AccessView
+                    if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) < (int)FWK.UI.AccessPermission.View
+                        || (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) == (int)FWK.UI.AccessPermission.View
                         && CustomerControlPanel.tpgLocation.Mode == FWK.UI.FormMode.Edit))
                     {
                         this.btnOwnerAdd.EnableControl(false);
@@ -459,9 +459,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                         this.btnOwnerAdd.EnableControl(true);
                     }
                 }
-                else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) >= FWK.UI.AccessManager.AccessView)
+                else if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) >= (int)FWK.UI.AccessPermission.View)
                 {
-                    if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) == FWK.UI.AccessManager.AccessView
+                    if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) == (int)FWK.UI.AccessPermission.View
                             && CustomerControlPanel.tpgLocation.Mode == FWK.UI.FormMode.Edit)
                     {
                         this.btnOwnerAdd.EnableControl(false);
@@ -482,9 +482,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             }
             // Account number and search stay disabled when the user can only view the location
             // while it is in Edit mode, or has no location rights.
-            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) >= FWK.UI.AccessManager.AccessView)
+            if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) >= (int)FWK.UI.AccessPermission.View)
             {
-                if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) == FWK.UI.AccessManager.AccessView
+                if (FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerLocation) == (int)FWK.UI.AccessPermission.View
                     && CustomerControlPanel.tpgLocation.Mode == FWK.UI.FormMode.Edit)
                 {
                     this.ltgOnrAccountNo.EnableControl(false);

@@ -487,7 +487,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 foreach (DataRow dr in dsOwner.Tables["CustomerAddress"].Rows)
                 {
                     dr["CustomerID"] = OwnerID;
-                    if (OwnerMode == (int)Enumerations.SaveMode.New)
+                    if (OwnerMode == (int)FWK.UI.FormMode.Add)
                     {
                         dr["Mode"] = OwnerMode;
                     }
@@ -499,22 +499,22 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                             {
                                 if (Convert.ToInt32(dr["CustomerAdrsID"]) > 0)
                                 {
-                                    dr["Mode"] = (int)Enumerations.SaveMode.Update;
+                                    dr["Mode"] = (int)FWK.UI.FormMode.Edit;
                                 }
                                 else
                                 {
-                                    dr["Mode"] = (int)Enumerations.SaveMode.New;
+                                    dr["Mode"] = (int)FWK.UI.FormMode.Add;
                                 }
                             }
                             else
                             {
-                                dr["Mode"] = (int)Enumerations.SaveMode.New;
+                                dr["Mode"] = (int)FWK.UI.FormMode.Add;
                             }
 
                         }
                         else
                         {
-                            dr["Mode"] = (int)Enumerations.SaveMode.New;
+                            dr["Mode"] = (int)FWK.UI.FormMode.Add;
                         }
 
                     }
