@@ -16,8 +16,7 @@ namespace NORDABEX.UMS.Shared.Models.Companies
         Prefix = 1,
         [EnumMember]
         Suffix = 2,
-        // The ACH profile editor's names: its prefixes list holds the organisation id, its
-        // suffixes list the company description.
+        // The names the ACH profile editor gives them: the organisation ID prefix and the company description suffix.
         OrgID = Prefix,
         CompanyDesc = Suffix
     }

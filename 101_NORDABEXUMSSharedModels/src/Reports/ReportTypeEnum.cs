@@ -331,11 +331,20 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The batch payment details screen previews its batch's payments through the batch totals
         // report (same BatchDetail, SortBy and tblCompany parameters).
         BatchPayment = BatchTotals,
+        // The gateway reconciliation screen prints its gateway payments as the payment
+        // reconciliation report.
+        PaymentGatewayPayments = PaymentReconciliationReport,
         _88 = StatementLetter,
         CustomerStatement = StatementLetter,
         StatementOfAccount = StatementLetter,
         Shutoff = ShutoffNotice,
         RCC = RecurringCreditCardReport,
+        // The names the mass process forms print their error records by.
+        MassInactivateLocations = InactivateLocationsError,
+        MASSCHANGE_SERVICESTATUS = MassChangeOfServiceFailedList,
+        // The statement process's statement and zip code totals reports.
+        NewC2CStatement = StatementLetter,
+        NewC2CZipCodeTotals = ZipCodeTotals,
         // The meter-reading edit form's names: the problem records of a reading update, and one
         // register's change-out report.
         MeterReadingImportException = ErrorReportMeterUpd,
