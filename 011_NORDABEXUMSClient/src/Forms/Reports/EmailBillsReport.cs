@@ -256,7 +256,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             if (dsReportData.Tables.Count == 0) return false;
 
             DataSource = dsReportData;
-            PrepareReportDocumentName((IReport r) => r.GetReportDocumentName(NavisphereSecurity.EmailBills, NORDABEXInit.CompanyID, 0));
+            PrepareReportDocumentName((IReport r) => r.GetReportDocumentName((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.EmailStatementResults, NORDABEXInit.CompanyID, 0));
             PrepareLocalReportData(() => dsReportData);
 
             return true;
