@@ -71,6 +71,10 @@ namespace NORDABEX.UMS.FWK.UI
         // checks spell the same operator these ways.
         LESS_THAN_OR_EQUAL = LessThanEqual,
         LessThanOrEquals = LessThanEqual,
+        // The delinquency and deposit process forms (rates) spell them so.
+        geq = GreaterThanEqual,
+        leq = LessThanEqual,
+        NoOp = None,
         // The account wizard's move-in and transaction dates: checked against each other for a contradiction.
         ContradictoryValueCheck = 442
     }

@@ -262,7 +262,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		AccountWizard = 3,
 		// The entries above under the names their callers use.
 		Session = SessionNo,
-		Date = DateRange
+		Date = DateRange,
+		// The deposit process's posting totals for the session it posted.
+		Selected = SessionNo
 	}
 
 	/// <summary>
@@ -298,6 +300,20 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		[EnumMember]
 		SpecificDepositType = 8,
 
+		/// <summary>
+		/// Limits the run to the transactions the caller lists in TranMasters (SetupAdjustment
+		/// posts the listed adjustments, EditAMiscellaneousFee bills its one fee).
+		/// </summary>
+		[EnumMember]
+		Selected = 16,
+
+		/// <summary>
+		/// Limits the run to the transactions dated from FromDate to ToDate (TransferBalance's
+		/// statement for the moved balance).
+		/// </summary>
+		[EnumMember]
+		RestrictToDate = 32,
+
 		// The entries above under the names their callers use.
 		ApplyManualMiscRevenue = SpecificDepositType,
 		Billing = BillingTransaction,
@@ -311,7 +327,12 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		CertainTransactions = SpecificTransactionType,
 		TransactionTotalReceiptType = SpecificTransactionType,
 		RefundType = SpecificTransactionType,
-		DepositStatus = SpecificDepositType
+		DepositStatus = SpecificDepositType,
+		Single = Selected,
+		// The deposit process posts the deposit types it lists; the delinquency process the
+		// transaction types it lists.
+		SpecifiedLocationOrCustomerAccount = SpecificDepositType,
+		PostThenCreate = SpecificTransactionType
 	}
 
 	[DataContract]
