@@ -34,6 +34,8 @@ using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
+
     public class FinalBillForCustomerNameLocationAddress : NordabexBaseProcessForm
     {
         private NordabexCheckBox chkIsZeroBill;
@@ -1356,7 +1358,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 }
                 else if ("5" == lcgAction.ComboBoxSelectedValue.ToString()) // For Email Statement
                 {
-                    PrepareReport(ControlEnumerations.ReportAction.EmailOrFax);
+                    PrepareReport(ControlEnumerations.ReportAction.Email);
                     return 0;
                 }
                 else if ("93" == lcgAction.ComboBoxSelectedValue.ToString()
@@ -2257,7 +2259,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
                 objReportBase.GenerateReport(reportAction, dsFinalBillReport, rptDoc, dsFinalBill);
             }
-            if (reportAction == ControlEnumerations.ReportAction.EmailOrFax) //Determines whether the report has eMail or fax.
+            if (reportAction == ControlEnumerations.ReportAction.Email) //Determines whether the report has eMail or fax.
             {
                 ArrayList alStatements = new ArrayList();
                 // Statement ids are collected without duplicates, because the report data can hold

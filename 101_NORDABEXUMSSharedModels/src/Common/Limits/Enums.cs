@@ -84,6 +84,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		EditListReport2 = 123,
 
 		ChargeEditListReport = 142,
+
+		// The final bill form's bill-company action.
+		BillCompany = 143,
 		// The entries above under the names their callers use.
 		PostingOnly = Post,
 		PostCharges = Post,
@@ -224,6 +227,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 
 		[EnumMember]
 		CustomerContactWizard = 8,
+
+		// One account's final bill.
+		[EnumMember]
+		FinalBill = 9,
 		// The entries above under the names their callers use.
 		BillGroup = Billgroup,
 		Company = ActiveCompany
