@@ -109,6 +109,10 @@ namespace NORDABEX.UMS.FWK.UI
         FullAccess = Delete,
         EveryOne = None,
         CANNOT_ACCESS = None,
+        // The multiple fixed item and consumption rate form's names (as the minimum and consumption
+        // rate form checks View and Add in the same places).
+        ChiefUpdate = View,
+        AspAdd = Add,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
         /// questions); it holds the bits of every level below it, like the rights above.
@@ -198,6 +202,8 @@ namespace NORDABEX.UMS.FWK.UI
         Int = Integer,
         Int32 = Integer,
         IntegerValue = Integer,
+        // The multiple fixed item and consumption rate form's decimal fields.
+        float_ = Decimal,
         BASE_RATE = 7
     }
 

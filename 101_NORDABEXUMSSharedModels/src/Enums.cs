@@ -1078,7 +1078,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Down,
         [EnumMember]
-        NoRounding
+        NoRounding,
+        // The multiple fixed item and consumption rate form's name for no rounding.
+        DoNotRoundDown = NoRounding
     }
 
     [Serializable]

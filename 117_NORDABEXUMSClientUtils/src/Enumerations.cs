@@ -3776,6 +3776,47 @@ namespace NORDABEX.UMS.Client.Utils
             CommodityAdjustmentRate = 88
         }
 
+        /// <summary>
+        /// The estimate options (EstimateOptionID: 2 a date range, 3 the months prior) and the
+        /// no-estimate option that bills a fixed consumption (NoEstimateOptionID 2).
+        /// </summary>
+        public enum RateEstimationOption
+        {
+            DateRange = 2,
+            PriorTo = 3,
+            UseFixedConsumption = 2
+        }
+
+        /// <summary>
+        /// The average aggregation options the rate forms test for: the top/bottom N range and the
+        /// custom routine (AverageAggregationType's numbers).
+        /// </summary>
+        public enum AverageAggregationOptionName
+        {
+            TOPN1 = 5,
+            TOPN90 = 8,
+            USRCUST = 9
+        }
+
+        /// <summary>
+        /// A rate's RateChangeMethodID: 1 when its prorate-change box is checked.
+        /// </summary>
+        public enum RateMethodTypes
+        {
+            Standard = 0,
+            Weighted_Average = 1
+        }
+
+        /// <summary>
+        /// A rate's three phases (PhaseID 1 to 3).
+        /// </summary>
+        public enum PhaseType
+        {
+            A = 1,
+            B = 2,
+            C = 3
+        }
+
         public enum ProcessAction
         {
             Print = (int)StatementProcessAction.CreateStatements,

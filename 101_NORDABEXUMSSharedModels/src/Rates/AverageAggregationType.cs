@@ -36,6 +36,13 @@ namespace NORDABEX.UMS.Shared.Models.Rates
         SumHighestN = 8,
 
         [EnumMember]
-        Custom = 9
+        Custom = 9,
+        // The multiple fixed item and consumption rate form's names: the custom routine and the
+        // four types that take a number N.
+        UseCustomStoredProcedure = Custom,
+        LowestN = AverageLowestN,
+        HighestN = AverageHighestN,
+        TopNBottomNExcludeMissing = SumLowestN,
+        TopNBottomNIncludeMissing = SumHighestN
     }
 }

@@ -11,6 +11,9 @@ namespace NORDABEX.UMS.Shared.Models.Rates
     [DataContract]
     public class UsageCalcMethod : DescriptionBase
     {
+        // The usage calculation method whose rates take the averaging and rounding setup (2).
+        public const int UsageBased = 2;
+
         [DataMember]
         public int UsageCalcMethodID
         {

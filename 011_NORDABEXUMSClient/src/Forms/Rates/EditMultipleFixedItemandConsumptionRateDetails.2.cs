@@ -10,6 +10,11 @@ using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
+using FormModes = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
+using PermissionType = NORDABEX.UMS.FWK.UI.AccessPermission;
+using RateTax = NORDABEX.UMS.ELDATO.Rates.RateTax;
+using RateSLIP = NORDABEX.UMS.ELDATO.Rates.RateSLIP;
+using RateDetail = NORDABEX.UMS.ELDATO.Rates.RateDetail;
 
 namespace NORDABEX.UMS.Client.Forms.Rates
 {

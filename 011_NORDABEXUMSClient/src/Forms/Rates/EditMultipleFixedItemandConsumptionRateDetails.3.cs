@@ -2,7 +2,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 {
     using Addin;
     using ClientValidator;
-    using Common;
+    using NORDABEX.UMS.Client.Common;
     using NORDABEX.Shared.Models;
     using NORDABEX.UMS.Client.ELDATO.Rates;
     using NORDABEX.UMS.ELDATO.Rates;

@@ -11,6 +11,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.Rates;
+using RoundDirection = NORDABEX.UMS.Shared.Models.RoundDirectionEnum;
 namespace NORDABEX.UMS.Client.Forms.Rates
 {
     /// <summary>
