@@ -2427,6 +2427,12 @@ namespace NORDABEX.UMS.Client.Utils
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
             WrkOrdCodeMap = 1000604,
+            // The bad debt reinstatement form's names for the account and location lookups.
+            ACCOUNTNO_NOT_FOUND = AccountNoNotFound,
+            LOCATION_NO_INVALID = LocationNoNotValid,
+            LOCATION_NO_NOT_FOUND = LocationNotPresent,
+            NO_CUSTOMER_FOR_LOCATION = CustomerForLocationNotPresent,
+            NO_LOCATION_FOR_CUSTOMER = LocationNoForAccountNotExist,
             // The mass process forms (rates) name these messages so.
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
             ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
@@ -4196,6 +4202,17 @@ namespace NORDABEX.UMS.Client.Utils
             NUMERIC_PATTERN = Numeric,
             // The next number ControlEnumerations.ValidationPatterns leaves free.
             NameWithComma = 36
+        }
+
+        /// <summary>
+        /// The activities the location template picker checks, under the names it reads them by.
+        /// </summary>
+        public enum AccessMode
+        {
+            // Maintaining the location templates.
+            LOCATION_TEMPLATE_MAINTENANCE = (int)NORDABEX.UMS.FWK.UI.UMSActivity.SETUP_LOCATION_TEMPLATE,
+            // Saving over a location template (the code library's location templates).
+            EDIT_LOCATION_TEMPLATE = (int)NORDABEX.UMS.FWK.UI.UMSActivity.MenuHandlerCodeLibrarySetupLocationTemplates
         }
 
         /// <summary>

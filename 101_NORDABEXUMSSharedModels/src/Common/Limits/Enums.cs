@@ -300,6 +300,20 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		[EnumMember]
 		SpecificDepositType = 8,
 
+		/// <summary>
+		/// Limits the run to the transactions the caller lists in TranMasters (SetupAdjustment
+		/// posts the listed adjustments, EditAMiscellaneousFee bills its one fee).
+		/// </summary>
+		[EnumMember]
+		Selected = 16,
+
+		/// <summary>
+		/// Limits the run to the transactions dated from FromDate to ToDate (TransferBalance's
+		/// statement for the moved balance).
+		/// </summary>
+		[EnumMember]
+		RestrictToDate = 32,
+
 		// The entries above under the names their callers use.
 		ApplyManualMiscRevenue = SpecificDepositType,
 		Billing = BillingTransaction,
@@ -314,6 +328,7 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		TransactionTotalReceiptType = SpecificTransactionType,
 		RefundType = SpecificTransactionType,
 		DepositStatus = SpecificDepositType,
+		Single = Selected,
 		// The deposit process posts the deposit types it lists; the delinquency process the
 		// transaction types it lists.
 		SpecifiedLocationOrCustomerAccount = SpecificDepositType,
