@@ -183,6 +183,11 @@ namespace NORDABEX.UMS.Shared.Models
         Billable,
         [EnumMember]
         Pending,
+        // A new contract's status, and the one a new contract is not offered.
+        [EnumMember]
+        Active,
+        [EnumMember]
+        Deleted,
     }
 
     [Serializable]
@@ -195,6 +200,9 @@ namespace NORDABEX.UMS.Shared.Models
         Customer,
         [EnumMember]
         Location,
+        // The new contract wizard's kind of contract.
+        [EnumMember]
+        Regular,
     }
 
     [Serializable]
@@ -825,6 +833,9 @@ namespace NORDABEX.UMS.Shared.Models
         DataFromAccount,
         [EnumMember]
         Other,
+        // A contract's down payment.
+        [EnumMember]
+        Contract,
     }
     
     [Serializable]
@@ -854,7 +865,10 @@ namespace NORDABEX.UMS.Shared.Models
         // Second name the payment entry view model gives Manual.
         EnterPayment = Manual,
         // A payment taken by a third party (the gateway) and imported at reconciliation.
-        Third = PaymentGateway
+        Third = PaymentGateway,
+        // A contract's down payment, as the new contract wizard posts it.
+        [EnumMember]
+        BillingContractPayment = 10
     }
 
     [Serializable]
@@ -891,6 +905,9 @@ namespace NORDABEX.UMS.Shared.Models
         RandomKeyedEntries,
         [EnumMember]
         FirstKeyedThenOldestToNewest,
+        // A payment already posted, as the new contract wizard marks its down payment.
+        [EnumMember]
+        Posted,
         // Second name the payment distribution view model gives Percentage.
         Percent = Percentage
     }

@@ -164,7 +164,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Contracts
 
 						#region Report Call
 
-						var objReport = AccessManager.ReportManager.GetReportDocument(Common.Utils.ReportingUtils.GetReportDocumentNameDataTable(78, AccessManager.CompanyID, 0, AccessManager.UserIDNo));
+						var objReport = AccessManager.ReportManager.GetReportDocument(Client.Common.Utils.ReportingUtils.GetReportDocumentNameDataTable(78, AccessManager.CompanyID, 0, AccessManager.UserIDNo));
 
 						if (objReport != null)
 						{

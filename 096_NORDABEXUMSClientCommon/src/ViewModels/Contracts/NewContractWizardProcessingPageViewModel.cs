@@ -153,7 +153,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Contracts
 		private void AskToPrintPostingTotals()
 		{
 			if (MessageBox.Show(Globalization.GetMessage(NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName.ConfirmPrint), this.FormViewModel.FormText, MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
-				Common.Utils.ReportingUtils.ShowPostingTotalsPreview(this.FormViewModel.Contract.Model.IntitialPostingSessionID);
+				Client.Common.Utils.ReportingUtils.ShowPostingTotalsPreview(this.FormViewModel.Contract.Model.IntitialPostingSessionID);
 
 		}
 
