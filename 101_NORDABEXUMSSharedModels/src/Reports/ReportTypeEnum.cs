@@ -256,6 +256,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         [EnumMember] MiscTransactionErrorReport = 276,
         // The statement sent with an NSF notice, whose report list the NSF editor offers.
         [EnumMember] MiscStatement = 277,
+        // The accounts the mass change of account status would update.
+        [EnumMember] MassChangeAccountUpdateStatus = 278,
         // The entries above under the names their callers use.
         AUDIT_HISTORY = AuditHistoryReport,
         AccountHistory = AccountTransactionHistory,

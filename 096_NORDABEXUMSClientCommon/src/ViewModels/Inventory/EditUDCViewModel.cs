@@ -178,7 +178,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
                 }
             }
 
-            captionsAvailable = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, (int)UDCTypes.None));
+            captionsAvailable = Client.Utils.RemoteObjects.Invoke<IInventory, ModelCollection<string>>(objInventory => objInventory.ListCaptions(this.companyID, (int)UDCTypes.All));
 
             this.CaptionsAvailable = captionsAvailable.Except(filteredCaptions).ToList();
             
