@@ -417,7 +417,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Testers
             try
             {
                 // Store the current items.
-                int TesterID = (SelectedTester == null) ? 0 : SelectedTester.TesterID;
+                int TesterID = (this.SelectedTester == null) ? 0 : this.SelectedTester.TesterID;
                 // The IDs are taken before the lists are cleared, because the selected view models
                 // are replaced by new instances below and can only be matched again by ID. 0
                 // stands for "nothing selected"; it is still passed to the Find methods, so a
