@@ -23,7 +23,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using Process = System.Diagnostics.Process;
 
 namespace NORDABEX.UMS.Client.Forms
 {
@@ -335,7 +334,7 @@ namespace NORDABEX.UMS.Client.Forms
 
 			try
 			{
-				Process.Start(_NordabexSettings.NordabexPageUri);
+				System.Diagnostics.Process.Start(_NordabexSettings.NordabexPageUri);
 			}
 			catch (Exception ex)
 			{
@@ -355,7 +354,7 @@ namespace NORDABEX.UMS.Client.Forms
 
 			try
 			{
-				Process.Start(_NordabexSettings.TermsOfServicePageUri);
+				System.Diagnostics.Process.Start(_NordabexSettings.TermsOfServicePageUri);
 			}
 			catch (Exception ex)
 			{
@@ -375,7 +374,7 @@ namespace NORDABEX.UMS.Client.Forms
 
 			try
 			{
-				Process.Start(_NordabexSettings.PrivacyPolicyPageUri);
+				System.Diagnostics.Process.Start(_NordabexSettings.PrivacyPolicyPageUri);
 			}
 			catch (Exception ex)
 			{
@@ -450,7 +449,7 @@ namespace NORDABEX.UMS.Client.Forms
 
 			try
 			{
-				Process.Start(smtp.ToString());
+				System.Diagnostics.Process.Start(smtp.ToString());
 			}
 			catch (Exception ex)
 			{
@@ -511,7 +510,7 @@ namespace NORDABEX.UMS.Client.Forms
 				return;
 
 			// Unlike the other page links, a failure in Process.Start here is not caught.
-			Process.Start(_NordabexSettings.SystemRequirementsPageUri);
+			System.Diagnostics.Process.Start(_NordabexSettings.SystemRequirementsPageUri);
 		}
 
 		/// <summary>
@@ -530,7 +529,7 @@ namespace NORDABEX.UMS.Client.Forms
 				// create a temporary file with an updated extension that matches the type of file we are opening
 				string filePathWithNewExtension = Path.ChangeExtension(Path.GetTempFileName(), ext);
 				File.WriteAllBytes(filePathWithNewExtension, fileContents);
-				Process.Start(filePathWithNewExtension);
+				System.Diagnostics.Process.Start(filePathWithNewExtension);
 			}
 		}
 

@@ -35,7 +35,6 @@ using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
-using Process = System.Diagnostics.Process;
 
 
 #endregion
@@ -245,7 +244,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 return;
             }
 
-            Process.Start(mUrl);
+            System.Diagnostics.Process.Start(mUrl);
         }
 
         #endregion
