@@ -305,7 +305,10 @@ namespace NORDABEX.UMS.Shared.Models
         MultiPayment = Multiple,
         // The gateway reconciliation's names: a method not yet known, and the Converge online card.
         UNINITIALIZED = None,
-        ConvergeOnline = OnlineCreditCard
+        ConvergeOnline = OnlineCreditCard,
+        // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
+        RegularPayment = Check,
+        OtherPayment = Other
     }
 
     [Serializable]
@@ -1093,7 +1096,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Down,
         [EnumMember]
-        NoRounding
+        NoRounding,
+        // The multiple fixed item and consumption rate form's name for no rounding.
+        DoNotRoundDown = NoRounding
     }
 
     [Serializable]
