@@ -390,15 +390,15 @@ namespace NORDABEX.UMS.Client.Forms.Property
             {
                 // An empty result set stops the load here. Returning false after the message keeps
                 // the dialog from opening on a record it cannot fill.
-                if (this.DataSource.Rows.Count == 0)
+                if (((DataTable)this.DataSource).Rows.Count == 0)
                 {
                     MessageBox.Show((IWin32Window)this, "In-Sufficient data, please check the details entered while moving in a Customer", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
-                this.lblCustomerName.Text = this.DataSource.Rows[0]["CustomerName"].ToString();
+                this.lblCustomerName.Text = ((DataTable)this.DataSource).Rows[0]["CustomerName"].ToString();
                 // The move-in transfer ID from the first row selects which demographic values
                 // PopulateGrid fetches, so it must be read before that call.
-                MovetypeId = Convert.ToInt32(DataSource.Rows[0]["MoveInTransferID"]);
+                MovetypeId = Convert.ToInt32(((DataTable)DataSource).Rows[0]["MoveInTransferID"]);
                 this.PopulateGrid();
             }
             else
@@ -424,7 +424,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 			}
 
 			// If auto generate is true or the customer already exists then account number is read only
-			if ((NORDABEXInit.AutoGenerateAccountNo) ||( this.DataSource.Tables[0].Rows[0]["CustomerID"]!= System.DBNull.Value))
+			if ((NORDABEXInit.AutoGenerateAccountNo) ||( ((DataSet)this.DataSource).Tables[0].Rows[0]["CustomerID"]!= System.DBNull.Value))
 			{
 				ltgAccountNo.EnableControl(false);
 			}
@@ -446,12 +446,12 @@ namespace NORDABEX.UMS.Client.Forms.Property
 			{
 			    // Stamps the current user on the row so the service records who changed the
 			    // move-in.
-			    this.DataSource.Tables[0].Rows[0]["UserAltered"] =NORDABEXInit.UserIDNo; 
-                this.DataSource.Tables[0].Rows[0]["AreaCode"] = ltgAreaCode.TextBoxText;
-                this.DataSource.Tables[0].Rows[0]["PhoneNo"] = txtPhoneNo.TextBoxText;
+			    ((DataSet)this.DataSource).Tables[0].Rows[0]["UserAltered"] =NORDABEXInit.UserIDNo; 
+                ((DataSet)this.DataSource).Tables[0].Rows[0]["AreaCode"] = ltgAreaCode.TextBoxText;
+                ((DataSet)this.DataSource).Tables[0].Rows[0]["PhoneNo"] = txtPhoneNo.TextBoxText;
 				// The demographic table joins the data set so the XML from GetXML carries the
 				// edited values along with the move-in row.
-				this.DataSource.Tables.Add(this.dtbDemographic);
+				((DataSet)this.DataSource).Tables.Add(this.dtbDemographic);
                 RemoteObjects.Invoke<IProperty>(objProp => objProp.EditMoveInTransferDetails(base.GetXML()));
 			    
                 return true;

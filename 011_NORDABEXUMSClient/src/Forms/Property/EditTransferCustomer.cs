@@ -448,7 +448,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 
             if (base.DataSource != null)
             {
-                if (base.DataSource.Rows.Count > 0)
+                if (((DataTable)base.DataSource).Rows.Count > 0)
                 {
                     // The state list is fetched only when there is at least one row to edit. If
                     // the service returns null, the combo stays unbound.
@@ -465,7 +465,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                     ltgTo.TextBoxText = MoveInDetails;
                     // MovetypeId must be read before PopulateGrid, because the demographic query
                     // is keyed on it.
-                    MovetypeId = Convert.ToInt32(base.DataSource.Rows[0]["MoveInTransferID"]);
+                    MovetypeId = Convert.ToInt32(((DataTable)base.DataSource).Rows[0]["MoveInTransferID"]);
                     PopulateGrid();
                 }
                 else
@@ -512,13 +512,13 @@ namespace NORDABEX.UMS.Client.Forms.Property
             {
                 // Only the first row of the first table is updated. The edit always concerns a
                 // single transfer record.
-                base.DataSource.Tables[0].Rows[0]["UserAltered"] = Convert.ToInt32(NORDABEXInit.UserIDNo);
-                base.DataSource.Tables[0].Rows[0]["PhoneNo"] = txtPhoneNo.TextBoxText;
-                base.DataSource.Tables[0].Rows[0]["AreaCode"] = ltgAreaCode.TextBoxText;
+                ((DataSet)base.DataSource).Tables[0].Rows[0]["UserAltered"] = Convert.ToInt32(NORDABEXInit.UserIDNo);
+                ((DataSet)base.DataSource).Tables[0].Rows[0]["PhoneNo"] = txtPhoneNo.TextBoxText;
+                ((DataSet)base.DataSource).Tables[0].Rows[0]["AreaCode"] = ltgAreaCode.TextBoxText;
                 grdDemographicVa.GetXML();
                 // The demographic table is added to the data set so that base.GetXML serialises it
                 // alongside the customer row as a "Demographic" table.
-                base.DataSource.Tables.Add(dtbDemographic);
+                ((DataSet)base.DataSource).Tables.Add(dtbDemographic);
 
                 // Returns true only if the remote call completes without throwing.
                 RemoteObjects.Invoke<IProperty>(objProp => objProp.EditMoveInTransferDetails(base.GetXML()));
