@@ -2190,6 +2190,7 @@ namespace NORDABEX.UMS.FWK.UI
             SQL = 9,
             ViewOnlyResults = 10,
             Directprint = Print,
+            RegularPrint = Print,
             // The statement process's direct print.
             Direct = Print,
             Printer = Print,

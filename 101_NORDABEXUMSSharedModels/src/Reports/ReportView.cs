@@ -28,6 +28,9 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         PrintPreview = NA,
         AuditHistoryReport = NA,
         Screen = NA,
+        // The customer arrangement wizard's report views.
+        NormalView = NA,
+        BusinessLogicReportTypes = NA,
         // The item history report is shown at the default level.
         Web = NA,
         // The delinquency process's register views and notice lists (every view of a type).
@@ -36,6 +39,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The deposit refund report's three actions: detailed, condensed and summary.
         View = Detail,
         Print = Condensed,
-        Export = Summary
+        Export = Summary,
+        // One customer's statement, as the NSF editor lists it.
+        Individual = Customer
     }
 }
