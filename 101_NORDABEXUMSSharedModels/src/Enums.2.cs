@@ -238,7 +238,10 @@ namespace NORDABEX.UMS.Shared.Models
 		HostedPaymentFormCancelTimer = HpfCancelTimer,
 		SolteraNordabexFeeGroup = TurnkeyFeeGroup,
 		LocationExternalValue = TurnkeyFeeGroup,
-		UMSHostedSystemRequirementFunctionAppKey = SysReqsAzureFuncKey
+		UMSHostedSystemRequirementFunctionAppKey = SysReqsAzureFuncKey,
+		// Whether the auto-pay-failed (EMAIL_AUTO_PAY_NSF_USE_TEMPLATE) and NSF (EMAIL_OUT_USE_DISK_TEMPLATE) emails use their disk template.
+		EMAIL_AUTO_PAY_NSF_USE_TEMPLATE = AutoPayEmailTemplate,
+		EMAIL_OUT_USE_DISK_TEMPLATE = CustomerNsfEmailTemplate
 	}
 
 	/// <summary>

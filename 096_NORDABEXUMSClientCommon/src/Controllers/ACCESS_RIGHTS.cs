@@ -10,5 +10,9 @@ namespace NORDABEX.UMS.Client.Common.Controllers
     {
         public const int NONE = (int)AccessPermission.None;
         public const int READ_ONLY = (int)AccessPermission.View;
+        // The company communication preference controller's names: read-only is viewing; the section-particular
+        // level may select further preferences (adding) but not clear the selected ones.
+        public const int ReadOnly = READ_ONLY;
+        public const int Section_Particular = (int)AccessPermission.Add;
     }
 }

@@ -28,6 +28,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers
     using NORDABEX.UMS.FWK.UI;
     using NORDABEX.UMS.FWK.UI.Views;
     using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+    using FormPermissionEnum = NORDABEX.UMS.Client.Common.Controllers.ACCESS_RIGHTS;
     using Nordabex.Ums.Wcf.Infrastructure.Shared;
     using NORDABEX.UMS.Shared.Models;
 

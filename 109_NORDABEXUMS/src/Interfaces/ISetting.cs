@@ -79,7 +79,7 @@ namespace NORDABEX.UMS.Interfaces
         /// <returns>ModelCollection of type SystemSettingDiskTemplateAvailability</returns>
         [OperationContract]
         ModelCollection<SystemSettingDiskTemplateAvailability> GetSystemSettingDiskTemplateAvailability(
-            SystemSettingConstants[] systemSettings);
+            params SystemSettingConstants[] systemSettings);
         
     }
 }

@@ -17,6 +17,7 @@ using NORDABEX.UMS.FWK.UI.Label;
 using NORDABEX.UMS.FWK.UI.ListBox;
 using NORDABEX.UMS.FWK.UI.TextBox;
 using NORDABEX.UMS.FWK.UI.GroupBox;
+using NordabexBaseFormMode = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
@@ -399,28 +400,28 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 					// configured country, state, county, city and ZIP, so the lookup opens on
 					// local defaults. Once an address exists, what the user entered is never
 					// overwritten. Row 0 of LocationInfo must already exist or this throws.
-					DataSource.Tables["LocationInfo"].Rows[0]["CountryID"] = NORDABEXInit.CountryID;
-					DataSource.Tables["LocationInfo"].Rows[0]["StateID"] =  NORDABEXInit.StateID;
+					((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CountryID"] = NORDABEXInit.CountryID;
+					((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["StateID"] =  NORDABEXInit.StateID;
 					// CountyID may be missing from the table supplied by the caller, so the column
 					// is added before the value is written. Writing to a missing column would
 					// throw.
-					if(!DataSource.Tables["LocationInfo"].Columns.Contains("CountyID"))
+					if(!((DataSet)DataSource).Tables["LocationInfo"].Columns.Contains("CountyID"))
 					{
-						DataSource.Tables["LocationInfo"].Columns.Add("CountyID");
+						((DataSet)DataSource).Tables["LocationInfo"].Columns.Add("CountyID");
 					}
-					DataSource.Tables["LocationInfo"].Rows[0]["CountyID"] =  NORDABEXInit.CountyID;
+					((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CountyID"] =  NORDABEXInit.CountyID;
 			
 					//no City and ZIPCode if input/found, set standard City & ZIPCode
-					DataSource.Tables["LocationInfo"].Rows[0]["CustomerCity"] = NORDABEXInit.City;
-					DataSource.Tables["LocationInfo"].Rows[0]["ZIPCode"] = NORDABEXInit.ZipCode;
+					((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerCity"] = NORDABEXInit.City;
+					((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["ZIPCode"] = NORDABEXInit.ZipCode;
 					
 				}
 				frmCustomerAddress.SetContactNameAsCareOf = ltgContact.TextBoxText;
 				frmCustomerAddress.IsOpenedFromCollectionSoldData = true;
-				frmCustomerAddress.DataSource = DataSource.Tables["LocationInfo"];
+				frmCustomerAddress.DataSource = ((DataSet)DataSource).Tables["LocationInfo"];
 				// A handler is added on each click and never removed, so after n lookups one row
 				// edit raises NotifyStateChange n times.
-				DataSource.Tables["LocationInfo"].RowChanged += new DataRowChangeEventHandler(EnterCollectionsSoldData_RowChanged);
+				((DataSet)DataSource).Tables["LocationInfo"].RowChanged += new DataRowChangeEventHandler(EnterCollectionsSoldData_RowChanged);
 
 				frmCustomerAddress.ShowDialog(this);
 				// The lookup dialog edits the LocationInfo row in place, so the display text is
@@ -498,9 +499,9 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 			{
 				// These three stamps go into row 0 before GetXML so that the serialized payload
 				// carries the user, form mode and company id.
-				DataSource.Tables["LocationInfo"].Rows[0]["UserAltered"] = intUserID;
-                DataSource.Tables["LocationInfo"].Rows[0]["Mode"] = FormMode;
-				DataSource.Tables["LocationInfo"].Rows[0]["CollectionCoID"] = CollectionCoID;
+				((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["UserAltered"] = intUserID;
+                ((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["Mode"] = FormMode;
+				((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CollectionCoID"] = CollectionCoID;
 
 				string strWorkOrderXml = GetXML();
 
@@ -538,32 +539,32 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 			// appended twice.
 			strAddress = new StringBuilder(string.Empty);
 			//address
-			if (DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs1"] != System.DBNull.Value  
-				&& DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs1"].ToString().Length > 0)
-				strAddress.Append(DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs1"]?.ToString() + "\r\n");
+			if (((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs1"] != System.DBNull.Value  
+				&& ((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs1"].ToString().Length > 0)
+				strAddress.Append(((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs1"]?.ToString() + "\r\n");
 
-			if (DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs2"] != System.DBNull.Value  
-				&& DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs2"].ToString().Length > 0)
-				strAddress.Append(DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs2"]?.ToString() + "\r\n");
+			if (((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs2"] != System.DBNull.Value  
+				&& ((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs2"].ToString().Length > 0)
+				strAddress.Append(((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs2"]?.ToString() + "\r\n");
 
-			if (DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs3"] != System.DBNull.Value  
-				&& DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs3"].ToString().Length > 0)
-				strAddress.Append(DataSource.Tables["LocationInfo"].Rows[0]["CustomerAdrs3"]?.ToString() + "\r\n");
+			if (((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs3"] != System.DBNull.Value  
+				&& ((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs3"].ToString().Length > 0)
+				strAddress.Append(((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerAdrs3"]?.ToString() + "\r\n");
 
-			if (DataSource.Tables["LocationInfo"].Rows[0]["CustomerCity"] != System.DBNull.Value  
-				&& DataSource.Tables["LocationInfo"].Rows[0]["CustomerCity"].ToString().Length > 0)
-				strAddress.Append(DataSource.Tables["LocationInfo"].Rows[0]["CustomerCity"]?.ToString() + ", ");
+			if (((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerCity"] != System.DBNull.Value  
+				&& ((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerCity"].ToString().Length > 0)
+				strAddress.Append(((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["CustomerCity"]?.ToString() + ", ");
 
-			if (DataSource.Tables["LocationInfo"].Rows[0]["State"] != System.DBNull.Value  
-				&& DataSource.Tables["LocationInfo"].Rows[0]["State"].ToString().Length > 0)
-				strAddress.Append(DataSource.Tables["LocationInfo"].Rows[0]["State"]?.ToString() + " ");
+			if (((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["State"] != System.DBNull.Value  
+				&& ((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["State"].ToString().Length > 0)
+				strAddress.Append(((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["State"]?.ToString() + " ");
 
-			if (DataSource.Tables["LocationInfo"].Rows[0]["ZIPCode"] != System.DBNull.Value  
-				&& DataSource.Tables["LocationInfo"].Rows[0]["ZIPCode"].ToString().Length > 0)
-				strAddress.Append(DataSource.Tables["LocationInfo"].Rows[0]["ZIPCode"]?.ToString() + "\r\n");
+			if (((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["ZIPCode"] != System.DBNull.Value  
+				&& ((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["ZIPCode"].ToString().Length > 0)
+				strAddress.Append(((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["ZIPCode"]?.ToString() + "\r\n");
 
-			if (DataSource.Tables["LocationInfo"].Rows[0]["Country"] != System.DBNull.Value)
-				strAddress.Append(DataSource.Tables["LocationInfo"].Rows[0]["Country"]?.ToString() + "\r\n");
+			if (((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["Country"] != System.DBNull.Value)
+				strAddress.Append(((DataSet)DataSource).Tables["LocationInfo"].Rows[0]["Country"]?.ToString() + "\r\n");
 		}
 		#endregion
 	}

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.ViewModels.Communities;
+using NORDABEX.UMS.Client.Common.Windows.Communities;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.Views;
 using NORDABEX.UMS.Interfaces;
@@ -57,7 +58,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Communities
                         .Select(x => x.Model)
                         .ToModelCollection(),
 
-                    RowVersion = Model.RowVersion
+                    RowVersion = ViewModel.Model.RowVersion
                 };
 
                 WcfFactoryController.Invoke<IProperty>(p => p.PersistCommunityVariance(model, AccessManager.User));
