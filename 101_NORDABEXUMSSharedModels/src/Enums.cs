@@ -183,6 +183,11 @@ namespace NORDABEX.UMS.Shared.Models
         Billable,
         [EnumMember]
         Pending,
+        // A new contract's status, and the one a new contract is not offered.
+        [EnumMember]
+        Active,
+        [EnumMember]
+        Deleted,
     }
 
     [Serializable]
@@ -195,6 +200,9 @@ namespace NORDABEX.UMS.Shared.Models
         Customer,
         [EnumMember]
         Location,
+        // The new contract wizard's kind of contract.
+        [EnumMember]
+        Regular,
     }
 
     [Serializable]
@@ -305,7 +313,10 @@ namespace NORDABEX.UMS.Shared.Models
         MultiPayment = Multiple,
         // The gateway reconciliation's names: a method not yet known, and the Converge online card.
         UNINITIALIZED = None,
-        ConvergeOnline = OnlineCreditCard
+        ConvergeOnline = OnlineCreditCard,
+        // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
+        RegularPayment = Check,
+        OtherPayment = Other
     }
 
     [Serializable]
@@ -825,6 +836,9 @@ namespace NORDABEX.UMS.Shared.Models
         DataFromAccount,
         [EnumMember]
         Other,
+        // A contract's down payment.
+        [EnumMember]
+        Contract,
     }
     
     [Serializable]
@@ -854,7 +868,10 @@ namespace NORDABEX.UMS.Shared.Models
         // Second name the payment entry view model gives Manual.
         EnterPayment = Manual,
         // A payment taken by a third party (the gateway) and imported at reconciliation.
-        Third = PaymentGateway
+        Third = PaymentGateway,
+        // A contract's down payment, as the new contract wizard posts it.
+        [EnumMember]
+        BillingContractPayment = 10
     }
 
     [Serializable]
@@ -891,6 +908,9 @@ namespace NORDABEX.UMS.Shared.Models
         RandomKeyedEntries,
         [EnumMember]
         FirstKeyedThenOldestToNewest,
+        // A payment already posted, as the new contract wizard marks its down payment.
+        [EnumMember]
+        Posted,
         // Second name the payment distribution view model gives Percentage.
         Percent = Percentage
     }
@@ -1093,7 +1113,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Down,
         [EnumMember]
-        NoRounding
+        NoRounding,
+        // The multiple fixed item and consumption rate form's name for no rounding.
+        DoNotRoundDown = NoRounding
     }
 
     [Serializable]

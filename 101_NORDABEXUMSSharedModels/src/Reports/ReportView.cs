@@ -39,6 +39,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The deposit refund report's three actions: detailed, condensed and summary.
         View = Detail,
         Print = Condensed,
-        Export = Summary
+        Export = Summary,
+        // One customer's statement, as the NSF editor lists it.
+        Individual = Customer
     }
 }
