@@ -8,8 +8,8 @@ namespace NORDABEX.UMS.Client.Common
     public enum FacadeMessages
     {
         // At least one backflow size must be chosen.
-        SelectBackflowSize = 1000605,
+        SelectBackflowSize = 1000609,
         // At least one backflow (assembly) type must be chosen.
-        SelectBackflowType = 1000606
+        SelectBackflowType = 1000610
     }
 }
