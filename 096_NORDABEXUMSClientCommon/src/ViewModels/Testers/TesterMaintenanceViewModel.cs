@@ -422,8 +422,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Testers
                 // are replaced by new instances below and can only be matched again by ID. 0
                 // stands for "nothing selected"; it is still passed to the Find methods, so a
                 // record whose ID is 0 would be picked up.
-                int CertID = (SelectedCertificate == null) ? 0 : SelectedCertificate.CertID;
-                int TestKitID = (SelectedTestKit == null) ? 0 : SelectedTestKit.TestKitID;
+                int CertID = (this.SelectedCertificate == null) ? 0 : this.SelectedCertificate.CertID;
+                int TestKitID = (this.SelectedTestKit == null) ? 0 : this.SelectedTestKit.TestKitID;
 
                 // Publish the table updates.
                 this._AllTesters.Clear();

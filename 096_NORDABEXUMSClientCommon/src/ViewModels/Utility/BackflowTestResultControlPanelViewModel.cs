@@ -383,7 +383,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
       }
       catch (Exception Ex)
       {
-        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
       finally
       {
@@ -456,7 +456,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
       }
       catch (Exception Ex)
       {
-        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
 
@@ -509,7 +509,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
       }
       catch (Exception Ex)
       {
-        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
 
@@ -578,7 +578,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
       }
       catch (Exception Ex)
       {
-        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
 
@@ -622,7 +622,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
       }
       catch (Exception Ex)
       {
-        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        this.ShowMessageBox(Owner, CustomMessage.Get(Ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Error), GetFormText(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
 

@@ -190,7 +190,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
 
                 var testResult = new GenericTestResult();
                 testResult.Result = new TestingResult();
-                testResult.Result.Company = new Company() { CompanyID = AccessManager.CompanyID };
+                testResult.Result.Company = new NORDABEX.UMS.Shared.Models.Company() { CompanyID = AccessManager.CompanyID };
 
                 if (previousTestResultVM != null)
                     testResult.Result.TestDate = previousTestResultVM.Result.TestDate;

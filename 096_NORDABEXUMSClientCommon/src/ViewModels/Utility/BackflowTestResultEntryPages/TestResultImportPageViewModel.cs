@@ -257,7 +257,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
                 FormModel.ActiveTestResult = null;
 
                 var newResult = new GenericTestResult { Result = new TestingResult() };
-                newResult.Result.Company = new Company { CompanyID = AccessManager.CompanyID };
+                newResult.Result.Company = new NORDABEX.UMS.Shared.Models.Company { CompanyID = AccessManager.CompanyID };
                 var result = new GenericTestResultViewModel(newResult);
                 using (result.DeferUpdate())
                 {
@@ -504,7 +504,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
                 {
                     Result = new TestingResult
                     {
-                        Company = new Company {CompanyID = AccessManager.CompanyID},
+                        Company = new NORDABEX.UMS.Shared.Models.Company {CompanyID = AccessManager.CompanyID},
                         Calibration = new Calibration {TestKit = new TestKit()},
                     },
                     CustomFields = new ModelCollection<CustomFieldLink>()
