@@ -41,7 +41,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             try
             {
                 //check if its credit memo and not yet posted, edit instead of refund
-                if (Convert.ToInt32(drvHistory["TranTypeID"]) == (byte)ControlEnumerations.TransactionType.CreditMemo
+                if (Convert.ToInt32(drvHistory["TranTypeID"]) == (byte)NORDABEX.UMS.Shared.Models.Transactions.TransactionType.OpenCredit
                     && !Convert.ToBoolean(drvHistory["IsPosted"]))
                 {
 
@@ -291,7 +291,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         /// </summary>
         bool CanEditReversal(DataRowView SelectedRow)
         {
-            ControlEnumerations.TransactionType tranType = SelectedRow.GetValue<short>("TranTypeID").ToEnum<ControlEnumerations.TransactionType>();
+            NORDABEX.UMS.Shared.Models.Transactions.TransactionType tranType = SelectedRow.GetValue<short>("TranTypeID").ToEnum<NORDABEX.UMS.Shared.Models.Transactions.TransactionType>();
             bool isRelatedTransaction = EditReversalViewModelBase.RelatedTransactionTypes.Contains(tranType);
             bool isPosted = SelectedRow.GetValue<bool>("IsPosted");
             return isRelatedTransaction && isPosted == false;
@@ -406,7 +406,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         /// </summary>
         bool CanEditNSF(DataRowView SelectedRow)
         {
-            ControlEnumerations.TransactionType tranType = SelectedRow.GetValue<short>("TranTypeID").ToEnum<ControlEnumerations.TransactionType>();
+            NORDABEX.UMS.Shared.Models.Transactions.TransactionType tranType = SelectedRow.GetValue<short>("TranTypeID").ToEnum<NORDABEX.UMS.Shared.Models.Transactions.TransactionType>();
             bool isRelatedTransaction = EditNSFViewModelBase.RelatedTransactionTypes.Contains(tranType);
             bool isPosted = SelectedRow.GetValue<bool>("IsPosted");
             return isRelatedTransaction && isPosted == false;
