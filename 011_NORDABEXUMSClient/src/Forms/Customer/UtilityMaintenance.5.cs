@@ -253,7 +253,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 					// In Edit mode it means nothing changed, so the save counts as done.
 					var strXML = GetXML();
 
-					if (strXML == null && FormMode == EditMode.The.Add)
+					if (strXML == null && FormMode == (int)FWK.UI.FormMode.Add)
 					{
 						manageUtilizationsController.CanUseForeignRegister = false;
 						return false;
@@ -285,11 +285,11 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 							.Select(p => p.Model)
 							.ToModelCollection();
 
-						if (FormMode == EditMode.The.Add)
+						if (FormMode == (int)FWK.UI.FormMode.Add)
 						{
 							intUtilityID = WcfFactoryController.Invoke((ICustomer c) => c.CreateUtility2(strXML, taxExemptions));
 						}
-						else if (FormMode == EditMode.The.Edit)
+						else if (FormMode == (int)FWK.UI.FormMode.Edit)
 						{
 							WcfFactoryController.Invoke((ICustomer c) => c.EditUtility2(strXML, taxExemptions));
 						}
@@ -663,7 +663,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
 					// View permission locks the bill plan details and the end plan button whatever
 					// the rate.
-					if (PermissionID == (int)PermissionState.View)
+					if (PermissionID == (int)AccessPermission.View)
 					{
 						grpBillPlanDetails.EnableControl(false);
 						btnEndPlan.Enabled = false;
@@ -707,7 +707,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 						}
 						// In Edit mode an unchecked budget bill reruns its change handler so the
 						// dependent controls match the unchecked state.
-						if (FormMode == EditMode.The.Edit && Convert.ToInt32(chkIsBudgetBill.CheckState) == (int)CheckState.Unchecked)
+						if (FormMode == (int)FWK.UI.FormMode.Edit && Convert.ToInt32(chkIsBudgetBill.CheckState) == (int)CheckState.Unchecked)
 						{
 							chkIsBudgetBill_CheckedChanged(chkIsBudgetBill, EventArgs.Empty);
 						}

@@ -163,7 +163,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             {
                 // In Add mode the open flag comes from the rate's row in RateDetails, matched by
                 // rate code. In Edit mode it comes from the saved Utility row.
-                if (this.FormMode == FormAction.Add)
+                if (this.FormMode == (int)FWK.UI.FormMode.Add)
                 {
                     DataTable tblBillPlanDetails = ((DataSet)DataSource).Tables["RateDetails"];
                     if (tblBillPlanDetails != null)
@@ -185,7 +185,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         }
                     }
                 }
-                else if (this.FormMode == FormAction.Edit)
+                else if (this.FormMode == (int)FWK.UI.FormMode.Edit)
                 {
                     DataTable tblUtilities = ((DataSet)DataSource).Tables["Utility"];
                     if (tblUtilities != null)
@@ -420,7 +420,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // and it sends its own XML.
                 tblBillPlanDetails.Rows[0]["TerminationReason"] = "";
                 tblBillPlanDetails.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
-                if (this.FormMode == FormAction.Add)
+                if (this.FormMode == (int)FWK.UI.FormMode.Add)
                 {
                     // DateAltered is stamped only when adding. In edit mode the stored value is
                     // left as loaded.

@@ -415,7 +415,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         void EditNSF(DataRowView SelectedRow)
         {
             // Execute the Edit History wizard.
-            TransactionsWizardController.Show(UMSActivity.Nsf, TransactionsType.Nsf);
+            TransactionsWizardController.Show(UMSActivity.Nsf, TransactionsType.NSF);
         }
 
         #endregion
@@ -486,7 +486,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     // selected.
                     LastLoadedHistoryValue = (int)selectedHistoryView;
 
-                    if (selectedHistoryView != ControlPanelHistoryView.EmailStatementHistory)
+                    if (selectedHistoryView != ControlPanelHistoryView.EmailHistory)
                     {
                         // The email-note panel and its row-change handler belong only to the email
                         // statement view, so both are removed when another view is loaded.
@@ -499,28 +499,28 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                         case ControlPanelHistoryView.TransactionHistory:
                             OnLoadTransactionHistory();
                             break;
-                        case ControlPanelHistoryView.AgedReceivablesDueDate:
+                        case ControlPanelHistoryView.AgedReceivablesByDueDate:
                             OnLoadAgedReceivablesByDueDate();
                             break;
-                        case ControlPanelHistoryView.AgedReceivablesTranDate:
+                        case ControlPanelHistoryView.AgedReceivablesByTranDate:
                             OnLoadAgedReceivablesByTranDate();
                             break;
-                        case ControlPanelHistoryView.ContractHistory:
+                        case ControlPanelHistoryView.ContractPayment:
                             OnLoadContractPayment();
                             break;
                         case ControlPanelHistoryView.CustomerPayment:
                             OnLoadCustomerPayment();
                             break;
-                        case ControlPanelHistoryView.BudgetHistory:
+                        case ControlPanelHistoryView.BudgetBilling:
                             OnLoadBudgetBilling();
                             break;
                         case ControlPanelHistoryView.DepositHistory:
                             OnLoadDepositHistory();
                             break;
-                        case ControlPanelHistoryView.AMSLog:
+                        case ControlPanelHistoryView.AMSHistory:
                             OnLoadAMSHistory();
                             break;
-                        case ControlPanelHistoryView.AQ2Log:
+                        case ControlPanelHistoryView.AQ2History:
                             OnLoadAQ2History();
                             break;
                         case ControlPanelHistoryView.AccountStatusHistory:
@@ -529,7 +529,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                         case ControlPanelHistoryView.AccountLevelBudgetHistory:
                             OnLoadAccountLevelBudgetHistory();
                             break;
-                        case ControlPanelHistoryView.EmailStatementHistory:
+                        case ControlPanelHistoryView.EmailHistory:
                             OnLoadEmailHistory();
                             break;
                         default:
