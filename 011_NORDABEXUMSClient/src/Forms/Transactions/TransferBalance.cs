@@ -792,7 +792,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 // the confirmation text, and it decides later whether statements are sent.
                 if (IsMiscStatementPostAndCreate)
                 {
-                    enableAutomaticCustomerCommunication = RemoteObjects.Invoke((NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS.IAMSService ams) => ams.GetAutomaticCommActivity(NORDABEXInit.CompanyID, CommType.StatementGeneration));
+                    enableAutomaticCustomerCommunication = RemoteObjects.Invoke((NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS.IAMSService ams) => ams.GetAutomaticCommActivity(NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Notifications.CommunicationActivity.Statements));
                     confirmationMessage = enableAutomaticCustomerCommunication
                         ? ResourceHolder.GetMessage("MSG_CONFIRM_POST_CREATE_COMM")
                         : Utils.Globalization.GetMessage(Utils.Enumerations.ClientExceptionName.MessageConfirmPostAndCreate);
@@ -806,7 +806,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 if (enableAutomaticCustomerCommunication && IsMiscStatementPostAndCreate)
                 {
                     statementReportListSelection = NORDABEX.UMS.Client.Common.Utils.ReportingUtils.GetReportList(
-                       ReportTypeEnum.CustomerStatement);
+                       ReportTypeEnum.CustomerStatement, ReportView.AllReports);
                 }
 
                 DataSet dstBalanceTransfer = new DataSet();
@@ -962,7 +962,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
                         objReportBase.ShowModal = true;
                         
-                        objReportBase.GenerateReport(0, dsError, Common.Utilities.GetReportDocument((int)Utils.Enumerations.Report.Keys.TransferRecordProcessError, Common.NORDABEXInit.CompanyID, 0), dsError);
+                        objReportBase.GenerateReport(0, dsError, Common.Utilities.GetReportDocument((int)ReportTypeEnum.ErrorReport, Common.NORDABEXInit.CompanyID, 0), dsError);
                     }
 
                     //Allow user to see details if there were errors or if there are posted misc fees.
@@ -1002,7 +1002,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                         StartProcessEx(() =>
                         {
                             return NORDABEX.UMS.Client.Common.Common.BatchCommunicationHelper.SendStatementCommunication(
-                                statementReportListSelection, accounts, attachPdfReports: true); ;
+                                statementReportListSelection, accounts); ;
                         });
                     }
                     else
@@ -2067,7 +2067,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
         private void ViewPostingTotalsReport(int sessionID)
         {
-            int intReportTypeID = (int)NORDABEX.UMS.Client.Utils.Enumerations.Report.Keys.TransactionPostingReport;
+            int intReportTypeID = (int)ReportTypeEnum.PostingTotals;
             DataSet dsPostTranSummary = new DataSet();
             DataTable dtbTranMaster = new DataTable("tblTranMaster");
             dtbTranMaster.Columns.Add("SessionID");
@@ -2099,11 +2099,11 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
             report = NORDABEX.UMS.Client.Common.Utilities.GetReportDocument(intReportTypeID,
                 NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID,
-               (int)FWK.UI.ControlEnumerations.ReportCallerControl.FMCreate);
+               (int)ReportView.Detail);
 
             if (report != null)
             {
-                objReportBase.GenerateReport((FWK.UI.ControlEnumerations.ReportAction)((int)NORDABEXInit.ActionEnum.Preview),
+                objReportBase.GenerateReport(FWK.UI.ControlEnumerations.ReportAction.Preview,
                    RemoteObjects.Invoke((IReport objReport) => objReport.GetReportData(intReportTypeID, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID, dsPostTranSummary.GetXml(), NORDABEX.UMS.Client.Common.Utilities.ReportQueryID)), report, dsPostTranSummary);
             }
         }
