@@ -31,8 +31,45 @@ using NORDABEX.UMS.Shared.Models.Transactions;
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+    using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+    using Company = NORDABEX.UMS.Shared.Models.Company;
     public class PostTransactions : BaseLimitOptions
     {
+        /// <summary>
+        /// SORT_ORDER of the posting transaction types the server lists in the TranType table;
+        /// only these three add a TransactionFilter value.
+        /// </summary>
+        private enum TranType : byte
+        {
+            Payment = 1,
+            LienCertificate = 2,
+            BulkApplyTransfer = 3
+        }
+
+        /// <summary>
+        /// The TransType limit: Billing is the base (the same 10000 offset the transaction list
+        /// report adds), and each checked type adds its own bit.
+        /// </summary>
+        private enum TransactionFilter
+        {
+            Payment = 1,
+            LienCertificate = 2,
+            BulkTransfer = 4,
+            Billing = 10000
+        }
+
+        /// <summary>
+        /// Message ids this form shows; the sibling posting forms show the same ids
+        /// (332 posting date range, 425 preview before posting, 426 continue posting).
+        /// </summary>
+        private enum ExceptionCode
+        {
+            DateRangeActionError = 332,
+            PostBatchConfirmation = 425,
+            PostBatchConfirmation2 = 426
+        }
+
         private System.ComponentModel.IContainer components;
         private NordabexReportBaseForm objReportBase;
         private NordabexCheckedListBox lstTranType;
@@ -603,7 +640,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             using (PrePostingReport objPrePostingReport = new PrePostingReport())
             {
                 objPrePostingReport.FormID = FormID;
-                objPrePostingReport.ReportID = ((int)Report.PrePostingReport).ToString();
+                objPrePostingReport.ReportID = ((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.PrePosting).ToString();
                 objPrePostingReport.ShowModal = isModal;
                 // The report is given the raw DataSet limits as well as the typed limits object.
                 objPrePostingReport.DataSource = GetLimitOptions(true);
@@ -1344,7 +1381,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                     // ownership of a table that belongs to the result.
                     dstReport.Tables.Add(result.ErrorRecords.Copy());
                     objReportBase.ShowModal = true;
-                    objReportBase.GenerateReport(ReportAction.Preview, dstReport, Utilities.GetReportDocument(Report.PostingErrors, NORDABEXInit.CompanyID), dstReport);
+                    objReportBase.GenerateReport(ReportAction.Preview, dstReport, Utilities.GetReportDocument((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ErrorReport, NORDABEXInit.CompanyID), dstReport);
                 }
 
                 // Totals are offered when there were no errors and some records were processed, or
@@ -1367,7 +1404,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                                 TransactionOption = GetTransactionOption()
                             };
 
-                            objTotals.ReportID = ((int)Report.PostingTotals).ToString();
+                            objTotals.ReportID = ((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.PostingTotals).ToString();
                             objTotals.Limits = limits;
                             objTotals.DataSource = GetLimitOptions(true);
                             objTotals.ShowDialog(this);

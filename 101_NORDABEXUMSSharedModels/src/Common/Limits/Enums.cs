@@ -233,7 +233,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		FinalBill = 9,
 		// The entries above under the names their callers use.
 		BillGroup = Billgroup,
-		Company = ActiveCompany
+		Company = ActiveCompany,
+		// The posting form's one-customer/location limit.
+		SingleLocation = CustomerLocation
 	}
 
 	/// <summary>
@@ -271,7 +273,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		Session = SessionNo,
 		Date = DateRange,
 		// The deposit process's posting totals for the session it posted.
-		Selected = SessionNo
+		Selected = SessionNo,
+		// The posting form's totals for the session it posted.
+		ShowTransactionTotals = SessionNo
 	}
 
 	/// <summary>
