@@ -305,6 +305,10 @@ namespace NORDABEX.UMS.FWK.UI.CheckBox
 				{
 					PaintCheckDisabled();
 				}
+				else if (enmCustomView == NORDABEX.UMS.FWK.UI.Enumerations.CustomView.Flat && Appearance == System.Windows.Forms.Appearance.Normal)
+				{
+					PaintCheckFlat();
+				}
 		}
 
 		private void PaintCheckDisabled()
@@ -331,6 +335,72 @@ namespace NORDABEX.UMS.FWK.UI.CheckBox
 						? ButtonState.Checked | ButtonState.Inactive
 						: ButtonState.Normal | ButtonState.Inactive));
 				}
+			}
+		}
+
+		/// <summary>
+		/// Draws the flat glyph over the native one: the glyph's square in BackgroundColor, a box
+		/// rounded by CornerRadius in BaseColor (HoverColor while the mouse is over it), a check
+		/// in CheckedColor when checked, and the box's outline in CheckedColor when FlatBorder is set.
+		/// </summary>
+		private void PaintCheckFlat()
+		{
+			if (IsDisposed)
+			{
+				return;
+			}
+			using(Graphics graphics = this.CreateGraphics())
+			{
+				Rectangle rect = GetCheckRect();
+				graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+				using(SolidBrush background = new SolidBrush(clrBackgroundColor))
+				{
+					graphics.FillRectangle(background, rect);
+				}
+				using(System.Drawing.Drawing2D.GraphicsPath box = RoundedRectangle.Create(rect.X, rect.Y, rect.Width, rect.Height, intCornerRadius, intCornerRadius > 0 ? RoundedRectangle.RectangleCorners.All : RoundedRectangle.RectangleCorners.None))
+				{
+					using(SolidBrush fill = new SolidBrush(blnMouseOver ? clrHoverColor : clrBaseColor))
+					{
+						graphics.FillPath(fill, box);
+					}
+					if (blnFlatBorder)
+					{
+						using(Pen border = new Pen(clrCheckedColor))
+						{
+							graphics.DrawPath(border, box);
+						}
+					}
+				}
+				if (this.Checked)
+				{
+					using(Pen check = new Pen(clrCheckedColor, 2))
+					{
+						graphics.DrawLines(check, new Point[] {
+							new Point(rect.X + 3, rect.Y + 6),
+							new Point(rect.X + 5, rect.Y + 9),
+							new Point(rect.X + 10, rect.Y + 3)});
+					}
+				}
+			}
+		}
+
+		protected override void OnMouseEnter(EventArgs e)
+		{
+			blnMouseOver = true;
+			base.OnMouseEnter(e);
+			if (enmCustomView == NORDABEX.UMS.FWK.UI.Enumerations.CustomView.Flat)
+			{
+				this.Invalidate();
+			}
+		}
+
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			blnMouseOver = false;
+			base.OnMouseLeave(e);
+			if (enmCustomView == NORDABEX.UMS.FWK.UI.Enumerations.CustomView.Flat)
+			{
+				this.Invalidate();
 			}
 		}
 
@@ -394,6 +464,68 @@ namespace NORDABEX.UMS.FWK.UI.CheckBox
 			}
 		}
 
+		#endregion
+
+		#region Custom View
+		/// <summary>
+		/// Flat draws the glyph with the colors below; Standard leaves it to the FlatStyle.
+		/// </summary>
+		[Category("Appearance"), DefaultValue(NORDABEX.UMS.FWK.UI.Enumerations.CustomView.Standard)]
+		public NORDABEX.UMS.FWK.UI.Enumerations.CustomView CustomView
+		{
+			get { return enmCustomView; }
+			set { enmCustomView = value; this.Invalidate(); }
+		}
+		private NORDABEX.UMS.FWK.UI.Enumerations.CustomView enmCustomView = NORDABEX.UMS.FWK.UI.Enumerations.CustomView.Standard;
+
+		[Category("Appearance")]
+		public Color BackgroundColor
+		{
+			get { return clrBackgroundColor; }
+			set { clrBackgroundColor = value; this.Invalidate(); }
+		}
+		private Color clrBackgroundColor = SystemColors.Control;
+
+		[Category("Appearance")]
+		public Color BaseColor
+		{
+			get { return clrBaseColor; }
+			set { clrBaseColor = value; this.Invalidate(); }
+		}
+		private Color clrBaseColor = SystemColors.Window;
+
+		[Category("Appearance")]
+		public Color CheckedColor
+		{
+			get { return clrCheckedColor; }
+			set { clrCheckedColor = value; this.Invalidate(); }
+		}
+		private Color clrCheckedColor = SystemColors.ControlText;
+
+		[Category("Appearance")]
+		public Color HoverColor
+		{
+			get { return clrHoverColor; }
+			set { clrHoverColor = value; this.Invalidate(); }
+		}
+		private Color clrHoverColor = SystemColors.Highlight;
+
+		[Category("Appearance"), DefaultValue(0)]
+		public int CornerRadius
+		{
+			get { return intCornerRadius; }
+			set { intCornerRadius = value; this.Invalidate(); }
+		}
+		private int intCornerRadius = 0;
+
+		[Category("Appearance"), DefaultValue(true)]
+		public bool FlatBorder
+		{
+			get { return blnFlatBorder; }
+			set { blnFlatBorder = value; this.Invalidate(); }
+		}
+		private bool blnFlatBorder = true;
+		private bool blnMouseOver = false;
 		#endregion
 
 		#region Theme/Skin 

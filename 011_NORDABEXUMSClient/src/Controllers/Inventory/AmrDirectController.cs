@@ -141,7 +141,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             TotalRecords = 1;
 
             //call the remote service to start processing the file
-            Guid processID = RemoteObjects.Invoke(p => p.AmrDirectImportAsync(AccessManager.CompanyID, ViewModel.Provider, ViewModel.FilterXml, AccessManager.UserIDNo));
+            Guid processID = RemoteObjects.Invoke((IProcess p) => p.AmrDirectImportAsync(AccessManager.CompanyID, ViewModel.Provider, ViewModel.FilterXml, AccessManager.UserIDNo));
 
             //query the status so we can track our batch process
             QueryStatus(processID);
