@@ -34,6 +34,15 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         }
 
         /// <summary>
+        /// Strongly-typed alternative to the ControlBindingCollection's Add method, with formatting switched on or off.
+        /// </summary>
+        [System.Diagnostics.DebuggerStepThrough()]
+        public static Binding Add<T, U>(this ControlBindingsCollection o, System.Linq.Expressions.Expression<Func<T>> propertyName, Object dataSource, System.Linq.Expressions.Expression<Func<U>> dataMember, bool formattingEnabled)
+        {
+            return WinForms.AddBinding<T, U>(o, propertyName, dataSource, dataMember, formattingEnabled);
+        }
+
+        /// <summary>
         /// Strongly-typed alternative to the ControlBindingCollection's Add method, which takes in delegates for the PropertyName and DataMember,
         /// because we all know how handy it is to be able to misspell a property name (honk if you've been bitten by this problem)...
         /// </summary>

@@ -112,6 +112,12 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         }
 
         public static Binding AddBinding<T, U>(this ControlBindingsCollection o, System.Linq.Expressions.Expression<Func<T>> propertyName,
+            object dataSource, System.Linq.Expressions.Expression<Func<U>> dataMember, bool formattingEnabled)
+        {
+            return o.Add(Reflections.GetPropertyName(propertyName), dataSource, Reflections.GetPropertyName(dataMember), formattingEnabled);
+        }
+
+        public static Binding AddBinding<T, U>(this ControlBindingsCollection o, System.Linq.Expressions.Expression<Func<T>> propertyName,
             object dataSource, System.Linq.Expressions.Expression<Func<U>> dataMember, bool formattingEnabled, DataSourceUpdateMode updateMode)
         {
             return o.Add(Reflections.GetPropertyName(propertyName), dataSource, Reflections.GetPropertyName(dataMember), formattingEnabled,
