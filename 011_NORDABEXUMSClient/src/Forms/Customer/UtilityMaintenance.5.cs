@@ -577,7 +577,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 				// A manual plan forces manual usage. Usage starts at zero currency and is rebound
 				// to BillPlanDetails.ManualUsage when that table exists, and the optional manual
 				// input field is hidden.
-				if ((lcgBillPlanID.ComboBoxSelectedValue != null) && ((int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanTypes.Manual))
+				if ((lcgBillPlanID.ComboBoxSelectedValue != null) && ((int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanType.ManualFixedPlan))
 				{
 					ltgManualUsageInput.Visible = false;
 					chkManualInput.Checked = true;
@@ -594,7 +594,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 						ltgManualUsage.NordabexTextBox.DataBindings.Add("Text", ((DataSet)DataSource).Tables["BillPlanDetails"], "ManualUsage");
 					}
 				}
-				else if ((lcgBillPlanID.ComboBoxSelectedValue != null) && ((int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlanTypes.Manual))
+				else if ((lcgBillPlanID.ComboBoxSelectedValue != null) && ((int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlanType.ManualFixedPlan))
 				{
 					ltgManualUsageInput.Visible = true;
 					ltgManualUsage.Visible = false;
@@ -602,7 +602,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 					ltgManualUsageInput.EnableControl(chkManualInput.Checked);
 				}
 				// A fixed plan never takes manual input, so the check box is cleared and locked.
-				if (lcgBillPlanID.ComboBoxSelectedValue != null && ((int)lcgBillPlanID.ComboBoxSelectedValue) == (int)BillPlanTypes.Fixed)
+				if (lcgBillPlanID.ComboBoxSelectedValue != null && ((int)lcgBillPlanID.ComboBoxSelectedValue) == (int)BillPlanType.LevelizedPlan)
 				{
 					chkManualInput.Checked = false;
 					chkManualInput.Enabled = false;

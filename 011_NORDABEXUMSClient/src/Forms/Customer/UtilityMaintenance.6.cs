@@ -65,8 +65,8 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                             chkManualInput.Checked = (bool)drBillPlan[0]["ManualInput"];
                             // The cast assumes the text set just above matched an item. The combo
                             // is bound with BillPlanTypeID as its value, so the selected value is
-                            // a plan type, which is why it is compared with BillPlan.
-                            if ((int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlan.Manual)
+                            // a plan type, which is why it is compared with BillPlanType.
+                            if ((int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlanType.ManualFixedPlan)
                             {
                                 ltgManualUsageInput.Visible = true;
                                 ltgManualUsage.Visible = false;
@@ -93,7 +93,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                                 chkIsBudgetBill.Enabled = false;
                                 grpBillPlanDetails.EnableControl(false);
                                 ltgTerminationReason.TextBoxEnabled = chkIsBudgetBill.Checked;
-                                if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlan.Variable)
+                                if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanType.BudgetPlan)
                                 {
                                     // If the BillPlan.Variable is selected, the textbox is enabled for input
                                     // when manual input is checked.
@@ -113,7 +113,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                                     ltgManualUsage.Visible = false;
                                     ltgManualUsageInput.Visible = true;
                                 }
-                                else if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlan.Fixed)
+                                else if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanType.LevelizedPlan)
                                 {
                                     // If the BillPlan is BillPlan.Fixed, the manual usage input is disabled
                                     ltgManualUsageInput.TextBoxEnabled = false;
@@ -121,7 +121,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                                     ltgManualUsage.Visible = false;
                                     ltgManualUsageInput.Visible = true;
                                 }
-                                else if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlan.Manual)
+                                else if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanType.ManualFixedPlan)
                                 {
                                     ltgManualUsage.Visible = true;
                                     ltgManualUsageInput.Visible = false;
@@ -237,14 +237,14 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // A Variable plan allows manual input only when budget billing is checked and
                 // manual budgets are allowed. A Manual plan shows the read-only usage box. A Fixed
                 // plan always clears and locks manual input.
-                if (lcgBillPlanID.ComboBoxSelectedValue != null && intBillPlanTypeID.Equals((int)BillPlan.Variable) && blnAllowManual)
+                if (lcgBillPlanID.ComboBoxSelectedValue != null && intBillPlanTypeID.Equals((int)BillPlanType.BudgetPlan) && blnAllowManual)
                 {
                     chkManualInput.Enabled = chkIsBudgetBill.Checked;
                     ltgManualUsageInput.TextBoxEnabled = chkManualInput.Checked;
                     ltgManualUsage.Visible = false;
                     ltgManualUsageInput.Visible = true;
                 }
-                else if (lcgBillPlanID.ComboBoxSelectedValue != null && intBillPlanTypeID.Equals((int)BillPlan.Fixed))
+                else if (lcgBillPlanID.ComboBoxSelectedValue != null && intBillPlanTypeID.Equals((int)BillPlanType.LevelizedPlan))
                 {
                     chkManualInput.Checked = false;
                     chkManualInput.Enabled = false;
@@ -252,7 +252,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     ltgManualUsageInput.Visible = true;
                     ltgManualUsageInput.TextBoxEnabled = false;
                 }
-                else if (lcgBillPlanID.ComboBoxSelectedValue != null && intBillPlanTypeID.Equals((int)BillPlan.Manual) && blnAllowManual)
+                else if (lcgBillPlanID.ComboBoxSelectedValue != null && intBillPlanTypeID.Equals((int)BillPlanType.ManualFixedPlan) && blnAllowManual)
                 {
                     ltgManualUsage.Visible = true;
                     ltgManualUsageInput.Visible = false;
@@ -386,7 +386,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 tblBillPlanDetails.Rows[0].BeginEdit();
                 tblBillPlanDetails.Rows[0]["BillPlanID"] = GetBillPlanID();
                 tblBillPlanDetails.Rows[0]["ManualInput"] = chkManualInput.Checked;
-                if ((int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlan.Manual)
+                if ((int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanType.ManualFixedPlan)
                 {
                     if (ltgManualUsage.TextBoxText.Trim().Length > 0)
                     {
@@ -458,6 +458,39 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             }
             return intBillPlanID;
         }
+        /// <summary>
+        /// Get the bill plan type id of the selected bill plan
+        /// </summary>
+        /// <returns></returns>
+        private int GetBillPlanTypeID()
+        {
+            // Returns 0 when nothing is selected or no plan name matches the combo text.
+            int intBillPlanTypeID = 0;
+            DataRow[] dr = SelectedBillPlanRows();
+            if (dr.Length > 0)
+            {
+                intBillPlanTypeID = Convert.ToInt32(dr[0]["BillPlanTypeID"]);
+            }
+            return intBillPlanTypeID;
+        }
+        /// <summary>
+        /// Whether the selected bill plan allows a manual budget
+        /// </summary>
+        /// <returns></returns>
+        private bool CheckAllowManualBudget()
+        {
+            DataRow[] dr = SelectedBillPlanRows();
+            return dr.Length > 0 && Convert.ToBoolean(dr[0]["AllowManualBudget"]);
+        }
+        private DataRow[] SelectedBillPlanRows()
+        {
+            DataTable tblBillPlan = dsUtils.Tables["BillPlan"];
+            if (lcgBillPlanID.ComboBoxSelectedValue == null)
+            {
+                return new DataRow[0];
+            }
+            return tblBillPlan.Select("BillPlan = '" + lcgBillPlanID.ComboBoxText.Trim() + "'");
+        }
         #endregion
 
         # region Events
@@ -485,10 +518,10 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     // With no plan selected, manual input is allowed. For a Fixed plan it is
                     // forced on and locked. For a Manual plan it is locked without changing its
                     // check.
-                    if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlan.Variable)
+                    if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlanType.BudgetPlan)
                     {
                         chkManualInput.Enabled = false;
-                        if ((int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlan.Manual)
+                        if ((int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlanType.ManualFixedPlan)
                         {
                             chkManualInput.Checked = true;
                         }
@@ -546,7 +579,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             }
             if (chkManualInput.Checked)
             {
-                if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlan.Manual)
+                if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanType.ManualFixedPlan)
                 {
                     ltgManualUsage.IsMandatory = true;
                     ltgManualUsage.compareValidation = true;
@@ -563,7 +596,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             }
             else
             {
-                if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlan.Manual)
+                if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue == (int)BillPlanType.ManualFixedPlan)
                 {
                     ltgManualUsage.IsMandatory = false;
                     ltgManualUsage.compareValidation = false;
@@ -723,7 +756,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             // A Manual plan edits ltgManualUsage, and every other case edits ltgManualUsageInput.
             // The dirty check follows whichever box is in use.
-            if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlan.Manual)
+            if (lcgBillPlanID.ComboBoxSelectedValue != null && (int)lcgBillPlanID.ComboBoxSelectedValue != (int)BillPlanType.ManualFixedPlan)
             {
                 if (ltgManualUsageInput.NordabexTextBox.Created)
                 {
