@@ -1531,9 +1531,9 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
             if (this.rbtEditList.Checked)
             {
-                intReportTypeID = (int)Enumerations.ReportType.RefundCheckList;
+                intReportTypeID = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.CheckEditList;
 
-                base.PrepareReportDocumentName(r => r.GetReportDocumentName(intReportTypeID, this.CompanyID));
+                base.PrepareReportDocumentName(r => r.GetReportDocumentName(intReportTypeID, this.CompanyID, 0));
 
                 this.GetOrderBy();
                 DataSet dtsBaseSource = base.GetLimitOptions(true);
@@ -1546,9 +1546,9 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             }
             else if (this.rbtCheckRegister.Checked)
             {
-                intReportTypeID = (int)Enumerations.ReportType.CheckRegister;
+                intReportTypeID = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.CheckRegister;
 
-                base.PrepareReportDocumentName(r => r.GetReportDocumentName(intReportTypeID, this.CompanyID));
+                base.PrepareReportDocumentName(r => r.GetReportDocumentName(intReportTypeID, this.CompanyID, 0));
 
                 this.GetOrderBy();
                 DataTable dtbDates = GetDates();
@@ -2116,7 +2116,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 				int TabPageIndex = tp.SelectedIndex;
 				// Tab 1 is Print Reports and tab 3 is Re-Print Checks. Controls are refreshed only
 				// for users above read access.
-				if(TabPageIndex == 1 && base.PermissionID > (int)Enumerations.SecurityAccess.READ)
+				if(TabPageIndex == 1 && base.PermissionID > (int)NORDABEX.UMS.FWK.UI.AccessPermission.View)
 				{
 					// Report dates are copied from the process dates each time the Print Reports
 					// tab is shown.
@@ -2134,7 +2134,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 						this.ldpPrintReportTo.DatePickerEnabled = true;
 					}
 				}
-				else if (TabPageIndex == 3 && base.PermissionID > (int)Enumerations.SecurityAccess.READ)
+				else if (TabPageIndex == 3 && base.PermissionID > (int)NORDABEX.UMS.FWK.UI.AccessPermission.View)
 				{
 					if (this.rbtPrinterJam.Checked)
 					{
@@ -2434,7 +2434,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 this.PreparePrintChecksTable.TableName = "RefundChecks";
                 dtsReportData.Tables.Add(this.PreparePrintChecksTable.Copy());
 
-                base.PrepareReportDocumentName(r => r.GetReportDocumentName((int)Enumerations.ReportType.RefundCheck, this.CompanyID));
+                base.PrepareReportDocumentName(r => r.GetReportDocumentName((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.PrintCheck, this.CompanyID, 0));
 
                 string filterDataSet;
                 // When no filter data is stored, as in the printer-jam reprint, the check numbers
@@ -2473,7 +2473,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 dtsBaseSource.Tables.Add(dtbCheck);
                 SetDataSource(dtsBaseSource);
 
-                PrepareReportData(r => r.GetReportData((int)Enumerations.ReportType.RefundCheck, this.CompanyID, dtsBaseSource.GetXml(), Utilities.ReportQueryID));
+                PrepareReportData(r => r.GetReportData((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.PrintCheck, this.CompanyID, dtsBaseSource.GetXml(), Utilities.ReportQueryID));
             }
             finally
             {
@@ -2618,7 +2618,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                             DataTable dtbPrintChecks = new DataTable();
                             // The report document is loaded first. When it is null, nothing is
                             // printed or voided.
-                            this.Report = Utilities.GetReportDocument((int)Enumerations.ReportType.RefundCheck, NORDABEXInit.CompanyID);
+                            this.Report = Utilities.GetReportDocument((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.PrintCheck, NORDABEXInit.CompanyID);
                             try
                             {
                                 if (this.Report != null)
@@ -3020,7 +3020,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
         private void PreviewErrorReport()
         {            
-            base.PrepareReportDocumentName(r => r.GetReportDocumentName((int)Enumerations.ReportType.InvalidCheckRecords, this.CompanyID));
+            base.PrepareReportDocumentName(r => r.GetReportDocumentName((int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ErrorReport, this.CompanyID, 0));
 
             SetDataSource(this.ErrorRecords);
 
