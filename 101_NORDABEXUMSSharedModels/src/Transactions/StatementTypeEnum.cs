@@ -17,6 +17,9 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         // The statements TransferBalance and EditAMiscellaneousFee create beside their
         // transactions (both ask for a miscellaneous statement due date).
         CustomerStatement = Miscellaneous,
-        AdHoc = Miscellaneous
+        AdHoc = Miscellaneous,
+        // The miscellaneous statement the delinquency process posts and creates (it asks for a
+        // miscellaneous statement due date too).
+        StandardPrint = Miscellaneous
     }
 }

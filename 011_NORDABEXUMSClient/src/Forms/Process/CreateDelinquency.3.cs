@@ -436,7 +436,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             try
             {
                 var result =
-                    RemoteObjects.Invoke<IProcess, int>(obj => obj.TotalRecords((decimal) 0, processID));
+                    RemoteObjects.Invoke<IProcess, int>(obj => obj.TotalRecords(0, processID));
 
                 if (result == 0)
                 {
@@ -473,7 +473,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             try
             {
                 var result =
-                    RemoteObjects.Invoke<IProcess, int>(obj => obj.QueryStatus((decimal) 0, processID));
+                    RemoteObjects.Invoke<IProcess, int>(obj => obj.QueryStatus(0, processID));
                 return result;
             }
             catch (FacadeException ex)

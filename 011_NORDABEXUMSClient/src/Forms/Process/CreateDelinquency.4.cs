@@ -19,6 +19,7 @@ using System.Linq;
 namespace NORDABEX.UMS.Client.Forms.Process
 {
     using DelinquencyType = NORDABEX.UMS.Shared.Models.DelinquencyType;
+    using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
     public partial class CreateDelinquency : BaseLimitOptions
     {
         #region Private Calling Methods

@@ -21,6 +21,10 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {
+    using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+    using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+    using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     #region Delinquency Process Window
 
     public partial class CreateDelinquency : BaseLimitOptions

@@ -339,7 +339,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		// The deposit process posts the deposit types it lists; the delinquency process the
 		// transaction types it lists.
 		SpecifiedLocationOrCustomerAccount = SpecificDepositType,
-		PostThenCreate = SpecificTransactionType
+		PostThenCreate = SpecificTransactionType,
+		// The delinquency process's miscellaneous statement, dated from FromDate to ToDate.
+		DateRange = RestrictToDate
 	}
 
 	[DataContract]
