@@ -268,7 +268,9 @@ namespace NORDABEX.UMS.FWK.UI
         Default = NoMode,
         NewEntry = Add,
         NewRecord = Add,
-        EditEntry = Edit
+        EditEntry = Edit,
+        // The control panels' caption mode: their captions take the first title, as in View.
+        ControlPanel = View
     }
 
     public enum FileMode

@@ -557,7 +557,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
 
             // Custom fields are looked up by the result's ID and the tested item's inventory type
             // ID; they are copied onto the active result so the edit window shows them.
-            var CustomFieldsModel = new EditCustomFieldsViewModel(CustomFieldTableType.TestResult, SelectedTestResult.InventoryItemTestingResultID, true, SelectedTestResult.ItemTested.InventoryItemType.InventoryItemTypeID);
+            var CustomFieldsModel = new EditCustomFieldsViewModel(CustomFieldTableType.InventoryItemTestingResult, SelectedTestResult.InventoryItemTestingResultID, true, SelectedTestResult.ItemTested.InventoryItemType.InventoryItemTypeID);
             Model.ActiveTestResult.CustomFields = CustomFieldsModel.Links.Select(x => x.Model).ToModelCollection();
 
             using (EditTestResultDetailsWindow Window = new EditTestResultDetailsWindow())

@@ -379,7 +379,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
         /// </summary>
         protected override PageVisibilityOverride GetShowFinishButtonOverride()
         {
-            return PageVisibilityOverride.ForceShow;
+            return PageVisibilityOverride.Visible;
         }
 
         /// <summary>
@@ -441,14 +441,14 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
             {
                 // First status is read immediately so an import that is already done skips the
                 // one-second wait.
-                _resultProcessStatus = RemoteObjects.Invoke<IProcess, ProcessStatus>(p => p.QueryStatusEx(_resultProcessingGuid));
+                _resultProcessStatus = RemoteObjects.Invoke<IProcess, ProcessStatus>(p => p.QueryStatusEx(_resultProcessingGuid, null));
                 // A null status ends the loop as well; OnProcessComplete then treats it as zero
                 // records and no errors.
                 while (_resultProcessStatus != null && _resultProcessStatus.IsProcessing)
                 {
                     Thread.Sleep(TimeSpan.FromSeconds(1));
 
-                    _resultProcessStatus = RemoteObjects.Invoke<IProcess, ProcessStatus>(p => p.QueryStatusEx(_resultProcessingGuid));
+                    _resultProcessStatus = RemoteObjects.Invoke<IProcess, ProcessStatus>(p => p.QueryStatusEx(_resultProcessingGuid, null));
                 }
             }
             catch (Exception e)
