@@ -341,6 +341,8 @@ namespace NORDABEX.UMS.Shared.Models
         InventoryItemTestingResult,
         // The name the inventory item type screen uses for InventoryItemTesting.
         InventoryItemTest = InventoryItemTesting,
+        // The name the device test results screen uses for InventoryItemTestingResult.
+        GenericTestingResult = InventoryItemTestingResult,
     }
 
     [Serializable]

@@ -142,7 +142,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             IEnumerable<AmrTypeVM> amrTypeVMs = null;
             // The fetch, the mapping and the permission read all run inside the MinimumSeconds
             // block set to 0.5.
-            using (_ = new MinimumSeconds(minimumSeconds: 0.5))
+            using (_ = new MinimumSeconds(seconds: 0.5))
             {
                 // Both null flags are passed as true when listing the types.
                 var amrTypes = WcfFactoryController.Invoke<IInventory, ModelCollection<AmrType>>
