@@ -229,7 +229,7 @@ public class ManageUnbilledUsageController : FormViewModelBase
                 // register can be chosen again after a reload.
                 var selectedRegisterInstallationId = SelectedRegister?.RegisterInstallationId;
                 var loadedRegisters = info.RegisterInstallations
-                    .Select(x => RegisterInstallationVM.FromModel(x, markChanged: true))
+                    .Select(x => RegisterInstallationVM.FromModel(x, resetHasChanges: false))
                     .ToDeepObservableCollection();
                 foreach (var register in loadedRegisters)
                 {
@@ -251,7 +251,7 @@ public class ManageUnbilledUsageController : FormViewModelBase
                             .Select(x =>
                             {
                                 x.RawUsage = System.Math.Round(x.RawUsage, (int)register.Decimals);
-                                return UnbilledUsageVM.FromModel(x, markChanged: true);
+                                return UnbilledUsageVM.FromModel(x, resetHasChanges: false);
                             });
                     foreach (var unbilledUsage in unbilledUsages)
                     {
