@@ -1560,7 +1560,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
 			ts.LinkHoverColor = LinkHoverColor;
 		}
 
-		protected internal Color GetSkinColorForHighLightType(HighlightType type)
+		protected internal static Color GetSkinColorForHighLightType(HighlightType type)
 		{
 			Color color;
 			switch (type)

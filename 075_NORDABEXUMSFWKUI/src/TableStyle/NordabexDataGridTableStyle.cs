@@ -76,7 +76,7 @@ namespace NORDABEX.UMS.FWK.UI.TableStyle
             }
             if (highLightType == HighlightType.Normal)
                 return Color.Empty;
-            return ((NordabexDataGridBase)this.DataGrid).GetSkinColorForHighLightType(highLightType);
+            return NordabexDataGridBase.GetSkinColorForHighLightType(highLightType);
         }
         #endregion
 
