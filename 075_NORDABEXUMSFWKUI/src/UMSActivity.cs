@@ -901,7 +901,8 @@ namespace NORDABEX.UMS.FWK.UI
         uacAutoMeterSvrAdmin = 1043,
         ucPostDateRange = 1044,
         ucRateUsageMeasureType = 1045,
-        ManageGateways = 1046
+        ManageGateways = 1046,
+        Final_Bill_Wizard_Make_Final_Payment = 1047
     }
     #endregion
 }

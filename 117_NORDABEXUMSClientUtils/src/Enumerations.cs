@@ -126,7 +126,9 @@ namespace NORDABEX.UMS.Client.Utils
             BillingExceptions = 29,
             BillEditListReport = 93,
             BillEditListReport2 = 123,
-            ChargeEditListReport = 142
+            ChargeEditListReport = 142,
+            // The final bill wizard posts the final bill and creates its statement.
+            Final = PostAndCreateStatement
         }
 
         public enum BillStatus

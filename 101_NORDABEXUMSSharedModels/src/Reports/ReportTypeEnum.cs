@@ -352,6 +352,12 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The meter-reading edit form's names: the problem records of a reading update, and one
         // register's change-out report.
         MeterReadingImportException = ErrorReportMeterUpd,
-        DialChangeOutActivityLog = MeterChangeOutReport
+        DialChangeOutActivityLog = MeterChangeOutReport,
+        // The final bill wizard's names: the posting messages (an error list), the plain and the
+        // completed final bill's statement, and the bill register it offers afterwards.
+        BillPostMessages = ErrorReport,
+        BillStatementPlain = StatementLetter,
+        FBWComplete = StatementLetter,
+        BillRegisterOfChargesReport = BillRegister
     }
 }

@@ -23,6 +23,8 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
         // The entries above under the names their callers use.
         AccountNumber = AccountNo,
         SortType1 = AccountNo,
-        Property = LocationNo
+        Property = LocationNo,
+        // The final bill wizard reviews the transactions in the order they were entered.
+        Trans = TransactionID
     }
 }

@@ -7,6 +7,8 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Payments
   {
     CardNotPresent,
     CardPresent,
-    CYLAVELSettings
+    CYLAVELSettings,
+    // The final bill wizard deletes a recurring card token with the card-not-present settings.
+    WS = CardNotPresent
   }
 }

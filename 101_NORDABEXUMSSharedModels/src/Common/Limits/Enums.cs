@@ -93,7 +93,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		PostingAndPrinting = PostAndCreateStatements,
 		PostAndCreate = PostAndCreateStatements,
 		PostBillsAndCreateStatements = PostAndCreateStatements,
-		GenerateAndPostStatements = PostAndCreateStatements
+		GenerateAndPostStatements = PostAndCreateStatements,
+		// The final bill wizard's two billing actions, as the final bill form's.
+		Bill = PostAndCreateStatements,
+		Bill2 = BillCompany
 	}
 
 	/// <summary>

@@ -26,6 +26,9 @@ using UtilityStatus = NORDABEX.UMS.Client.Utils.Enumerations.UtilityStatus;
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
     using Common = NORDABEX.UMS.Client.Common;
+    using ReportType = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
+    using SecurityRights = NORDABEX.UMS.FWK.UI.UMSActivity;
+    using AccessLevel = NORDABEX.UMS.FWK.UI.AccessPermission;
 
     /// <summary>
     /// Summary description for FBWComplete.

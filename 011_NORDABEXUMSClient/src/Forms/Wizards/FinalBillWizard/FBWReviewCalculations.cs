@@ -38,8 +38,40 @@ using System.Windows.Media;
 
 namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 {
+    using Company = NORDABEX.UMS.Shared.Models.Company;
+    using ReportList = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
+    using ReportModeType = NORDABEX.UMS.Shared.Models.Reports.ReportView;
+    using UMSActionKey = NORDABEX.UMS.FWK.UI.AccessPermission;
+
     public class FBWReviewCalculations : WizardPage
     {
+        /// <summary>
+        /// The bill status, transaction types and deposit types the final bill's limits name; the
+        /// numbers are the ones GetTransactionLimits and the final bill form pass for the same lists.
+        /// </summary>
+        private enum BillStatus
+        {
+            PostBill = 3
+        }
+
+        private enum TranType
+        {
+            Payment = 4,
+            Charge1 = 3,
+            Charges = 28,
+            Charge = 29,
+            Adjustment = 2,
+            Charges2 = 33,
+            WriteOffAdj = 7,
+            FinalBill = 6
+        }
+
+        private enum DepositTranMasterType
+        {
+            OtherDeposit = 6,
+            UtilityDeposit = 2
+        }
+
         private NordabexGroupBox grpCalculations;
         private NordabexLblDatePickerControl ldpDueDate;
         private NordabexLblCurTxtGrp ltgBalanceBeforeBill;
@@ -2080,7 +2112,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             try
             {
                 // Ask the User
-                if (AccessManager.GetPermission(UMSActivity.DeallocateBillGroupServices) >= UMSActionKey.Show)
+                if (AccessManager.GetPermission(UMSActivity.DeallocateBillGroupServices) >= (int)UMSActionKey.Show)
                 {
                     if (!string.IsNullOrEmpty(Wizard.BillGroupOwner.CustomerName) &&
                         MessageBox.Show(Properties.Resources.BillGroupOwnerIssAssociatedWith + Wizard.BillGroupOwner.CustomerName + Properties.Resources.RemoveAssociationQuestion,
@@ -2989,7 +3021,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
                 LimitOptionType = LimitType.BillGroup,
                 CustomerLocation = new Account { CustomerID = FinalBillWizard.CustomerID, LocationID = FinalBillWizard.LocationID },
                 Action = (BillingProcessAction)Convert.ToByte(actionID),
-                BillStatuses = new ModelCollection<BillStatus> { new BillStatus { BillStatusID = (int)BillStatus.PostBill } },
+                BillStatuses = new NORDABEX.UMS.Shared.Models.ModelCollection<NORDABEX.UMS.Shared.Models.BillStatus> { new NORDABEX.UMS.Shared.Models.BillStatus { BillStatusID = (int)BillStatus.PostBill } },
                 TranDate = TransactionDate,
                 DueDate = ldpDueDate.DatePickerValue.Date,
                 OptionalDate = ldpStatementOptionalDate.DatePickerValue.Date
@@ -3011,7 +3043,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
                         (int)TranType.WriteOffAdj,
                         (int)TranType.FinalBill 
                     }
-                    .Select(p => new TranType { TranTypeID = p })
+                    .Select(p => new NORDABEX.UMS.Shared.Models.TranType { TranTypeID = p })
                     .ToModelCollection();
 
                 lops.TransactionOption |= TransactionOptions.Deposit;
@@ -3022,7 +3054,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
                         (int)DepositTranMasterType.OtherDeposit, 
                         (int)DepositTranMasterType.UtilityDeposit 
                     }
-                    .Select(p => new DepositTranMasterType { DepositTranMasterTypeID = p })
+                    .Select(p => new NORDABEX.UMS.Shared.Models.Deposits.DepositTranMasterType { DepositTranMasterTypeID = p })
                     .ToModelCollection();
 
                 lops.StatementDate = TransactionDate;
@@ -3057,7 +3089,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
                 TransType = -1,
                 TranTypes = 
                     new [] { 4, 3, 28, 29, 2, 33, 7, 6 }
-                    .Select(p => new TranType { TranTypeID = p })
+                    .Select(p => new NORDABEX.UMS.Shared.Models.TranType { TranTypeID = p })
                     .ToModelCollection()
             };
 
@@ -3065,7 +3097,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 
             lops.DepositTypes = 
                 new [] { 6, 2 }
-                .Select(p => new DepositTranMasterType { DepositTranMasterTypeID = p })
+                .Select(p => new NORDABEX.UMS.Shared.Models.Deposits.DepositTranMasterType { DepositTranMasterTypeID = p })
                 .ToModelCollection();
 
             lops.FromDate = 
