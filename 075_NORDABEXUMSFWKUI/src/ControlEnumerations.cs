@@ -1925,7 +1925,10 @@ namespace NORDABEX.UMS.FWK.UI
             Notice = 9,
             Terminations = 10,
             Shutoff = 11,
-            Reconnect = 12
+            Reconnect = 12,
+            // The mass add UDC wizard's limit that leaves nothing out (the whole company), which
+            // it confirms before resetting every item's fields.
+            NoLimitReset = ActiveCompany
         }
 
         public enum GridToolTip

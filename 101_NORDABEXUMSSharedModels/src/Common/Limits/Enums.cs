@@ -238,7 +238,10 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		BillGroup = Billgroup,
 		Company = ActiveCompany,
 		// The posting form's one-customer/location limit.
-		SingleLocation = CustomerLocation
+		SingleLocation = CustomerLocation,
+		// The mass add deposit wizard's review: the whole company, filtered to the deposit
+		// transactions it created.
+		Filter = ActiveCompany
 	}
 
 	/// <summary>

@@ -344,7 +344,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.MassAddUDCWizard
 			bool? dialogResult;
 			// The dialog edits a deep clone, so cancelling leaves the selected field unchanged. On
 			// OK the edited view model replaces the old one in the list.
-			EditUDCViewModel vm = new EditUDCViewModel(new UDCViewModel(SelectedUDC.Model.DeepClone()), UsedUDCs(), AccessManager.CompanyID);
+			EditUDCViewModel vm = new EditUDCViewModel(new UDCViewModel(SelectedUDC.Model.DeepCloneEx()), UsedUDCs(), AccessManager.CompanyID);
 			using (EditUDCWindow editUDCWindow = new EditUDCWindow())
 			{
 				editUDCWindow.OwnerForm = base.FormModel.Owner;
