@@ -120,6 +120,9 @@ namespace NORDABEX.UMS.FWK.UI
         // rate form checks View and Add in the same places).
         ChiefUpdate = View,
         AspAdd = Add,
+        // The proxy voting panel's levels by number: level 1 is viewing, level 7 modifying.
+        AccessLevel_1 = View,
+        AccessLevel_7 = Modify,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
         /// questions); it holds the bits of every level below it, like the rights above.

@@ -1630,8 +1630,15 @@ namespace NORDABEX.UMS.FWK.UI
             _2228714590 = 900716,
             _2865277294 = 900717,
             _305780760 = 900718,
+            CHALLENGE_ANSWER_DUPLICATE_ENTRY_NOT_ALLOWED = 900719,
             // The entry above under the name the payment arrangements report uses.
             NoDataToOutput = NoDataToDisplay
+        }
+
+        // Client form names, as the form-text lookups take them (nameof the member).
+        public enum ClientForm
+        {
+            SetupChallengeQuestion = 1
         }
 
         public enum ContractFinalMethod

@@ -3055,6 +3055,14 @@ namespace NORDABEX.UMS.Client.Utils
         }
 
         /// <summary>
+        /// Document kinds whose delete confirmations are titled by their number (the delete title key).
+        /// </summary>
+        public enum DocumentTypeID
+        {
+            NoteAttachment = 1
+        }
+
+        /// <summary>
         /// The state a seasonal rate row is sent to the server in (its "Mode" column): rows added
         /// on the form are Add, rows loaded from the server are Edit, and rows taken off are Remove.
         /// </summary>

@@ -235,6 +235,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int Update = Edit;
             public const int UpdateMode = Edit;
             public const int FormModeEdit = Edit;
+            // The inventory note attachment dialog's names.
+            public const int NewMode = Add;
+            public const int ModifyMode = Edit;
             public const int Delete = (int)NORDABEX.UMS.FWK.UI.FormMode.Delete;
             public const int View = (int)NORDABEX.UMS.FWK.UI.FormMode.View;
             public const int VIEW = View;

@@ -26,6 +26,7 @@ using static NORDABEX.UMS.Client.Utils.Enumerations;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using static NORDABEX.UMS.FWK.UI.NordabexReportBaseForm;
 using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Location.ProxyVoting
 {
@@ -261,7 +262,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location.ProxyVoting
                     // Only checked when the range filter is on; equal minimum and maximum is
                     // allowed.
                     if (IsFilteredBetween && MinShareAmount > MaxShareAmount)
-                        sb.Append(CustomMessage.Get<NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName>(NORDABEX.UMS.Client.Utils.Globalization.GetMessage(NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName.ColumnNameValueNotValid), "Minimum Share Amount", "Maximum Share Amount"));
+                        sb.Append(CustomMessage.Get(NORDABEX.UMS.Client.Utils.Globalization.GetMessage(NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName.ColumnNameValueNotValid), "Minimum Share Amount", "Maximum Share Amount"));
                     else
                         return string.Empty;
                 }
@@ -312,7 +313,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location.ProxyVoting
         {
             // Permission is fetched once; IsUpdateDateMailedVisible does not change if the
             // permission changes later.
-            EnterProxyVotesPermissionLevel = AccessManager.GetPermission(UMSActivity.LocProxyPanel);
+            EnterProxyVotesPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.LocProxyPanel);
 
             _StockClasses = new ObservableCollectionFilterConditionsViewModel<IncludeStockClassViewModel>();
             _StockClasses.AllItemsView.SortDescriptions.Add(new SortDescription("StockClassCode", ListSortDirection.Ascending));

@@ -82,9 +82,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location.ProxyVoting
         {
             // Permissions are read once, at construction, so a later change in rights has no
             // effect until the panel is created again.
-            ResetVotesPermissionLevel = AccessManager.GetPermission(UMSActivity.Location_ProxyVoting_ResetVotes);
-            PrintBallotsPermissionLevel = AccessManager.GetPermission(UMSActivity.Location_ProxyVoting_PrintBallots);
-            VotingListPermissionLevel = AccessManager.GetPermission(UMSActivity.Location_ProxyVoting_VotingList);
+            ResetVotesPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.Location_ProxyVoting_ResetVotes);
+            PrintBallotsPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.Location_ProxyVoting_PrintBallots);
+            VotingListPermissionLevel = (AccessPermission)AccessManager.GetPermission(UMSActivity.Location_ProxyVoting_VotingList);
 
             // All three page view models are always built, even ones the user may not see.
             // Building the voting list page fetches its combo options from the server at once.
