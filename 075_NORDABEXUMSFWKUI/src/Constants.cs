@@ -116,6 +116,13 @@ namespace NORDABEX.UMS.FWK.UI
         FullAccess = Delete,
         EveryOne = None,
         CANNOT_ACCESS = None,
+        // The payment arrangements tab's names (umsclient): query with insert is adding, with
+        // update modifying, with delete the top level; query, insert and delete without update
+        // is a right of its own holding those bits (1, 2 and 8).
+        QueryFromInsert = Add,
+        QueryFromUpdate = Modify,
+        QueryFromDelete = Delete,
+        QueryFromInsertFromDelete = 11,
         // The multiple fixed item and consumption rate form's names (as the minimum and consumption
         // rate form checks View and Add in the same places).
         ChiefUpdate = View,
@@ -270,7 +277,11 @@ namespace NORDABEX.UMS.FWK.UI
         NewRecord = Add,
         EditEntry = Edit,
         // The control panels' caption mode: their captions take the first title, as in View.
-        ControlPanel = View
+        ControlPanel = View,
+        // The customer and owner tabs' address and auto-pay pages at rest (umsclient): inquiry,
+        // the record shown as in View.
+        INQ = View,
+        Continuous = View
     }
 
     public enum FileMode

@@ -2196,7 +2196,9 @@ namespace NORDABEX.UMS.FWK.UI
             Printer = Print,
             ExportPDF = 11,
             None = 12,
-            HighUsageNotification = 13
+            HighUsageNotification = 13,
+            // The usage tab's chart: the report run and shown (umsclient).
+            EXECUTE_REPORT = Preview
         }
 
         /// <summary>

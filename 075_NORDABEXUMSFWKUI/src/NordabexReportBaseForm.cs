@@ -293,7 +293,7 @@ namespace NORDABEX.UMS.FWK.UI
             return strPrinterName;
         }
 
-        public NordabexReportBaseForm(bool isModal)
+        public NordabexReportBaseForm(bool blnMaximizeParent)
             : this()
         {
         }

@@ -316,7 +316,13 @@ namespace NORDABEX.UMS.Shared.Models
         ConvergeOnline = OnlineCreditCard,
         // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
         RegularPayment = Check,
-        OtherPayment = Other
+        OtherPayment = Other,
+        // The control panel's customer and owner auto-pay names (umsclient): the payment services
+        // and UPI ACH draft is the bank draft, the recurring and virtual terminal card the credit card.
+        NORDABEX_PaymentServices = Draft,
+        UPI_ACH = Draft,
+        NORDABEX_Recurring = CreditCard,
+        VirtualTerminal = CreditCard
     }
 
     [Serializable]

@@ -61,12 +61,34 @@ namespace NORDABEX.UMS.Client.Utils
             Monthly = 3
         }
 
+        /// <summary>
+        /// What the new number dialog (NewAccountLocationNo.TypeAccountOrLocation) asks for, as the
+        /// owner tab names it: 0 a location number, 1 an account (customer) number.
+        /// </summary>
+        public enum AccountLocation
+        {
+            Location = 0,
+            Account = 1
+        }
+
+        /// <summary>
+        /// The barred pay methods whose saving the owner tab announces, as the customer tab
+        /// announces them (the bank draft and the card).
+        /// </summary>
+        public enum CorePaymentMethods
+        {
+            Email = (int)NORDABEX.UMS.Shared.Models.CorePayMethod.Draft,
+            SMS = (int)NORDABEX.UMS.Shared.Models.CorePayMethod.CreditCard
+        }
+
         public enum ArrangementStatus
         {
             Paid = 1,
             Broken = 2,
             Unpaid = 3,
-            Canceled = 4
+            Canceled = 4,
+            // The customer control panel's name for an arrangement still being paid (umsclient).
+            InPogress = Unpaid
         }
 
         public enum AutoPaymentDraftProcessAction
@@ -2436,7 +2458,12 @@ namespace NORDABEX.UMS.Client.Utils
             // The mass process forms (rates) name these messages so.
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
             ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
-            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS
+            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS,
+            // The customer control panel (umsclient): the prompt that another customer has the same
+            // SSN or drivers license number (as the account wizard asks it), and the export file
+            // that already exists and cannot be replaced.
+            DuplicateSsnDln = CONTINUEREPEATSSN,
+            FileALreadyExistsPleaseChooseDifferentName = 1000605
         }
 
         public enum ClientLabelName
@@ -2617,7 +2644,19 @@ namespace NORDABEX.UMS.Client.Utils
             AvailableSOC = 19,
             CollectionsPaymentsReport = 20,
             MassChangeItemsAndFeesReport = 21,
-            cpptPreview = 22
+            cpptPreview = 22,
+            // The usage tab's print of the location's usage (umsclient): its consumption history.
+            ControlPanel = ConsumptionHistory
+        }
+
+        /// <summary>
+        /// The usage tab's reports by their report types (ReportTypeEnum): the usage chart and the
+        /// location's usage (consumption history).
+        /// </summary>
+        public enum ReportIDs
+        {
+            ChartReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.UsageChart,
+            LocationUsage = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ConsumptionHistory
         }
 
         public enum ControlPanelTabPage
@@ -2664,7 +2703,11 @@ namespace NORDABEX.UMS.Client.Utils
             Individual = 1,
             Profit = 2,
             NonProfit = 3,
-            Government = 4
+            Government = 4,
+            // The control panel's names for the person (individual) customer whose credit review
+            // it shows (umsclient).
+            Consumer = Individual,
+            Primary = Individual
         }
 
         public enum DateSelection
@@ -3016,7 +3059,12 @@ namespace NORDABEX.UMS.Client.Utils
             Customer = 134,
             AddData = Add,
             Unwanted = 135,
-            ProcessingError = Process
+            ProcessingError = Process,
+            // The customer control panel's kind for an exception shown with a message of its own
+            // (anything but a FacadeException).
+            PersonalizeMessage = 136,
+            // The owner tab's name for the kind numbered 4 (umsclient).
+            ErrorCode4 = Application
         }
 
         /// <summary>
@@ -4043,7 +4091,10 @@ namespace NORDABEX.UMS.Client.Utils
             FinalRead = Final,
             Service = 4,
             // The final bill wizard's spelling.
-            FINAL = Final
+            FINAL = Final,
+            // The location tab's name for a finaled service (umsclient): it blocks adding services
+            // and is what a move-in of final utilities takes up again.
+            Confirmed = Final
         }
 
         public enum ValidMethods

@@ -249,6 +249,15 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             this.nordabexCombo.Bind(dataSource, displayMember, valueMember, descMember);
         }
 
+        /// <summary>
+        /// Takes the highlight off the inner combo's text (selection length 0), as the location
+        /// tab does when it is shown again.
+        /// </summary>
+        public void ClearSelectionLength()
+        {
+            this.nordabexCombo.SelectionLength = 0;
+        }
+
         public override void EnableControl(bool isEnabled)
         {
             this.nordabexCombo.Enabled = isEnabled;

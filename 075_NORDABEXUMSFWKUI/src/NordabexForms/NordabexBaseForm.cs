@@ -223,6 +223,8 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int Create = Add;
             public const int ADDED = Add;
             public const int FormModeAdd = Add;
+            // The customer tab's mode for a code (state) added from its lookup button.
+            public const int CODE_ADD = Add;
             public const int ADD_MODE = Add;
             public const int AdjustAddMode = Add;
             public const int Edit = (int)NORDABEX.UMS.FWK.UI.FormMode.Edit;

@@ -55,7 +55,11 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
         // export is of delinquent (past-due) customers, and the export file is uploaded.
         RestrictionsByNewCustomer = CanExportNewCustomers,
         Exports = CanExportDelinquents,
-        ExportFile = CanUploadFile
+        ExportFile = CanUploadFile,
+        // The control panel's customer and owner tabs (umsclient): loading a customer's credit
+        // review details is reviewing its credit status.
+        LoadCreditReview = CanReviewCreditStatus,
+        CustomerDetails = CanReviewCreditStatus
 	}
 
     //This is intended to be the semantically friendly way to refer to a given provider.

@@ -22,7 +22,9 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.Taxes
 		Customer = 2,
 
 		[EnumMember]
-		Location = 3
+		Location = 3,
+		// The owner tab geocodes its owner's (a customer's) addresses (umsclient).
+		Owner = Customer
 	}
 
 	/// <summary>

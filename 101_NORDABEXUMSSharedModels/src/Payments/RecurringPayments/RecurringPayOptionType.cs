@@ -23,6 +23,10 @@ namespace NORDABEX.UMS.Shared.Models.Payments.RecurringPayments
         [EnumMember]
         EntirePaymentAmount = 5,
         [EnumMember]
-        BalanceDue = 6
+        BalanceDue = 6,
+        // The control panel's fallback when the customer or owner picks no option (umsclient):
+        // the bill paid in full, the entire payment amount.
+        BillAmount = EntirePaymentAmount,
+        PayInFullMinAmt = EntirePaymentAmount
     }
 }

@@ -14,6 +14,7 @@ using NORDABEX.UMS.Interfaces;
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
     using Common = NORDABEX.UMS.Client.Common;
+    using ErrorCode = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
     /// <summary>
     /// Lists a customer's audit records in a grid, filters them by user, and exports the shown rows
     /// to CSV.

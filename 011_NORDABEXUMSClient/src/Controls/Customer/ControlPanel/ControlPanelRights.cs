@@ -68,6 +68,46 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         public const int Add = (int)ControlEnumerations.CustomerMode.ADD;
         public const int Edit = (int)ControlEnumerations.CustomerMode.Modify;
     }
+
+    /// <summary>
+    /// The customer tab's names (CustomerControl) for the rights of its phone, general, business
+    /// tax id and drivers license fields, the rights levels it compares them against, its modes
+    /// (CustomerMode, as the matching FormMode values) and the person customer type.
+    /// </summary>
+    public static class Constants
+    {
+        public enum UMSForm
+        {
+            CustomerPhone = (int)UMSActivity.SETUP_CUSTOMER,
+            CustomerGeneralInfo = (int)UMSActivity.SETUP_CUSTOMER,
+            CustomerBusinessTaxID = (int)UMSActivity.PERSONAL_INFORMATION,
+            PersonDriversLicense = (int)UMSActivity.PERSONAL_INFORMATION
+        }
+
+        public enum PermissionValue
+        {
+            NoAccess = (int)AccessPermission.None,
+            ViewAccess = (int)AccessPermission.View,
+            CreateAccess = (int)AccessPermission.Add,
+            EditAccess = (int)AccessPermission.Modify,
+            DeleteAccess = (int)AccessPermission.Delete
+        }
+
+        public enum FormModes
+        {
+            UnInitialized = (int)FormMode.NoMode,
+            New = (int)FormMode.Add,
+            Edit = (int)FormMode.Edit
+        }
+
+        public static class Customers
+        {
+            public enum CustomerTypes
+            {
+                Person = (int)ControlEnumerations.CustomerType.Individual
+            }
+        }
+    }
 }
 
 namespace NORDABEX.UMS.Client.Utils
@@ -82,5 +122,15 @@ namespace NORDABEX.UMS.Client.Utils
         CustomerOwnerPhone = (int)NORDABEX.UMS.FWK.UI.UMSActivity.SETUP_CUSTOMER,
         CustomerOwnerPersonalInfo = (int)NORDABEX.UMS.FWK.UI.UMSActivity.PERSONAL_INFORMATION,
         CustomerLocation = (int)NORDABEX.UMS.FWK.UI.UMSActivity.SETUP_LOCATION
+    }
+
+    /// <summary>
+    /// The owner's phone rows' Mode column (OwnerControl): a row left as it is (no mode), a row
+    /// added (the Add mode, as the phone form marks new rows 1).
+    /// </summary>
+    public enum DataMode
+    {
+        UnChange = (int)NORDABEX.UMS.FWK.UI.FormMode.NoMode,
+        New = (int)NORDABEX.UMS.FWK.UI.FormMode.Add
     }
 }

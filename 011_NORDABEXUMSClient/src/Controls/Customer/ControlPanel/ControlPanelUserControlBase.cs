@@ -6,6 +6,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using UtilityStatus = NORDABEX.UMS.FWK.UI.ControlEnumerations.UtilityStatus;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 using NORDABEX.UMS.FWK.UI.DataGrid;
 using NORDABEX.UMS.FWK.UI.TabPage;
 using NORDABEX.UMS.SDK.Common;

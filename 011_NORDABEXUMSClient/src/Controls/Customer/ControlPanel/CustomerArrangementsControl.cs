@@ -20,6 +20,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using NordabexBtnGrp = NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using ArrangementStatusID = NORDABEX.UMS.Client.Utils.Enumerations.ArrangementStatus;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
@@ -433,7 +434,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                             }
                             // Permission levels Query, QueryFromUpdate and Delete always disable
                             // Delete here, whatever the row status.
-                            if ((AccessManager.GetPermission((int)AppForms.ControlPanelData) == AccessPermission.QueryFromUpdate) || (AccessManager.GetPermission((int)AppForms.ControlPanelData) == AccessPermission.Query) || (AccessManager.GetPermission((int)AppForms.ControlPanelData) == AccessPermission.Delete))
+                            if ((AccessManager.GetPermission((int)AppForms.ControlPanelData) == (int)AccessPermission.QueryFromUpdate) || (AccessManager.GetPermission((int)AppForms.ControlPanelData) == (int)AccessPermission.Query) || (AccessManager.GetPermission((int)AppForms.ControlPanelData) == (int)AccessPermission.Delete))
                                 grdPaymentArrangements.DeleteBtnEnable = false;
                         }
                         // Rebinds the detail grid only when a detail table exists for the newly
@@ -660,23 +661,23 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         {
             // GetPermission returns a single level, so at most one of these branches applies. Any
             // other level leaves the button states unchanged.
-            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == AccessPermission.QueryFromInsert)
+            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == (int)AccessPermission.QueryFromInsert)
             {
                 grdPaymentArrangements.AddBtnEnable = false;
                 grdPaymentArrangements.DeleteBtnEnable = false;
             }
-            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == AccessPermission.Query)
+            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == (int)AccessPermission.Query)
             {
                 grdPaymentArrangements.AddBtnEnable = true;
                 grdPaymentArrangements.DeleteBtnEnable = false;
             }
-            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == AccessPermission.QueryFromInsertFromDelete)
+            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == (int)AccessPermission.QueryFromInsertFromDelete)
             {
                 // Only this level also forces the Add button visible.
                 grdPaymentArrangements.AddBtnVisible = grdPaymentArrangements.AddBtnEnable = true;
                 grdPaymentArrangements.DeleteBtnEnable = true;
             }
-            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == AccessPermission.QueryFromDelete)
+            if (AccessManager.GetPermission((int)AppForms.ControlPanelData) == (int)AccessPermission.QueryFromDelete)
             {
                 grdPaymentArrangements.AddBtnEnable = true;
                 grdPaymentArrangements.DeleteBtnEnable = false;

@@ -26,6 +26,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using Newtonsoft.Json;
 using NORDABEX.UMS.Shared;
 using NORDABEX.UMS.Client.ClientValidator;
+using CommunicationType = NORDABEX.UMS.Shared.Models.Notifications.CommunicationType;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
@@ -595,7 +596,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     {
                         // Removing the last phone while robocall is a communication preference
                         // shows a warning only. The delete still goes ahead.
-                        if (phoneNumberCount == 1 && RemoteObjects.Invoke<ICustomer, bool>(obj => obj.HasCommunicationTypeAsCommunicationPreference(CustomerID, CommunicationType.RoboCall)))
+                        if (phoneNumberCount == 1 && RemoteObjects.Invoke<ICustomer, bool>(obj => obj.HasCommunicationTypeAsCommunicationPreference(CustomerID, (int)CommunicationType.RoboCall)))
                             MessageBox.Show(this, Globalization.GetMessage("MSG_CUSTOMER_HAS_ROBOCALL_AS_PREFERENCE"), ResourceHolder.GetString("lblDeletePhone"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         DeletePhone(lstPhoneNos);
 

@@ -22,6 +22,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using FormModeType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

@@ -134,7 +134,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
 			// Visibility of the communication preference button is driven by the disallowed pay
 			// methods permission, not by the control panel permission assigned to it above.
-			if (AccessManager.GetPermission(UMSActivity.CUSTOMER_CONTROL_PANEL_DISALLOWED_PAY_METHODS) >= AccessPermission.VIEW)
+			if (AccessManager.GetPermission(UMSActivity.CUSTOMER_CONTROL_PANEL_DISALLOWED_PAY_METHODS) >= (int)AccessPermission.VIEW)
             {
 				btnSetupCommunicationPref.Visible = true;
 			}

@@ -25,6 +25,8 @@ using System.Windows.Forms;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
 using AccessRights = NORDABEX.UMS.FWK.UI.AccessPermission;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using CustomerType = NORDABEX.UMS.Client.Utils.Enumerations.CustomerType;
+using NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {

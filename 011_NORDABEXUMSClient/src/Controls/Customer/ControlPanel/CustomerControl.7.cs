@@ -18,6 +18,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using AddressType = NORDABEX.UMS.Client.Controls.Customer.ControlPanel.CustomerAddressType;
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
     public partial class CustomerControl : ControlPanelUserControlBase

@@ -46,7 +46,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 // Read access reveals the fields that fit the customer type; write access also
                 // makes them editable. Admins pass both checks whatever the level.
                 int iPersonalInfoAccessLevel = AccessManager.GetPermission(29);
-                if ((iPersonalInfoAccessLevel >= (int)NORDABEX.UMS.FWK.UI.AccessLevel.Read) || NORDABEX.UMS.Client.Common.NORDABEXInit.IsAdmin)
+                if ((iPersonalInfoAccessLevel >= (int)NORDABEX.UMS.FWK.UI.AccessPermission.Read) || NORDABEX.UMS.Client.Common.NORDABEXInit.IsAdmin)
                 {
                     //Customer Type is Individual
                     if (Convert.ToInt16(this.lcgCustomerTypeID.ComboBoxSelectedValue) == (int)CustomerType.Individual)
@@ -67,7 +67,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 }
                 // Write access enables the personal fields even when they stay hidden; only the
                 // business tax field also depends on the customer type.
-                if ((iPersonalInfoAccessLevel >= (int)NORDABEX.UMS.FWK.UI.AccessLevel.Write) || NORDABEX.UMS.Client.Common.NORDABEXInit.IsAdmin)
+                if ((iPersonalInfoAccessLevel >= (int)NORDABEX.UMS.FWK.UI.AccessPermission.Write) || NORDABEX.UMS.Client.Common.NORDABEXInit.IsAdmin)
                 {
                     this.ltgPersonDLNoString.EnableControl(true);
                     this.lcgPersonDLStateID.EnableControl(true);

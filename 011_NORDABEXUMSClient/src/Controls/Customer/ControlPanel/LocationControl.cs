@@ -54,10 +54,12 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Xml.XPath;
 using MessageBox = System.Windows.Forms.MessageBox;
+using ComboBoxMode = NORDABEX.UMS.FWK.UI.FormMode;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 {
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
+    using Utility = NORDABEX.UMS.Client.Utils.Enumerations;
     public class LocationControl : ControlPanelUserControlBase
     {
         // Fields...
@@ -3289,7 +3291,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
         private void RaiseRequestSetUpOwnerTab(bool isRental)
         {
-            Events.RaiseEvent(this, RequestSetUpOwnerTab, isRental);
+            NORDABEX.UMS.SDK.Common.Utils.Extensions.Events.RaiseEvent(this, RequestSetUpOwnerTab, isRental);
         }
 
         #region Dispose Methods

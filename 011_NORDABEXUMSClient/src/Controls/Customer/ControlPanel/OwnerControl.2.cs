@@ -15,6 +15,8 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     using UMS.FWK.UI;
     using UMS.FWK.UI.Button;
     using AccessLevel = NORDABEX.UMS.FWK.UI.AccessPermission;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+    using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
     /// <summary>
     /// Owner Control.

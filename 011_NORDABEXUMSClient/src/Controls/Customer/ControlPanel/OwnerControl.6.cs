@@ -334,7 +334,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 FWK.UI.AccessManager.GetPermission((int)Utils.Forms.CustomerOwnerPersonalInfo) == 0 ||
                 customerId == 0 ||
                 customerTypeId == null ||
-                !customerTypeId.Equals((int)Utils.CustomerType.Primary))//Only Display Primary Customers
+                !customerTypeId.Equals((int)Utils.Enumerations.CustomerType.Primary))//Only Display Primary Customers
             {
                 return;
             }

@@ -16,6 +16,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     using ExceptionManager;
     using Client.Common;
     using Client.Common.Utils.ControlPanel;
+    using ControlPanelPrintType = NORDABEX.UMS.Client.Utils.Enumerations.ControlPanelPrintType;
 
     /// <summary>
     /// Customer panel tab showing billed usage per service at a location, with meter-read history
@@ -379,7 +380,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             }
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                btnPrintUsage.EnableControl(enable: true);
+                btnPrintUsage.EnableControl(true);
 
                 // Service 0 is the "All Metered Services" entry, so any earlier row filter is
                 // cleared rather than replaced.
