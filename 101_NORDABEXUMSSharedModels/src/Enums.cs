@@ -314,15 +314,15 @@ namespace NORDABEX.UMS.Shared.Models
         // The gateway reconciliation's names: a method not yet known, and the Converge online card.
         UNINITIALIZED = None,
         ConvergeOnline = OnlineCreditCard,
-        // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
-        RegularPayment = Check,
-        OtherPayment = Other,
         // The control panel's customer and owner auto-pay names (umsclient): the payment services
         // and UPI ACH draft is the bank draft, the recurring and virtual terminal card the credit card.
         NORDABEX_PaymentServices = Draft,
         UPI_ACH = Draft,
         NORDABEX_Recurring = CreditCard,
-        VirtualTerminal = CreditCard
+        VirtualTerminal = CreditCard,
+        // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
+        RegularPayment = Check,
+        OtherPayment = Other
     }
 
     [Serializable]

@@ -2599,6 +2599,16 @@ namespace NORDABEX.UMS.Client.Utils
             EmailHistory = 16
         }
 
+        /// <summary>
+        /// The usage tab's reports by their report types (ReportTypeEnum): the usage chart and the
+        /// location's usage (consumption history).
+        /// </summary>
+        public enum ReportIDs
+        {
+            ChartReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.UsageChart,
+            LocationUsage = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ConsumptionHistory
+        }
+
         public enum ControlPanelPrintType
         {
             /// <summary>
@@ -2636,6 +2646,8 @@ namespace NORDABEX.UMS.Client.Utils
             CustomerPaymentHistoryReport = CustomerPayment,
             CustomerNotesReport = Notes,
             MassChangeServiceReports = MassChangeOfService,
+            // The usage tab's print of the location's usage (umsclient): its consumption history.
+            ControlPanel = ConsumptionHistory,
             AMSCallStatusListReport = 14,
             AccountHistoryList = 15,
             AgedReceivableList = 16,
@@ -2644,19 +2656,7 @@ namespace NORDABEX.UMS.Client.Utils
             AvailableSOC = 19,
             CollectionsPaymentsReport = 20,
             MassChangeItemsAndFeesReport = 21,
-            cpptPreview = 22,
-            // The usage tab's print of the location's usage (umsclient): its consumption history.
-            ControlPanel = ConsumptionHistory
-        }
-
-        /// <summary>
-        /// The usage tab's reports by their report types (ReportTypeEnum): the usage chart and the
-        /// location's usage (consumption history).
-        /// </summary>
-        public enum ReportIDs
-        {
-            ChartReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.UsageChart,
-            LocationUsage = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ConsumptionHistory
+            cpptPreview = 22
         }
 
         public enum ControlPanelTabPage
