@@ -2196,9 +2196,7 @@ namespace NORDABEX.UMS.FWK.UI
             Printer = Print,
             ExportPDF = 11,
             None = 12,
-            HighUsageNotification = 13,
-            // The usage tab's chart: the report run and shown (umsclient).
-            EXECUTE_REPORT = Preview
+            HighUsageNotification = 13
         }
 
         /// <summary>

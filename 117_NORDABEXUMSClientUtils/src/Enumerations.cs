@@ -2449,6 +2449,11 @@ namespace NORDABEX.UMS.Client.Utils
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
             WrkOrdCodeMap = 1000604,
+            // The customer control panel (umsclient): the prompt that another customer has the same
+            // SSN or drivers license number (as the account wizard asks it), and the export file
+            // that already exists and cannot be replaced (1000605 to 1000611 are other messages').
+            DuplicateSsnDln = CONTINUEREPEATSSN,
+            FileALreadyExistsPleaseChooseDifferentName = 1000612,
             // The bad debt reinstatement form's names for the account and location lookups.
             ACCOUNTNO_NOT_FOUND = AccountNoNotFound,
             LOCATION_NO_INVALID = LocationNoNotValid,
@@ -2458,12 +2463,7 @@ namespace NORDABEX.UMS.Client.Utils
             // The mass process forms (rates) name these messages so.
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
             ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
-            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS,
-            // The customer control panel (umsclient): the prompt that another customer has the same
-            // SSN or drivers license number (as the account wizard asks it), and the export file
-            // that already exists and cannot be replaced.
-            DuplicateSsnDln = CONTINUEREPEATSSN,
-            FileALreadyExistsPleaseChooseDifferentName = 1000605
+            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS
         }
 
         public enum ClientLabelName
@@ -2597,16 +2597,6 @@ namespace NORDABEX.UMS.Client.Utils
             AccountStatusHistory = 14,
             AccountLevelBudgetHistory = 15,
             EmailHistory = 16
-        }
-
-        /// <summary>
-        /// The usage tab's reports by their report types (ReportTypeEnum): the usage chart and the
-        /// location's usage (consumption history).
-        /// </summary>
-        public enum ReportIDs
-        {
-            ChartReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.UsageChart,
-            LocationUsage = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ConsumptionHistory
         }
 
         public enum ControlPanelPrintType
@@ -3042,6 +3032,11 @@ namespace NORDABEX.UMS.Client.Utils
             Retrieve = DataRetrieval,
             DatabaseUpdate = Update,
             PARENT = 130,
+            // The customer control panel's kind for an exception shown with a message of its own
+            // (anything but a FacadeException), and the owner tab's name for the kind numbered 4
+            // (umsclient).
+            PersonalizeMessage = 136,
+            ErrorCode4 = Application,
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
@@ -3059,12 +3054,7 @@ namespace NORDABEX.UMS.Client.Utils
             Customer = 134,
             AddData = Add,
             Unwanted = 135,
-            ProcessingError = Process,
-            // The customer control panel's kind for an exception shown with a message of its own
-            // (anything but a FacadeException).
-            PersonalizeMessage = 136,
-            // The owner tab's name for the kind numbered 4 (umsclient).
-            ErrorCode4 = Application
+            ProcessingError = Process
         }
 
         /// <summary>
