@@ -61,12 +61,34 @@ namespace NORDABEX.UMS.Client.Utils
             Monthly = 3
         }
 
+        /// <summary>
+        /// What the new number dialog (NewAccountLocationNo.TypeAccountOrLocation) asks for, as the
+        /// owner tab names it: 0 a location number, 1 an account (customer) number.
+        /// </summary>
+        public enum AccountLocation
+        {
+            Location = 0,
+            Account = 1
+        }
+
+        /// <summary>
+        /// The barred pay methods whose saving the owner tab announces, as the customer tab
+        /// announces them (the bank draft and the card).
+        /// </summary>
+        public enum CorePaymentMethods
+        {
+            Email = (int)NORDABEX.UMS.Shared.Models.CorePayMethod.Draft,
+            SMS = (int)NORDABEX.UMS.Shared.Models.CorePayMethod.CreditCard
+        }
+
         public enum ArrangementStatus
         {
             Paid = 1,
             Broken = 2,
             Unpaid = 3,
-            Canceled = 4
+            Canceled = 4,
+            // The customer control panel's name for an arrangement still being paid (umsclient).
+            InPogress = Unpaid
         }
 
         public enum AutoPaymentDraftProcessAction
@@ -2429,6 +2451,11 @@ namespace NORDABEX.UMS.Client.Utils
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
             WrkOrdCodeMap = 1000604,
+            // The customer control panel (umsclient): the prompt that another customer has the same
+            // SSN or drivers license number (as the account wizard asks it), and the export file
+            // that already exists and cannot be replaced (1000605 to 1000611 are other messages').
+            DuplicateSsnDln = CONTINUEREPEATSSN,
+            FileALreadyExistsPleaseChooseDifferentName = 1000612,
             // The bad debt reinstatement form's names for the account and location lookups.
             ACCOUNTNO_NOT_FOUND = AccountNoNotFound,
             LOCATION_NO_INVALID = LocationNoNotValid,
@@ -2611,6 +2638,8 @@ namespace NORDABEX.UMS.Client.Utils
             CustomerPaymentHistoryReport = CustomerPayment,
             CustomerNotesReport = Notes,
             MassChangeServiceReports = MassChangeOfService,
+            // The usage tab's print of the location's usage (umsclient): its consumption history.
+            ControlPanel = ConsumptionHistory,
             AMSCallStatusListReport = 14,
             AccountHistoryList = 15,
             AgedReceivableList = 16,
@@ -2666,7 +2695,11 @@ namespace NORDABEX.UMS.Client.Utils
             Individual = 1,
             Profit = 2,
             NonProfit = 3,
-            Government = 4
+            Government = 4,
+            // The control panel's names for the person (individual) customer whose credit review
+            // it shows (umsclient).
+            Consumer = Individual,
+            Primary = Individual
         }
 
         public enum DateSelection
@@ -3001,6 +3034,11 @@ namespace NORDABEX.UMS.Client.Utils
             Retrieve = DataRetrieval,
             DatabaseUpdate = Update,
             PARENT = 130,
+            // The customer control panel's kind for an exception shown with a message of its own
+            // (anything but a FacadeException), and the owner tab's name for the kind numbered 4
+            // (umsclient).
+            PersonalizeMessage = 136,
+            ErrorCode4 = Application,
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
@@ -4053,7 +4091,10 @@ namespace NORDABEX.UMS.Client.Utils
             FinalRead = Final,
             Service = 4,
             // The final bill wizard's spelling.
-            FINAL = Final
+            FINAL = Final,
+            // The location tab's name for a finaled service (umsclient): it blocks adding services
+            // and is what a move-in of final utilities takes up again.
+            Confirmed = Final
         }
 
         public enum ValidMethods
