@@ -120,6 +120,8 @@ namespace NORDABEX.UMS.FWK.UI
         // rate form checks View and Add in the same places).
         ChiefUpdate = View,
         AspAdd = Add,
+        // The service order's edit right: the second of the levels (View, Add, Modify, Delete).
+        PermissionGroup2 = Add,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
         /// questions); it holds the bits of every level below it, like the rights above.
@@ -270,7 +272,9 @@ namespace NORDABEX.UMS.FWK.UI
         NewRecord = Add,
         EditEntry = Edit,
         // The control panels' caption mode: their captions take the first title, as in View.
-        ControlPanel = View
+        ControlPanel = View,
+        // The setup lists' caption mode (TesterMaintenance): their captions take the first title, as in View.
+        List = View
     }
 
     public enum FileMode

@@ -2340,6 +2340,8 @@ namespace NORDABEX.UMS.FWK.UI
             UpdatesNotFound = 7,
             NA = 8,
             Error = 9,
+            // The status page's value for a last check that falls in none of its bands.
+            NULL = 10,
             // The name the software update settings give Good.
             Success = Good
         }

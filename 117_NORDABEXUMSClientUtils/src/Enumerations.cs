@@ -3979,7 +3979,18 @@ namespace NORDABEX.UMS.Client.Utils
             PaymentDiscountReversal,
             DeferredCharge,
             // The account wizard posts the new account's charges (its rate charges), payments and adjustments.
-            Charge = Rate
+            Charge = Rate,
+            // The refund screens: SetupRefund lists both refund kinds (REFUND, CSREFUND); EditRefund turns a
+            // credit payment or credit adjustment into a service refund, a credit-memo payment or credit-memo
+            // adjustment into a credit refund. 49-55 are the Shared TransactionType's, so new numbers start at 56.
+            REFUND = Refund,
+            ServiceRefund = Refund,
+            CSREFUND = 56,
+            CreditRefund = CSREFUND,
+            CreditPayment = 57,
+            CreditAdjustment = 58,
+            CreditMemoPayment = 59,
+            CreditMemoAdjustment = 60
         }
 
         public enum UDCType

@@ -7,6 +7,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.ServiceOrders;
+using PermissionType = NORDABEX.UMS.FWK.UI.AccessPermission;
 
 namespace NORDABEX.UMS.Client.ViewModels.ServiceOrders
 {
@@ -450,7 +451,7 @@ namespace NORDABEX.UMS.Client.ViewModels.ServiceOrders
 		{
 			// New orders are always editable; existing ones need PermissionGroup2 or higher and an
 			// open status.
-			get { return !IsInEditMode || (AccessManager.GetPermission(UMSActivity.Activity_ServiceOrder) >= PermissionType.PermissionGroup2 && IsOpen); }
+			get { return !IsInEditMode || (AccessManager.GetPermission(UMSActivity.Activity_ServiceOrder) >= (int)PermissionType.PermissionGroup2 && IsOpen); }
 		}
 
 		public bool IsCompleteAvailable

@@ -93,7 +93,7 @@ namespace NORDABEX.UMS.Client.Controllers.Accounting
             bool disposeWhenClosed;
 
             // show the view host
-            viewHost.ShowMdiUnlessOwnerIsModal(owner, activate: true, mdiListener: out disposeWhenClosed);
+            viewHost.ShowMdiUnlessOwnerIsModal(owner, true, out disposeWhenClosed);
 
             // The host is disposed here only when ShowMdiUnlessOwnerIsModal reports it through
             // disposeWhenClosed.

@@ -111,7 +111,7 @@ namespace NORDABEX.UMS.Client.Controllers.Admin
 
                 }
 
-                validMergeFields = WcfFactoryController.Invoke<ICommonUtils, ModelCollection<MessageTemplateMergeField>>(c => c.ListMessageTemplateMergeFieldsForCommActivity((int)CommActivityModelType.BillActivity));
+                validMergeFields = WcfFactoryController.Invoke<ICommonUtils, ModelCollection<MessageTemplateMergeField>>(c => c.ListMessageTemplateMergeFieldsForCommActivity((int)NORDABEX.UMS.Shared.Models.Notifications.CommunicationActivity.BillEmail));
                 // Runs after the e-bill type is selected, because the menu filter reads
                 // SelectedEbillType.
                 SetMergeFields();
@@ -159,7 +159,7 @@ namespace NORDABEX.UMS.Client.Controllers.Admin
             ViewModel.HasInvalidMergeFields = 
                 !MergeFieldHelper.OnlyValidMergeFieldsUsed(
                     message: ViewModel?.Message,
-                    mergeFields: validMergeFields);
+                    validMergeFields: validMergeFields);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace NORDABEX.UMS.Client.Controllers.Admin
             && (string.IsNullOrEmpty(ViewModel?.Subject) || ViewModel.Subject.Length <= 78)
             && MergeFieldHelper.OnlyValidMergeFieldsUsed(
                 message: ViewModel?.Message,
-                mergeFields: validMergeFields);
+                validMergeFields: validMergeFields);
 
         private void SetMergeFields()
         {

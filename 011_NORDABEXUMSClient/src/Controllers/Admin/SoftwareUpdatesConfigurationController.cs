@@ -125,7 +125,7 @@ namespace NORDABEX.UMS.Client.Controllers.Admin
 
     public static void DoConfig()
     {
-      AccessManager.CUSIMDI.ShowFormEx<SoftwareUpdatesConfigurationHost>(SoftwareUpdatesConfigurationHostHelper.Instance, ShowWindowStyle.Active);
+      AccessManager.CUSIMDI.ShowFormEx<SoftwareUpdatesConfigurationHost>(SoftwareUpdatesConfigurationHostHelper.Instance, ShowWindowStyle.WindowActive);
     }
     #endregion
 
@@ -183,7 +183,7 @@ namespace NORDABEX.UMS.Client.Controllers.Admin
         #endregion
 
         #region Get UpdateHistory
-        var _updateHistoryPagedResult = WcfFactoryController.Invoke<IAdministration, PagedResult<SoftwareUpdateHistory>>(a => a.GetSoftwareUpdateHistory());
+        var _updateHistoryPagedResult = WcfFactoryController.Invoke<IAdministration, PagedResult<SoftwareUpdateHistory>>(a => a.GetSoftwareUpdateHistory(null));
         // The first history item is taken as the last operation. The result is null when the paged
         // result or its item list is null or empty.
         var _lastOperation = _updateHistoryPagedResult?.Items?.Any() == true ? _updateHistoryPagedResult.Items.First() : null;

@@ -11,6 +11,7 @@ using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
+using DataType = NORDABEX.UMS.Shared.Models.FileConfiguration.DataType;
 
 namespace NORDABEX.UMS.Client.Controllers.Common
 {

@@ -234,7 +234,7 @@ namespace NORDABEX.UMS.Client.Controllers.Common
 				// The permission is read on each load, so the Can* checks use the level from the
 				// most recent refresh. Until the first load finishes it is still the default,
 				// which fails every threshold.
-				this.setupFileConfigsPermissionLevel = AccessManager.GetPermission(UMSActivity.GISSetupFileConfigurations);
+				this.setupFileConfigsPermissionLevel = (PermissionLevel)AccessManager.GetPermission(UMSActivity.GISSetupFileConfigurations);
 			}
 			this.FileConfigs = value;
 		}

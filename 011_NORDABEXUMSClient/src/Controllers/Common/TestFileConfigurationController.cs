@@ -165,7 +165,7 @@ namespace NORDABEX.UMS.Client.Controllers.Common
         {
             if (ViewModel.IsValid)
             {
-                var amrTypes = WcfFactoryController.Invoke<IInventory, ModelCollection<AmrType>>(i => i.ListAmrTypesAsModels(true));
+                var amrTypes = WcfFactoryController.Invoke<IInventory, ModelCollection<AmrType>>(i => i.ListAmrTypesAsModels(true, null, null));
                 // When no AMR type uses this import layout, the application type is null.
                 var applicationType = amrTypes.Where(a => a.ImportFileConfigID == ViewModel.ImportFileConfigID)
                     .Select(a => a.ApplicationType).FirstOrDefault();

@@ -25,6 +25,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.ViewModels.Services;
 using NORDABEX.UMS.Client.Controllers.Inventory;
 using NORDABEX.UMS.Client.Forms.Common;
+using NORDABEX.UMS.Client.Views.ServiceOrders;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 
 namespace NORDABEX.UMS.Client.Controllers.ServiceOrders

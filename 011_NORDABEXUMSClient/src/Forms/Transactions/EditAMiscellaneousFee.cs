@@ -2356,7 +2356,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 			btnSave.Enabled = false;
 			btnClear.Enabled = false;
 			
-			enableAutomaticCustomerCommunication = RemoteObjects.Invoke<IAMSService, bool>(ams => ams.GetAutomaticCommActivity(NORDABEXInit.CompanyID, (int)AMSActivityTypes.Statement));
+			enableAutomaticCustomerCommunication = RemoteObjects.Invoke<IAMSService, bool>(ams => ams.GetAutomaticCommActivity(NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Notifications.CommunicationActivity.Statements));
 
 			var msg = enableAutomaticCustomerCommunication
 				? ResourceHolder.GetMessage("MSG_CONFIRM_POST_CREATE_COMM")

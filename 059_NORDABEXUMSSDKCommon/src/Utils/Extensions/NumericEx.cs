@@ -18,5 +18,13 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         {
             return Math.Abs(value - other) < (decimal)Tolerance;
         }
+
+        /// <summary>
+        /// Null when the value equals the given one (an unsaved id of 0 becomes null), else the value.
+        /// </summary>
+        public static int? NullIf(this int value, int nullValue)
+        {
+            return value == nullValue ? (int?)null : value;
+        }
     }
 }

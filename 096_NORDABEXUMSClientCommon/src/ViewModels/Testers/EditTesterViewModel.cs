@@ -24,6 +24,7 @@ using NORDABEX.UMS.Client.ViewModels.Common;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Testers
 {
+    using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
     public class EditTesterViewModel : ViewModelBase
     {
         #region Fields

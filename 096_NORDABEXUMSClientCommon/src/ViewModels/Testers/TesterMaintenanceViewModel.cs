@@ -19,6 +19,8 @@ using NORDABEX.UMS.Shared.Models;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Testers
 {
+    using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+    using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
     /// <summary>
     /// Represents the view model that may be used to display the table of a tester's test kits and
     /// certificates.

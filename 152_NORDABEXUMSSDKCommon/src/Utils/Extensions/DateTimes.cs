@@ -30,5 +30,15 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         {
             return new DateTime(value.Year, value.Month, value.Day, value.Hour, 0, 0, value.Kind).AddHours(1);
         }
+
+        /// <summary>
+        /// True when the value lies strictly between the two bounds (either order); a value equal to a bound is not between.
+        /// </summary>
+        public static bool Between(this DateTime value, DateTime first, DateTime second)
+        {
+            DateTime low = first <= second ? first : second;
+            DateTime high = first <= second ? second : first;
+            return value > low && value < high;
+        }
     }
 }

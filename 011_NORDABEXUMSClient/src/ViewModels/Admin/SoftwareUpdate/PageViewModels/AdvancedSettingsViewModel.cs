@@ -14,6 +14,7 @@ using System.Text;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels
 {
+    using Utils = NORDABEX.UMS.Client.Utils;
     internal class AdvancedSettingsViewModel : SoftwareUpdatePageViewModelBase
     {
         private class ResourceConstants

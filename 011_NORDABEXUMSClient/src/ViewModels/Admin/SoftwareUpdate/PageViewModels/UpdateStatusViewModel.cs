@@ -18,6 +18,7 @@ using System.Windows.Input;
 
 namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels
 {
+	using Process = System.Diagnostics.Process;
 	internal class UpdateStatusViewModel : SoftwareUpdatePageViewModelBase
 	{
         #region Public API
