@@ -130,6 +130,8 @@ namespace NORDABEX.UMS.FWK.UI
         // The proxy voting panel's levels by number: level 1 is viewing, level 7 modifying.
         AccessLevel_1 = View,
         AccessLevel_7 = Modify,
+        // The service order's edit right: the second of the levels (View, Add, Modify, Delete).
+        PermissionGroup2 = Add,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
         /// questions); it holds the bits of every level below it, like the rights above.
@@ -284,7 +286,9 @@ namespace NORDABEX.UMS.FWK.UI
         // The customer and owner tabs' address and auto-pay pages at rest (umsclient): inquiry,
         // the record shown as in View.
         INQ = View,
-        Continuous = View
+        Continuous = View,
+        // The setup lists' caption mode (TesterMaintenance): their captions take the first title, as in View.
+        List = View
     }
 
     public enum FileMode
