@@ -53,6 +53,17 @@ namespace NORDABEX.UMS.FWK.UI
             BillEditListReport = 93
         }
 
+        /// <summary>
+        /// The reports the bill process prints after a run, by their report type numbers: the exported
+        /// bills, the process exceptions and the bill register of the calculated bills.
+        /// </summary>
+        public enum ReportNames
+        {
+            BillProcessErrors = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ExportBill,
+            ExceptionReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.BillingException,
+            BillRegisterCal = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.BillRegister
+        }
+
         public enum BillStatus
         {
             First = 1,

@@ -2436,7 +2436,14 @@ namespace NORDABEX.UMS.Client.Utils
             // The mass process forms (rates) name these messages so.
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
             ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
-            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS
+            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS,
+            // The bill process form names these messages so.
+            Err_ProcessError = MSG_PROCESS_ERROR_VIEW,
+            Msg_DataExportedToLocation = ExportedFileSavedAt,
+            Info_NoRecordsFound = NoRecordsFound,
+            Err_StatementProcessWithException = MSG_RECORDS_PROCESSED_WITH_ERRORS,
+            // Asks whether to show the bill register after a posting.
+            Msg_ShowBillRegister = 1000611
         }
 
         public enum ClientLabelName
@@ -2514,7 +2521,9 @@ namespace NORDABEX.UMS.Client.Utils
             SPLIT_ROUTE_DESC = MSG_SPLIT_ROUTE_DESCRIPTION,
             PROCESSING_DESC = MSG_UPDATING_ROUTES,
             // The statement process's export message: the same text as ClientExceptionName.ExportSucceeded.
-            ExportedSuccessfully = 1000263
+            ExportedSuccessfully = 1000263,
+            // The bill process form's export message when no bill data came back: the same text as ClientExceptionName.NoRecordsToProcess.
+            Info_BillGenerationNoRecords = 1000414
             }
 
         public enum CodeType
@@ -3016,7 +3025,9 @@ namespace NORDABEX.UMS.Client.Utils
             Customer = 134,
             AddData = Add,
             Unwanted = 135,
-            ProcessingError = Process
+            ProcessingError = Process,
+            // The bill process form's kind for an exception it has caught and shows.
+            Managed = Handled
         }
 
         /// <summary>

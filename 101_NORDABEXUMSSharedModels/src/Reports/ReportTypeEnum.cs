@@ -352,6 +352,15 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The meter-reading edit form's names: the problem records of a reading update, and one
         // register's change-out report.
         MeterReadingImportException = ErrorReportMeterUpd,
-        DialChangeOutActivityLog = MeterChangeOutReport
+        DialChangeOutActivityLog = MeterChangeOutReport,
+        // The bill process form's statement print run, and its failed e-mail statements (report id).
+        rptBillRunFormPaper = StatementLetter,
+        StatementReportId = StatementLetter,
+        // The notice and register menus' entries: the payment arrangement notice form opens on its
+        // pre-break arrangement notice, the delinquency register on its penalty register.
+        PaymentArrangement = PreBreakArrangement,
+        DelinqRegister = PenaltyRegister,
+        // The history tab's tax lien notice.
+        HoldOffNotice = LienNotice
     }
 }

@@ -15,6 +15,7 @@ using NORDABEX.UMS.Client.Common.Common;
 using NORDABEX.UMS.Client.Forms.Billing;
 using NORDABEX.UMS.Client.Forms.ExternalInterfaces;
 using NORDABEX.UMS.Client.Utils;
+using static NORDABEX.UMS.Client.Utils.Enumerations;
 
 using NORDABEX.UMS.ExceptionManager;
 
@@ -40,6 +41,7 @@ using NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
+    using Common = NORDABEX.UMS.Client.Common;
     public partial class BillProcess : BaseLimitOptions
     {
         #region Event Handlers

@@ -17,9 +17,15 @@ using NORDABEX.UMS.Client.Presentation.Forms;
 using NordabexModels = NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Client.Controls.Transactions;
 using NLog;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
+using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+using BillStatus = NORDABEX.UMS.Shared.Models.BillStatus;
+using ReportId = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
+	using Company = NORDABEX.UMS.Shared.Models.Company;
 	public partial class BillProcess : BaseLimitOptions
 	{
 		private static readonly Logger logger = LogManager.GetCurrentClassLogger();
@@ -428,8 +434,9 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
 		private NordabexBaseElementHostForm GetHost()
 		{
-			// keepOpen is false, and the caption is taken from this form's display name.
-			NordabexBaseElementHostForm host = new NordabexBaseElementHostForm(new ReviewTransactionsControl(), keepOpen: false)
+			// The form is not sized from the control (its size is set here), and the caption is taken
+			// from this form's display name.
+			NordabexBaseElementHostForm host = new NordabexBaseElementHostForm(new ReviewTransactionsControl(), autoSize: false)
 			{
 				FormBorderStyle = FormBorderStyle.Sizable,
 				Text = this.DisplayName,
@@ -472,15 +479,15 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 			limits.BillStatuses = new ModelCollection<BillStatus>();
 			if (this.chkBillTypeFirst.Checked)
 			{
-				limits.BillStatuses.Add(new BillStatus { BillStatusID = (byte)BillStatus.FirstStatus });
+				limits.BillStatuses.Add(new BillStatus { BillStatusID = (byte)Enumerations.BillStatus.First });
 			}
 			if (this.chkBillTypeRegular.Checked)
 			{
-				limits.BillStatuses.Add(new BillStatus { BillStatusID = (byte)BillStatus.RegularStatus });
+				limits.BillStatuses.Add(new BillStatus { BillStatusID = (byte)Enumerations.BillStatus.Current });
 			}
 			if (this.chkBillTypeFinal.Checked)
 			{
-				limits.BillStatuses.Add(new BillStatus { BillStatusID = (byte)BillStatus.FinalStatus });
+				limits.BillStatuses.Add(new BillStatus { BillStatusID = (byte)Enumerations.BillStatus.Final });
 			}
 			limits.IsEmailBillsOnly = this.chkBillTypeEmailOnly.Checked;
 

@@ -1,0 +1,183 @@
+using System;
+using System.Data;
+using NORDABEX.UMS.FWK.UI;
+
+namespace NORDABEX.UMS.Client.Forms.Billing
+{
+    public partial class BillProcess : BaseLimitOptions
+    {
+        #region Statement tab process
+
+        /// <summary>
+        /// The statement tab's process button runs the same process path as the billing tab's;
+        /// Process and OnProcessComplete tell the two tabs apart by the selected tab.
+        /// </summary>
+        private void StatementProcess(object sender, EventArgs e)
+        {
+            OnProcess();
+        }
+
+        #endregion
+
+        #region Data tables
+
+        /// <summary>
+        /// LockFormControls() disables or enables all of the form's enableable controls.
+        /// </summary>
+        /// <param name="state">denotes whether the form's controls are to be enabled or disabled</param>
+        private void LockFormControls(bool state)
+        {
+            this.EnableControl(state);
+        }
+
+        /// <summary>
+        /// Creates new statement tables (bill status, statement dates, from/to dates), so they can
+        /// be added to a new data set.
+        /// </summary>
+        private void CreateStatementTables()
+        {
+            // Table names are the keys the services and reports look up.
+            dtbBillStatus = new DataTable("tblBillStatus");
+            dtbBillStatus.Columns.Add("BillStatusID", typeof(Int32));
+
+            dtbStatementDate = new DataTable("Statement");
+            dtbStatementDate.Columns.Add("StmtDate", typeof(System.DateTime));
+            dtbStatementDate.Columns.Add("DueDate", typeof(System.DateTime));
+            dtbStatementDate.Columns.Add("StmtDate2", typeof(System.DateTime));
+
+            dtbFromToDate = new DataTable("tblStatement");
+            dtbFromToDate.Columns.Add("StmtDateFrom", typeof(System.DateTime));
+            dtbFromToDate.Columns.Add("StmtDateThrough", typeof(System.DateTime));
+        }
+
+        /// <summary>
+        /// CreateTables() function creates datatables and defines their columns with respective datatypes.
+        /// </summary>
+        private void CreateTables()
+        {
+            CreateStatementTables();
+
+            dtbComment = new DataTable("Comments");
+            dtbComment.Columns.Add("Comment", typeof(System.String));
+
+            dtbAltered = new DataTable("Altered");
+            dtbAltered.Columns.Add("DateAltered", typeof(System.DateTime));
+            dtbAltered.Columns.Add("UserAltered", typeof(System.Int32));
+
+            dtbAction = new DataTable("Action");
+            dtbAction.Columns.Add("ActionID", typeof(Int32));
+
+            dtbCompany = new DataTable("Company");
+            dtbCompany.Columns.Add("CompanyID", typeof(Int32));
+
+            dtbPrintOptions = new DataTable("PrintOptions");
+            dtbPrintOptions.Columns.Add("IsCreditBalance", typeof(bool));
+            dtbPrintOptions.Columns.Add("IsZeroBalance", typeof(bool));
+            dtbPrintOptions.Columns.Add("IsAutoPayment", typeof(bool));
+            dtbPrintOptions.Columns.Add("IsDuplicate", typeof(bool));
+            dtbPrintOptions.Columns.Add("IsEmail", typeof(bool));
+            dtbPrintOptions.Columns.Add("IsCertifyAddress", typeof(bool));
+            dtbPrintOptions.Columns.Add("SortByID", typeof(string));
+
+            dtbAutoPayOnly = new DataTable("tblRecurringPayment");
+            dtbAutoPayOnly.Columns.Add("RecurPayID", typeof(String));
+
+            dtbSort = new DataTable("SortBy");
+            dtbSort.Columns.Add("OrderBy", typeof(System.String));
+            dtbSort.Columns.Add("OrderByDisplay", typeof(System.String));
+        }
+
+        /// <summary>
+        /// GetBillType() enters the checked bill types of the billing tab into the bill status
+        /// table, one row each (First = 1, Regular = 2, Final = 3).
+        /// </summary>
+        private void GetBillType()
+        {
+            if (chkBillTypeFirst.Checked)
+            {
+                DataRow rowFirst = dtbBillStatus.NewRow();
+                rowFirst["BillStatusID"] = 1;
+                dtbBillStatus.Rows.Add(rowFirst);
+            }
+            if (chkBillTypeRegular.Checked)
+            {
+                DataRow rowRegular = dtbBillStatus.NewRow();
+                rowRegular["BillStatusID"] = 2;
+                dtbBillStatus.Rows.Add(rowRegular);
+            }
+            if (chkBillTypeFinal.Checked)
+            {
+                DataRow rowFinal = dtbBillStatus.NewRow();
+                rowFinal["BillStatusID"] = 3;
+                dtbBillStatus.Rows.Add(rowFinal);
+            }
+        }
+
+        /// <summary>
+        /// GetStatementDate() enters the statement tab's statement, due and optional dates into the
+        /// statement date table.
+        /// </summary>
+        private void GetStatementDate()
+        {
+            dtbStatementDate.Clear();
+            DataRow row = dtbStatementDate.NewRow();
+            row["StmtDate"] = ldpStatementStatementDate.DatePickerValue;
+            row["DueDate"] = ldpStatementDueDate.DatePickerValue;
+            row["StmtDate2"] = ldpStatementOptionalDate.DatePickerValue;
+            dtbStatementDate.Rows.Add(row);
+        }
+
+        /// <summary>
+        /// GetStatementFromToDate() enters the statement from and to dates into the from/to table.
+        /// </summary>
+        private void GetStatementFromToDate()
+        {
+            dtbFromToDate.Clear();
+            DataRow row = dtbFromToDate.NewRow();
+            row["StmtDateFrom"] = ldpStatementFromDate.DatePickerValue;
+            row["StmtDateThrough"] = ldpStatementToDate.DatePickerValue;
+            dtbFromToDate.Rows.Add(row);
+        }
+
+        /// <summary>
+        /// Enters the statement sort order into the sort table; a disabled sort leaves it empty.
+        /// </summary>
+        private void GetSortBy()
+        {
+            dtbSort.Clear();
+            if (lcgStatementSort.Enabled)
+            {
+                DataRow row = dtbSort.NewRow();
+                row["OrderBy"] = lcgStatementSort.ComboBoxSelectedValue;
+                row["OrderByDisplay"] = lcgStatementSort.ComboBoxText;
+                dtbSort.Rows.Add(row);
+            }
+        }
+
+        #endregion
+
+        #region Cycle dates
+
+        /// <summary>
+        /// On the cycle billing tab, sets the date pickers from the selected cycle's unbilled
+        /// period: the bill date as the transaction date, the read, advance and due dates as their
+        /// own. UpdateCyclePeriod writes the same pickers back to the period.
+        /// </summary>
+        private void SetCycleDates()
+        {
+            if (tabBillingType.SelectedIndex != 1 || dtbCyclePeriod == null || dtbCyclePeriod.Rows.Count == 0
+                || dtbCyclePeriod.Rows[0]["BillDate"].ToString() == "")
+            {
+                return;
+            }
+            DataRow row = dtbCyclePeriod.Rows[0];
+            ldpTransactiondate.DatePickerValue = Convert.ToDateTime(row["BillDate"].ToString());
+            ldpReadEndDate.DatePickerValue = Convert.ToDateTime(row["ReadDate"].ToString());
+            ldpMinAdvanceDate.DatePickerValue = Convert.ToDateTime(row["AdvanceDate"].ToString());
+            ldpBillStatementDueDate.DatePickerValue = Convert.ToDateTime(row["DueDate"].ToString());
+            ldpStatementDueDate.DatePickerValue = Convert.ToDateTime(row["DueDate"].ToString());
+        }
+
+        #endregion
+    }
+}
