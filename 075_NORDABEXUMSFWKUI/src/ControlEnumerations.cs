@@ -2207,7 +2207,10 @@ namespace NORDABEX.UMS.FWK.UI
             Printer = Print,
             ExportPDF = 11,
             None = 12,
-            HighUsageNotification = 13
+            HighUsageNotification = 13,
+            // The history tab's notice reprint and the usage tab's chart, as they name these.
+            NONE = None,
+            EXECUTE_REPORT = Preview
         }
 
         /// <summary>

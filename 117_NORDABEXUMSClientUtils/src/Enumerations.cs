@@ -2446,6 +2446,16 @@ namespace NORDABEX.UMS.Client.Utils
             Msg_ShowBillRegister = 1000611
         }
 
+        /// <summary>
+        /// The report type numbers the usage tab prints by: its usage chart and the location's
+        /// usage (consumption history) report.
+        /// </summary>
+        public enum ReportIDs
+        {
+            ChartReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.UsageChart,
+            LocationUsage = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ConsumptionHistory
+        }
+
         public enum ClientLabelName
         {
             /// <summary>

@@ -120,6 +120,21 @@ namespace CrystalDecisions.CrystalReports.Engine
             File.WriteAllText(fileName, Describe(formatType));
         }
 
+        /// <summary>
+        /// Saves the report as a report file: a copy of the loaded .rpt file, or, for a report that
+        /// has none, the text listing of what it was given.
+        /// </summary>
+        public void SaveAs(string filename)
+        {
+            if (FileName != null && File.Exists(FileName))
+            {
+                File.Copy(FileName, filename, true);
+                return;
+            }
+
+            File.WriteAllText(filename, Describe(ExportFormatType.CrystalReport));
+        }
+
         /// <summary>Releases the report; the stand-in holds nothing to release.</summary>
         public void Close()
         {

@@ -83,9 +83,10 @@ namespace NORDABEX.UMS.Client.Common
         }
 
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID,
-            int reportView)
+            int dropDownIndex)
         {
-            return GetReportDocument(reportTypeID, companyID, reportView, null);
+            // The index is the report view chosen in a report's view drop-down.
+            return GetReportDocument(reportTypeID, companyID, dropDownIndex, null);
         }
 
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID,

@@ -41,6 +41,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Print = Condensed,
         Export = Summary,
         // One customer's statement, as the NSF editor lists it.
-        Individual = Customer
+        Individual = Customer,
+        // The history tab asks for the statement report list with no particular view.
+        BlankView = NA
     }
 }
