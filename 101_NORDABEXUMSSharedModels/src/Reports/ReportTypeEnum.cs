@@ -358,6 +358,15 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         BillPostMessages = ErrorReport,
         BillStatementPlain = StatementLetter,
         FBWComplete = StatementLetter,
-        BillRegisterOfChargesReport = BillRegister
+        BillRegisterOfChargesReport = BillRegister,
+        // The bill process form's statement print run, and its failed e-mail statements (report id).
+        rptBillRunFormPaper = StatementLetter,
+        StatementReportId = StatementLetter,
+        // The notice and register menus' entries: the payment arrangement notice form opens on its
+        // pre-break arrangement notice, the delinquency register on its penalty register.
+        PaymentArrangement = PreBreakArrangement,
+        DelinqRegister = PenaltyRegister,
+        // The history tab's tax lien notice.
+        HoldOffNotice = LienNotice
     }
 }
