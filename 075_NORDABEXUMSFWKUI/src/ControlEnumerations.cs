@@ -2167,6 +2167,15 @@ namespace NORDABEX.UMS.FWK.UI
         }
 
         /// <summary>
+        /// Where a report's document comes from, passed as the report view of the document
+        /// lookup: External is the report's own file, with no view of its own (0).
+        /// </summary>
+        public enum ReportSourceType
+        {
+            External = 0
+        }
+
+        /// <summary>
         /// Preview is 0, so it is the default action for an unset ReportAction.
         /// </summary>
         public enum ReportAction

@@ -901,7 +901,9 @@ namespace NORDABEX.UMS.FWK.UI
         uacAutoMeterSvrAdmin = 1043,
         ucPostDateRange = 1044,
         ucRateUsageMeasureType = 1045,
-        ManageGateways = 1046
+        ManageGateways = 1046,
+        // Decrypted secure numbers (SSN and the like) on the delinquency collection reports.
+        SecureNo = 1047
     }
     #endregion
 }

@@ -394,6 +394,15 @@ namespace NORDABEX.UMS.Shared.Models
         // The reminder letter of a payment arrangement.
         [EnumMember]
         DeliquenyReminder = 17,
+        // The account states the delinquency screen asks the report data for.
+        [EnumMember]
+        ActiveAccount = 18,
+        [EnumMember]
+        AccountToBeDisContinued = 19,
+        [EnumMember]
+        Discontinued = 20,
+        [EnumMember]
+        FinalNoticeToBeCreated = 21,
     }
 
     [Serializable]

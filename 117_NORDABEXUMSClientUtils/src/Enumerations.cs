@@ -2726,7 +2726,36 @@ namespace NORDABEX.UMS.Client.Utils
             BadDebtWriteoff = 4,
             CollectionSold = 5,
             Taxlien = 6,
-            Lienwriteoff = 7
+            Lienwriteoff = 7,
+
+            // The delinquency screen's names for the same kinds (its register, notice and
+            // transaction-type choices go by these numbers).
+            Active = Penalty,
+            Bankrupt = Interest,
+            Disconnected = Shutoff,
+            WriteOff = BadDebtWriteoff,
+            Collections = CollectionSold,
+            Lien = Taxlien,
+            LienWriteOff = Lienwriteoff,
+            First = Penalty,
+            Second = Interest,
+            Third = Shutoff,
+            TrueDelinquency = Shutoff,
+            BillingCompany = CollectionSold,
+            DisconnectNotice = Taxlien,
+            BillingCompanyDisconnectNotice = Lienwriteoff
+        }
+
+        /// <summary>
+        /// The delinquency notices by report type number (the notice each delinquency kind prints).
+        /// </summary>
+        public enum ReportType
+        {
+            First = 49,
+            Second = 51,
+            Third = 56,
+            BillingCompanyNotice = 57,
+            Disconnect = 53
         }
 
         public enum DelqType

@@ -777,6 +777,14 @@ namespace NORDABEX.UMS.Client.Common
         }
 
 		#endregion
+
+        /// <summary>
+        /// Permission items read through AccessManager.GetPermission, each the UMSActivity of the same name.
+        /// </summary>
+        public enum ItemEnum
+        {
+            SecureNo = (int)UMSActivity.SecureNo
+        }
     } // end class Utilities
 
 	#region Datagrid -> ComboBoxColumn class

@@ -328,6 +328,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         duplicateLineSerialNoView = DuplicateLineNumber,
         rptZipCodeTotals = ZipCodeTotals,
         PostTranTotalsReport = PostingTotals,
+        // The delinquency screen's names: the totals of a delinquency post, and the misc fee
+        // statement its post-and-create sends when customer communication is on.
+        CreateDelinquencyPostingTotals = PostingTotals,
+        MiscFeesStatementComm = MiscStatement,
         // The names the control panel's history and customer tabs print by: a report number with
         // an underscore, the statement (88), the payment receipt (19), the recurring card list.
         _19 = PaymentReceipt,

@@ -187,6 +187,11 @@ namespace NORDABEX.UMS.Interfaces
         [OperationContract]
         int ProcessDelinquency(string ProcessDelinquencyXml, List<int> selectedServices = null);
 
+        // Calculates the delinquency of the chosen type for the limits in xmlData; a null
+        // selectedServices means no service filter. Returns the process ID.
+        [OperationContract]
+        int CreateDelinquency(List<int> selectedServices, string xmlData, int delinquencyType, DateTime dueDate, DateTime tranDate, DateTime disconnectDate, bool includeUnPostedPayments, bool includeSuppressed, bool excludeBankrupts, bool preCalculated);
+
         [OperationContract]
         DataTable GetAutoPaymentErrorRecords(int SessionID, int ProcessID);
 

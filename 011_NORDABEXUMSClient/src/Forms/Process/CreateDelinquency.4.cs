@@ -509,7 +509,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                     {
                     }));
                 }
-                List<Shared.Models.Account> Accounts;
+                IList<Shared.Models.Account> Accounts;
                 // An empty DataSet means the caller supplied the accounts directly, as the
                 // non-precalculated Adhoc path does. In that case AccountList is used as is, and
                 // no report query runs.
@@ -527,7 +527,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                     // the condition always yields 121.
                     int ReportQueryID = DelinquencyType == DelinquencyType.ActiveAccount ? 87 : 121;
 
-                    DataSet ReportData = RemoteObjects.Invoke((IReport Report) => Report.GetReportData(ReportTypeID, NORDABEXInit.CompanyID, DataSet.GetXml(), DateTime.Now, ReportQueryID));
+                    DataSet ReportData = RemoteObjects.Invoke((IReport Report) => Report.GetReportData(ReportTypeID, NORDABEXInit.CompanyID, DataSet.GetXml(), ReportQueryID));
                     // Tables[0] is read without a count check, so the report must return at least
                     // one table. Otherwise this line throws and control passes to the catch block.
                     List<Shared.Models.Account> DetailedAccounts = ConvertToModels(ReportData.Tables[0]);

@@ -25,6 +25,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
     using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
     using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
+    using DelinquencyType = NORDABEX.UMS.Client.Utils.Enumerations.DelinquencyType;
+    using DelinquencyAction = NORDABEX.UMS.Client.Utils.Enumerations.DelinquencyProcessAction;
+    using ReportTypeID = NORDABEX.UMS.Shared.Models.Reports.ReportView;
     #region Delinquency Process Window
 
     public partial class CreateDelinquency : BaseLimitOptions
@@ -54,7 +57,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                     var sessionID = postTransactionResult.SessionID;
                     if (sessionID < 1)
                     {
-                        var message = Globalization.GetMessage((int)ClientExceptionName.UnableToPostOrCreateDelinquency);
+                        var message = Globalization.GetMessage(ClientExceptionName.UnableToPostOrCreateDelinquency);
                         MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         this.EnableControlsOnProcessCompleteError(status);
                         base.Downgrade();
@@ -122,6 +125,18 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 var errorRecords = RemoteObjects.Invoke<IProcess, DataTable>(obj => obj.GetProcessErrorRecords(NORDABEXInit.SessionID, processID));
                 ProcessCompletedHelper(errorRecords);
             });
+        }
+
+        /// <summary>
+        /// Gives the form back to the user when a run ends without more work to start.
+        /// </summary>
+        private void EnableControlsOnProcessCompleteError(ProcessStatus status)
+        {
+            base.WillProcess = false;
+            this.btnCreateWorkOrder.Enabled = true;
+            this.btnCreateMiscFees.Enabled = true;
+            this.btnCollection.Enabled = true;
+            this.EnableDisableServicesList();
         }
 
         /// <summary>
@@ -200,7 +215,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             // If we did a post, we need to see if they want to view a totals report.
             if (didPost)
             {
-                string strMsg = Globalization.GetMessage((int)ClientExceptionName.DisplayPostingTotalReport);
+                string strMsg = Globalization.GetMessage(ClientExceptionName.DisplayPostingTotalReport);
                 if (MessageBox.Show(this, strMsg, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
                     this.ViewPostingTotalsReport();

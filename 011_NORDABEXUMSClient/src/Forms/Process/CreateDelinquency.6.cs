@@ -24,6 +24,8 @@ using NORDABEX.UMS.FWK.UI;
 
 namespace NORDABEX.UMS.Client.Forms.Process
 {
+    using ReportingServices = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
+
     public partial class CreateDelinquency : BaseLimitOptions
     {
         #region Private Nordabex Methods

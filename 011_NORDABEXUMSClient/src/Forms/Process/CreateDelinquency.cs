@@ -196,5 +196,91 @@ namespace NORDABEX.UMS.Client.Forms.Process
         }
 
         #endregion Properties
+
+        #region Enumerations
+
+        /// <summary>
+        /// The delinquency kinds of the delinquency combo (its CONST_VAL): the same numbers as
+        /// the register and notice reports chosen for them.
+        /// </summary>
+        private enum CreateDelinquencyType
+        {
+            DelinquentNotReceivedDemands = 1,
+            DelinquentNotReceivedFinalDemands = 2,
+            FormalNotice = 3,
+            MinimumPastDue = 4,
+            PurchasingCoToDelinquent = 5,
+            UnpaidPromisesToPay = 6,
+            PurchasingCoToOwner = 7
+        }
+
+        /// <summary>
+        /// The actions of the action combo (its CONST_VAL, as Process handles them: 1 calculate,
+        /// 2 review, 4 post and create, 8 notice, 13 posted notice, 14 account status, 15 send).
+        /// </summary>
+        private enum DueAction
+        {
+            ReportOnly = 1,
+            PreDelinquency = 2,
+            Create = 3,
+            MinimumPastDue = 4,
+            Export = 5,
+            Print = 6,
+            Shutoff = 7,
+            CalculateFees = 8,
+            UpdateDaysPastDue = 9,
+            Disconnect = 10,
+            DisconnectExport = 11,
+            DisconnectPrint = 12,
+            NewCalculateFees = 13,
+            EvaluateBillingHolds = 14,
+            ReportPosted = 15
+        }
+
+        private static class DelinquencyExtensions
+        {
+            /// <summary>
+            /// DeleteBills is the post and create action, the one that posts a session.
+            /// </summary>
+            public enum DelinquencyActionIDs
+            {
+                DeleteBills = 4
+            }
+        }
+
+        private static class Ready
+        {
+            /// <summary>
+            /// The report the process errors are shown in (the error report).
+            /// </summary>
+            public enum ReportID
+            {
+                Delinquency = 79
+            }
+        }
+
+        /// <summary>
+        /// The transaction types a misc statement carries (Shared.Models.Transactions.TransactionType
+        /// numbers: delinquency, misc charge, tax lien).
+        /// </summary>
+        private enum TranTypes
+        {
+            LateCharge = 5,
+            MiscCharge = 6,
+            BillingCompanyFee = 8
+        }
+
+        private static class NORDABEXUserControls
+        {
+            public static class WORKORDERMODE
+            {
+                /// <summary>
+                /// Work orders created from a formal notice's shutoffs: the shutoff form adds them.
+                /// </summary>
+                public const int FORMEDNOTICE_WORKORDER = (int)NORDABEX.UMS.FWK.UI.FormMode.Add;
+            }
+        }
+
+        #endregion Enumerations
     }
 }

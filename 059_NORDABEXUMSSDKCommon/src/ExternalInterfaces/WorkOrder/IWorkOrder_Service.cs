@@ -209,6 +209,9 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 		CreateServiceOrdersInMass = 512,
 		[EnumMember]
 		CompatibleWithSOControlPanel = 1024,
+		// The provider writes service orders out to a file for the outside system to pick up.
+		[EnumMember]
+		ExportMode = 2048,
 		// The entries above under the names their callers use.
 		SyncService = SyncServices,
 		SyncLocation = SyncLocations,
