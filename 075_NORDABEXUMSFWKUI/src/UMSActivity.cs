@@ -902,7 +902,9 @@ namespace NORDABEX.UMS.FWK.UI
         ucPostDateRange = 1044,
         ucRateUsageMeasureType = 1045,
         ManageGateways = 1046,
-        Final_Bill_Wizard_Make_Final_Payment = 1047
+        Final_Bill_Wizard_Make_Final_Payment = 1047,
+        // Decrypted secure numbers (SSN and the like) on the delinquency collection reports.
+        SecureNo = 1048
     }
     #endregion
 }
