@@ -2442,8 +2442,28 @@ namespace NORDABEX.UMS.FWK.UI
             ContractReversal = 46,
             PaymentDiscountReversal = 47,
             DeferredCharge = 48,
-            TransactionReversal = 49
+            TransactionReversal = 49,
             #endregion
+            // The customer control panel's history grid names these charge, online and receipt kinds.
+            Miscellaneous = MiscChrg,
+            Consumption = 50,
+            ChangeinBilling = 51,
+            ConsumptionCharge = 52,
+            NordabexLogTax = 53,
+            OnlineMiscellaneous = 54,
+            OnlineLateFee = 55,
+            OnlineConsumptionCharge = 56,
+            OnlineLogTax = 57,
+            CashReceived = 58,
+            CheckReceived = 59,
+            CreditCardReceived = 60,
+            CashAdjustment = 61,
+            OnlinePayment = 62,
+            ECheckReceived = 63,
+            EftPayment = 64,
+            GroupPayment = 65,
+            BankReceipt = 66,
+            InterStateSales = 67
         }
 
         public enum UDCType

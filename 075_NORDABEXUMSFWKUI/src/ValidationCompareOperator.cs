@@ -78,7 +78,9 @@ namespace NORDABEX.UMS.FWK.UI
         // The account wizard's move-in and transaction dates: checked against each other for a contradiction.
         ContradictoryValueCheck = 442,
         // The customer arrangement wizard's start date spells it so.
-        Greater_Than = GreaterThan
+        Greater_Than = GreaterThan,
+        // The utility deposit form's first installment date spells it so.
+        vcoLessThanEqual = LessThanEqual
     }
     #endregion
 }

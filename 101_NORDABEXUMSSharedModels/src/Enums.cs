@@ -316,7 +316,11 @@ namespace NORDABEX.UMS.Shared.Models
         ConvergeOnline = OnlineCreditCard,
         // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
         RegularPayment = Check,
-        OtherPayment = Other
+        OtherPayment = Other,
+        // The history tab's batch filter names the debit card so (ringb); the control panel's
+        // gateway recurring card payment is the credit card.
+        EFTDebitCard = PinDebit,
+        GateWayRecurringPayment = CreditCard
     }
 
     [Serializable]
@@ -595,7 +599,9 @@ namespace NORDABEX.UMS.Shared.Models
         Credit = CreditCard,
         CreditCardGateway = CreditCard,
         EcheckGateway = ECheck,
-        PaymentGateway = CreditCard
+        PaymentGateway = CreditCard,
+        // The history tab's unposted payment delete asks for the check gateway under this name.
+        Payment = ECheck
     }
 
     [Serializable]

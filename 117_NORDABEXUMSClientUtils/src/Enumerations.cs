@@ -2617,7 +2617,15 @@ namespace NORDABEX.UMS.Client.Utils
             AvailableSOC = 19,
             CollectionsPaymentsReport = 20,
             MassChangeItemsAndFeesReport = 21,
-            cpptPreview = 22
+            cpptPreview = 22,
+            // The history tab's print button names these transaction views.
+            Billing = 23,
+            Payment = 24,
+            Reinstatement = 25,
+            Adjustments = 26,
+            NSF = 27,
+            BadDebt = 28,
+            CheckOut = 29
         }
 
         public enum ControlPanelTabPage
@@ -3010,6 +3018,8 @@ namespace NORDABEX.UMS.Client.Utils
             NotSpecified = NonSpecific,
             // The catch-all kind the notes documents grid shows.
             Universal = General,
+            // The deposit adjustment form's kind for an unexpected exception.
+            ProgrammingError = Application,
             // The account and final bill wizards' kinds: a partly done step, a customer record, a row added,
             // an unwanted action, and a failed processing step.
             Partial = 133,

@@ -120,6 +120,12 @@ namespace CrystalDecisions.CrystalReports.Engine
             File.WriteAllText(fileName, Describe(formatType));
         }
 
+        /// <summary>Saves the report to a file: the stand-in writes the same listing as its export.</summary>
+        public void SaveAs(string filename)
+        {
+            File.WriteAllText(filename, Describe(ExportFormatType.CrystalReport));
+        }
+
         /// <summary>Releases the report; the stand-in holds nothing to release.</summary>
         public void Close()
         {

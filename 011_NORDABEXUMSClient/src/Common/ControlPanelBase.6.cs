@@ -98,6 +98,40 @@ namespace NORDABEX.UMS.Client.Common
             return true;
         }
 
+        /// <summary>
+        /// Gives the command strip and its feature buttons the text colour, and shows the cell
+        /// borders of the customer and location info panel only when showBorder is true.
+        /// </summary>
+        private void SetForeColorBorderAndFeatureButtons(Color foreColor, bool showBorder)
+        {
+            tsCommands.ForeColor = foreColor;
+            foreach (ToolStripItem item in tsCommands.Items)
+            {
+                item.ForeColor = foreColor;
+            }
+            _custLocInfoPanel.CellBorderStyle = showBorder ? TableLayoutPanelCellBorderStyle.Single : TableLayoutPanelCellBorderStyle.None;
+        }
+
+        /// <summary>
+        /// After a resize, the items of the command strip's drop-down menus take the strip's text
+        /// colour again.
+        /// </summary>
+        private void SetMethodFontColor()
+        {
+            foreach (ToolStripItem item in tsCommands.Items)
+            {
+                ToolStripDropDownItem dropDownItem = item as ToolStripDropDownItem;
+                if (dropDownItem == null)
+                {
+                    continue;
+                }
+                foreach (ToolStripItem subItem in dropDownItem.DropDownItems)
+                {
+                    subItem.ForeColor = tsCommands.ForeColor;
+                }
+            }
+        }
+
         protected virtual void OnRefresh()
         {
             ResetModes();

@@ -113,7 +113,7 @@ namespace NORDABEX.UMS.Client.Common
                     // duplicate cannot be resubmitted unchanged.
                     if (RemoteObjects.Invoke<ILocation, bool>(r => r.IsValidAccountNoOrLocationNo(ltgAccLocNo.TextBoxText, NORDABEXInit.CompanyID, intMode)))
                     {
-                        MessageBox.Show(NORDABEX.UMS.Client.Utils.Globalization.GetMessage(((int)(ClientUpdaterException.AccountNoExists)).ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(NORDABEX.UMS.Client.Utils.Globalization.GetMessage(((int)(NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName.MSG_ACCOUNT_NO_EXISTS)).ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         ltgAccLocNo.TextBoxText = string.Empty;
                         ltgAccLocNo.Focus();
                         return false;
@@ -135,7 +135,7 @@ namespace NORDABEX.UMS.Client.Common
                         // exception.
                         strMessage = ResourceHolder.GetMessage(ClientExceptionName.ExceptionOccured);
                         SetControlFocus();
-                        MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.Facade), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, CustomMessage.Get(ex, Client.Utils.Enumerations.ErrorType.Facade), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
                     }
                     else
@@ -157,7 +157,7 @@ namespace NORDABEX.UMS.Client.Common
                     ltgAccLocNo.TextBoxText = ltgAccLocNo.TextBoxText.Trim().PadLeft(NORDABEXInit.LocationNoLength, '0');
                     if (RemoteObjects.Invoke<ILocation, bool>(r => r.IsValidAccountNoOrLocationNo(ltgAccLocNo.TextBoxText, NORDABEXInit.CompanyID, intMode)))
                     {                        
-                        MessageBox.Show(NORDABEX.UMS.Client.Utils.Globalization.GetMessage(((int)(ClientUpdaterException.LocationNoExists)).ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(NORDABEX.UMS.Client.Utils.Globalization.GetMessage(((int)(NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName.MSG_LOCATION_NO_EXISTS)).ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         ltgAccLocNo.TextBoxText = string.Empty;
                         ltgAccLocNo.Focus();
                         return false;
@@ -177,7 +177,7 @@ namespace NORDABEX.UMS.Client.Common
                         SetError(ltgAccLocNo, strMessage);
                         strMessage = ResourceHolder.GetMessage(ClientExceptionName.ExceptionOccuredLocationNo);
                         SetControlFocus();
-                        MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.Facade), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, CustomMessage.Get(ex, Client.Utils.Enumerations.ErrorType.Facade), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
                     }
                     else

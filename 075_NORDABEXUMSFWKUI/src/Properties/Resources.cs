@@ -47,6 +47,15 @@ namespace NORDABEX.UMS.FWK.UI.Properties
             get { return "Do you want to void this payment with the payment gateway as well?"; }
         }
 
+        /// <summary>
+        /// Question asked before deleting an unposted payment that the gateway cannot void: Yes
+        /// deletes it without a void.
+        /// </summary>
+        public static string MSG_GATEWAY_NOT_SUPPORT_VOID
+        {
+            get { return "The payment gateway does not support voiding this payment. Do you want to delete it without a void?"; }
+        }
+
         private static System.Drawing.Bitmap Blank(int size)
         {
             return new System.Drawing.Bitmap(size, size);

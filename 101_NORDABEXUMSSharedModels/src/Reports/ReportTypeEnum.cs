@@ -352,6 +352,12 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The meter-reading edit form's names: the problem records of a reading update, and one
         // register's change-out report.
         MeterReadingImportException = ErrorReportMeterUpd,
-        DialChangeOutActivityLog = MeterChangeOutReport
+        DialChangeOutActivityLog = MeterChangeOutReport,
+        // The history tab prints a tax lien's notice under this name.
+        HoldOffNotice = LienNotice,
+        // The notice and register menus open the arrangement notice and delinquency register forms
+        // under these names; each form starts at its first type (pre-break arrangement, penalty).
+        PaymentArrangement = PreBreakArrangement,
+        DelinqRegister = PenaltyRegister
     }
 }

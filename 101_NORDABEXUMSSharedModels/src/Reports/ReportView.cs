@@ -41,6 +41,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         Print = Condensed,
         Export = Summary,
         // One customer's statement, as the NSF editor lists it.
-        Individual = Customer
+        Individual = Customer,
+        // The blank statement the history tab emails.
+        BlankView = NA
     }
 }

@@ -535,7 +535,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
         #region [Validation Methods]
 
-        internal bool IsValidMailFormat(string inputValue, StringValidationExpression expressionPattern)
+        internal bool IsValidMailFormat(string inputValue, StringValidationExpression expressionPattern = StringValidationExpression.Email)
         {
             string patterns = string.Empty;
 

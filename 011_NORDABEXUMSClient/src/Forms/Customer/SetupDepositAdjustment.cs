@@ -9,6 +9,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using System.Data;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
+using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {
@@ -365,7 +366,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         // The message template is looked up by the numeric value of the Message
                         // entry, then filled with the amount's label and "0"; colons are removed
                         // so a label such as "Amount:" reads cleanly in the sentence.
-                        string strErrorMessage = Utils.Globalization.GetMessage(Convert.ToInt16(Message.CannotBeZero).ToString());
+                        string strErrorMessage = Utils.Globalization.GetMessage(Convert.ToInt16(ControlEnumerations.ClientExceptionName.MSG_NOT_EQUAL).ToString());
                         strErrorMessage = CustomMessage.Get(strErrorMessage, new string[] { ltgAmount.LabelText, "0" });
                         strErrorMessage = strErrorMessage.Replace(":", "");
                         SetError(ltgAmount, strErrorMessage);
@@ -381,7 +382,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         // Any earlier error on the amount is cleared before the new one is set, so
                         // only the current message shows.
                         ClearError(ltgAmount);
-                        string strErrorMessage = Utils.Globalization.GetMessage(Convert.ToInt16(Message.MustBeLessThan).ToString());
+                        string strErrorMessage = Utils.Globalization.GetMessage(Convert.ToInt16(ControlEnumerations.ClientExceptionName.MSG_LESS_THAN).ToString());
                         strErrorMessage = CustomMessage.Get(strErrorMessage, new string[] { ltgAmount.LabelText, "9999999999.99" });
                         strErrorMessage = strErrorMessage.Replace(":", "");
                         SetError(ltgAmount, strErrorMessage);

@@ -216,7 +216,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     // buttons.
                     if (isPosted == true)
                     {
-                        intPermissionPayment = AccessManager.GetPermission((int)AccessManager.CustomerManagement.SetupDepositPayment);
+                        intPermissionPayment = AccessManager.GetPermission(UMSActivity.SETUP_DEPOSIT);
 
                         if (intPermissionPayment == 0)
                         {
@@ -242,7 +242,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // them and would throw if load failed before this line ran.
                 CreateTable();
                 // This read-only check runs last so that it overrides every enablement set above.
-                if (PermissionID == (int) AccessManager.Profile.ReadOnly)
+                if (PermissionID == (int) AccessPermission.View)
                 {
                     btnPayment.Enabled = false;
                     btnAdjustment.Enabled = false;
@@ -765,7 +765,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             int intReportQueryID = dtbReport.Rows.Count > 0 ? (int)dtbReport.Rows[0]["ReportQueryID"] : 0;
 
             CrystalDecisions.CrystalReports.Engine.ReportDocument objRptDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-            objRptDoc = Utilities.GetReportDocument(reportID, NORDABEXInit.CompanyID, (int)eReportTypes.Dynamic); //Crystal Report
+            objRptDoc = Utilities.GetReportDocument(reportID, NORDABEXInit.CompanyID, (int)NORDABEX.UMS.Shared.Models.Reports.ReportView.Default); //Crystal Report
 
             if (objRptDoc != null)
             {

@@ -7,6 +7,8 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Payments
   {
     CardNotPresent,
     CardPresent,
-    CYLAVELSettings
+    CYLAVELSettings,
+    // The customer control panel's stored-card (customer database) tokens use the card not present settings.
+    CustomerDb = CardNotPresent
   }
 }

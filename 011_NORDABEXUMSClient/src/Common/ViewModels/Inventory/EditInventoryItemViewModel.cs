@@ -20,6 +20,7 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.ExceptionManager;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
+using DispositionName = NORDABEX.UMS.Shared.Models.DispositionType;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
 {
@@ -163,7 +164,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
                 {
                     OnPropertyChanging(() => Notes);
                     notes = value;
-                    OnPropertyChanged(() => Notes, raiseHasChanges: true);
+                    OnPropertyChanged(() => Notes, IgnoreHasChanges: false);
                 }
             }
         }
@@ -1102,7 +1103,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
         private void CollectionChanged(Object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             // Adding or removing a note marks the form as changed.
-            OnPropertyChanged(() => Notes, raiseHasChanges: true);
+            OnPropertyChanged(() => Notes, IgnoreHasChanges: false);
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using FormMode = NORDABEX.UMS.FWK.UI.FormMode;
+using GatewayType = NORDABEX.UMS.Shared.Models.GatewayType;
 
 namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel {
     /// <summary>

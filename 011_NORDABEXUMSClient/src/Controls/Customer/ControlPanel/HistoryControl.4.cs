@@ -577,6 +577,39 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             }
         }
 
+        /// <summary>
+        /// Fills the view combo once with the history views that LoadHistory can load, and selects
+        /// the transaction history.
+        /// </summary>
+        private void PopulateHistoryViewCore()
+        {
+            if (HasPopulatedHistoryView)
+                return;
+
+            DataTable dtbViews = new DataTable("HistoryView");
+            dtbViews.Columns.Add("ViewID", typeof(int));
+            dtbViews.Columns.Add("ViewName", typeof(string));
+            ControlPanelHistoryView[] views =
+            {
+                ControlPanelHistoryView.TransactionHistory, ControlPanelHistoryView.AgedReceivablesByDueDate,
+                ControlPanelHistoryView.AgedReceivablesByTranDate, ControlPanelHistoryView.ContractPayment,
+                ControlPanelHistoryView.CustomerPayment, ControlPanelHistoryView.BudgetBilling,
+                ControlPanelHistoryView.DepositHistory, ControlPanelHistoryView.AMSHistory,
+                ControlPanelHistoryView.AQ2History, ControlPanelHistoryView.AccountStatusHistory,
+                ControlPanelHistoryView.AccountLevelBudgetHistory, ControlPanelHistoryView.EmailHistory
+            };
+            foreach (ControlPanelHistoryView view in views)
+            {
+                dtbViews.Rows.Add((int)view, System.Text.RegularExpressions.Regex.Replace(view.ToString(), "(?<=[a-z])(?=[A-Z])", " "));
+            }
+
+            lcgTransactionType.ComboBoxDisplayMember = "ViewName";
+            lcgTransactionType.ComboBoxValueMember = "ViewID";
+            lcgTransactionType.ComboBoxDataSource = dtbViews;
+            lcgTransactionType.ComboBoxSelectedValue = (int)ControlPanelHistoryView.TransactionHistory;
+            HasPopulatedHistoryView = true;
+        }
+
         private void OnLoadTransactionHistory()
         {
             grdTranHistory.PrimaryKey = null;

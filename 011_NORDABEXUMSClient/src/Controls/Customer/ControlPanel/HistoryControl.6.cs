@@ -246,7 +246,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                             // gets an error and nothing is emailed or marked.
                             if (CustomerControlPanel.tsbSave.Enabled == false)
                             {
-                                CustomerContactWizardController.Show(UMSActivity.EmailReceipt, true, customerID: CustomerID, locationID: LocationID, email: email, acctNo: AccountNumber, locNo: LocationNumber, subject: message.Subject, body: message.Body, attachmentModel: attachment);
+                                CustomerContactWizardController.Show(UMSActivity.EmailReceipt, true, customerID: CustomerID, locationID: LocationID, emailAddress: email, accountNo: AccountNumber, locationNo: LocationNumber, subject: message.Subject, messagebody: message.Body, attachment: attachment);
                                 // IsEmailed is set after the wizard call returns. Nothing here
                                 // checks whether the wizard actually sent the message.
                                 Payment PaymentDetails = RemoteObjects.Invoke<IPayment, Payment>(r => r.FetchPayment(PayMasterID));

@@ -174,7 +174,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             {
                 // This handler stays subscribed after the view changes, so it must ignore row
                 // changes unless the email history view is the one loaded.
-                if (LastLoadedHistoryValue != (int)CtrlPanelViewValue.EmailHistoryView)
+                if (LastLoadedHistoryValue != (int)NORDABEX.UMS.Client.Utils.Enumerations.ControlPanelHistoryView.EmailHistory)
                 {
                     return;
                 }
@@ -266,7 +266,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             // here.
             var mTranMasterID = (long)((DataRowView)rowView)["TranMasterID"];
 
-            PrintStatementCommon(ReportTypeEnum.StatementOfAccount, mTranMasterID, IsDuplicate: false);
+            PrintStatementCommon(ReportTypeEnum.StatementOfAccount, mTranMasterID, printDuplicate: false);
         }
 
         #endregion
@@ -397,7 +397,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             try
             {
                 var batchForm = new BatchManagement();
-                batchForm.FormID = (int)NordabexFormID.ChangeBatch;
+                batchForm.FormID = (int)UMSActivity.ChangeBatch;
                 batchForm.DisplayOnlyUserBatch = true;
 
                 var payMasterID = SelectedPayMasterID;
@@ -530,7 +530,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
                 var objReportDoc = new ReportDocument();
 
-                var objReportBase = new NordabexReportBaseForm(IsShowDuplicate: true);
+                var objReportBase = new NordabexReportBaseForm(isModal: true);
 
                 dsReportFilter = RaiseRequestLimitOptions();
 
@@ -587,11 +587,14 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                                                                          NORDABEXInit.CompanyID,
                                                                          dsReportFilter?.GetXml(),
                                                                          tranDate,
-                                                                         IsSaveLog: true,
-                                                                         ReportQueryID: Utilities.ReportQueryID);
+                                                                         printDuplicate: false,
+                                                                         ReportQueryID: Utilities.ReportQueryID,
+                                                                         IncludeWaivedfee: false,
+                                                                         includeSuppressed: true,
+                                                                         allowSuppression: false);
                         }
 
-                        objReportBase.GenerateReport(ReportAction.NONE, dtReport, objReportDoc, dsReportFilter);
+                        objReportBase.GenerateReport(ReportAction.None, dtReport, objReportDoc, dsReportFilter);
                     });
                 }
             }
