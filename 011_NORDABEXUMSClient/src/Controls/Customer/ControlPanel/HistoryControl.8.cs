@@ -530,7 +530,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
                 var objReportDoc = new ReportDocument();
 
-                var objReportBase = new NordabexReportBaseForm(isModal: true);
+                var objReportBase = new NordabexReportBaseForm(true);
 
                 dsReportFilter = RaiseRequestLimitOptions();
 
