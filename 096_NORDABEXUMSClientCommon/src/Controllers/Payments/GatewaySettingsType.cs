@@ -9,6 +9,8 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Payments
     CardPresent,
     CYLAVELSettings,
     // The final bill wizard deletes a recurring card token with the card-not-present settings.
-    WS = CardNotPresent
+    WS = CardNotPresent,
+    // The customer control panel's stored-card (customer database) tokens use the card not present settings.
+    CustomerDb = CardNotPresent
   }
 }
