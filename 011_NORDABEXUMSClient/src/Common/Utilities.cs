@@ -83,9 +83,10 @@ namespace NORDABEX.UMS.Client.Common
         }
 
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID,
-            int reportView)
+            int dropDownIndex)
         {
-            return GetReportDocument(reportTypeID, companyID, reportView, null);
+            // The index is the report view chosen in a report's view drop-down.
+            return GetReportDocument(reportTypeID, companyID, dropDownIndex, null);
         }
 
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID,
@@ -777,6 +778,14 @@ namespace NORDABEX.UMS.Client.Common
         }
 
 		#endregion
+
+        /// <summary>
+        /// Permission items read through AccessManager.GetPermission, each the UMSActivity of the same name.
+        /// </summary>
+        public enum ItemEnum
+        {
+            SecureNo = (int)UMSActivity.SecureNo
+        }
     } // end class Utilities
 
 	#region Datagrid -> ComboBoxColumn class

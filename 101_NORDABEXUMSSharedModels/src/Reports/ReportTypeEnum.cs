@@ -328,6 +328,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         duplicateLineSerialNoView = DuplicateLineNumber,
         rptZipCodeTotals = ZipCodeTotals,
         PostTranTotalsReport = PostingTotals,
+        // The delinquency screen's names: the totals of a delinquency post, and the misc fee
+        // statement its post-and-create sends when customer communication is on.
+        CreateDelinquencyPostingTotals = PostingTotals,
+        MiscFeesStatementComm = MiscStatement,
         // The names the control panel's history and customer tabs print by: a report number with
         // an underscore, the statement (88), the payment receipt (19), the recurring card list.
         _19 = PaymentReceipt,
@@ -358,6 +362,15 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         BillPostMessages = ErrorReport,
         BillStatementPlain = StatementLetter,
         FBWComplete = StatementLetter,
-        BillRegisterOfChargesReport = BillRegister
+        BillRegisterOfChargesReport = BillRegister,
+        // The bill process form's statement print run, and its failed e-mail statements (report id).
+        rptBillRunFormPaper = StatementLetter,
+        StatementReportId = StatementLetter,
+        // The notice and register menus' entries: the payment arrangement notice form opens on its
+        // pre-break arrangement notice, the delinquency register on its penalty register.
+        PaymentArrangement = PreBreakArrangement,
+        DelinqRegister = PenaltyRegister,
+        // The history tab's tax lien notice.
+        HoldOffNotice = LienNotice
     }
 }

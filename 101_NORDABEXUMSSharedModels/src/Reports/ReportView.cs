@@ -43,6 +43,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // One customer's statement, as the NSF editor lists it.
         Individual = Customer,
         // The final bill wizard's statement, printed or previewed at the default level.
-        Final = NA
+        Final = NA,
+        // The history tab asks for the statement report list with no particular view.
+        BlankView = NA
     }
 }
