@@ -1946,7 +1946,9 @@ namespace NORDABEX.UMS.FWK.UI
             Reconnect = 12,
             // The mass add UDC wizard's limit that leaves nothing out (the whole company), which
             // it confirms before resetting every item's fields.
-            NoLimitReset = ActiveCompany
+            NoLimitReset = ActiveCompany,
+            // The auto payment wizard's limit to the communities the user picks.
+            SelectedCommunity = Community
         }
 
         public enum GridToolTip
@@ -2084,13 +2086,27 @@ namespace NORDABEX.UMS.FWK.UI
             ManualEntry = 2,
             AutoPayment = 3,
             ImportLockbox = LockBox,
-            BatchEntry = ManualEntry
+            BatchEntry = ManualEntry,
+            // The import payments wizard's names: the lockbox import and the manual (batch) entry;
+            // a credit card format is an auto payment format (its ID tells the card from the
+            // draft); Custom is the one-backend-type test format, offered by no format list.
+            Lockbox = LockBox,
+            ManualPayment = ManualEntry,
+            CreditCard = AutoPayment,
+            Custom = 4
         }
 
         public enum AutoPaymentType
         {
             CreditCards = 1,
-            Drafts = 2
+            Drafts = 2,
+            // The import payments wizard's auto payment kinds: the electronic (reconciled) imports
+            // and the real-time payments, besides the cards and drafts under their singular names.
+            Electronic = 3,
+            ElectronicRecon = 4,
+            REALTIME = 5,
+            CreditCard = CreditCards,
+            Draft = Drafts
         }
 
         public enum AutoPaymentProcessAction

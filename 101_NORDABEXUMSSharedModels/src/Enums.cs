@@ -293,6 +293,20 @@ namespace NORDABEX.UMS.Shared.Models
         RealTime,
         [EnumMember]
         CreditorDevice,
+        // The import payments wizard's methods: the electronic and electronic reconciliation
+        // imports, the account lookup and the vendor credit (numbered after CreditorDevice, 41).
+        [EnumMember]
+        ELECTRONIC = 42,
+        [EnumMember]
+        ELECTRONIC_RECON = 43,
+        [EnumMember]
+        ACCOUNTLOOKUP = 44,
+        [EnumMember]
+        Vendor_Credit = 45,
+        // Its other method, its account credit, and its real-time reconciled transaction.
+        OTHER = Other,
+        ACCOUNT_CREDIT = Credit,
+        REALTIME_ELECTRONIC_RECON_TRANS = RealTime,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard,
         // Second names the payment entry view models give None and ECheck.

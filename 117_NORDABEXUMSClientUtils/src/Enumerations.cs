@@ -3114,6 +3114,10 @@ namespace NORDABEX.UMS.Client.Utils
             Customer = 134,
             AddData = Add,
             Unwanted = 135,
+            // The import payments wizard's kinds: an error of no known kind, and an action (check,
+            // post, delete of an entry) that could not be carried out.
+            UnknownError = Unknown,
+            UnableToPerformAction = 136,
             ProcessingError = Process,
             // The bill process form's kind for an exception it has caught and shows.
             Managed = Handled

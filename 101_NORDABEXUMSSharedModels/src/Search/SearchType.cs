@@ -61,6 +61,8 @@ namespace NORDABEX.UMS.Shared.Models.Search
         CUSTOMER = AccountNumber,
         LocationNo = LocationNumber,
         Location = LocationNumber,
+        // The import payments validation page finds a record's service location by its number.
+        ServiceLocation = LocationNumber,
         LOCATION = LocationNumber,
         Meter = MeterNumber,
         Customer = AccountNumber,

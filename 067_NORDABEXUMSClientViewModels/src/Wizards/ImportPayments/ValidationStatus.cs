@@ -15,6 +15,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
         Waiting,
         Locked,
         Processing,
-        ProcessError
+        ProcessError,
+        // The batch entry page's statuses: checked with no error, or checked with a warning.
+        Success,
+        Warning,
+        // The batch entry page's names for a row queued for checking, being verified, and being
+        // posted.
+        Validate = Waiting,
+        Verify = Validating,
+        Process = Processing
     }
 }

@@ -28,6 +28,8 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Common.Limits;
+using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
 using NORDABEX.UMS.Shared.Models.Payments.RecurringPayments;
 using NORDABEX.UMS.Skins;
 

@@ -29,6 +29,8 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 {
+    using Utils = NORDABEX.UMS.Client.Utils;
+
     /// <summary>
     /// Draft setup page: bank account (ACH definition), date range, customer groups to include and
     /// export path, plus an overwrite confirmation before moving on.

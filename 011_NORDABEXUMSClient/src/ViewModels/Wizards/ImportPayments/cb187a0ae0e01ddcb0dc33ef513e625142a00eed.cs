@@ -29,6 +29,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
     using System.Windows.Input;
     using static NORDABEX.UMS.Client.Utils.Enumerations;
     using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
+    using AutoPaymentType = NORDABEX.UMS.FWK.UI.ControlEnumerations.AutoPaymentType;
+    using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
+    using ErrorType = NORDABEX.UMS.Client.Utils.Enumerations.ErrorType;
 
     public class ImportPaymentsStartPageViewModel : WizardPageViewModel
     {
@@ -283,17 +286,17 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
                         if (!doesSelectedBatchContainManualPayentType)
                         {
                             sb.AppendInNewLine(
-                                Globalization.GetMessage(ClientExceptionName.BATCH_MANAGEMENT_MANUAL_TYPE_MISSING_ERROR));
+                                ResourceHolder.GetMessage(ClientExceptionName.BATCH_MANAGEMENT_MANUAL_TYPE_MISSING_ERROR));
                         }
                         if (!doesSelectedBatchContainElectronicPayentType)
                         {
                             sb.AppendInNewLine(
-                                Globalization.GetMessage(ClientExceptionName.BATCH_MANAGEMENT_ELECTRONIC_TYPE_MISSING_ERROR));
+                                ResourceHolder.GetMessage(ClientExceptionName.BATCH_MANAGEMENT_ELECTRONIC_TYPE_MISSING_ERROR));
                         }
                         if (!doesSelectedBatchContainElectronicReconPayentType)
                         {
                             sb.AppendInNewLine(
-                                Globalization.GetMessage(ClientExceptionName.BATCH_MANAGEMENT_ELECTRONIC_RECON_TYPE_MISSING_ERROR));
+                                ResourceHolder.GetMessage(ClientExceptionName.BATCH_MANAGEMENT_ELECTRONIC_RECON_TYPE_MISSING_ERROR));
                         }
                     }
                 }
@@ -615,7 +618,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(Owner, ex.Get(ErrorType.Standard), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(Owner, CustomMessage.Get(ex, ErrorType.Standard), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
