@@ -116,6 +116,13 @@ namespace NORDABEX.UMS.FWK.UI
         FullAccess = Delete,
         EveryOne = None,
         CANNOT_ACCESS = None,
+        // The payment arrangements tab's names (umsclient): query with insert is adding, with
+        // update modifying, with delete the top level; query, insert and delete without update
+        // is a right of its own holding those bits (1, 2 and 8).
+        QueryFromInsert = Add,
+        QueryFromUpdate = Modify,
+        QueryFromDelete = Delete,
+        QueryFromInsertFromDelete = 11,
         // The multiple fixed item and consumption rate form's names (as the minimum and consumption
         // rate form checks View and Add in the same places).
         ChiefUpdate = View,
@@ -123,6 +130,8 @@ namespace NORDABEX.UMS.FWK.UI
         // The proxy voting panel's levels by number: level 1 is viewing, level 7 modifying.
         AccessLevel_1 = View,
         AccessLevel_7 = Modify,
+        // The service order's edit right: the second of the levels (View, Add, Modify, Delete).
+        PermissionGroup2 = Add,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
         /// questions); it holds the bits of every level below it, like the rights above.
@@ -273,7 +282,13 @@ namespace NORDABEX.UMS.FWK.UI
         NewRecord = Add,
         EditEntry = Edit,
         // The control panels' caption mode: their captions take the first title, as in View.
-        ControlPanel = View
+        ControlPanel = View,
+        // The customer and owner tabs' address and auto-pay pages at rest (umsclient): inquiry,
+        // the record shown as in View.
+        INQ = View,
+        Continuous = View,
+        // The setup lists' caption mode (TesterMaintenance): their captions take the first title, as in View.
+        List = View
     }
 
     public enum FileMode

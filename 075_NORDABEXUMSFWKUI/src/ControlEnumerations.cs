@@ -53,6 +53,17 @@ namespace NORDABEX.UMS.FWK.UI
             BillEditListReport = 93
         }
 
+        /// <summary>
+        /// The reports the bill process prints after a run, by their report type numbers: the exported
+        /// bills, the process exceptions and the bill register of the calculated bills.
+        /// </summary>
+        public enum ReportNames
+        {
+            BillProcessErrors = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ExportBill,
+            ExceptionReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.BillingException,
+            BillRegisterCal = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.BillRegister
+        }
+
         public enum BillStatus
         {
             First = 1,
@@ -2174,6 +2185,15 @@ namespace NORDABEX.UMS.FWK.UI
         }
 
         /// <summary>
+        /// Where a report's document comes from, passed as the report view of the document
+        /// lookup: External is the report's own file, with no view of its own (0).
+        /// </summary>
+        public enum ReportSourceType
+        {
+            External = 0
+        }
+
+        /// <summary>
         /// Preview is 0, so it is the default action for an unset ReportAction.
         /// </summary>
         public enum ReportAction
@@ -2203,7 +2223,10 @@ namespace NORDABEX.UMS.FWK.UI
             Printer = Print,
             ExportPDF = 11,
             None = 12,
-            HighUsageNotification = 13
+            HighUsageNotification = 13,
+            // The history tab's notice reprint and the usage tab's chart, as they name these.
+            NONE = None,
+            EXECUTE_REPORT = Preview
         }
 
         /// <summary>
@@ -2347,6 +2370,8 @@ namespace NORDABEX.UMS.FWK.UI
             UpdatesNotFound = 7,
             NA = 8,
             Error = 9,
+            // The status page's value for a last check that falls in none of its bands.
+            NULL = 10,
             // The name the software update settings give Good.
             Success = Good
         }
@@ -2449,8 +2474,28 @@ namespace NORDABEX.UMS.FWK.UI
             ContractReversal = 46,
             PaymentDiscountReversal = 47,
             DeferredCharge = 48,
-            TransactionReversal = 49
+            TransactionReversal = 49,
             #endregion
+            // The customer control panel's history grid names these charge, online and receipt kinds.
+            Miscellaneous = MiscChrg,
+            Consumption = 50,
+            ChangeinBilling = 51,
+            ConsumptionCharge = 52,
+            NordabexLogTax = 53,
+            OnlineMiscellaneous = 54,
+            OnlineLateFee = 55,
+            OnlineConsumptionCharge = 56,
+            OnlineLogTax = 57,
+            CashReceived = 58,
+            CheckReceived = 59,
+            CreditCardReceived = 60,
+            CashAdjustment = 61,
+            OnlinePayment = 62,
+            ECheckReceived = 63,
+            EftPayment = 64,
+            GroupPayment = 65,
+            BankReceipt = 66,
+            InterStateSales = 67
         }
 
         public enum UDCType

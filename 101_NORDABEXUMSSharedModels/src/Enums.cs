@@ -314,9 +314,19 @@ namespace NORDABEX.UMS.Shared.Models
         // The gateway reconciliation's names: a method not yet known, and the Converge online card.
         UNINITIALIZED = None,
         ConvergeOnline = OnlineCreditCard,
+        // The control panel's customer and owner auto-pay names (umsclient): the payment services
+        // and UPI ACH draft is the bank draft, the recurring and virtual terminal card the credit card.
+        NORDABEX_PaymentServices = Draft,
+        UPI_ACH = Draft,
+        NORDABEX_Recurring = CreditCard,
+        VirtualTerminal = CreditCard,
         // The names the company form's AMS check pay method list uses: a regular (paper) check and the other method.
         RegularPayment = Check,
-        OtherPayment = Other
+        OtherPayment = Other,
+        // The history tab's batch filter names the debit card so (ringb); the control panel's
+        // gateway recurring card payment is the credit card.
+        EFTDebitCard = PinDebit,
+        GateWayRecurringPayment = CreditCard
     }
 
     [Serializable]
@@ -394,6 +404,15 @@ namespace NORDABEX.UMS.Shared.Models
         // The reminder letter of a payment arrangement.
         [EnumMember]
         DeliquenyReminder = 17,
+        // The account states the delinquency screen asks the report data for.
+        [EnumMember]
+        ActiveAccount = 18,
+        [EnumMember]
+        AccountToBeDisContinued = 19,
+        [EnumMember]
+        Discontinued = 20,
+        [EnumMember]
+        FinalNoticeToBeCreated = 21,
     }
 
     [Serializable]
@@ -595,7 +614,9 @@ namespace NORDABEX.UMS.Shared.Models
         Credit = CreditCard,
         CreditCardGateway = CreditCard,
         EcheckGateway = ECheck,
-        PaymentGateway = CreditCard
+        PaymentGateway = CreditCard,
+        // The history tab's unposted payment delete asks for the check gateway under this name.
+        Payment = ECheck
     }
 
     [Serializable]

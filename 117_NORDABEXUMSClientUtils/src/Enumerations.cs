@@ -61,12 +61,34 @@ namespace NORDABEX.UMS.Client.Utils
             Monthly = 3
         }
 
+        /// <summary>
+        /// What the new number dialog (NewAccountLocationNo.TypeAccountOrLocation) asks for, as the
+        /// owner tab names it: 0 a location number, 1 an account (customer) number.
+        /// </summary>
+        public enum AccountLocation
+        {
+            Location = 0,
+            Account = 1
+        }
+
+        /// <summary>
+        /// The barred pay methods whose saving the owner tab announces, as the customer tab
+        /// announces them (the bank draft and the card).
+        /// </summary>
+        public enum CorePaymentMethods
+        {
+            Email = (int)NORDABEX.UMS.Shared.Models.CorePayMethod.Draft,
+            SMS = (int)NORDABEX.UMS.Shared.Models.CorePayMethod.CreditCard
+        }
+
         public enum ArrangementStatus
         {
             Paid = 1,
             Broken = 2,
             Unpaid = 3,
-            Canceled = 4
+            Canceled = 4,
+            // The customer control panel's name for an arrangement still being paid (umsclient).
+            InPogress = Unpaid
         }
 
         public enum AutoPaymentDraftProcessAction
@@ -126,7 +148,9 @@ namespace NORDABEX.UMS.Client.Utils
             BillingExceptions = 29,
             BillEditListReport = 93,
             BillEditListReport2 = 123,
-            ChargeEditListReport = 142
+            ChargeEditListReport = 142,
+            // The final bill wizard posts the final bill and creates its statement.
+            Final = PostAndCreateStatement
         }
 
         public enum BillStatus
@@ -2427,6 +2451,11 @@ namespace NORDABEX.UMS.Client.Utils
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
             WrkOrdCodeMap = 1000604,
+            // The customer control panel (umsclient): the prompt that another customer has the same
+            // SSN or drivers license number (as the account wizard asks it), and the export file
+            // that already exists and cannot be replaced (1000605 to 1000611 are other messages').
+            DuplicateSsnDln = CONTINUEREPEATSSN,
+            FileALreadyExistsPleaseChooseDifferentName = 1000612,
             // The bad debt reinstatement form's names for the account and location lookups.
             ACCOUNTNO_NOT_FOUND = AccountNoNotFound,
             LOCATION_NO_INVALID = LocationNoNotValid,
@@ -2436,7 +2465,24 @@ namespace NORDABEX.UMS.Client.Utils
             // The mass process forms (rates) name these messages so.
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
             ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
-            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS
+            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS,
+            // The bill process form names these messages so.
+            Err_ProcessError = MSG_PROCESS_ERROR_VIEW,
+            Msg_DataExportedToLocation = ExportedFileSavedAt,
+            Info_NoRecordsFound = NoRecordsFound,
+            Err_StatementProcessWithException = MSG_RECORDS_PROCESSED_WITH_ERRORS,
+            // Asks whether to show the bill register after a posting.
+            Msg_ShowBillRegister = 1000611
+        }
+
+        /// <summary>
+        /// The report type numbers the usage tab prints by: its usage chart and the location's
+        /// usage (consumption history) report.
+        /// </summary>
+        public enum ReportIDs
+        {
+            ChartReport = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.UsageChart,
+            LocationUsage = (int)NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum.ConsumptionHistory
         }
 
         public enum ClientLabelName
@@ -2514,7 +2560,9 @@ namespace NORDABEX.UMS.Client.Utils
             SPLIT_ROUTE_DESC = MSG_SPLIT_ROUTE_DESCRIPTION,
             PROCESSING_DESC = MSG_UPDATING_ROUTES,
             // The statement process's export message: the same text as ClientExceptionName.ExportSucceeded.
-            ExportedSuccessfully = 1000263
+            ExportedSuccessfully = 1000263,
+            // The bill process form's export message when no bill data came back: the same text as ClientExceptionName.NoRecordsToProcess.
+            Info_BillGenerationNoRecords = 1000414
             }
 
         public enum CodeType
@@ -2609,6 +2657,8 @@ namespace NORDABEX.UMS.Client.Utils
             CustomerPaymentHistoryReport = CustomerPayment,
             CustomerNotesReport = Notes,
             MassChangeServiceReports = MassChangeOfService,
+            // The usage tab's print of the location's usage (umsclient): its consumption history.
+            ControlPanel = ConsumptionHistory,
             AMSCallStatusListReport = 14,
             AccountHistoryList = 15,
             AgedReceivableList = 16,
@@ -2617,7 +2667,15 @@ namespace NORDABEX.UMS.Client.Utils
             AvailableSOC = 19,
             CollectionsPaymentsReport = 20,
             MassChangeItemsAndFeesReport = 21,
-            cpptPreview = 22
+            cpptPreview = 22,
+            // The history tab's print button names these transaction views.
+            Billing = 23,
+            Payment = 24,
+            Reinstatement = 25,
+            Adjustments = 26,
+            NSF = 27,
+            BadDebt = 28,
+            CheckOut = 29
         }
 
         public enum ControlPanelTabPage
@@ -2664,7 +2722,11 @@ namespace NORDABEX.UMS.Client.Utils
             Individual = 1,
             Profit = 2,
             NonProfit = 3,
-            Government = 4
+            Government = 4,
+            // The control panel's names for the person (individual) customer whose credit review
+            // it shows (umsclient).
+            Consumer = Individual,
+            Primary = Individual
         }
 
         public enum DateSelection
@@ -2726,7 +2788,36 @@ namespace NORDABEX.UMS.Client.Utils
             BadDebtWriteoff = 4,
             CollectionSold = 5,
             Taxlien = 6,
-            Lienwriteoff = 7
+            Lienwriteoff = 7,
+
+            // The delinquency screen's names for the same kinds (its register, notice and
+            // transaction-type choices go by these numbers).
+            Active = Penalty,
+            Bankrupt = Interest,
+            Disconnected = Shutoff,
+            WriteOff = BadDebtWriteoff,
+            Collections = CollectionSold,
+            Lien = Taxlien,
+            LienWriteOff = Lienwriteoff,
+            First = Penalty,
+            Second = Interest,
+            Third = Shutoff,
+            TrueDelinquency = Shutoff,
+            BillingCompany = CollectionSold,
+            DisconnectNotice = Taxlien,
+            BillingCompanyDisconnectNotice = Lienwriteoff
+        }
+
+        /// <summary>
+        /// The delinquency notices by report type number (the notice each delinquency kind prints).
+        /// </summary>
+        public enum ReportType
+        {
+            First = 49,
+            Second = 51,
+            Third = 56,
+            BillingCompanyNotice = 57,
+            Disconnect = 53
         }
 
         public enum DelqType
@@ -2999,6 +3090,11 @@ namespace NORDABEX.UMS.Client.Utils
             Retrieve = DataRetrieval,
             DatabaseUpdate = Update,
             PARENT = 130,
+            // The customer control panel's kind for an exception shown with a message of its own
+            // (anything but a FacadeException), and the owner tab's name for the kind numbered 4
+            // (umsclient).
+            PersonalizeMessage = 136,
+            ErrorCode4 = Application,
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
             Defined = 131,
             WCFClient = 132,
@@ -3010,13 +3106,17 @@ namespace NORDABEX.UMS.Client.Utils
             NotSpecified = NonSpecific,
             // The catch-all kind the notes documents grid shows.
             Universal = General,
+            // The deposit adjustment form's kind for an unexpected exception.
+            ProgrammingError = Application,
             // The account and final bill wizards' kinds: a partly done step, a customer record, a row added,
             // an unwanted action, and a failed processing step.
             Partial = 133,
             Customer = 134,
             AddData = Add,
             Unwanted = 135,
-            ProcessingError = Process
+            ProcessingError = Process,
+            // The bill process form's kind for an exception it has caught and shows.
+            Managed = Handled
         }
 
         /// <summary>
@@ -3987,7 +4087,18 @@ namespace NORDABEX.UMS.Client.Utils
             PaymentDiscountReversal,
             DeferredCharge,
             // The account wizard posts the new account's charges (its rate charges), payments and adjustments.
-            Charge = Rate
+            Charge = Rate,
+            // The refund screens: SetupRefund lists both refund kinds (REFUND, CSREFUND); EditRefund turns a
+            // credit payment or credit adjustment into a service refund, a credit-memo payment or credit-memo
+            // adjustment into a credit refund. 49-55 are the Shared TransactionType's, so new numbers start at 56.
+            REFUND = Refund,
+            ServiceRefund = Refund,
+            CSREFUND = 56,
+            CreditRefund = CSREFUND,
+            CreditPayment = 57,
+            CreditAdjustment = 58,
+            CreditMemoPayment = 59,
+            CreditMemoAdjustment = 60
         }
 
         public enum UDCType
@@ -4051,7 +4162,10 @@ namespace NORDABEX.UMS.Client.Utils
             FinalRead = Final,
             Service = 4,
             // The final bill wizard's spelling.
-            FINAL = Final
+            FINAL = Final,
+            // The location tab's name for a finaled service (umsclient): it blocks adding services
+            // and is what a move-in of final utilities takes up again.
+            Confirmed = Final
         }
 
         public enum ValidMethods

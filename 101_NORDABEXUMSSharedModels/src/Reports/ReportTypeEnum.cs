@@ -328,6 +328,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         duplicateLineSerialNoView = DuplicateLineNumber,
         rptZipCodeTotals = ZipCodeTotals,
         PostTranTotalsReport = PostingTotals,
+        // The delinquency screen's names: the totals of a delinquency post, and the misc fee
+        // statement its post-and-create sends when customer communication is on.
+        CreateDelinquencyPostingTotals = PostingTotals,
+        MiscFeesStatementComm = MiscStatement,
         // The names the control panel's history and customer tabs print by: a report number with
         // an underscore, the statement (88), the payment receipt (19), the recurring card list.
         _19 = PaymentReceipt,
@@ -352,6 +356,21 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The meter-reading edit form's names: the problem records of a reading update, and one
         // register's change-out report.
         MeterReadingImportException = ErrorReportMeterUpd,
-        DialChangeOutActivityLog = MeterChangeOutReport
+        DialChangeOutActivityLog = MeterChangeOutReport,
+        // The final bill wizard's names: the posting messages (an error list), the plain and the
+        // completed final bill's statement, and the bill register it offers afterwards.
+        BillPostMessages = ErrorReport,
+        BillStatementPlain = StatementLetter,
+        FBWComplete = StatementLetter,
+        BillRegisterOfChargesReport = BillRegister,
+        // The bill process form's statement print run, and its failed e-mail statements (report id).
+        rptBillRunFormPaper = StatementLetter,
+        StatementReportId = StatementLetter,
+        // The notice and register menus' entries: the payment arrangement notice form opens on its
+        // pre-break arrangement notice, the delinquency register on its penalty register.
+        PaymentArrangement = PreBreakArrangement,
+        DelinqRegister = PenaltyRegister,
+        // The history tab's tax lien notice.
+        HoldOffNotice = LienNotice
     }
 }
