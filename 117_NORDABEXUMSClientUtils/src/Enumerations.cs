@@ -3116,7 +3116,9 @@ namespace NORDABEX.UMS.Client.Utils
             Unwanted = 135,
             ProcessingError = Process,
             // The bill process form's kind for an exception it has caught and shows.
-            Managed = Handled
+            Managed = Handled,
+            // The catch-all kind the events documents grid shows (as the notes documents grid's Universal).
+            BlankErrorType = General
         }
 
         /// <summary>

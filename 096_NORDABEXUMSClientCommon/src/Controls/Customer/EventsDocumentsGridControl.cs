@@ -11,6 +11,7 @@ using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.DataGridView.Columns;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+using UIEnums = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm;
 
 namespace NORDABEX.UMS.Client.Common.Controls.Customer
 {

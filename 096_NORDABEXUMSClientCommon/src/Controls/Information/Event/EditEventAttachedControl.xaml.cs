@@ -4,6 +4,7 @@ using System.Windows;
 using NORDABEX.UMS.Client.Common.Controls.Customer;
 using NORDABEX.UMS.Client.Common.ViewModels.Information;
 using NORDABEX.UMS.Client.Presentation;
+using NORDABEX.UMS.Client.ViewModels;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.ExceptionManager;
 using Microsoft.Win32;
