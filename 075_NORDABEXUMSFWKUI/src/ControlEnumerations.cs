@@ -2183,6 +2183,7 @@ namespace NORDABEX.UMS.FWK.UI
             REPORT_PREVIEW = Preview,
             View = Preview,
             Display = Preview,
+            ShowReport = Preview,
             REPORT_PRINT = Print,
             ExportToFile = Export,
             DesignReport = 7,

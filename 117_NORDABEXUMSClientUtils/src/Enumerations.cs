@@ -2436,7 +2436,10 @@ namespace NORDABEX.UMS.Client.Utils
             // The mass process forms (rates) name these messages so.
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
             ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
-            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS
+            RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS,
+            // The refund save's server errors: the charges, or the payments and adjustments, behind the refund changed meanwhile.
+            RefundChargesChanged = 1000620,
+            RefundPaysAdjsChanged = 1000621
         }
 
         public enum ClientLabelName
@@ -2514,7 +2517,9 @@ namespace NORDABEX.UMS.Client.Utils
             SPLIT_ROUTE_DESC = MSG_SPLIT_ROUTE_DESCRIPTION,
             PROCESSING_DESC = MSG_UPDATING_ROUTES,
             // The statement process's export message: the same text as ClientExceptionName.ExportSucceeded.
-            ExportedSuccessfully = 1000263
+            ExportedSuccessfully = 1000263,
+            // The refund form's question after a refund save found its charges or payments changed.
+            AskWannaExitRefundMsg = 1000622
             }
 
         public enum CodeType
@@ -3063,6 +3068,16 @@ namespace NORDABEX.UMS.Client.Utils
             Add = 1,
             Edit = 2,
             Remove = 3
+        }
+
+        /// <summary>
+        /// The mode a refund's master and detail rows are sent to the server in (their "Mode" column):
+        /// a new refund is Add, a changed one Update, as the server's StoredProcedureMode Insert and Update.
+        /// </summary>
+        public enum MessageProcessMode
+        {
+            Add = 1,
+            Update = 2
         }
 
         /// <summary>

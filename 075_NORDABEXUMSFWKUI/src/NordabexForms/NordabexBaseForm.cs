@@ -242,6 +242,8 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             public const int Duplicate = (int)NORDABEX.UMS.FWK.UI.FormMode.Clone;
             // A code-list entry added from a lookup button (the final bill wizard's address page).
             public const int EditAdd = Add;
+            // No particular mode: the misc fee form passes it as the report view (0, the layout's default view).
+            public const int OTHERS = None;
         }
 
         /// <summary>

@@ -40,6 +40,10 @@ using NORDABEX.UMS.Shared.Models.Reports;
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
+    using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
+    using ReportAction = NORDABEX.UMS.FWK.UI.ControlEnumerations.ReportAction;
+    using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
+    using BillStatus = NORDABEX.UMS.Shared.Models.BillStatus;
 	public class EditAMiscellaneousFee : NordabexBaseProcessForm
 	{
 		private NordabexLblStrTxtGrp ltgLocationNo;
@@ -2368,7 +2372,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 				{
 					// The statement report layout is chosen before the post starts because the
 					// communication step needs it afterwards.
-					statementReportListSelection = ReportingUtils.GetReportList(ReportTypeEnum.FinanceStatements);
+					statementReportListSelection = ReportingUtils.GetReportList(ReportTypeEnum.MiscStatement, ReportView.Individual);
 				}
 				
 				// The form must be in process mode before StartProcessEx. OnProcessCompleted later

@@ -57,6 +57,15 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
         public DataTable dtbServices = new DataTable();
         private DataTable dtbMiscCode = new DataTable();
         private int intParentFormMode;
+        // The form's data is the caller's DataSet and its mode one of FWK.UI.FormMode; the base edit form keeps them as an object and an int.
+        private new DataSet DataSource {
+            get { return base.DataSource as DataSet; }
+            set { base.DataSource = value; }
+        }
+        private new FWK.UI.FormMode FormMode {
+            get { return (FWK.UI.FormMode)base.FormMode; }
+            set { base.FormMode = (int)value; }
+        }
         public EditMiscellaneousFeeDetails()
         {
             InitializeComponent();
@@ -614,7 +623,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 using (Forms.Company.EditMiscFeeDetails formAddCompany = new Forms.Company.EditMiscFeeDetails())
                 {
                     formAddCompany.FormParent = this;
-                    formAddCompany.FormMode = FWK.UI.FormMode.New;
+                    formAddCompany.FormMode = (int)FWK.UI.FormMode.New;
                     if (formAddCompany.ShowDialog(this) == DialogResult.OK)
                     {
                         // A fee code created as inactive is not offered. The list is left as it

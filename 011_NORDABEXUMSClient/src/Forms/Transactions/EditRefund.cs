@@ -27,12 +27,13 @@ using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
 namespace NORDABEX.UMS.Client.Forms.Transactions
 {
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
+    using FormModeType = NORDABEX.UMS.FWK.UI.NordabexForms.NordabexBaseForm.FormModes;
     #region Using Classes
 
     /// <summary>
     /// Description: Edit Refund.
     /// </summary>
-    public class EditRefund : NordabexBaseEditForm
+    public partial class EditRefund : NordabexBaseEditForm
     {
         #region Variables
 
@@ -651,7 +652,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 // server. Returning false closes the form.
                 if (FormMode == FormModeType.Edit && dtbRefund.Rows.Count == 0)
                 {
-                    MessageBox.Show(Globalization.GetMessage(((int)Enumerations.ClientExceptionName.Transactions.RefundDataRemoved).ToString()),
+                    MessageBox.Show(Globalization.GetMessage(((int)ClientExceptionName.Transactions.RefundDataRemoved).ToString()),
                                 Text,
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Asterisk);
@@ -1813,7 +1814,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 if (((DataTable)this.grdRefund.DataSource).Select("PaymentDate> '" + this.ldpTranDate.DatePickerValue.ToString("yyyy-MM-dd") + @"'
 										AND Refund <> 0").Length > 0)
                 {
-                    var msg = Globalization.GetMessage(((int)Enumerations.ClientExceptionName.Payments.CautionPaymentsAhead).ToString());
+                    var msg = Globalization.GetMessage(((int)ClientExceptionName.Payments.CautionPaymentsAhead).ToString());
                     msg = CustomMessage.Get(msg, new string[] { this.ldpTranDate.LabelText.Replace(":", "") });
                     base.SetError(this.ldpTranDate, msg);
                     blnValid = false;
