@@ -2213,6 +2213,7 @@ namespace NORDABEX.UMS.FWK.UI
             REPORT_PREVIEW = Preview,
             View = Preview,
             Display = Preview,
+            ShowReport = Preview,
             REPORT_PRINT = Print,
             ExportToFile = Export,
             DesignReport = 7,
