@@ -1,11 +1,84 @@
 using System;
 using System.Data;
+using System.Windows.Forms;
+using NORDABEX.UMS.Client.Common;
+using NORDABEX.UMS.Client.Utils;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.Interfaces;
+using NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport;
+using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
     public partial class BillProcess : BaseLimitOptions
     {
+        #region Form load
+
+        /// <summary>
+        /// Loads the limit options and the action, sort and cycle lists, the company's preferred
+        /// due date rule and whether bills may be exported to the outside printing service. A
+        /// failure is shown and the form does not open.
+        /// </summary>
+        public override bool PreLoadData()
+        {
+            try
+            {
+                PreloadBaseLimitData(RemoteObjects.Invoke<ICommonUtils, DataSet>(objCommonUtils => objCommonUtils.PrePopulateLimitOptions(NORDABEXInit.CompanyID)));
+
+                // The cycle handler skips its server calls while the lists are bound.
+                IsPopulatingComboBoxes = true;
+                lcgAction.Bind(RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => objProcessUtils.ListBillProcessAction()), "CONST_NAME", "CONST_VAL");
+                lcgSortOrder.Bind(RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => objProcessUtils.ListBillProcessSortOrder()), "CONST_NAME", "CONST_VAL");
+                lcgStatementAction.Bind(RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => objProcessUtils.ListStatementAction()), "CONST_NAME", "CONST_VAL");
+                lcgStatementSort.Bind(RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => objProcessUtils.ListStatementSortBy()), "CONST_NAME", "CONST_VAL");
+                lcgCycle.Bind(RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary => objCodeLibrary.ListCyclePeriodCycle(NORDABEXInit.CompanyID)), "CycleCode", "CycleID", "Cycle");
+                IsPopulatingComboBoxes = false;
+
+                // -1 means the company has no preferred due date rule.
+                intPreferredDateID = RemoteObjects.Invoke<ICompany, int>(objCompany => objCompany.GetCompanyPreferredDate(NORDABEXInit.CompanyID, 1));
+                _canDoExportToOSG = WcfFactoryController.Invoke<IAdministration, bool>(admin => admin.CanDoExternalBillExport(ExternalBillExportType.OSG));
+            }
+            catch (Exception exp)
+            {
+                MessageBox.Show(this, CustomMessage.Get(exp), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Creates the data tables, sets today's dates and the first and regular bill types, applies
+        /// the selected actions' control states, then hooks the limit option handlers.
+        /// </summary>
+        public override void FormLoad()
+        {
+            CreateTables();
+
+            ldpTransactiondate.DatePickerValue = DateTime.Today;
+            ldpStatementFromDate.DatePickerValue = DateTime.Today;
+            ldpStatementToDate.DatePickerValue = DateTime.Today;
+            ldpStatementStatementDate.DatePickerValue = DateTime.Today;
+            ldpStatementOptionalDate.DatePickerValue = DateTime.Today;
+
+            chkBillTypeFirst.Checked = true;
+            chkBillTypeRegular.Checked = true;
+            chkStatementBillTypeFirst.Checked = true;
+            chkStatementBillTypeRegular.Checked = true;
+
+            if (lcgAction.ComboBoxSelectedValue != null)
+            {
+                lcgAction_ComboBoxSelectedIndexChanged();
+            }
+            SetStatementControls();
+
+            // Hooked after the defaults above, so setting them raises no limit option handling.
+            LimitOptionChanged += BillProcess_LimitOptionChanged;
+            LimitOptionChanged += StatementProcess_LimitOptionChanged;
+        }
+
+        #endregion
+
         #region Statement tab process
 
         /// <summary>
