@@ -901,7 +901,10 @@ namespace NORDABEX.UMS.FWK.UI
         uacAutoMeterSvrAdmin = 1043,
         ucPostDateRange = 1044,
         ucRateUsageMeasureType = 1045,
-        ManageGateways = 1046
+        ManageGateways = 1046,
+        Final_Bill_Wizard_Make_Final_Payment = 1047,
+        // Decrypted secure numbers (SSN and the like) on the delinquency collection reports.
+        SecureNo = 1048
     }
     #endregion
 }

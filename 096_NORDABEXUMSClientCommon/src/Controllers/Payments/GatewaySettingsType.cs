@@ -7,6 +7,10 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Payments
   {
     CardNotPresent,
     CardPresent,
-    CYLAVELSettings
+    CYLAVELSettings,
+    // The final bill wizard deletes a recurring card token with the card-not-present settings.
+    WS = CardNotPresent,
+    // The customer control panel's stored-card (customer database) tokens use the card not present settings.
+    CustomerDb = CardNotPresent
   }
 }
