@@ -83,10 +83,9 @@ namespace NORDABEX.UMS.Client.Common
         }
 
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID,
-            int dropDownIndex)
+            int reportView)
         {
-            // The index is the report view chosen in a report's view drop-down.
-            return GetReportDocument(reportTypeID, companyID, dropDownIndex, null);
+            return GetReportDocument(reportTypeID, companyID, reportView, null);
         }
 
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GetReportDocument(int reportTypeID, int companyID,
