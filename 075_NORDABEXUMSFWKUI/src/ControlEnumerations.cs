@@ -1634,6 +1634,15 @@ namespace NORDABEX.UMS.FWK.UI
             NoDataToOutput = NoDataToDisplay
         }
 
+        /// <summary>
+        /// Delete-title resource keys by what is deleted: an inventory item note takes key 131,
+        /// the key the item editor's note delete reads.
+        /// </summary>
+        public enum ClientType
+        {
+            InventoryItemNote = 131
+        }
+
         public enum ContractFinalMethod
         {
             BillRemainderOfContract = 1,
@@ -1887,6 +1896,15 @@ namespace NORDABEX.UMS.FWK.UI
             BackFlow = 2,
             Transmitter = 3,
             Remote = 4
+        }
+
+        /// <summary>
+        /// Delete-title resource keys by module: deleting an inventory item note from the
+        /// installation screen takes the same key 131 as ClientType.InventoryItemNote.
+        /// </summary>
+        public enum ModuleEnum
+        {
+            Inventory = 131
         }
 
         /// <summary>

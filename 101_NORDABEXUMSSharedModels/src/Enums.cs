@@ -445,7 +445,9 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Repair,
         [EnumMember]
-        Return
+        Return,
+        // An item installed at a location, under the name the inventory setup screen uses.
+        Assigned = InService
     }
 
     [Serializable]

@@ -144,10 +144,10 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             // block set to 0.5.
             using (_ = new MinimumSeconds(seconds: 0.5))
             {
-                // Both null flags are passed as true when listing the types.
+                // All three filters are left null, so every AMR type is listed.
                 var amrTypes = WcfFactoryController.Invoke<IInventory, ModelCollection<AmrType>>
                 (
-                    i => i.ListAmrTypesAsModels(IsActivateForMapNull: true, IsActivateForProcessNull: true)
+                    i => i.ListAmrTypesAsModels(isImport: null, isExport: null, isDirect: null)
                 );
                 // The ordering is deferred here and only runs when the ObservableCollection is
                 // built below.

@@ -231,6 +231,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		// One account's final bill.
 		[EnumMember]
 		FinalBill = 9,
+		// The inventory setup screen's item search.
+		[EnumMember]
+		SetupInventory = 10,
 		// The entries above under the names their callers use.
 		BillGroup = Billgroup,
 		Company = ActiveCompany,

@@ -21,6 +21,7 @@ using System.Windows;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 using NORDABEX.UMS.ExceptionManager;
+using NORDABEX.UMS.Client.Common.Windows.Inventory;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.Pages
 {

@@ -154,7 +154,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWi
 
         void DeleteNote()
         {
-            string caption = ResourceHolder.GetDeleteTitles(ControlEnumerations.ClientType.InventoryItemNote.ToString());
+            string caption = ResourceHolder.GetDeleteTitles(((int)ControlEnumerations.ClientType.InventoryItemNote).ToString());
             DialogResult promptMessage = MessageBox.Show(ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.MASSADDINVOENTORYITEM_DELETENOTE_CONFIRMATION), caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
             if (promptMessage == DialogResult.Yes)

@@ -16,6 +16,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.Client.Common.Windows.Inventory;
 
 namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.Pages
 {

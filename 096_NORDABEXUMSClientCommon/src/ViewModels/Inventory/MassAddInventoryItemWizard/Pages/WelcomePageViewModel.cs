@@ -89,7 +89,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWi
 		{
 			if (direction == NORDABEX.UMS.Client.ViewModels.Wizards.MoveDirection.Next)
 			{
-				if (FormModel.WizardType == NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.Pages.MassAddInventoryItemWizardType.ManualEntry)
+				if (FormModel.WizardType == NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.MassAddInventoryItemWizardType.ManualEntry)
 				{
 					FormModel.ImportFilePath = String.Empty;
 				}
