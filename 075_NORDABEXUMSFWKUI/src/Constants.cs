@@ -163,6 +163,7 @@ namespace NORDABEX.UMS.FWK.UI
         RowHeaderSelect = Row,
         OnlyClickRow = Row,
         SingleSelect = Row,
+        SingleSelection = Row,
         OneToOne = Row,
         SelectionOnCell = Cell,
         CELL = Cell,

@@ -26,7 +26,7 @@ namespace NORDABEX.UMS.Client.Utils
       /// <param name="ex">Exception</param>
       /// <param name="errTyp">ErrorType</param>
       /// <returns>String</returns>
-        public static string Get(Exception ex, Enumerations.ErrorType errTyp)
+        public static string Get(this Exception ex, Enumerations.ErrorType errTyp)
         {
             // Publishing comes first, so every exception is logged even when a friendly message
             // replaces it.

@@ -3116,7 +3116,9 @@ namespace NORDABEX.UMS.Client.Utils
             Unwanted = 135,
             ProcessingError = Process,
             // The bill process form's kind for an exception it has caught and shows.
-            Managed = Handled
+            Managed = Handled,
+            // The utility maintenance form's kind for an exception that is logged and shown.
+            Log = 137
         }
 
         /// <summary>
@@ -3668,7 +3670,29 @@ namespace NORDABEX.UMS.Client.Utils
             NordavikExpandedFixedCharge,
             PelvitroExpandedFixedCharge,
             PelvitroRateFixedCharge,
-            Seasonal
+            Seasonal,
+            // Rate types the utility maintenance form tests for (its prime-service, consumption
+            // and budget-bill checks), numbered after the last.
+            TOU,
+            ASC,
+            MeteredService,
+            SR388,
+            Shared,
+            MemberShip,
+            RegularElectricity,
+            RegularGas,
+            RegularWater,
+            MedicalElectricity,
+            MedicalGas,
+            MedicalWater,
+            CommercialConsumption,
+            IrrigationConsumption,
+            IndustrialConsumption,
+            IrrigationGrouped,
+            CommercialGrouped,
+            TD_Commercial_GroupedRate,
+            // The fixed rate (first, regular and final bill amounts) under the utility form's name.
+            FlatRate = Fixed
         }
 
         public enum RecurringAssociationType
@@ -4165,7 +4189,9 @@ namespace NORDABEX.UMS.Client.Utils
             FINAL = Final,
             // The location tab's name for a finaled service (umsclient): it blocks adding services
             // and is what a move-in of final utilities takes up again.
-            Confirmed = Final
+            Confirmed = Final,
+            // A disconnected utility, which takes no new contract (utility maintenance).
+            Disconnected = 5
         }
 
         public enum ValidMethods

@@ -174,8 +174,6 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 MfiGridStyle();
                 ContractGridStyle();
 
-                PopulateDeviceTypeCombo();
-
                 // 555 Bill Date is saved in an table
                 var dtBillDate = RemoteObjects.Invoke<ICustomerUtils, DataTable>(obj => obj.FetchUtilityBillDate(intUtilityID));
                 dtBillDate.TableName = "BillDateUtility";
@@ -584,7 +582,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 {
                     // A disconnected utility cannot take a new contract, and the user gets a
                     // message instead.
-                    if (Convert.ToInt32(lcgUtilityStatusID.SelectedValue) != (int)UtilityStatusCode.Disconnected)
+                    if (Convert.ToInt32(lcgUtilityStatusID.SelectedValue) != (int)Utils.Enumerations.UtilityStatus.Disconnected)
                     {
                         var utilityTable = ((DataSet)DataSource).Tables["Utility"];
                         if (utilityTable != null && utilityTable.Rows.Count > 0)

@@ -374,7 +374,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                                 lcgBillDateID.ComboBoxSelectedValue = Convert.ToInt32(drRow["BillDateID"].ToString()); //fetch the default bill date
                                 // Unlike the browse handler, the prime service default is applied
                                 // only when the rate's default bill date is the bill-cycle type.
-                                if (Convert.ToInt32(drRow["BillDateID"]) == (int)NordabexBillDateType.BillCycleDate)
+                                if (Convert.ToInt32(drRow["BillDateID"]) == (int)FWK.UI.AccessManager.BillDateType.PrimaryServiceBillDate)
                                 {
                                     lcgPrimeServiceID.ComboBoxSelectedValue = Convert.ToInt32(drRow["PrimeServiceID"].ToString()); //fetch the default prime service
                                 }
@@ -389,7 +389,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         string strRateType = drRow["RateType"].ToString();
 
                         lcgBillDateID.ComboBoxSelectedValue = Convert.ToInt32(drRow["BillDateID"].ToString()); //fetch the default bill date
-                        if (Convert.ToInt32(drRow["BillDateID"]) == (int)NordabexBillDateType.BillCycleDate)
+                        if (Convert.ToInt32(drRow["BillDateID"]) == (int)FWK.UI.AccessManager.BillDateType.PrimaryServiceBillDate)
                         {
                             lcgPrimeServiceID.ComboBoxSelectedValue = Convert.ToInt32(drRow["PrimeServiceID"].ToString()); //fetch the default prime service
                         }

@@ -22,6 +22,7 @@ using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
+using RateType = NORDABEX.UMS.Client.Utils.Enumerations.RateType;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NordabexMessageBox = NORDABEX.UMS.Client.Common.Views.Common.CustomizableMessageBox;
 
@@ -122,7 +123,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 					// service if there is exactly one. Otherwise it comes from the user's pick
 					// when overriding, falling back to the utility's own service, or else from the
 					// rate defaults.
-					if ((lcgBillDateID.ComboBoxSelectedValue != null) && (Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)MeteredBillDate.FixedDate))
+					if ((lcgBillDateID.ComboBoxSelectedValue != null) && (Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)FWK.UI.AccessManager.BillDateType.PrimaryServiceBillDate))
 					{
 						if (dsUtils.Tables["MeteredService"].Rows.Count == 1)
 						{
@@ -439,7 +440,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 					rateTypeID != (int)RateType.MedicalElectricity &&
 					rateTypeID != (int)RateType.MedicalGas &&
 					rateTypeID != (int)RateType.MedicalWater &&
-					Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)MeteredBillDate.FixedDate)
+					Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)FWK.UI.AccessManager.BillDateType.PrimaryServiceBillDate)
 				{
 					if (lcgPrimeServiceID.ComboBoxSelectedValue == null || Convert.ToInt32(lcgPrimeServiceID.ComboBoxSelectedValue) == -1)
 					{
@@ -456,7 +457,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 						ClearError(lcgPrimeServiceID);
 					}
 				}
-				else if (primeServiceID != ratePrimeServiceID && Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)MeteredBillDate.FixedDate)
+				else if (primeServiceID != ratePrimeServiceID && Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)FWK.UI.AccessManager.BillDateType.PrimaryServiceBillDate)
 				{
 					if (lcgPrimeServiceID.ComboBoxSelectedValue == null || Convert.ToInt32(lcgPrimeServiceID.ComboBoxSelectedValue) == -1)
 					{

@@ -17,6 +17,7 @@ using NORDABEX.UMS.FWK.UI.NordabexForms;
 using NORDABEX.UMS.FWK.UI.GroupBox;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models;
+using RateType = NORDABEX.UMS.Client.Utils.Enumerations.RateType;
 
 namespace NORDABEX.UMS.Client.Forms.Customer
 {

@@ -412,6 +412,101 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             blnIsActive = true;
         }
         /// <summary>
+        /// Another rate picked in the rate combo applies that rate's type, override and
+        /// fixed-amount state again, through the same steps as when the rate list is bound.
+        /// </summary>
+        private void cmgrRate_PositionChanged(object sender, EventArgs e)
+        {
+            SetRateCurrenyManager();
+        }
+        /// <summary>
+        /// Budget billing is offered only for rate types that BillPlanRateType accepts, so the
+        /// budget bill box is turned off for any other rate type (the bill plan tab clears the
+        /// plan details when it opens). The Allocate box follows the rate too.
+        /// </summary>
+        private void CheckRateType(object rateTypeID)
+        {
+            if (!BillPlanRateType(rateTypeID))
+            {
+                chkIsBudgetBill.Enabled = false;
+            }
+            CheckRUBSRateType();
+        }
+        /// <summary>
+        /// In the override group the usage override can be typed only for a rate that allows it
+        /// (its IsUsageOverride); otherwise the maximum usage bounds the minimum usage penalty.
+        /// </summary>
+        private void CheckOverrideGroup(object currentRate)
+        {
+            ltgUsageOverride.TextBoxEnabled = (bool)((DataRowView)currentRate)["IsUsageOverride"];
+        }
+        /// <summary>
+        /// The Allocate box belongs to RUBS (ratio billing) rates, those billed by occupancy,
+        /// square footage or both: it is shown only while the selected rate is one of them, and
+        /// IsValidData then requires it on an active utility.
+        /// </summary>
+        private void CheckRUBSRateType()
+        {
+            bool isRubsRate = false;
+            if (lcgRateID.ComboBoxDataSource != null)
+            {
+                CurrencyManager manager = (CurrencyManager)lcgRateID.NordabexCombo.BindingContext[lcgRateID.ComboBoxDataSource];
+                if (manager != null && manager.Count > 0 && manager.Current is DataRowView drv)
+                {
+                    int rateTypeID = Convert.ToInt32(drv["RateTypeID"]);
+                    isRubsRate = rateTypeID == (int)Enumerations.RateType.Occupancy ||
+                                 rateTypeID == (int)Enumerations.RateType.SquareFootage ||
+                                 rateTypeID == (int)Enumerations.RateType.OccupancyAndSquareFootage;
+                }
+            }
+            chkIsAllocate.Visible = isRubsRate;
+        }
+        /// <summary>
+        /// A change of service in the service list narrows the rates to that service.
+        /// </summary>
+        private void cmgr_PositionChanged(object sender, EventArgs e)
+        {
+            FilterRate();
+        }
+        /// <summary>
+        /// Binds the rate combo to the rates of the service now selected (GetServiceRates), as a
+        /// change in the service combo does; with no service selected the rates stay as they are.
+        /// </summary>
+        private void FilterRate()
+        {
+            if (lcgServiceID.ComboBoxSelectedValue == null || lcgServiceID.ComboBoxSelectedIndex == -1)
+                return;
+            GetServiceRates(Convert.ToInt32(lcgServiceID.ComboBoxSelectedValue));
+            lcgRateID.Bind(dtbRateDetails, "RateCode", "RateID", "Rate");
+        }
+        /// <summary>
+        /// The plan's start and end dates (the end date is the month the budget is settled) can
+        /// be set only while budget billing is checked and a bill plan is chosen; otherwise they
+        /// stay locked, as the bill plan combo leaves them when no plan is chosen.
+        /// </summary>
+        private void CalculateSettlementMonth()
+        {
+            bool canSetDates = chkIsBudgetBill.Checked && lcgBillPlanID.ComboBoxSelectedValue != null;
+            ldpBillPlanStartDate.DatePickerEnabled = canSetDates;
+            ldpBillPlanEndDate.DatePickerEnabled = canSetDates;
+        }
+        /// <summary>
+        /// Read-only permission (View) turns off the actions outside the bound fields: ending a
+        /// bill plan, browsing for another account or location, and the contract and fixed-item
+        /// grids.
+        /// </summary>
+        private void Utility_PermissionChanged(NORDABEX.UMS.FWK.UI.FormMode enmMode)
+        {
+            if (enmMode == NORDABEX.UMS.FWK.UI.FormMode.View)
+            {
+                btnEndPlan.Enabled = false;
+                btnBrowseAccountNo.Enabled = false;
+                btnBrowseLocationNo.Enabled = false;
+                grdContracts.EnableControl(false);
+                grdInstalledMFI.EnableControl(false);
+            }
+        }
+        /// <summary>
         /// Prime service is enabled only for usage-based bill dates. Any other bill date disables
         /// it, makes it optional and clears it. With no bill date selected, the value is forced to
         /// 1.
@@ -424,7 +519,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 {
                     if (lcgBillDateID.ComboBoxSelectedValue != null)
                     {
-                        if (Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == Convert.ToInt32(Enumerations.BillDateType.Usage))
+                        if (Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)FWK.UI.AccessManager.BillDateType.PrimaryServiceBillDate)
                         {
                             lcgPrimeServiceID.EnableControl(true);
                             // Only enable mandatory selection of Prime SERVICE if multiple metered services ex: electric, water
@@ -475,7 +570,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
         {
             try
             {
-                if (!Disposing && Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)Enumerations.BillDateType.Usage &&
+                if (!Disposing && Convert.ToInt32(lcgBillDateID.ComboBoxSelectedValue) == (int)FWK.UI.AccessManager.BillDateType.PrimaryServiceBillDate &&
                     Convert.ToInt32(lcgPrimeServiceID.ComboBoxSelectedValue) != -1)
                 {
                     CurrencyManager cmgrRate = (CurrencyManager)lcgRateID.NordabexCombo.BindingContext[lcgRateID.ComboBoxDataSource];

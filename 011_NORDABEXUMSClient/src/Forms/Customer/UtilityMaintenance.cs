@@ -270,9 +270,6 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
                     // Remove Events
                     this.tabUtilityMaint.SelectedIndexChanged -= new EventHandler(this.IsBillPlan_change);
-                    // Both SelectedIndexChanged handlers are removed, IsBillPlan_change and
-                    // TabPage_change, because each was attached to the same event.
-                    this.tabUtilityMaint.SelectedIndexChanged -= new EventHandler(this.TabPage_change);
 
                     this.lcgPrimeServiceID.ComboBoxSelectedIndexChanged -= new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.ComboBoxSelectedIndexChangedHandler(this.lcgPrimeServiceID_ComboBoxSelectedIndexChanged);
 
