@@ -87,6 +87,12 @@ namespace NORDABEX.UMS.FWK.UI
             }
         }
 
+        // A message by its number, the key it stands under in the message resources.
+        public static string GetMessage(int messageID)
+        {
+            return GetMessage(messageID.ToString(CultureInfo.InvariantCulture));
+        }
+
         public static string GetValidationPatterns(string key)
         {
             try

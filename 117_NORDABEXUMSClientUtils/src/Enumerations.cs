@@ -3122,7 +3122,7 @@ namespace NORDABEX.UMS.Client.Utils
             // The import payments wizard's kinds: an error of no known kind, and an action (check,
             // post, delete of an entry) that could not be carried out.
             UnknownError = Unknown,
-            UnableToPerformAction = 136,
+            UnableToPerformAction = 138,
             ProcessingError = Process,
             // The bill process form's kind for an exception it has caught and shows.
             Managed = Handled,
