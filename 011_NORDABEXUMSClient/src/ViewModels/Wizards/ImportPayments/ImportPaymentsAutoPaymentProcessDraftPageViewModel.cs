@@ -344,7 +344,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
             ProcessStatus RunStatus = null;
             try
             {
-                RunStatus = RemoteObjects.Invoke<IProcess, ProcessStatus>(ProcessObject => ProcessObject.QueryStatusEx(ActiveProgressID));
+                RunStatus = RemoteObjects.Invoke<IProcess, ProcessStatus>(ProcessObject => ProcessObject.QueryStatusEx(ActiveProgressID, null));
             }
             catch (FacadeException ex)
             {
@@ -742,7 +742,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
             try
             {
                 // Opens the file with the shell application registered for its extension.
-                Process.Start(fileName);	
+                System.Diagnostics.Process.Start(fileName);	
             }
             catch (Exception ex)
             {	

@@ -33,6 +33,7 @@ using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.PaymentImport;
 using NORDABEX.UMS.Shared.Models.Payments;
+using SearchType = NORDABEX.UMS.Shared.Models.Search.SearchType;
 
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 {
