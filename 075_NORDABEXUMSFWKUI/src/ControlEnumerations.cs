@@ -1646,6 +1646,15 @@ namespace NORDABEX.UMS.FWK.UI
             NoDataToOutput = NoDataToDisplay
         }
 
+        /// <summary>
+        /// Delete-title resource keys by what is deleted: an inventory item note takes key 131,
+        /// the key the item editor's note delete reads.
+        /// </summary>
+        public enum ClientType
+        {
+            InventoryItemNote = 131
+        }
+
         // Client form names, as the form-text lookups take them (nameof the member).
         public enum ClientForm
         {
@@ -1908,6 +1917,15 @@ namespace NORDABEX.UMS.FWK.UI
         }
 
         /// <summary>
+        /// Delete-title resource keys by module: deleting an inventory item note from the
+        /// installation screen takes the same key 131 as ClientType.InventoryItemNote.
+        /// </summary>
+        public enum ModuleEnum
+        {
+            Inventory = 131
+        }
+
+        /// <summary>
         /// The values 1 and 0 line up with a true or false bit, so casting a bool-as-int into this
         /// enum gives the matching member.
         /// </summary>
@@ -1943,7 +1961,10 @@ namespace NORDABEX.UMS.FWK.UI
             Notice = 9,
             Terminations = 10,
             Shutoff = 11,
-            Reconnect = 12
+            Reconnect = 12,
+            // The mass add UDC wizard's limit that leaves nothing out (the whole company), which
+            // it confirms before resetting every item's fields.
+            NoLimitReset = ActiveCompany
         }
 
         public enum GridToolTip
@@ -2210,6 +2231,7 @@ namespace NORDABEX.UMS.FWK.UI
             REPORT_PREVIEW = Preview,
             View = Preview,
             Display = Preview,
+            ShowReport = Preview,
             REPORT_PRINT = Print,
             ExportToFile = Export,
             DesignReport = 7,

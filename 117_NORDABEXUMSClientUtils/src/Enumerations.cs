@@ -2466,6 +2466,9 @@ namespace NORDABEX.UMS.Client.Utils
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
             ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
             RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS,
+            // The refund save's server errors: the charges, or the payments and adjustments, behind the refund changed meanwhile.
+            RefundChargesChanged = 1000620,
+            RefundPaysAdjsChanged = 1000621,
             // The bill process form names these messages so.
             Err_ProcessError = MSG_PROCESS_ERROR_VIEW,
             Msg_DataExportedToLocation = ExportedFileSavedAt,
@@ -2561,6 +2564,8 @@ namespace NORDABEX.UMS.Client.Utils
             PROCESSING_DESC = MSG_UPDATING_ROUTES,
             // The statement process's export message: the same text as ClientExceptionName.ExportSucceeded.
             ExportedSuccessfully = 1000263,
+            // The refund form's question after a refund save found its charges or payments changed.
+            AskWannaExitRefundMsg = 1000622,
             // The bill process form's export message when no bill data came back: the same text as ClientExceptionName.NoRecordsToProcess.
             Info_BillGenerationNoRecords = 1000414
             }
@@ -3118,7 +3123,9 @@ namespace NORDABEX.UMS.Client.Utils
             // The bill process form's kind for an exception it has caught and shows.
             Managed = Handled,
             // The catch-all kind the events documents grid shows (as the notes documents grid's Universal).
-            BlankErrorType = General
+            BlankErrorType = General,
+            // The utility maintenance form's kind for an exception that is logged and shown.
+            Log = 137
         }
 
         /// <summary>
@@ -3173,6 +3180,16 @@ namespace NORDABEX.UMS.Client.Utils
             Add = 1,
             Edit = 2,
             Remove = 3
+        }
+
+        /// <summary>
+        /// The mode a refund's master and detail rows are sent to the server in (their "Mode" column):
+        /// a new refund is Add, a changed one Update, as the server's StoredProcedureMode Insert and Update.
+        /// </summary>
+        public enum MessageProcessMode
+        {
+            Add = 1,
+            Update = 2
         }
 
         /// <summary>
@@ -3670,7 +3687,29 @@ namespace NORDABEX.UMS.Client.Utils
             NordavikExpandedFixedCharge,
             PelvitroExpandedFixedCharge,
             PelvitroRateFixedCharge,
-            Seasonal
+            Seasonal,
+            // Rate types the utility maintenance form tests for (its prime-service, consumption
+            // and budget-bill checks), numbered after the last.
+            TOU,
+            ASC,
+            MeteredService,
+            SR388,
+            Shared,
+            MemberShip,
+            RegularElectricity,
+            RegularGas,
+            RegularWater,
+            MedicalElectricity,
+            MedicalGas,
+            MedicalWater,
+            CommercialConsumption,
+            IrrigationConsumption,
+            IndustrialConsumption,
+            IrrigationGrouped,
+            CommercialGrouped,
+            TD_Commercial_GroupedRate,
+            // The fixed rate (first, regular and final bill amounts) under the utility form's name.
+            FlatRate = Fixed
         }
 
         public enum RecurringAssociationType
@@ -4167,7 +4206,9 @@ namespace NORDABEX.UMS.Client.Utils
             FINAL = Final,
             // The location tab's name for a finaled service (umsclient): it blocks adding services
             // and is what a move-in of final utilities takes up again.
-            Confirmed = Final
+            Confirmed = Final,
+            // A disconnected utility, which takes no new contract (utility maintenance).
+            Disconnected = 5
         }
 
         public enum ValidMethods

@@ -234,11 +234,17 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		// One account's final bill.
 		[EnumMember]
 		FinalBill = 9,
+		// The inventory setup screen's item search.
+		[EnumMember]
+		SetupInventory = 10,
 		// The entries above under the names their callers use.
 		BillGroup = Billgroup,
 		Company = ActiveCompany,
 		// The posting form's one-customer/location limit.
-		SingleLocation = CustomerLocation
+		SingleLocation = CustomerLocation,
+		// The mass add deposit wizard's review: the whole company, filtered to the deposit
+		// transactions it created.
+		Filter = ActiveCompany
 	}
 
 	/// <summary>
