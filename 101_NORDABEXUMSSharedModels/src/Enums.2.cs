@@ -373,6 +373,9 @@ namespace NORDABEX.UMS.Shared.Models
 
 		[EnumMember]
 		Final = 3,
+		// The expiring credit card notices' default filter takes utilities whose bill could not be delivered with the active ones.
+		[EnumMember]
+		BillDeliverFailure = 4,
 		// The entries above under the names their callers use.
 		Active = Current
 	};
