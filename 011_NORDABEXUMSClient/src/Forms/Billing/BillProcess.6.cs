@@ -3,7 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Common;
 using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
@@ -75,6 +77,75 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             // Hooked after the defaults above, so setting them raises no limit option handling.
             LimitOptionChanged += BillProcess_LimitOptionChanged;
             LimitOptionChanged += StatementProcess_LimitOptionChanged;
+        }
+
+        #endregion
+
+        #region Process
+
+        /// <summary>
+        /// Starts the selected tab's run and returns its process ID. On the billing tab the review
+        /// action shows the calculated transactions and runs nothing; every other action goes to
+        /// the server as the bill process limits, whose Action is the selected one. On the
+        /// statement tab the limit options, bill types, dates, sort, action and comment go to the
+        /// statement process.
+        /// </summary>
+        public override int Process()
+        {
+            // A run that returned no records turned WillProcess off; each new run polls again.
+            WillProcess = true;
+            try
+            {
+                if (tabBillingProcess.SelectedIndex == 0)
+                {
+                    if (Convert.ToInt32(lcgAction.ComboBoxSelectedValue) == (int)ControlEnumerations.BillProcessAction.ReviewCalculations)
+                    {
+                        using (NordabexBaseElementHostForm host = GetHost())
+                        {
+                            host.ShowDialog(this);
+                        }
+                        WillProcess = false;
+                        return 0;
+                    }
+
+                    return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.PostBillsAndCreateStatementsLegacyWrapper(GetBillingLimits(), null));
+                }
+
+                ds = GetLimitOptions(true);
+                CreateStatementTables();
+                GetStatementBillType();
+                GetStatementDate();
+                GetStatementFromToDate();
+                GetSortBy();
+                dtbAction.Clear();
+                DataRow rowAction = dtbAction.NewRow();
+                rowAction["ActionID"] = lcgStatementAction.ComboBoxSelectedValue;
+                dtbAction.Rows.Add(rowAction);
+                dtbComment.Clear();
+                DataRow rowComment = dtbComment.NewRow();
+                rowComment["Comment"] = ltgStatementComment.Text;
+                dtbComment.Rows.Add(rowComment);
+                ds.Tables.Add(dtbBillStatus);
+                ds.Tables.Add(dtbStatementDate.RemoveTableFromDataSet());
+                ds.Tables.Add(dtbFromToDate.RemoveTableFromDataSet());
+                ds.Tables.Add(dtbSort.RemoveTableFromDataSet());
+                ds.Tables.Add(dtbAction.RemoveTableFromDataSet());
+                ds.Tables.Add(dtbComment.RemoveTableFromDataSet());
+
+                string statementXml = ds.GetXml();
+                return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessStatement(statementXml,
+                    chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked,
+                    chkPrintDuplicate.Checked, chkSetAsPrinted.Checked));
+            }
+            catch (FacadeException ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            return 0;
         }
 
         #endregion
