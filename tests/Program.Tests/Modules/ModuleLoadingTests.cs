@@ -32,10 +32,11 @@ namespace Program.Tests.Modules
             // The managers look at every assembly in the folder and list the types of each marked one; on this
             // machine the folder is the one the tests run from, less what Mono (which has no WPF) cannot read: the
             // WebView2 WPF package, whose assembly attributes name WPF, and the marked ADP and payment provider
-            // assemblies, whose views derive from WPF types (the IvrTech and TwilioVoice modules, referenced for their rule
-            // tests, hold WPF views; Cartegraph, Cityworks, ServiceOrders and ElementsXS, marked the same way, hold WPF views
-            // or open a WPF window and are not referenced here).
-            var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.Modules.IvrTech.dll", "Nordabex.Ums.Modules.TwilioVoice.dll", "Nordabex.Ums.PaymentProviders.dll" };
+            // assemblies, whose views derive from WPF types (the IvrTech, TwilioVoice, Cartegraph and ElementsXS modules,
+            // referenced for their rule tests, and ServiceOrders, which Cartegraph references, hold WPF views or open a WPF
+            // window; Cityworks, marked the same way, does too and is not referenced here).
+            var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.Modules.IvrTech.dll", "Nordabex.Ums.Modules.TwilioVoice.dll",
+                "Nordabex.Ums.Modules.Cartegraph.dll", "Nordabex.Ums.Modules.ElementsXS.dll", "Nordabex.Ums.Modules.ServiceOrders.dll", "Nordabex.Ums.PaymentProviders.dll" };
             var folder = Path.Combine(Path.GetTempPath(), "modules-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))

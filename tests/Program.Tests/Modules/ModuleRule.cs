@@ -33,6 +33,9 @@ namespace Program.Tests.Modules
         public static void Set(object target, string field, object value) =>
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 
+        public static object Get(object target, string field) =>
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
         /// <summary>Sets the company's number lengths as the company load sets them.</summary>
         public static void Company(string option, int value) =>
             typeof(NORDABEX.UMS.FWK.UI.CompanyOptions).GetProperty(option).SetValue(NORDABEX.UMS.FWK.UI.CompanyOptions.Instance, value);

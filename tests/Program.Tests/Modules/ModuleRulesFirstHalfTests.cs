@@ -29,6 +29,14 @@ using NORDABEX.UMS.Cityworks.Shared.Utils;
 using NORDABEX.UMS.SDK.Common.Utils;
 using ServiceOrdersConfiguration = Nordabex.Ums.ServiceOrders.Shared.Configuration;
 using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient.Controller;
+using Nordabex.Ums.Adp.Client.ViewModels;
+using Nordabex.Ums.Adp.Shared.Models;
+using NORDABEX.UMS.Cartegraph.Client;
+using NORDABEX.UMS.Cartegraph.Shared;
+using NORDABEX.UMS.Client.PhoneSystemModule.ShoreTel.Controllers;
+using NORDABEX.UMS.Sage.MIPInterface;
+using NORDABEX.UMS.Client.DataExtractModule.ViewModels;
+using NORDABEX.UMS.OUE.Client;
 
 namespace Program.Tests.Modules
 {
@@ -233,5 +241,92 @@ namespace Program.Tests.Modules
             Assert.Equal("https://cw/site/requests?ids=%5b1%2c2%5d&location=12&customer=7",
                 CityworksUtils.GetUrl(configuration.BaseUrl, "requests?ids={0}&location={1}&customer={2}", new Account { LocationID = 12, CustomerID = 7 }, new[] { 1, 2 }));
         }
+
+        [Fact]
+        public void Adp_batch_process_wants_a_process_type_and_an_address_option_only_for_geocoding()
+        {
+            var viewModel = new AdpBatchProcessViewModel(new AdpBatchProcessModel()) { IsDataAnnotationValidationEnabled = true };
+
+            Assert.Contains("Please select a process type.", viewModel["ProcessType"]);
+            viewModel.ProcessType = AdpBatchProcessType.GeoCodeAddresses;
+            Assert.Contains("Please select an addressing option.", viewModel["GeoCodeMailingAddresses"]);
+            viewModel.GeoCodeServiceAddresses = true;
+            Assert.DoesNotContain("Please select", viewModel[""]);
+
+            // A tax run takes its date range and no address option.
+            viewModel.GeoCodeServiceAddresses = false;
+            viewModel.ProcessType = AdpBatchProcessType.PostTaxes;
+            Assert.DoesNotContain("Please select", viewModel[""]);
+            Assert.True(viewModel.IsDateRangeAvailable);
+        }
+
+        [Fact]
+        public void Cartegraph_grid_style_binds_each_column_to_a_property_of_the_service_orders_it_lists()
+        {
+            var style = new CartegraphClientProvider().CreateTableStyle(new WorkOrderProvider<object>());
+
+            Assert.Equal(typeof(System.Collections.ObjectModel.ObservableCollection<CartegraphServiceOrderModel>).Name, style.MappingName);
+            var properties = typeof(CartegraphServiceOrderModel).GetProperties().Select(p => p.Name).ToList();
+            Assert.Equal(9, style.GridColumnStyles.Count);
+            Assert.All(style.GridColumnStyles.Cast<System.Windows.Forms.DataGridColumnStyle>(), c => Assert.Contains(c.MappingName, properties));
+        }
+
+        [Fact]
+        public void ShoreTel_tells_a_connected_and_an_ended_call_and_passes_over_other_call_states()
+        {
+            var controller = new ShoreTelController();
+            var calls = new List<string>();
+            controller.CallConnected += (s, e) => calls.Add("connected " + e.CallID);
+            controller.CallEnded += (s, e) => calls.Add("ended " + e.CallID);
+
+            // The device's call states (its interop types stay inside the module): connected 256, idle 1, disconnected 16384.
+            foreach (var state in new[] { 256, 1, 16384 })
+                ModuleRule.Run(controller, "OnCallStateEvent", (object)new object[] { 5, 1, 42, state, 0, 0, 0 });
+
+            Assert.Equal(new[] { "connected 42", "ended 42" }, calls);
+        }
+
+        [Fact]
+        public void SageMIP_export_counts_as_done_without_asking_when_there_is_no_ledger_configuration()
+        {
+            Assert.False(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GLAppConfig.xml")));
+
+            Assert.True(new SageMIPExport().ExportGeneralLedger("ledger.txt"));
+        }
+
+        [Fact]
+        public void DataExtract_writes_the_extract_with_quoted_headers_and_text_and_plain_numbers()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                var table = new DataTable();
+                table.Columns.Add("Name");
+                table.Columns.Add("Meters", typeof(int));
+                table.Rows.Add("Joe \"JJ\", Jr", 2);
+                var page = new DataExtractProcessPageViewModel();
+
+                ModuleRule.Run(page, "ExportDataToCSV", table, file);
+
+                Assert.Equal("\"Name\",\"Meters\"" + Environment.NewLine + "\"Joe \"\"JJ\"\", Jr\",2" + Environment.NewLine, File.ReadAllText(file));
+                Assert.True(page.IsProcessingComplete);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void OUE_goes_on_with_a_response_that_has_no_error_or_frozen_file_and_stops_without_a_response()
+        {
+            bool HasErrors(string response) => (bool)ModuleRule.Run(typeof(OUEInterface), (object)null, "HasErrors", null, response);
+
+            Assert.True(HasErrors(null));
+            // A page that is not XML (a report in HTML) passes through.
+            Assert.False(HasErrors("<html><body>report</body"));
+            Assert.False(HasErrors("<response><fileFrozen>false</fileFrozen><decision>A</decision></response>"));
+        }
+
     }
 }

@@ -32,6 +32,9 @@ using Xunit;
 using static NORDABEX.UMS.Common.UsageImport.Enumerations;
 using SolvaViaController = Nordabex.Ums.SolvaVia.Client.Controller;
 using GlGasController = NORDABEX.UMS.Client.GlGasSalesAdjustmentClient.Controller;
+using NORDABEX.UMS.ElementsXS.Client;
+using NORDABEX.UMS.ElementsXS.Shared.Models;
+using NORDABEX.UMS.Client.ViewModels.Collections;
 
 namespace Program.Tests.Modules
 {
@@ -283,6 +286,17 @@ namespace Program.Tests.Modules
             Assert.Same(company.Model, settings.CompanyDocumentTypes.Single());
             viewModel.CompanyConfigurations.Remove(company);
             Assert.Empty(settings.CompanyDocumentTypes);
+        }
+
+        [Fact]
+        public void ElementsXS_grid_style_binds_each_column_to_a_property_of_the_service_orders_it_lists()
+        {
+            var style = new ElementsInterface().CreateTableStyle(new WorkOrderProvider<object>());
+
+            Assert.Equal(typeof(SortableBindingList<ServiceOrderModel>).Name, style.MappingName);
+            var properties = typeof(ServiceOrderModel).GetProperties().Select(p => p.Name).ToList();
+            Assert.Equal(8, style.GridColumnStyles.Count);
+            Assert.All(style.GridColumnStyles.Cast<System.Windows.Forms.DataGridColumnStyle>(), c => Assert.Contains(c.MappingName, properties));
         }
     }
 }
