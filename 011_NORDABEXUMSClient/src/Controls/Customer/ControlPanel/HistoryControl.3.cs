@@ -188,7 +188,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
                         // The deposit report is filtered by this control's CustomerID and
                         // LocationID rather than by the limit options XML.
-                        reportDocument = Utilities.GetReportDocument(96, NORDABEXInit.CompanyID, dropDownIndex: 3);
+                        reportDocument = Utilities.GetReportDocument(96, NORDABEXInit.CompanyID, reportView: 3);
 
                         crForm.GenerateReport(FWKControlEnums.ReportAction.None,
                             RemoteObjects.Invoke<IReport, DataSet>(r => r.GetReportDataForDepositHistory(96, NORDABEXInit.CompanyID, Utilities.ReportQueryID, CustomerID, LocationID, 0)),
