@@ -284,7 +284,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             AmrType amrType;
             // The permission check, the fetch and the layout lists all run inside the
             // MinimumSeconds block set to 0.5.
-            using (_ = new MinimumSeconds(minimumSeconds: 0.5))
+            using (_ = new MinimumSeconds(seconds: 0.5))
             {
                 // The permission is set before the model, so CanEdit is already correct when the
                 // bindings first see the view model.
