@@ -1961,7 +1961,10 @@ namespace NORDABEX.UMS.FWK.UI
             Notice = 9,
             Terminations = 10,
             Shutoff = 11,
-            Reconnect = 12
+            Reconnect = 12,
+            // The mass add UDC wizard's limit that leaves nothing out (the whole company), which
+            // it confirms before resetting every item's fields.
+            NoLimitReset = ActiveCompany
         }
 
         public enum GridToolTip
@@ -2228,6 +2231,7 @@ namespace NORDABEX.UMS.FWK.UI
             REPORT_PREVIEW = Preview,
             View = Preview,
             Display = Preview,
+            ShowReport = Preview,
             REPORT_PRINT = Print,
             ExportToFile = Export,
             DesignReport = 7,

@@ -1,12 +1,9 @@
-using NORDABEX.UMS.Client.Presentation;
-
 namespace NORDABEX.UMS.Client.Views.Inventory
 {
     /// <summary>
-    /// The view EditAmrTypeHost hosts: one AMR type's import and export file configurations,
-    /// bound to an EditAmrTypeController (editable only with full access, CanEdit).
+    /// The AMR type editor (EditAmrTypeHost): its name, kinds and import/export file layouts.
     /// </summary>
-    public partial class EditAmrTypeView : NordabexUserControl
+    public partial class EditAmrTypeView
     {
         public EditAmrTypeView()
         {
