@@ -2469,6 +2469,9 @@ namespace NORDABEX.UMS.Client.Utils
             // The refund save's server errors: the charges, or the payments and adjustments, behind the refund changed meanwhile.
             RefundChargesChanged = 1000620,
             RefundPaysAdjsChanged = 1000621,
+            // The scheduled ACH export's path checks: a file ACH needs a file path, an NPS export a folder.
+            FileACHExportPathMustBeAFilePath = 1000623,
+            NPSExportPathMustBeAFolderPath = 1000624,
             // The bill process form names these messages so.
             Err_ProcessError = MSG_PROCESS_ERROR_VIEW,
             Msg_DataExportedToLocation = ExportedFileSavedAt,

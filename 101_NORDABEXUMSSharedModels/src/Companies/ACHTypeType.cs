@@ -30,6 +30,8 @@ namespace NORDABEX.UMS.Shared.Models.Companies
         [EnumMember]
         Format29_Text = 8,
         // CCD under the name the auto-payment wizard uses.
-        ACH_CCD = CCD
+        ACH_CCD = CCD,
+        // The scheduled ACH export's name for the standard ACH file (written to a file path; NPS writes to a folder).
+        FileACH = NACHA
     }
 }

@@ -21,6 +21,13 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
 	using Shared.Models.Companies;
 	using Utils;
 	using Wizards.ImportPayments;
+	// Utils and Interfaces here are the client's and the service's, not the view models' namespaces of those names.
+	using Utils = NORDABEX.UMS.Client.Utils;
+	using Interfaces = NORDABEX.UMS.Interfaces;
+	using WcfFactoryController = Nordabex.Ums.Wcf.Infrastructure.Shared.WcfFactoryController;
+	using CustomMessage = NORDABEX.UMS.Client.Common.CustomMessage;
+	using Globalization = NORDABEX.UMS.Client.Utils.Globalization;
+	using ClientExceptionName = NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName;
 
 	#endregion
 
