@@ -20,6 +20,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
         // The miscellaneous transaction review page names Hidden so.
         Collapsed = Hidden,
         // The transactions wizard's start page hides its Next button so.
-        ForceHide = Hidden
+        ForceHide = Hidden,
+        // The auto-payment draft page shows or hides its Next button so.
+        ShowButton = Visible,
+        HideButton = Hidden
     }
 }

@@ -4,14 +4,18 @@ using System.Runtime.Serialization;
 namespace NORDABEX.UMS.Shared.Models.ACH
 {
 	/// <summary>
-	/// CLASS_CODE is the only member.
+	/// The fields an ACH export lets a caller override.
 	/// </summary>
 	[DataContract]
 	[Serializable]
 	public enum ACHField
 	{
 		[EnumMember]
-		CLASS_CODE = 0
+		CLASS_CODE = 0,
+
+		// The file header's immediate destination, which the draft page overrides with the SEC code.
+		[EnumMember]
+		FileHeader_ImmediateDestination = 1
 	}
 
 	/// <summary>

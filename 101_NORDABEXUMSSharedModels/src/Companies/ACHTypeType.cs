@@ -32,6 +32,11 @@ namespace NORDABEX.UMS.Shared.Models.Companies
         // CCD under the name the auto-payment wizard uses.
         ACH_CCD = CCD,
         // The scheduled ACH export's name for the standard ACH file (written to a file path; NPS writes to a folder).
-        FileACH = NACHA
+        FileACH = NACHA,
+        // The auto-payment draft page's names: ACH is the standard file; ACHX, the other type it
+        // writes to the export path as given, has no number elsewhere.
+        ACH = NACHA,
+        [EnumMember]
+        ACHX = 9
     }
 }

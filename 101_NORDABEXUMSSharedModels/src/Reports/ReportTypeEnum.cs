@@ -371,6 +371,10 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         PaymentArrangement = PreBreakArrangement,
         DelinqRegister = PenaltyRegister,
         // The history tab's tax lien notice.
-        HoldOffNotice = LienNotice
+        HoldOffNotice = LienNotice,
+        // The auto-payment draft page's reports: the customers its ACH export failed for (an error
+        // list) and the review of the automated draft payments.
+        ACHCustomersWithErrors = ErrorReport,
+        ReviewAutomatedDraftPayments = ReviewDraft
     }
 }

@@ -45,6 +45,8 @@ namespace NORDABEX.UMS.Shared.Models.Reports
         // The final bill wizard's statement, printed or previewed at the default level.
         Final = NA,
         // The history tab asks for the statement report list with no particular view.
-        BlankView = NA
+        BlankView = NA,
+        // The draft payments review asks for the report at the detail level its read rights allow.
+        CanDisplayDetail = Detail
     }
 }

@@ -354,7 +354,9 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
 		SpecifiedLocationOrCustomerAccount = SpecificDepositType,
 		PostThenCreate = SpecificTransactionType,
 		// The delinquency process's miscellaneous statement, dated from FromDate to ToDate.
-		DateRange = RestrictToDate
+		DateRange = RestrictToDate,
+		// The auto-payment draft page posts the batch's transactions dated on the batch date.
+		ByTranDate = RestrictToDate
 	}
 
 	[DataContract]

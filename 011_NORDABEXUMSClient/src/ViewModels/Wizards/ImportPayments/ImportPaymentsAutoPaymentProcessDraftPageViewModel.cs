@@ -38,9 +38,10 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Data;
 using System.Windows.Forms;
+using ReportType = NORDABEX.UMS.Shared.Models.Reports.ReportTypeEnum;
+using ReportReadRights = NORDABEX.UMS.Shared.Models.Reports.ReportView;
 using System.Windows.Input;
 using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
-using TranType = NORDABEX.UMS.Shared.Models.TranType;
 #endregion
 namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 {
@@ -709,11 +710,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
             PostTransactionLimitOption.TranTypes.AddRange(
                 new List<TranType>
                 {
-                    new TranType { TranTypeID = (int)Shared.Models.Common.TranType.Payment },
-                    new TranType { TranTypeID = (int)Shared.Models.Common.TranType.WorkOrder },
-                    new TranType { TranTypeID = (int)Shared.Models.Common.TranType.Miscellaneous },
-                    new TranType { TranTypeID = (int)Shared.Models.Common.TranType.Refund },
-                    new TranType { TranTypeID = (int)Shared.Models.Common.TranType.ServiceWorkOrder },
+                    new TranType { TranTypeID = (int)Shared.Models.Transactions.TransactionType.Payment },
+                    new TranType { TranTypeID = (int)Shared.Models.Transactions.TransactionType.WorkOrderFee },
+                    new TranType { TranTypeID = (int)Shared.Models.Transactions.TransactionType.MiscChrg },
+                    new TranType { TranTypeID = (int)Shared.Models.Transactions.TransactionType.Refund },
+                    new TranType { TranTypeID = (int)Shared.Models.Transactions.TransactionType.ServiceFee },
                 });
 
             PostTransactionLimitOption.DepositTypes = new ModelCollection<DepositTranMasterType>();
