@@ -436,6 +436,16 @@ namespace NORDABEX.UMS.Client.Common
         #region internal methods
 
         [System.Diagnostics.DebuggerStepThrough]
+        /// <summary>
+        /// Logs a business-intelligence action (where in the program, what was done, which window)
+        /// with its time, so the use and speed of an action can be followed in the trace log.
+        /// </summary>
+        public static void BILogAction(BIActionEnum area, BIActionEnum action, IWin32Window within = null)
+        {
+            string windowName = (within as Control)?.Name ?? within?.GetType().Name ?? string.Empty;
+            System.Diagnostics.Trace.WriteLine(string.Format("{0:o} BI {1}.{2} {3} user {4}", DateTime.Now, area, action, windowName, NORDABEXInit.UserIDNo));
+        }
+
         public static bool IsOutlookInstalled()
         {
             try
@@ -922,6 +932,16 @@ namespace NORDABEX.UMS.Client.Common
 		#endregion
 	}
 	#endregion	
+
+	/// <summary>
+	/// The areas and actions that Utilities.BILogAction logs.
+	/// </summary>
+	public enum BIActionEnum
+	{
+		None = 0,
+		Approval_Manager = 1,
+		Save = 2
+	}
 
 	/// <summary>
 	/// Conversions the report forms call on their report ids and selected values.

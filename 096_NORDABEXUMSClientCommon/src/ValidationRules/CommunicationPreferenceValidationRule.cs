@@ -2,6 +2,7 @@ using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.ExceptionManager;
+using NORDABEX.UMS.Shared.Models.Notifications;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,7 +25,7 @@ namespace NORDABEX.UMS.Client.Common.ValidationRules
 
 				if (communicationPreference != null && communicationPreference.IsDataAnnotationValidationEnabled)
 				{
-					if (activityId == (int)CommunicationActivity.Phone || activityId == (int)CommunicationActivity.Email)
+					if (activityId == (int)CommunicationActivity.Informational || activityId == (int)CommunicationActivity.Notifications)
 					{
 						if (communicationPreferences?.Any(preference => preference.IsSelected) != true)
 						{

@@ -232,7 +232,7 @@ namespace NORDABEX.UMS.Client.Forms.Admin
 
             // Community users get the OK button enabled at once and the form marked changed, so
             // the dialog can be saved without any edit.
-            if (objAccessRights.UserType == UserTypeType.Community)
+            if (objAccessRights.UserType == UserTypeType.CommunityUser)
             {
                 Text = Globalization.GetString("EditCommunityUserRights");
                 blnTextChanged = true;

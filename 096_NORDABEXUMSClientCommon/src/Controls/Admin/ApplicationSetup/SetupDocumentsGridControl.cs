@@ -70,7 +70,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Admin.ApplicationSetup
                 {
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.FormID = ActivityID;
-                    frmDocument.FormMode = UI.FormModeType.Add;
+                    frmDocument.FormMode = NordabexBaseForm.FormModes.Add;
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.FormParent = this.FindFormEx() as NordabexBaseForm;
                     // The list is reloaded only when the dialog does not return OK.
@@ -106,7 +106,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Admin.ApplicationSetup
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.DataSource = table;
                     frmDocument.FormID = ActivityID;
-                    frmDocument.FormMode = UI.FormModeType.Add;
+                    frmDocument.FormMode = NordabexBaseForm.FormModes.Add;
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.FormParent = this.FindFormEx() as NordabexBaseForm;
                     if (frmDocument.ShowDialog(this) != DialogResult.OK)
