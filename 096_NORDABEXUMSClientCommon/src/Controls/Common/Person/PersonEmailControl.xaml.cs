@@ -41,7 +41,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Common.Person
         {
             // Only at run time; in the designer the four fields stay null, so code that reads them
             // must allow for that.
-            if (LicenseManager.UsageMode == UsageMode.Runtime)
+            if (LicenseManager.UsageMode == LicenseUsageMode.Runtime)
             {
                 // DataPropertyName must match the bound row's property name exactly, or the column
                 // shows empty cells.

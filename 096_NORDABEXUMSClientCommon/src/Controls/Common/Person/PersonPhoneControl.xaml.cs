@@ -40,7 +40,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Common.Person
         public PersonPhoneGridColumns()
         {
             // Designer mode leaves all five fields null; only run time creates the columns.
-            if (LicenseManager.UsageMode == UsageMode.Runtime)
+            if (LicenseManager.UsageMode == LicenseUsageMode.Runtime)
             {
                 PhoneType = new DataGridViewTextBoxColumn { DataPropertyName = "PhoneTypeDesc", HeaderText = "Phone Type", ReadOnly = true };
                 PhoneDescription = new DataGridViewTextBoxColumn { DataPropertyName = "PhoneDescription", HeaderText = "Description", ReadOnly = true };
