@@ -2104,6 +2104,8 @@ namespace NORDABEX.UMS.FWK.UI
             ManualEntry = 2,
             AutoPayment = 3,
             ImportLockbox = LockBox,
+            // The scheduled lockbox import task's name for the wizard's lockbox formats.
+            ImportPayments = LockBox,
             BatchEntry = ManualEntry,
             // The import payments wizard's names: the lockbox import and the manual (batch) entry;
             // a credit card format is an auto payment format (its ID tells the card from the

@@ -5,6 +5,7 @@ using NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments;
 using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.SDK.Common.Utils.Extensions;
+using NORDABEX.UMS.Shared.Models;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
