@@ -42,7 +42,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
     /// Projects the contact view models to their models on each read, so callers get a new list;
     /// yields an empty list when any link in the chain is null.
     /// </summary>
-    public override IList<ModelBase> Items => EditContactsFormViewModel?.EditContactsViewModel?.Contacts?.Select(contactViewModel => contactViewModel.Model).ToList() ?? new List<ModelBase>();
+    public override IList<ModelBase> Items => EditContactsFormViewModel?.EditContactsViewModel?.Contacts?.Select(contactViewModel => contactViewModel.Model).ToList<ModelBase>() ?? new List<ModelBase>();
 
     public EditContactsFormViewModel EditContactsFormViewModel { get; private set; }
 
@@ -154,9 +154,9 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
           {
             // The first cancel stops the whole loop; contacts already processed keep their reset
             // flags.
-            if (this.CertifyContactAddress(primaryAddress).HasFlag(Customer.ControlPanel.ContactsControl.SaveContactsResult.UserCanceled))
+            if (this.CertifyContactAddress(primaryAddress).HasFlag(Customer.ControlPanel.ContactsControl.SaveContactsResult.Canceled))
             {
-              e.Result = Customer.ControlPanel.ContactsControl.SaveContactsResult.UserCanceled;
+              e.Result = Customer.ControlPanel.ContactsControl.SaveContactsResult.Canceled;
               return;
             }
           }
@@ -177,7 +177,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
           EditContactsFormViewModel.EditContactsViewModel.SelectedContact = contact;
           EditContactsFormViewModel.EditContactsViewModel.EditContactViewModel.EditPersonViewModel.RaiseRequestFocusGeneral();
 
-          e.Result = Customer.ControlPanel.ContactsControl.SaveContactsResult.ValidationFail;
+          e.Result = Customer.ControlPanel.ContactsControl.SaveContactsResult.Failed;
           return;
         }
         else
@@ -191,7 +191,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
         }
       }
 
-      e.Result = Customer.ControlPanel.ContactsControl.SaveContactsResult.Success;
+      e.Result = Customer.ControlPanel.ContactsControl.SaveContactsResult.Successful;
     }
 
     private void OnContactsValidationCompleted(RunWorkerCompletedEventArgs e)
@@ -201,18 +201,18 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
 
       switch ((Customer.ControlPanel.ContactsControl.SaveContactsResult)e.Result)
       {
-        case Customer.ControlPanel.ContactsControl.SaveContactsResult.Success:
+        case Customer.ControlPanel.ContactsControl.SaveContactsResult.Successful:
           // Must be set before MoveNext, because MoveNext runs ValidateMoveNextCore again and that
           // call returns this flag.
           _hasValidatedContacts = true;
           FormModel.MoveNext();
           break;
 
-        case Customer.ControlPanel.ContactsControl.SaveContactsResult.UserCanceled:
+        case Customer.ControlPanel.ContactsControl.SaveContactsResult.Canceled:
           FormModel.ShowErrorMessage(MassAddDocumentsNotesContactsResources.ContactUpdatesCancelled);
           break;
 
-        case Customer.ControlPanel.ContactsControl.SaveContactsResult.ValidationFail:
+        case Customer.ControlPanel.ContactsControl.SaveContactsResult.Failed:
           FormModel.ShowErrorMessage(MassAddDocumentsNotesContactsResources.ErrorsFoundWhenValidatingContacts);
           break;
       }
@@ -256,7 +256,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
 
       switch (addressCorrection.CertifyAddressWithDetailedResult(address.Model))
       {
-        case Client.Common.SingleAddressCorrection.AddressCertificationResultType.OriginalAddress:
+        case Client.Common.SingleAddressCorrection.AddressCertificationResultType.AddressNotFoundUserWantsToContinue:
           // When the original address is kept, the street fields are rebuilt from Address1 so the
           // parsed parts do not conflict with it.
           address.StreetName = address.Model.Address1;
@@ -265,15 +265,14 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.Ite
 
           address.NotifyAllPropertiesChanged();
           // Falls through to the success return once the view has been refreshed.
-          goto case Client.Common.SingleAddressCorrection.AddressCertificationResultType.NoCertificationRequired;
+          goto default;
 
-        case Client.Common.SingleAddressCorrection.AddressCertificationResultType.UserCanceled:
-          return Customer.ControlPanel.ContactsControl.SaveContactsResult.UserCanceled;
+        case Client.Common.SingleAddressCorrection.AddressCertificationResultType.AddressNotFoundUserWantsToCancel:
+          return Customer.ControlPanel.ContactsControl.SaveContactsResult.Canceled;
 
-        case Client.Common.SingleAddressCorrection.AddressCertificationResultType.CertificationError:
-        case Client.Common.SingleAddressCorrection.AddressCertificationResultType.NoCertificationRequired:
+        case Client.Common.SingleAddressCorrection.AddressCertificationResultType.Error:
         default:
-          return Customer.ControlPanel.ContactsControl.SaveContactsResult.Success;
+          return Customer.ControlPanel.ContactsControl.SaveContactsResult.Successful;
       }
     }
 
