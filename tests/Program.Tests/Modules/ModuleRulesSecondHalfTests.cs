@@ -35,6 +35,8 @@ using GlGasController = NORDABEX.UMS.Client.GlGasSalesAdjustmentClient.Controlle
 using NORDABEX.UMS.ElementsXS.Client;
 using NORDABEX.UMS.ElementsXS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Collections;
+using NORDABEX.UMS.Client.ViewModels.Common.Notes;
+using MassAddType = NORDABEX.UMS.Common.Addin.MassAddDocumentsNotesContacts.MassAddDocumentsNotesContactsType;
 
 namespace Program.Tests.Modules
 {
@@ -297,6 +299,33 @@ namespace Program.Tests.Modules
             var properties = typeof(ServiceOrderModel).GetProperties().Select(p => p.Name).ToList();
             Assert.Equal(8, style.GridColumnStyles.Count);
             Assert.All(style.GridColumnStyles.Cast<System.Windows.Forms.DataGridColumnStyle>(), c => Assert.Contains(c.MappingName, properties));
+        }
+
+        [Fact]
+        public void MassAddDocumentsNotesContacts_puts_a_chosen_type_s_page_before_review_and_reviews_only_pages_with_items()
+        {
+            var module = typeof(MassAddType).Assembly;
+            var documents = MassAddType.Documents;
+            var form = (WizardFormViewModel)Activator.CreateInstance(module.GetType("NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels.MassAddFormViewModel"),
+                null, new List<MassAddType> { documents });
+            System.Collections.IDictionary Selections(params MassAddType[] types)
+            {
+                form.GetType().GetProperty("TypeSelections").SetValue(form, types.ToList());
+                return (System.Collections.IDictionary)form.GetType().GetMethod("GetAddedItemsDictionary").Invoke(form, null);
+            }
+
+            Assert.Empty(Selections(documents));
+            var page = form.PageModels[2];
+            Assert.Equal("MassAddDocumentsPageViewModel", page.GetType().Name);
+            Assert.Equal("MassAddReviewPageViewModel", form.PageModels[3].GetType().Name);
+            var grid = page.GetType().GetProperty("GridViewModel").GetValue(page);
+            var document = new Document { FileName = "a.pdf" };
+            ((System.Collections.ObjectModel.ObservableCollection<DocumentViewModel>)grid.GetType().GetProperty("Documents").GetValue(grid))
+                .Add(new DocumentViewModel(document));
+            Assert.Same(document, ((System.Collections.IList)Selections(documents)[documents])[0]);
+            // Deselecting the type takes its page, and what was entered on it, out of the wizard.
+            Assert.Empty(Selections());
+            Assert.Equal(5, form.PageModels.Count);
         }
     }
 }
