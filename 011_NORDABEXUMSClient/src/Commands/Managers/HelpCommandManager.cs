@@ -117,6 +117,10 @@ namespace NORDABEX.UMS.Client.Commands.Managers
 			}
 		}
 
+		// The help key (F1 on the main window) opens the web user guide.
+		[MenuItemEntryType(MenuItemEntryType.Help)]
+		public ICommand HelpKey => _WebUserGuideCommand;
+
 		[MenuItemEntryType(MenuItemEntryType.HelpUserVoiceCommand)]
 		public ICommand UserVoice
 		{
