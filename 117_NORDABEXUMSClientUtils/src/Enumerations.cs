@@ -2514,7 +2514,9 @@ namespace NORDABEX.UMS.Client.Utils
             // Report window titles; the label key is the member's own name, so these are not aliases of the menu entries.
             DeviceTestingHistory = 14,
             DeviceTestingSchedule = 15,
-            PaymentArrangements = 16
+            PaymentArrangements = 16,
+            // Title of the login prompt (LoginController) when no title is given.
+            UmsCredentials = 17
         }
 
         public enum ClientMessageName
