@@ -37,6 +37,13 @@ using NORDABEX.UMS.Client.PhoneSystemModule.ShoreTel.Controllers;
 using NORDABEX.UMS.Sage.MIPInterface;
 using NORDABEX.UMS.Client.DataExtractModule.ViewModels;
 using NORDABEX.UMS.OUE.Client;
+using NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
+using NORDABEX.UMS.Common.MassIrrigationFactorUpdateModuleCommon.Models;
+using NORDABEX.UMS.TTechCommon;
+using Nordabex.Ums.Security.Cryptography;
+using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using TTechViewModel = NORDABEX.UMS.TTechClient.ViewModel;
 
 namespace Program.Tests.Modules
 {
@@ -326,6 +333,78 @@ namespace Program.Tests.Modules
             // A page that is not XML (a report in HTML) passes through.
             Assert.False(HasErrors("<html><body>report</body"));
             Assert.False(HasErrors("<response><fileFrozen>false</fileFrozen><decision>A</decision></response>"));
+        }
+
+        [Fact]
+        public void TTech_form_starts_from_the_stored_settings_with_the_password_decrypted_and_an_empty_one_left_unset()
+        {
+            var settings = new TTechSettings { Settings = new[] { "ann", new TripleDesCryptography().EncryptToBase64String("s3cret"), "https://tt" } };
+            using (Services.Hand(settings))
+            {
+                var form = new TTechViewModel();
+                Assert.Equal(("ann", "s3cret", "https://tt"), (form.Username, form.Password, form.Url));
+
+                settings.Settings = new[] { "ann", "", "https://tt" };
+                Assert.Null(new TTechViewModel().Password);
+            }
+        }
+
+        [Fact]
+        public void MassIrrigationFactorUpdate_factors_must_be_above_zero_the_apartment_factor_under_a_million_and_a_tier_given_up_to_255()
+        {
+            var rate = new MassIrrigationFactorUpdateRateDetailViewModel(new MassIrrigationFactorUpdateRateDetail()) { JanuaryFactor = 1, ApartmentFactor = 1, TierNo = "1" };
+            // The property's checks as the view model's data annotation support runs them (the product's message texts,
+            // which it shows for a failed check, are not in the repository, so its error text stays empty here).
+            bool Valid(string property)
+            {
+                var info = rate.GetType().GetProperty(property);
+                var value = info.GetValue(rate);
+                return Attribute.GetCustomAttributes(info, typeof(System.ComponentModel.DataAnnotations.ValidationAttribute)).Cast<System.ComponentModel.DataAnnotations.ValidationAttribute>()
+                    .All(a => a is IInstanceValidationAttribute i ? i.IsValid(rate, value) : a.IsValid(value));
+            }
+
+            Assert.True(Valid("JanuaryFactor") && Valid("ApartmentFactor") && Valid("TierNo"));
+            rate.JanuaryFactor = 0;
+            Assert.False(Valid("JanuaryFactor"));
+            rate.JanuaryFactor = rate.ApartmentFactor = 1000000m;
+            Assert.True(Valid("JanuaryFactor"));
+            Assert.False(Valid("ApartmentFactor"));
+            rate.TierNo = "";
+            Assert.False(Valid("TierNo"));
+            rate.TierNo = "256";
+            Assert.False(Valid("TierNo"));
+        }
+
+        /// <summary>The TTech service as the server answers its settings call.</summary>
+        private sealed class TTechSettings : ITTech
+        {
+            public string[] Settings;
+            public string[] GetTTechSettings() => Settings;
+            public byte[] GenerateTTechData(string url, string username, string password, DateTime fromDate, DateTime toDate) => throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Stands where the client's WCF factory controller stands (RemoteObjects calls through it): hands every call
+        /// the given service, until disposed.
+        /// </summary>
+        private sealed class Services : IWcfFactoryController, IDisposable
+        {
+            private static readonly System.Reflection.FieldInfo Instance = typeof(WcfFactoryController).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            private readonly object service;
+            private readonly object previous = Instance.GetValue(null);
+
+            private Services(object service) { this.service = service; }
+
+            public static Services Hand(object service)
+            {
+                var services = new Services(service);
+                Instance.SetValue(null, services);
+                return services;
+            }
+
+            public void Invoke<T>(Action<T> action) => action((T)service);
+            public TResult Invoke<T, TResult>(Func<T, TResult> func) => func((T)service);
+            public void Dispose() => Instance.SetValue(null, previous);
         }
 
     }
