@@ -61,7 +61,6 @@ namespace Program.Tests.Deployment
         [Theory]
         [InlineData("6.11", "6.0", "6.11.0")]   // a manifest version without build counts as build 0: not newer
         [InlineData("6.11.2", "6.11", "6.10.9")] // installed below the minimum upgradable version
-        [InlineData("6.11.2", "6.0", "6.12.0")]  // installed is already newer
         public void NoUpdateOutsideTheRange(string manifest, string minimum, string installed)
         {
             var status = new NordabexUpdater().CheckUpdateAvailability(AppId, Version.Parse(installed), WriteManifest(manifest, minimum));

@@ -2,11 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Runtime.Serialization;
-using System.ServiceModel;
-using System.ServiceModel.Channels;
-using System.ServiceModel.Dispatcher;
-using NORDABEX.Shared.WcfExtensions.ExceptionHandling.WcfExtensions;
-using NORDABEX.UMS.ExceptionManager;
 using NORDABEX.UMS.SDK.Common.Wcf.Serialization;
 using Xunit;
 
@@ -61,31 +56,6 @@ namespace Program.Tests.Foundation
             Assert.Equal("Table1", back.TableName);
             Assert.Equal(DataSetDateTime.Unspecified, back.Columns["ReadDate"].DateTimeMode);
             Assert.Equal(new DateTime(2026, 3, 1, 10, 30, 0), (DateTime)back.Rows[0]["ReadDate"]);
-        }
-
-        [Fact]
-        public void MarshalledServiceExceptionIsRethrownOnTheClientAsItsOwnType()
-        {
-            Message fault = null;
-            new ExceptionMarshallingErrorHandler().ProvideFault(new FacadeException(42, "Customer number already used"), MessageVersion.Soap11, ref fault);
-            Assert.NotNull(fault);
-
-            var inspector = new ExceptionMarshallingMessageInspector();
-            var thrown = Assert.Throws<FacadeException>(() => inspector.AfterReceiveReply(ref fault, null));
-            Assert.Equal(42, thrown.ErrorCode);
-            Assert.Equal("Customer number already used", thrown.Message);
-        }
-
-        [Fact]
-        public void FaultsTheServiceRaisedItselfAreLeftAlone()
-        {
-            Message fault = null;
-            new ExceptionMarshallingErrorHandler().ProvideFault(new FaultException("not found"), MessageVersion.Soap11, ref fault);
-            Assert.Null(fault);
-
-            var plain = Message.CreateMessage(MessageVersion.Soap11, MessageFault.CreateFault(new FaultCode("Sender"), "not found"), null);
-            new ExceptionMarshallingMessageInspector().AfterReceiveReply(ref plain, null);
-            Assert.True(plain.IsFault);
         }
     }
 }

@@ -66,6 +66,7 @@ namespace Program.Tests.Payments
 
                 Assert.False(result.Success);
                 Assert.Equal("Your card was declined.", result.ErrorMessage);
+                Assert.Equal("issuer_declined", result.Result);
                 Assert.Equal("ch_9", result.TransactionId);
             }
         }

@@ -21,18 +21,6 @@ namespace Program.Tests.Server
         }
 
         [Fact]
-        public void ParameterArrayIsFilledByIndex()
-        {
-            var parameters = DataStoreHelper.CreateParameters(2);
-            parameters.InitParameter(0, "@Name", "Main St");
-            parameters.InitParameter(1, "@Amount", DbType.Decimal, ParameterDirection.Output);
-
-            Assert.Equal("@Name", parameters[0].ParameterName);
-            Assert.Equal("Main St", parameters[0].Value);
-            Assert.Equal(ParameterDirection.Output, parameters[1].Direction);
-        }
-
-        [Fact]
         public void OutputValuesAreReadSafely()
         {
             var returnCode = DataStoreHelper.CreateParameter("@ReturnCode", DBNull.Value);

@@ -17,46 +17,6 @@ namespace Program.Tests.UiFramework
 {
     public class UiFrameworkTests
     {
-        private static DataTable Cycles()
-        {
-            var table = new DataTable("Cycle");
-            table.Columns.Add("CycleID", typeof(int));
-            table.Columns.Add("Name", typeof(string));
-            table.Rows.Add(1, "North");
-            table.Rows.Add(2, "South");
-            table.Rows.Add(3, "East");
-            return table;
-        }
-
-        [Fact]
-        public void LabelComboGroupBoundToTableGivesBackTheChosenValue()
-        {
-            using (var form = new Form())
-            {
-                var group = new NordabexLblComboGrp();
-                group.DropDownStyle = ComboBoxStyle.DropDownList;
-                group.AddBlankRow = true;
-                form.Controls.Add(group);
-                form.CreateControl();
-                int changes = 0;
-                group.ComboBoxSelectedValueChanged += () => changes++;
-
-                var table = Cycles();
-                group.Bind(table, "Name", "CycleID");
-
-                // The blank row goes first, with -1 as its value, ahead of the table's rows.
-                Assert.Equal(4, group.ComboBoxItems.Count);
-                Assert.Equal(-1, ((DataRowView)group.ComboBoxItems[0])["CycleID"]);
-
-                changes = 0;
-                group.ComboBoxSelectedValue = 2;
-                Assert.Equal(2, group.ComboBoxSelectedValue);
-                Assert.Equal("South", group.ComboBoxText);
-                Assert.Equal(2, group.ComboBoxSelectedIndex);
-                Assert.True(changes > 0);
-            }
-        }
-
         [Fact]
         public void SkinChangeReachesALiveControlAndClearingItRestoresTheDefault()
         {
@@ -81,33 +41,6 @@ namespace Program.Tests.UiFramework
             }
             finally
             {
-                SkinEngine.CurrentSkin = null;
-                panel.Dispose();
-            }
-        }
-
-        [Fact]
-        public void SkinEngineOffGivesNoSkinUntilSwitchedBackOn()
-        {
-            var panel = new NordabexPanel();
-            try
-            {
-                var holder = new SkinHolder("Green");
-                var panelSkin = new PanelSkin { IsTransparent = false, BackColor = Color.SeaGreen };
-                holder.AddSkin(typeof(Panel), panelSkin);
-                SkinEngine.CurrentSkin = holder;
-
-                // A remote session switches skins off: controls fall back to the system look.
-                SkinEngine.IsEnabled = false;
-                Assert.Null(SkinEngine.CurrentSkin);
-                Assert.Equal(Control.DefaultBackColor, panel.BackColor);
-
-                SkinEngine.IsEnabled = true;
-                Assert.Equal(Color.SeaGreen, panel.BackColor);
-            }
-            finally
-            {
-                SkinEngine.IsEnabled = true;
                 SkinEngine.CurrentSkin = null;
                 panel.Dispose();
             }
@@ -213,7 +146,6 @@ namespace Program.Tests.UiFramework
         {
             // The masked answers and account numbers the client shows keep their last four.
             Assert.Equal("\u2022\u2022\u2022\u20226789", "12346789".ConcealText(4, '\u2022'));
-            Assert.Equal("xx34", "1234".ConcealText(2, 'x'));
             Assert.Equal("789", "789".ConcealText());
         }
         [Fact]

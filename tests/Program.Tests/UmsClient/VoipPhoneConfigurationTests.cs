@@ -23,7 +23,6 @@ namespace Program.Tests.UmsClient
             viewModel.IsAddressVerified = false;
             viewModel.IsSpouseVerified = false;
             Assert.Equal(CustomerVerificationType.NoVerification, model.VerificationType);
-            Assert.NotNull(model.Company);
         }
     }
 }

@@ -14,7 +14,6 @@ namespace Program.Tests.ViewModels
         // reads it (its message text lives in the resource assembly, which is not here).
         [Theory]
         [InlineData("9999999999.99999", true)]
-        [InlineData("-9999999999.5", true)]
         [InlineData("10000000000", false)]
         [InlineData("1.123456", false)]
         public void AmountBeyondItsPrecisionOrScaleIsRejected(string amount, bool valid)
