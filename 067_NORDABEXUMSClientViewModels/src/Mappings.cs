@@ -11,7 +11,9 @@ using NORDABEX.UMS.Shared.Models.Discounts;
 using NORDABEX.UMS.Shared.Models.EmailTemplates;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
 using NORDABEX.UMS.Shared.Models.Rates;
+using System;
 using System.Linq;
+using System.Linq.Expressions;
 using Inv = NORDABEX.UMS.Shared.Models.Inventory;
 
 namespace NORDABEX.UMS.Client.ViewModels
@@ -33,6 +35,16 @@ namespace NORDABEX.UMS.Client.ViewModels
         private static void MapAndReverse<T, U>()
         {
             Config.CreateMap<T, U>();
+            Config.CreateMap<U, T>();
+        }
+
+        /// <summary>
+        /// Registers the mapping in both directions for a view model that can only be built around
+        /// its model, so the model-to-view-model map constructs it that way.
+        /// </summary>
+        private static void MapAndReverse<T, U>(Expression<Func<T, U>> construct)
+        {
+            Config.CreateMap<T, U>().ConstructUsing(construct);
             Config.CreateMap<U, T>();
         }
 
@@ -186,6 +198,14 @@ namespace NORDABEX.UMS.Client.ViewModels
             MapAndReverse<UserReport, Common.Information.UserReportViewModel>();
             MapAndReverse<NORDABEX.UMS.Shared.Models.Inventory.InventoryItem, Inventory.InventoryItemViewModel>();
             MapAndReverse<NORDABEX.UMS.Shared.Models.Inventory.InventoryItemType, Inventory.InventoryItemTypeViewModel>();
+            // The members of an inventory item and its type that carry view models of their own.
+            MapAndReverse<Inv.InventoryItemTransmitter, Inventory.InventoryItemTransmitterViewModel>(m => new Inventory.InventoryItemTransmitterViewModel(m));
+            MapAndReverse<Inv.InventoryItemMeterRegister, Inventory.InventoryItemMeterRegisterViewModel>(m => new Inventory.InventoryItemMeterRegisterViewModel(m));
+            MapAndReverse<Inv.InventoryItemNote, Inventory.InventoryItemNoteViewModel>(m => new Inventory.InventoryItemNoteViewModel(m));
+            MapAndReverse<Document, Common.Notes.InventoryItemDocumentViewModel>();
+            MapAndReverse<Inv.InventoryItemUDC, Inventory.InventoryItemUDCViewModel>(m => new Inventory.InventoryItemUDCViewModel(m));
+            MapAndReverse<CustomFieldMaster, Admin.CustomFieldMasterViewModel>(m => new Admin.CustomFieldMasterViewModel(m));
+            MapAndReverse<Inv.CompositeItemTemplate, Inventory.CompositeItemTemplateViewModel>(m => new Inventory.CompositeItemTemplateViewModel(m));
             Mapper.Initialize(Config);
 
         }

@@ -1,4 +1,5 @@
 using NORDABEX.UMS.Client.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Inventory;
@@ -8,12 +9,16 @@ namespace Program.Tests.ViewModels
 {
     public class MappingsTests
     {
+        // The client start runs Create once (the static Mapper takes one initialization per
+        // process); the static Mapper serves every FromModel/ToModel.
+        static MappingsTests()
+        {
+            Mappings.Create();
+        }
+
         [Fact]
         public void CreateGivesMapsThatCarryAModelThroughItsViewModelAndBack()
         {
-            // The client start runs Create once; the static Mapper serves every FromModel/ToModel.
-            Mappings.Create();
-
             var model = new BackflowTestResult
             {
                 BackflowTestingResultID = 12,
@@ -33,6 +38,47 @@ namespace Program.Tests.ViewModels
             Assert.Equal(12, back.BackflowTestingResultID);
             Assert.Equal(2m, back.ClosePSI);
             Assert.NotNull(back.BackflowTested);
+        }
+    
+
+        [Fact]
+        public void ATestResultCarriesItsItemWithTheMembersThatHaveViewModelsOfTheirOwn()
+        {
+            // A test result opens with its item mapped to view models (FromModel) and takes the
+            // item of a chosen installation back through ToModel; the item's transmitter, registers,
+            // notes with attachments and UDCs, and its type's custom fields and templates, each need
+            // their own maps.
+            var item = new InventoryItem
+            {
+                InventoryItemType = new InventoryItemType
+                {
+                    InventoryModelCustomFields = new ModelCollection<CustomFieldMaster> { new CustomFieldMaster { CustomFieldName = "Size" } },
+                    CompositeItemTemplates = new ModelCollection<CompositeItemTemplate>
+                    {
+                        new CompositeItemTemplate { PrimaryInventoryItemType = new InventoryItemType(), SecondaryInventoryItemType = new InventoryItemType() }
+                    }
+                },
+                InventoryItemTransmitter = new InventoryItemTransmitter { Transponder = "123456" },
+                InventoryItemMeterRegisters = new ModelCollection<InventoryItemMeterRegister> { new InventoryItemMeterRegister() },
+                InventoryItemNotes = new ModelCollection<InventoryItemNote>
+                {
+                    new InventoryItemNote { Attachments = new ModelCollection<Document> { new Document() } }
+                },
+                InventoryItemUDCs = new ModelCollection<InventoryItemUDC> { new InventoryItemUDC() }
+            };
+
+            var testResult = new GenericTestResultViewModel(new GenericTestResult { ItemTested = item });
+            Assert.Equal("123456", testResult.ItemTested.InventoryItemTransmitter.Transponder);
+            Assert.Single(testResult.ItemTested.InventoryItemNotes[0].Attachments);
+            Assert.Equal("Size", testResult.ItemTested.InventoryItemType.InventoryModelCustomFields[0].CustomFieldName);
+
+            testResult.ItemTested = new InventoryItemViewModel(item);
+            var itemTested = testResult.Model.ItemTested;
+            Assert.NotSame(item, itemTested);
+            Assert.Equal("123456", itemTested.InventoryItemTransmitter.Transponder);
+            Assert.Single(itemTested.InventoryItemMeterRegisters);
+            Assert.Single(itemTested.InventoryItemUDCs);
+            Assert.Single(itemTested.InventoryItemType.CompositeItemTemplates);
         }
     }
 }
