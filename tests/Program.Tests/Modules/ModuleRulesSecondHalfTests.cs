@@ -37,6 +37,18 @@ using NORDABEX.UMS.ElementsXS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common.Notes;
 using MassAddType = NORDABEX.UMS.Common.Addin.MassAddDocumentsNotesContacts.MassAddDocumentsNotesContactsType;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using Nordabex.Ums.CreditReview.Wudb.Client;
+using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using NORDABEX.UMS.FWK.UI.CheckBox;
+using NORDABEX.UMS.FWK.UI.CheckedListBox;
+using NORDABEX.UMS.SDK.Client.ExternalInterfaces.CreditReview;
+using NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview;
+using EnhancedAgedReceivablesForm = NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms.EnhancedAgedReceivables;
+using EnhancedARReportForm = NORDABEX.UMS.Client.EnhancedARReportModule.Forms.EnhancedARReport;
 
 namespace Program.Tests.Modules
 {
@@ -326,6 +338,121 @@ namespace Program.Tests.Modules
             // Deselecting the type takes its page, and what was entered on it, out of the wizard.
             Assert.Empty(Selections());
             Assert.Equal(5, form.PageModels.Count);
+        }
+
+        [Fact]
+        public void CreditReview_WUDB_provider_answers_the_client_through_the_credit_review_service_for_its_own_provider()
+        {
+            using (var server = new Server(("GetProviderCapabilities", CreditReviewProviderCapabilities.CanExportNewCustomers), ("ReadSettings", "saved"), ("ReviewCreditStatus2", "reviewed")))
+            {
+                ICreditReviewClientProvider provider = new WudbClientProvider();
+
+                Assert.Equal(CreditReviewProviderCapabilities.CanExportNewCustomers, provider.GetProviderCapabilities());
+                Assert.Equal("saved", provider.ConfigureApplication(null, 2, 5));
+                provider.SaveSettings(2, "saved", 5);
+                provider.ReviewCreditStatus(null, 5, "request");
+
+                Assert.Equal(new[] { "ICreditReviewService.GetProviderCapabilities(WaterUtilityDatabase)", "ICreditReviewService.ReadSettings(2, 5)",
+                    "ICreditReviewService.SaveSettings(2, saved, 5)", "ICreditReviewService.ReviewCreditStatus2(5, request)" }, server.Calls);
+            }
+        }
+
+        [Fact]
+        public void EnhancedAgedReceivables_sends_the_aging_periods_with_their_units_named_and_refuses_a_period_that_starts_where_it_ends()
+        {
+            // The export and the check run on the form's period table; neither needs the form's controls.
+            var form = (EnhancedAgedReceivablesForm)FormatterServices.GetUninitializedObject(typeof(EnhancedAgedReceivablesForm));
+            var periods = form.GetDefaultDayRangeGroupDetails();
+
+            var sent = (DataTable)ModuleRule.Run(form, "PrepareGridData", periods);
+
+            Assert.Equal(new[] { "1 Days-30 Days", "30 Days-60 Days", "60 Days-90 Days", "90 Days-180 Days", "180 Days-1 Years", "1 Years-2 Years", "2 Years-6 Years", "6 Years-10 Years" },
+                sent.Rows.Cast<DataRow>().Select(r => $"{r["DayRangeMin"]} {r["DayRangeTypeMin"]}-{r["DayRangeMax"]} {r["DayRangeTypeMax"]}"));
+            ModuleRule.Set(form, "dtbDayRangeGroupDetails", periods);
+            Assert.True((bool)ModuleRule.Run(form, "ValidSameStartEnd"));
+            var period = periods.Rows.Add(1, 9, 12, 12, 1, 2);
+            Assert.True((bool)ModuleRule.Run(form, "ValidSameStartEnd"));
+            period["DayRangeTypeMax"] = 1;
+            Assert.False((bool)ModuleRule.Run(form, "ValidSameStartEnd"));
+        }
+
+        [Fact]
+        public void EnhancedARReport_limits_the_ledger_by_export_state_only_when_one_box_is_checked_and_lists_the_checked_GL_codes()
+        {
+            // The report's limit tables are filled from its check boxes and GL code list; the form itself is not needed.
+            var report = FormatterServices.GetUninitializedObject(typeof(EnhancedARReportForm));
+            ModuleRule.Run(report, "CreateTables");
+            var (exported, notExported) = (new NordabexCheckBox(), new NordabexCheckBox());
+            ModuleRule.Set(report, "chkTransAreExported", exported);
+            ModuleRule.Set(report, "chkTransAreNotExported", notExported);
+            string IsExport()
+            {
+                ModuleRule.Run(report, "GetExportTrans");
+                return string.Join(",", ((DataTable)ModuleRule.Get(report, "dtLedgerMaster")).Rows.Cast<DataRow>().Select(r => r["IsExport"]));
+            }
+
+            exported.Checked = true;
+            Assert.Equal("1", IsExport());
+            notExported.Checked = true;
+            Assert.Equal("", IsExport());
+            exported.Checked = false;
+            Assert.Equal("0", IsExport());
+
+            var codes = new DataTable();
+            codes.Columns.Add("GLCodeID", typeof(int));
+            codes.Columns.Add("GLDescription");
+            codes.Rows.Add(5, "Water");
+            codes.Rows.Add(7, "Sewer");
+            codes.Rows.Add(9, "Trash");
+            var list = new NordabexCheckedListBox { BindingContext = new BindingContext(), DataSource = codes, DisplayMember = "GLDescription", ValueMember = "GLCodeID" };
+            list.SetItemChecked(0, true);
+            list.SetItemChecked(2, true);
+            ModuleRule.Set(report, "lstGLCodes", list);
+            ModuleRule.Run(report, "GetGLCodes");
+            Assert.Equal("5,9", ModuleRule.Get(report, "strGLCodes"));
+        }
+
+        /// <summary>
+        /// Stands where the client's WCF channels stand (RemoteObjects and WcfFactoryController hand each call
+        /// to WcfFactoryController.Instance): notes each call on a contract and answers it as the test says;
+        /// a call it has no answer for fails as with no server.
+        /// </summary>
+        private sealed class Server : IWcfFactoryController, IDisposable
+        {
+            private static readonly FieldInfo Instance = typeof(WcfFactoryController).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic);
+            private readonly object saved = Instance.GetValue(null);
+            private readonly Dictionary<string, object> answers;
+            public readonly List<string> Calls = new List<string>();
+
+            public Server(params (string method, object answer)[] answers)
+            {
+                this.answers = answers.ToDictionary(a => a.method, a => a.answer);
+                Instance.SetValue(null, this);
+            }
+
+            public void Invoke<T>(Action<T> action) => action((T)new Channel(typeof(T), this).GetTransparentProxy());
+
+            public TResult Invoke<T, TResult>(Func<T, TResult> func) => func((T)new Channel(typeof(T), this).GetTransparentProxy());
+
+            public void Dispose() => Instance.SetValue(null, saved);
+
+            private sealed class Channel : RealProxy
+            {
+                private readonly Server server;
+
+                public Channel(Type contract, Server server) : base(contract) => this.server = server;
+
+                public override IMessage Invoke(IMessage message)
+                {
+                    var call = (IMethodCallMessage)message;
+                    server.Calls.Add(call.MethodBase.DeclaringType.Name + "." + call.MethodName + "(" + string.Join(", ", call.Args) + ")");
+                    if (((MethodInfo)call.MethodBase).ReturnType == typeof(void))
+                        return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+                    return server.answers.TryGetValue(call.MethodName, out var answer)
+                        ? new ReturnMessage(answer, null, 0, call.LogicalCallContext, call)
+                        : new ReturnMessage(new NotSupportedException(call.MethodName), call);
+                }
+            }
         }
     }
 }
