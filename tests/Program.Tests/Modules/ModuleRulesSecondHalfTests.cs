@@ -49,6 +49,11 @@ using NORDABEX.UMS.SDK.Client.ExternalInterfaces.CreditReview;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview;
 using EnhancedAgedReceivablesForm = NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms.EnhancedAgedReceivables;
 using EnhancedARReportForm = NORDABEX.UMS.Client.EnhancedARReportModule.Forms.EnhancedARReport;
+using NORDABEX.UMS.AMS.Client.ViewModels;
+using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Controllers;
+using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.ViewModels;
+using NORDABEX.UMS.AMS.UMSTwilio.SMS.Shared;
+using NORDABEX.UMS.Shared.Models.AMS;
 
 namespace Program.Tests.Modules
 {
@@ -412,6 +417,41 @@ namespace Program.Tests.Modules
             Assert.Equal("5,9", ModuleRule.Get(report, "strGLCodes"));
         }
 
+        [Fact]
+        public void TwilioSMS_saves_the_edited_configuration_as_one_XML_under_its_ID_and_row_version_only_with_a_timeout_of_at_least_10000()
+        {
+            var saved = new TwilioSMSConfigurationViewModel(new TwilioSMSConfiguration { SMSConfigurationID = 4, SMSConfigurationName = "Alerts", RowVersion = new byte[] { 7 },
+                SMSConfiguration = "<config><EndpointUrl>https://sms</EndpointUrl><APIKey>k1</APIKey><ClientTimeout>soon</ClientTimeout></config>" });
+            var controller = new EditTwilioSMSConfigController(new ModuleRule.View(), new ModuleRule.Messages(), null, saved);
+            controller.Initialize();
+            using (var server = new Server())
+            {
+                // An unreadable timeout reads as 0, under the minimum: nothing is sent.
+                Assert.False((bool)ModuleRule.Run(controller, "PersistCore"));
+                Assert.Equal("Client Timeout must be at least 10,000 milliseconds.", controller.ViewModel["ClientTimeout"].Trim());
+                Assert.Empty(server.Calls);
+
+                controller.ViewModel.ClientTimeout = 15000;
+                Assert.True((bool)ModuleRule.Run(controller, "PersistCore"));
+
+                var sent = server.Arguments.Single();
+                Assert.Equal((4L, "Alerts", NORDABEX.UMS.FWK.UI.AccessManager.UserIDNo), ((long)sent[0], (string)sent[1], (int)sent[3]));
+                Assert.Equal("<config><EndpointUrl>https://sms</EndpointUrl><APIKey>k1</APIKey><ClientTimeout>15000</ClientTimeout></config>",
+                    System.Xml.Linq.XElement.Parse((string)sent[2]).ToString(System.Xml.Linq.SaveOptions.DisableFormatting));
+                Assert.Equal(new byte[] { 7 }, sent[4]);
+            }
+        }
+
+        [Fact]
+        public void AMS_lists_each_minimum_retry_duration_with_a_space_before_its_unit()
+        {
+            // As the message template form fills its retry combo: one entry per enum member, named by it.
+            var names = Enum.GetValues(typeof(MinimumRetryDuration)).Cast<MinimumRetryDuration>()
+                .Select(d => new MinRetryDurationViewModel(new MinRetryDuration { MinRetryDurationValue = (int)d, MinRetryDurationName = d.ToString() }).MinRetryDurationName);
+
+            Assert.Equal(new[] { "Five Minutes", "Ten Minutes", "Fifteen Minutes", "Thirty Minutes", "One Hour", "Two Hours", "Three Hours", "Four Hours" }, names);
+        }
+
         /// <summary>
         /// Stands where the client's WCF channels stand (RemoteObjects and WcfFactoryController hand each call
         /// to WcfFactoryController.Instance): notes each call on a contract and answers it as the test says;
@@ -423,6 +463,7 @@ namespace Program.Tests.Modules
             private readonly object saved = Instance.GetValue(null);
             private readonly Dictionary<string, object> answers;
             public readonly List<string> Calls = new List<string>();
+            public readonly List<object[]> Arguments = new List<object[]>();
 
             public Server(params (string method, object answer)[] answers)
             {
@@ -445,6 +486,7 @@ namespace Program.Tests.Modules
                 public override IMessage Invoke(IMessage message)
                 {
                     var call = (IMethodCallMessage)message;
+                    server.Arguments.Add(call.Args);
                     server.Calls.Add(call.MethodBase.DeclaringType.Name + "." + call.MethodName + "(" + string.Join(", ", call.Args) + ")");
                     if (((MethodInfo)call.MethodBase).ReturnType == typeof(void))
                         return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
