@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.FWK.UI.Views;
 
 namespace Program.Tests.Modules
@@ -60,6 +65,51 @@ namespace Program.Tests.Modules
         {
             public object DataContext { get; set; }
             public IUmsViewPresenter Presenter { get; set; }
+        }
+
+        /// <summary>
+        /// Stands where the client's WCF channels stand (RemoteObjects and WcfFactoryController hand each call
+        /// to WcfFactoryController.Instance): notes each call on a contract and answers it as the test says;
+        /// a call it has no answer for fails as with no server.
+        /// </summary>
+        public sealed class Server : IWcfFactoryController, IDisposable
+        {
+            private static readonly FieldInfo Instance = typeof(WcfFactoryController).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic);
+            private readonly object saved = Instance.GetValue(null);
+            private readonly Dictionary<string, object> answers;
+            public readonly List<string> Calls = new List<string>();
+            public readonly List<object[]> Arguments = new List<object[]>();
+
+            public Server(params (string method, object answer)[] answers)
+            {
+                this.answers = answers.ToDictionary(a => a.method, a => a.answer);
+                Instance.SetValue(null, this);
+            }
+
+            public void Invoke<T>(Action<T> action) => action((T)new Channel(typeof(T), this).GetTransparentProxy());
+
+            public TResult Invoke<T, TResult>(Func<T, TResult> func) => func((T)new Channel(typeof(T), this).GetTransparentProxy());
+
+            public void Dispose() => Instance.SetValue(null, saved);
+
+            private sealed class Channel : RealProxy
+            {
+                private readonly Server server;
+
+                public Channel(Type contract, Server server) : base(contract) => this.server = server;
+
+                public override IMessage Invoke(IMessage message)
+                {
+                    var call = (IMethodCallMessage)message;
+                    server.Arguments.Add(call.Args);
+                    server.Calls.Add(call.MethodBase.DeclaringType.Name + "." + call.MethodName + "(" + string.Join(", ", call.Args) + ")");
+                    if (((MethodInfo)call.MethodBase).ReturnType == typeof(void))
+                        return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+                    return server.answers.TryGetValue(call.MethodName, out var answer)
+                        ? new ReturnMessage(answer, null, 0, call.LogicalCallContext, call)
+                        : new ReturnMessage(new NotSupportedException(call.MethodName), call);
+                }
+            }
         }
     }
 }

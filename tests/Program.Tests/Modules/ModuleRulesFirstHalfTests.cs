@@ -40,9 +40,7 @@ using NORDABEX.UMS.OUE.Client;
 using NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Common.MassIrrigationFactorUpdateModuleCommon.Models;
-using NORDABEX.UMS.TTechCommon;
 using Nordabex.Ums.Security.Cryptography;
-using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using TTechViewModel = NORDABEX.UMS.TTechClient.ViewModel;
 
 namespace Program.Tests.Modules
@@ -338,13 +336,13 @@ namespace Program.Tests.Modules
         [Fact]
         public void TTech_form_starts_from_the_stored_settings_with_the_password_decrypted_and_an_empty_one_left_unset()
         {
-            var settings = new TTechSettings { Settings = new[] { "ann", new TripleDesCryptography().EncryptToBase64String("s3cret"), "https://tt" } };
-            using (Services.Hand(settings))
+            var settings = new[] { "ann", new TripleDesCryptography().EncryptToBase64String("s3cret"), "https://tt" };
+            using (new ModuleRule.Server(("GetTTechSettings", settings)))
             {
                 var form = new TTechViewModel();
                 Assert.Equal(("ann", "s3cret", "https://tt"), (form.Username, form.Password, form.Url));
 
-                settings.Settings = new[] { "ann", "", "https://tt" };
+                settings[1] = "";
                 Assert.Null(new TTechViewModel().Password);
             }
         }
@@ -374,38 +372,5 @@ namespace Program.Tests.Modules
             rate.TierNo = "256";
             Assert.False(Valid("TierNo"));
         }
-
-        /// <summary>The TTech service as the server answers its settings call.</summary>
-        private sealed class TTechSettings : ITTech
-        {
-            public string[] Settings;
-            public string[] GetTTechSettings() => Settings;
-            public byte[] GenerateTTechData(string url, string username, string password, DateTime fromDate, DateTime toDate) => throw new NotSupportedException();
-        }
-
-        /// <summary>
-        /// Stands where the client's WCF factory controller stands (RemoteObjects calls through it): hands every call
-        /// the given service, until disposed.
-        /// </summary>
-        private sealed class Services : IWcfFactoryController, IDisposable
-        {
-            private static readonly System.Reflection.FieldInfo Instance = typeof(WcfFactoryController).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
-            private readonly object service;
-            private readonly object previous = Instance.GetValue(null);
-
-            private Services(object service) { this.service = service; }
-
-            public static Services Hand(object service)
-            {
-                var services = new Services(service);
-                Instance.SetValue(null, services);
-                return services;
-            }
-
-            public void Invoke<T>(Action<T> action) => action((T)service);
-            public TResult Invoke<T, TResult>(Func<T, TResult> func) => func((T)service);
-            public void Dispose() => Instance.SetValue(null, previous);
-        }
-
     }
 }

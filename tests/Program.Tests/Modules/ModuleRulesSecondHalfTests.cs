@@ -37,12 +37,8 @@ using NORDABEX.UMS.ElementsXS.Shared.Models;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Client.ViewModels.Common.Notes;
 using MassAddType = NORDABEX.UMS.Common.Addin.MassAddDocumentsNotesContacts.MassAddDocumentsNotesContactsType;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using Nordabex.Ums.CreditReview.Wudb.Client;
-using Nordabex.Ums.Wcf.Infrastructure.Shared;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.CheckedListBox;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.CreditReview;
@@ -348,7 +344,7 @@ namespace Program.Tests.Modules
         [Fact]
         public void CreditReview_WUDB_provider_answers_the_client_through_the_credit_review_service_for_its_own_provider()
         {
-            using (var server = new Server(("GetProviderCapabilities", CreditReviewProviderCapabilities.CanExportNewCustomers), ("ReadSettings", "saved"), ("ReviewCreditStatus2", "reviewed")))
+            using (var server = new ModuleRule.Server(("GetProviderCapabilities", CreditReviewProviderCapabilities.CanExportNewCustomers), ("ReadSettings", "saved"), ("ReviewCreditStatus2", "reviewed")))
             {
                 ICreditReviewClientProvider provider = new WudbClientProvider();
 
@@ -424,7 +420,7 @@ namespace Program.Tests.Modules
                 SMSConfiguration = "<config><EndpointUrl>https://sms</EndpointUrl><APIKey>k1</APIKey><ClientTimeout>soon</ClientTimeout></config>" });
             var controller = new EditTwilioSMSConfigController(new ModuleRule.View(), new ModuleRule.Messages(), null, saved);
             controller.Initialize();
-            using (var server = new Server())
+            using (var server = new ModuleRule.Server())
             {
                 // An unreadable timeout reads as 0, under the minimum: nothing is sent.
                 Assert.False((bool)ModuleRule.Run(controller, "PersistCore"));
@@ -450,51 +446,6 @@ namespace Program.Tests.Modules
                 .Select(d => new MinRetryDurationViewModel(new MinRetryDuration { MinRetryDurationValue = (int)d, MinRetryDurationName = d.ToString() }).MinRetryDurationName);
 
             Assert.Equal(new[] { "Five Minutes", "Ten Minutes", "Fifteen Minutes", "Thirty Minutes", "One Hour", "Two Hours", "Three Hours", "Four Hours" }, names);
-        }
-
-        /// <summary>
-        /// Stands where the client's WCF channels stand (RemoteObjects and WcfFactoryController hand each call
-        /// to WcfFactoryController.Instance): notes each call on a contract and answers it as the test says;
-        /// a call it has no answer for fails as with no server.
-        /// </summary>
-        private sealed class Server : IWcfFactoryController, IDisposable
-        {
-            private static readonly FieldInfo Instance = typeof(WcfFactoryController).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic);
-            private readonly object saved = Instance.GetValue(null);
-            private readonly Dictionary<string, object> answers;
-            public readonly List<string> Calls = new List<string>();
-            public readonly List<object[]> Arguments = new List<object[]>();
-
-            public Server(params (string method, object answer)[] answers)
-            {
-                this.answers = answers.ToDictionary(a => a.method, a => a.answer);
-                Instance.SetValue(null, this);
-            }
-
-            public void Invoke<T>(Action<T> action) => action((T)new Channel(typeof(T), this).GetTransparentProxy());
-
-            public TResult Invoke<T, TResult>(Func<T, TResult> func) => func((T)new Channel(typeof(T), this).GetTransparentProxy());
-
-            public void Dispose() => Instance.SetValue(null, saved);
-
-            private sealed class Channel : RealProxy
-            {
-                private readonly Server server;
-
-                public Channel(Type contract, Server server) : base(contract) => this.server = server;
-
-                public override IMessage Invoke(IMessage message)
-                {
-                    var call = (IMethodCallMessage)message;
-                    server.Arguments.Add(call.Args);
-                    server.Calls.Add(call.MethodBase.DeclaringType.Name + "." + call.MethodName + "(" + string.Join(", ", call.Args) + ")");
-                    if (((MethodInfo)call.MethodBase).ReturnType == typeof(void))
-                        return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
-                    return server.answers.TryGetValue(call.MethodName, out var answer)
-                        ? new ReturnMessage(answer, null, 0, call.LogicalCallContext, call)
-                        : new ReturnMessage(new NotSupportedException(call.MethodName), call);
-                }
-            }
         }
     }
 }
