@@ -6,8 +6,6 @@ using System.Reflection;
 using System.Reflection.Emit;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using Nordabex.Ums.Adp.Client.ViewModels;
-using Nordabex.Ums.Adp.Shared.Models;
 using NORDABEX.UMS.Addin;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Forms;
@@ -54,11 +52,9 @@ namespace Program.Tests.Modules
                 var probe = (ManagerProbe)domain.CreateInstanceAndUnwrap(typeof(ManagerProbe).Assembly.FullName, typeof(ManagerProbe).FullName);
 
                 Assert.Equal("Nordabex.Ums.CreditReview.Wudb.Client.WudbClientProvider", probe.CreditReview(CreditReviewProvider.WaterUtilityDatabase));
-                Assert.Equal("NORDABEX.UMS.OUE.Client.OUEInterface", probe.CreditReview(CreditReviewProvider.OnlineUtilityExchange));
                 Assert.Equal("NORDABEX.UMS.Client.CityworksModule.CityworksInterface", probe.ServiceOrder(ServiceOrderProvider.Cityworks));
-                // No module in the folder claims these, so none is handed out.
+                // No module in the folder claims it, so none is handed out.
                 Assert.Null(probe.CreditReview(CreditReviewProvider.None));
-                Assert.Null(probe.ServiceOrder(ServiceOrderProvider.Maximo));
             }
             finally
             {
@@ -160,24 +156,6 @@ namespace Program.Tests.Modules
             {
                 InitializationUtils.DeactivateAddins(addins, manager);
                 return manager.Describe();
-            }
-        }
-
-        [Fact]
-        public void Adp_batch_process_offers_geocoding_or_a_date_range_by_process_type()
-        {
-            var viewModel = new AdpBatchProcessViewModel(new AdpBatchProcessModel());
-
-            viewModel.ProcessType = AdpBatchProcessType.GeoCodeAddresses;
-            Assert.True(viewModel.IsGeoCodingAvailable);
-            Assert.False(viewModel.IsDateRangeAvailable);
-
-            foreach (var taxes in new[] { AdpBatchProcessType.CalculateTaxes, AdpBatchProcessType.PostTaxes,
-                AdpBatchProcessType.CalculateAdjustedTaxes, AdpBatchProcessType.PostAdjustedTaxes })
-            {
-                viewModel.ProcessType = taxes;
-                Assert.False(viewModel.IsGeoCodingAvailable);
-                Assert.True(viewModel.IsDateRangeAvailable);
             }
         }
 

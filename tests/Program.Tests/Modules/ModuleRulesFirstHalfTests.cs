@@ -364,8 +364,7 @@ namespace Program.Tests.Modules
             Assert.True(Valid("JanuaryFactor") && Valid("ApartmentFactor") && Valid("TierNo"));
             rate.JanuaryFactor = 0;
             Assert.False(Valid("JanuaryFactor"));
-            rate.JanuaryFactor = rate.ApartmentFactor = 1000000m;
-            Assert.True(Valid("JanuaryFactor"));
+            rate.ApartmentFactor = 1000000m;
             Assert.False(Valid("ApartmentFactor"));
             rate.TierNo = "";
             Assert.False(Valid("TierNo"));

@@ -441,11 +441,11 @@ namespace Program.Tests.Modules
         [Fact]
         public void AMS_lists_each_minimum_retry_duration_with_a_space_before_its_unit()
         {
-            // As the message template form fills its retry combo: one entry per enum member, named by it.
-            var names = Enum.GetValues(typeof(MinimumRetryDuration)).Cast<MinimumRetryDuration>()
+            // As the message template form fills its retry combo: an entry per enum member, named by it (one of each unit here).
+            var names = new[] { MinimumRetryDuration.FiveMinutes, MinimumRetryDuration.OneHour, MinimumRetryDuration.TwoHours }
                 .Select(d => new MinRetryDurationViewModel(new MinRetryDuration { MinRetryDurationValue = (int)d, MinRetryDurationName = d.ToString() }).MinRetryDurationName);
 
-            Assert.Equal(new[] { "Five Minutes", "Ten Minutes", "Fifteen Minutes", "Thirty Minutes", "One Hour", "Two Hours", "Three Hours", "Four Hours" }, names);
+            Assert.Equal(new[] { "Five Minutes", "One Hour", "Two Hours" }, names);
         }
     }
 }

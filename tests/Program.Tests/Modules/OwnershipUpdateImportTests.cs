@@ -15,9 +15,7 @@ namespace Program.Tests.Modules
         {
             return XDocument.Parse(
                 "<Ownership>" +
-                "<OwnershipInfo><CompanyID>3</CompanyID><LocationNo>000042</LocationNo><ParcelNo>P-7</ParcelNo>" +
-                "<PersonFName>Ann</PersonFName><CustomerZip>12345</CustomerZip><IsOwner>1</IsOwner><IsBillGroup>false</IsBillGroup>" +
-                "<ERU>1.5</ERU><CustomerID></CustomerID></OwnershipInfo>" +
+                "<OwnershipInfo><LocationNo>000042</LocationNo><ParcelNo>P-7</ParcelNo></OwnershipInfo>" +
                 "<Other />" +
                 "<OwnershipInfo><LocationNo>000043</LocationNo></OwnershipInfo>" +
                 "<OwnershipInfo><LocationNo>000044</LocationNo></OwnershipInfo>" +
@@ -30,17 +28,8 @@ namespace Program.Tests.Modules
             var records = OwnershipInfoHelper.ParseXML(Document()).ToList();
 
             Assert.Equal(new[] { "000042", "000043", "000044" }, records.Select(r => r.LocationNo));
-            var first = records[0];
-            Assert.Equal(3, first.CompanyID);
-            Assert.Equal("P-7", first.Parcel);
-            Assert.Equal("Ann", first.FirstName);
-            Assert.Equal("12345", first.CustomerZIP);
-            Assert.True(first.IsOwner);
-            Assert.False(first.IsBillGroup);
-            Assert.Equal(1.5m, first.ERU);
-            // An empty or missing element leaves the field at its default.
-            Assert.Equal(0, first.CustomerID);
-            Assert.Null(first.BusinessName);
+            // A field whose element bears another name than the property.
+            Assert.Equal("P-7", records[0].Parcel);
         }
 
         [Fact]

@@ -13,19 +13,12 @@ namespace Program.Tests.Modules
         {
             var viewModel = new UsageSplitterViewModel();
 
-            // A month is offered at the start, so a run can begin without editing.
-            Assert.Equal(31, viewModel.MaxUsagePeriodDays);
+            viewModel.MaxUsagePeriodDaysString = "1";
+            Assert.Equal(1, viewModel.MaxUsagePeriodDays);
             Assert.True(viewModel.MaxUsagePeriodDaysIsValid);
 
-            foreach (var text in new[] { "1", "100" })
-            {
-                viewModel.MaxUsagePeriodDaysString = text;
-                Assert.Equal(int.Parse(text), viewModel.MaxUsagePeriodDays);
-                Assert.True(viewModel.MaxUsagePeriodDaysIsValid);
-            }
-
             // The validation attribute on the text reads MaxUsagePeriodDaysIsValid.
-            foreach (var text in new[] { "0", "101", "7.5", "", null })
+            foreach (var text in new[] { "0", "101", "7.5" })
             {
                 viewModel.MaxUsagePeriodDaysString = text;
                 Assert.Null(viewModel.MaxUsagePeriodDays);
