@@ -211,6 +211,17 @@ namespace NORDABEX.UMS.Client.ViewModels
         }
 
         /// <summary>
+        /// Adds the maps an add-in registers as it loads, after Create: the static Mapper takes
+        /// one configuration, so it is set up again from Create's maps together with these.
+        /// </summary>
+        public static void Add(Action<IMapperConfigurationExpression> register)
+        {
+            register(Config);
+            Mapper.Reset();
+            Mapper.Initialize(Config);
+        }
+
+        /// <summary>
         /// Converts text to a nullable decimal; null, empty or non-numeric text gives null, for
         /// example "12.50" gives 12.50 and "abc" gives null.
         /// </summary>

@@ -98,10 +98,13 @@ namespace UsageSplitterClient
 
         private void CreateMappings()
         {
-            // AutoMapper 8 has no static CreateMap: the static Mapper that the client set up in
-            // Mappings.Create builds each map here (missing maps are created on first resolve).
-            Mapper.Configuration.ResolveTypeMap(typeof(UsageSplitterCommon.UsageSplitterResult), typeof(UsageSplitterResultVM));
-            Mapper.Configuration.ResolveTypeMap(typeof(UsageSplitterResultVM), typeof(UsageSplitterCommon.UsageSplitterResult));
+            // AutoMapper 8 has no static CreateMap: the maps join those the client registered in
+            // Mappings.Create.
+            NORDABEX.UMS.Client.ViewModels.Mappings.Add(config =>
+            {
+                config.CreateMap<UsageSplitterCommon.UsageSplitterResult, UsageSplitterResultVM>();
+                config.CreateMap<UsageSplitterResultVM, UsageSplitterCommon.UsageSplitterResult>();
+            });
         }
 
         #endregion Private

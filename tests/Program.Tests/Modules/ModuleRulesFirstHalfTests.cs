@@ -371,5 +371,23 @@ namespace Program.Tests.Modules
             rate.TierNo = "256";
             Assert.False(Valid("TierNo"));
         }
+
+        [Fact]
+        public void UsageSplitter_adds_its_result_maps_to_the_clients_as_it_loads_so_each_split_result_becomes_a_row()
+        {
+            // The client start registers its maps (the static Mapper is set up once per process, so a
+            // test that sets it up again resets it first); the add-in, as it loads, adds its own.
+            AutoMapper.Mapper.Reset();
+            NORDABEX.UMS.Client.ViewModels.Mappings.Create();
+            new UsageSplitterClient.UsageSplitterAddin();
+
+            var row = UsageSplitterClient.UsageSplitterResultVM.FromModel(
+                new UsageSplitterCommon.UsageSplitterResult { LocationNo = "L1", SerialNo = "M7", Result = "No reads" }, true);
+
+            Assert.Equal("M7", row.SerialNo);
+            Assert.Equal("No reads", row.Result);
+            // The client's own maps stay registered beside the add-in's.
+            Assert.NotNull(AutoMapper.Mapper.Configuration.FindTypeMapFor<BackflowTestResult, NORDABEX.UMS.Client.ViewModels.Utility.BackflowTestResultVM>());
+        }
     }
 }

@@ -9,10 +9,11 @@ namespace Program.Tests.ViewModels
 {
     public class MappingsTests
     {
-        // The client start runs Create once (the static Mapper takes one initialization per
-        // process); the static Mapper serves every FromModel/ToModel.
+        // The client start runs Create once; the static Mapper serves every FromModel/ToModel. It
+        // takes one initialization per process, so it is reset first in case another test set it up.
         static MappingsTests()
         {
+            AutoMapper.Mapper.Reset();
             Mappings.Create();
         }
 
