@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Windows.Input;
+using NORDABEX.UMS.Client.ViewModels.Delinquency;
+using NORDABEX.UMS.Shared.Models.Delinquency;
+using Xunit;
+
+namespace Program.Tests.UmsClient
+{
+    public class PenaltyCodeTiersTests
+    {
+        // Setting up a penalty, interest and shutoff code's tiers: a new tier is numbered after
+        // the active ones; deleting one moves the later tiers down, drops a tier never saved and
+        // keeps a saved one inactive (numbered 0) so the delete reaches the server.
+        [Fact]
+        public void DeletingATierRenumbersTheRestAndKeepsASavedOneInactive()
+        {
+            var vm = new EditPenaltyInterestShutoffCodeCalculationViewModel { SLIPCodeID = 4, IsDataAnnotationValidationEnabled = true };
+            ICommand add = vm.AddDelqTierCommand, delete = vm.DeleteDelqTierCommand;
+            Assert.Equal("SLIP tiers invalid", vm["SlipTier"]);
+
+            add.Execute(null);
+            add.Execute(null);
+            add.Execute(null);
+            Assert.Equal(new[] { 1, 2, 3 }, vm.SlipTier.Select(t => t.SLIPTierNo));
+            var saved = vm.SlipTier[1];
+            saved.SLIPTierID = 90;
+
+            vm.SelectedSlipTier = saved;
+            delete.Execute(null);
+            Assert.Equal(new[] { 1, 0, 2 }, vm.SlipTier.Select(t => t.SLIPTierNo));
+            Assert.False(saved.IsActive);
+
+            vm.SelectedSlipTier = vm.SlipTier[2];
+            delete.Execute(null);
+            Assert.Equal(new[] { 1, 0 }, vm.SlipTier.Select(t => t.SLIPTierNo));
+            Assert.Same(vm.SlipTier[0], vm.SelectedSlipTier);
+            add.Execute(null);
+            Assert.Equal(2, vm.SlipTier.Last().SLIPTierNo);
+        }
+    }
+}
