@@ -1,14 +1,14 @@
 using System.Linq;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.ViewModels.Delinquency;
-using NORDABEX.UMS.Shared.Models.Delinquency;
 using Xunit;
 
 namespace Program.Tests.UmsClient
 {
     public class PenaltyCodeTiersTests
     {
-        // Setting up a penalty, interest and shutoff code's tiers: a new tier is numbered after
+        // Setting up a penalty, interest and shutoff code's tiers: a code with no tier is refused
+        // with the tier check's own text; a new tier is numbered after
         // the active ones; deleting one moves the later tiers down, drops a tier never saved and
         // keeps a saved one inactive (numbered 0) so the delete reaches the server.
         [Fact]
