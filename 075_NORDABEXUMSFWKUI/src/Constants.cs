@@ -51,7 +51,8 @@ namespace NORDABEX.UMS.FWK.UI
         Modify = 7,
         Delete = 15,
 
-        // Further names the forms give these rights; Owner, ViewAddEditDeleteonClosedPeriod and MasterFileOnly are rights of their own, each holding the bits below it.
+        // Further names the forms give these rights; Owner, ViewAddEditDeleteonClosedPeriod, MasterFileOnly and Execute ask
+        // for the top level, the most that AccessManager hands out (administrators get it for every activity).
         ADD = Add,
         DELETE = Delete,
         VIEW = View,
@@ -76,9 +77,9 @@ namespace NORDABEX.UMS.FWK.UI
         HasAccess = View,
         NoAccess = None,
         Undefined = None,
-        Owner = 31,
-        ViewAddEditDeleteonClosedPeriod = 63,
-        MasterFileOnly = 127,
+        Owner = Delete,
+        ViewAddEditDeleteonClosedPeriod = Delete,
+        MasterFileOnly = Delete,
         ReadWrite = Modify,
         ReadOnly = View,
         WriteOnly = Add,
@@ -134,9 +135,9 @@ namespace NORDABEX.UMS.FWK.UI
         PermissionGroup2 = Add,
         /// <summary>
         /// The right to run an action (adjust a bill, transfer a payment, bypass the challenge
-        /// questions); it holds the bits of every level below it, like the rights above.
+        /// questions).
         /// </summary>
-        Execute = 255
+        Execute = Delete
     }
 
     /// <summary>

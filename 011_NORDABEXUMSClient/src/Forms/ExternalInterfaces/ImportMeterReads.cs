@@ -312,11 +312,10 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                     {
                         for (int i = 0, loopTo = strTmp.Length - 1; i <= loopTo; i++)
                         {
-                            // The company id is taken from the first four characters after the
-                            // marker, starting at the last '0' in them. A block shorter than four
-                            // characters, or a non-numeric result, throws and is reported by the
-                            // generic handler.
-                            if (System.Convert.ToInt32(strTmp[i].Substring(0, 4).Substring(strTmp[i].Substring(0, 4).LastIndexOf('0'))) == NORDABEXInit.CompanyID)
+                            // The company id is the first four characters after the marker. A
+                            // block shorter than four characters, or a non-numeric id, throws and
+                            // is reported by the generic handler.
+                            if (System.Convert.ToInt32(strTmp[i].Substring(0, 4)) == NORDABEXInit.CompanyID)
                             {
                                 // Split removed the marker, so it is put back in front of the
                                 // chosen block.
