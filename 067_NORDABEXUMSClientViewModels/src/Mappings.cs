@@ -79,7 +79,7 @@ namespace NORDABEX.UMS.Client.ViewModels
             // are registered either way.
             MapAndReverse<NORDABEX.UMS.Client.ViewModels.Inventory.InventoryMeterModelRegisterViewModel, Inv.InventoryMeterModelRegister>();
 
-            MapAndReverse<CustomFieldLink, NORDABEX.UMS.Client.ViewModels.Admin.CustomFieldLinkViewModel>();
+            MapAndReverse<CustomFieldLink, NORDABEX.UMS.Client.ViewModels.Admin.CustomFieldLinkViewModel>(m => new NORDABEX.UMS.Client.ViewModels.Admin.CustomFieldLinkViewModel(m));
 
             MapAndReverse<NORDABEX.UMS.Client.ViewModels.Inventory.RegisterUtilizationViewModel, NORDABEX.UMS.Shared.Models.Inventory.RegisterUtilization>();
             MapAndReverse<UsageBasedRateChangerRule, NORDABEX.UMS.Client.ViewModels.Rates.UsageBasedRateChangerRuleViewModel>();

@@ -47,7 +47,7 @@ namespace Program.Tests.ViewModels
         {
             // A test result opens with its item mapped to view models (FromModel) and takes the
             // item of a chosen installation back through ToModel; the item's transmitter, registers,
-            // notes with attachments and UDCs, and its type's custom fields and templates, each need
+            // notes with attachments, UDCs and custom fields, and its type's custom fields and templates, each need
             // their own maps.
             var item = new InventoryItem
             {
@@ -65,7 +65,8 @@ namespace Program.Tests.ViewModels
                 {
                     new InventoryItemNote { Attachments = new ModelCollection<Document> { new Document() } }
                 },
-                InventoryItemUDCs = new ModelCollection<InventoryItemUDC> { new InventoryItemUDC() }
+                InventoryItemUDCs = new ModelCollection<InventoryItemUDC> { new InventoryItemUDC() },
+                CustomFields = new ModelCollection<CustomFieldLink> { new CustomFieldLink() }
             };
 
             var testResult = new GenericTestResultViewModel(new GenericTestResult { ItemTested = item });
@@ -79,6 +80,7 @@ namespace Program.Tests.ViewModels
             Assert.Equal("123456", itemTested.InventoryItemTransmitter.Transponder);
             Assert.Single(itemTested.InventoryItemMeterRegisters);
             Assert.Single(itemTested.InventoryItemUDCs);
+            Assert.Single(itemTested.CustomFields);
             Assert.Single(itemTested.InventoryItemType.CompositeItemTemplates);
         }
     }
