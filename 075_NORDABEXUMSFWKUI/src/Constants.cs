@@ -316,7 +316,7 @@ namespace NORDABEX.UMS.FWK.UI
         NonModalSingleton,
         NonModalMultipleInstance,
 
-        // Names the forms show themselves with: a single instance is the non-modal singleton; Normal is a style of its own.
+        // Names the forms show themselves with: a single instance (or a normal window) is the non-modal singleton.
         SingleFormInstance = NonModalSingleton,
         // The main window names the same styles Modal, NonModal and MultipleInstanceNonModal; a dialog is modal, a windowed or defined form the singleton.
         Modal = ModalDialog,
@@ -326,7 +326,7 @@ namespace NORDABEX.UMS.FWK.UI
         Windowed = NonModalSingleton,
         DefinedDialog = NonModalSingleton,
         MultipleInstanceNonModal = NonModalMultipleInstance,
-        Normal = 4,
+        Normal = NonModalSingleton,
         // The setup lists show as an activated (maximized) child of the main window: the singleton.
         MdiChild = NonModalSingleton,
         MDIChild = NonModalSingleton,

@@ -1,0 +1,76 @@
+using System.Data;
+using NORDABEX.UMS.Client.Commands.Managers;
+using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Shared.Models.UI;
+using Xunit;
+
+namespace Program.Tests.UmsClient
+{
+    public class MenusCommandJoinTests
+    {
+        // The access manager lets an administrator run the company, country, county, revenue
+        // class, meter size, unit of measure and state setups before any company is chosen; the
+        // admin menu's commands name those activities, so they can run with no company selected.
+        [Fact]
+        public void AdministratorWithoutCompanyCanRunTheBaseSetupEntries()
+        {
+            Assert.False(AccessManager.IsCompanySelected);
+            var previous = AccessManager.User;
+            AccessManager.User = new User { UserType = new UserType { UserTypeID = (int)UserTypeType.Administrator } };
+            try
+            {
+                var admin = new AdminCommandManager();
+                var file = new FileCommandManager();
+
+                Assert.True(admin.FindCommand(MenuItemEntryType.SetupCompany).CanExecute(null));
+                Assert.True(admin.FindCommand(MenuItemEntryType.SetupCountry).CanExecute(null));
+                Assert.True(admin.FindCommand(MenuItemEntryType.SetupCounty).CanExecute(null));
+                Assert.True(admin.FindCommand(MenuItemEntryType.SetupRevenueClass).CanExecute(null));
+                Assert.True(admin.FindCommand(MenuItemEntryType.SetupUnitOfMeasureCommand).CanExecute(null));
+                Assert.True(file.FindCommand(MenuItemEntryType.CodeLibrary_StateList).CanExecute(null));
+                Assert.False(admin.FindCommand(MenuItemEntryType.SetupServices).CanExecute(null));
+            }
+            finally
+            {
+                AccessManager.User = previous;
+            }
+        }
+
+        // A user's rights come from the server as rows of activity codes; the code library's
+        // Bank entry runs when the user holds the bank setup activity, and not otherwise.
+        [Fact]
+        public void UserRightToTheBankSetupEnablesTheCodeLibraryBankEntry()
+        {
+            var previousUser = AccessManager.User;
+            var previousRights = AccessManager.Permissions;
+            var rights = new DataTable();
+            rights.Columns.Add("ActivityID", typeof(int));
+            rights.Columns.Add("PermissionID", typeof(int));
+            AccessManager.User = new User { UserType = new UserType { UserTypeID = (int)UserTypeType.UMSUser } };
+            AccessManager.Permissions = rights;
+            try
+            {
+                var bank = new LookupCommandManager().FindCommand(MenuItemEntryType.CodeLibraryBank);
+                Assert.False(bank.CanExecute(null));
+
+                rights.Rows.Add((int)UMSActivity.SETUP_BANK, (int)AccessPermission.View);
+                Assert.True(bank.CanExecute(null));
+            }
+            finally
+            {
+                AccessManager.Permissions = previousRights;
+                AccessManager.User = previousUser;
+            }
+        }
+
+        // The setup lists the menus open (company, deposit codes, usage variance, service order
+        // providers) ask the main window for a Normal window; the main window shows None, Modal,
+        // NonModal and MultipleInstanceNonModal and throws for any other style.
+        [Fact]
+        public void NormalWindowIsOneTheMainWindowShows()
+        {
+            Assert.Equal(ShowWindowStyle.NonModal, ShowWindowStyle.Normal);
+        }
+    }
+}
