@@ -70,6 +70,8 @@ namespace NORDABEX.UMS.Client.Commands
                     // is reported as a deploy error.
                     if (UIEntries == null || UIEntries.Count == 0) { throw new InvalidOperationException(ResourceHolder.GetMessage(ClientExceptionName.ADMIN_MISSINGMENU_ERRORDEPLOY)); }
                     break;
+                // A group the user made in the customizer is read by its ID, as its editor reads it.
+                case MenuGroupType.Custom:
                 case MenuGroupType.Standard:
                     UIEntries = RemoteObjects.Invoke<IAdministration, ModelCollection<UIEntryLayout>>(obj => obj.MenuGroupRead(menuGroupID));
                     break;

@@ -18,9 +18,9 @@ namespace NORDABEX.UMS.Shared.Models.UI
         /// </summary>
         [EnumMember] StandardDeployed = 2,
 
-        // The client's names for an ordinary group, read by its ID with MenuGroupRead: the group
-        // that new groups get (Menu) and the fallback when no group is saved (Normal, Default).
-        Menu = Standard,
+        // The client's names: a group the user makes in the customizer is a custom one (Menu); the
+        // fallback when no group is saved is the standard group (Normal, Default).
+        Menu = Custom,
         Normal = Standard,
         Default = Standard
     }
