@@ -31,10 +31,11 @@ namespace Program.Tests.UmsClient
                 Assert.True(admin.FindCommand(MenuItemEntryType.SetupUnitOfMeasureCommand).CanExecute(null));
                 Assert.True(file.FindCommand(MenuItemEntryType.CodeLibrary_StateList).CanExecute(null));
                 Assert.False(admin.FindCommand(MenuItemEntryType.SetupServices).CanExecute(null));
-                // Entries built with no activity (None, NonApplicable) leave the check to their
+                // Entries built with no activity (None, NonApplicable, Empty) leave the check to their
                 // own administrator test, as the access manager grants an activity of none.
                 Assert.True(admin.FindCommand(MenuItemEntryType.SetupSecurity).CanExecute(null));
                 Assert.True(admin.FindCommand(MenuItemEntryType.SetupCustomFields).CanExecute(null));
+                Assert.True(admin.FindCommand(MenuItemEntryType.InactivateLocationsCommand).CanExecute(null));
             }
             finally
             {
