@@ -447,7 +447,7 @@ namespace NORDABEX.UMS.FWK.UI
         AuditLog = 588,
         AutoPaymentReport = AUTO_PAYMENT_REPORT,
         AutomatedFileExchangeScheduling = AUTOMATED_FILE_EXCHANGE,
-        AutomatedPhoneMessaging = IMPORT_CUSTOMERS_TO_TWILIO,
+        AutomatedPhoneMessaging = AUTOMATED_MESSAGING_SYSTEM,
         AverageChargeActivity = AVERAGE_CHARGE_HISTORY_REPORT,
         AverageConsumptionActivity = USAGE_REPORT_AVERAGE_USAGE_REPORTT,
         BATCH_MANAGEMENT = 594,
