@@ -754,7 +754,7 @@ namespace NORDABEX.UMS.FWK.UI
         ServiceRequestProcess = 895,
         SetupACH = 896,
         SetupAveTemperature = AVERAGE_TEMPERATURE,
-        SetupBillDates = 898,
+        SetupBillDates = SETUP_COMPANY_PREFERRED_DATE,
         SetupChallengeQuestion = SETUP_CHALLENGE_QUESTIONS,
         SetupCollectionCode = SETUP_COLLECTION_CODE,
         SetupCompany = SETUP_COMPANY,
