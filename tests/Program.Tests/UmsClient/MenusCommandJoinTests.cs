@@ -1,5 +1,6 @@
 using System.Data;
 using NORDABEX.UMS.Client.Commands.Managers;
+using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.ViewModels.UI;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
@@ -87,6 +88,35 @@ namespace Program.Tests.UmsClient
         public void NormalWindowIsOneTheMainWindowShows()
         {
             Assert.Equal(ShowWindowStyle.NonModal, ShowWindowStyle.Normal);
+        }
+
+        // Rights come from the server under the activity codes it keeps: a saved meter size can be
+        // changed by a user who holds the meter size setup with edit rights, and not with view
+        // rights only.
+        [Fact]
+        public void SavedMeterSizeIsEditedUnderTheMeterSizeSetupRights()
+        {
+            var previousUser = AccessManager.User;
+            var previousRights = AccessManager.Permissions;
+            var rights = new DataTable();
+            rights.Columns.Add("ActivityID", typeof(int));
+            rights.Columns.Add("PermissionID", typeof(int));
+            AccessManager.User = new User { UserType = new UserType { UserTypeID = (int)UserTypeType.UMSUser } };
+            AccessManager.Permissions = rights;
+            try
+            {
+                var saved = new MeterSizeViewModel(new MeterSize { MeterSizeID = 5 });
+                rights.Rows.Add((int)UMSActivity.SETUP_METER_SIZE_TYPES, (int)AccessPermission.View);
+                Assert.False(saved.CanEdit);
+
+                rights.Rows[0]["PermissionID"] = (int)AccessPermission.Modify;
+                Assert.True(saved.CanEdit);
+            }
+            finally
+            {
+                AccessManager.Permissions = previousRights;
+                AccessManager.User = previousUser;
+            }
         }
     }
 }
