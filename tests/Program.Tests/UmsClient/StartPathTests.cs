@@ -1,4 +1,10 @@
+using System;
+using System.IO;
+using System.Configuration;
+using System.ServiceModel.Configuration;
+using NORDABEX.UMS.Common.WcfServices;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.Server.Services.Common;
 using Xunit;
 using ClientExceptionName = NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName;
 
@@ -22,6 +28,21 @@ namespace Program.Tests.UmsClient
 
             Assert.False(string.IsNullOrEmpty(ResourceHolder.GetMessage(ClientExceptionName.UMSServerIsNotLicensed)));
             Assert.False(string.IsNullOrEmpty(NORDABEX.UMS.Client.Utils.Globalization.GetMessage(ClientExceptionName.UserLimitExceeded.ToString())));
+        }
+
+        // The start's first step builds the WCF binding its settings choose by name from the
+        // config shipped beside the exe; a name missing there throws before the splash opens.
+        [Fact]
+        public void BindingsTheSettingsChooseAreInTheShippedConfig()
+        {
+            var map = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NORDABEX.UMS.Client.Presentation.exe.config") };
+            var config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+            var bindings = ServiceModelSectionGroup.GetSectionGroup(config).Bindings;
+            foreach (var type in new[] { ServiceBindingType.Http, ServiceBindingType.Https, ServiceBindingType.Tcp, ServiceBindingType.BasicHttp, ServiceBindingType.BasicHttps })
+            {
+                var collection = bindings[UmsWcfConstants.GetBindingName(type)];
+                Assert.True(collection.ContainsKey(UmsWcfConstants.GetBindingConfigurationName(type)), type.ToString());
+            }
         }
     }
 }
