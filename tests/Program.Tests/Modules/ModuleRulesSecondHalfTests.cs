@@ -447,5 +447,13 @@ namespace Program.Tests.Modules
 
             Assert.Equal(new[] { "Five Minutes", "One Hour", "Two Hours" }, names);
         }
+
+        [Fact]
+        public void SolvaVia_and_GlGasSalesAdjustment_name_their_menu_entries_from_the_client_label_table()
+        {
+            // Both take their menu text (DisplayName, handed to AddMenuItem) from ClientLabels under the entry's InternalName.
+            Assert.Equal("SolvaVia Property Management", new Nordabex.Ums.SolvaVia.Client.Addin().DisplayName);
+            Assert.Equal("GL Sales Adjustment Report", new NORDABEX.UMS.Client.GlGasSalesAdjustmentClient.Addin().DisplayName);
+        }
     }
 }
