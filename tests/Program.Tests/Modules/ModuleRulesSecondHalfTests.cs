@@ -190,7 +190,8 @@ namespace Program.Tests.Modules
             LogManager.Configuration = configuration;
             try
             {
-                IValidationPrinter printer = new NORDABEX.UMS.Client.ValPrinterProvider.Epson_TM_U675();
+                // As the receipt printing takes it: the type the client's ValidationPrinterProvider setting names (SecurityInitializer).
+                var printer = (IValidationPrinter)Activator.CreateInstance(Type.GetType(@"NORDABEX.UMS.Client.ValPrinterProvider.Epson_TM_U675,NORDABEX.UMS.Client.ValPrinterProvider", true));
                 printer.PrinterName = "none";
                 Assert.False(printer.PrintValidation("  "));
 
