@@ -190,7 +190,8 @@ namespace Program.Tests.Modules
             LogManager.Configuration = configuration;
             try
             {
-                IValidationPrinter printer = new NORDABEX.UMS.Client.ValPrinterProvider.Epson_TM_U675();
+                // As the receipt printing takes it: the type the client's ValidationPrinterProvider setting names (SecurityInitializer).
+                var printer = (IValidationPrinter)Activator.CreateInstance(Type.GetType(@"NORDABEX.UMS.Client.ValPrinterProvider.Epson_TM_U675,NORDABEX.UMS.Client.ValPrinterProvider", true));
                 printer.PrinterName = "none";
                 Assert.False(printer.PrintValidation("  "));
 
@@ -446,6 +447,14 @@ namespace Program.Tests.Modules
                 .Select(d => new MinRetryDurationViewModel(new MinRetryDuration { MinRetryDurationValue = (int)d, MinRetryDurationName = d.ToString() }).MinRetryDurationName);
 
             Assert.Equal(new[] { "Five Minutes", "One Hour", "Two Hours" }, names);
+        }
+
+        [Fact]
+        public void SolvaVia_and_GlGasSalesAdjustment_name_their_menu_entries_from_the_client_label_table()
+        {
+            // Both take their menu text (DisplayName, handed to AddMenuItem) from ClientLabels under the entry's InternalName.
+            Assert.Equal("SolvaVia Property Management", new Nordabex.Ums.SolvaVia.Client.Addin().DisplayName);
+            Assert.Equal("GL Sales Adjustment Report", new NORDABEX.UMS.Client.GlGasSalesAdjustmentClient.Addin().DisplayName);
         }
     }
 }
