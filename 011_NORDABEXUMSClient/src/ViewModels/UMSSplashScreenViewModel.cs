@@ -181,6 +181,7 @@ namespace NORDABEX.UMS.Client.ViewModels
                     return;
                 _ActiveDirectoryVerifyState = value;
                 OnPropertyChanged(() => ActiveDirectoryVerifyState);
+                RaiseCanEditEvents();
             }
         }
 
@@ -241,6 +242,7 @@ namespace NORDABEX.UMS.Client.ViewModels
                     return;
                 _IsValidUser = value;
                 OnPropertyChanged(() => IsValidUser);
+                RaiseCanEditEvents();
             }
         }
 
