@@ -326,7 +326,7 @@ namespace NORDABEX.UMS.OUE.Client
             //Get remote
             return Infrastructure.WcfFactoryController.Invoke<CreditReview.ICreditReviewService, CreditReview.CreditReviewProviderCapabilities>(wc =>
             {
-                // The capabilities are always requested for the Equifax provider, whatever
+                // The capabilities are always requested for the Online Utility Exchange provider, whatever
                 // exchange the export key names.
                 return wc.GetProviderCapabilities(CreditReview.CreditReviewProvider.OnlineUtilityExchange);
             });
