@@ -245,6 +245,10 @@ namespace Program.Tests.Modules
             Assert.Equal("https://cw/site/", configuration.BaseUrl);
             Assert.Equal("https://cw/site/requests?ids=%5b1%2c2%5d&location=12&customer=7",
                 CityworksUtils.GetUrl(configuration.BaseUrl, "requests?ids={0}&location={1}&customer={2}", new Account { LocationID = 12, CustomerID = 7 }, new[] { 1, 2 }));
+            // Settings with no site are refused with the string table's message.
+            var error = Assert.Throws<Exception>(() => CityworksUtils.GetCityworksConfiguration(() =>
+                new WorkOrderProvider<object> { ProviderConfiguration = new CityworksConfiguration { ApiToken = "t" }.SerializeToXml() }));
+            Assert.Equal("BaseUrlNotFound", error.Message);
         }
 
         [Fact]
