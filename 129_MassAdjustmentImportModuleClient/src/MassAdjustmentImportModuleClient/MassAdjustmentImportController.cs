@@ -136,6 +136,8 @@ namespace MassAdjustmentImportModuleClient
             View.DataContext = this;
 
             _BrowseCommand = new DelegateCommand(Browse, CanBrowse);
+            // Made after the view took this controller as its data context, so the view is told of it.
+            OnPropertyChanged(() => BrowseCommand);
 
             return true;
         }

@@ -456,5 +456,28 @@ namespace Program.Tests.Modules
             Assert.Equal("SolvaVia Property Management", new Nordabex.Ums.SolvaVia.Client.Addin().DisplayName);
             Assert.Equal("GL Sales Adjustment Report", new NORDABEX.UMS.Client.GlGasSalesAdjustmentClient.Addin().DisplayName);
         }
+
+        [Fact]
+        public void SolvaVia_and_MassAdjustmentImport_tell_their_view_of_the_browse_command_made_after_it_took_the_controller()
+        {
+            // As Show and the add-in join them: the view takes the controller as its data context, then Initialize makes
+            // the browse command, which the view's Browse button reads again only when the controller says it changed.
+            List<string> Told(INotifyPropertyChanged controller, NORDABEX.UMS.FWK.UI.Views.IUmsView view, Func<bool> initialize)
+            {
+                var told = new List<string>();
+                view.DataContext = controller;
+                controller.PropertyChanged += (s, e) => told.Add(e.PropertyName);
+                initialize();
+                return told;
+            }
+            var (solvaViaView, massAdjustmentView) = (new ModuleRule.View(), new ModuleRule.View());
+            var solvaVia = new SolvaViaController(solvaViaView, null, null);
+            var massAdjustment = new MassAdjustmentImportController(massAdjustmentView, null, null);
+
+            Assert.Contains("BrowseCommand", Told(solvaVia, solvaViaView, solvaVia.Initialize));
+            Assert.NotNull(solvaVia.BrowseCommand);
+            Assert.Contains("BrowseCommand", Told(massAdjustment, massAdjustmentView, massAdjustment.Initialize));
+            Assert.NotNull(massAdjustment.BrowseCommand);
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace NORDABEX.UMS.Client.Controllers
 	/// A controller in a completely Model View Controller control.
 	/// </summary>
 	[DebuggerStepThrough]
-	public abstract class UmsControllerBase<T> : IUmsController<T> where T : class, IUmsViewModel
+	public abstract class UmsControllerBase<T> : IUmsController<T>, INotifyPropertyChanged where T : class, IUmsViewModel
 	{
 		#region Fields
 

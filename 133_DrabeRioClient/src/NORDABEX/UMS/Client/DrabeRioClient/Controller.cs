@@ -94,6 +94,8 @@ namespace NORDABEX.UMS.Client.DrabeRioClient
             ViewModel = new ViewModel();
 
             BaseLimitOptionsViewModel = BaseLimitOptionsViewModel.Create();
+            // The view is bound before Initialize runs, so it is told of the new limit options.
+            OnPropertyChanged(() => BaseLimitOptionsViewModel);
 
             return true;
         }

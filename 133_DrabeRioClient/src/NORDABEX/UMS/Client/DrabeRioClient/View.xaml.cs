@@ -12,8 +12,7 @@ namespace NORDABEX.UMS.Client.DrabeRioClient
     public partial class View : NordabexUserControl
     {
         /// <summary>
-        /// Markup holds no content of its own; the data context and presenter are assigned by
-        /// Controller.Show.
+        /// The data context and presenter are assigned by Controller.Show.
         /// </summary>
         public View()
         {

@@ -159,6 +159,8 @@ namespace Nordabex.Ums.SolvaVia.Client
             // The command is created before the view model so Initialize leaves both ready before
             // the host is shown.
             BrowseCommand = new DelegateCommand(DoBrowseCommand, CanDoBrowseCommand);
+            // Made after Show set this controller as the view's data context, so the view is told of it.
+            OnPropertyChanged(() => BrowseCommand);
 
             ViewModel = new ViewModel();
             // Set again here because Initialize may be called without going through Show.

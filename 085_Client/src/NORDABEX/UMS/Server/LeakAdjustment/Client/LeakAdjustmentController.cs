@@ -73,6 +73,10 @@ namespace NORDABEX.UMS.Server.LeakAdjustment.Client
                 _host.ClientSize = new System.Drawing.Size(625, 375);
                 ViewModel = new LeakAdjustmentViewModel();
             };
+            // Show sets this controller as the view's data context before Initialize, so the view
+            // is told of the lookup and the search command made here.
+            OnPropertyChanged("AccountLookupViewModel");
+            OnPropertyChanged("SearchCommand");
             return true;
         }
 

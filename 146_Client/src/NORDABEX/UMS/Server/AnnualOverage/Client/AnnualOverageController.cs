@@ -65,6 +65,8 @@ namespace NORDABEX.UMS.Server.AnnualOverage.Client
         {
             ViewModel = new AnnualOverageViewModel();
             BaseLimitOptionsViewModel = BaseLimitOptionsViewModel.Create();
+            // The view is bound before Initialize runs, so it is told of the new limit options.
+            OnPropertyChanged(() => BaseLimitOptionsViewModel);
             // TotalRecords is fixed at 100 for this process.
             TotalRecords = 100;
 

@@ -10,8 +10,7 @@ namespace NORDABEX.UMS.Server.AnnualOverage.Client
     public partial class View : NordabexUserControl
     {
         /// <summary>
-        /// The WPF content is empty; the add-in host supplies the data context and presenter after
-        /// construction.
+        /// The add-in host supplies the data context and presenter after construction.
         /// </summary>
         public View() => InitializeComponent();
     }
