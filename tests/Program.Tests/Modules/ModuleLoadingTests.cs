@@ -9,10 +9,12 @@ using CrystalDecisions.CrystalReports.Engine;
 using NORDABEX.UMS.Addin;
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.Client.Forms;
+using NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.CreditReview;
 using NORDABEX.UMS.SDK.Client.ExternalInterfaces.WorkOrder;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder;
+using NORDABEX.UMS.Shared.Models.AMS;
 using Xunit;
 
 namespace Program.Tests.Modules
@@ -30,10 +32,10 @@ namespace Program.Tests.Modules
             // The managers look at every assembly in the folder and list the types of each marked one; on this
             // machine the folder is the one the tests run from, less what Mono (which has no WPF) cannot read: the
             // WebView2 WPF package, whose assembly attributes name WPF, and the marked ADP and payment provider
-            // assemblies, whose views derive from WPF types (the IvrTech, TwilioVoice, Cartegraph and ElementsXS modules,
+            // assemblies, whose views derive from WPF types (the IvrTech, TwilioVoice, TwilioSMS, Cartegraph and ElementsXS modules,
             // referenced for their rule tests, and ServiceOrders, which Cartegraph references, hold WPF views or open a WPF
             // window; Cityworks, marked the same way, does too and is not referenced here).
-            var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.Modules.IvrTech.dll", "Nordabex.Ums.Modules.TwilioVoice.dll",
+            var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.Modules.IvrTech.dll", "Nordabex.Ums.Modules.TwilioVoice.dll", "Nordabex.Ums.Modules.TwilioSMS.dll",
                 "Nordabex.Ums.Modules.Cartegraph.dll", "Nordabex.Ums.Modules.ElementsXS.dll", "Nordabex.Ums.Modules.ServiceOrders.dll", "Nordabex.Ums.PaymentProviders.dll" };
             var folder = Path.Combine(Path.GetTempPath(), "modules-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -53,6 +55,9 @@ namespace Program.Tests.Modules
 
                 Assert.Equal("Nordabex.Ums.CreditReview.Wudb.Client.WudbClientProvider", probe.CreditReview(CreditReviewProvider.WaterUtilityDatabase));
                 Assert.Equal("NORDABEX.UMS.Client.CityworksModule.CityworksInterface", probe.ServiceOrder(ServiceOrderProvider.Cityworks));
+                // One AMS provider answers both the PhoneTree and AlertWorks names.
+                Assert.Equal("NORDABEX.UMS.AMS.Client.AMSInterface", probe.Ams(AMSType.PhoneTree));
+                Assert.Equal("NORDABEX.UMS.AMS.Client.AMSInterface", probe.Ams(AMSType.AlertWorks));
                 // No module in the folder claims it, so none is handed out.
                 Assert.Null(probe.CreditReview(CreditReviewProvider.None));
             }
@@ -74,6 +79,9 @@ namespace Program.Tests.Modules
 
             public string ServiceOrder(ServiceOrderProvider provider) =>
                 ServiceOrderClientManager.Instance.GetProvider(provider)?.GetType().FullName;
+
+            public string Ams(AMSType provider) =>
+                AmsClientManager.Instance.GetProvider(provider)?.GetType().FullName;
         }
 
         [Fact]
