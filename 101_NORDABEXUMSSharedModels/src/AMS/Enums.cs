@@ -44,11 +44,7 @@ namespace NORDABEX.UMS.Shared.Models.AMS
 		Hosting = 10,
 
 		[EnumMember]
-		Export = 11,
-
-		// The channels above under the names the AMS process and provider lookups use.
-		IVR = IvrTech,
-		SMS_AMS = TwilioSMS
+		Export = 11
 	}
 
 	/// <summary>

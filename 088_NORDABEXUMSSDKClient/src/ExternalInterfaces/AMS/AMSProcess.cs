@@ -209,7 +209,7 @@ namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS
                     // SMS type cannot be picked in the type combo.
                     foreach (DataRow dr in dtbAMSTypes.Rows)
                     {
-                        if (dr.GetValue<int>("AMSTypeID") == (int)AMSType.SMS_AMS)
+                        if (dr.GetValue<int>("AMSTypeID") == (int)AMSType.TwilioSMS)
                             dr.Delete();
                     }
                 }
@@ -437,7 +437,7 @@ namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS
                 if (dtbErrorRecs != null && dtbErrorRecs.Rows.Count > 0)
                 {
                     //For SMS if the request is queued on server show the message and exit the form.
-                    if (enmAMSType == AMSType.SMS_AMS || enmAMSType == AMSType.Email)
+                    if (enmAMSType == AMSType.TwilioSMS || enmAMSType == AMSType.Email)
                     {
                         //Find active form from ActiveControl and close it. 
                         Form activedForm = ActiveControl.FindForm();

@@ -515,7 +515,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
         {
             // Returns the first active provider whose type is IVR or PayByWeb, in the order the
             // provider procedure returns them, or null when there is none.
-            return GetAMSProviders().Where(x => x.IsActive && (x.AmsTypeID == (int) AMSType.IVR || x.AmsTypeID == (int) AMSType.PayByWeb)).FirstOrDefault();
+            return GetAMSProviders().Where(x => x.IsActive && (x.AmsTypeID == (int) AMSType.IvrTech || x.AmsTypeID == (int) AMSType.PayByWeb)).FirstOrDefault();
         }
 
         public static ModelCollection<AmsProvider> GetAMSProviders()
