@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Client.VOIPModule.Windows
     public partial class EditPhoneModuleConfigurationWindow : NordabexWindow
     {
         /// <summary>
-        /// This builds the window from its XAML markup, which adds nothing to the base window.
+        /// This builds the window from its XAML markup.
         /// </summary>
         public EditPhoneModuleConfigurationWindow()
         {
