@@ -10,8 +10,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Utility
     public partial class EditTestResultDetailsControl : UserControl
     {
         /// <summary>
-        /// The XAML holds just an empty grid, so the control shows nothing until content is added
-        /// to it.
+        /// Edits the test date, result and note of the data context's active test result.
         /// </summary>
         public EditTestResultDetailsControl()
         {
