@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Inventory.MassAddInventoryItemWiza
     {
         public CustomFieldsPageControl()
         {
-            // The XAML holds only an empty Grid, so this call creates no named elements.
+            // The XAML names no elements, so this call creates no named fields.
             InitializeComponent();
         }
     }
