@@ -10,8 +10,8 @@ namespace NORDABEX.UMS.Client.Common.Controls.Customer
     public partial class ResetCustomerLoginControl 
     {
         /// <summary>
-        /// The column set is built once per control and only readable from outside; callers add
-        /// these columns to a grid themselves.
+        /// The column set is built once per control and only readable from outside; the control's
+        /// grid shows these columns.
         /// </summary>
         public ResetCustomerLoginColumns GridColumns { get; private set; }
 
