@@ -13,7 +13,7 @@ namespace NORDABEX.UMS.Client.Common.Views.Common
     {
         public CommunicationPreferenceView()
         {
-            // The XAML for this view defines only an empty grid.
+            // The XAML lists the preferences to select.
             InitializeComponent();
         }
 

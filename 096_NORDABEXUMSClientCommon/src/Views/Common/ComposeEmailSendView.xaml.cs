@@ -21,8 +21,7 @@ namespace NORDABEX.UMS.Client.Common.Views.Common
         /// </summary>
         public ComposeEmailSendView()
         {
-            // The XAML for this view is an empty grid, so this control has no bound content of its
-            // own.
+            // The XAML binds the message fields and the Send/Cancel commands.
             InitializeComponent();
         }
     }

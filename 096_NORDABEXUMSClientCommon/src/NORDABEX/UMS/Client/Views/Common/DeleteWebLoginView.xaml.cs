@@ -10,7 +10,7 @@ namespace NORDABEX.UMS.Client.Views.Common
     public partial class DeleteWebLoginView : NordabexUserControl
     {
         /// <summary>
-        /// Screen for deleting a web login; the markup defines no content or bindings of its own.
+        /// Screen for deleting a web login: lists the login's locations to delete one.
         /// </summary>
         public DeleteWebLoginView()
         {
