@@ -17,7 +17,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.MiscellaneousTransactions
         #region MiscellaneousTransactionLimitOptionControl()
 
         /// <summary>
-        /// Only loads the markup, which currently holds an empty grid; view-model setup is left to
+        /// Only loads the markup (the limit option picker); view-model setup is left to
         /// the base NordabexUserControl.
         /// </summary>
         public MiscellaneousTransactionLimitOptionControl() { InitializeComponent(); }
