@@ -5,7 +5,7 @@ namespace NORDABEX.UMS.Client.Forms.Accounting {
     /// </summary>
     public partial class QuickBooksConfigWindow : NORDABEX.UMS.Client.Presentation.NordabexWindow {
         public QuickBooksConfigWindow() {
-            // Builds the window from its XAML, which adds no content to the base window.
+            // Builds the window and its view from the XAML.
             InitializeComponent();
         }
     }

@@ -15,7 +15,7 @@ namespace NORDABEX.UMS.Client.Views.Delinquency
 		/// </summary>
 		public EditPenaltyInterestShutoffCodeCalculationView()
 		{
-			// Creates the _additionalDelq check box declared in the XAML; no other setup happens
+			// Creates the controls declared in the XAML; no other setup happens
 			// here.
 			InitializeComponent();
 		}
