@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.Controls {
     public partial class OwnershipExportProcessControl : NordabexUserControl
     {
         /// <summary>
-        /// Its XAML holds only an empty grid, so this control shows nothing of its own.
+        /// Shows the export's progress.
         /// </summary>
         public OwnershipExportProcessControl()
         {

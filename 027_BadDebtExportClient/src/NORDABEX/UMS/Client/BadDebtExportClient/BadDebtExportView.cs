@@ -10,7 +10,7 @@ namespace NORDABEX.UMS.Client.BadDebtExportClient
     public partial class BadDebtExportView : NordabexUserControl
     {
         /// <summary>
-        /// The XAML declares no content; the host supplies the DataContext.
+        /// The host supplies the DataContext.
         /// </summary>
         public BadDebtExportView()
         {

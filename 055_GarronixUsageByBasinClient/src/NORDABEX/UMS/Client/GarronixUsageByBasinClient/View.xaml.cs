@@ -9,7 +9,7 @@ namespace NORDABEX.UMS.Client.GarronixUsageByBasinClient
    {
       public View()
       {
-         // The XAML declares no content; the host form supplies the window around this control.
+         // The host form supplies the window around this control.
          InitializeComponent();
       }
    }
