@@ -8,7 +8,7 @@ namespace NORDABEX.UMS.Client.Views.PhoneTypes
 	public partial class PhoneTypeView : NordabexUserControl
 	{
 		/// <summary>
-		/// Builds the description text box from the XAML.
+		/// Builds the phone type form from the XAML.
 		/// </summary>
 		public PhoneTypeView()
 		{
