@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using NORDABEX.UMS.Client.Presentation.EventManagers;
 
 namespace NORDABEX.UMS.Client.Presentation.Behaviors
 {
@@ -9,18 +10,25 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
     /// </summary>
     public static class PasswordBoxExtensions
     {
+        private static readonly PasswordChangedEventListener PasswordChangedListener = new PasswordChangedEventListener();
+
         public static readonly DependencyProperty IsPasswordBoundProperty = DependencyProperty.RegisterAttached("IsPasswordBound", typeof(bool), typeof(PasswordBoxExtensions),
-            new FrameworkPropertyMetadata(false));
+            new FrameworkPropertyMetadata(false, IsPasswordBound_PropertyChanged));
 
         public static readonly DependencyProperty IsPasswordValueChangingProperty = DependencyProperty.RegisterAttached("IsPasswordValueChanging", typeof(bool), typeof(PasswordBoxExtensions),
             new FrameworkPropertyMetadata(false));
 
         public static readonly DependencyProperty PasswordValueProperty = DependencyProperty.RegisterAttached("PasswordValue", typeof(string), typeof(PasswordBoxExtensions),
-            new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, PasswordValue_PropertyChanged));
 
         public static bool GetIsPasswordBound(this PasswordBox passwordBox)
         {
             return (bool)passwordBox.GetValue(IsPasswordBoundProperty);
+        }
+
+        public static void SetIsPasswordBound(this PasswordBox passwordBox, bool value)
+        {
+            passwordBox.SetValue(IsPasswordBoundProperty, value);
         }
 
         public static bool GetIsPasswordValueChanging(this PasswordBox passwordBox)
@@ -33,9 +41,39 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
             passwordBox.SetValue(IsPasswordValueChangingProperty, value);
         }
 
+        public static string GetPasswordValue(this PasswordBox passwordBox)
+        {
+            return (string)passwordBox.GetValue(PasswordValueProperty);
+        }
+
         public static void SetPasswordValue(this PasswordBox passwordBox, string value)
         {
             passwordBox.SetValue(PasswordValueProperty, value);
+        }
+
+        private static void IsPasswordBound_PropertyChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
+        {
+            var passwordBox = o as PasswordBox;
+
+            if (passwordBox == null)
+                return;
+
+            if ((bool)e.NewValue)
+                PasswordChangedEventManager.AddListener(passwordBox, PasswordChangedListener);
+            else
+                PasswordChangedEventManager.RemoveListener(passwordBox, PasswordChangedListener);
+        }
+
+        private static void PasswordValue_PropertyChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
+        {
+            var passwordBox = o as PasswordBox;
+
+            if (passwordBox == null || passwordBox.GetIsPasswordValueChanging())
+                return;
+
+            passwordBox.SetIsPasswordValueChanging(true);
+            passwordBox.Password = (string)e.NewValue ?? string.Empty;
+            passwordBox.SetIsPasswordValueChanging(false);
         }
     }
 }
