@@ -89,6 +89,8 @@ namespace NORDABEX.UMS.Client.GarronixUsageByBasinClient
       {
          ViewModel = new ViewModel();
          BaseLimitOptionsViewModel = BaseLimitOptionsViewModel.Create();
+         // The view is bound before Initialize runs, so it is told of the new limit options.
+         OnPropertyChanged(() => BaseLimitOptionsViewModel);
          LoadUserDefinedCodes();
          return true;
       }
