@@ -27,17 +27,6 @@ namespace NORDABEX.UMS.Client.Views.Common
         public bool IsDragging { get; set; }
 
         /// <summary>
-        /// A tree view's selected item cannot be bound, so the chosen section is handed to the controller here.
-        /// </summary>
-        private void sectionsTreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
-        {
-            if (this.DataContext is EditFileConfigurationController dataContext)
-            {
-                dataContext.SelectedSection = e.NewValue as ViewModels.Common.FileConfiguration.FileConfigSectionVM;
-            }
-        }
-
-        /// <summary>
         /// Registered as a dependency property so the drag popup can bind to the row being dragged.
         /// </summary>
         public static readonly DependencyProperty DraggedItemProperty = DependencyProperty.Register("DraggedItem", typeof(ViewModels.Common.FileConfiguration.FileConfigFieldVM), typeof(EditFileConfigurationView));
