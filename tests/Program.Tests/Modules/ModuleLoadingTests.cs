@@ -33,10 +33,10 @@ namespace Program.Tests.Modules
             // machine the folder is the one the tests run from, less what Mono (which has no WPF) cannot read: the
             // WebView2 WPF package, whose assembly attributes name WPF, and the marked ADP and payment provider
             // assemblies, whose views derive from WPF types (the IvrTech, TwilioVoice, TwilioSMS, Cartegraph and ElementsXS modules,
-            // referenced for their rule tests, and ServiceOrders, which Cartegraph references, hold WPF views or open a WPF
-            // window; Cityworks, marked the same way, does too and is not referenced here).
+            // referenced for their rule tests, ServiceOrders and Cityworks, referenced for theirs, hold WPF views or open a WPF
+            // window).
             var wpfOnly = new[] { "Microsoft.Web.WebView2.Wpf.dll", "Nordabex.Ums.Modules.Adp.dll", "Nordabex.Ums.Modules.IvrTech.dll", "Nordabex.Ums.Modules.TwilioVoice.dll", "Nordabex.Ums.Modules.TwilioSMS.dll",
-                "Nordabex.Ums.Modules.Cartegraph.dll", "Nordabex.Ums.Modules.ElementsXS.dll", "Nordabex.Ums.Modules.ServiceOrders.dll", "Nordabex.Ums.PaymentProviders.dll" };
+                "Nordabex.Ums.Modules.Cartegraph.dll", "Nordabex.Ums.Modules.ElementsXS.dll", "Nordabex.Ums.Modules.ServiceOrders.dll", "Nordabex.Ums.Modules.Cityworks.dll", "Nordabex.Ums.PaymentProviders.dll" };
             var folder = Path.Combine(Path.GetTempPath(), "modules-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))

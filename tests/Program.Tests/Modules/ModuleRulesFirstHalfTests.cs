@@ -42,6 +42,13 @@ using NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations;
 using NORDABEX.UMS.Common.MassIrrigationFactorUpdateModuleCommon.Models;
 using Nordabex.Ums.Security.Cryptography;
 using TTechViewModel = NORDABEX.UMS.TTechClient.ViewModel;
+using System.Collections.ObjectModel;
+using NORDABEX.UMS.Client.ViewModels.Collections;
+using NORDABEX.UMS.Maximo.Client;
+using NORDABEX.UMS.Maximo.Shared;
+using NORDABEX.UMS.SDK.Client.ExternalInterfaces.WorkOrder;
+using Nordabex.Ums.ServiceOrders.Client.Controllers;
+using NORDABEX.UMS.Cityworks.Client.Controllers;
 
 namespace Program.Tests.Modules
 {
@@ -392,6 +399,82 @@ namespace Program.Tests.Modules
             Assert.Equal("No reads", row.Result);
             // The client's own maps stay registered beside the add-in's.
             Assert.NotNull(AutoMapper.Mapper.Configuration.FindTypeMapFor<BackflowTestResult, NORDABEX.UMS.Client.ViewModels.Utility.BackflowTestResultVM>());
+        }
+
+        [Fact]
+        public void PaymentSetupWizard_sorts_by_the_name_of_the_property_an_expression_reads_and_refuses_one_that_reads_none()
+        {
+            Assert.Equal("UserID", NORDABEX.UMS.Client.Utils.TypeUtils.GetPropertyName<User, string>(o => o.UserID));
+
+            var error = Assert.Throws<ArgumentException>(() => NORDABEX.UMS.Client.Utils.TypeUtils.GetPropertyName<User, string>(o => o.UserID.Trim()));
+            Assert.Equal("propertyExpression", error.ParamName);
+        }
+
+        [Fact]
+        public void Cityworks_lists_a_location_s_orders_with_the_stored_settings_and_asks_nothing_for_a_location_without_a_service_address()
+        {
+            var provider = (IWorkOrderClientProvider)Activator.CreateInstance(
+                typeof(CityworksConfigurationController).Assembly.GetType("NORDABEX.UMS.Cityworks.Client.CityworksClientProvider"), true);
+            var settings = new WorkOrderProvider<object> { ProviderConfiguration = new CityworksConfiguration { BaseUrl = "https://cw", ApiToken = "t" }.SerializeToXml() };
+            var orders = new List<CityworksDisplayModel> { new CityworksDisplayModel { Id = "R-1" } };
+            var account = new Account { Location = new Location { Address = new LocationAddress() } };
+            using (var server = new ModuleRule.Server(("GetThisActiveProviderForCompany", settings), ("ReadWorkOrdersListByCustomerLocationForCompany", orders)))
+            {
+                Assert.Null(provider.ReadWorkOrdersListByCustomerLocation(3, account));
+                Assert.Empty(server.Calls);
+
+                account.Location.Address.StreetName = "Main";
+                var listed = (SortableBindingList<CityworksDisplayModel>)provider.ReadWorkOrdersListByCustomerLocation(3, account);
+
+                Assert.Equal("R-1", listed.Single().Id);
+                Assert.Equal(7, server.Arguments[0][1]);
+                Assert.Equal(3, server.Arguments[1][1]);
+                Assert.Equal("https://cw/", ObjectSerializer.DeserializeFromXml<CityworksConfiguration>((string)server.Arguments[1][3]).BaseUrl);
+            }
+        }
+
+        [Fact]
+        public void Maximo_lists_a_location_s_orders_under_the_configuration_of_the_company_s_active_provider()
+        {
+            var orders = new ObservableCollection<MaximoServiceOrderModel> { new MaximoServiceOrderModel() };
+            using (var server = new ModuleRule.Server(("GetThisActiveProviderForCompany", new WorkOrderProvider<object> { ConfigurationID = 9 }), ("ReadWorkOrdersListByCustomerLocationForCompany", orders)))
+            {
+                var listed = new MaximoClientProvider().ReadWorkOrdersListByCustomerLocation(4, new Account());
+
+                Assert.Same(orders, listed);
+                Assert.Equal(4, server.Arguments[0][1]);
+                Assert.Equal(9, server.Arguments[1][1]);
+            }
+        }
+
+        [Fact]
+        public void ServiceOrders_configuration_opens_the_stored_setup_with_its_user_selected_or_a_new_setup_without_asking_for_one()
+        {
+            var stored = new WorkOrderProvider<ServiceOrdersConfiguration> { ProviderID = 2, ServiceOrderProviderConfiguration = new ServiceOrdersConfiguration { BaseUrl = "https://so/", UserIDNo = 8 } };
+            var users = new ModelCollection<User> { new User { UserIDNo = 5 }, new User { UserIDNo = 8 } };
+            using (var server = new ModuleRule.Server(("ListActiveUmsUsers", users), ("ReadConfiguration", stored)))
+            {
+                var controller = new ServiceOrderConfigurationController(new ModuleRule.View { Presenter = new Presenter() }, null, null, 2, 6);
+
+                Assert.True(controller.Initialize());
+                Assert.Equal("https://so/", controller.ViewModel.Configuration.BaseUrl);
+                Assert.Equal(8, controller.UserSelected.UserIDNo);
+                Assert.Equal(6, server.Arguments[1][1]);
+
+                controller = new ServiceOrderConfigurationController(new ModuleRule.View { Presenter = new Presenter() }, null, null, 2);
+
+                Assert.True(controller.Initialize());
+                Assert.Null(controller.ViewModel.Configuration.BaseUrl);
+                Assert.Single(server.Calls, c => c.Contains("ReadConfiguration"));
+            }
+        }
+
+        private sealed class Presenter : NORDABEX.UMS.FWK.UI.Views.IUmsViewPresenter
+        {
+            public event EventHandler<System.ComponentModel.CancelEventArgs> PresenterUnloading { add { } remove { } }
+            public event EventHandler<System.ComponentModel.CancelEventArgs> RequestRefresh { add { } remove { } }
+            public void UnloadPresenter(bool? result) { }
+            public string Text { get; set; }
         }
     }
 }
