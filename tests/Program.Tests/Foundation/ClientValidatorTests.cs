@@ -1,0 +1,31 @@
+using System.Windows.Forms;
+using NORDABEX.UMS.Client.ClientValidator;
+using NORDABEX.UMS.FWK.UI.ErrorProvider;
+using Xunit;
+
+namespace Program.Tests.Foundation
+{
+    public class ClientValidatorTests
+    {
+        // As the tax detail and rate forms check an amount against "precision,scale": digits left
+        // of the point count against precision minus scale, and trailing zeros don't count as scale.
+        [Fact]
+        public void DecimalFormat_AcceptsAValueThatFitsPrecisionAndScale_IgnoringTrailingZeros()
+        {
+            using (var errors = new NordabexErrorProvider())
+            using (var amount = new TextBox())
+            {
+                var validator = new Validator(errors);
+
+                amount.Text = "123.45";
+                Assert.True(validator.IsValidDecimalFormat(amount, "5,2"));
+
+                amount.Text = "12.50";
+                Assert.True(validator.IsValidDecimalFormat(amount, "4,1"));
+
+                Assert.True(validator.ValidationStatus);
+                Assert.Equal("", errors.GetError(amount));
+            }
+        }
+    }
+}
