@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Threading.Tasks;
 using Nordabex.Extensions;
 using Nordabex.Extensions.Http;
 using Program.Tests.Payments;
@@ -15,15 +14,15 @@ namespace Program.Tests.Foundation
         // URL-encoded into the resource under the base path, and a refusal comes back as
         // HttpResponseStatusException carrying the status and the reply body.
         [Fact]
-        public async Task RestCall_FillsUrlSegmentsUnderTheBasePath_AndARefusalThrowsWithStatusAndBody()
+        public void RestCall_FillsUrlSegmentsUnderTheBasePath_AndARefusalThrowsWithStatusAndBody()
         {
             using (var api = new DecliningGatewayStandIn("application/json", "{\"error\":\"no such account\"}", status: 404))
             {
                 var client = new RestApiHttpClient(api.Url + "api");
                 var segments = new Dictionary<string, string> { { "customer_id", "cus 1" } };
 
-                var ex = await Assert.ThrowsAsync<HttpResponseStatusException>(
-                    () => client.DeleteAsync<object, bool>("/customers/{customer_id}/bank-accounts", urlSegments: segments));
+                var ex = Assert.Throws<HttpResponseStatusException>(
+                    () => client.DeleteAsync<object, bool>("/customers/{customer_id}/bank-accounts", urlSegments: segments).GetAwaiter().GetResult());
 
                 Assert.Equal("/api/customers/cus+1/bank-accounts", api.LastPath);
                 Assert.Equal(HttpStatusCode.NotFound, ex.StatusCode);
