@@ -27,5 +27,19 @@ namespace Program.Tests.Foundation
                 Assert.Equal("", errors.GetError(amount));
             }
         }
+
+        // A value too wide for its column is refused with the validator's own message, which shows the widest value allowed.
+        [Fact]
+        public void DecimalFormat_RefusesTooManyDigitsLeftOfThePoint_WithAMessageShowingTheWidestValue()
+        {
+            using (var errors = new NordabexErrorProvider())
+            using (var amount = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblTxtGrp { LabelText = "Amount:", TextBoxText = "1234.5" })
+            {
+                var validator = new Validator(errors);
+
+                Assert.False(validator.IsValidDecimalFormat(amount, "5,2"));
+                Assert.Equal("Enter a number no wider than 999.99.", errors.GetError(amount));
+            }
+        }
     }
 }
