@@ -41,11 +41,6 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
             passwordBox.SetValue(IsPasswordValueChangingProperty, value);
         }
 
-        public static string GetPasswordValue(this PasswordBox passwordBox)
-        {
-            return (string)passwordBox.GetValue(PasswordValueProperty);
-        }
-
         public static void SetPasswordValue(this PasswordBox passwordBox, string value)
         {
             passwordBox.SetValue(PasswordValueProperty, value);
