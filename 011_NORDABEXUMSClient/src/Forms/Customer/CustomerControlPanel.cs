@@ -290,8 +290,8 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             LocationControl.RequestSetUpOwnerTab += LocationControl_RequestSetUpOwnerTab;
             // The enabled state of the context menu items is worked out each time a menu opens, so
             // it reflects the loaded record and any change already in progress.
-            ControlPanelCustomerInfoCardControl.ContextMenu.Opened += ControlPanelCustomerInfoCardControl_ContextMenu_Opened;
-            ControlPanelLocationInfoCardControl.ContextMenu.Opened += ControlPanelLocationInfoCardControl_ContextMenu_Opened;
+            ((System.Windows.FrameworkElement)ControlPanelCustomerInfoCardControl.Content).ContextMenu.Opened += ControlPanelCustomerInfoCardControl_ContextMenu_Opened;
+            ((System.Windows.FrameworkElement)ControlPanelLocationInfoCardControl.Content).ContextMenu.Opened += ControlPanelLocationInfoCardControl_ContextMenu_Opened;
         }
 
         #endregion
