@@ -32,11 +32,13 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
     }
 
     /// <summary>
-    /// The phone form's ButtonMode for a number opened to change it (OK and Cancel): the edit mode.
+    /// The phone form's ButtonMode for a number opened to change it (OK and Cancel): mode 3, in
+    /// which SetupCustomerPhoneNo shows the selected phone and locks its type, as the owner tab's
+    /// edit passes it (mode 2, ControlPanelMode.Edit, is what both tabs' Add Phone pass).
     /// </summary>
     public static class NordabexButtonMode
     {
-        public const int OkCancel = ControlPanelMode.Edit;
+        public const int OkCancel = 3;
     }
 
     /// <summary>
