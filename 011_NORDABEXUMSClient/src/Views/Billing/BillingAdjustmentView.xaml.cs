@@ -1,3 +1,8 @@
+using System.Windows;
+using System.Windows.Data;
+using System.Windows.Input;
+using NORDABEX.UMS.Client.Controllers;
+
 namespace NORDABEX.UMS.Client.Views.Billing
 {
     /// <summary>
@@ -8,6 +13,28 @@ namespace NORDABEX.UMS.Client.Views.Billing
         public BillingAdjustmentView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// A reading or date committed on a detail line runs the controller's command for that
+        /// column with the line, which copies the value to the other lines sharing the read.
+        /// </summary>
+        private void Readings_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if (!(DataContext is AdjustedBillController controller)) return;
+
+            ICommand command;
+            switch (BindingOperations.GetBinding(e.TargetObject, e.Property)?.Path.Path)
+            {
+                case "CurrentRead": command = controller.CurrentReadChangedCommand; break;
+                case "CurrentReadDate": command = controller.CurrentDateChangedCommand; break;
+                case "PriorRead": command = controller.StartReadChangedCommand; break;
+                case "PriorReadDate": command = controller.StartDateChangedCommand; break;
+                default: return;
+            }
+
+            var line = (e.TargetObject as FrameworkElement)?.DataContext;
+            if (command.CanExecute(line)) command.Execute(line);
         }
     }
 }
