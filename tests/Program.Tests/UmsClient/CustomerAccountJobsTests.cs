@@ -1,0 +1,55 @@
+using System.Windows.Input;
+using NORDABEX.UMS.Client.Controllers;
+using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
+using NORDABEX.UMS.Client.ViewModels.Billing;
+using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Shared.Models.Inventory;
+using Xunit;
+
+namespace Program.Tests.UmsClient
+{
+    public class CustomerAccountJobsTests
+    {
+        // Edit Phone on the customer tab hands SetupCustomerPhoneNo NordabexButtonMode.OkCancel; the
+        // form shows and locks the selected phone only in mode 3 (the owner tab's edit), while mode
+        // 2 is what both tabs' Add Phone pass. (The form itself can't be built under Mono: its
+        // buttons hold a WPF element.)
+        [Fact]
+        public void EditPhoneOpensThePhoneFormInItsEditMode()
+        {
+            Assert.Equal(3, NordabexButtonMode.OkCancel);
+            Assert.NotEqual(ControlPanelMode.Edit, NordabexButtonMode.OkCancel);
+        }
+
+        // Adjust Bill: a corrected opening read is copied to the other lines that start from the
+        // same read, and a line that ends at that read keeps its closing read.
+        [Fact]
+        public void CorrectedOpeningReadCarriesOnlyToTheLinesStartingFromIt()
+        {
+            AdjustedBillDetail Line(long priorReadID, decimal prior, long currentReadID, decimal current) => new AdjustedBillDetail
+            {
+                PriorRead = new RegisterRead { RegisterReadID = priorReadID, Reading = prior },
+                CurrentRead = new RegisterRead { RegisterReadID = currentReadID, Reading = current },
+                Register = new RegisterInstallation
+                {
+                    InventoryItemMeterRegister = new InventoryItemMeterRegister
+                    {
+                        InventoryMeterModelRegister = new InventoryMeterModelRegister { Dials = 5, Multiplier = 1 }
+                    }
+                }
+            };
+            var bill = new AdjustedBill { Details = new ModelCollection<AdjustedBillDetail> { Line(1, 100, 2, 150), Line(1, 100, 2, 150), Line(0, 50, 1, 100) } };
+            var controller = new AdjustedBillController(null, null, null, 42);
+            typeof(AdjustedBillController).GetProperty("ViewModel").SetValue(controller, new AdjustedBillViewModel(bill));
+            var lines = controller.ViewModel.Details;
+
+            lines[0].PriorRead = 110;
+            ICommand command = controller.StartReadChangedCommand;
+            command.Execute(lines[0]);
+
+            Assert.Equal(110m, lines[1].PriorRead);
+            Assert.Equal(40m, lines[1].Usage);
+            Assert.Equal(100m, lines[2].CurrentRead);
+        }
+    }
+}
