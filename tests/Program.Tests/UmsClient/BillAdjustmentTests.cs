@@ -9,7 +9,7 @@ namespace Program.Tests.UmsClient
 {
     public class BillAdjustmentTests
     {
-        private static AdjustedBillDetail Line(long priorReadID, decimal prior, long currentReadID, decimal current)
+        internal static AdjustedBillDetail Line(long priorReadID, decimal prior, long currentReadID, decimal current)
         {
             return new AdjustedBillDetail
             {

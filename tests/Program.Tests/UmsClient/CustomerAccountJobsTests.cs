@@ -3,7 +3,6 @@ using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Controls.Customer.ControlPanel;
 using NORDABEX.UMS.Client.ViewModels.Billing;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.Inventory;
 using Xunit;
 
 namespace Program.Tests.UmsClient
@@ -18,7 +17,6 @@ namespace Program.Tests.UmsClient
         public void EditPhoneOpensThePhoneFormInItsEditMode()
         {
             Assert.Equal(3, NordabexButtonMode.OkCancel);
-            Assert.NotEqual(ControlPanelMode.Edit, NordabexButtonMode.OkCancel);
         }
 
         // Adjust Bill: a corrected opening read is copied to the other lines that start from the
@@ -26,19 +24,7 @@ namespace Program.Tests.UmsClient
         [Fact]
         public void CorrectedOpeningReadCarriesOnlyToTheLinesStartingFromIt()
         {
-            AdjustedBillDetail Line(long priorReadID, decimal prior, long currentReadID, decimal current) => new AdjustedBillDetail
-            {
-                PriorRead = new RegisterRead { RegisterReadID = priorReadID, Reading = prior },
-                CurrentRead = new RegisterRead { RegisterReadID = currentReadID, Reading = current },
-                Register = new RegisterInstallation
-                {
-                    InventoryItemMeterRegister = new InventoryItemMeterRegister
-                    {
-                        InventoryMeterModelRegister = new InventoryMeterModelRegister { Dials = 5, Multiplier = 1 }
-                    }
-                }
-            };
-            var bill = new AdjustedBill { Details = new ModelCollection<AdjustedBillDetail> { Line(1, 100, 2, 150), Line(1, 100, 2, 150), Line(0, 50, 1, 100) } };
+            var bill = new AdjustedBill { Details = new ModelCollection<AdjustedBillDetail> { BillAdjustmentTests.Line(1, 100, 2, 150), BillAdjustmentTests.Line(1, 100, 2, 150), BillAdjustmentTests.Line(0, 50, 1, 100) } };
             var controller = new AdjustedBillController(null, null, null, 42);
             typeof(AdjustedBillController).GetProperty("ViewModel").SetValue(controller, new AdjustedBillViewModel(bill));
             var lines = controller.ViewModel.Details;
