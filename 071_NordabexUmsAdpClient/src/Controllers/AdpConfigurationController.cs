@@ -18,6 +18,7 @@ using NORDABEX.UMS.Shared.Models.Companies;
 using Nordabex.Ums.Adp.Client.ViewModels;
 using Nordabex.Ums.Adp.Client.Views;
 using Nordabex.Ums.Adp.Shared.Models;
+using Nordabex.Ums.Security.Cryptography;
 
 namespace Nordabex.Ums.Adp.Client.Controllers
 {
@@ -111,6 +112,12 @@ namespace Nordabex.Ums.Adp.Client.Controllers
       }
       var taxableTranTypeList = RemoteObjects.Invoke<ITransaction, ModelCollection<TranType>>(x => x.ListTaxableTranTypes());
       var viewModel = new ConfigurationViewModel(externalTaxProvider, adpConfiguration, taxableTranTypeList);
+      // The stored password is shown again, so a saved configuration passes its own check.
+      if (adpConfiguration.EncryptedPassword != null)
+      {
+        viewModel.Password = TripleDesCryptography.Decipher(adpConfiguration.EncryptedPassword);
+        viewModel.ResetHasChanges();
+      }
 
       ViewModel = viewModel;
       View.DataContext = this;
@@ -127,6 +134,10 @@ namespace Nordabex.Ums.Adp.Client.Controllers
       if (!CanSave) return false;
 
       var externalTaxProvider = ViewModel.Model;
+      using (var cryptography = new TripleDesCryptography())
+      {
+        ViewModel.AdpConfiguration.EncryptedPassword = string.IsNullOrEmpty(ViewModel.Password) ? null : cryptography.Encrypt(ViewModel.Password);
+      }
       externalTaxProvider.ProviderConfiguration = ObjectSerializer.SerializeToXml(ViewModel.AdpConfiguration);
       // The stored list is rebuilt from the checked rows only, so unchecking a type removes it on
       // save.

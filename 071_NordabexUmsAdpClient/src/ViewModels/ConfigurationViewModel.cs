@@ -221,8 +221,8 @@ namespace Nordabex.Ums.Adp.Client.ViewModels
 
         public virtual string Password
         {
-            // The password is held only in this view model and is never written to the
-            // configuration here.
+            // The password is held in plain text only here; the controller encrypts it into the
+            // configuration on save.
             get { return _password; }
             set
             {
