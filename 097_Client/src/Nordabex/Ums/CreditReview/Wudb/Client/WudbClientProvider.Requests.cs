@@ -40,7 +40,8 @@ namespace Nordabex.Ums.CreditReview.Wudb.Client
         }
 
         /// <summary>
-        /// No customer detail control: the customer panel adds nothing when this returns null.
+        /// No customer details control: the customer and owner tabs ask for one only of a provider
+        /// whose capabilities hold LoadCreditReview, and given null they add nothing.
         /// </summary>
         public Control LoadCustomerCreditReviewDetails(int? intCompanyID, int intCustomerID)
         {
