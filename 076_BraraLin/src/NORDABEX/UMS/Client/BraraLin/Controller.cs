@@ -64,6 +64,8 @@ namespace NORDABEX.UMS.Client.BraraLin
         {
             ViewModel = new ViewModel();
             ReportLimits = BaseLimitOptionsViewModel.Create();
+            // The view is bound before Initialize runs, so it is told of the new limit options.
+            OnPropertyChanged(() => ReportLimits);
             return true;
         }
 
