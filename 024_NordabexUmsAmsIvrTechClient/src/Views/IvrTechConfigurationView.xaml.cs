@@ -19,8 +19,6 @@ namespace Nordabex.Ums.Ams.IvrTech.Client.Views
         /// </summary>
         public IvrTechConfigurationView()
         {
-            // The token PasswordBox has no binding, so its text reaches the view model only
-            // through code.
             InitializeComponent();
         }
     }
