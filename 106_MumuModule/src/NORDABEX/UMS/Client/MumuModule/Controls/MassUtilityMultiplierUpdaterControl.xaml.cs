@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using NORDABEX.UMS.Client.MumuModule.ViewModels;
@@ -29,7 +30,11 @@ namespace NORDABEX.UMS.Client.MumuModule.Controls
             var viewModel = (ViewModel as MassUtilityMultiplierUpdaterViewModel);
             if (viewModel == null) { return; }
 
-            viewModel.FlagRates(e.AddedItems, e.RemovedItems);
+            // A new service reloads the rate list, and the list then drops the rates of the old
+            // one: those are no longer among the view model's rates, so only rates still shown
+            // are unflagged.
+            var listBox = (ListBox)sender;
+            viewModel.FlagRates(e.AddedItems, e.RemovedItems.Cast<object>().Where(listBox.Items.Contains).ToList());
         }
 
         private void cbOverrideTypes_SelectionChanged(object sender, SelectionChangedEventArgs e)
