@@ -24,7 +24,7 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex.Client.ViewModels
 
         public TerminalReader SelectedReader { get { return _selectedReader; } set { if (_selectedReader != value) { OnPropertyChanging("SelectedReader"); _selectedReader = value; OnPropertyChanged("SelectedReader"); } } }
 
-        internal bool SaveSelection()
+        public bool SaveSelection()
         {
             ClientSettingsManager.SetApplicationSettingValue("StripeTerminalDevice", AccessManager.UserIDNo, SelectedReader.id);
             return true;

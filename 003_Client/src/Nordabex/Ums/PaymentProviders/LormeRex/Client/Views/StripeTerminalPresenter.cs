@@ -1,17 +1,20 @@
+using System.Windows;
 using NORDABEX.UMS.Client.Presentation;
 
 namespace Nordabex.Ums.PaymentProviders.LormeRex.Client.Views
 {
     /// <summary>
-    /// Stand-in for the dialog in which the clerk picks the Stripe card reader, whose window is not in the sources: a plain window around an empty view,
-    /// so that the controller binds to it, shows it modally and reads its result. It draws none of the
-    /// device's controls.
+    /// The dialog in which the clerk picks the Stripe card reader (its window is not in the sources): a plain window
+    /// around the reader list, which the controller binds, shows modally and reads the result of.
     /// </summary>
     public class StripeTerminalPresenter : NordabexWindow
     {
         public StripeTerminalPresenter()
         {
-            Content = new NordabexUserControl();
+            Title = "Card Reader";
+            SizeToContent = SizeToContent.WidthAndHeight;
+            WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            Content = new StripeTerminalView();
         }
     }
 }
