@@ -1952,8 +1952,9 @@ namespace NORDABEX.UMS.FWK.UI
             Route = Routes,
             Property = ActiveCompany,
             ProcessAll = ActiveCompany,
-            PickList = 7,
-            // A list of account numbers the user picks is the pick list limit.
+            // A list of account numbers the user picks is the pick list limit: the customer and
+            // location limit.
+            PickList = CustomerLocation,
             AccountNumber = PickList,
             ProrateLimit_PersonalProperty = 8,
             // One account's service location, the conservation allocation screens' default limit.

@@ -3263,9 +3263,9 @@ namespace NORDABEX.UMS.Client.Utils
         public const string MNUCONFIGUREESRI = "mnuConfigureEsri";
         #endregion
 
-        // The limit option (LimitOption CONST_VAL) for a report batch, after the six the limit
-        // options form handles itself (0 to 6); the statement process checks for it.
-        public const int RB_LIMIT_SELECTED = 7;
+        // The limit option (LimitOption CONST_VAL, 0 to 6) of the picked customers and locations,
+        // under which the statement process and the bill process clear their include and print options.
+        public const int RB_LIMIT_SELECTED = 2;
 
         /// <summary>
         /// The constructor is private, so nothing can create or derive from this class. Every

@@ -78,10 +78,10 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 							success = false;
 						}
 					}
-					if (lcgAction.ComboBoxSelectedValue.ToString() == ((int)BillActionEnum.PostingAndPrinting).ToString())
+					if (lcgAction.ComboBoxSelectedValue.ToString() == ((int)ComboBoxSelection.BillPostCreate).ToString())
 					{
-						// The due date must fall strictly after the posting date; the same day is
-						// rejected.
+						// The due date (shown for post-and-create only) must fall strictly after the
+						// posting date; the same day is rejected.
 						if (ldpBillStatementDueDate.DatePickerValue <= ldpTransactiondate.DatePickerValue)
 						{
 							SetError(ldpBillStatementDueDate, Globalization.GetMessage(((int)CommonUtilsExceptions.DueDateLteTransactionDate).ToString()));

@@ -25,14 +25,15 @@ namespace NORDABEX.UMS.Client.Forms.Billing
         }
 
         /// <summary>
-        /// The bill and statement actions the bill process form validates against: the two posting
-        /// steps, a posting with reconnection and the e-mail statement run.
+        /// The actions the bill process form validates against, as the statement process form
+        /// checks them: the two statement runs that take a due date after the statement date, the
+        /// one that takes a due date on or after it, and the e-mail statement run.
         /// </summary>
         private enum BillActionEnum
         {
-            PostingOnly = (int)NORDABEX.UMS.Shared.Models.Common.Limits.BillingProcessAction.PostingOnly,
-            PostingAndPrinting = (int)NORDABEX.UMS.Shared.Models.Common.Limits.BillingProcessAction.PostingAndPrinting,
-            PostingReconnect = 5,
+            PostingOnly = (int)Enumerations.ProcessAction.Print,
+            PostingAndPrinting = (int)Enumerations.ProcessAction.AutoPreview,
+            PostingReconnect = (int)Enumerations.ProcessAction.OSGPrint,
             Email = (int)Enumerations.StatementProcessAction.SendStatements
         }
 
@@ -119,28 +120,29 @@ namespace NORDABEX.UMS.Client.Forms.Billing
         }
 
         /// <summary>
-        /// The statement document jobs the statement tab's action combo offers.
+        /// The statement document jobs the statement tab's action combo offers, by the statement
+        /// process actions the statement process form switches on for the same controls.
         /// </summary>
         private static class jbDocumentAction
         {
             public enum JobActionCodes
             {
-                StatementsPreview = 1,
-                IndividualStatementPreview = 2,
-                StatementsList = 3,
-                StatementSummaryList = 4,
-                StandardBillingStatements = 5,
-                StandardBillingStatementsWithCoupons = 6,
-                GuaranteedBillingStatements = 7,
-                MinimumBillingStatements = 8,
-                MinimumBillingStatementsWithCoupons = 9,
-                MinimumPaymentCoupons = 10,
-                Statements = 11,
-                StatementsWithCoupons = 12,
-                FinalStatements = 13,
-                FinalStatementCouponsWithoutTotals = 14,
-                FinalStatementPrintOnly = 15,
-                FinalStatementWithoutCoupons = 16
+                StatementsPreview = (int)Enumerations.StatementProcessAction.CreateStatements,
+                IndividualStatementPreview = (int)Enumerations.StatementProcessAction.CreateMiscStatements,
+                StatementsList = (int)Enumerations.StatementProcessAction.PrintStatementEditList,
+                StatementSummaryList = (int)Enumerations.StatementProcessAction.CreatePrintStatementEditList,
+                StandardBillingStatements = (int)Enumerations.StatementProcessAction.PrintStatements,
+                StandardBillingStatementsWithCoupons = (int)Enumerations.StatementProcessAction.PrintAdjustedStatement,
+                GuaranteedBillingStatements = (int)Enumerations.StatementProcessAction.SendStatements,
+                MinimumBillingStatements = (int)Enumerations.StatementProcessAction.ExportStatement,
+                MinimumBillingStatementsWithCoupons = (int)Enumerations.StatementProcessAction.PreviewStatements,
+                MinimumPaymentCoupons = (int)Enumerations.StatementProcessAction.PreviewAdjustedStatement,
+                Statements = (int)Enumerations.StatementProcessAction.ExportBillToFile,
+                StatementsWithCoupons = (int)Enumerations.StatementProcessAction.ExportBillToXML,
+                FinalStatements = (int)Enumerations.StatementProcessAction.PreviewBillToFile,
+                FinalStatementCouponsWithoutTotals = (int)Enumerations.StatementProcessAction.CompareBToFAndBR,
+                FinalStatementPrintOnly = (int)Enumerations.StatementProcessAction.PreviewZipCodeTotals,
+                FinalStatementWithoutCoupons = (int)Enumerations.StatementProcessAction.ExportBillToAMS
             }
         }
 
