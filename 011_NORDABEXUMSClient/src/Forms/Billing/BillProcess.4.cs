@@ -615,6 +615,11 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                                         Common.Utilities.GetReportDocument((int)ControlEnumerations.ReportNames.ExceptionReport, NORDABEXInit.CompanyID),
                                         dsExceptions);
                                 }
+                                // The statements whose e-mail failed can be printed instead.
+                                if (intActionID == (int)BillActionEnum.Email)
+                                {
+                                    PrintFailedEmails(false);
+                                }
                             }
                             break;
                     }

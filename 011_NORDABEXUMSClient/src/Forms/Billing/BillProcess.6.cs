@@ -8,6 +8,11 @@ using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Client.Presentation.Forms;
 using NORDABEX.UMS.Interfaces;
 using NORDABEX.UMS.Shared.Models.ExternalInterfaces.BillExport;
+using NORDABEX.UMS.Shared.Models.Notifications;
+using NORDABEX.UMS.Shared.Models.Reports;
+using NORDABEX.UMS.Client.Controllers;
+using NORDABEX.UMS.Client.Services;
+using NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
@@ -68,6 +73,11 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             chkStatementBillTypeFirst.Checked = true;
             chkStatementBillTypeRegular.Checked = true;
 
+            // The cycle's unbilled and billed periods, which PreLoadData's binding skipped.
+            if (lcgCycle.ComboBoxSelectedValue != null)
+            {
+                lcgCycle_ComboBoxSelectedIndexChanged();
+            }
             if (lcgAction.ComboBoxSelectedValue != null)
             {
                 lcgAction_ComboBoxSelectedIndexChanged();
@@ -85,10 +95,12 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
         /// <summary>
         /// Starts the selected tab's run and returns its process ID. On the billing tab the review
-        /// action shows the calculated transactions and runs nothing; every other action goes to
-        /// the server as the bill process limits, whose Action is the selected one. On the
-        /// statement tab the limit options, bill types, dates, sort, action and comment go to the
-        /// statement process.
+        /// action shows the calculated transactions of the bill process limits and runs nothing;
+        /// every other action goes to the server as the bill process limits, whose Action is the
+        /// selected one. On the cycle tab the calculate and post-and-create actions first write
+        /// their dates back to the cycle period. On the statement tab the print and preview jobs
+        /// build their report here; every other job sends the limit options, bill types, dates,
+        /// sort, action and comment to the statement process.
         /// </summary>
         public override int Process()
         {
@@ -98,15 +110,30 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             {
                 if (tabBillingProcess.SelectedIndex == 0)
                 {
-                    if (Convert.ToInt32(lcgAction.ComboBoxSelectedValue) == (int)ControlEnumerations.BillProcessAction.ReviewCalculations)
+                    int action = Convert.ToInt32(lcgAction.ComboBoxSelectedValue);
+                    if (action == (int)ControlEnumerations.BillProcessAction.ReviewCalculations)
                     {
                         using (NordabexBaseElementHostForm host = GetHost())
                         {
+                            new ReviewTransactionsProcessController(host.View, new UmsMessageService(host), new UmsErrorService(host), null, -1, GetBillingLimits());
                             host.ShowDialog(this);
                         }
                         WillProcess = false;
                         return 0;
                     }
+
+                    if (tabBillingType.SelectedIndex == 1 && (action == (int)Statements.ButtonAction.ModifyBillCyclePeriod
+                        || action == (int)Statements.ButtonAction.BillStatementmentsDueDateChanged))
+                    {
+                        UpdateCyclePeriod();
+                    }
+
+                    // The statements that post-and-create makes are sent to their contacts when it
+                    // completes, if the company communicates statements automatically.
+                    statementReportListSelection = action == (int)ComboBoxSelection.BillPostCreate
+                        && RemoteObjects.Invoke<IAMSService, bool>(ams => ams.GetAutomaticCommActivity(NORDABEXInit.CompanyID, (int)CommunicationActivity.Statements))
+                        ? NORDABEX.UMS.Client.Common.Utils.ReportingUtils.GetReportList(ReportTypeEnum.StatementReportId, ReportView.AllReports)
+                        : null;
 
                     return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.PostBillsAndCreateStatementsLegacyWrapper(GetBillingLimits(), null));
                 }
@@ -114,6 +141,30 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 ds = GetLimitOptions(true);
                 CreateStatementTables();
                 GetStatementBillType();
+                ds.Tables.Add(dtbBillStatus);
+                int statementAction = Convert.ToInt32(lcgStatementAction.ComboBoxSelectedValue);
+                switch (statementAction)
+                {
+                    case (int)jbDocumentAction.JobActionCodes.StandardBillingStatements:
+                    case (int)jbDocumentAction.JobActionCodes.StandardBillingStatementsWithCoupons:
+                        WillProcess = false;
+                        return PrepareReport(ControlEnumerations.ReportAction.Print, ReportTypeEnum.rptBillRunFormPaper);
+                    case (int)jbDocumentAction.JobActionCodes.MinimumBillingStatementsWithCoupons:
+                    case (int)jbDocumentAction.JobActionCodes.MinimumPaymentCoupons:
+                        WillProcess = false;
+                        return PrepareReport(ControlEnumerations.ReportAction.Preview, ReportTypeEnum.rptBillRunFormPaper);
+                    case (int)jbDocumentAction.JobActionCodes.FinalStatementPrintOnly:
+                        WillProcess = false;
+                        return PrepareReport(ControlEnumerations.ReportAction.Preview, ReportTypeEnum.rptZipCodeTotals);
+                }
+
+                // The statement runs that take a due date write it back to the billed cycle period.
+                if (tabBillingType.SelectedIndex == 1 && (statementAction == (int)BillActionEnum.PostingOnly
+                    || statementAction == (int)BillActionEnum.PostingAndPrinting || statementAction == (int)BillActionEnum.PostingReconnect))
+                {
+                    UpdateCyclePeriod();
+                }
+
                 GetStatementDate();
                 GetStatementFromToDate();
                 GetSortBy();
@@ -125,7 +176,6 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 DataRow rowComment = dtbComment.NewRow();
                 rowComment["Comment"] = ltgStatementComment.Text;
                 dtbComment.Rows.Add(rowComment);
-                ds.Tables.Add(dtbBillStatus);
                 ds.Tables.Add(dtbStatementDate.RemoveTableFromDataSet());
                 ds.Tables.Add(dtbFromToDate.RemoveTableFromDataSet());
                 ds.Tables.Add(dtbSort.RemoveTableFromDataSet());
