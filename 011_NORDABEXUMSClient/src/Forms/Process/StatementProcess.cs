@@ -1268,6 +1268,68 @@ namespace NORDABEX.UMS.Client.Forms.Process
         }
 
         /// <summary>
+        /// Runs the selected statement action. The print and preview actions build their report
+        /// here and start no process; every other action sends the limit options with the bill
+        /// types, dates, sort, action, comment, user, company, print options and auto-pay filter
+        /// to ProcessStatement and returns its process ID.
+        /// </summary>
+        public override int Process()
+        {
+            // A run that returned no records turned WillProcess off; each new run polls again.
+            WillProcess = true;
+            try
+            {
+                ds = GetLimitOptions(true);
+                CreateTables();
+                GetBillType();
+                ds.Tables.Add(dtbBillStatus);
+                switch (int.Parse(lcgAction.ComboBoxSelectedValue.ToString()))
+                {
+                    case (int)Enumerations.StatementProcessAction.PrintStatements:
+                    case (int)Enumerations.StatementProcessAction.PrintAdjustedStatement:
+                        WillProcess = false;
+                        return PrepareReport(ControlEnumerations.ReportAction.Print);
+                    case (int)Enumerations.StatementProcessAction.PreviewStatements:
+                    case (int)Enumerations.StatementProcessAction.PreviewAdjustedStatement:
+                        WillProcess = false;
+                        return PrepareReport(ControlEnumerations.ReportAction.Preview);
+                    case (int)Enumerations.StatementProcessAction.PreviewZipCodeTotals:
+                        WillProcess = false;
+                        return PrepareReport(ControlEnumerations.ReportAction.Preview, ReportTypeEnum.NewC2CZipCodeTotals);
+                }
+
+                GetStatementDate();
+                GetStatementFromToDate();
+                GetSortBy();
+                GetAction();
+                GetComment();
+                GetAltered();
+                GetCompany();
+                GetPrintOptions();
+                GetAutoPayOnly();
+                foreach (DataTable table in new[] { dtbStatementDate, dtbFromToDate, dtbSort, dtbAction, dtbComment, dtbAltered, dtbCompany, dtbPrintOptions, dtbAutoPayOnly })
+                {
+                    ds.Tables.Add(table);
+                }
+
+                string statementXml = ds.GetXml();
+                return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessStatement(statementXml,
+                    chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked,
+                    chkPrintDuplicate.Checked, chkSetAsPrinted.Checked));
+            }
+            catch (FacadeException fe)
+            {
+                MessageBox.Show(this, fe.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception generalException)
+            {
+                MessageBox.Show(this, Common.CustomMessage.Get(generalException), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            return 0;
+        }
+
+        /// <summary>
         /// Use method name as a key to get the total records required to process.
         /// </summary>
         /// <returns>Number of records to process.</returns>
@@ -1837,6 +1899,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
             dtbPrintOptions.Columns.Add("IsDuplicate", typeof(bool));
             dtbPrintOptions.Columns.Add("IsEmail", typeof(bool));
             dtbPrintOptions.Columns.Add("IsCertifyAddress", typeof(bool));
+            dtbPrintOptions.Columns.Add("IsSuppressed", typeof(bool));
             dtbPrintOptions.Columns.Add("SortByID", typeof(string));
             #endregion dtbPrintOptions
 
