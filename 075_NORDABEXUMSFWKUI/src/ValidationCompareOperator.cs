@@ -51,7 +51,8 @@ namespace NORDABEX.UMS.FWK.UI
         ValidLessThanOrEqualTo = LessThanEqual,
         Any = None,
         Ignore = None,
-        CompareFrom = 439,
+        // The start of a date range, checked against its end (CompareWith): on or before it.
+        CompareFrom = LessThanEqual,
         LessThanEqualsAbs = 440,
         CompareTo = 441,
         GreaterOrEqualThan = GreaterThanEqual,

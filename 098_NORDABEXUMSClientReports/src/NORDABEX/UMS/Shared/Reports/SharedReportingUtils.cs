@@ -963,8 +963,9 @@ namespace NORDABEX.UMS.Shared.Reports
                 {
                     field.CurrentValues.Clear();
                     dValue = new ParameterDiscreteValue();
+                    // The view's own name (its [EnumMember]), not one of the second names that share its value.
                     dValue.Value = reportView != ReportView.NA
-                            ? reportView.ToString()
+                            ? typeof(ReportView).GetFields().First(f => f.IsDefined(typeof(System.Runtime.Serialization.EnumMemberAttribute), false) && reportView.Equals(f.GetValue(null))).Name
                             : string.Empty;
                     field.CurrentValues.Add(dValue);
                 }
