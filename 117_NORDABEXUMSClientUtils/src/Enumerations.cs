@@ -4269,10 +4269,12 @@ namespace NORDABEX.UMS.Client.Utils
             IsMandatory = IsEmpty,
             Mandatory = IsEmpty,
             Required = IsEmpty,
-            IsNotEmpty = IsEmpty,
+            // Given a minimum and a maximum, the tax and rate forms mean a range check with these
+            // two (the validator refuses an empty value whatever the method).
+            IsNotEmpty = IsWithInRange,
             NotEmpty = IsEmpty,
             ValidateNotEmpty = IsEmpty,
-            IsNumber = IsNumeric,
+            IsNumber = IsWithInRange,
             INT = IsInt,
             IntegerOnly = IsInt,
             ValidateInteger = IsInt,

@@ -95,8 +95,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
 
         /// <summary>
         /// Returns the text to validate for the control. As a side effect it sets ctrlName to the
-        /// label text, and valueType for NordabexLblTxtGrp. The switch is on the exact type name,
-        /// so subclasses fall through to control.Text.
+        /// label text, and valueType for the text, decimal and currency groups. The switch is on
+        /// the exact type name, so subclasses fall through to control.Text.
         /// </summary>
         private string GetControl(Control control)
         {
@@ -114,6 +114,19 @@ namespace NORDABEX.UMS.Client.ClientValidator
                     strControl = ((NordabexLblTxtGrp)control).TextBoxText;
                     ctrlName = ((NordabexLblTxtGrp)control).LabelText;
                     valueType = ((NordabexLblTxtGrp)control).ValueType;
+                    break;
+
+                // The decimal and currency groups (the tax detail form's percent and bracket).
+                case "NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblDecTxtGrp":
+                    strControl = ((NordabexLblDecTxtGrp)control).TextBoxText;
+                    ctrlName = ((NordabexLblDecTxtGrp)control).LabelText;
+                    valueType = DataType.Decimal;
+                    break;
+
+                case "NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblCurTxtGrp":
+                    strControl = ((NordabexLblCurTxtGrp)control).TextBoxText;
+                    ctrlName = ((NordabexLblCurTxtGrp)control).LabelText;
+                    valueType = DataType.Currency;
                     break;
 
                 case "NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblDatePicker":
