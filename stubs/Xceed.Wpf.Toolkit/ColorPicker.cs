@@ -1,3 +1,5 @@
+// Stand-in for Xceed.Wpf.Toolkit's ColorPicker (the Extended WPF Toolkit is not served): the picked colour as
+// RichTextEditor.xaml uses it; its look is a text box (Themes/Generic.xaml) that takes a colour name or #AARRGGBB.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -9,6 +11,11 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class ColorPicker : Control
     {
+        static ColorPicker()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ColorPicker), new FrameworkPropertyMetadata(typeof(ColorPicker)));
+        }
+
         public static readonly DependencyProperty SelectedColorProperty =
             DependencyProperty.Register("SelectedColor", typeof(Color?), typeof(ColorPicker),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedColorChanged));

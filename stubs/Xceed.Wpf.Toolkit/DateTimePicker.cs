@@ -1,12 +1,29 @@
+// Stand-in for Xceed.Wpf.Toolkit's DateTimePicker (the Extended WPF Toolkit is not served): the picked date and time,
+// bound both ways through Value; its look is a text box (Themes/Generic.xaml).
+using System;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace Xceed.Wpf.Toolkit
 {
     /// <summary>
-    /// A control for picking a date and time (declared by AutomaticUpdates.xaml as ScheduleDtp); nothing sets or reads
-    /// any of its members yet.
+    /// A control for picking a date and time (declared by AutomaticUpdates.xaml as ScheduleDtp, which binds the
+    /// schedule's date and time through Value).
     /// </summary>
     public class DateTimePicker : Control
     {
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(DateTime?), typeof(DateTimePicker),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        static DateTimePicker()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(DateTimePicker), new FrameworkPropertyMetadata(typeof(DateTimePicker)));
+        }
+
+        public DateTime? Value
+        {
+            get { return (DateTime?)GetValue(ValueProperty); }
+            set { SetValue(ValueProperty, value); }
+        }
     }
 }

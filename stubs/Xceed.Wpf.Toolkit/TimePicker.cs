@@ -1,5 +1,6 @@
 // Stand-in for Xceed.Wpf.Toolkit (not served): the toolkit's XAML namespace and the controls the client's
-// views declare in it. The real controls bring their own templates; these are plain controls.
+// views declare in it. The real controls bring their own templates; these take the plainest look, a text box over
+// their value (Themes/Generic.xaml, found through ThemeInfo).
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -7,6 +8,7 @@ using System.Windows.Markup;
 
 [assembly: XmlnsDefinition("http://schemas.xceed.com/wpf/xaml/toolkit", "Xceed.Wpf.Toolkit")]
 [assembly: XmlnsPrefix("http://schemas.xceed.com/wpf/xaml/toolkit", "xctk")]
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 namespace Xceed.Wpf.Toolkit
 {
@@ -16,6 +18,11 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class TimePicker : Control
     {
+        static TimePicker()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TimePicker), new FrameworkPropertyMetadata(typeof(TimePicker)));
+        }
+
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(DateTime?), typeof(TimePicker),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 

@@ -1,6 +1,6 @@
 // Stand-in for Xceed.Wpf.Toolkit's up-down controls (not served), as IvrTechConfigurationView.xaml declares them: a
 // value bound both ways and, for the integer one, its lowest allowed value. The real controls bring their own
-// spinner templates; these are plain controls.
+// spinner templates; these take a text box over their value (Themes/Generic.xaml).
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -12,6 +12,11 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class IntegerUpDown : Control
     {
+        static IntegerUpDown()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(IntegerUpDown), new FrameworkPropertyMetadata(typeof(IntegerUpDown)));
+        }
+
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(int?), typeof(IntegerUpDown),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, null, CoerceValue));
 
@@ -42,6 +47,11 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class TimeSpanUpDown : Control
     {
+        static TimeSpanUpDown()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TimeSpanUpDown), new FrameworkPropertyMetadata(typeof(TimeSpanUpDown)));
+        }
+
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(TimeSpan?), typeof(TimeSpanUpDown),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
