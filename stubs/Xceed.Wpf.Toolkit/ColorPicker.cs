@@ -1,5 +1,5 @@
 // Stand-in for Xceed.Wpf.Toolkit's ColorPicker (the Extended WPF Toolkit is not served): the picked colour as
-// RichTextEditor.xaml uses it; its look is a text box (Themes/Generic.xaml) that takes a colour name or #AARRGGBB.
+// RichTextEditor.xaml uses it; its look is a text box (PlainLook) that takes a colour name or #AARRGGBB.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -11,9 +11,9 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class ColorPicker : Control
     {
-        static ColorPicker()
+        public ColorPicker()
         {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(ColorPicker), new FrameworkPropertyMetadata(typeof(ColorPicker)));
+            Template = PlainLook.TextBoxOver(typeof(ColorPicker), "SelectedColor");
         }
 
         public static readonly DependencyProperty SelectedColorProperty =

@@ -1,5 +1,5 @@
 // Stand-in for Xceed.Wpf.Toolkit's DateTimePicker (the Extended WPF Toolkit is not served): the picked date and time,
-// bound both ways through Value; its look is a text box (Themes/Generic.xaml).
+// bound both ways through Value; its look is a text box (PlainLook).
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -15,9 +15,9 @@ namespace Xceed.Wpf.Toolkit
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(DateTime?), typeof(DateTimePicker),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
-        static DateTimePicker()
+        public DateTimePicker()
         {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(DateTimePicker), new FrameworkPropertyMetadata(typeof(DateTimePicker)));
+            Template = PlainLook.TextBoxOver(typeof(DateTimePicker), "Value", "g");
         }
 
         public DateTime? Value

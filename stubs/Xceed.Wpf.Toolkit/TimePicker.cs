@@ -1,6 +1,7 @@
 // Stand-in for Xceed.Wpf.Toolkit (not served): the toolkit's XAML namespace and the controls the client's
 // views declare in it. The real controls bring their own templates; these take the plainest look, a text box over
-// their value (Themes/Generic.xaml, found through ThemeInfo).
+// their value (PlainLook), set by each constructor: a theme dictionary would need ThemeInfo, a WPF attribute on the
+// assembly that Mono cannot read when the add-in loaders scan this folder.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -8,7 +9,6 @@ using System.Windows.Markup;
 
 [assembly: XmlnsDefinition("http://schemas.xceed.com/wpf/xaml/toolkit", "Xceed.Wpf.Toolkit")]
 [assembly: XmlnsPrefix("http://schemas.xceed.com/wpf/xaml/toolkit", "xctk")]
-[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 namespace Xceed.Wpf.Toolkit
 {
@@ -18,9 +18,9 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class TimePicker : Control
     {
-        static TimePicker()
+        public TimePicker()
         {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(TimePicker), new FrameworkPropertyMetadata(typeof(TimePicker)));
+            Template = PlainLook.TextBoxOver(typeof(TimePicker), "Value", "t");
         }
 
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(DateTime?), typeof(TimePicker),

@@ -1,6 +1,6 @@
 // Stand-in for Xceed.Wpf.Toolkit's up-down controls (not served), as IvrTechConfigurationView.xaml declares them: a
 // value bound both ways and, for the integer one, its lowest allowed value. The real controls bring their own
-// spinner templates; these take a text box over their value (Themes/Generic.xaml).
+// spinner templates; these take a text box over their value (PlainLook).
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -12,9 +12,9 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class IntegerUpDown : Control
     {
-        static IntegerUpDown()
+        public IntegerUpDown()
         {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(IntegerUpDown), new FrameworkPropertyMetadata(typeof(IntegerUpDown)));
+            Template = PlainLook.TextBoxOver(typeof(IntegerUpDown), "Value");
         }
 
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(int?), typeof(IntegerUpDown),
@@ -47,9 +47,9 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class TimeSpanUpDown : Control
     {
-        static TimeSpanUpDown()
+        public TimeSpanUpDown()
         {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(TimeSpanUpDown), new FrameworkPropertyMetadata(typeof(TimeSpanUpDown)));
+            Template = PlainLook.TextBoxOver(typeof(TimeSpanUpDown), "Value");
         }
 
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(TimeSpan?), typeof(TimeSpanUpDown),
