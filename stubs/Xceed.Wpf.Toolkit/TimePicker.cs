@@ -1,5 +1,7 @@
 // Stand-in for Xceed.Wpf.Toolkit (not served): the toolkit's XAML namespace and the controls the client's
-// views declare in it. The real controls bring their own templates; these are plain controls.
+// views declare in it. The real controls bring their own templates; these take the plainest look, a text box over
+// their value (PlainLook), set by each constructor: a theme dictionary would need ThemeInfo, a WPF attribute on the
+// assembly that Mono cannot read when the add-in loaders scan this folder.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -16,6 +18,11 @@ namespace Xceed.Wpf.Toolkit
     /// </summary>
     public class TimePicker : Control
     {
+        public TimePicker()
+        {
+            Template = PlainLook.TextBoxOver(typeof(TimePicker), "Value", "t");
+        }
+
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(DateTime?), typeof(TimePicker),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
