@@ -250,7 +250,7 @@ namespace NORDABEX.UMS.Shared.Models
         [EnumMember]
         Charge,
         [EnumMember]
-        Credit,
+        ACCOUNT_CREDIT,
         [EnumMember]
         AddToFinalBill,
         [EnumMember]
@@ -303,9 +303,8 @@ namespace NORDABEX.UMS.Shared.Models
         ACCOUNTLOOKUP = 44,
         [EnumMember]
         Vendor_Credit = 45,
-        // Its other method, its account credit, and its real-time reconciled transaction.
+        // Its other method and its real-time reconciled transaction.
         OTHER = Other,
-        ACCOUNT_CREDIT = Credit,
         REALTIME_ELECTRONIC_RECON_TRANS = RealTime,
         // The card pay method under the name the gateway code uses; serialized as CreditCard.
         GenericCard = CreditCard,
@@ -322,6 +321,8 @@ namespace NORDABEX.UMS.Shared.Models
         // credit card, a debit card the PIN debit, Misc the other method, MultiPayment Multiple.
         AutoDraft = Draft,
         Card = CreditCard,
+        // The card that the payment line, owner auto-pay and batch change checks pair with Debit/EFT/EFTDebitCard.
+        Credit = CreditCard,
         Debit = PinDebit,
         Misc = Other,
         MultiPayment = Multiple,

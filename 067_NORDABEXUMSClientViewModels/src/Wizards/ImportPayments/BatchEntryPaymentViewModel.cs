@@ -453,7 +453,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
             // Reference errors are dropped for new rows. For credit pay methods, only the string
             // length rule still reports, so a credit row may leave Reference empty but not exceed
             // 100 characters.
-            if (e.PropertyName == "Reference" && (this.IsNew || (this.CorePayMethod == CorePayMethod.Credit && !(e.Attr is NordabexStringLengthAttribute))))
+            if (e.PropertyName == "Reference" && (this.IsNew || (this.CorePayMethod == CorePayMethod.ACCOUNT_CREDIT && !(e.Attr is NordabexStringLengthAttribute))))
             {
                 e.Cancel = true;
             }
@@ -523,7 +523,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
                         switch (this.CorePayMethod)
                         {
                             case CorePayMethod.AddToFinalBill:
-                            case CorePayMethod.Credit:
+                            case CorePayMethod.ACCOUNT_CREDIT:
                             case CorePayMethod.SpecialPayMethod:
                             case CorePayMethod.WriteOff:
                                 break;
