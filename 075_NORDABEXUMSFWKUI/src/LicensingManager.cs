@@ -854,6 +854,7 @@ namespace NORDABEX.UMS.FWK.UI
                 lrSatoriCASSInterface = lmd.SatoriCASSInterfaceLicense;
                 lrAMSInterface = lmd.AMSInterfaceLicense;
                 lrWaterConservationInterface = lmd.WaterConservationInterfaceLicense;
+                lrTax = lmd.TaxInterfaceLicense;
                 lrDocMgmtInterface = lmd.DocMgmtInterfaceLicense;
                 lrVOIPInterface = lmd.VOIPInterfaceLicense;
                 lrCallRecordingInterface = lmd.CallRecordingInterfaceLicense;

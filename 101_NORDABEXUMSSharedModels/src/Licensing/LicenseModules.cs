@@ -54,6 +54,9 @@ namespace NORDABEX.UMS.Shared.Models.Licensing
         public LicenseResult WaterConservationInterfaceLicense { get; set; }
 
         [DataMember]
+        public LicenseResult TaxInterfaceLicense { get; set; }
+
+        [DataMember]
         public LicenseResult DocMgmtInterfaceLicense { get; set; }
 
         [DataMember]
