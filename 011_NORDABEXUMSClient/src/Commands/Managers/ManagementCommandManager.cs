@@ -422,8 +422,9 @@ namespace NORDABEX.UMS.Client.Commands.Managers
 
                 var capabilities = WcfFactoryController.Invoke((SDK.Common.ExternalInterfaces.WorkOrder.IWorkOrderService w) => w.GetActiveProviderCapabilitiesForCompany(companyID));
                 // The service order command is enabled only when the active work order provider
-                // for this company can read work orders; any exception leaves it disabled.
-                CanOpenServiceOrderControlPanel = SDK.Common.ExternalInterfaces.WorkOrder.WorkOrderInterfaceUtilities.IsFunctionalityAvailable(capabilities, SDK.Common.ExternalInterfaces.WorkOrder.InterfaceCapabilities.ReadWorkOrdersList);
+                // for this company works with the service order control panel; any exception
+                // leaves it disabled.
+                CanOpenServiceOrderControlPanel = SDK.Common.ExternalInterfaces.WorkOrder.WorkOrderInterfaceUtilities.IsFunctionalityAvailable(capabilities, SDK.Common.ExternalInterfaces.WorkOrder.InterfaceCapabilities.ReadWorkOrders);
             }
             catch (Exception ex)
             {

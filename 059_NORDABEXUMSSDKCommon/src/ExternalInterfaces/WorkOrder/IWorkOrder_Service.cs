@@ -217,6 +217,8 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.WorkOrder
 		SyncLocation = SyncLocations,
 		SyncCustomer = SyncCustomers,
 		ReadWorkOrdersList = ListServiceOrders,
+		// The Service Orders menu's check (ManagementCommandManager.CheckServiceOrderProviderIsSOControlPanelCompatible).
+		ReadWorkOrders = CompatibleWithSOControlPanel,
 		CreateWorkOrder = AddServiceOrders,
 		CreateServiceOrder = AddServiceOrders
 	}
