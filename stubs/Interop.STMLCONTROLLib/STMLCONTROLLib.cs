@@ -7,8 +7,14 @@ using System;
 
 namespace STMLCONTROLLib
 {
+	/// <summary>The control's EventReady handler: an event is queued for GetNextEvent.</summary>
+	public delegate void _ICtlEvents_EventReadyEventHandler();
+
 	public class Ctl
 	{
+		/// <summary>Raised when the control has queued an event; with no server it never is.</summary>
+		public event _ICtlEvents_EventReadyEventHandler EventReady;
+
 		/// <summary>A ControlLogLevel value.</summary>
 		public object LogLevel { get; set; }
 

@@ -262,25 +262,30 @@ namespace Microsoft.Office.Interop.Excel
 			}
 		}
 
-		/// <summary>The first cell's value; setting it fills every cell of the range.</summary>
+		/// <summary>
+		/// A single cell's value, or a 1-based [row, column] array of the range's values; a date cell gives its
+		/// DateTime. Setting it fills every cell of the range.
+		/// </summary>
 		public object Value
 		{
-			get { return _Sheet.GetValue(_Row, _Column); }
+			get { return GetValues(v => v); }
 			set { foreach (var cell in CellPositions()) _Sheet.SetValue(cell.Key, cell.Value, value); }
 		}
 
-		/// <summary>A single cell's value, or a 1-based [row, column] array of the range's values.</summary>
+		/// <summary>As Value, but a date cell gives its serial number (a double), as Excel's Value2 does.</summary>
 		public object Value2
 		{
-			get
-			{
-				if (_Row == _LastRow && _Column == _LastColumn) return Value;
-				var values = (object[,])Array.CreateInstance(typeof(object), new[] { _LastRow - _Row + 1, _LastColumn - _Column + 1 }, new[] { 1, 1 });
-				foreach (var cell in CellPositions())
-					values[cell.Key - _Row + 1, cell.Value - _Column + 1] = _Sheet.GetValue(cell.Key, cell.Value);
-				return values;
-			}
+			get { return GetValues(v => v is DateTime ? (object)((DateTime)v).ToOADate() : v); }
 			set { Value = value; }
+		}
+
+		private object GetValues(Func<object, object> convert)
+		{
+			if (_Row == _LastRow && _Column == _LastColumn) return convert(_Sheet.GetValue(_Row, _Column));
+			var values = (object[,])Array.CreateInstance(typeof(object), new[] { _LastRow - _Row + 1, _LastColumn - _Column + 1 }, new[] { 1, 1 });
+			foreach (var cell in CellPositions())
+				values[cell.Key - _Row + 1, cell.Value - _Column + 1] = convert(_Sheet.GetValue(cell.Key, cell.Value));
+			return values;
 		}
 
 		public object NumberFormat
@@ -365,12 +370,17 @@ namespace Microsoft.Office.Interop.Excel
 			return values;
 		}
 
-		/// <summary>Like Excel opening a CSV: blank is no value, a number becomes a double, the rest stays text.</summary>
+		/// <summary>
+		/// Like Excel opening a CSV: blank is no value, a number becomes a double, a date (in the machine's date
+		/// format) a date cell, the rest stays text.
+		/// </summary>
 		public static object ToCellValue(string text)
 		{
 			if (string.IsNullOrEmpty(text)) return null;
 			double number;
 			if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number)) return number;
+			DateTime date;
+			if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)) return date;
 			return text;
 		}
 
@@ -379,7 +389,7 @@ namespace Microsoft.Office.Interop.Excel
 			var lines = new List<string>();
 			if (sheet != null)
 			{
-				var values = sheet.UsedRange.Value2 as object[,];
+				var values = sheet.UsedRange.Value as object[,];
 				if (values == null) values = new object[,] { { sheet.UsedRange.Value } };
 				for (var r = values.GetLowerBound(0); r <= values.GetUpperBound(0); r++)
 				{

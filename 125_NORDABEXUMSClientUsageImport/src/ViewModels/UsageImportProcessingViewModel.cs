@@ -215,7 +215,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
 
         /// <summary>
         /// Reads the first sheet of the workbook into a 1-based [row, column] array, as Excel's
-        /// used range gives it.
+        /// used range gives it; Value (not Value2) hands a date cell over as a DateTime.
         /// </summary>
         private object[,] GetCellsFromFile(string filePath)
         {
@@ -224,7 +224,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
             try
             {
                 Excel.Worksheet xlWorkSheet = xlWorkBook.Worksheets[1];
-                return (object[,])xlWorkSheet.UsedRange.Value2;
+                return (object[,])xlWorkSheet.UsedRange.Value;
             }
             finally
             {

@@ -13,6 +13,12 @@ namespace NORDABEX.UMS.Client.PhoneSystemModule.ShoreTel.Controllers
   {
     readonly Ctl ShoreTelCtl;
 
+    public ShoreTelController()
+    {
+      ShoreTelCtl = new Ctl();
+      ShoreTelCtl.EventReady += ShoreTelCtl_EventReady;
+    }
+
     public event EventHandler LineExtensionChanged;
 
     string _LineExtension;
