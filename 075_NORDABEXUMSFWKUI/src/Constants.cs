@@ -411,13 +411,13 @@ namespace NORDABEX.UMS.FWK.UI
         AlphaNumAllSpecialCharacter = 27,
         AlphaNumericQuote = 28,
         AlphaNumericSpaceAndSlash = 29,
-        AlphaNumericWithSingleQuoteString = 30,
+        AlphaNumericWithSingleQuoteString = 66,
         AlphanumericAndSlash = 31,
         Characters = 32,
         Code = 33,
-        Delimiter = 34,
-        Description = 35,
-        LimitedDigitLengthStr = 36,
+        Delimiter = 67,
+        Description = 68,
+        LimitedDigitLengthStr = 69,
         LocalizeableText = 37,
         MultiLineText = 38,
         Name = 39,
@@ -463,6 +463,7 @@ namespace NORDABEX.UMS.FWK.UI
         AccountNo = 63,
         PostAndInvoiceNo = 64,
         BasicASCII = 65
+        // 66 to 69 above: 30 and 34 to 36 are ControlEnumerations.ValidationPatterns' keys in the same pattern table.
     }
 
     #endregion

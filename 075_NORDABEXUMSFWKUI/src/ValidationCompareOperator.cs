@@ -51,9 +51,10 @@ namespace NORDABEX.UMS.FWK.UI
         ValidLessThanOrEqualTo = LessThanEqual,
         Any = None,
         Ignore = None,
-        CompareFrom = 439,
+        // The special conditions list's from date, checked against its to date (the date picker fails an operator it doesn't know).
+        CompareFrom = LessThanEqual,
         LessThanEqualsAbs = 440,
-        CompareTo = 441,
+        CompareTo = GreaterThanEqual,
         GreaterOrEqualThan = GreaterThanEqual,
         VldGreaterThanOrEqualTo = GreaterThanEqual,
         OperatorLessThanOrEqualTo = LessThanEqual,
