@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.FWK.UI
         // The start of a date range, checked against its end (CompareWith): on or before it.
         CompareFrom = LessThanEqual,
         LessThanEqualsAbs = 440,
-        CompareTo = 441,
+        CompareTo = GreaterThanEqual,
         GreaterOrEqualThan = GreaterThanEqual,
         VldGreaterThanOrEqualTo = GreaterThanEqual,
         OperatorLessThanOrEqualTo = LessThanEqual,
