@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.Office.Interop.Excel (the Excel primary interop assembly): the application,
 // workbooks, sheets, ranges and enumerations that the add-in modules call. No Excel runs here: cells are
-// kept in memory, a workbook is read from and saved to CSV text (first sheet), and formulas are kept as text.
+// kept in memory, a workbook is read from CSV text or an Excel XML workbook and saved to CSV text (first sheet), and
+// formulas are kept as text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +9,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -39,10 +41,16 @@ namespace Microsoft.Office.Interop.Excel
 			return book;
 		}
 
-		/// <summary>Opens a workbook saved as CSV text; its rows fill the first sheet.</summary>
+		/// <summary>Opens a workbook saved as CSV text (its rows fill the first sheet) or as an Excel XML workbook (its named sheets).</summary>
 		public Workbook Open(string Filename)
 		{
 			var book = new Workbook(this, Filename);
+			if (File.ReadAllText(Filename).TrimStart().StartsWith("<"))
+			{
+				XmlWorkbook.Read(Filename, book.Worksheets);
+				_Items.Add(book);
+				return book;
+			}
 			var sheet = book.Worksheets.Add();
 			var row = 1;
 			foreach (var line in File.ReadAllLines(Filename))
@@ -338,6 +346,33 @@ namespace Microsoft.Office.Interop.Excel
 			var name = string.Empty;
 			for (; column > 0; column = (column - 1) / 26) name = (char)('A' + (column - 1) % 26) + name;
 			return name;
+		}
+	}
+
+	/// <summary>Reads an Excel XML workbook (SpreadsheetML): each Worksheet with its name, its rows and cells at their ss:Index.</summary>
+	internal static class XmlWorkbook
+	{
+		private static readonly XNamespace Ss = "urn:schemas-microsoft-com:office:spreadsheet";
+
+		public static void Read(string path, Sheets sheets)
+		{
+			foreach (var element in XDocument.Load(path).Descendants(Ss + "Worksheet").Reverse())
+			{
+				var sheet = sheets.Add();
+				sheet.Name = (string)element.Attribute(Ss + "Name");
+				var row = 0;
+				foreach (var rowElement in element.Descendants(Ss + "Row"))
+				{
+					row = (int?)rowElement.Attribute(Ss + "Index") ?? row + 1;
+					var column = 0;
+					foreach (var cell in rowElement.Elements(Ss + "Cell"))
+					{
+						column = (int?)cell.Attribute(Ss + "Index") ?? column + 1;
+						var data = cell.Element(Ss + "Data");
+						if (data != null) sheet.SetValue(row, column, (string)data.Attribute(Ss + "Type") == "Number" ? Csv.ToCellValue(data.Value) : data.Value);
+					}
+				}
+			}
 		}
 	}
 
