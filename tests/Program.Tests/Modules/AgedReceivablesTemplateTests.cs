@@ -26,11 +26,10 @@ namespace Program.Tests.Modules
         [Fact]
         public void Export_copies_the_template_from_the_client_Addins_folder_to_the_chosen_file()
         {
-            // The form's base holds WPF-based buttons that Mono cannot build; its own field initializers, which name
-            // the template, run before the base constructor stops.
+            // The form's base holds WPF-based buttons that Mono cannot build: the export runs on the form's fields, the
+            // template's path among them as the form's constructor sets it.
             var form = (EnhancedAgedReceivablesForm)FormatterServices.GetUninitializedObject(typeof(EnhancedAgedReceivablesForm));
-            try { typeof(EnhancedAgedReceivablesForm).GetConstructor(Type.EmptyTypes).Invoke(form, null); }
-            catch (TargetInvocationException) { }
+            ModuleRule.Set(form, "templatePath", @"Addins\bia-tror.xls");
             var periods = new DataTable("dtbForExport");
             ModuleRule.Set(form, "dtbForExport", periods);
             ModuleRule.Set(form, "dsDayRangeDetails", new DataSet { Tables = { periods } });

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
@@ -44,14 +45,17 @@ namespace Program.Tests.UmsClient
             Assert.Empty(missing);
             Assert.Equal(76 + 73 + 1 + 187 + 383 + 24 + 1 + 1, read);
 
-            // BrilaTix is a WPF program: its resource manager first reads the assembly's WPF attributes, which Mono
-            // cannot load, so its table is read as that manager reads it after them.
-            var brilaTix = typeof(Nordabex.Ums.BrilaTix.Properties.Resources);
+            // BrilaTix is a WPF program built apart: its resource manager first reads the assembly's WPF attributes,
+            // which Mono cannot load, so its table is read as that manager reads it after them.
+            var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            var brilaTix = Assembly.ReflectionOnlyLoadFrom(Path.Combine(bin.Parent.Parent.FullName, "BrilaTix", bin.Name, "Nordabex.Ums.BrilaTix.exe"))
+                .GetType("Nordabex.Ums.BrilaTix.Properties.Resources", true);
             using (var table = new ResourceReader(brilaTix.Assembly.GetManifestResourceStream(brilaTix.FullName + ".resources")))
             {
                 var texts = table.Cast<DictionaryEntry>().ToDictionary(e => (string)e.Key, e => e.Value as string);
-                Assert.All(brilaTix.GetProperties(BindingFlags.Static | BindingFlags.Public).Where(p => p.PropertyType == typeof(string)),
-                    key => Assert.False(string.IsNullOrEmpty(texts[key.Name])));
+                var keys = brilaTix.GetProperties(BindingFlags.Static | BindingFlags.Public).Where(p => p.PropertyType.FullName == "System.String").ToList();
+                Assert.Equal(20, keys.Count);
+                Assert.All(keys, key => Assert.False(string.IsNullOrEmpty(texts[key.Name])));
             }
         }
 
