@@ -15,7 +15,7 @@ namespace Program.Tests.UmsClient
     /// <summary>
     /// The resource tables that the client's designer classes and forms read, loaded from the built assemblies as
     /// their resource managers load them: the main window's icon and the control panel's tool bar (011), the payment
-    /// services dashboard's texts (040), the presentation part's art (052), the IvrTech logo (024) and the update
+    /// services dashboard's texts (040), the presentation part's art (052), the IvrTech logo (024), the file checks' messages (069) and the update
     /// processor's texts (BrilaTix).
     /// </summary>
     public class ResourceTablesTests
@@ -30,6 +30,7 @@ namespace Program.Tests.UmsClient
                 typeof(NORDABEX.UMS.Client.PaymentServicesDashboard.Properties.Resources),
                 typeof(NORDABEX.UMS.Client.Presentation.Properties.Resources),
                 typeof(Nordabex.Ums.Ams.IvrTech.Client.IvrTechClientProvider).Assembly.GetType("Nordabex.Ums.Ams.IvrTech.Client.Resources", true),
+                Type.GetType("Nordabex.Extensions.Resources.Errors, Nordabex.Ums.Shared", true),
             };
             var missing = new List<string>();
             var read = 0;
@@ -43,7 +44,7 @@ namespace Program.Tests.UmsClient
                 }
 
             Assert.Empty(missing);
-            Assert.Equal(76 + 73 + 1 + 187 + 383 + 24 + 1 + 1, read);
+            Assert.Equal(76 + 73 + 1 + 187 + 383 + 24 + 1 + 1 + 4, read);
 
             // BrilaTix is a WPF program built apart: its resource manager first reads the assembly's WPF attributes,
             // which Mono cannot load, so its table is read as that manager reads it after them.
