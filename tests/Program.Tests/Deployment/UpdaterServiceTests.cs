@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Microsoft.ApplicationBlocks.Updater;
@@ -93,9 +94,48 @@ namespace Program.Tests.Deployment
 
             var status = updater.DoUpdate(AppId, new Version(6, 10, 0), new Uri(_dir + "/"));
 
-            Assert.NotEqual(UpdateStatus.Error, status);
+            Assert.Equal(UpdateStatus.Completed, status);
             Assert.Equal(1, RecordingProcessor.Executed);
             Assert.True(File.Exists(Path.Combine(RecordingProcessor.DownloadFolder, "Setup.txt")));
+        }
+
+        [Fact]
+        public void AFailedActivationIsAnError()
+        {
+            WriteManifest("6.11.2", "6.0", task: $@"<task type=""{typeof(RecordingProcessor).AssemblyQualifiedName}"" fail=""True"" />");
+
+            var status = new NordabexUpdater().DoUpdate(AppId, new Version(6, 10, 0), new Uri(_dir + "/"));
+
+            Assert.Equal(UpdateStatus.Error, status);
+        }
+
+        [Fact]
+        public void ARunningClientHoldsTheUpdateUntilItExits()
+        {
+            // A process under the client exe's name (a copy of sleep: Mono names a process after its executable).
+            var client = Path.Combine(_dir, typeof(NORDABEX.UMS.Client.Forms.UMSMain).Assembly.GetName().Name);
+            File.Copy("/bin/sleep", client);
+            var updater = new NordabexUpdater();
+            WriteManifest("6.11.2", "6.0", task: Task(pause: false));
+
+            UpdateStatus status;
+            using (var process = Process.Start(client, "60"))
+            {
+                try
+                {
+                    status = updater.DoUpdate(AppId, new Version(6, 10, 0), new Uri(_dir + "/"));
+                }
+                finally
+                {
+                    process.Kill();
+                    process.WaitForExit();
+                }
+            }
+
+            Assert.Equal(UpdateStatus.Aborted, status);
+            Assert.Equal(0, RecordingProcessor.Executed);
+            Assert.Equal(UpdateStatus.Completed, updater.Resume());
+            Assert.Equal(1, RecordingProcessor.Executed);
         }
 
         [Fact]
@@ -113,20 +153,21 @@ namespace Program.Tests.Deployment
             RecordingProcessor.PauseOnce = false;
             status = updater.Resume();
 
-            Assert.NotEqual(UpdateStatus.Error, status);
-            Assert.NotEqual(UpdateStatus.Aborted, status);
+            Assert.Equal(UpdateStatus.Completed, status);
             Assert.Equal(1, RecordingProcessor.Executed);
         }
 
         /// <summary>
         /// An activation task that records what it was asked to do; pause="True" makes its first
-        /// preparation hand the activation off, as WaitForApplicationExitProcessor does.
+        /// preparation hand the activation off, as WaitForApplicationExitProcessor does, and
+        /// fail="True" makes its execution fail.
         /// </summary>
         public class RecordingProcessor : IActivationProcessor
         {
             public static int Executed;
             public static bool? PauseOnce;
             public static string DownloadFolder;
+            private bool _fail;
 
             public static void Reset()
             {
@@ -138,6 +179,7 @@ namespace Program.Tests.Deployment
             public void Init(ActivationProcessorProviderData config, UpdaterTask task)
             {
                 DownloadFolder = task.DownloadFilesBase;
+                _fail = config.AnyAttributes.Any(a => a.Name == "fail");
                 var pause = config.AnyAttributes.FirstOrDefault(a => a.Name == "pause");
                 if (PauseOnce == null) PauseOnce = pause != null && bool.Parse(pause.Value);
             }
@@ -147,7 +189,7 @@ namespace Program.Tests.Deployment
                 if (PauseOnce == true) throw new ActivationPausedException();
             }
 
-            public void Execute() => Executed++;
+            public void Execute() => Executed += _fail ? throw new InvalidOperationException("activation failed") : 1;
 
             public void OnError() { }
         }

@@ -28,7 +28,7 @@ namespace Nordabex.Ums.RentaTec
         /// <summary>
         /// The process name of the UmsClient in each sub folder
         /// </summary>
-        public static string UmsClientProcessName => "Nordabex.Ums.Client";
+        public static string UmsClientProcessName => "NORDABEX.UMS.Client.Presentation";
 
         /// <summary>
         /// Interval in milliseconds, used as a sleep between communicator polls.

@@ -123,15 +123,17 @@ namespace Nordabex.Ums.LanneRa
                                 {
                                     logger.Info(
                                         "Update activation paused.  Some Client process sneaked in that needs to be killed.  You also probably now have an uncontrolled zombie process 'PostActivationExitProcessor' that you need to manually kill.");
-
-                                    status = _UpdateStatus;
                                 }
+
+                                status = _UpdateStatus;
                             }
                         }
                     }
                     catch (Exception e)
                     {
                         logger.Error(e);
+
+                        status = UpdateStatus.Error;
                     }
                     finally
                     {
@@ -179,9 +181,9 @@ namespace Nordabex.Ums.LanneRa
                         {
                             logger.Info(
                                 "Update activation paused.  Some Client process sneaked in that needs to be killed.  You also probably now have an uncontrolled zombie process 'PostActivationExitProcessor' that you need to manually kill.");
-
-                            status = _UpdateStatus;
                         }
+
+                        status = _UpdateStatus;
                     }
 
                     return status;
