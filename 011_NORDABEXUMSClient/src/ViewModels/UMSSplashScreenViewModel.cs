@@ -1250,11 +1250,11 @@ namespace NORDABEX.UMS.Client.ViewModels
                     "RentaTec.dll"
                 };
 
+                // The client assemblies BrilaTix runs on: the custom controls, presentation, view
+                // models and SDK common parts are built into the client's own assembly and Shared.
                 List<string> FilesToCopy = new List<string> { };
-                FilesToCopy.Add("NORDABEX.UMS.Client.CustomControls.dll");
-                FilesToCopy.Add("NORDABEX.UMS.Client.Presentation.dll");
-                FilesToCopy.Add("NORDABEX.UMS.SDK.Common.dll");
-                FilesToCopy.Add("UMSViewModels.dll");
+                FilesToCopy.Add("NORDABEX.UMS.Client.Presentation.exe");
+                FilesToCopy.Add("Nordabex.Ums.Shared.dll");
 
                 //Load the file to the tempfolder
                 File.WriteAllText(Path.Combine(newTempFolder, TempBrilaTixManager),
