@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.ApplicationBlocks.Updater (Updater Application Block 2.0), which is not served:
 // reads update manifests, downloads their files and runs their activation processors, raising the
-// block's download and activation events on the way.
+// block's download and activation events on the way. A paused activation's manifest is kept beside its files, for
+// the helper PostApplicationExitActivationProcess (in the folder of that name) to resume.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -132,6 +133,9 @@ namespace Microsoft.ApplicationBlocks.Updater
                     }
                     catch (ActivationPausedException)
                     {
+                        // Kept for the process that resumes it (PostApplicationExitActivationProcess).
+                        Directory.CreateDirectory(Path.GetDirectoryName(PendingFile(manifest)));
+                        File.WriteAllText(PendingFile(manifest), manifest.Xml);
                         ActivationInitializationAborted?.Invoke(this, new ManifestEventArgs(manifest));
                         return;
                     }
@@ -140,6 +144,7 @@ namespace Microsoft.ApplicationBlocks.Updater
                     processors.ForEach(p => p.Execute());
 
                     _tasks.Remove(manifest);
+                    if (File.Exists(PendingFile(manifest))) File.Delete(PendingFile(manifest));
                     ActivationCompleted?.Invoke(this, new ActivationCompleteEventArgs(manifest, true));
                 }
                 catch (Exception e)
@@ -155,6 +160,28 @@ namespace Microsoft.ApplicationBlocks.Updater
         }
 
         /// <summary>
+        /// Activates again the application's updates whose activation was paused, in this process or another
+        /// (PostApplicationExitActivationProcess calls this once the process it waited for has exited).
+        /// </summary>
+        public void ResumePendingUpdates(string applicationId)
+        {
+            var folder = Path.Combine(DownloadRoot, applicationId);
+            var manifests = !Directory.Exists(folder) ? new Manifest[0] : Directory.GetFiles(folder, "*.xml")
+                .SelectMany(file =>
+                {
+                    var document = new XmlDocument();
+                    document.Load(file);
+                    return Manifest.Load(document);
+                })
+                .ToArray();
+            foreach (var manifest in manifests)
+            {
+                manifest.Apply = true;
+            }
+            Activate(manifests);
+        }
+
+        /// <summary>
         /// Drops the updates downloaded but not yet activated, with their files.
         /// </summary>
         public void CancelPendingUpdates()
@@ -165,8 +192,15 @@ namespace Microsoft.ApplicationBlocks.Updater
                 {
                     Directory.Delete(task.DownloadFilesBase, true);
                 }
+                if (File.Exists(PendingFile(task.Manifest))) File.Delete(PendingFile(task.Manifest));
             }
             _tasks.Clear();
         }
+
+        /// <summary>
+        /// Where a paused manifest is kept, beside the folder of its files.
+        /// </summary>
+        private static string PendingFile(Manifest manifest) =>
+            Path.Combine(DownloadRoot, manifest.Application.ApplicationId ?? string.Empty, (manifest.ManifestId ?? string.Empty) + ".xml");
     }
 }

@@ -39,6 +39,11 @@ namespace Microsoft.ApplicationBlocks.Updater
         /// </summary>
         public bool Apply { get; set; }
 
+        /// <summary>
+        /// The manifest element as read, kept while its activation is paused.
+        /// </summary>
+        internal string Xml { get; private set; }
+
         internal static Manifest[] Load(XmlDocument document)
         {
             var nodes = document.DocumentElement.LocalName == "manifest"
@@ -49,7 +54,7 @@ namespace Microsoft.ApplicationBlocks.Updater
 
         private static Manifest Read(XmlElement element)
         {
-            var manifest = new Manifest { ManifestId = element.GetAttribute("manifestId") };
+            var manifest = new Manifest { ManifestId = element.GetAttribute("manifestId"), Xml = element.OuterXml };
             foreach (XmlElement child in element.ChildNodes.OfType<XmlElement>())
             {
                 switch (child.LocalName)
