@@ -47,8 +47,9 @@ namespace Nordabex.Ums.Deployment.Shared
 		Invalid,
 
 		/// <summary>
-		/// The state when a client package is already installed, so the bundle offers its removal.
+		/// The client installer's name for DetectedPresent: a client package is already installed, so the bundle
+		/// offers its modification, repair and removal.
 		/// </summary>
-		UninstallMode,
+		UninstallMode = DetectedPresent,
 	}
 }

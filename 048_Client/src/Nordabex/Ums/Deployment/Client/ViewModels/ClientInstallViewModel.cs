@@ -236,15 +236,15 @@ namespace Nordabex.Ums.Deployment.Client.ViewModels
             try
             {
                 // A client package already present on the machine switches the bootstrapper into
-                // uninstall mode; once in that mode, later packages never move it back to
-                // Initializing.
+                // uninstall mode (DetectedPresent: modify, repair, uninstall); once in that mode,
+                // later packages never move it back to DetectedAbsent (install).
                 if (ClientCollections.Packages.Any(p => p.Equals(e.PackageId, StringComparison.OrdinalIgnoreCase))
                     && e.State == PackageState.Present
                     && Root.State != InstallationState.UninstallMode)
                 {
                     Root.State = InstallationState.UninstallMode;
                 }
-                else if (Root.State != InstallationState.UninstallMode) Root.State = InstallationState.Initializing;
+                else if (Root.State != InstallationState.UninstallMode) Root.State = InstallationState.DetectedAbsent;
 
                 // auto-check the UMS checkbox only when installing, modifying or repairing
                 if (UmsBootstrapperApplicationBase.Model.Command.Action == LaunchAction.Install ||
@@ -376,7 +376,7 @@ namespace Nordabex.Ums.Deployment.Client.ViewModels
                         {
                             // Bitness is taken from the installed client executable's header: x86
                             // maps to "UMSx86", everything else to "UMSx64".
-                            var exeMetadata = CorFlagsReader.ReadAssemblyMetadata(Path.Combine(installDirectory, "NORDABEX.UMS.Client.exe"));
+                            var exeMetadata = CorFlagsReader.ReadAssemblyMetadata(Path.Combine(installDirectory, "NORDABEX.UMS.Client.Presentation.exe"));
                             registeredBitness = exeMetadata.ProcessorArchitecture == ProcessorArchitecture.X86
                                 ? "UMSx86"
                                 : "UMSx64";
