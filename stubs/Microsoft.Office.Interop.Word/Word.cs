@@ -1,12 +1,10 @@
 // Stand-in for Microsoft.Office.Interop.Word (the Word primary interop assembly): the application, its
-// documents, fields and mail merge as the report form and the template reader call them. No Word runs
-// here: a document holds its template's text, its fields are the { MERGEFIELD name } codes in that text,
-// and a merge writes nothing.
+// documents, fields and mail merge as the report form and the template reader call them. No Word is installed
+// here, so creating the application fails as the interop does on a machine without Word (class not registered),
+// and the callers report that error; the other types only carry the members the callers name.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Text.RegularExpressions;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Word
 {
@@ -20,29 +18,24 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Application : _Application
 	{
-		public Application() { Documents = new Documents(); Selection = new Selection(); }
+		/// <summary>REGDB_E_CLASSNOTREG: the COM class of Word is not registered.</summary>
+		private const int ClassNotRegistered = unchecked((int)0x80040154);
+
+		public Application()
+		{
+			throw new COMException("Microsoft Word is not available on this machine.", ClassNotRegistered);
+		}
+
 		public bool Visible { get; set; }
 		public Documents Documents { get; private set; }
 		public Selection Selection { get; private set; }
-		public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { Documents.Clear(); }
+		public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { }
 	}
 
 	public class Documents
 	{
-		private readonly List<_Document> _Items = new List<_Document>();
-		public int Count { get { return _Items.Count; } }
-
-		/// <summary>A new document from the template (its text read as it is, where the file is there).</summary>
-		public _Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
-		{
-			var path = Template as string;
-			var doc = new Document(this, path != null && File.Exists(path) ? File.ReadAllText(path) : string.Empty);
-			_Items.Add(doc);
-			return doc;
-		}
-
-		internal void Remove(_Document doc) { _Items.Remove(doc); }
-		internal void Clear() { _Items.Clear(); }
+		public int Count { get; private set; }
+		public _Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible) { return null; }
 	}
 
 	public interface _Document
@@ -54,24 +47,6 @@ namespace Microsoft.Office.Interop.Word
 		void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
 	}
 
-	public class Document : _Document
-	{
-		private readonly Documents _Owner;
-
-		internal Document(Documents owner, string text)
-		{
-			_Owner = owner;
-			Fields = new Fields(text);
-			MailMerge = new MailMerge(Fields);
-		}
-
-		public bool Saved { get; set; }
-		public MailMerge MailMerge { get; private set; }
-		public Fields Fields { get; private set; }
-		public void Select() { }
-		public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { _Owner.Remove(this); }
-	}
-
 	public class Selection
 	{
 		public void TypeText(string Text) { }
@@ -79,35 +54,23 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Range
 	{
-		public Range(string text) { Text = text; }
 		public string Text { get; set; }
 	}
 
 	public class Field
 	{
-		public Field(string code) { Code = new Range(code); }
 		public Range Code { get; private set; }
 		public void Select() { }
 	}
 
 	public class Fields : IEnumerable
 	{
-		private static readonly Regex MergeField = new Regex(@"\{(\s*MERGEFIELD[^}]*)\}");
-		private readonly List<Field> _Items = new List<Field>();
-
-		internal Fields(string text)
-		{
-			foreach (Match m in MergeField.Matches(text ?? string.Empty))
-				_Items.Add(new Field(" " + m.Groups[1].Value.Trim() + " "));
-		}
-
-		public int Count { get { return _Items.Count; } }
-		public IEnumerator GetEnumerator() { return _Items.GetEnumerator(); }
+		public int Count { get { return 0; } }
+		public IEnumerator GetEnumerator() { return new Field[0].GetEnumerator(); }
 	}
 
 	public class MailMerge
 	{
-		internal MailMerge(Fields fields) { Fields = fields; }
 		public Fields Fields { get; private set; }
 		public WdMailMergeDestination Destination { get; set; }
 
