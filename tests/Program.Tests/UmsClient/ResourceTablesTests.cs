@@ -49,7 +49,7 @@ namespace Program.Tests.UmsClient
             // BrilaTix is a WPF program built apart: its resource manager first reads the assembly's WPF attributes,
             // which Mono cannot load, so its table is read as that manager reads it after them.
             var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            var brilaTix = Assembly.ReflectionOnlyLoadFrom(Path.Combine(bin.Parent.Parent.FullName, "BrilaTix", bin.Name, "Nordabex.Ums.BrilaTix.exe"))
+            var brilaTix = Assembly.ReflectionOnlyLoadFrom(Path.Combine(bin.Parent.Parent.FullName, "BrilaTix", bin.Name, "BrilaTix.exe"))
                 .GetType("Nordabex.Ums.BrilaTix.Properties.Resources", true);
             using (var table = new ResourceReader(brilaTix.Assembly.GetManifestResourceStream(brilaTix.FullName + ".resources")))
             {
