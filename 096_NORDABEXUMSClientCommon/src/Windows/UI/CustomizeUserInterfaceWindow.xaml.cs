@@ -1,6 +1,6 @@
 using System;
-using System.Windows;
 using NORDABEX.UMS.Client.Common.ViewModels.UI;
+using NORDABEX.UMS.Client.ViewModels;
 
 namespace NORDABEX.UMS.Client.Common.Windows.UI
 {
@@ -17,28 +17,33 @@ namespace NORDABEX.UMS.Client.Common.Windows.UI
             // Customization is bound through XAML and the base window, so no close wiring is added
             // here.
             InitializeComponent();
-
-            // The view model asks for a page of the selected group's editor: the options after Add
-            // or Clone (so the new group gets its name) or for an invalid group, the main menu or
-            // tool bar for an invalid entry. The window answers by selecting that tab.
-            DataContextChanged += CustomizeUserInterfaceWindow_DataContextChanged;
         }
 
-        private void CustomizeUserInterfaceWindow_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        /// <summary>
+        /// The view model asks for a page of the selected group's editor: the options after Add or
+        /// Clone (so the new group gets its name) or for an invalid group, the main menu or tool bar
+        /// for an invalid entry. The window answers by selecting that tab.
+        /// </summary>
+        protected override void SetManualDataBindings(IUmsViewModel ViewModel)
         {
-            if (e.OldValue is CustomizeUserInterfaceViewModel oldViewModel)
+            base.SetManualDataBindings(ViewModel);
+            if (ViewModel is CustomizeUserInterfaceViewModel customizeViewModel)
             {
-                oldViewModel.RequestViewOptions -= ViewModel_RequestViewOptions;
-                oldViewModel.RequestViewMainMenu -= ViewModel_RequestViewMainMenu;
-                oldViewModel.RequestViewToolBar -= ViewModel_RequestViewToolBar;
+                customizeViewModel.RequestViewOptions += ViewModel_RequestViewOptions;
+                customizeViewModel.RequestViewMainMenu += ViewModel_RequestViewMainMenu;
+                customizeViewModel.RequestViewToolBar += ViewModel_RequestViewToolBar;
             }
+        }
 
-            if (e.NewValue is CustomizeUserInterfaceViewModel newViewModel)
+        protected override void ClearManualDataBindings(IUmsViewModel ViewModel)
+        {
+            if (ViewModel is CustomizeUserInterfaceViewModel customizeViewModel)
             {
-                newViewModel.RequestViewOptions += ViewModel_RequestViewOptions;
-                newViewModel.RequestViewMainMenu += ViewModel_RequestViewMainMenu;
-                newViewModel.RequestViewToolBar += ViewModel_RequestViewToolBar;
+                customizeViewModel.RequestViewOptions -= ViewModel_RequestViewOptions;
+                customizeViewModel.RequestViewMainMenu -= ViewModel_RequestViewMainMenu;
+                customizeViewModel.RequestViewToolBar -= ViewModel_RequestViewToolBar;
             }
+            base.ClearManualDataBindings(ViewModel);
         }
 
         private void ViewModel_RequestViewOptions(object sender, EventArgs e)
