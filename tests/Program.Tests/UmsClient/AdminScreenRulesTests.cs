@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate;
 using NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels;
-using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.UI;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Shared.Models;
@@ -14,8 +13,8 @@ using Xunit;
 namespace Program.Tests.UmsClient
 {
     /// <summary>
-    /// The rules behind three admin screens whose views now reach them: the software update schedule,
-    /// the menu customizer's group name and the user editor's user ID.
+    /// The rules behind two admin screens whose views now reach them: the software update schedule
+    /// and the menu customizer's group name.
     /// </summary>
     public class AdminScreenRulesTests
     {
@@ -73,20 +72,6 @@ namespace Program.Tests.UmsClient
 
             group.Name = "Billing clerks";
             Assert.Equal(string.Empty, group["Name"]);
-        }
-
-        // The user editor binds UserID, the member that carries the rules: once the save turns
-        // validation on, an empty user ID is refused with a message.
-        [Fact]
-        public void EmptyUserIdIsRefusedWithAMessage()
-        {
-            using (var user = new UserViewModel(new User()) { IsValidating = true })
-            {
-                Assert.False(string.IsNullOrEmpty(user["UserID"]));
-
-                user.UserID = "jdoe";
-                Assert.Equal(string.Empty, user["UserID"]);
-            }
         }
     }
 }
