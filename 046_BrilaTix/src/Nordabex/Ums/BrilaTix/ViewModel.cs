@@ -404,7 +404,7 @@ namespace Nordabex.Ums.BrilaTix
                 }
                 logger.Info($"Returned from service with status {status}");
 
-                // PendingUpdatesPendingReboot is the one non-final result that is not an error:
+                // Aborted (an activation paused until the client exits) is the one non-final result that is not an error:
                 // HasPendingUpdates stays set, the window stays open and the next run calls Resume
                 // instead of DoUpdate.
                 if (status == UpdateStatus.Aborted) //Leave open so the service can resume updates after checking logon status.
@@ -414,7 +414,7 @@ namespace Nordabex.Ums.BrilaTix
                 else //All others, set here.
                 {
                     this.StatusMessage = status.ToString();
-                    // Any status other than NoUpdatesNeeded or the pending-reboot case is turned
+                    // Any status other than Completed or the paused case is turned
                     // into an exception, so it reaches SetError below and shows the Open Log
                     // button.
                     if (status != UpdateStatus.Completed) //Update complete; pending reboot doesn't count.
