@@ -9,7 +9,7 @@ namespace Program.Tests.UmsClient
 {
     public class BillAdjustmentTests
     {
-        internal static AdjustedBillDetail Line(long priorReadID, decimal prior, long currentReadID, decimal current)
+        private static AdjustedBillDetail Line(long priorReadID, decimal prior, long currentReadID, decimal current)
         {
             return new AdjustedBillDetail
             {
@@ -45,6 +45,25 @@ namespace Program.Tests.UmsClient
             Assert.Equal(160m, lines[2].PriorRead);
             Assert.Equal(new[] { 60m, 60m, 20m }, new[] { lines[0].Usage, lines[1].Usage, lines[2].Usage });
             Assert.Equal(10m, lines[3].PriorRead);
+        }
+
+        // Adjust Bill: a corrected opening read is copied to the other lines that start from the
+        // same read, and a line that ends at that read keeps its closing read.
+        [Fact]
+        public void CorrectedOpeningReadCarriesOnlyToTheLinesStartingFromIt()
+        {
+            var bill = new AdjustedBill { Details = new ModelCollection<AdjustedBillDetail> { Line(1, 100, 2, 150), Line(1, 100, 2, 150), Line(0, 50, 1, 100) } };
+            var controller = new AdjustedBillController(null, null, null, 42);
+            typeof(AdjustedBillController).GetProperty("ViewModel").SetValue(controller, new AdjustedBillViewModel(bill));
+            var lines = controller.ViewModel.Details;
+
+            lines[0].PriorRead = 110;
+            ICommand command = controller.StartReadChangedCommand;
+            command.Execute(lines[0]);
+
+            Assert.Equal(110m, lines[1].PriorRead);
+            Assert.Equal(40m, lines[1].Usage);
+            Assert.Equal(100m, lines[2].CurrentRead);
         }
     }
 }
