@@ -1,9 +1,7 @@
 using System.Linq;
 using Nordabex.Ums.Adp.Client.Controllers;
 using Nordabex.Ums.Adp.Shared.Models;
-using Nordabex.Ums.CreditReview.Wudb.Client;
 using Nordabex.Ums.Security.Cryptography;
-using NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview;
 using NORDABEX.UMS.SDK.Common.Utils;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Companies;
@@ -12,8 +10,7 @@ using Xunit;
 namespace Program.Tests.Modules
 {
     /// <summary>
-    /// Provider settings screens as their menu or button runs them: the Adp sales/use tax configuration
-    /// and the WUDB credit review provider as the customer tab asks it.
+    /// Provider settings screens as their menu or button runs them: the Adp sales/use tax configuration.
     /// </summary>
     public class ProviderConfigurationTests
     {
@@ -43,23 +40,6 @@ namespace Program.Tests.Modules
                 Assert.Equal("secret", TripleDesCryptography.Decipher(configuration.EncryptedPassword));
                 Assert.Equal("sut", configuration.UserName);
                 Assert.Equal(new[] { 4 }, saved.TaxableTranTypes.Select(t => t.TranTypeID));
-            }
-        }
-
-        [Fact]
-        public void Wudb_provider_that_reviews_credit_status_is_not_asked_for_the_customer_details_it_has_no_control_for()
-        {
-            var reviews = CreditReviewProviderCapabilities.CanReviewCreditStatus | CreditReviewProviderCapabilities.CanExportDelinquents;
-            using (new ModuleRule.Server(("GetProviderCapabilities", reviews)))
-            {
-                var provider = new WudbClientProvider();
-
-                // The customer and owner tabs ask these capabilities before they load the details
-                // control; the account wizard's review button asks the first.
-                Assert.True(provider.GetProviderCapabilities().HasCapability(CreditReviewProviderCapabilities.CustomerReview));
-                Assert.False(provider.GetProviderCapabilities().HasCapability(CreditReviewProviderCapabilities.LoadCreditReview));
-                Assert.False(provider.GetProviderCapabilities().HasCapability(CreditReviewProviderCapabilities.CustomerDetails));
-                Assert.Null(provider.LoadCustomerCreditReviewDetails(5, 7));
             }
         }
     }

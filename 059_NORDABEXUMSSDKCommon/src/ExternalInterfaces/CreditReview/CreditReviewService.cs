@@ -12,7 +12,7 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
     public enum CreditReviewProviderCapabilities
     {
         /// <summary>
-        /// Bits run 1, 2, 4, 8, 16, 32; a new capability should take 64. CanReviewCreditStatus |
+        /// Bits run 1, 2, 4, 8, 16; a new capability should take 32. CanReviewCreditStatus |
         /// CanUploadFile = 1 + 16 = 17.
         /// </summary>
         [EnumMember]
@@ -56,14 +56,12 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.CreditReview
         RestrictionsByNewCustomer = CanExportNewCustomers,
         Exports = CanExportDelinquents,
         ExportFile = CanUploadFile,
-        /// <summary>
-        /// The provider's client supplies a control with a customer's credit review details, which
-        /// the control panel's customer and owner tabs show. A provider that reviews credit status
-        /// need not have one.
-        /// </summary>
-        [EnumMember]
-        LoadCreditReview = 32,
-        CustomerDetails = LoadCreditReview
+        // The control panel's customer and owner tabs (umsclient): loading a customer's credit
+        // review details is reviewing its credit status (the server reports a provider's
+        // capabilities in the bits above); a provider with no details control returns null, and
+        // the tabs then add nothing.
+        LoadCreditReview = CanReviewCreditStatus,
+        CustomerDetails = CanReviewCreditStatus
 	}
 
     //This is intended to be the semantically friendly way to refer to a given provider.

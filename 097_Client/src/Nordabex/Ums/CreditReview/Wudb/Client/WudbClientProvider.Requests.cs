@@ -40,8 +40,7 @@ namespace Nordabex.Ums.CreditReview.Wudb.Client
         }
 
         /// <summary>
-        /// No customer details control: the customer and owner tabs ask for one only of a provider
-        /// whose capabilities hold LoadCreditReview, and given null they add nothing.
+        /// No customer details control: the customer and owner tabs add nothing when this returns null.
         /// </summary>
         public Control LoadCustomerCreditReviewDetails(int? intCompanyID, int intCustomerID)
         {
