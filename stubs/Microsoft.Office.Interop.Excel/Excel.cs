@@ -374,7 +374,8 @@ namespace Microsoft.Office.Interop.Excel
 					{
 						column = (int?)cell.Attribute(Ss + "Index") ?? column + 1;
 						var data = cell.Element(Ss + "Data");
-						if (data != null) sheet.SetValue(row, column, (string)data.Attribute(Ss + "Type") == "Number" ? Csv.ToCellValue(data.Value) : data.Value);
+						var type = data == null ? null : (string)data.Attribute(Ss + "Type");
+						if (data != null) sheet.SetValue(row, column, type == "Number" || type == "DateTime" ? Csv.ToCellValue(data.Value) : data.Value);
 					}
 				}
 			}
