@@ -2046,7 +2046,7 @@ namespace NORDABEX.UMS.FWK.UI
             {
                 // Loaded by name at run time, so this assembly need not reference the forms
                 // assembly. A null type ends in the catch below with a message.
-                Type type = Type.GetType("NORDABEX.UMS.Client.Forms.Common.AddCodeFilters, NORDABEX.UMS.Client.Common");
+                Type type = Type.GetType("NORDABEX.UMS.Client.Forms.Common.AddCodeFilters, NORDABEX.UMS.Client.Presentation");
                 object o = Activator.CreateInstance(type);
 
                 if (o != null && o is Form)
@@ -2730,7 +2730,7 @@ namespace NORDABEX.UMS.FWK.UI
             // Resolved by name because the search helper sits in an assembly this one does not
             // reference. If it is not loaded yet, one load is attempted; if it still cannot be
             // found, an exception is thrown.
-            Type utilityType = Type.GetType("NORDABEX.UMS.Client.Common.Utilities, NORDABEX.UMS.Client");
+            Type utilityType = Type.GetType("NORDABEX.UMS.Client.Common.Utilities, NORDABEX.UMS.Client.Presentation");
             if (utilityType == null)
             {
                 // Attempt to load NORDABEX.UMS.Client.dll
@@ -2740,7 +2740,7 @@ namespace NORDABEX.UMS.FWK.UI
                 }
                 catch { }
 
-                utilityType = Type.GetType("NORDABEX.UMS.Client.Common.Utilities, NORDABEX.UMS.Client");
+                utilityType = Type.GetType("NORDABEX.UMS.Client.Common.Utilities, NORDABEX.UMS.Client.Presentation");
                 if (utilityType == null)
                 {
                     throw new InvalidOperationException("UMS Client library has not been loaded");

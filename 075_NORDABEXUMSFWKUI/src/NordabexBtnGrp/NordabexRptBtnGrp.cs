@@ -205,7 +205,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
                 // this library free of a compile-time reference to the client assembly. If that
                 // assembly cannot be found, the type comes back null, CreateInstance throws, and
                 // the catch below reports it.
-                Type GenericClassType = Type.GetType("NORDABEX.UMS.Client.Forms.Reports.ReportFormatSearch, NORDABEX.UMS.Client");
+                Type GenericClassType = Type.GetType("NORDABEX.UMS.Client.Forms.Reports.ReportFormatSearch, NORDABEX.UMS.Client.Presentation");
                 object objTemp = Activator.CreateInstance(GenericClassType);
                 if (objTemp != null)
                 {

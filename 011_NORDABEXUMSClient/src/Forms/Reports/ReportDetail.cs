@@ -719,7 +719,7 @@ private void InitializeComponent()
           }
           else
           {
-            rowDetails["TypeToInvoke"] = "NORDABEX.UMS.Client.Forms.Reports.CustomReports, NORDABEX.UMS.Client";
+            rowDetails["TypeToInvoke"] = "NORDABEX.UMS.Client.Forms.Reports.CustomReports, NORDABEX.UMS.Client.Presentation";
           }
 
           rowDetails["IsNewType"] = true;
