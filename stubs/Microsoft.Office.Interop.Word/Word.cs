@@ -34,7 +34,6 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Documents
 	{
-		public int Count { get; private set; }
 		public _Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible) { return null; }
 	}
 
@@ -65,7 +64,6 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Fields : IEnumerable
 	{
-		public int Count { get { return 0; } }
 		public IEnumerator GetEnumerator() { return new Field[0].GetEnumerator(); }
 	}
 
