@@ -1,7 +1,8 @@
 // Stand-in for the Crystal Reports runtime (CrystalDecisions.CrystalReports.Engine): a report document.
 // There is no renderer here. The document keeps what the code hands it (the report's file or embedded
 // resource name, its data sources and its parameter values), and its export writes a plain text file
-// that lists them.
+// that lists them. A report's definition, where it has one, is such a listing: the report file, or for
+// a compiled report its embedded resource, names the report's tables under a line "Data source:".
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -25,6 +26,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         private readonly PrintOptions printOptions = new PrintOptions();
         private readonly ISCDReportClientDocument reportClientDocument = new ISCDReportClientDocument();
         private string name;
+        private bool definitionRead;
 
         public ReportDocument()
         {
@@ -60,7 +62,11 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public Database Database
         {
-            get { return database; }
+            get
+            {
+                ReadDefinition();
+                return database;
+            }
         }
 
         public Subreports Subreports
@@ -78,10 +84,50 @@ namespace CrystalDecisions.CrystalReports.Engine
             get { return reportClientDocument; }
         }
 
-        /// <summary>Takes the report file. The file is not read: the stand-in has no report format.</summary>
+        /// <summary>Takes the report file; its tables are read from it when the report's data is first reached.</summary>
         public virtual void Load(string filename)
         {
             FileName = filename;
+            definitionRead = false;
+        }
+
+        /// <summary>Opens the report's definition: the loaded report file, or null when there is none.</summary>
+        protected virtual Stream OpenDefinition()
+        {
+            return FileName != null && File.Exists(FileName) ? File.OpenRead(FileName) : null;
+        }
+
+        /// <summary>Adds the tables that the definition lists, each on an indented line under "Data source:".</summary>
+        private void ReadDefinition()
+        {
+            if (definitionRead)
+            {
+                return;
+            }
+
+            definitionRead = true;
+            using (Stream stream = OpenDefinition())
+            {
+                if (stream == null)
+                {
+                    return;
+                }
+
+                StreamReader reader = new StreamReader(stream);
+                bool inTables = false;
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    if (inTables && line.StartsWith("  ", StringComparison.Ordinal) && line.Trim().Length > 0)
+                    {
+                        database.Tables.GetOrAdd(line.Split(':')[0].Trim());
+                    }
+                    else
+                    {
+                        inTables = line == "Data source:";
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -95,14 +141,14 @@ namespace CrystalDecisions.CrystalReports.Engine
             {
                 foreach (DataTable table in dataSet.Tables)
                 {
-                    database.Tables.GetOrAdd(table.TableName).SetDataSource(table);
+                    Database.Tables.GetOrAdd(table.TableName).SetDataSource(table);
                 }
 
                 return;
             }
 
             string tableName = dataSource is DataTable ? ((DataTable)dataSource).TableName : "Table";
-            Table first = database.Tables.Count > 0 ? database.Tables[0] : database.Tables.GetOrAdd(tableName);
+            Table first = Database.Tables.Count > 0 ? Database.Tables[0] : Database.Tables.GetOrAdd(tableName);
             first.SetDataSource(dataSource);
         }
 
@@ -180,7 +226,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             }
 
             text.AppendLine(indent + "Data source:");
-            foreach (Table table in database.Tables)
+            foreach (Table table in Database.Tables)
             {
                 text.AppendLine(indent + "  " + table.Name + ": " + table.RowCount.ToString(CultureInfo.InvariantCulture) + " rows");
             }
@@ -206,6 +252,12 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             get { return Path.GetFileNameWithoutExtension(ResourceName ?? string.Empty); }
             set { }
+        }
+
+        /// <summary>Opens the report's embedded definition, named by FullResourceName, or null when it has none.</summary>
+        protected override Stream OpenDefinition()
+        {
+            return FullResourceName == null ? null : GetType().Assembly.GetManifestResourceStream(FullResourceName);
         }
     }
 

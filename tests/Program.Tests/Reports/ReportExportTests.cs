@@ -66,6 +66,26 @@ namespace Program.Tests.Reports
         }
 
         [Fact]
+        public void NamedSourcesAreKeptInTheTablesTheReportDefinesAndOthersAreLeftUnbound()
+        {
+            // As the report host binds them for Inventory > item history > Print: the caller's source by name, then
+            // the metadata; a source the report has no table for is left unbound.
+            ReportDocument report = SharedReportingUtils.GetSystemReportDocument("InventoryItemHistoryReport", ReportView.Web);
+            SharedReportingUtils.SetAllDataSources(report,
+                new ReportDataSource("InventoryItemHistory", new[] { "Meter 1", "Meter 2" }),
+                new ReportDataSource("Metadata", new ReportMetadata("Water Co", "clerk", null).AsCollection()),
+                new ReportDataSource("Deposits", new[] { "Deposit 1" }));
+
+            string file = Path.Combine(folder, "history.pdf");
+            SharedReportingUtils.ExportToDisk(report, Refunds(), file, ExportFormatType.PortableDocFormat);
+
+            string text = File.ReadAllText(file);
+            Assert.Contains("InventoryItemHistory: 2 rows", text);
+            Assert.Contains("Metadata: 1 rows", text);
+            Assert.DoesNotContain("Deposits", text);
+        }
+
+        [Fact]
         public void CsvExportIsWrittenByTheProjectWithCommasAndBreaksRemoved()
         {
             ReportDocument report = new RefundListSMR();
