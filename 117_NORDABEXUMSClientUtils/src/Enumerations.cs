@@ -2464,8 +2464,9 @@ namespace NORDABEX.UMS.Client.Utils
             NO_LOCATION_FOR_CUSTOMER = LocationNoForAccountNotExist,
             // The mass process forms (rates) name these messages so.
             NO_ACCOUNTS_FOR_UPDATE = NoRecordsToProcess,
-            ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = MSG_RECORDS_PROCESSED_WITH_ERRORS,
             RECORDS_WERE_SUCCESSFULLY_PROCESSED = MSG_PROCESSED_RECORDS,
+            // Mass location inactivation's partial failure, formatted with the records read, processed and failed.
+            ERRORS_OCCURED_NOT_ALL_RECORDS_WERE_PROCESSED = 1000625,
             // The refund save's server errors: the charges, or the payments and adjustments, behind the refund changed meanwhile.
             RefundChargesChanged = 1000620,
             RefundPaysAdjsChanged = 1000621,
