@@ -14,6 +14,7 @@ using NORDABEX.UMS.Client.Controllers;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.AMS;
 using Nordabex.Ums.Wcf.Infrastructure.Shared;
+using SelectServices = NORDABEX.UMS.Client.Forms.Process.SelectServices;
 
 namespace NORDABEX.UMS.Client.Forms.Billing
 {
@@ -100,7 +101,10 @@ namespace NORDABEX.UMS.Client.Forms.Billing
         /// selected one. On the cycle tab the calculate and post-and-create actions first write
         /// their dates back to the cycle period. On the statement tab the print and preview jobs
         /// build their report here; every other job sends the limit options, bill types, dates,
-        /// sort, action and comment to the statement process.
+        /// sort, action, comment, user, company, print options and auto-pay filter, as Generate
+        /// Statements does, to its process: the bill export (to a file or, with Export to OSG
+        /// ticked, to the vendor) to ProcessExportBill, the XML export to ProcessExportBillXML,
+        /// the rest to ProcessStatement.
         /// </summary>
         public override int Process()
         {
@@ -176,13 +180,59 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 DataRow rowComment = dtbComment.NewRow();
                 rowComment["Comment"] = ltgStatementComment.Text;
                 dtbComment.Rows.Add(rowComment);
-                ds.Tables.Add(dtbStatementDate.RemoveTableFromDataSet());
-                ds.Tables.Add(dtbFromToDate.RemoveTableFromDataSet());
-                ds.Tables.Add(dtbSort.RemoveTableFromDataSet());
-                ds.Tables.Add(dtbAction.RemoveTableFromDataSet());
-                ds.Tables.Add(dtbComment.RemoveTableFromDataSet());
+                dtbAltered.Clear();
+                dtbAltered.Rows.Add(DateTime.Today, NORDABEXInit.UserIDNo);
+                // The company is sent as 0, as Generate Statements sends it.
+                dtbCompany.Clear();
+                dtbCompany.Rows.Add(0);
+                // A ticked option is sent as true and the others stay empty; the e-mail run's
+                // e-mail and duplicate boxes are ticked under its disabled print group.
+                dtbPrintOptions.Clear();
+                DataRow rowPrint = dtbPrintOptions.NewRow();
+                if (chkIncludeCreditBalance.Checked) rowPrint["IsCreditBalance"] = true;
+                if (chkIncludeZeroBalance.Checked) rowPrint["IsZeroBalance"] = true;
+                if (chkIncludeAutoPayment.Checked) rowPrint["IsAutoPayment"] = true;
+                if (chkIncludeSuppressedStatements.Checked) rowPrint["IsSuppressed"] = true;
+                if (chkPrintDuplicate.Checked) rowPrint["IsDuplicate"] = true;
+                if (chkPrintEmail.Checked) rowPrint["IsEmail"] = true;
+                if (chkPrintAddress.Checked) rowPrint["IsCertifyAddress"] = true;
+                if (lcgStatementSort.Enabled) rowPrint["SortByID"] = lcgStatementSort.ComboBoxSelectedValue;
+                dtbPrintOptions.Rows.Add(rowPrint);
+                dtbAutoPayOnly.Clear();
+                if (chkPrintAutoPayOnly.Checked) dtbAutoPayOnly.Rows.Add("IS NOT NULL");
+                foreach (DataTable table in new[] { dtbStatementDate, dtbFromToDate, dtbSort, dtbAction, dtbComment, dtbAltered, dtbCompany, dtbPrintOptions, dtbAutoPayOnly })
+                {
+                    ds.Tables.Add(table.RemoveTableFromDataSet());
+                }
 
                 string statementXml = ds.GetXml();
+                switch (statementAction)
+                {
+                    case (int)ComboBoxSelection.Export:
+                        // The services to export, and the file for an export that is not sent
+                        // to an outside vendor, are picked in the export's own dialog.
+                        string serviceXml;
+                        using (SelectServices frmSelectServices = new SelectServices { IsFileNameMandatory = !_isExternalExport })
+                        {
+                            if (OpenDialog(frmSelectServices) == DialogResult.Cancel)
+                            {
+                                WillProcess = false;
+                                return 0;
+                            }
+                            strExpFile = _isExternalExport ? strExpFile : frmSelectServices.FilePath;
+                            serviceXml = frmSelectServices.ServiceXML;
+                        }
+                        return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessExportBill(statementXml, serviceXml,
+                            ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, Convert.ToString(lcgStatementSort.ComboBoxSelectedValue), strExpFile,
+                            chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkPrintDuplicate.Checked,
+                            chkPrintEmail.Checked, chkIncludeSuppressedStatements.Checked, NORDABEXInit.WillAllowBillSuppression, chkSetAsPrinted.Checked,
+                            NORDABEXInit.UserIDNo, chkPrintAutoPayOnly.Checked, _externalBillExportType));
+                    case (int)ComboBoxSelection.ExportEI:
+                        return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessExportBillXML(statementXml,
+                            ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, Convert.ToString(lcgStatementSort.ComboBoxSelectedValue), strExpFile,
+                            chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkIncludeSuppressedStatements.Checked,
+                            NORDABEXInit.WillAllowBillSuppression, chkSetAsPrinted.Checked, NORDABEXInit.UserIDNo));
+                }
                 return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessStatement(statementXml,
                     chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked,
                     chkPrintDuplicate.Checked, chkSetAsPrinted.Checked));
@@ -271,6 +321,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             dtbPrintOptions.Columns.Add("IsDuplicate", typeof(bool));
             dtbPrintOptions.Columns.Add("IsEmail", typeof(bool));
             dtbPrintOptions.Columns.Add("IsCertifyAddress", typeof(bool));
+            dtbPrintOptions.Columns.Add("IsSuppressed", typeof(bool));
             dtbPrintOptions.Columns.Add("SortByID", typeof(string));
 
             dtbAutoPayOnly = new DataTable("tblRecurringPayment");

@@ -1271,7 +1271,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
         /// Runs the selected statement action. The print and preview actions build their report
         /// here and start no process; every other action sends the limit options with the bill
         /// types, dates, sort, action, comment, user, company, print options and auto-pay filter
-        /// to ProcessStatement and returns its process ID.
+        /// to its process and returns the process ID: the bill export (to a file or, with Export
+        /// to OSG ticked, to the vendor) to ProcessExportBill, the XML export to
+        /// ProcessExportBillXML, the rest to ProcessStatement.
         /// </summary>
         public override int Process()
         {
@@ -1313,6 +1315,33 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 }
 
                 string statementXml = ds.GetXml();
+                switch (int.Parse(lcgAction.ComboBoxSelectedValue.ToString()))
+                {
+                    case (int)Enumerations.StatementProcessAction.ExportBillToFile:
+                        // The services to export, and the file for an export that is not sent
+                        // to an outside vendor, are picked in the export's own dialog.
+                        string serviceXml;
+                        using (SelectServices frmSelectServices = new SelectServices { IsFileNameMandatory = !_isExternalExport })
+                        {
+                            if (OpenDialog(frmSelectServices) == DialogResult.Cancel)
+                            {
+                                WillProcess = false;
+                                return 0;
+                            }
+                            strExpFile = _isExternalExport ? strExpFile : frmSelectServices.FilePath;
+                            serviceXml = frmSelectServices.ServiceXML;
+                        }
+                        return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessExportBill(statementXml, serviceXml,
+                            ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, Convert.ToString(lcgSort.ComboBoxSelectedValue), strExpFile,
+                            chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkPrintDuplicate.Checked,
+                            chkPrintEmail.Checked, chkIncludeSuppressedStatements.Checked, NORDABEXInit.WillAllowBillSuppression, chkSetAsPrinted.Checked,
+                            NORDABEXInit.UserIDNo, chkPrintAutoPayOnly.Checked, _externalBillExportType));
+                    case (int)Enumerations.StatementProcessAction.ExportBillToXML:
+                        return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessExportBillXML(statementXml,
+                            ldpStatementFromDate.DatePickerValue, ldpStatementToDate.DatePickerValue, Convert.ToString(lcgSort.ComboBoxSelectedValue), strExpFile,
+                            chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked, chkIncludeSuppressedStatements.Checked,
+                            NORDABEXInit.WillAllowBillSuppression, chkSetAsPrinted.Checked, NORDABEXInit.UserIDNo));
+                }
                 return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ProcessStatement(statementXml,
                     chkIncludeCreditBalance.Checked, chkIncludeZeroBalance.Checked, chkIncludeAutoPayment.Checked,
                     chkPrintDuplicate.Checked, chkSetAsPrinted.Checked));
