@@ -22,7 +22,7 @@ namespace NORDABEX.UMS.Client.Utils
     public sealed class ClientUtilities
     {
         const string IEBrowserEmulationKey = @"HKEY_CURRENT_USER\Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION\";
-        const string UmsProcessName = @"nordabex.ums.client.exe";
+        const string UmsProcessName = @"NORDABEX.UMS.Client.Presentation.exe";
 
         public ClientUtilities()
         {

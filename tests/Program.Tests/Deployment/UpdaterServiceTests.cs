@@ -99,14 +99,19 @@ namespace Program.Tests.Deployment
             Assert.True(File.Exists(Path.Combine(RecordingProcessor.DownloadFolder, "Setup.txt")));
         }
 
-        [Fact]
-        public void AFailedActivationIsAnError()
+        [Theory]
+        [InlineData(true)]  // the activation task fails
+        [InlineData(false)] // the manifest names a file that isn't there: the download fails
+        public void AFailedUpdateIsAnErrorAndLeavesTheServiceFree(bool failActivation)
         {
-            WriteManifest("6.11.2", "6.0", task: $@"<task type=""{typeof(RecordingProcessor).AssemblyQualifiedName}"" fail=""True"" />");
+            if (!failActivation) File.Delete(Path.Combine(_dir, "Setup.txt"));
+            WriteManifest("6.11.2", "6.0", task: failActivation ? $@"<task type=""{typeof(RecordingProcessor).AssemblyQualifiedName}"" fail=""True"" />" : Task(pause: false));
+            var updater = new NordabexUpdater();
 
-            var status = new NordabexUpdater().DoUpdate(AppId, new Version(6, 10, 0), new Uri(_dir + "/"));
+            var status = updater.DoUpdate(AppId, new Version(6, 10, 0), new Uri(_dir + "/"));
 
             Assert.Equal(UpdateStatus.Error, status);
+            Assert.False(updater.IsUpdateInProgress()); // the client's start would otherwise read it as busy
         }
 
         [Fact]

@@ -99,7 +99,7 @@ namespace Nordabex.Ums.LanneRa
                     else
                         logger.Error(e);
 
-                    status = UpdateStatus.Error;
+                    _UpdateStatus = status = UpdateStatus.Error;
                 }
                 finally
                 {

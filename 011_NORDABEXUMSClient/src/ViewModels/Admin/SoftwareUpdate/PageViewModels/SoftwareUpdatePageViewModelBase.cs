@@ -17,6 +17,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels
         public abstract string PageDisplayNameResourceName { get; }
         public abstract string PageHeaderLabelResourceName { get; }
 
+        /// <summary>
+        /// The shared settings this page was built with. A refresh builds new settings and new pages, so the page's
+        /// view binds to these through its data context and shows the refreshed ones.
+        /// </summary>
+        public SoftwareUpdateSharedSettingsViewModel SharedSettings { get; } = SoftwareUpdateSharedSettingsViewModel.Instance;
+
         public virtual bool CanSave
         {
             get => _canSave;
