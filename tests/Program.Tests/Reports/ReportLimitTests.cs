@@ -23,6 +23,9 @@ namespace Program.Tests.Reports
             Assert.Equal("Condensed", ((ParameterDiscreteValue)report.ParameterFields.Find("prmReportView", null).CurrentValues[0]).Value);
             report.SetReportParameters(limits, (ReportView)3, "Company");
             Assert.Equal("Detail", ((ParameterDiscreteValue)report.ParameterFields.Find("prmReportView", null).CurrentValues[0]).Value);
+            // A server constant with no view of its own keeps its own text, as the report has always had it.
+            report.SetReportParameters(limits, (ReportView)7, "Company");
+            Assert.Equal("7", ((ParameterDiscreteValue)report.ParameterFields.Find("prmReportView", null).CurrentValues[0]).Value);
         }
     }
 }

@@ -963,9 +963,10 @@ namespace NORDABEX.UMS.Shared.Reports
                 {
                     field.CurrentValues.Clear();
                     dValue = new ParameterDiscreteValue();
-                    // The view's own name (its [EnumMember]), not one of the second names that share its value.
+                    // The view's own name (its [EnumMember]), not one of the second names that share its value;
+                    // a value with no name gives its own text (its number).
                     dValue.Value = reportView != ReportView.NA
-                            ? typeof(ReportView).GetFields().First(f => f.IsDefined(typeof(System.Runtime.Serialization.EnumMemberAttribute), false) && reportView.Equals(f.GetValue(null))).Name
+                            ? typeof(ReportView).GetFields().FirstOrDefault(f => f.IsDefined(typeof(System.Runtime.Serialization.EnumMemberAttribute), false) && reportView.Equals(f.GetValue(null)))?.Name ?? reportView.ToString()
                             : string.Empty;
                     field.CurrentValues.Add(dValue);
                 }
