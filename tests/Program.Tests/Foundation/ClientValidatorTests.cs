@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using NORDABEX.UMS.Client.ClientValidator;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
 using Xunit;
+using ValidMethods = NORDABEX.UMS.Client.Utils.Enumerations.ValidMethods;
 
 namespace Program.Tests.Foundation
 {
@@ -39,6 +40,28 @@ namespace Program.Tests.Foundation
 
                 Assert.False(validator.IsValidDecimalFormat(amount, "5,2"));
                 Assert.Equal("Enter a number no wider than 999.99.", errors.GetError(amount));
+            }
+        }
+
+        // Edit Conservation Tier by Allocation Rate checks its prior months with IsNumeric, then
+        // with IsNumeric and the bounds 0 to 255: letters are refused with the numeric message,
+        // and a number past the bounds with the range message.
+        [Fact]
+        public void NumericChecks_RefuseLettersAndNumbersOutsideTheirBounds()
+        {
+            using (var errors = new NordabexErrorProvider())
+            using (var months = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblTxtGrp { LabelText = "Past no. of months:", TextBoxText = "abc" })
+            {
+                Assert.False(new Validator(errors).IsValid(months, ValidMethods.IsNumeric));
+                Assert.Equal("Past no. of months can contain only digits.", errors.GetError(months));
+
+                months.TextBoxText = "300";
+                Assert.False(new Validator(errors).IsValid(months, "0", "255", ValidMethods.IsNumeric));
+                Assert.Equal("Past no. of months must be between 0 and 255.", errors.GetError(months));
+
+                months.TextBoxText = "12";
+                Assert.True(new Validator(errors).IsValid(months, "0", "255", ValidMethods.IsNumeric));
+                Assert.Equal("", errors.GetError(months));
             }
         }
     }

@@ -615,8 +615,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
             {
                 #region Validations
 
-                // R checks the length of the value between param2 and param3. RANGE_VALUE checks
-                // its numeric value.
+                // R checks the length of the value between param2 and param3. RANGE_VALUE, and N
+                // (numeric) given the two bounds, check its numeric value.
                 case Enumerations.ValidMethods.R: // Range
                     if (!IsWithInLength(controlValue, param2, param3))
                     {
@@ -640,6 +640,7 @@ namespace NORDABEX.UMS.Client.ClientValidator
 
                 // Currency text is first turned into a plain decimal string so the numeric check
                 // can pass. Parse throws if the text is not currency in the current culture.
+                case Enumerations.ValidMethods.N:
                 case Enumerations.ValidMethods.RANGE_VALUE: // Range value
                     if (valueType == DataType.CURRENCY)
                     {
