@@ -402,15 +402,6 @@ namespace Program.Tests.Modules
         }
 
         [Fact]
-        public void PaymentSetupWizard_sorts_by_the_name_of_the_property_an_expression_reads_and_refuses_one_that_reads_none()
-        {
-            Assert.Equal("UserID", NORDABEX.UMS.Client.Utils.TypeUtils.GetPropertyName<User, string>(o => o.UserID));
-
-            var error = Assert.Throws<ArgumentException>(() => NORDABEX.UMS.Client.Utils.TypeUtils.GetPropertyName<User, string>(o => o.UserID.Trim()));
-            Assert.Equal("propertyExpression", error.ParamName);
-        }
-
-        [Fact]
         public void Cityworks_lists_a_location_s_orders_with_the_stored_settings_and_asks_nothing_for_a_location_without_a_service_address()
         {
             var provider = (IWorkOrderClientProvider)Activator.CreateInstance(

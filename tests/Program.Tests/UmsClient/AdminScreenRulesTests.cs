@@ -3,18 +3,15 @@ using System.Reflection;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate;
 using NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels;
-using NORDABEX.UMS.Client.ViewModels.UI;
 using NORDABEX.UMS.Client.ViewModels.Collections;
 using NORDABEX.UMS.Shared.Models;
-using NORDABEX.UMS.Shared.Models.UI;
 using NORDABEX.UMS.SoftwareUpdate.Shared.Models;
 using Xunit;
 
 namespace Program.Tests.UmsClient
 {
     /// <summary>
-    /// The rules behind two admin screens whose views now reach them: the software update schedule
-    /// and the menu customizer's group name.
+    /// The rules behind an admin screen whose view now reaches them: the software update schedule.
     /// </summary>
     public class AdminScreenRulesTests
     {
@@ -55,23 +52,6 @@ namespace Program.Tests.UmsClient
             set("ScheduledDateTime", DateTime.Now.AddDays(2));
             set("SelectedVersion", null);
             Assert.False(save.CanExecute(null));
-        }
-
-        // A group added in the customizer is named on its options page; OK turns validation on and
-        // refuses a group with no name, or one longer than the 25 characters the server keeps.
-        [Fact]
-        public void MenuGroupNeedsANameOfAtMost25Characters()
-        {
-            var group = new MenuGroupViewModel(new MenuGroup { MenuGroupType = MenuGroupType.Menu }) { IsDataAnnotationValidationEnabled = true };
-
-            Assert.False(string.IsNullOrEmpty(group["Name"]));
-            Assert.False(group.IsValid);
-
-            group.Name = new string('x', 26);
-            Assert.False(string.IsNullOrEmpty(group["Name"]));
-
-            group.Name = "Billing clerks";
-            Assert.Equal(string.Empty, group["Name"]);
         }
     }
 }

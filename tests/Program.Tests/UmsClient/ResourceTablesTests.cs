@@ -60,6 +60,18 @@ namespace Program.Tests.UmsClient
             }
         }
 
+        // The payment services dashboard's amount comparison list, as its view asks the presentation part's lookup for
+        // it: the lookup reads the table of the client assembly that holds the enumeration (052's), not 040's.
+        [Fact]
+        public void Dashboard_lists_its_amount_comparisons_by_their_texts()
+        {
+            var list = (IEnumerable)new NORDABEX.UMS.Client.Presentation.Converters.EnumerationMarkupExtension(
+                typeof(NORDABEX.UMS.Client.PaymentServicesDashboard.Enumerations.Comparison)).ProvideValue(null);
+
+            Assert.Equal(new[] { "...", "Equal to", "Less than", "Greater than" },
+                list.Cast<NORDABEX.UMS.Client.Presentation.Converters.EnumerationMarkupExtension.EnumerationMember>().Select(m => m.Description));
+        }
+
         [Fact]
         public void Forms_read_their_images_from_their_own_tables_and_the_wizard_lists_its_two_step_marks()
         {

@@ -49,13 +49,13 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             // at once. An empty list counts as no selection.
             if (lcgPackageType.ComboBoxItems.Count == 0 || lcgPackageType.ComboBoxSelectedValue.ToString().Trim().Equals(string.Empty))
             {
-                SetError(lcgPackageType, string.Format(Globalization.GetMessage(ClientExceptionName.Select_Value_For_Field_X), lcgPackageType.LabelControl.Text));
+                SetError(lcgPackageType, CustomMessage.Get(Globalization.GetMessage(ClientExceptionName.Select_Value_For_Field_X), lcgPackageType.LabelControl.Text.TrimEnd(':')));
                 success = false;
             }
 
             if (lcgFileFormat.ComboBoxItems.Count == 0 || lcgFileFormat.ComboBoxSelectedValue.ToString().Trim().Equals(string.Empty))
             {
-                SetError(lcgFileFormat, string.Format(Globalization.GetMessage(ClientExceptionName.Select_Value_For_Field_X), lcgFileFormat.LabelControl.Text));
+                SetError(lcgFileFormat, CustomMessage.Get(Globalization.GetMessage(ClientExceptionName.Select_Value_For_Field_X), lcgFileFormat.LabelControl.Text.TrimEnd(':')));
                 success = false;
             }
 
