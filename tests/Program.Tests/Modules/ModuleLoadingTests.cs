@@ -167,7 +167,7 @@ namespace Program.Tests.Modules
             }
         }
 
-        private sealed class MenuItem : IMenuItem
+        internal sealed class MenuItem : IMenuItem
         {
             public readonly List<IMenuItem> Items = new List<IMenuItem>();
             public Guid OwnerID { get; set; }
@@ -181,7 +181,7 @@ namespace Program.Tests.Modules
         /// <summary>
         /// Stands where the main window's AddinInterfaceManager stands: keeps the add-ins' menu items.
         /// </summary>
-        private sealed class RecordingInterfaceManager : IInterfaceManager
+        internal sealed class RecordingInterfaceManager : IInterfaceManager
         {
             public readonly List<IMenuItem> Items = new List<IMenuItem>();
 
