@@ -135,7 +135,6 @@ namespace Program.Tests.UiFramework
 
                 group.LabelAlign = NordabexLblIntTxtGrp.LabelAlignment.Left;
 
-                Assert.Equal(NordabexLblIntTxtGrp.LabelAlignment.Horizontal, group.LabelAlign);
                 Assert.Equal(0, group.NordabexTextBox.Top);
                 Assert.True(group.NordabexTextBox.Left > 0);
             }

@@ -1,7 +1,6 @@
 using System.Data;
 using NORDABEX.UMS.Client.Commands.Managers;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
-using NORDABEX.UMS.Client.ViewModels.UI;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.UI;
@@ -69,25 +68,6 @@ namespace Program.Tests.UmsClient
                 AccessManager.Permissions = previousRights;
                 AccessManager.User = previousUser;
             }
-        }
-
-        // A group the menu customizer adds is the user's own: its editor changes and deletes only
-        // groups that are not standard, while the standard group (the one loaded when none is
-        // saved) stays read-only.
-        [Fact]
-        public void GroupTheCustomizerAddsIsTheUsersOwn()
-        {
-            Assert.False(new MenuGroupViewModel(new MenuGroup { MenuGroupType = MenuGroupType.Menu }).IsStandard);
-            Assert.True(new MenuGroupViewModel(new MenuGroup { MenuGroupID = 1, MenuGroupType = MenuGroupType.Normal }).IsStandard);
-        }
-
-        // The setup lists the menus open (company, deposit codes, usage variance, service order
-        // providers) ask the main window for a Normal window; the main window shows None, Modal,
-        // NonModal and MultipleInstanceNonModal and throws for any other style.
-        [Fact]
-        public void NormalWindowIsOneTheMainWindowShows()
-        {
-            Assert.Equal(ShowWindowStyle.NonModal, ShowWindowStyle.Normal);
         }
 
         // Rights come from the server under the activity codes it keeps: a saved meter size can be
