@@ -108,7 +108,7 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex.Client
 
 		private bool CanStartTransaction(object commandParameter)
 		{
-			return ViewModel.IsConnected && !ViewModel.IsTransactionApproved;
+			return ViewModel.IsConnected && !ViewModel.IsTransactionStarted && !ViewModel.IsTransactionApproved;
 		}
 
 		private void DoAbortTransaction(object commandParameter)
