@@ -39,7 +39,8 @@ namespace NORDABEX.UMS.Skins.Native
 			path.CloseAllFigures();
 			PathGradientBrush brush = new PathGradientBrush(path);
 			brush.CenterColor = this.CenterColor;
-			brush.SurroundColors = this.SurroundColors;
+			if (this.SurroundColors != null)
+				brush.SurroundColors = this.SurroundColors;
 			brush.CenterPoint = this.GetCenterPoint(r);
 			// Focus must lie strictly between 0 and 1. If both flags are set, the sigma bell call
 			// runs second and its blend replaces the triangular one.
@@ -64,7 +65,8 @@ namespace NORDABEX.UMS.Skins.Native
 			path.CloseAllFigures();
 			PathGradientBrush brush = new PathGradientBrush(path);
 			brush.CenterColor = this.CenterColor;
-			brush.SurroundColors = this.SurroundColors;
+			if (this.SurroundColors != null)
+				brush.SurroundColors = this.SurroundColors;
 			brush.CenterPoint = this.GetCenterPoint(rect);
 			if (this.IsBlendTriangularShape && this.Focus > 0 && this.Focus < 1)
 				brush.SetBlendTriangularShape(this.Focus);
