@@ -19,7 +19,8 @@ namespace NORDABEX.UMS.Client.Commands.ToolStrips
     using Utilities = NORDABEX.UMS.Client.Common.Utilities;
     /// <summary>
     /// Menu item that opens a custom report. It is enabled only when the report type resolved to a
-    /// Form, the user has report permission, and the activity can be viewed.
+    /// Form or the report uses an external database connection, the user has report permission,
+    /// and the activity can be viewed.
     /// </summary>
     public class CustomReportToolStripMenuItem : UmsToolStripMenuItem
     {
@@ -52,7 +53,7 @@ namespace NORDABEX.UMS.Client.Commands.ToolStrips
             _CustomReport = customReport;
 
             // An unknown type name or a non-Form type leaves TypeToInvoke null, and that disables
-            // the command.
+            // the command unless the report uses an external database connection.
             if (!string.IsNullOrEmpty(customReport.TypeToInvoke))
             {
                 Type invokeType = Type.GetType(customReport.TypeToInvoke);
@@ -96,8 +97,7 @@ namespace NORDABEX.UMS.Client.Commands.ToolStrips
             Form invokeForm = null;
 
             // External-connection reports are previewed from a report document and never
-            // instantiate TypeToInvoke. CanDoMenuCommand still requires TypeToInvoke to be set,
-            // though.
+            // instantiate TypeToInvoke, so CanDoMenuCommand does not require TypeToInvoke for them.
             if (CustomReport.IsExternalDatabaseConnection)
             {
                 // Zero is passed as the last argument. A null document aborts silently.
@@ -143,7 +143,7 @@ namespace NORDABEX.UMS.Client.Commands.ToolStrips
 
         private bool CanDoMenuCommand()
         {
-            return TypeToInvoke != null && HasReportPermission && AccessHelper.CanView(Activity);
+            return (TypeToInvoke != null || CustomReport.IsExternalDatabaseConnection) && HasReportPermission && AccessHelper.CanView(Activity);
         }
 
         [DebuggerStepThrough] 
