@@ -196,7 +196,7 @@ namespace NORDABEX.UMS.Client.Commands.ToolStrips
 
             // The item's own separator is removed with it. The item is detached first so its
             // removal raises no availability update.
-            var Item = toolStripItem as UmsToolStripMenuItem;
+            var Item = toolStripItem as IToolStripSeparable;
 
             if (Item != null && Item.Separator != null)
             {
