@@ -136,9 +136,9 @@ namespace NORDABEX.UMS.Client.Common
         {
             if (OwnerID == Guid.Empty) throw new ArgumentException("OwnerID must be specified.");
 
-            // Removes every top-level item owned by this ID while iterating the same drop-down
-            // collection.
-            foreach (IMenuItem MenuItem in RootMenuItem.DropDownItems.Cast<IMenuItem>().Where(p => p.OwnerID == OwnerID))
+            // Removes every top-level item owned by this ID while iterating a snapshot of the
+            // drop-down collection.
+            foreach (IMenuItem MenuItem in RootMenuItem.DropDownItems.Cast<IMenuItem>().Where(p => p.OwnerID == OwnerID).ToList())
             {
                 RemoveMenuItem(MenuItem);
             }
