@@ -50,11 +50,12 @@ namespace NORDABEX.UMS.Client.Common
                         if (IsValid)
                         {
                             Commit();
-                            // A failed save only keeps the form open; the panel is still cleared
-                            // because isProceed stays true.
+                            // A failed save keeps the form open and stops the clear, so the
+                            // unsaved edits are kept.
                             if (Save() == false)
                             {
                                 this.CloseForm = false;
+                                isProceed = false;
                             }
                             else
                             {
