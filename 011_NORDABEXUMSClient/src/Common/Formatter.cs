@@ -892,7 +892,7 @@ namespace NORDABEX.UMS.Client.Common
                 dsNew.Tables.Add(inTable.Copy());
                 // The row used is the one passed to the DataSet overload below, and -1 means every
                 // row in turn.
-                CloneDatasetToFormProperty(dsNew, inFormProperty, tableName, tableNumber, -1);
+                CloneDatasetToFormProperty(dsNew, inFormProperty, tableName, tableNumber, rowNumber);
             }
             catch (Exception ex)
             {
