@@ -201,12 +201,12 @@ namespace NORDABEX.UMS.Client.Common
 
         private LoginResultType InitializeCore(int userIDNo, bool isActiveDirectory)
         {
-            // userDetails and its UserType are dereferenced before VerifyUserStatus runs its null
-            // checks.
+            // A missing user or user type skips the vendor check and is left to the null checks in
+            // VerifyUserStatus.
             User userDetails = this.FetchUserInfo(userIDNo);
 
             // Vendors are turned away before any status or company checks.
-            var userType = userDetails.UserType.UserTypeID.ToEnum<UserTypeType>();
+            var userType = userDetails?.UserType?.UserTypeID.ToEnum<UserTypeType>();
             if (userType == UserTypeType.Vendor)
                 return LoginResultType.VendorsNotAllowedLogin;
             ModelCollection<Company> userCompanies;
