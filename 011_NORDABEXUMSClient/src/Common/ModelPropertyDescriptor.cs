@@ -44,11 +44,11 @@ namespace NORDABEX.UMS.Client.Common
         }
 
         /// <summary>
-        /// Asks the inner property but passes the outer component, unlike GetValue and SetValue,
-        /// which first step into the member.
+        /// Asks the inner property about the member value, like GetValue and SetValue.
         /// </summary>
         public override bool CanResetValue(object component)
         {
+            component = info.GetValue(component);
             return _property.CanResetValue(component);
         }
 
@@ -77,17 +77,18 @@ namespace NORDABEX.UMS.Client.Common
         }
 
         /// <summary>
-        /// Reports the outer member's type, not the inner property's type, even though GetValue
-        /// returns the inner value.
+        /// Reports the inner property's type, matching the inner value that GetValue
+        /// returns.
         /// </summary>
         public override Type PropertyType
         {
-            get { return info.PropertyType; }
+            get { return _property.PropertyType; }
         }
 
         public override void ResetValue(object component)
         {
-            info.ResetValue(component);
+            component = info.GetValue(component);
+            _property.ResetValue(component);
         }
 
         /// <summary>
