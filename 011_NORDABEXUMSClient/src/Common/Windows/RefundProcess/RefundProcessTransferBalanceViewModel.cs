@@ -476,6 +476,7 @@ namespace NORDABEX.UMS.Client.Common.Windows.RefundProcess
             {
 
                 RefundTransferFilterConditions.AllItems.Clear();
+                AllRefundTransferFilterConditions.Clear();
 
                 // The remote call runs on the calling thread, so the UI waits until the server
                 // returns the list; a failure propagates to the caller after the finally block
@@ -486,9 +487,8 @@ namespace NORDABEX.UMS.Client.Common.Windows.RefundProcess
                 foreach (var model in transferAccountList)
                 {
                     var refundTransferViewModel = new RefundTransferBalanceViewModel(model);
-                    // Accounts are appended to the master list without clearing it, so calling
-                    // this method twice keeps the first load's accounts for searches while the
-                    // grid shows only the second load.
+                    // The master list was cleared above, so searches see only this load's
+                    // accounts, the same ones the grid shows.
                     AllRefundTransferFilterConditions.Add(refundTransferViewModel);
                     refundTransferList.Add(refundTransferViewModel);
                 }
