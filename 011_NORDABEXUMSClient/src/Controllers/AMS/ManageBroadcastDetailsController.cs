@@ -103,7 +103,7 @@ namespace NORDABEX.UMS.Client.Controllers.AMS
             UpdateBroadcast(ViewModel.MsgSystemBroadcastID);
             // Runs even when the update failed, since UpdateBroadcast shows the error and does not
             // rethrow; the screen then re-reads the old status.
-            RefreshCore();
+            TryExecute(() => RefreshCore());
         }
 
         private void UpdateBroadcast(int MsgSystemBroadcastID)
