@@ -171,7 +171,17 @@ namespace NORDABEX.UMS.Client.Controllers.Accounting
 			string processCaption = FWK.UI.ResourceHolder.GetString("DisconnectQuickBooksOnline");
 			// This is a server round trip made before the question is shown, so that the warning
 			// can mention other profiles that share the same company.
-			bool otherProfilesConnectedToQBO = OtherProfilesConnectedToQBOCompany(this.ViewModel.Model.QBOCompanyID);
+			bool otherProfilesConnectedToQBO;
+			try
+			{
+				otherProfilesConnectedToQBO = OtherProfilesConnectedToQBOCompany(this.ViewModel.Model.QBOCompanyID);
+			}
+			catch (Exception ex)
+			{
+				Publisher.Publish(ex);
+				this.MessageService.ShowError(Utils.Globalization.GetMessage(Utils.Enumerations.ClientExceptionName.MSG_FAIL_DO_DISCONNECT_QBO), processCaption);
+				return;
+			}
 			string msg = string.Empty;
 			if (otherProfilesConnectedToQBO)
             {
