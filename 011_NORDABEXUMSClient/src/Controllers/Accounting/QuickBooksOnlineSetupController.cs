@@ -232,8 +232,8 @@ namespace NORDABEX.UMS.Client.Controllers.Accounting
 
 		protected override bool CanDeleteCore()
 		{
-			// Delete uses the base edit permission check, not a separate delete check.
-			return (ViewModel.SelectedConfiguration != null && base.CanEditCore());
+			// Delete uses the base delete permission check.
+			return (ViewModel.SelectedConfiguration != null && base.CanDeleteCore());
 		}
 
 		/// <summary>
