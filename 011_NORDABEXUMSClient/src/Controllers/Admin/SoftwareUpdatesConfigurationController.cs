@@ -93,7 +93,7 @@ namespace NORDABEX.UMS.Client.Controllers.Admin
     {
       get
       {
-        return ViewModel.CanSave;
+        return ViewModel?.CanSave == true;
       }
     }
     #endregion
