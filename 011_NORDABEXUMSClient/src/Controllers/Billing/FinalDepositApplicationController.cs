@@ -47,6 +47,8 @@ namespace NORDABEX.UMS.Client.Controllers.Billing
 
         private ModelCollection<FinalDepositApplication> _deposits;
 
+        private int _searchVersion;
+
         #endregion Fields
 
         #region Commands
@@ -481,14 +483,14 @@ namespace NORDABEX.UMS.Client.Controllers.Billing
             // button press does not start a second search over a pending typed one.
             IsSearching = true;
 
-            // Each call starts a new worker, so several searches can be pending while the user
-            // types; every one still runs its search when its delay ends, and the first to finish
-            // clears IsSearching while later ones are still waiting.
+            // Each call starts a new worker, so several workers can be pending while the user
+            // types; only the latest one runs its search and clears IsSearching.
+            int version = ++_searchVersion;
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += (s, e) =>
             {
                 // Runs on a pool thread, so it must not touch the view model or any control. The
-                // half-second pause only delays the search; it does not cancel earlier pending
+                // half-second pause delays the search; a newer call supersedes earlier pending
                 // searches.
                 Thread.Sleep(500); // Wait if user is typing
             };
@@ -497,6 +499,10 @@ namespace NORDABEX.UMS.Client.Controllers.Billing
             // the UI thread.
             worker.RunWorkerCompleted += (s, e) =>
             {
+                if (version != _searchVersion)
+                {
+                    return;
+                }
                 a();
                 IsSearching = false;
             };
