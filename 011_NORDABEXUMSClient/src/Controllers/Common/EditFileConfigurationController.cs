@@ -582,9 +582,10 @@ namespace NORDABEX.UMS.Client.Controllers.Common
                 ViewModel.IsSystem, ViewModel.TypeIsFixed, (FileConfigContextEnum)ViewModel.FileConfigContext.FileConfigContextID) == DialogResult.OK)
             {
                 var index = SelectedSection.FileConfigFields.IndexOf(SelectedFileConfigField);
-                // After this the list holds a different instance from SelectedFileConfigField. The
-                // selection still points at the old, detached object.
+                // After this the list holds a different instance from SelectedFileConfigField, so
+                // the selection is moved to the new object.
                 SelectedSection.FileConfigFields[index] = configFieldEdit;
+                SelectedFileConfigField = configFieldEdit;
             }
         }
 
@@ -595,7 +596,7 @@ namespace NORDABEX.UMS.Client.Controllers.Common
         {
             // AddOnly is enough to add a field, while editing needs FullAccess and deleting needs
             // Delete.
-            return SetupFileConfigurationsPermissionLevel >= PermissionLevel.AddOnly;
+            return SetupFileConfigurationsPermissionLevel >= PermissionLevel.AddOnly && SelectedSection != null;
         }
 
         /// <summary>
@@ -729,7 +730,7 @@ namespace NORDABEX.UMS.Client.Controllers.Common
         /// </summary>
         private bool CanAddSection()
         {
-            return SetupFileConfigurationsPermissionLevel >= PermissionLevel.FullAccess;
+            return SetupFileConfigurationsPermissionLevel >= PermissionLevel.FullAccess && SelectedSection != null;
         }
 
         /// <summary>
