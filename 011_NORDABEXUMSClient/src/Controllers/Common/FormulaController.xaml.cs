@@ -556,15 +556,16 @@ namespace NORDABEX.UMS.Client.Controllers.Common
 
         /// <summary>
         /// Builds the window and controller, then shows the window as a modal dialog. Initialize
-        /// runs before the dialog opens, and its result is not checked, so the window still opens
-        /// if loading fails. A closed dialog with no result counts as false.
+        /// runs before the dialog opens, and if loading fails the window is not opened and false
+        /// is returned. A closed dialog with no result counts as false.
         /// </summary>
         private static bool ShowFormula(IWin32Window owner, int formulaId)
         {
             var window = new FormulaWindow();
             var controller = new FormulaController(window.View, new UmsMessageService(window), new UmsErrorService(null), formulaId);
             window.OwnerForm = owner;
-            controller.Initialize();
+            if (!controller.Initialize())
+                return false;
             return window.ShowDialog().GetValueOrDefault();
         }
         #endregion
