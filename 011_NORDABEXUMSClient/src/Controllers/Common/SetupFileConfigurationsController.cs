@@ -368,11 +368,14 @@ namespace NORDABEX.UMS.Client.Controllers.Common
 		{
 			// The callback ID may be null, for example when the editor closes without saving. In
 			// that case the current selection is kept.
-			this.Refresh();
-			if (selectedConfigId != null)
+			ThreadingHelper.QueueWork(new Action(delegate()
 			{
-				this.SelectedFileConfig = this.fileConfigs.FirstOrDefault((FileConfigVM config) => config.FileConfigID == selectedConfigId.Value);
-			}
+				this.Load();
+				if (selectedConfigId != null)
+				{
+					this.SelectedFileConfig = this.fileConfigs.FirstOrDefault((FileConfigVM config) => config.FileConfigID == selectedConfigId.Value);
+				}
+			}));
 		}
 
 		
