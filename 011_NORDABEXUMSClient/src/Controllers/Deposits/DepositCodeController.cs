@@ -427,7 +427,8 @@ namespace NORDABEX.UMS.Client.Controllers.Deposits
             DepositCodeWindow window = new DepositCodeWindow();
             DepositCodeController controller = new DepositCodeController(window.View, new Services.UmsMessageService(window), new Services.UmsErrorService((Form)null), depositCodeID);
             window.OwnerForm = owner;
-            controller.Initialize();
+            if (!controller.Initialize())
+                return false;
             return window.ShowDialog() == true;
         }
     }
