@@ -67,7 +67,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
         {           
                                     
             int? id = IsolationConditionController.AddNewIsolationCondition(null);           
-            installation = new InstallationViewModel();
+            if (installation == null) installation = new InstallationViewModel();
             if (id != null) {
                 try
                 {
@@ -93,7 +93,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             // AddNewHazardLevel returns null when nothing was added, and in that case the list is
             // not reloaded.
             int? id = HazardLevelController.AddNewHazardLevel(null);
-            installation = new InstallationViewModel();
+            if (installation == null) installation = new InstallationViewModel();
             if (id != null) { 
                 try
                 {
