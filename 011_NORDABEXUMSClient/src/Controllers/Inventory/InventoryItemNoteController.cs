@@ -135,8 +135,10 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
 
 				return true;
 			}
-			catch
+			catch (Exception ex)
 			{
+				Publisher.Publish(ex);
+				MessageService.ShowError(ex.Message);
 				return false;
 			}
 		}
