@@ -337,11 +337,16 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                 ViewModel.Model.UDCTypeID = (int)UDCTypes.Inventory;
                 ViewModel.Model.CompanyID = AccessManager.CompanyID;
 
-                RemoteObjects.Invoke<IInventory, object>(objInventory =>
+                object saved = RemoteObjects.Invoke<IInventory, object>(objInventory =>
                         {
                             return objInventory.SaveInventoryItemUDC(ViewModel.Model, AccessManager.UserIDNo);
 
                         });
+
+                if (saved is int)
+                {
+                    inventoryItemUDCID = (int)saved;
+                }
 
 
 
@@ -376,8 +381,12 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                 ViewModel = new InventoryItemUDCViewModel(iud);
 
                 // Setting CurrentSelection narrows CaptionsAvailable to unused captions. The
-                // record's own caption is among those removed, since it is already on the item.
+                // record's own caption is then added back so the selector can show it.
                 CurrentSelection = iud.InventoryItem;
+                if (CaptionsAvailable != null && !CaptionsAvailable.Contains(ViewModel.Caption))
+                {
+                    CaptionsAvailable = CaptionsAvailable.Concat(new[] { ViewModel.Caption }).ToList();
+                }
                 newInventoryItemUDC = false;
                 editInventoryItemUDC = false;
 
@@ -495,8 +504,8 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
 
                 if (_itemUDCWindow.ShowDialog() == true)
                 {
-                    // Returns the ID given at construction, which is null on this add path, or
-                    // null if the dialog was cancelled.
+                    // Returns the ID stored when the record was saved, or null if the dialog was
+                    // cancelled.
                     return inventoryItemUDC.inventoryItemUDCID;
                 }
                 else
