@@ -160,14 +160,17 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                     
                 // Initialize data
                 Load();
+                // A failed first fetch has already shown its error and left no view model.
+                if (ViewModel == null)
+                    return false;
                 
                 // Assign list of values
                 if (ViewModel.InventoryItemType != null)
                     ViewModel.InventoryItemType = ItemTypes.FirstOrDefault(x => x.InventoryItemTypeID == ViewModel.InventoryItemType.InventoryItemTypeID);
                 // Runs after the item type was swapped for the matching instance from ItemTypes; a
                 // model with no item type, or one whose id is not in that list, leaves
-                // InventoryItemType null here and the AllowsTesting read throws.
-                if (ViewModel.InventoryModelTesting == null && ViewModel.InventoryItemType.AllowsTesting)
+                // InventoryItemType null here and no testing view model is created.
+                if (ViewModel.InventoryModelTesting == null && ViewModel.InventoryItemType != null && ViewModel.InventoryItemType.AllowsTesting)
                     ViewModel.InventoryModelTesting = new InventoryModelTestingViewModel();
                 
                 // Reset change flag
@@ -231,7 +234,8 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             }
 
             // Register change events
-            EditCustomFieldsViewModel.Links.ItemChanged += (x, y) => ViewModel.SetHasChanges();
+            if (EditCustomFieldsViewModel != null)
+                EditCustomFieldsViewModel.Links.ItemChanged += (x, y) => ViewModel.SetHasChanges();
         }
 
         public static int? AddNewInventoryModel(IWin32Window owner)
@@ -252,9 +256,9 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             var controller = new InventoryModelController(view.View, messageService, errorService, inventoryModelID);
             view.DataContext = controller;
             view.OwnerForm = owner;
-            // The return value is ignored: if initialization fails the error is already shown and
-            // the dialog still opens.
-            controller.Initialize();
+            // If initialization fails the error is already shown and the dialog does not open.
+            if (!controller.Initialize())
+                return null;
             
             // The id is returned only when the dialog closes with a true result; cancelling or
             // closing gives null.
@@ -279,6 +283,9 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
         {
             try
             {
+                if (SelectedRegister == null)
+                    return;
+
                 var registerToDelete = SelectedRegister.ToModel();
 
                 // An id of 0 marks a register never saved, so it is only removed from the list;
