@@ -216,6 +216,11 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                     usageOverride.NotifyAllPropertiesChanged();
                 }
 
+                if (usageOverrides.Any(uo => uo.HasChanges && !uo.IsValid))
+                {
+                    return false;
+                }
+
                 // This query is lazy and runs when ToModelCollection is called inside the remote
                 // call. Only rows with changes are sent, and that includes rows marked archived.
                 IEnumerable<RegisterInstallationUsageOverride> changedModels = usageOverrides
