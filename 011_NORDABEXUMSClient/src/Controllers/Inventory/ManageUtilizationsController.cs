@@ -331,9 +331,9 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             if (utilization.IsPrimaryInstallation)
             {
                 int installationID = utilization.RegisterInstallation.Installation.InstallationID;
-                _ = utilization.ServiceLocation.ServiceLocationID;
-                // Matches on installation ID only, across every service location in the list.
-                IEnumerable<RegisterUtilizationViewModel> enumerable = registerUtilizations.Where((RegisterUtilizationViewModel x) => x.RegisterInstallation.Installation.InstallationID == installationID);
+                int serviceLocationID = utilization.ServiceLocation.ServiceLocationID;
+                // Matches on installation ID within the same service location only.
+                IEnumerable<RegisterUtilizationViewModel> enumerable = registerUtilizations.Where((RegisterUtilizationViewModel x) => x.RegisterInstallation.Installation.InstallationID == installationID && x.ServiceLocation.ServiceLocationID == serviceLocationID);
                 if (!enumerable.Any((RegisterUtilizationViewModel x) => x.IsUtilized))
                 {
                     foreach (RegisterUtilizationViewModel item in enumerable)
