@@ -139,8 +139,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             var wnd = new MeterSizeWindow();
             var controller = new MeterSizeController(wnd.View, new UmsMessageService(wnd), new UmsErrorService(null), meterSizeID);
             wnd.OwnerForm = owner;
-            controller.Initialize();
-            if (wnd.ShowDialog() == true)
+            if (controller.Initialize() && wnd.ShowDialog() == true)
             {
                 return controller.MeterSizeID;
             }
