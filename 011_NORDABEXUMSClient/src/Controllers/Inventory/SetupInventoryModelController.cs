@@ -128,6 +128,8 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             try
             {
                 var model = ViewModel.SelectedModel;
+                if (model == null)
+                    return;
                 var modelModel = model.ToModel();
 
                 // An ID of 0 means the model was never saved, so only the local entry is removed.
