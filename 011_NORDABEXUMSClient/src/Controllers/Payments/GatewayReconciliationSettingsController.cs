@@ -209,7 +209,7 @@ namespace NORDABEX.UMS.Client.Controllers.Payments
             // save sends those defaults.
             if (model != null)
             {
-                ViewModel.BatchDate =  model.BatchDate;
+                ViewModel.BatchDate = GetDefaultBatchDate(model);
                 ViewModel.CompanyID = model.CompanyID;
                 ViewModel.GatewayReconciliationSettingsID = model.GatewayReconciliationSettingsID;
                 ViewModel.IsActive = model.IsActive; 
