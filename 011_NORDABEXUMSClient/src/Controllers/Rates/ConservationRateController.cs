@@ -579,6 +579,7 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                         // reloads the saved rate.
                         ViewModel.CloneifyRate(); // 让clone出来的Rate变成新Rate（create mate）
                         rateID = null;
+                        isClone = false;
                     }
                 }
                 else
@@ -755,12 +756,12 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                     ViewModel.Discount = Discounts.First(x => x.DiscountID == discountID);
                 }
 
-                if (ViewModel.Surcharge != null)
+                if (ViewModel.Surcharge != null && SurchargeRates != null)
                 {
                     Int32 surchargeID = ViewModel.Surcharge.RateID;
                     // SurchargeRates is only filled when the company option WillCalcSurcharge is
-                    // on. If it is off, the list is null and a rate that has a surcharge throws
-                    // here.
+                    // on. If it is off, the list is null and the surcharge keeps its loaded
+                    // instance.
                     ViewModel.Surcharge = SurchargeRates.First(x => x.RateID == surchargeID);
                 }
 
@@ -1258,12 +1259,30 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
 
                     code.ShowDialog(View.Presenter as IWin32Window);
 
-                    // A full reload runs whatever the dialog result, and it rebuilds ViewModel
-                    // from the server or as a new rate, so unsaved edits in this window are
-                    // dropped.
-                    Refresh();
+                    // Only the tax codes and the tax choices are reloaded, whatever the dialog
+                    // result, so unsaved edits in this window are kept.
+                    ReloadTaxChoices();
                 }
             });
+        }
+
+        private void ReloadTaxChoices()
+        {
+            var result = WcfFactoryController.Invoke<ICompany, ModelCollection<TaxCode>>
+                        (c => c.ListTaxCodes(AccessManager.CompanyID));
+            this.TaxCodes = StatefulViewModelBase<TaxCode, TaxCodeVM>.CollectionFromModels(result);
+
+            var blankTax = new TaxCodeVM { TaxCodeID = -1 };
+            foreach (RateTaxVM rateTax in this.ViewModel.Taxes)
+            {
+                var choices = new[] { blankTax }.Concat(from p in TaxCodes
+                              where p.Type.TaxTypeID == (int)rateTax.Type
+                              orderby p.Code
+                              select p).ToList();
+                if (rateTax.Tax != null)
+                    rateTax.Tax = choices.FirstOrDefault(p => p.TaxCodeID == rateTax.Tax.TaxCodeID) ?? rateTax.Tax;
+                rateTax.AvailableTaxes = choices;
+            }
         }
 
         private void NewConGL()
