@@ -182,12 +182,12 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
             if (ViewModel.IsMinConsRate)
             {
                 // Each chosen meter size is marked invalid when the rate's earliest detail for
-                // that size starts after the period end. A size with no detail at all makes Min
-                // throw on an empty sequence.
+                // that size starts after the period end. A size with no detail at all is also
+                // marked invalid.
                 foreach (var m in ViewModel.MeterUsageItems.GroupBy(i => i.UsageMeterSize))
                 {
                     int meterID = m.FirstOrDefault().UsageMeterSize.MeterSizeID;
-                    DateTime minEffectiveDate = _rateModel.RateDetails.Where(d => d.MeterSizeID == meterID).Min(d => d.EffectiveDate);
+                    DateTime? minEffectiveDate = _rateModel.RateDetails.Where(d => d.MeterSizeID == meterID).Min(d => (DateTime?)d.EffectiveDate);
                     ViewModel.MeterUsageItems.Where(s => s.UsageMeterSize.MeterSizeID == meterID).ForEach(s => s.MeterIsValidForDateRange = minEffectiveDate <= ViewModel.EndDate);
                 }
             }
