@@ -108,9 +108,9 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
 
         private bool CanAddPenaltyDemographic()
         {
-            // Adding stops one short of the available count; with 5 demographic items at most 4
+            // Adding stops at the available count; with 5 demographic items at most 5
             // penalties can be added.
-            return ViewModel.PenaltyDemographics.Count < ViewModel.AvailableDemographics.Count - 1;
+            return ViewModel.PenaltyDemographics.Count < ViewModel.AvailableDemographics.Count;
         }
 
         /// <summary>
