@@ -414,9 +414,10 @@ namespace NORDABEX.UMS.Client.Controllers.ServiceOrders
                             proxy.CreateServiceOrder(serviceOrder, AccessManager.User));
                     }, onPersistFailed, onPersistDone);
 
-                    // This switch to Edit happens even when the create call failed. After that, a
-                    // second save tries to edit rather than create.
-                    Mode = ServiceOrderMode.Edit;
+                    // The switch to Edit happens only when the create call succeeded, so a
+                    // failed create is retried as a create on the next save.
+                    if (isPersistCompleted)
+                        Mode = ServiceOrderMode.Edit;
                     break;
 
                 case ServiceOrderMode.Edit:
@@ -458,9 +459,10 @@ namespace NORDABEX.UMS.Client.Controllers.ServiceOrders
 
                 if (Account != null)
                 {
-                    // This reads Account.Customer.AccountNo without a null check, so opening Add
-                    // mode with a location-only account relies on Customer being set.
-                    AccountLookupViewModel.DisplayAccountNumber = Account.Customer.AccountNo;
+                    // A location-only account has no customer, so the account number is then
+                    // left blank.
+                    if (Account.Customer != null)
+                        AccountLookupViewModel.DisplayAccountNumber = Account.Customer.AccountNo;
                     AccountLookupViewModel.LocationNumber = Account.Location.LocationNo;
                 }
             }
