@@ -285,7 +285,7 @@ namespace NORDABEX.UMS.Client.Controls.Common
             if ((objDataTable != null) && (objDataTable.Rows.Count > 0))
             {
                 //Populate flds
-                _pastDueShutoff.Value2 = AsCurrencyString(objDataTable.Rows[0]["PastDue"]);
+                _pastDueShutoff.Value2 = (objDataTable.Rows[0]["PastDue"] != DBNull.Value) ? AsCurrencyString(objDataTable.Rows[0]["PastDue"]) : string.Empty;
 
                 // A null status keeps whatever label text was there before.
                 if (objDataTable.Rows[0]["UtilityStatus"] != DBNull.Value)
