@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes;
 using NORDABEX.UMS.Client.Presentation;
 using NORDABEX.UMS.Client.Utils;
+using NORDABEX.UMS.ExceptionManager;
 
 namespace NORDABEX.UMS.Client.Controls.Company.ScheduledTaskTypes
 {
@@ -43,8 +44,8 @@ namespace NORDABEX.UMS.Client.Controls.Company.ScheduledTaskTypes
         }
 
         /// <summary>
-        /// No try/catch here, unlike the other panels: an exception from FromSerializedData escapes
-        /// the Loaded handler.
+        /// Like the other panels, settings that FromSerializedData cannot read fall back to a new
+        /// view model.
         /// </summary>
         private void NordabexUserControl_Loaded(object sender, RoutedEventArgs e)
         {
@@ -56,7 +57,15 @@ namespace NORDABEX.UMS.Client.Controls.Company.ScheduledTaskTypes
             }
             else
             {
-                vm = DatabaseQueryTaskConfigVM.FromSerializedData(SerializedData);
+                try
+                {
+                    vm = DatabaseQueryTaskConfigVM.FromSerializedData(SerializedData);
+                }
+                catch (Exception ex)
+                {
+                    Publisher.Publish(ex);
+                    vm = new DatabaseQueryTaskConfigVM();
+                }
             }
 
             // The handler watches DecryptPersonalInfo so that switching it on asks for
