@@ -411,8 +411,8 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
                                 //nordabex-3054 readonly DataColumns
                                 StringBuilder build = new StringBuilder();
-                                var columnCount = this.grdAuditRecords.VisibleColumnCount;
-                                var rowCount = this.grdAuditRecords.VisibleRowCount;
+                                var columnCount = dtbDisplayedAuditRecords.Columns.Count;
+                                var rowCount = dtbDisplayedAuditRecords.DefaultView.Count;
 
                                 for (int i = 0; i < columnCount; i++)
                                 {
@@ -441,7 +441,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
                                 // Rows are read through DefaultView, so the export follows the
                                 // current user filter and the newest-first sort. rowCount comes
-                                // from the grid's visible row count.
+                                // from the filtered view's row count.
                                 for (int i = 0; i < rowCount; i++)
                                 {
                                     for (int j = 0; j < columnCount; j++)
