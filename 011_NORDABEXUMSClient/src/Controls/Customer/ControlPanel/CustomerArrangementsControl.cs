@@ -363,6 +363,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         private void grdPaymentArrangements_DeleteClick()
         {
             bool deletePaymentArrangement = true;
+            try
             {
                 // Acts on the first selected row only, even though the grid allows multiple
                 // selection.
@@ -400,6 +401,14 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     PopulatePaymentArrangement();
                     grdPaymentArrangements_SelectedRowChanged();
                 }
+            }
+            catch (FacadeException fex)
+            {
+                MessageBox.Show(this, fex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, CustomMessage.Get(ex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // Runs even when the user declines, so the highlight always reflects the rows
             // currently bound.
