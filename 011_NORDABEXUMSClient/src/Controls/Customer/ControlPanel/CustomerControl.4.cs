@@ -156,9 +156,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
 						this.lcgStateID.Bind(dtbCustState, "StateAbv", "StateID", "StateName");
 						this.lcgCountyID.Bind(dtbCustStateCounty, "CountyAbv", "CountyID", "CountyName");
-                        // When more than one state exists, no state is preselected, so the user
-                        // has to pick one and a wrong default cannot slip through.
-                        if (this.lcgStateID.ComboBoxItems.Count > 1)
+                        // When more than one state exists and the user changed the country, no state
+                        // is preselected, so the user has to pick one and a wrong default cannot slip through.
+                        if (this.lcgStateID.ComboBoxItems.Count > 1 && !this.CustomerControlPanel.IsPopulatingComboBoxes)
                         {
                             this.lcgStateID.ComboBoxSelectedIndex = -1;
                         }
