@@ -137,7 +137,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             //Setup Auto Pay Check
             int SelectedPaymentMethodID = Convert.ToInt32(lcgPayMethodID.ComboBoxSelectedValue);
             // The checks below run only for a newly chosen method; keeping the stored method or
-            // picking none goes to the else branch.
+            // picking none passes.
             if (SelectedPaymentMethodID > 0 && SelectedPaymentMethodID != _payMethodID)
             {
                 var disallowedPaymentMethods = GetDisallowedPaymentMethods();
@@ -160,22 +160,6 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                     if (disallowedPaymentMethods.Any(p => p.CorePayMethodID == (int)SelectedPaymentMethod.CorePayMethod))
                     {
                         DisallowedPayMethodMessage();
-                        canSave = false;
-                    }
-                }
-            }
-            else
-            {
-                var disallowedPaymentMethods = GetDisallowedPaymentMethods();
-
-                PaymentMethod SelectedPaymentMethod = null;
-                // With no autopay chosen, the save is blocked when no payments is checked or ACH
-                // or credit card is disallowed, and no message is shown on this path.
-                if (SelectedPaymentMethodID == 0)
-                {
-                    // it is not a good idea to select "No Pay" when there is an autopay enrolled exist in the database
-                    if (chkNoPayments.Checked || disallowedPaymentMethods.Any(d => d.CorePayMethodID == (int)CorePayMethod.ACH) || disallowedPaymentMethods.Any(c => c.CorePayMethodID == (int)CorePayMethod.CreditCard))
-                    {
                         canSave = false;
                     }
                 }
