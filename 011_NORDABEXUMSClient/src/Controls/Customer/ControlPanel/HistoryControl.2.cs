@@ -462,9 +462,13 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel {
                 // whether to remove the payment locally. It refetches the unposted payments inside
                 // the same remote call and deletes the first one without any gateway void.
                 if (MessageBox.Show(this, "Would you like to delete the payment from UMS?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes) {
-                    RemoteObjects.Invoke<IPayment2>(r => {
-                        r.DeleteUnpostedPayment(r.ListUnpostedPayments3(payMasterID).First());
-                    });
+                    try {
+                        RemoteObjects.Invoke<IPayment2>(r => {
+                            r.DeleteUnpostedPayment(r.ListUnpostedPayments3(payMasterID).First());
+                        });
+                    } catch (Exception deleteEx) {
+                        MessageBox.Show(this, CustomMessage.Get(deleteEx, ErrorType.Critical), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             } catch (Exception ex) {
                 MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.Critical), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
