@@ -604,7 +604,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
                 }
                 // A null or zero county, state or country counts as missing. County and state fail
                 // only when their require flags are set; country is always required.
-                if (drOnrAdrsToValidate["CountyID"] == DBNull.Value || Convert.ToInt32(drOnrAdrsToValidate["CountyID"]) == 0)
+                if (drOnrAdrsToValidate["CountyID"] == DBNull.Value || Convert.ToInt32(drOnrAdrsToValidate["CountyID"]) <= 0)
                 {
                     if (blnRequireCounty)
                     {
