@@ -31,12 +31,12 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 
                 if (dsOwner.Tables.Contains("CustomerAddress"))
                 {
-                    // Once CustomerAddress is present, row 0 is read without checking the row
-                    // count. Null country and state IDs leave the previous values in place.
-                    if(dsOwner.Tables["CustomerAddress"].Rows[0]["CountryID"] != DBNull.Value)
+                    // Row 0 is read only when CustomerAddress has rows. Null country and state IDs
+                    // leave the previous values in place.
+                    if(dsOwner.Tables["CustomerAddress"].Rows.Count > 0 && dsOwner.Tables["CustomerAddress"].Rows[0]["CountryID"] != DBNull.Value)
                         intOnrHomeCountryID = Convert.ToInt32(dsOwner.Tables["CustomerAddress"].Rows[0]["CountryID"]);
 
-                    if (dsOwner.Tables["CustomerAddress"].Rows[0]["StateID"] != DBNull.Value)
+                    if (dsOwner.Tables["CustomerAddress"].Rows.Count > 0 && dsOwner.Tables["CustomerAddress"].Rows[0]["StateID"] != DBNull.Value)
                         intOnrHomeStateID = Convert.ToInt32(dsOwner.Tables["CustomerAddress"].Rows[0]["StateID"]);
 
                     cmgrOnrAdrs = (CurrencyManager)lcgOnrAdrsTypeID.NordabexCombo.BindingContext[lcgOnrAdrsTypeID.ComboBoxDataSource];
