@@ -202,12 +202,12 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
             // the user's choice with what was loaded.
             strPrevOnrAddressType = lcgOnrAdrsTypeID.NordabexCombo.Text;
 
-            // Resets the county to -1 once its list has been loaded, unless the control panel is
-            // still filling its combo boxes. Outside that filling phase, this overrides the county
-            // set above. SetOwnerAddressValues then stores -1 as null.
+            // Resets the county to -1 once its list has been loaded when the row holds no county,
+            // unless the control panel is still filling its combo boxes. SetOwnerAddressValues
+            // then stores -1 as null.
             if (lcgOnrCountyID.ComboBoxDataSource != null)
             {
-                if (!CustomerControlPanel.IsPopulatingComboBoxes)
+                if (!CustomerControlPanel.IsPopulatingComboBoxes && ownerAddress["CountyID"] == DBNull.Value)
                 {
                     lcgOnrCountyID.SelectedValue = -1;
                 }
@@ -434,7 +434,7 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
         /// </summary>
         internal void ValueSettings()
         {
-            if (dsOwner.Tables.Count > 0 && dsOwner.Tables["CustomerAddress"].Rows != null)
+            if (dsOwner.Tables.Count > 0 && dsOwner.Tables["CustomerAddress"].Rows != null && dsOwner.Tables["Customer"].Rows.Count > 0)
             {
                 CustomerControlPanel.ConvertStringToBinaryData(dsOwner.Tables["Customer"], new[] { "BusinessTaxNo", "PersonSSN", "PersonDLNo", "DraftAccountNo" });
 
