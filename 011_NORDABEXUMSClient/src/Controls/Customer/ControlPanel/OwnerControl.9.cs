@@ -148,7 +148,7 @@ public partial class OwnerControl : ControlPanelUserControlBase
             // only if the no-payments check has not already refused the save.
             if ((paymentMethod.CorePayMethod == CorePayMethod.BankDraft || paymentMethod.CorePayMethod == CorePayMethod.CreditCard) && allowSave)
             {
-                var dmps = disallowedPaymentMethods.Any(p => p.CorePayMethodID == SelectedPaymentMethodID);
+                var dmps = disallowedPaymentMethods.Any(p => p.CorePayMethodID == (int)paymentMethod.CorePayMethod);
                 if (dmps)
                 {
                     DisallowedPayMethodMessage();
@@ -201,8 +201,8 @@ public partial class OwnerControl : ControlPanelUserControlBase
         if (Convert.ToInt32(lcgOnrPayMethodID.ComboBoxSelectedValue) > 0)
         {
             var SelectedPaymentMethodID = Convert.ToInt32(lcgOnrPayMethodID.ComboBoxSelectedValue);
-            var disallowedAccount = disallowedPaymentMethods.Any(p => p.CorePayMethodID == SelectedPaymentMethodID) ?
-RemoteObjects.Invoke<ICommonUtils, PaymentMethod>(c => c.GetPayMethod(SelectedPaymentMethodID)) : null;
+            var paymentMethod = RemoteObjects.Invoke<ICommonUtils, PaymentMethod>(c => c.GetPayMethod(SelectedPaymentMethodID));
+            var disallowedAccount = disallowedPaymentMethods.Any(p => p.CorePayMethodID == (int)paymentMethod.CorePayMethod) ? paymentMethod : null;
             if (disallowedAccount is not null)
             {
                 lcgOnrPayMethodID.ComboBoxSelectedValue = -1;
