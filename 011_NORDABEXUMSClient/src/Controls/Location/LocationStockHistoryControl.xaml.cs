@@ -56,9 +56,9 @@ namespace NORDABEX.UMS.Client.Controls.Location {
             if (row == null)
                 return;
 
-            // Selecting the first cell selects that row, which lets CurrentRowChanged push the
+            // Making the first cell current selects that row, which lets CurrentRowChanged push the
             // choice back to the view model.
-            row.Cells[0].Selected = true;
+            grid.DataGridView.CurrentCell = row.Cells[0];
             grid.Focus();
         }
 
