@@ -389,6 +389,7 @@ namespace NORDABEX.UMS.Client.ELDATO.Rates
             // as text must expect those forms.
             strBillZeroMaxUsage = "0.0";
             strMaxAmount = "0.0";
+            strMinAmount = "0.0";
             // DateTime(1,1,1) is DateTime.MinValue. ToShortDateString formats it in the current
             // culture, so the stored text differs between locales, e.g. "1/1/0001" or
             // "01/01/0001".
@@ -405,7 +406,7 @@ namespace NORDABEX.UMS.Client.ELDATO.Rates
             strIsOverrideBillPeriod = "false";
             strProrateFirstID = "0";
             strProrateRegularID = "0";
-            // strMinAmount and strVersion_No are not reset here. They keep whatever was last
+            // strVersion_No is not reset here. It keeps whatever was last
             // assigned, or null on a new instance.
             strProrateFinalID = "0";
 
