@@ -265,8 +265,8 @@ namespace NORDABEX.UMS.Client.Forms.Admin
                         // is cleared before its parent. This keeps relation constraints from
                         // objecting while the rows go. PerformClick then reloads the whole
                         // dataset.
-                        if (dsReportDefaults.Relations.Contains("Defaults")) dsReportDefaults.Relations.Remove("Defaults");
-                        if (dsReportDefaults.Tables.Count > 0)
+                        if (dsReportDefaults != null && dsReportDefaults.Relations.Contains("Defaults")) dsReportDefaults.Relations.Remove("Defaults");
+                        if (dsReportDefaults != null && dsReportDefaults.Tables.Count > 0)
                         {
                             dsReportDefaults.Tables[1].Rows.Clear();
                             dsReportDefaults.Tables[0].Rows.Clear();
@@ -331,6 +331,11 @@ namespace NORDABEX.UMS.Client.Forms.Admin
         private void PopulateGrid()
         {
             PopulateReportType();
+            if (dsReportDefaults == null)
+            {
+                grdSearchResults.DataSource = null;
+                return;
+            }
 
             ApplyGridStyle();
 
@@ -369,6 +374,7 @@ namespace NORDABEX.UMS.Client.Forms.Admin
             }
             catch (Exception exc)
             {
+                dsReportDefaults = null;
                 MessageBox.Show(this, exc.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -541,7 +547,7 @@ namespace NORDABEX.UMS.Client.Forms.Admin
         {
             // With no rows there is nothing to save, so the form status is reset instead of
             // letting OK/Cancel react to changes.
-            if (dsReportDefaults.Tables[0].Rows.Count != 0)
+            if (dsReportDefaults != null && dsReportDefaults.Tables[0].Rows.Count != 0)
             {
                 base.NotifyStateChange();
             }
