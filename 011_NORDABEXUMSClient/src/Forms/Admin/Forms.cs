@@ -347,6 +347,7 @@ namespace NORDABEX.UMS.Client.Forms.Admin
                 // after the drop-down closes because the table is shared.
                 dtbPermissions.DefaultView.RowFilter = String.Format("{0} <= {1}", "PermissionID", ((Forms)context.PropertyDescriptor).MaxPermissionID);
             }
+			strSelectedValue = null;
 			service = (IWindowsFormsEditorService)
 				provider.GetService(
 				typeof(IWindowsFormsEditorService));			
