@@ -61,6 +61,7 @@ namespace NORDABEX.UMS.Client.Forms.Admin
             Module module = new Module(this.ModuleName, this.AccessRights, holder);
             module.CustomRights = this.CustomRights;
             module.IsHeader = this.IsHeader;
+            module.MaxPermissionID = this.MaxPermissionID;
             foreach (Forms frm in this.FormCollection)
             {
                 module.Add(frm.Copy(module));
@@ -418,6 +419,7 @@ namespace NORDABEX.UMS.Client.Forms.Admin
             // The list is limited to ids up to the module's maximum, and the -1 custom row always
             // remains. The filter is cleared afterwards because the table is static and shared.
             dtbPermissions.DefaultView.RowFilter = String.Format("{0} <= {1}", "PermissionID", module.MaxPermissionID);
+			strSelectedValue = null;
 			service.DropDownControl(box);
 			string res = value.ToString();
 			if(strSelectedValue != null)
