@@ -91,11 +91,13 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
                     if (!blnAddressImported)
                     {
+                        LockFormControls(true);
                         return 0;
                     }
                 }
                 else
                 {
+                    LockFormControls(true);
                     return 0;
                 }
             }
@@ -125,6 +127,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 {
                     string Message = ResourceHolder.GetMessage(ClientExceptionName.REPORT_CANNOT_BE_PRINTED.ToString()); ;
                     MessageBox.Show(this, Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    LockFormControls(true);
                     return 0;
                 }
                 if (reportAction == ReportAction.REPORT_PREVIEW || reportAction == ReportAction.REPORT_PRINT)
