@@ -964,7 +964,7 @@ public partial class BillProcess : BaseLimitOptions
 		//
 		chkStatementBillTypeEmail.AutoSize = true;
 		chkStatementBillTypeEmail.FlatStyle = System.Windows.Forms.FlatStyle.System;
-		chkStatementBillTypeEmail.Location = new System.Drawing.Point(10, 70);
+		chkStatementBillTypeEmail.Location = new System.Drawing.Point(10, 95);
 		chkStatementBillTypeEmail.Name = "chkStatementBillTypeEmail";
 		chkStatementBillTypeEmail.Size = new System.Drawing.Size(60, 18);
 		chkStatementBillTypeEmail.TabIndex = 3;
