@@ -375,7 +375,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 		{
 			btnStatementProcess.Enabled = !IsProcessing;
 			grpStatementBillType.EnableControl(true);
-			ldpStatementDate.EnableControl(true);
+			ldpStatementStatementDate.EnableControl(true);
 			chkExportToOSG.Visible = false;
 			// Unlisted action values fall to default, which disables processing and every option.
 			switch (int.Parse(lcgStatementAction.ComboBoxSelectedValue.ToString()))
@@ -586,11 +586,11 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 			// loaded on every tab.
 			if (tabBillingProcess.SelectedIndex == 0)
 			{
-				// The selected value is converted before the null check below, so a null selection
-				// throws here rather than being skipped.
-				dtbCyclePeriod = RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary => objCodeLibrary.ListUnBilledCyclePeriod(Convert.ToInt32(lcgCycle.ComboBoxSelectedValue.ToString())));
+				// The selected value is converted only after the null check, so a null selection
+				// is skipped.
 				if (lcgCycle.ComboBoxSelectedValue != null)
 				{
+					dtbCyclePeriod = RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary => objCodeLibrary.ListUnBilledCyclePeriod(Convert.ToInt32(lcgCycle.ComboBoxSelectedValue.ToString())));
 					if (dtbCyclePeriod.Rows.Count > 0)
 					{
 						DisplayCycleDates();
@@ -602,6 +602,10 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 				}
 			}
 
+			if (lcgCycle.ComboBoxSelectedValue == null)
+			{
+				return;
+			}
 			dtbBilledCyclePeriod = RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCodeLibrary => objCodeLibrary.ListBilledCyclePeriod(Convert.ToInt32(lcgCycle.ComboBoxSelectedValue.ToString())));
 			// A blank row is added at index 0, so index 1 is the first real period.
 			lcgCyclePeriod.AddBlankRow = true;
