@@ -685,6 +685,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             DataRow dr = dtbWorkorderCode.NewRow();
             dr["WorkOrderCodeID"] = 0;
             dr["WorkOrderCode"] = string.Empty;
+            dr["IsActive"] = 1;
 
             // The blank entry goes at index 0 with ID 0 so the grid combo can show "no code".
             // IsValidData counts only rows with WorkOrderCodeID > 0, so 0 always means "not
