@@ -712,14 +712,18 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                     catch (ExceptionManager.FacadeException fex)
                     {
                         // Error 90079 with problem records opens the import exception report
-                        // instead of a message box. The FacadeException is swallowed here, so Save
-                        // still returns true.
+                        // instead of a message box. In that case the FacadeException is swallowed,
+                        // so Save still returns true.
                         if (fex.ErrorCode == 90079 && fex.ProblemRecords != null && fex.ProblemRecords.Rows.Count > 0)
                         {
                             NordabexReportBaseForm frmReport = new NordabexReportBaseForm(true);
                             DataSet dsProb = new DataSet();
                             dsProb.Tables.Add(fex.ProblemRecords.Copy());
                             frmReport.GenerateReport(ReportAction.Preview, dsProb, Utilities.GetReportDocument((int)ReportName.MeterReadingImportException, NORDABEXInit.CompanyID, 0), dsProb);
+                        }
+                        else
+                        {
+                            throw;
                         }
                     }
 
@@ -834,7 +838,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                     }
 
                     dr = dtbInvItemMetReg.NewRow();
-                    dr[0] = dtbMeterReadings.Rows[this.grdMeterReadings.Position]["InventoryItemMeterRegisterID"];
+                    dr[0] = dtbMeterReadings.DefaultView[this.grdMeterReadings.Position]["InventoryItemMeterRegisterID"];
                     dtbInvItemMetReg.Rows.Add(dr);
 
                     var rdMeterReadings = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
@@ -867,17 +871,17 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                     // Changing the situation code on a reading that has an open work order asks
                     // whether to delete that work order. The answer is stored in DelWorkOrder for
                     // the save.
-                    if (!Convert.ToBoolean(dtbMeterReadings.Rows[this.grdMeterReadings.Position]["IsOpenWorkOrderAssociated"]))
+                    if (!Convert.ToBoolean(dtbMeterReadings.DefaultView[this.grdMeterReadings.Position]["IsOpenWorkOrderAssociated"]))
                     {
-                        dtbMeterReadings.Rows[this.grdMeterReadings.Position]["DelWorkOrder"] = false;
+                        dtbMeterReadings.DefaultView[this.grdMeterReadings.Position]["DelWorkOrder"] = false;
                     }
                     else if (MessageBox.Show(this, Utils.Globalization.GetMessage(((int)ClientExceptionName.EditMeterReadFrm_DeleteWorkOrder).ToString()), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
-                        dtbMeterReadings.Rows[this.grdMeterReadings.Position]["DelWorkOrder"] = true;
+                        dtbMeterReadings.DefaultView[this.grdMeterReadings.Position]["DelWorkOrder"] = true;
                     }
                     else
                     {
-                        dtbMeterReadings.Rows[this.grdMeterReadings.Position]["DelWorkOrder"] = false;
+                        dtbMeterReadings.DefaultView[this.grdMeterReadings.Position]["DelWorkOrder"] = false;
                     }
                 }
             }
@@ -898,20 +902,19 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             // If the text does not parse, decCurrentRead becomes 0 and that 0 is passed on to the
             // next row's PriorRead.
             decimal.TryParse(drv["CurrentRead"].ToString(), out decCurrentRead);
-            // These direct casts throw if PriorRead, Multiplier, AdjustmentNo, Dials or Decimals
-            // is DBNull. AdjustmentTypeID is the only value checked for null, and when it is null
-            // the previous row's value stays in the field.
-            decPREVRead = (decimal)drv["PriorRead"];
-            decMeterMultiplier = (decimal)drv["Multiplier"];
-            decAdjustmentNo = (decimal)drv["AdjustmentNo"];
+            // A DBNull PriorRead, Multiplier, AdjustmentNo, Dials or Decimals gives 0. When
+            // AdjustmentTypeID is null the previous row's value stays in the field.
+            decimal.TryParse(drv["PriorRead"].ToString(), out decPREVRead);
+            decimal.TryParse(drv["Multiplier"].ToString(), out decMeterMultiplier);
+            decimal.TryParse(drv["AdjustmentNo"].ToString(), out decAdjustmentNo);
 
             if (drv["AdjustmentTypeID"] != DBNull.Value)
             {
                 intAdjustmentTypeID = (int)drv["AdjustmentTypeID"];
             }
 
-            bytMeterDials = (byte)drv["Dials"];
-            bytMeterDecimals = (byte)drv["Decimals"];
+            byte.TryParse(drv["Dials"].ToString(), out bytMeterDials);
+            byte.TryParse(drv["Decimals"].ToString(), out bytMeterDecimals);
 
             // Consumption is recalculated from the row values, not from the fields set just above.
             // Those fields only keep the last edited values.
@@ -932,7 +935,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             DataRow drFound = (grdMeterReadings.DataSource as DataTable).Select("PriorReadID = " + drv["CurrentReadID"]?.ToString()).FirstOrDefault();
             if (drFound != null)
             {
-                DataRowView drvReading = (grdMeterReadings.DataSource as DataTable).DefaultView[(grdMeterReadings.DataSource as DataTable).Rows.IndexOf(drFound)];
+                DataRowView drvReading = (grdMeterReadings.DataSource as DataTable).DefaultView.Cast<DataRowView>().First(v => v.Row == drFound);
                 drFound["PriorRead"] = decCurrentRead;
                 CalculateActualConsumptions(drvReading);
             }
@@ -1002,10 +1005,11 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                     // and deleteAll tells the service to remove the rest. PriorReadID is sent as
                     // the most recent register read, and the row version is passed for a
                     // concurrency check.
-                    long unbilledUsageID = (long)dtbMeterReadings.Rows[start]["UnbilledUsageID"];
-                    int registerInstallationID = (int)dtbMeterReadings.Rows[start]["RegisterInstallationID"];
-                    long mostRecentRegisterReadID = (long)dtbMeterReadings.Rows[start]["PriorReadID"];
-                    byte[] rowVersion = (byte[])dtbMeterReadings.Rows[start]["UnbilledUsageRowVersion"];
+                    DataRow drStart = deleteAll ? dtbMeterReadings.Rows[start] : dtbMeterReadings.DefaultView[start].Row;
+                    long unbilledUsageID = (long)drStart["UnbilledUsageID"];
+                    int registerInstallationID = (int)drStart["RegisterInstallationID"];
+                    long mostRecentRegisterReadID = (long)drStart["PriorReadID"];
+                    byte[] rowVersion = (byte[])drStart["UnbilledUsageRowVersion"];
 
                     if (WcfFactoryController.Invoke<IBilling, bool>(b => b.DeleteUnbilledUsage(deleteAll, unbilledUsageID, registerInstallationID, mostRecentRegisterReadID, rowVersion)))
                     {
@@ -1054,7 +1058,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             if (dcmntext != Prvrd)
             {
                 dtbMeterReadings.Rows[0]["PriorRead"] = dcmntext;
-                DataRowView drv = dtbMeterReadings.DefaultView[0];
+                DataRowView drv = dtbMeterReadings.DefaultView.Cast<DataRowView>().First(v => v.Row == dtbMeterReadings.Rows[0]);
                 CalculateActualConsumptions(drv);
 
             }
