@@ -225,7 +225,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 }
                 // Adding the table to the DataSet ties it to that set; a table already owned by
                 // another DataSet would throw here.
-                dt.Tables.Add(dtbFinal);
+                dt.Tables.Add(dtbFinal.Copy());
                 // The XML contains every row with its chosen method and user stamp, and is sent as
                 // one call.
                 string XML = dt.GetXml();
