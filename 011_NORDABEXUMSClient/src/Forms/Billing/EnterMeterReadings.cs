@@ -1206,7 +1206,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 		/// <summary>
 		/// Sends the whole grid as XML in a single call. A MeterReadSaveWithProblems error that
 		/// carries problem rows is reported in a view-only report instead of a message box. Any
-		/// other FacadeException is also caught here, and success_saved stays false.
+		/// other FacadeException is passed on to the outer handler, and Save returns false.
 		/// </summary>
 		protected override bool Save()
 		{
@@ -1235,6 +1235,10 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 							var datasetProblem = new DataSet();
 							datasetProblem.Tables.Add(orgItemTable);
 							report.GenerateReport(ControlEnumerations.ReportAction.ViewOnlyResults, datasetProblem, Utilities.GetReportDocument(140, NORDABEXInit.CompanyID, 0), datasetProblem);
+						}
+						else
+						{
+							throw;
 						}
 					}
 
@@ -1458,7 +1462,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 					if (dtbQueryID.Rows.Count != 0) { int reportQueryID = (int)dtbQueryID.Rows[0]["ReportQueryID"]; }
 
 					DataRow drLocal = dtLocalParameter.NewRow();
-					drLocal[0] = dtbMeterReadings.Rows[grdMeterReadings.Position]["InventoryItemMeterRegisterID"];
+					drLocal[0] = dtbMeterReadings.DefaultView[grdMeterReadings.Position].Row["InventoryItemMeterRegisterID"];
 
 					dtLocalParameter.Rows.Add(drLocal);
 
@@ -1574,6 +1578,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
             // The new read is taken from the Proposed version because the edit has not been ended
             // yet, and the Current version still holds the old value.
+            if (drv.Row["CurrentRead", DataRowVersion.Proposed] == DBNull.Value) { return; }
             var currentRead = (decimal)drv.Row["CurrentRead", DataRowVersion.Proposed];
             var priorRead = drv.Row.Field<decimal>("PriorRead");
 
@@ -1753,6 +1758,8 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
 			if (MessageBox.Show(this, msg, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 			{
+				try
+				{
 				// The whole bound table is sent, so unbilled usage is deleted for every listed
 				// register, not just the selected one. The grid is reloaded inside the same call.
 				WcfFactoryController.Invoke((IBilling work) =>
@@ -1765,6 +1772,15 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
 							// repopulate the grid
 							PopulateGrid();});
+				}
+				catch (FacadeException ex)
+				{
+					MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 
 
 			}
@@ -1823,6 +1839,8 @@ namespace NORDABEX.UMS.Client.Forms.Billing
 
 		private void btnUsageHistory_Click(object sender, EventArgs e)
 		{
+			try
+			{
 			DataSet dtsTemp = new DataSet();
 			DataTable dtbSortByTran = new DataTable("SortBy");
 
@@ -1853,6 +1871,15 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 work.GetReportDataForTopN(72, NORDABEXInit.CompanyID, dtsTemp.GetXml(), 0, Utilities.ReportQueryID, (int)UMSActivity.MeterReading, false, 0));
 
             report.GenerateReport(ControlEnumerations.ReportAction.ViewOnlyResults, data, crystalReport, dtsTemp);
+			}
+			catch (FacadeException ex)
+			{
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		private void ReloadCurrentReadingRow()
