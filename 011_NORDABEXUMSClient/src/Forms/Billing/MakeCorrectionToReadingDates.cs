@@ -292,8 +292,8 @@ namespace NORDABEX.UMS.Client.Forms.Billing
             // limit tables, dtbDates and dtbUser.
             dsWhere.DataSetName = "Where";
             GetDetails();
-            dsWhere.Tables.Add(dtbDates);
-            dsWhere.Tables.Add(dtbUser);
+            dsWhere.Tables.Add(dtbDates.Copy());
+            dsWhere.Tables.Add(dtbUser.Copy());
 
             string strXML = "";
             strXML = dsWhere.GetXml();
