@@ -889,7 +889,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                         // A value that matches a provider sends the full filter, including
                         // exception tables, to the provider screen. Nothing here returns a process
                         // id for it, so the method returns 0.
-                        if (Enum.TryParse(strOutPut, true, out AmrDirectProvider provider))
+                        if (Enum.TryParse(strOutPut, true, out AmrDirectProvider provider) && provider != AmrDirectProvider.None && Enum.IsDefined(typeof(AmrDirectProvider), provider))
                         {
                             AmrDirectController.Show(this.Owner, provider, this.dsMeterRead.GetXml());
                         }
