@@ -112,7 +112,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             this.ltgAdjReason.TextBoxText = "";
             this.ltgAdjReason.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgAdjReason.TextBoxWidth = 256;
-            this.ltgAdjReason.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.AlphaNumericNoSpace;
+            this.ltgAdjReason.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.AlphaNumeric;
             this.ltgAdjReason.ViewEnabled = false;
             // 
             // ltgAdjReasonCode
