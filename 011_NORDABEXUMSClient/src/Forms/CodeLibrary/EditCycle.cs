@@ -674,6 +674,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     {
                         return objCodeLibrary.CreateBillCycle(strCycleXml);
                     });
+                    ((DataSet)this.DataSource).Tables[0].Rows[0]["CycleID"] = this.intCycleID;
+                    ((DataSet)this.DataSource).Tables[0].AcceptChanges();
                 }
                 else
                 {
@@ -1014,8 +1016,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     frmEditCyclePeriod.StartPosition = FormStartPosition.CenterParent;
                     frmEditCyclePeriod.FormMode = FWK.UI.NordabexForms.NordabexBaseForm.Mode.Edit;
-                    // Convert.ToInt32 throws on an unsaved cycle, whose CycleID is DBNull.
-                    frmEditCyclePeriod.CycleID = Convert.ToInt32(((DataSet)this.DataSource).Tables[0].Rows[0]["CycleID"]);
+                    // An unsaved cycle, whose CycleID is DBNull, is passed as 0.
+                    frmEditCyclePeriod.CycleID = Convert.ToString(((DataSet)this.DataSource).Tables[0].Rows[0]["CycleID"]) == String.Empty ? 0 : Convert.ToInt32(((DataSet)this.DataSource).Tables[0].Rows[0]["CycleID"]);
                     frmEditCyclePeriod.CyclePeriod = ((DataView)this.grdBillCyclePeriod.DataSource).Table;
                     DataRow dtrBillPeriod = ((DataView)lcgBillPeriodID.NordabexCombo.DataSource).Table.Select("BillPeriodID = " + lcgBillPeriodID.NordabexCombo.SelectedValue)[0];
                     frmEditCyclePeriod.BillMedianDays = Convert.ToInt32(dtrBillPeriod["MedianDays"].ToString());
@@ -1162,12 +1164,12 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 this.ClearError(this.ltgGenerateCyclePeriod);
                 DataRow dtrBillPeriod = ((DataView)lcgBillPeriodID.NordabexCombo.DataSource).Table.Select("BillPeriodID = " + lcgBillPeriodID.NordabexCombo.SelectedValue)[0];
                 // Months between generated periods, from the bill period's MedianDays. 365 /
-                // MedianDays is integer division, so the quotient is truncated before the ceiling
-                // is taken. With MedianDays 30, 365/30 = 12 and 12/12 gives 1 month. With
+                // MedianDays is rounded to the nearest whole number before the ceiling
+                // is taken. With MedianDays 30 or 31, the quotient rounds to 12 and 12/12 gives 1 month. With
                 // MedianDays 60, 365/60 = 6 and the interval is 2 months. With MedianDays 45,
-                // 365/45 = 8 and ceil(1.5) gives 2. MedianDays above 365 makes the divisor 0 and
+                // 365/45 = 8 and ceil(1.5) gives 2. MedianDays of 730 or more makes the divisor 0 and
                 // throws, and MedianDays of 0 throws too.
-                int intInterval = System.Convert.ToInt32(Math.Ceiling(System.Convert.ToDouble(12) / (365 / System.Convert.ToInt32(dtrBillPeriod["MedianDays"].ToString()))));
+                int intInterval = System.Convert.ToInt32(Math.Ceiling(12m / Math.Round(365m / System.Convert.ToInt32(dtrBillPeriod["MedianDays"].ToString()))));
                 // Convert.ToInt32 on DBNull throws. For a cycle that has not been saved yet, this
                 // ends in the catch instead of generating periods.
                 intCycleID = System.Convert.ToInt32(((DataSet)this.DataSource).Tables[0].Rows[0]["CycleID"]);
