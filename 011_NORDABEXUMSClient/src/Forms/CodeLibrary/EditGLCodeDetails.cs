@@ -658,6 +658,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                     ltgGLCode.TextBoxText = dtrGlCode["GLCode"].ToString();
                     lcgGLCodeTypeID.ComboBoxSelectedValue = (int)dtrGlCode["GLCodeTypeID"];
                     ltgGLCodeDesc.TextBoxText = dtrGlCode["GLCodeDesc"].ToString();
+                    blnIsActive = (bool)dtrGlCode["IsActive"];
                     chkIsActive.Checked = (bool)dtrGlCode["IsActive"];
 
                     lcgGLCodeTypeID.ComboBoxEnabled = false;
