@@ -405,7 +405,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
                     // A missing cost or volume stops checking at this row. Only the first failing
                     // row gets an error.
-                    if (drUsageDetail.IsNull("CostPerUnit") || drUsageDetail.IsNull("UnitVolume"))
+                    if (drUsageDetail.IsNull("CostPerUnit") || drUsageDetail.IsNull("UnitVolume") || drUsageDetail.IsNull("VolumeAllocation"))
                     {
                         if (drUsageDetail.IsNull("CostPerUnit"))
                         {
@@ -414,6 +414,10 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                         if (drUsageDetail.IsNull("UnitVolume"))
                         {
                             drUsageDetail.SetColumnError((DataColumn)dtbRateStudyDetails.Columns["UnitVolume"], "Number of Units was not defined");
+                        }
+                        if (drUsageDetail.IsNull("VolumeAllocation"))
+                        {
+                            drUsageDetail.SetColumnError((DataColumn)dtbRateStudyDetails.Columns["VolumeAllocation"], "Volume Allocation was not defined.");
                         }
                         blnValid = false;
                         break;
