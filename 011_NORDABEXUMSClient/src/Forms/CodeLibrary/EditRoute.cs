@@ -367,10 +367,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 						intBillPeriodID = (int)drvBillPeriod["BillPeriodID"];
 						intOrgnBillPeriodID = intBillPeriodID;
 						strOrgnBillPeriod = strBillPeriod;
-						// This return skips DisplayTextUpperCase and the window-days enabling
-						// below whenever a cycle row is selected at load, so in Amend mode those
-						// steps only run when no cycle is selected.
-						return;
+						// DisplayTextUpperCase and the window-days enabling below still run
+						// whether or not a cycle row is selected at load.
 					}
 				}
 			}
@@ -580,11 +578,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
 					}
 						
-					// The flag is cleared again when the last accepted period was the original
+					// The flag is cleared again when the newly accepted period is the original
 					// one, so OnClosing only reports a change that is still in effect.
 					blnBillPeriodChanged = true;
 
-					if (intOrgnBillPeriodID == intBillPeriodID)
+					if (intOrgnBillPeriodID == (int)drvBillPeriod["BillPeriodID"])
 					{
 						blnBillPeriodChanged = false;
 					}
