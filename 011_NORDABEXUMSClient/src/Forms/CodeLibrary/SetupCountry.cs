@@ -210,10 +210,11 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
         private void PopulateGrid()
         {
-            // The new table keeps whatever name the service returns. The style binds only when
+            // The new table is renamed after loading. The style binds only when
             // that name is "Country", as PreLoadData sets.
             dtbountryGrid =
                 RemoteObjects.Invoke<ICodeLibrary, DataTable>(objCompany => objCompany.ListCountries());
+            dtbountryGrid.TableName = "Country";
             grdSetupCountry.DataSource = dtbountryGrid;
         }
         #endregion
