@@ -687,7 +687,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 {
                     btnSearch.PerformClick();
                 }
-                else
+                else if (lcgFilter.ComboBoxSelectedValue.ToString() != "-1")
                 {
                     // Clear empties the table bound to the grid in place, so the visible rows
                     // vanish without a new query.
