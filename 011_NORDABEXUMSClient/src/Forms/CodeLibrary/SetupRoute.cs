@@ -216,8 +216,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 dtbcurrentSelectedRoutes = dtbRouteDetail.Copy();
                 // Copy() keeps the source table's schema, so "Selected" must exist there too; the
                 // filter string fails on a table without that column. Rows whose Selected is null
-                // are not returned by "<> 1", so they stay in the copy.
-                DataRow[] targetRows = dtbcurrentSelectedRoutes.Select("Selected <> 1");
+                // are matched by "IS NULL", so they are removed as well.
+                DataRow[] targetRows = dtbcurrentSelectedRoutes.Select("Selected <> 1 OR Selected IS NULL");
                 if (targetRows != null && targetRows.Length > 0)
                 {
                     // Rows are gathered first by Select and then removed, so removing them does
@@ -605,7 +605,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // Leaves only the ticked rows in dtbRouteDetail. The caller then reads them
                 // through SelectedRoutes, checking IsRouteSelected to tell this apart from a plain
                 // close.
-                DataRow[] targetRows = dtbRouteDetail.Select("Selected <> 1");
+                DataRow[] targetRows = dtbRouteDetail.Select("Selected <> 1 OR Selected IS NULL");
                 if (targetRows != null && targetRows.Length > 0)
                 {
                     for (int iCtrRow = 0; iCtrRow <= targetRows.Length - 1; iCtrRow++)
