@@ -170,21 +170,25 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             }
         }
 
+        private void LoadGridData()
+        {
+            DataTable dbtResult = RemoteObjects.Invoke<ICompany, DataTable>(objCompany => objCompany.ListNoteCategory(NORDABEXInit.CompanyID.ToString()));
+            // A null result leaves the grid showing whatever it already had rather than
+            // clearing it.
+            if (dbtResult != null)
+            {
+                // Renaming the table here ties it to the table style mapped in ApplyGridStyle;
+                // the name the service returns is not relied on.
+                dbtResult.TableName = "CompanyNoteCategory";
+                grdSetupRouteNote.DataSource = dbtResult;
+            }
+        }
+
         private void PopulateGrid()
         {
-            DataTable dbtResult = null;
             try
             {
-                dbtResult = RemoteObjects.Invoke<ICompany, DataTable>(objCompany => objCompany.ListNoteCategory(NORDABEXInit.CompanyID.ToString()));
-                // A null result leaves the grid showing whatever it already had rather than
-                // clearing it.
-                if (dbtResult != null)
-                {
-                    // Renaming the table here ties it to the table style mapped in ApplyGridStyle;
-                    // the name the service returns is not relied on.
-                    dbtResult.TableName = "CompanyNoteCategory";
-                    grdSetupRouteNote.DataSource = dbtResult;
-                }
+                LoadGridData();
             }
             catch (FacadeException fe)
             {
@@ -271,7 +275,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // Styles go in before the first data bind so the grid picks up the mapped columns
                 // when the table arrives.
                 ApplyGridStyle();
-                PopulateGrid();
+                LoadGridData();
                 return true;
             }
             catch (FacadeException fe)
