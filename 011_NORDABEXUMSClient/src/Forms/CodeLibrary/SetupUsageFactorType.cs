@@ -180,12 +180,24 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Reloading after a failure puts the grid back in step with the server after a
                 // partial or refused delete.
-                PopulateGrid();
+                ReloadAfterFailure();
 			}
 			catch (Exception ex) 
 			{
 				MessageBox.Show(this, Common.CustomMessage.Get(ex, Enumerations.ErrorType.Error), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ReloadAfterFailure();
+            }
+        }
+
+        private void ReloadAfterFailure()
+        {
+            try
+            {
                 PopulateGrid();
+            }
+            catch (Exception)
+            {
+                // The original error has already been shown; a failed reload leaves the grid as it was.
             }
         }
 
