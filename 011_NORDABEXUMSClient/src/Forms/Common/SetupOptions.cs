@@ -359,7 +359,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
         private void btnConfigureDocMgmtProvider_Click(object sender, EventArgs e)
         {
             var documentManagementProvider = lcgDocMgmtProvider.SelectedValue as IDocMgmtProvider;
-            string clientModuleType = documentManagementProvider.ClientModuleType;
+            string clientModuleType = documentManagementProvider?.ClientModuleType;
 
             //Exit if no client module type specified
             if (String.IsNullOrEmpty(clientModuleType))
@@ -890,6 +890,10 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     if (lcgDocMgmtProvider.NordabexCombo.Visible)
                     {
                         var provider = lcgDocMgmtProvider.NordabexCombo.SelectedItem as IDocMgmtProvider;
+                        if (provider == null)
+                        {
+                            return true;
+                        }
                         // The selected provider is stamped with the current company before saving,
                         // which is how PopulateDocumentManagementProviders finds it next time.
                         provider.CompanyId = AccessManager.CompanyID;
