@@ -95,9 +95,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				// rows' ApplyOrder values, not their positions.
 				SetApplyOrder();
 				DataSet dsServiceApplyOrder = new DataSet();
-				if (dsServiceApplyOrder.Tables.Contains(dtbServiceOrder.TableName))
+				if (dtbServiceOrder.DataSet != null)
 				{
-					dsServiceApplyOrder.Tables.Remove(dtbServiceOrder.TableName);
+					dtbServiceOrder.DataSet.Tables.Remove(dtbServiceOrder);
 				}
 				if (isPropertyCall)
 				{
