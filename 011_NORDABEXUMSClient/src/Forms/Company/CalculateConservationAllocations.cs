@@ -492,6 +492,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
             
             string strXML = "";
             strXML = dtsWhere.GetXml();
+            dtsWhere.Tables.Remove(dtbAllocationTypeDet);
+            dtsWhere.Tables.Remove(dtbAction);
+            dtsWhere.Tables.Remove(dtbDates);
             // Returns the server's process ID, which the base form then uses for the status and
             // record-count queries.
             return RemoteObjects.Invoke<IProcess, int>(c => c.ProcessConservationAllocation(strXML));
