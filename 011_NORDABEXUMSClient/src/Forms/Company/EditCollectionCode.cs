@@ -807,10 +807,13 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         return objCompany.FetchCollectionCode(collectionsID);
                     });
                 }
+                else
+                {
+                    dtbCollections = new DataTable();
+                }
 
-                // An empty result means add mode. Without a passed row, this checks the company's
-                // whole collection list, so any existing collection puts the form in edit mode
-                // with that list bound.
+                // An empty result means add mode. Without a passed row, the table is emptied
+                // above, so the form opens in add mode.
                 if (dtbCollections.Rows.Count == 0)
                 {
                     this.FormMode = NordabexFormModeType.ADD;
