@@ -422,7 +422,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 }
                 else
                 {
-                    lcgRelayClientCredentials.ComboBoxSelectedValue = 0;
+                    dtbCompanyDetails.Rows[0]["CompanyRelayClientCredentialsID"] = DBNull.Value;
                 }
 
                 if (!dtbCompanyDetails.Columns.Contains("ExemptInterestandpenalty"))
@@ -483,6 +483,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     dsCompanyDetails.Tables.Add(dtbDeletedPreferredDates);
                 }
                 dtbCompanyDetails.Rows[0]["IsCommLocationAssociation"] = chkIsCommLocationAssociation.Checked;
+
+                if (dsCompanyDetails.Tables.Contains("DeletedFiscalPeriod"))
+                {
+                    dsCompanyDetails.Tables.Remove("DeletedFiscalPeriod");
+                }
 
                 if (dtbDeletedFiscalPeriods != null && dtbDeletedFiscalPeriods.Rows.Count > 0)
                 {
