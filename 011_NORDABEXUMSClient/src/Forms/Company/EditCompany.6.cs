@@ -353,6 +353,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                             MemoryStream ms = new MemoryStream();
 
                             ms.Write(MyData, 0, MyData.Length);
+                            ms.Position = 0;
 
                             System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
                             imgCompanyLogo.Image = image;
