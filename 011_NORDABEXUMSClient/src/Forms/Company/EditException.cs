@@ -240,7 +240,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         protected override Boolean Save()
         {
             // A missing parent or invalid data returns false so the dialog stays open. Exceptions
-            // are shown to the user and still return true.
+            // are shown to the user and also return false.
             try
             {
                 // Validate the data objects.
@@ -257,10 +257,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
             catch (FacadeException utilityException)
             {
                 MessageBox.Show(this, utilityException.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             catch (Exception exception)
             {
                 MessageBox.Show(this, CustomMessage.Get(exception, Enumerations.ErrorType.Error), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
             return true;
@@ -283,8 +285,13 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
 
             // Only add mode reaches this check. The filter concatenates the selected value
-            // directly, so with no selection the expression has nothing after "=" and Select
-            // throws; Save's catch then shows the error and still returns true.
+            // directly, so a missing selection is rejected before the filter is built.
+            if (lcgCondition.ComboBoxSelectedValue == null)
+            {
+                this.lcgCondition.Focus();
+                return false;
+            }
+
             String filter = "ExceptionConditionID = " + lcgCondition.ComboBoxSelectedValue + " AND ExceptionTypeID = " + intExceptionType;
             // Duplicates are judged per condition and exception type together, so the same
             // condition may exist under another type in the caller's table.
