@@ -62,6 +62,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
     private System.Data.DataTable dtbService = new System.Data.DataTable("Services");
     private int intConvFeeID;
     private bool blnFormLoad;
+    private bool blnAdvancedGLCodeSaved;
     private NORDABEX.UMS.FWK.UI.Button.ImageButton btnServicesDown;
     private NORDABEX.UMS.FWK.UI.Button.ImageButton btnServicesUp;
     private NORDABEX.UMS.FWK.UI.ListBox.NordabexListBox lstServiceID;
@@ -936,7 +937,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
         if (this.GetAccountingType() == AccountingType.Advanced)
         {
           this.ShowAdvancedAccountingEditGLCodeDialog(GLCodeTypeType.P);
-          this.RefreshGLCodes();
+          if (this.blnAdvancedGLCodeSaved)
+            this.RefreshGLCodes();
         }
         else
         {
@@ -1011,6 +1013,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
         });
         accountingGlCodeWindow.DataContext = (object) accountingGlCodeViewModel;
         accountingGlCodeWindow.ShowDialog();
+        // The window closes without a dialog result; a saved code has an ID.
+        this.blnAdvancedGLCodeSaved = accountingGlCodeViewModel.GLCode.GLCodeID != 0;
       }
     }
 
