@@ -167,10 +167,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
         }
       }
 
-      // Both tables are added to the selection DataSet, so GetXml emits the limit options, the
+      // Copies of both tables are added to the selection DataSet, so GetXml emits the limit options, the
       // service and old-rate rows, and the new rate in one document.
-      dsSelected.Tables.Add(dtbServiceDet);
-      dsSelected.Tables.Add(dtbNewRate);
+      dsSelected.Tables.Add(dtbServiceDet.Copy());
+      dsSelected.Tables.Add(dtbNewRate.Copy());
       string strXML = "";
       strXML = dsSelected.GetXml();
 
@@ -191,7 +191,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
       lcgNewRateCode.Bind(dtbNewRateCode, "RateCode", "RateID", "Rate");
       // The old code's own row is removed so it cannot be picked as the new code; Rows.Find needs
       // the primary key set just above and returns null when the old code is not in the list.
-      dtbNewRateCode.Rows.Remove(dtbNewRateCode.Rows.Find((int)lcgOldRateCode.ComboBoxSelectedValue));
+      if (dtbNewRateCode.Rows.Contains((int)lcgOldRateCode.ComboBoxSelectedValue))
+      {
+        dtbNewRateCode.Rows.Remove(dtbNewRateCode.Rows.Find((int)lcgOldRateCode.ComboBoxSelectedValue));
+      }
 
       return TotalRecords;
     }
