@@ -157,6 +157,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				// Display WCF service error message
 				MessageBox.Show(this, FacadeError.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				returnValue = false;
 			}
 			catch (Exception exception)
 			{
