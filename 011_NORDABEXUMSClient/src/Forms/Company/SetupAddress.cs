@@ -518,8 +518,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
         #region Form Events
         private void ocgOkCancel_CancelClicked()
         {
-            // This also runs from SetupAddress_Closing, so it runs on every close. The entity is
-            // cleared only for a Cancel result. OK and SaveToDB set DialogResult.OK before closing
+            // SetupAddress_Closing applies the same check on every close. The entity is
+            // cleared only for a Cancel result. The OK handler sets DialogResult.OK before closing
             // so the saved entity survives.
             if (DialogResult == DialogResult.Cancel)
                 ELDATOProperty = null;
@@ -700,10 +700,13 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     lcgCounty.ComboBoxSelectedIndex = -1;
                 }
                 // Selecting a state raises lcgState_CmbBoxSelectedValueChanged. That handler
-                // refilters counties and resets the county selection to -1.
+                // refilters counties and resets the county selection to -1, so the stored county
+                // is applied again afterwards.
                 if (objSetupAddress.StateID != 0)
                 {
                     lcgState.ComboBoxSelectedValue = objSetupAddress.StateID;
+                    if (objSetupAddress.CountyID != 0)
+                        lcgCounty.ComboBoxSelectedValue = objSetupAddress.CountyID;
                 }
             }
             catch (FacadeException fex)
@@ -734,9 +737,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
             try
             {
-                // OK is set first so that, once validation passes, the Closing handler keeps the
-                // entity.
-                DialogResult = DialogResult.OK;
+                // The result stays open here; the OK handler sets OK only once validation passes,
+                // so the Closing handler keeps the entity.
+                DialogResult = DialogResult.None;
                 ocgOkCancel_OKClicked();
             }
             catch (FacadeException fex)
@@ -776,7 +779,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
         private void SetupAddress_Closing(object sender, CancelEventArgs e)
         {
-            ocgOkCancel_CancelClicked();
+            if (DialogResult == DialogResult.Cancel)
+                ELDATOProperty = null;
         }
 
         private void ltgCompanyZip_TextBoxTextChanged()
