@@ -302,9 +302,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
             try
             {
-                // When the first selected row is the default, a message is shown and nothing is
+                // When any selected row is the default, a message is shown and nothing is
                 // deleted, not even other selected rows.
-                if (((bool)grdSetupCollectionCode.GetSelectedRows().Rows[0]["IsDefault"])) // Prompt message if row to be deleted default
+                if (grdSetupCollectionCode.GetSelectedRows().Select("IsDefault = true").Length > 0) // Prompt message if row to be deleted default
                 {
                     MessageBox.Show(this, Globalization.GetMessage(Utils.Enumerations.ClientExceptionName.CollectionDefault), this.Text,
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
