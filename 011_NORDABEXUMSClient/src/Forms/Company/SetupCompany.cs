@@ -198,10 +198,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
                             dtbTemp = grdCompanyDetail.GetSelectedRows();
                             if ( dtbTemp != null && dtbTemp.Rows.Count > 0 )
                             {
-                                   // Only the first selected row is checked. Both IDs are compared
+                                   // Every selected row is checked. Both IDs are compared
                                    // as strings, so the check holds whatever type the CompanyID
                                    // column has.
-                                   if ( dtbTemp.Rows[0]["CompanyID"].ToString().Equals(NORDABEXInit.CompanyID.ToString()) )
+                                   foreach ( DataRow drwSelected in dtbTemp.Rows )
+                                   {
+                                   if ( drwSelected["CompanyID"].ToString().Equals(NORDABEXInit.CompanyID.ToString()) )
                                    {
                                           MessageBox.Show(
                                             this, 
@@ -213,6 +215,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                                             MessageBoxDefaultButton.Button1
                                           );
                                           return;
+                                   }
                                    }
 
                                    // The count comes fresh from the server rather than from the
