@@ -587,20 +587,20 @@ namespace NORDABEX.UMS.Client.Forms.Company
         /// Returns an empty string when the CountryState table is missing or holds no matching row.
         /// Convert.ToInt32 throws on non-numeric input, and that is caught in Save.
         /// </summary>
-        private string GetStateAbv(string stateID)
+        private string GetStateName(string stateID)
         {
             int stID = Convert.ToInt32(stateID);
-            string stateAbv = "";
+            string stateName = "";
             DataTable dtbStateInfo = dsCompanyInfo.Tables["CountryState"];
             if (dtbStateInfo != null)
             {
                 DataRow[] rows = dtbStateInfo.Select("StateID = " + stID);
                 if (rows.Length > 0)
                 {
-                    stateAbv = rows[0]["StateAbv"].ToString();
+                    stateName = rows[0]["StateName"].ToString();
                 }
             }
-            return stateAbv;
+            return stateName;
         }
 
         /// <summary>
@@ -748,8 +748,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 row["CountryAbv"] = this.lcgCountryID.ComboBoxText.ToString().Trim();
                 row["CountryName"] = this.GetCountryName(this.lcgCountryID.NordabexCombo.SelectedValue.ToString().Trim());
                 row["StateID"] = this.lcgStateID.NordabexCombo.SelectedValue;
-                row["StateName"] = this.lcgStateID.ComboBoxText.ToString().Trim();
-                row["StateAbv"] = this.GetStateAbv(this.lcgStateID.NordabexCombo.SelectedValue.ToString().Trim());
+                row["StateName"] = this.GetStateName(this.lcgStateID.NordabexCombo.SelectedValue.ToString().Trim());
+                row["StateAbv"] = this.lcgStateID.ComboBoxText.ToString().Trim();
                 // County is optional. A missing selection, or the value "-1", is stored as DBNull
                 // instead of an ID.
                 if ((this.lcgCountyID.NordabexCombo.SelectedValue != null) && (this.lcgCountyID.NordabexCombo.SelectedValue.ToString() != "-1"))
