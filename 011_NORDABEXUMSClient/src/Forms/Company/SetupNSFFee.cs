@@ -287,9 +287,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
             try
             {
-                // Only the first selected row is checked for the default flag. The default code is
+                // Every selected row is checked for the default flag. The default code is
                 // refused with an information message and nothing is sent to the server.
-                if ((bool)grdSetupNSFCode.GetSelectedRows().Rows[0]["IsDefault"])
+                if (grdSetupNSFCode.GetSelectedRows().Rows.Cast<DataRow>().Any(row => (bool)row["IsDefault"]))
                 {
                     MessageBox.Show(this, Globalization.GetMessage(ClientExceptionName.DefaultCannotDelete), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
