@@ -333,7 +333,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             try
             {
                 //Get the service type from the lookup
-                RemoteObjects.Invoke<ICompany>(objCompany => objCompany.ListServiceType());
+                RemoteObjects.Invoke<ICompany>(objCompany => this.dtbServiceType = objCompany.ListServiceType());
 
                 this.dtbServiceType.TableName = "Service Type";
 
