@@ -67,7 +67,6 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             {
                 Close();
             }
-            Close();
         }
 
         protected override string RequestCustomFormTextCore()
