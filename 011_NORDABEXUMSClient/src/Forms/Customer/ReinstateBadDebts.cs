@@ -501,8 +501,9 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 (
                     objTranUtils => { return objTranUtils.FetchBadDebtDetails(this.CustomerID); }
                 );
-                // Refreshing dsBaddebtDetails here skips Addcolumns, so the decrypted *String
-                // columns of the refreshed table stay unfilled.
+                // Addcolumns runs on the refreshed dsBaddebtDetails before PopulateGrid copies it,
+                // so the decrypted *String columns of the refreshed table are filled.
+                Addcolumns();
                 PopulateGrid(dsBaddebtDetails);
                 return true;
             }
