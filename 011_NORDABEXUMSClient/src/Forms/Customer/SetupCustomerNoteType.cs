@@ -321,13 +321,13 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 }
                 this.NotifyStateChange();
             }
-            catch (NORDABEX.UMS.ExceptionManager.FacadeException exUMSDB)
+            catch (NORDABEX.UMS.ExceptionManager.FacadeException)
             {
-                MessageBox.Show(this, exUMSDB.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(this, Common.CustomMessage.Get(ex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
