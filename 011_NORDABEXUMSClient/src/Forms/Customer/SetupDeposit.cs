@@ -334,7 +334,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 				objDeposit.CustomerID = this.intCustomerID;
 				// Position must point at an existing row; on an empty grid the indexer throws and
 				// the error is shown instead of the edit dialog.
-				objDeposit.ServiceLocationID = Convert.ToInt32(((DataTable)this.grdDeposits.DataSource).Rows[this.grdDeposits.Position]["ServiceLocationID"]);
+				objDeposit.ServiceLocationID = Convert.ToInt32(((DataTable)this.grdDeposits.DataSource).DefaultView[this.grdDeposits.Position]["ServiceLocationID"]);
 				this.SetDepositParams(objDeposit);
 				this.OpenEditDialog(objDeposit, this.grdDeposits);
 				// The list is reloaded whatever result the edit dialog returns, unlike Add, which
@@ -394,8 +394,8 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 				// the currently selected deposit even when adding.
 				if (((DataTable)this.grdDeposits.DataSource).Rows.Count > 0)
 				{
-					objDeposit.Service = ((DataTable)this.grdDeposits.DataSource).Rows[this.grdDeposits.Position]["Service"].ToString();
-					objDeposit.UtilityID = Convert.ToInt32(((DataTable)this.grdDeposits.DataSource).Rows[this.grdDeposits.Position]["UtilityID"]);
+					objDeposit.Service = ((DataTable)this.grdDeposits.DataSource).DefaultView[this.grdDeposits.Position]["Service"].ToString();
+					objDeposit.UtilityID = Convert.ToInt32(((DataTable)this.grdDeposits.DataSource).DefaultView[this.grdDeposits.Position]["UtilityID"]);
 				}
 			}
 			catch (FacadeException ee)
@@ -607,13 +607,11 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 				intDeposit = Convert.ToInt32(((DataRowView)cm.Current)["DepositTypeID"].ToString());
 				
 					
-				// The transfer flag is read through the grid's Position on the DataTable rows,
-				// while the deposit type comes from the CurrencyManager's current row view; both
-				// must point at the same row, so a sorted or filtered view would pair the flag of
-				// one deposit with the type of another. The cast to int throws if the column is
-				// missing or holds DBNull, and the catch below then shows an error with the flag
-				// still false.
-				blnIsTransfer = ((int)((DataTable)grdDeposits.DataSource).Rows[grdDeposits.Position]["IsDepositTransfer"]).Equals(1);
+				// The transfer flag and the deposit type are both read from the CurrencyManager's
+				// current row view, so they describe the same deposit. The cast to int throws if the
+				// column is missing or holds DBNull, and the catch below then shows an error with
+				// the flag still false.
+				blnIsTransfer = ((int)((DataRowView)cm.Current)["IsDepositTransfer"]).Equals(1);
 
 				// Transfer needs both the transfer flag set and a deposit type of 1. When the
 				// user's PermissionID is 1 the button is never enabled here, and because the else
