@@ -407,6 +407,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     , this.Text
                     , MessageBoxButtons.OK
                     , MessageBoxIcon.Error);
+                return false;
             }
 
             return true;
