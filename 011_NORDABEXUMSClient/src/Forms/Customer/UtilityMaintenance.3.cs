@@ -221,6 +221,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     {
                         MessageBox.Show(Globalization.GetMessage(380.ToString()), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         ltgAccountNo.TextBoxText = "";
+                        intCustomerID = 0;
                         return;
                     }
 
@@ -326,6 +327,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     {
                         MessageBox.Show(Globalization.GetMessage(380.ToString()), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         ltgAccountNo.TextBoxText = "";
+                        intCustomerID = 0;
                         return;
                     }
 
