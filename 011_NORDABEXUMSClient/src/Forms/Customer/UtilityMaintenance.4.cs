@@ -42,6 +42,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 // user edits. The finally block clears it even when loading fails.
                 blnFormLoading = true;
 
+                intUtilityID = utilityID;
                 IsRateChanged = false;
                 FormMode = (int)FWK.UI.FormMode.Edit;
                 blnIsActive = false;
