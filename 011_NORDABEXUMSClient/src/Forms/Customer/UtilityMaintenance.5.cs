@@ -256,12 +256,18 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
 					if (strXML == null && FormMode == (int)FWK.UI.FormMode.Add)
 					{
-						manageUtilizationsController.CanUseForeignRegister = false;
+						if (manageUtilizationsController != null)
+						{
+							manageUtilizationsController.CanUseForeignRegister = false;
+						}
 						return false;
 					}
 					else if (strXML == null)
 					{
-						manageUtilizationsController.CanUseForeignRegister = true;
+						if (manageUtilizationsController != null)
+						{
+							manageUtilizationsController.CanUseForeignRegister = true;
+						}
 						return true;
 					}
 					else
@@ -302,10 +308,13 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 							Controller.Refresh();															
 						}
 
-						manageUtilizationsController.CanUseForeignRegister = true;
-						// Register utilizations are reloaded after every successful write, with
-						// foreign registers allowed again.
-						manageUtilizationsController.LoadAsync();
+						if (manageUtilizationsController != null)
+						{
+							manageUtilizationsController.CanUseForeignRegister = true;
+							// Register utilizations are reloaded after every successful write, with
+							// foreign registers allowed again.
+							manageUtilizationsController.LoadAsync();
+						}
 						return true;
 					}
 				}
