@@ -216,10 +216,9 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             // yields null, and the next line throws.
             ManageUtilizationsController viewModel = (sender as ManageUtilizationsController);
 
-            // Save is enabled only by a HasChanges notification while the data is valid and
-            // changed. Any other property notification disables Save, even when the data is valid
-            // and changed. A later HasChanges notification then enables it again.
-            if (viewModel.IsValid && viewModel.HasChanges && e.PropertyName == nameof(viewModel.HasChanges))
+            // Save is enabled by any property notification while the data is valid and changed.
+            // Otherwise Save is disabled.
+            if (viewModel.IsValid && viewModel.HasChanges)
             {
                 NotifyStateChange();
             }
