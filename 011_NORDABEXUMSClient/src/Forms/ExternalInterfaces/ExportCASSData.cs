@@ -277,9 +277,9 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                                 return RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.ExportCassInterface((int)objCASSOptions.strMRTKReportDestination, Convert.ToInt32(objCASSOptions.strMRTKMailingListOrder), objCASSOptions.TemplateName, Enumerations.CASSApplicationType.MailroomToolkit.ToString(), intCompanyID, intUserAltered, Customers));
                             }
                         } 
-                        // Reached only when the options dialog is cancelled. It returns 0 with
-                        // WillProcess still true, so the base form gets no process ID for a
-                        // started export.
+                        // Reached only when the options dialog is cancelled. WillProcess is
+                        // cleared so the base form does not go on with processing.
+                        WillProcess = false;
                         return intCASSportID;
                     }
                     else
