@@ -683,7 +683,11 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                 {
                     // GLACCT is first refreshed from column 0 of the grid, the GL account column,
                     // so an edit made in the grid but not yet copied back is the value compared.
-                    dtbGLTransactions.Rows[i]["GLACCT"] = grdTransactions[i, 0];
+                    // Grid rows follow the filtered view, so the grid row is found by the row's
+                    // place in DefaultView; a row hidden by the filter has no grid value to read.
+                    int intGridRow = dtbGLTransactions.DefaultView.Cast<DataRowView>().ToList().FindIndex(drv => drv.Row == dtbGLTransactions.Rows[i]);
+                    if (intGridRow >= 0)
+                        dtbGLTransactions.Rows[i]["GLACCT"] = grdTransactions[intGridRow, 0];
                     if (dtbGLTransactions.Rows[i]["GLACCT"].ToString().Equals(FindValueNo))
                     {
                         dtbGLTransactions.Rows[i]["GLACCT"] = ReplaceValueNo;
