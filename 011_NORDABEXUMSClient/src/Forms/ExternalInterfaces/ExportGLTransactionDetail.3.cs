@@ -572,7 +572,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             exportedColumn.Width = 62;
             exportedColumn.ReadOnly = true;
             tsGridTableStyle.GridColumnStyles.Add(exportedColumn);
-            tsGridTableStyle.ReadOnly = true;
+            tsGridTableStyle.ReadOnly = false;
             grdTransactions.TableStyles.Add(tsGridTableStyle);
             grdTransactions.BuildDataSourceFromGridStyle(tsGridTableStyle).DefaultView.AllowNew = false;
         }
