@@ -518,7 +518,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             var errorTableRows = new StringBuilder();
             var errorsFound = false;
             int successfulRows = 0;
-            var errorRecords = accountingExportResult.ErrorRecords;
+            var errorRecords = accountingExportResult?.ErrorRecords;
             if (errorRecords != null)
             {
                 foreach (DataRow row in errorRecords.Rows)
