@@ -480,7 +480,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             this.grdTransactions.Location = new System.Drawing.Point(10, 67);
             this.grdTransactions.Name = "grdTransactions";
             this.grdTransactions.ParentElement = null;
-            this.grdTransactions.Size = new System.Drawing.Size(566, 244);
+            this.grdTransactions.Size = new System.Drawing.Size(525, 244);
             this.grdTransactions.TabIndex = 30;
             this.grdTransactions.SelectedRowChange += new SelectedRowChangedHandler(this.grdTransactions_SelectedRowChanged);
 
