@@ -246,9 +246,8 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                 if (this.ProcessedCassRecords != null)
                 {
                     DataSet dsAddresses = new DataSet();
-                    // Adding the table to a new DataSet throws if the table already belongs to
-                    // another DataSet.
-                    dsAddresses.Tables.Add(this.ProcessedCassRecords);
+                    // A copy is added because a table can belong to only one DataSet.
+                    dsAddresses.Tables.Add(this.ProcessedCassRecords.Copy());
                     // The result is returned straight away; this call is outside the try, so its
                     // exceptions are not shown here and WillProcess stays true.
                     return RemoteObjects.Invoke<IProcess, int>(objProcess =>  objProcess.UpdatePostalPresortedData(dsAddresses.GetXml(), 
@@ -259,6 +258,8 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             // fails to open is still remembered for the next load.
             string strFileName = dialog.FileName.Trim();
             NORDABEX.UMS.Client.Settings.Controllers.ClientSettingsManager.SetApplicationSettingValue("CASSImportDataFilePath", NORDABEX.UMS.FWK.UI.AccessManager.UserIDNo, strFileName);
+            try
+            {
             //this will open the standard streamreader object
             StreamReader sr = System.IO.File.OpenText(strFileName);
             //this will put the data int a string
@@ -266,8 +267,6 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
             //close streamreader object
             sr.Close();
 
-            try
-            {
 
 
                 // An empty file is reported and returns 0 with WillProcess still true; nothing
