@@ -793,6 +793,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
                     {
                         PopulateServiceLocationDetails();
                         FormMode = FormModes.EDIT;
+                        AddColumns();
                         grpServiceInformation.EnableControl(false);
                         lcgRateID.ComboBoxEnabled = true;
                         lcgRateID_Selection();
@@ -1107,7 +1108,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
                     {
                         // In EDIT mode the type is read from the combo's own table at the selected
                         // index, not looked up in dtbRate.
-                        intRateTypeID = Convert.ToInt32(((DataTable)lcgRateID.NordabexCombo.DataSource).Rows[lcgRateID.ComboBoxSelectedIndex]["RateTypeID"]);
+                        intRateTypeID = Convert.ToInt32(((DataTable)lcgRateID.NordabexCombo.DataSource).DefaultView[lcgRateID.ComboBoxSelectedIndex]["RateTypeID"]);
                         switch (intRateTypeID)
                         {
                             case 2:  //fixed charge
@@ -1789,6 +1790,8 @@ namespace NORDABEX.UMS.Client.Forms.Location
             if( dtbMFI.Rows.Count > 0 )
             {
                  dtbMFI.Columns[ "Mode" ].DefaultValue = "1";
+                 foreach( DataRow drw in dtbMFI.Rows )
+                     drw[ "Mode" ] = "1";
                  dtbMFI.AcceptChanges();
                  dsTemplate.Tables.Add(dtbMFI);
             }
@@ -1949,6 +1952,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
         {
             FormMode = FormModes.EDIT;
             PopulateServiceLocationDetails();
+            AddColumns();
             grpServiceInformation.EnableControl(false);
             lcgRateID.ComboBoxEnabled = true;
             FilterRate();
