@@ -1469,13 +1469,21 @@ namespace NORDABEX.UMS.Client.Forms.Location
 			}
 			DataRow drwLocation = null;
 
-			// Counties are restored from the bound row only when DataSource is a DataTable. When
-			// DataSource is the DataSet used elsewhere in this form, drwLocation stays null and
-			// the county falls back to -1.
+			// Counties are restored from the bound row, taken from a DataTable DataSource or from
+			// the LocationInfo table of the DataSet used elsewhere in this form. Without a row,
+			// drwLocation stays null and the county falls back to -1.
 			if (this.DataSource is DataTable)
 			{
 				DataTable dtbLocationAddress = (DataTable)DataSource;
 				if (dtbLocationAddress.Rows.Count > 0)
+				{
+					drwLocation = dtbLocationAddress.Rows[0];
+				}
+			}
+			else if (this.DataSource is DataSet)
+			{
+				DataTable dtbLocationAddress = ((DataSet)this.DataSource).Tables["LocationInfo"];
+				if (dtbLocationAddress != null && dtbLocationAddress.Rows.Count > 0)
 				{
 					drwLocation = dtbLocationAddress.Rows[0];
 				}
