@@ -62,6 +62,7 @@ namespace NORDABEX.UMS.Client.Forms.Payments {
 			this.btnBrowse.Size = new System.Drawing.Size(75, 23);
 			this.btnBrowse.TabIndex = 20;
 			this.btnBrowse.Text = "Browse...";
+			this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
 			// 
 			// ltgPathFilename
 			// 
@@ -107,6 +108,15 @@ namespace NORDABEX.UMS.Client.Forms.Payments {
 
 		private void nordabexOKCancelBtnGrp1_CancelClicked() {
 			this.Close();
+		}
+
+		private void btnBrowse_Click(object sender, System.EventArgs e) {
+			using (OpenFileDialog dlg = new OpenFileDialog()) {
+				dlg.CheckFileExists = false;
+				if (dlg.ShowDialog(this) == DialogResult.OK) {
+					this.ltgPathFilename.TextBoxText = dlg.FileName;
+				}
+			}
 		}
 
 	}
