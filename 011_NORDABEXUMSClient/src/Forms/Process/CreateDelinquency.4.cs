@@ -510,10 +510,10 @@ namespace NORDABEX.UMS.Client.Forms.Process
                     }));
                 }
                 IList<Shared.Models.Account> Accounts;
-                // An empty DataSet means the caller supplied the accounts directly, as the
+                // A non-null AccountList means the caller supplied the accounts directly, as the
                 // non-precalculated Adhoc path does. In that case AccountList is used as is, and
                 // no report query runs.
-                if (DataSet.Tables.Count == 0)
+                if (AccountList != null)
                 {
                     Accounts = new Shared.Models.ModelCollection<Shared.Models.Account>(AccountList);
                 }
