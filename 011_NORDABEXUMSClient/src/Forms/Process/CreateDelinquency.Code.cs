@@ -115,13 +115,13 @@ namespace NORDABEX.UMS.Client.Forms.Process
             GetAccountStatusFilter();
             // The filter, posted and sort tables must be added before GetXml is called, because
             // the server receives the limits only through that XML.
-            dtsTemp.Tables.Add(dtbAccountStatusFilter);
+            dtsTemp.Tables.Add(dtbAccountStatusFilter.Copy());
 
             GetPosted();
-            dtsTemp.Tables.Add(dtbIsPosted);
+            dtsTemp.Tables.Add(dtbIsPosted.Copy());
 
             GetSort();
-            dtsTemp.Tables.Add(dtbSortOption);
+            dtsTemp.Tables.Add(dtbSortOption.Copy());
 
             //Decided what report to show
             switch (DelinquencyType)
@@ -189,12 +189,10 @@ namespace NORDABEX.UMS.Client.Forms.Process
                     if (!reportData.Tables[0].Columns.Contains("DisconnectDate"))
                     {
                         reportData.Tables[0].Columns.Add(new System.Data.DataColumn("DisconnectDate", typeof(DateTime)));
-                        // Runs only on the first row, because the column is added on that pass and
-                        // Contains is true for every later row. Later rows keep a DBNull
-                        // DisconnectDate. If the server table already has the column, no row is
-                        // changed.
-                        reportData.Tables[0].Rows[i]["DisconnectDate"] = ldpDisconnectDate.DatePickerValue;
                     }
+                    // Every row receives the disconnect date, whether or not the column came
+                    // from the server.
+                    reportData.Tables[0].Rows[i]["DisconnectDate"] = ldpDisconnectDate.DatePickerValue;
                     i++;
                 }
 
@@ -280,7 +278,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
         private void GetPosted()
         {
             // Cleared first so the table always holds exactly one row per call. This matters
-            // because SendDelinquencyCommunication adds the table to a new DataSet on each run.
+            // because SendDelinquencyCommunication adds a copy of the table to a new DataSet on each run.
             dtbIsPosted.Clear();
 
             var newRow = dtbIsPosted.NewRow();
