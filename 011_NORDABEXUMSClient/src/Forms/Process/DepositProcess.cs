@@ -238,7 +238,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
         {
             try
             {
-                DataTable dtAction = RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => (objProcessUtils.ListDepositProcessAction()));                
+                DataTable dtAction = rdbInterest.Checked
+                    ? RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => (objProcessUtils.ListDepositInterestProcessAction()))
+                    : RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtils => (objProcessUtils.ListDepositProcessAction()));
                 lcgAction.NordabexCombo.DisplayMember = "CONST_NAME";
                 lcgAction.NordabexCombo.ValueMember = "CONST_VAL";
                 lcgAction.ComboBoxDataSource = dtAction;
@@ -497,10 +499,10 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 limits.Company = new Company() { CompanyID = AccessManager.CompanyID };
             }
                 
-            // Deposit types are only added while the list is enabled. When the form is opened from
-            // the deposit master, the list is disabled and DepositTypes stays as returned by the
-            // base limits.
-            if (_depositTypes.Enabled)
+            // Deposit types are added while the list is enabled, and also while it is disabled
+            // with checked categories, as when the deposit master opened the form with one
+            // category locked.
+            if (_depositTypes.Enabled || _depositTypes.CheckedItems.Count > 0)
             {
                 limits.DepositTypes = _depositTypes.CheckedItems.Cast<DepositCategory>().ToModelCollection();
             }
