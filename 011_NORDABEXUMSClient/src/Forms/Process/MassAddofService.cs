@@ -999,6 +999,10 @@ namespace NORDABEX.UMS.Client.Forms.Process
 
 			System.Data.DataSet ds = base.GetLimitOptions(true);
 			GetIncludeVacant();
+			if (dtbIncludeVacant.DataSet != null)
+			{
+				dtbIncludeVacant.DataSet.Tables.Remove(dtbIncludeVacant);
+			}
 			// The include-vacant flag travels inside the same "Where" XML as the limit options as
 			// well as in its own argument for the preview call.
 			ds.Tables.Add(dtbIncludeVacant);
@@ -1085,7 +1089,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
 							// Fee items with a quantity of zero or less are dropped, so only items
 							// given a positive quantity are added; for example quantities 0, 2 and
 							// 0 send a single item with quantity 2.
-							DataRow[] dblQuantitySelected = dtbMFIItems.Select("Quantity <= 0");
+							DataRow[] dblQuantitySelected = dtbMFIItems.Select("ISNULL(Quantity, 0) <= 0");
 							foreach (DataRow drow in dblQuantitySelected)
 							{
 								drow.Delete();
@@ -1273,10 +1277,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
 
 		private void lcgModelService_ComboBoxSelectedIndexChanged()
 		{
-			// The cast runs before any null or -1 check, so it expects the combo to already hold
-			// an int value when this event fires; the guard further down only decides enablement
-			// after the model rates have been fetched.
-			int ModelServiceID = (int)lcgModelService.ComboBoxSelectedValue;
+			// A value that is not an int is treated as -1 (no model); the guard further down only
+			// decides enablement after the model rates have been fetched.
+			int ModelServiceID = (lcgModelService.ComboBoxSelectedValue is int) ? (int)lcgModelService.ComboBoxSelectedValue : -1;
 			int LimitOption = Convert.ToInt32(lcgLimitOptions.ComboBoxSelectedValue);
 
 			// A limit option of 0 is sent to the service as 1, so the rate-code lookup always
@@ -1294,7 +1297,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
 			// A blank or -1 model service means no model: the exemption groups are re-enabled and
 			// then narrowed again by CheckFeesAndTaxes to the fees and taxes the company
 			// calculates.
-			if ((lcgModelService.ComboBoxSelectedValue == null) || (lcgLimitOptions.ComboBoxSelectedValue == null) || (Convert.ToInt32(lcgModelService.ComboBoxSelectedValue)) == -1)
+			if ((lcgModelService.ComboBoxSelectedValue == null) || (lcgLimitOptions.ComboBoxSelectedValue == null) || ModelServiceID == -1)
 			{
 				lcgModelRate.EnableControl(false);
 				grpFeeExemptions.EnableControl(true);
