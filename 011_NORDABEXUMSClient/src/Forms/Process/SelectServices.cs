@@ -202,8 +202,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 
                 LoadPreviousOptions();
             }
-            // This runs even when dtbServices is null, and would throw.
-            dtbServices.DefaultView.AllowNew = false;
+            // New rows are only disallowed when a list was returned.
+            if (dtbServices != null)
+                dtbServices.DefaultView.AllowNew = false;
             // Bind datasource to grid
             grdServices.DataSource = dtbServices;
             return true;
