@@ -1157,11 +1157,13 @@ namespace NORDABEX.UMS.Client.Forms.Process
 
                         if (!blnAddressImported)
                         {
+                            LockFormControls(true);
                             return 0;
                         }
                     }
                     else
                     {
+                        LockFormControls(true);
                         return 0;
                     }
                 }
@@ -1195,6 +1197,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 {
                     string msgInfo = ResourceHolder.GetMessage(291.ToString());
                     MessageBox.Show(this, msgInfo, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    LockFormControls(true);
                     return 0;
                 }
 
