@@ -86,9 +86,13 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 {
                     DtbProperty.Columns.Add("IsBillOnly");
                 }
-                // The payoff flag is written only when checked. When unchecked, the row keeps
-                // whatever value it was loaded with.
+                // Both branches write the checkbox state, so the payoff flag always reflects the
+                // control.
                 if (chkIsOverridePayoff.Checked == true)
+                {
+                    DtbProperty.Rows[0]["IsOverridePayoff"] = chkIsOverridePayoff.Checked;
+                }
+                else
                 {
                     DtbProperty.Rows[0]["IsOverridePayoff"] = chkIsOverridePayoff.Checked;
                 }
