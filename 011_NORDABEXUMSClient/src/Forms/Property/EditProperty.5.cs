@@ -263,7 +263,8 @@ namespace NORDABEX.UMS.Client.Forms.Property
 			System.Drawing.Image Ret = null;
 			try
 			{
-				using (MemoryStream ms = new MemoryStream())
+				// The stream stays open because the image reads from it for as long as it is used.
+				MemoryStream ms = new MemoryStream();
 				{
 					if (byteToConvert != null)
 					{
