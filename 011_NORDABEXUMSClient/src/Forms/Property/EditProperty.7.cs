@@ -229,6 +229,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 
                         DataRow deleteRoute = dtbDeletedRouteRecs.NewRow();
                         deleteRoute.ItemArray = selectedRouteRow.ItemArray;
+                        dtbDeletedRouteRecs.Rows.Add(deleteRoute);
                         dtbDeletedRouteRecs.AcceptChanges();
                     }
 
@@ -475,7 +476,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 // before the override table is bound again.
                 grdServiceRateOverrides.DataSource = null;
                 grdServiceRateOverrides.DataSource = dtbServiceRateOverrides; // Added for clearing the grid first
-                grdServiceRateOverrides.WillNotifyStateChange = false;
+                grdServiceRateOverrides.WillNotifyStateChange = true;
             }
             catch ( Exception ex )
             {
