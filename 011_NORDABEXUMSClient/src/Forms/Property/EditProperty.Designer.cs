@@ -406,7 +406,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
             this.ltgZip.Tag = "ltgZip";
             this.ltgZip.TextBoxMaxLength = 25;
             this.ltgZip.TextBoxTabIndex = 1;
-            this.ltgZip.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.Alphabetic;
+            this.ltgZip.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.BasicASCII;
             // 
             // lcgCountryID
             // 
