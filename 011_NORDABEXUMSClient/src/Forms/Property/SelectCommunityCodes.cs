@@ -193,6 +193,9 @@ namespace NORDABEX.UMS.Client.Forms.Property {
                 this.lcgCodeType.Bind(this.dtbCodeType, "CodeType", "CodeTypeId");
                 this.ApplyGridStyles();
                 this.PopulateGrid();
+                if(this.dtvCodes == null) {
+                    return false;
+                }
                 // The filter value is set after the grid is populated, so the change handler finds
                 // the view and applies the caller's SelectedCodeType.
                 this.lcgCodeType.ComboBoxSelectedValue = this.SelectedCodeType;
