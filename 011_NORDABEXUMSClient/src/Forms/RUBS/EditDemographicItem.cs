@@ -358,6 +358,7 @@ namespace NORDABEX.UMS.Client.Forms.RUBS
             {
                 lcgDemographicID.EnableControl(false);
                 lcgDemographicTypeID.EnableControl(false);
+                btnAddDemographic.Enabled = false;
 
             }
 
