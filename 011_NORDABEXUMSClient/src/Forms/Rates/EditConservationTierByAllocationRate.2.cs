@@ -560,6 +560,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         }
                     }
 
+                    btnMoveDown.Enabled = false;
                     if (bindingManager.Position < dtbRateDetail.Rows.Count - 1)
                     {
                         if (!((DataTable)grdChargeCalculation.DataSource).Rows[bindingManager.Position]["EffectiveDate"]
