@@ -77,9 +77,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         objRateAvg.UserAltered = intUserId;
                         objFormRateAvg.UserAltered = intUserId.ToString();
 
-                        // This cast assumes the service combo has a selected value. The blank
-                        // entry added in PopulateMeteredService maps to 0.
-                        objRatesEldato.PrimeServiceID = (int) lcgAltServiceID.ComboBoxSelectedValue;
+                        // An unselected service combo converts to 0, as does the blank entry
+                        // added in PopulateMeteredService.
+                        objRatesEldato.PrimeServiceID = Convert.ToInt32(lcgAltServiceID.ComboBoxSelectedValue);
                         // The prorate checkbox is stored as 1 or 0 in RateChangeMethodID.
                         objRatesEldato.RateChangeMethodID = ((CheckBox) chkProrateChange).Checked
                                                              ? Convert.ToInt16(1)
