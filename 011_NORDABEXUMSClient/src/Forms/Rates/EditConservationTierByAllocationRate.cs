@@ -201,7 +201,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 Globalization.GetCaptions(this);
 
                 //Read partial records so that population of combobox works.
-                DataSet dsConsumptionCombo =
+                dsConsumptionCombo =
                     RemoteObjects.Invoke<IRatesUtils, DataSet>((objRateUtils) => objRateUtils.PrepopulateConsumptionRate(intCompanyId, 1, 2, 4));
 
                 // The estimate date ranges start one year back and end today. The final and
