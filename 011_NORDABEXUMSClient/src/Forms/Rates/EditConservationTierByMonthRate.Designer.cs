@@ -352,7 +352,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ltgMaxAmount.TextBoxText = "";
             this.ltgMaxAmount.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ltgMaxAmount.TextBoxWidth = 110;
-            this.ltgMaxAmount.ValueType = NORDABEX.UMS.FWK.UI.DataType.Integer;
+            this.ltgMaxAmount.ValueType = NORDABEX.UMS.FWK.UI.DataType.Number;
             this.ltgMaxAmount.ViewEnabled = false;
             // 
             // chkIsAmtOverride
