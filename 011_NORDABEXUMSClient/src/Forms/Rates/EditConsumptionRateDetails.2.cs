@@ -993,7 +993,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             0,
             65536});
             this.ltgMaxUsage.Name = "ltgMaxUsage";
-            this.ltgMaxUsage.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.LessThanOrEqual;
+            this.ltgMaxUsage.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.GreaterThanOrEqual;
             this.ltgMaxUsage.Precision = ((byte)(0));
             this.ltgMaxUsage.Scale = ((byte)(0));
             this.ltgMaxUsage.Size = new System.Drawing.Size(216, 36);
