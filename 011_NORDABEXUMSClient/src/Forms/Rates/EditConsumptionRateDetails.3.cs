@@ -395,9 +395,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
     private void AddNewMeasurementType(object sender, EventArgs e) {
       try {
         int? newMeasurementType = ReadMeasurementTypeController.AddNewReadMeasurementType(this);
-        // Measurement types are reloaded for CloneRateID, which is 0 unless the form was opened to
-        // clone, so the list includes the type just added.
-        PopulateRateUsageReadMeasurementType(objRatesEldato.CloneRateID);
+        // Measurement types are reloaded for the edited rate, or for CloneRateID (0 unless the
+        // form was opened to clone), so the list includes the type just added.
+        PopulateRateUsageReadMeasurementType(objRatesEldato.FormMode == 2 ? objRatesEldato.RateID : objRatesEldato.CloneRateID);
         int num = -1;
         for (int index = 0; index < ((CheckedListBox)lstRateUsageMeasurementType).Items.Count; ++index) {
           // Column 1 of each list row holds the measurement type ID. A null result from the add
