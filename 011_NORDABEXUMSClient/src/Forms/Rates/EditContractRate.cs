@@ -616,9 +616,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 				ocgRateBase.OKBtnEnabled = true;
 			}
 
-			// This reads the MultipleFixedCode table again, and the interest combo keeps its
-			// earlier bound list.
-			dbTable = dsRateBase.Tables["MultipleFixedCode"];
+			// This reads the ConsumptionCode table, and the interest combo is bound to its
+			// latest list.
+			dbTable = dsRateBase.Tables["ConsumptionCode"];
+			lcgInterestGLCodeID.Bind(dbTable, "GLCode", "GLCodeID", "GLCodeDesc");
 			// to find the latest of the new glcodes since we don't know if it's the last row in table
 			if ((dbTable.Rows.Count > 0)) {
 				object objTmpKey = dbTable.Compute("Max(GLCodeID)", "");
