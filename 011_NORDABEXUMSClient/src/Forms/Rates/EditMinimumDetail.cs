@@ -384,8 +384,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates {
             eprMinimumDetail.SetError(ltgCostPerUnit, "");
             eprMinimumDetail.SetError(ltgVolumeAllocation, "");
 
-            // The charge amount has no check here; it only has its error cleared above, and
-            // negative values are allowed by the constructor.
+            // Negative charge amounts are allowed by the constructor.
+            objValidate.IsValid(ltgCostPerUnit, ValidMethods.CURRENCY);
             objValidate.IsValid(lcgMeterSizeID, ValidMethods.IsNotEmpty);
             objValidate.IsValidDecimalFormat(ltgVolumeAllocation, "15,5");
             objValidate.IsValid(ldgEffectiveDate, ValidMethods.IsNotEmpty);
