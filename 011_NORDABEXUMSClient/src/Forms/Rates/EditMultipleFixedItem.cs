@@ -48,6 +48,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         public EditMultipleFixedItem(int serviceID)
         {
             this.InitializeComponent();
+            this.intServiceID = serviceID;
             this.ltgCostPerUnit.NordabexTextBox.AllowNegative = true;
             base.CancelButton = this.btnOKCancel.NordabexCancelBtn;
             this.ttplTip1 = new ToolTip(this.components);
