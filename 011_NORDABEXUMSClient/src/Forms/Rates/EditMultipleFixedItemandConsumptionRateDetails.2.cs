@@ -368,6 +368,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     {
                         objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
                         PopulateChargeCalculationGrid(objFormRateDetail, false);
+                        blnTextChanged = true;
                         ocgRateBase.OKBtnEnabled = true;
 
                         if (grdChargeCalculation.TableStyles.Count == 0)
