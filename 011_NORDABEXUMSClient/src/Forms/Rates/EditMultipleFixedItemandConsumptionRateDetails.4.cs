@@ -361,6 +361,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             catch (Exception ex)
             {
                 MessageBox.Show(this, CustomMessage.Get(ex, Enumerations.ErrorType.Error), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                rtn = false;
             }
             // ValidateRateData runs only when every validator check passed, because && stops at
             // the first false. The result is true only when the validator, ValidateRateData and
