@@ -310,6 +310,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             // populate needed data
             var serviceIdDataRow = lcgServiceID.ComboBoxSelectedValue;
+            if (serviceIdDataRow == null)
+            {
+                MessageBox.Show(this, NORDABEX.UMS.Client.Utils.Globalization.GetMessage(((NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName)NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName.UMSS_RT_0006).ToString()), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             int rateId = objRatesEldato.RateID;
             int serviceId = int.Parse(serviceIdDataRow.ToString());
             // Net metering options open for the rate saved on this form and the currently selected
