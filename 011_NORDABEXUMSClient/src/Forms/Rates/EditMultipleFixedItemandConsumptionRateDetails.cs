@@ -208,7 +208,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         PopulateMFIChargeCalculationGrid(objFormRateDetailMFI, true);
 
                         var dtbSeasonalRate = RemoteObjects.Invoke((Interfaces.IRates2 objRates) => {
-                            return objRates.FetchSeasonalRate(objRatesEldato.RateID);
+                            return objRates.FetchSeasonalRate(objRatesEldato.CloneRateID);
                         });
                         dtbSeasonalRate.TableName = "SeasonalRate";
                         CloneRateHelper.ClearCoreIDs(dtbSeasonalRate);
