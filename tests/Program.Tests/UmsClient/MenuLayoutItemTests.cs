@@ -40,5 +40,23 @@ namespace Program.Tests.UmsClient
             Assert.Equal(Keys.Control | Keys.Shift | Keys.F5, new UIEntryLayoutToolStripMenuItem(Layout(MenuItemType.Popup, "Ctrl+Shift+F5")).ShortcutKeys);
             Assert.Equal(Keys.None, new UIEntryLayoutToolStripMenuItem(Layout(MenuItemType.Popup, "Q")).ShortcutKeys);
         }
+
+        // A toolbar button laid out with a separator takes its separator with it when removed,
+        // so no lone separator is left on the strip.
+        [Fact]
+        public void RemovedButtonTakesItsSeparator()
+        {
+            var layout = Layout(MenuItemType.Popup, null);
+            layout.InsertSeparator = true;
+            var button = new UIEntryLayoutToolStripButton(layout);
+            var strip = new UmsToolStrip();
+
+            // As AddToolStripItem places them (it sets the Vista font, which Mono cannot).
+            strip.Items.Add(button.Separator);
+            strip.Items.Add(button);
+
+            strip.RemoveToolStripItem(button);
+            Assert.Empty(strip.Items);
+        }
     }
 }
