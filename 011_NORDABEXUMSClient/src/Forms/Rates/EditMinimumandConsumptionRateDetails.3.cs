@@ -202,7 +202,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 int? measurementType= ReadMeasurementTypeController.AddNewReadMeasurementType(this);
                 // The list is reloaded first so the newly added type is among its items before the
                 // search.
-                PopulateRateUsageReadMeasurementType(objRate.CloneRateID);
+                PopulateRateUsageReadMeasurementType(objRate.FormMode == NordabexBaseForm.FormModes.Edit ? objRate.RateID : objRate.CloneRateID);
                 int index = -1;
                 for (int i = 0; i < lstRateUsageMeasurementType.Items.Count; i++)
                 {
