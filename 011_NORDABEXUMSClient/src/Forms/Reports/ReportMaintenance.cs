@@ -499,10 +499,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                         if (grdCategory.Position != -1)
                         {
-                            // Reads the row through Position on the unfiltered DataTable, unlike
-                            // the EditRow lookups elsewhere; the Convert calls tolerate non-int or
+                            // Reads the row at Position through the table's view, which the grid
+                            // shows sorted as the user chose; the Convert calls tolerate non-int or
                             // non-bool column types.
-                            DataRow rowCategory = ((DataTable)grdCategory.DataSource).Rows[grdCategory.Position];
+                            DataRow rowCategory = ((DataTable)grdCategory.DataSource).DefaultView[grdCategory.Position].Row;
                             objReportDetail.ReportCategoryID = Convert.ToInt32(rowCategory["ReportCategoryID"]);
                             objReportDetail.IsSystemCategory = Convert.ToBoolean(rowCategory["IsSystem"]);
                         }
