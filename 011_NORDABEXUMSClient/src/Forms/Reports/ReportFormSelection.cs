@@ -230,10 +230,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 //dynamically populate the report object variables
                 if (this.grdReportSelection.Position != -1)
                 {
-                    this.strReportName = ((DataTable)this.grdReportSelection.DataSource).Rows[this.grdReportSelection.Position]["ReportFileName"].ToString();
-                    this.IsSystem = (bool)((DataTable)this.grdReportSelection.DataSource).Rows[this.grdReportSelection.Position]["IsSystem"];
-                    Object objReportQueryID = ((DataTable)this.grdReportSelection.DataSource).Rows[this.grdReportSelection.Position]["ReportQueryID"];
-                    Object objReportListID = ((DataTable)this.grdReportSelection.DataSource).Rows[this.grdReportSelection.Position]["ReportListID"];
+                    this.strReportName = ((DataTable)this.grdReportSelection.DataSource).DefaultView[this.grdReportSelection.Position]["ReportFileName"].ToString();
+                    this.IsSystem = (bool)((DataTable)this.grdReportSelection.DataSource).DefaultView[this.grdReportSelection.Position]["IsSystem"];
+                    Object objReportQueryID = ((DataTable)this.grdReportSelection.DataSource).DefaultView[this.grdReportSelection.Position]["ReportQueryID"];
+                    Object objReportListID = ((DataTable)this.grdReportSelection.DataSource).DefaultView[this.grdReportSelection.Position]["ReportListID"];
 
                     // The query and list ids are copied only when both are present; if either is
                     // DBNull, both keep their earlier values while the name and IsSystem are still
