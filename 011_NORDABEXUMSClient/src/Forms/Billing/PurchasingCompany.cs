@@ -457,7 +457,7 @@ namespace NORDABEX.UMS.Client.Forms.Billing
                 if (x == grdPurchasingCompany.Position)
                 {
                     var ipos = grdPurchasingCompany.Position;
-                    CollectionCoID = Convert.ToInt32(dtbPurchasingCompany.Rows[ipos]["CollectionCoID"]);
+                    CollectionCoID = Convert.ToInt32(dtbPurchasingCompany.DefaultView[ipos]["CollectionCoID"]);
                 }
             }
 
