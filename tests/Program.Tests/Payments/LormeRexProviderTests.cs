@@ -3,6 +3,7 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.ComponentModel.Design;
 using System.Linq;
+using System.Threading;
 using Newtonsoft.Json.Linq;
 using Nordabex.Provider.Abstractions;
 using Nordabex.Provider.Abstractions.Helpers;
@@ -25,7 +26,16 @@ namespace Program.Tests.Payments
         [Fact]
         public void ProviderManager_FindsLormeRexAsCardAndCheckProvider_InTheMarkedProviderAssemblies()
         {
-            var catalogs = AppDomain.CurrentDomain.GetProviderAssemblyCatalogs("Nordabex.Ums.Payments.dll", includeCurrentAssemblies: true);
+            // Client tests leave the client's session context (NORDABEXInit) in their thread's call
+            // context; flowing into the scan's new domain, based in the test host's folder, it cannot
+            // be loaded there. The scan runs on a thread that starts without it, as the host's would.
+            AssemblyCatalog[] catalogs = null;
+            using (ExecutionContext.SuppressFlow())
+            {
+                var scan = new Thread(() => catalogs = AppDomain.CurrentDomain.GetProviderAssemblyCatalogs("Nordabex.Ums.Payments.dll", includeCurrentAssemblies: true).ToArray());
+                scan.Start();
+                scan.Join();
+            }
             using (var container = new CompositionContainer(new AggregateCatalog(catalogs)))
             {
                 container.ComposeExportedValue<IServiceProvider>(new ServiceContainer());
