@@ -1156,13 +1156,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
     {
       try
       {
-        // Advanced accounting uses the WPF dialog. Its result is not checked, so the list is
-        // always refreshed afterwards.
+        // Advanced accounting uses the WPF dialog. The list is refreshed only when it saved a code.
         if (GetAccountingType() == AccountingType.Advanced)
         {
-          ShowAdvancedAccountingEditGLCodeDialog(GLCodeTypeType.LienCodes);
-
-          this.RefreshGLCodes();
+          if (ShowAdvancedAccountingEditGLCodeDialog(GLCodeTypeType.LienCodes))
+            this.RefreshGLCodes();
         }
         else
         {
@@ -1212,7 +1210,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
     #region Advanced Accounting Methods
 
-    private void ShowAdvancedAccountingEditGLCodeDialog(GLCodeTypeType GLCodeType)
+    private bool ShowAdvancedAccountingEditGLCodeDialog(GLCodeTypeType GLCodeType)
     {
       using (var objEditAdvancedAccountingGLCodeWindow = new EditAdvancedAccountingGLCodeWindow())
       {
@@ -1221,6 +1219,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
         var objEditAdvancedAccountingGLCodeViewModel = new EditAdvancedAccountingGLCodeViewModel(objAdvancedAccountingGLCode);
         objEditAdvancedAccountingGLCodeWindow.DataContext = objEditAdvancedAccountingGLCodeViewModel;
         objEditAdvancedAccountingGLCodeWindow.ShowDialog();
+        // The window closes without a dialog result; a saved code has an ID.
+        return objAdvancedAccountingGLCode.GLCodeID != 0;
       }
     }
 
