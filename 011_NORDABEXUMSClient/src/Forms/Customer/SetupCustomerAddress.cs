@@ -829,14 +829,14 @@ namespace NORDABEX.UMS.Client.Forms.Customer
       }
 
       /// <summary>
-      /// method to get state Abv
+      /// method to get state name
       /// </summary>
       /// <param name="stateID"></param>
       /// <returns></returns>
-      private string GetStateAbv(string stateID)
+      private string GetStateName(string stateID)
       {
          int intStateID = Convert.ToInt32(stateID);
-         string strStateAbv = "";
+         string strStateName = "";
 
          DataTable table = dsContactInfo.Tables["State"];
 
@@ -848,11 +848,11 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 
             if (dataRows.Length > 0)
             {
-               strStateAbv = dataRows[0]["StateAbv"].ToString();
+               strStateName = dataRows[0]["StateName"].ToString();
             }
          }
 
-         return strStateAbv;
+         return strStateName;
       }
 
       /// <summary>
@@ -1204,8 +1204,8 @@ namespace NORDABEX.UMS.Client.Forms.Customer
             // state selection throws a NullReferenceException inside Save.
             dr["CountryName"] = GetCountryName(lcgCountryID.NordabexCombo.SelectedValue.ToString().Trim());
             dr["StateID"] = lcgStateID.NordabexCombo.SelectedValue;
-            dr["StateName"] = lcgStateID.ComboBoxText.ToString().Trim();
-            dr["StateAbv"] = GetStateAbv(lcgStateID.NordabexCombo.SelectedValue.ToString().Trim());
+            dr["StateName"] = GetStateName(lcgStateID.NordabexCombo.SelectedValue.ToString().Trim());
+            dr["StateAbv"] = lcgStateID.ComboBoxText.ToString().Trim();
 
             //empty value from combo will return -1
             if (lcgCountyID.NordabexCombo.SelectedValue != null && lcgCountyID.NordabexCombo.SelectedValue.ToString() != "-1")
@@ -1288,8 +1288,8 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                drAddressRow[0]["CountryName"] = GetCountryName(lcgCountryID.NordabexCombo.SelectedValue.ToString().Trim());
                drAddressRow[0]["CountryAbv"] = lcgCountryID.ComboBoxText.ToString().Trim();
                drAddressRow[0]["StateID"] = lcgStateID.NordabexCombo.SelectedValue;
-               drAddressRow[0]["StateName"] = lcgStateID.ComboBoxText.ToString().Trim();
-               drAddressRow[0]["StateAbv"] = GetStateAbv(lcgStateID.NordabexCombo.SelectedValue.ToString().Trim());
+               drAddressRow[0]["StateName"] = GetStateName(lcgStateID.NordabexCombo.SelectedValue.ToString().Trim());
+               drAddressRow[0]["StateAbv"] = lcgStateID.ComboBoxText.ToString().Trim();
 
                //empty value from combo will return -1
                if (lcgCountyID.NordabexCombo.SelectedValue != null && lcgCountyID.NordabexCombo.SelectedValue.ToString() != "-1")
