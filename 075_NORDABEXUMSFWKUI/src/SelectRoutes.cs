@@ -335,7 +335,7 @@ namespace NORDABEX.UMS.FWK.UI
         /// <summary>
         /// Escapes a value so it is matched literally inside a LIKE row filter.
         /// </summary>
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             StringBuilder builder = new StringBuilder(value.Length);
             foreach (char character in value)

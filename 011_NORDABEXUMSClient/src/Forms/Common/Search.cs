@@ -1049,27 +1049,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
             // The text becomes a contains-match on the chosen column through DataView.RowFilter,
             // with single quotes doubled. For example, choosing AccountNo and typing O'B gives
             // AccountNo LIKE '%O''B%'. The filter applies to the grid's current table.
-            dt.DefaultView.RowFilter = value + " LIKE '%" + EscapeLikeText(ltgFor.TextBoxText).Replace("'", "''") + "%'";
-        }
-
-        /// <summary>
-        /// Wraps the LIKE wildcard and bracket characters in brackets so they match literally.
-        /// </summary>
-        private static string EscapeLikeText(string text)
-        {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(text.Length);
-            foreach (char c in text)
-            {
-                if (c == '*' || c == '%' || c == '[' || c == ']')
-                {
-                    sb.Append('[').Append(c).Append(']');
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.ToString();
+            dt.DefaultView.RowFilter = value + " LIKE '%" + NORDABEX.UMS.FWK.UI.SelectRoutes.EscapeLikeValue(ltgFor.TextBoxText) + "%'";
         }
 
         /// <summary>
