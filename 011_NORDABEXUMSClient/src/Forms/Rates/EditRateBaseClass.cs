@@ -658,16 +658,16 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // The combo and the labels bind to this copy, while the average above is read from
                 // the original table.
                 this.lcgBillPeriodID.ComboBoxDataSource = dtBillPeriod.Copy();
-                this.lcgBillPeriodID.ComboBoxSelectedIndex = 2;
+                int intInitialIndex = Math.Min(2, dtBillPeriod.Rows.Count - 1);
+                this.lcgBillPeriodID.ComboBoxSelectedIndex = intInitialIndex;
 
-                // This must match the ComboBoxSelectedIndex of 2 above. The change handler is not
-                // attached yet, so the initial average is read here by hand. The table needs at
-                // least three rows; otherwise the IndexOutOfRange error is caught below and shown
-                // in a message box.
-                intAverageDays = System.Convert.ToInt32(dtBillPeriod.Rows[2]["MedianDays"]);
+                // This must match the ComboBoxSelectedIndex set above. The change handler is not
+                // attached yet, so the initial average is read here by hand. With fewer than
+                // three rows the last row is used, and with none the average stays 0.
+                intAverageDays = intInitialIndex >= 0 ? System.Convert.ToInt32(dtBillPeriod.Rows[intInitialIndex]["MedianDays"]) : 0;
 
-                 // This is attached only after the initial selection, so setting index 2 did not
-                 // run the handler.
+                 // This is attached only after the initial selection, so setting the initial
+                 // index did not run the handler.
                  this.lcgBillPeriodID.CmbBoxSelectedIndexChanged += lcgBillPeriodID_CmbBoxSelectedIndexChanged;
 
                 // These bindings use the same source object as the combo, so they share its
