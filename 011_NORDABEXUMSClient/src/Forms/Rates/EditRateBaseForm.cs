@@ -1836,6 +1836,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		/// </summary>
 		private void lcgBillPeriodID_ComboBoxSelectedIndexChanged()
 		{
+			PopulateSurcharge();
+
 			// A different bill period clears the override, so the rate falls back to that period's
 			// own day limits. This is skipped in mode 1 and before a rate row is loaded.
 			if (lcgBillPeriodID.ComboBoxSelectedItem != null && FormMode != 1)
