@@ -2010,10 +2010,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 
 				DataTable surchargeList = GetSurchargeService();
-				// The Services table is added only if absent, so a second save keeps the list
-				// built the first time.
-				if (!this.DataSource.Tables.Contains("Services"))
-					this.DataSource.Tables.Add(surchargeList);
+				// The Services table is replaced on each save, so a retry sends the current list.
+				if (this.DataSource.Tables.Contains("Services"))
+					this.DataSource.Tables.Remove("Services");
+				this.DataSource.Tables.Add(surchargeList);
 
 				if (this.DataSource.Tables[0].Rows.Count > 0)
 				{
@@ -2098,10 +2098,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
 					dtbRateTiers.TableName = "RateTier";
 
-					if(!this.DataSource.Tables.Contains("RateTier"))
+					if(this.DataSource.Tables.Contains("RateTier"))
 					{
-						this.DataSource.Tables.Add(dtbRateTiers);
+						this.DataSource.Tables.Remove("RateTier");
 					}
+					this.DataSource.Tables.Add(dtbRateTiers);
 				}
 				if(this.DataSource.Tables.Contains("SeasonalRate"))
 				{
@@ -3211,9 +3212,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				this.dtbServiceTier = (DataTable)this.grdServiceDependentTier.DataSource;
 				DataTable dtbServiceTierTemp = this.dtbServiceTier.Copy();
-				// Switches the whole form into delete mode. Save also treats this mode as an edit,
-				// so the rate is later sent through EditServiceDependentRate.
-				base.FormMode = AppConstants.MODE_DELETE;
+				// Outside add mode, switches the whole form into delete mode. Save also treats this
+				// mode as an edit, so the rate is later sent through EditServiceDependentRate.
+				if (base.FormMode != AppConstants.MODE_ADD)
+					base.FormMode = AppConstants.MODE_DELETE;
 				// At least one charge-calculation tier must remain. IsValidData uses the same
 				// message when the grid is empty.
 				if (dtbServiceTierTemp.Rows.Count == 1)
