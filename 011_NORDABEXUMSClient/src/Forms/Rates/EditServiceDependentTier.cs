@@ -198,7 +198,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         {
             // The numeric values are compared, so a reformatting alone, such as 2.5 becoming
             // 2.50000000, does not mark the form dirty.
-            decimal beforeModification = ConvertStringToDecimal(ltgPercentage.TextBoxText);
+            decimal? beforeModification = ltgPercentage.TextBoxText.Trim() != string.Empty ? ConvertStringToDecimal(ltgPercentage.TextBoxText) : (decimal?)null;
 
             decimal? afterModification = null;
             bool isDirtyBefore = IsDirty;
@@ -292,7 +292,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			DataRow [] drServiceDependentRateEntry;
 			// A To charge displayed as zero is rejected, because each tier must cover a range
 			// above its From charge.
-			if (ltgServiceChargeTo.TextBoxText.Trim()=="0.00000")
+			if (ConvertStringToDecimal(ltgServiceChargeTo.TextBoxText.Trim()) == 0M)
             {
                 string message = Globalization.GetMessage(ClientExceptionName.MinFieldValueReq);
                 string find = "~1";
@@ -540,7 +540,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         //let the original number be bigger and let the main table as smaller. or say let the previous val be constant always
                         if (System.Convert.ToDecimal(dtbTiers.Rows[iTiers]["ServiceChargeFrom"]) > System.Convert.ToDecimal(dtbTiers.Rows[iTiers - 1]["ServiceChargeto"]))
 					    {
-                            dtbTiers.Rows[iTiers]["ServiceChargeto"] = System.Convert.ToDecimal(dtbTiers.Rows[iTiers - 1]["ServiceChargeFrom"]);
+                            dtbTiers.Rows[iTiers]["ServiceChargeFrom"] = System.Convert.ToDecimal(dtbTiers.Rows[iTiers - 1]["ServiceChargeto"]);
 					    }
 					    else
 					    {
