@@ -834,7 +834,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					// number. The save is refused only when both are zero: cost "0.00" with
 					// percent "0" fails, while cost "0" with percent "5" passes.
 					if (Convert.ToDouble(decimal.Parse(ltgRateCost.TextBoxText.Trim(),NumberStyles.Currency,objNFmT))==0   &&
-						Convert.ToDouble(ltgRatePercent.TextBoxText.Trim())==0)
+						(ltgRatePercent.TextBoxText.Trim()=="" || Convert.ToDouble(ltgRatePercent.TextBoxText.Trim())==0))
 					{
 						eprBase.SetError(ltgRateCost,Globalization.GetMessage(ClientExceptionName.FixedCost_And_PercentageCost_Required));
 						eprBase.SetError(ltgRatePercent,Globalization.GetMessage(ClientExceptionName.FixedCost_And_PercentageCost_Required));
@@ -843,7 +843,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					}
 					else
 					{
-						blnIsValid =true;
+						blnIsValid =objValidator.ValidationStatus;
 					}
 				}
 
