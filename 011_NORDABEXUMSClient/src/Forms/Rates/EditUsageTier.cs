@@ -333,9 +333,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // A fixed default date is set first, so that PopulateForm overwrites it with the
                 // stored date in edit mode only.
                 dtpEffectiveDate.DatePickerValue = DateTime.Parse("1990/01/01");
-                // Negative charges can always be typed here. The decimal parse below accepts a
-                // sign through NumberStyles.Currency.
-                ltgCostPerUnit.NordabexTextBox.AllowNegative = true;
+                // Negative charges can be typed here only when AllowNegativeCost is set. The decimal
+                // parse below accepts a sign through NumberStyles.Currency.
+                ltgCostPerUnit.NordabexTextBox.AllowNegative = blnNegativeCost;
                 
                 // The usage lookup runs in every mode. For a new tier, the ID passed is whatever
                 // RateDetailID holds at load.
