@@ -346,7 +346,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 					}
 				}
 				//Pass the parameters for the line item being edited. 
-				this.dtbConsumptionTierDetais = (DataTable)this.DataSource;
+				if (this.DataSource is DataSet)
+					this.dtbConsumptionTierDetais = ((DataSet)this.DataSource).Tables[0];
+				else
+					this.dtbConsumptionTierDetais = (DataTable)this.DataSource;
 
 			}
 			catch (ExceptionManager.FacadeException oFE)
