@@ -177,6 +177,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // is kept if it is in range, and the first row is selected if there is no current row.
             if (grdUsageFactors.CurrentRowIndex <= 0 && dtbUsageFactor.Rows.Count > 0 || dtbUsageFactor.Rows.Count > 0)
                 {
+                tbgAddEditDeleteFactor.DeleteBtnEnabled = true;
                 if (grdUsageFactors.CurrentRowIndex >= 0 && grdUsageFactors.CurrentRowIndex < dtbUsageFactor.Rows.Count)
                     {
                     grdUsageFactors.Select(grdUsageFactors.CurrentRowIndex);
