@@ -512,9 +512,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     frmEdit.FormID = this.FormID;
                     frmEdit.TaxType = intTaxType;
 
-                    // The result of the dialog is not checked, so the list reloads even after
-                    // Cancel.
                     frmEdit.ShowDialog(this);
+
+                    // A zero intTaxID means no tax code was saved (by OK or by Save), so the list
+                    // and the user's tax choice are left alone.
+                    if (frmEdit.intTaxID == 0)
+                    {
+                        return;
+                    }
 
                     DataSet dsParentRecord = RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.IRatesUtils, DataSet>(objRatesUtils => { return objRatesUtils.PrepopulateRateBase(intCompanyID); });
 
@@ -906,6 +911,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         // rechecking marks it Edit. Otherwise it is marked Add.
                         if (SeasonalRate.Tables[0].Columns.Contains("RateSeasonalID") &&
                             (drSeasonalRate["RateSeasonalID"] != null &&
+                             drSeasonalRate["RateSeasonalID"] != DBNull.Value &&
                              ((int)drSeasonalRate["RateSeasonalID"] > 0)))
                         {
                             if (drSeasonalRate.Table.Columns.Contains("Mode"))
