@@ -782,11 +782,14 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 field = null;
                 field = this.Report.ParameterFields.Find("prmTaxDetails", null);
+                if(field != null)
+                {
                 field.CurrentValues.Clear();
                 this.objDiscerete = null;
                 this.objDiscerete = new ParameterDiscreteValue();
-                this.objDiscerete.Value = (field != null) ? "1" : "0";
+                this.objDiscerete.Value = "1";
                 field.CurrentValues.Add(this.objDiscerete);
+            }
             }
             if (this.chkNegativeBalances.Checked)
             {
