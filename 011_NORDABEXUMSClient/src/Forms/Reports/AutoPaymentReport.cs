@@ -249,6 +249,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fx)
             {
                 MessageBox.Show(this, fx.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnSuccess = false;
             }
             catch (Exception ex)
             {
@@ -327,7 +328,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                         dtbIncludeCards.AcceptChanges();
                     }
                 }
-                if (string.IsNullOrEmpty(dtbIncludeCards.TableName))
+                if (dtbIncludeCards.Rows.Count == 0)
 {
                     dtbIncludeCards = new DataTable("tblNoCards_IsActive");
                     dtbIncludeCards.Columns.Add("tblNoCards_IsActive", typeof(bool));
