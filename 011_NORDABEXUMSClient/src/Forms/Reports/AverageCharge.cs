@@ -64,6 +64,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                boolResult = false;
             }
             catch (Exception ex)
             {
