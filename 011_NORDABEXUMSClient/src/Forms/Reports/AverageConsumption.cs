@@ -324,6 +324,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (ExceptionManager.FacadeException fex)
             {
                 MessageBox.Show(this, fex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                result = false;
             }
             catch (Exception ex)
             {
