@@ -722,6 +722,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             CreateTables();
             ldpFrom.DatePickerValue = DateTime.Today;
+            ldpTo.DatePickerValue = DateTime.Today;
         }
         #endregion
 
