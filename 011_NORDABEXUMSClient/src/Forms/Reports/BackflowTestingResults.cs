@@ -195,6 +195,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             // The table is emptied on every run. It stays empty when the filter is off or nothing
             // is checked, so no test-result rows go to the server.
             dtbTestResult.Clear();
+            strSelectedTestResults = string.Empty;
             if (chkTestResult.Checked && lstTestResults.CheckedItems.Count > 0)
             {
                 DataRow dr = null;
