@@ -552,11 +552,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         private void ltgCashRegisterCount_Leave(object sender, EventArgs e)
         {
-            // Text is accepted only as plain digits with an optional fractional part, such as 12
-            // or 12.50. Anything else, including empty text, is replaced with zero formatted as
-            // currency.
+            // Text is accepted as plain digits with an optional fractional part, such as 12
+            // or 12.50, or as text already in currency format. Anything else, including empty
+            // text, is replaced with zero formatted as currency.
             if ((this.ltgCashRegisterCount.TextBoxText.Length > 0) &&
-                    (Regex.IsMatch(this.ltgCashRegisterCount.TextBoxText.Trim(), @"^\d+(\.\d+)?$")))
+                    (Regex.IsMatch(this.ltgCashRegisterCount.TextBoxText.Trim(), @"^\d+(\.\d+)?$") ||
+                     IsFormattedCurrency(this.ltgCashRegisterCount.TextBoxText.Trim())))
             {
                 NumberFormatInfo formatProvider = CultureInfo.CurrentCulture.NumberFormat;
                 // NumberStyles.Currency with the current culture also accepts text already in "c"
@@ -572,10 +573,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         private void ltgStartingCash_Leave(object sender, EventArgs e)
         {
-            // Same rule as the cash register count: plain digits with an optional fraction are
-            // formatted as currency, and anything else becomes zero.
+            // Same rule as the cash register count: plain digits with an optional fraction, or
+            // text already in currency format, are formatted as currency, and anything else
+            // becomes zero.
             if ((this.ltgStartingCash.TextBoxText.Length > 0) &&
-                    (Regex.IsMatch(this.ltgStartingCash.TextBoxText.Trim(), @"^\d+(\.\d+)?$")))
+                    (Regex.IsMatch(this.ltgStartingCash.TextBoxText.Trim(), @"^\d+(\.\d+)?$") ||
+                     IsFormattedCurrency(this.ltgStartingCash.TextBoxText.Trim())))
             {
                 NumberFormatInfo formatProvider = CultureInfo.CurrentCulture.NumberFormat;
                 decimal money = decimal.Parse(this.ltgStartingCash.TextBoxText, NumberStyles.Currency, formatProvider);
@@ -585,6 +588,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 this.ltgStartingCash.TextBoxText = decimal.Parse("0.00").ToString("c");
             }
+        }
+
+        private static bool IsFormattedCurrency(string text)
+        {
+            decimal value;
+            return decimal.TryParse(text, NumberStyles.Currency, CultureInfo.CurrentCulture.NumberFormat, out value)
+                && value.ToString("c") == text;
         }
 
         #region Data Entry events
