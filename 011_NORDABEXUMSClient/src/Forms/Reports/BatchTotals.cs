@@ -640,11 +640,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 selectedDateTo = selectedDateTo.AddMinutes(-selectedDateTo.Minute);
                 selectedDateTo = selectedDateTo.AddSeconds(-selectedDateTo.Second);
 
-                // The To bound keeps only hour and minute. The default 23:59:59 set in PreLoadData
-                // becomes 23:59:00, so rows stamped in the final minute of the To date fall after
-                // this value.
+                // The To bound keeps hour, minute and second. The default 23:59:59 set in
+                // PreLoadData stays 23:59:59, so the final minute of the To date is included.
                 selectedDateTo = selectedDateTo.AddHours(ldpToTime.Value.Hour);
                 selectedDateTo = selectedDateTo.AddMinutes(ldpToTime.Value.Minute);
+                selectedDateTo = selectedDateTo.AddSeconds(ldpToTime.Value.Second);
 
                 rowDates["BatchDateFrom"] = selectedDateFrom;
                 rowDates["BatchDateThrough"] = selectedDateTo;
