@@ -316,6 +316,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             try
             {
+                blnExists = false;
                 string strReportFileName = null;
                 int intReportQueryID = 0;
                 string strClientReportPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Reports\");
