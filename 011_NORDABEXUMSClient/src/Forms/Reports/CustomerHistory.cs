@@ -379,16 +379,16 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 nordabexLblComboGrp1.ComboBoxValueMember = "const_val".ToUpper();
                 nordabexLblComboGrp1.ComboBoxDataSource = dtsCustomerHistory.Tables[0];
 
-                // Binding does not always raise the change event, so it is run here to set up the
-                // buttons, date group and view combo for the first history row.
-                nordabexLblComboGrp1_ComboBoxSelectedIndexChanged();
-
                 nordabexGroupBox4.Enabled = true;
-                // The Account Tran views are bound last. This replaces whatever view list the
-                // handler just bound for the first row.
+                // The Account Tran views are bound first as the default. The handler below then
+                // binds the view list for the first row where one applies.
                 cboReportType.DataSource = dtbAccountTranRptVew;
                 cboReportType.DisplayMember = "const_name".ToUpper();
                 cboReportType.ValueMember = "const_val".ToUpper();
+
+                // Binding does not always raise the change event, so it is run here to set up the
+                // buttons, date group and view combo for the first history row.
+                nordabexLblComboGrp1_ComboBoxSelectedIndexChanged();
 
                 return true;
             }
@@ -414,7 +414,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             // A selected value of 0 opens the separate location-history dialog instead of a
             // Crystal report.
-            if (Convert.ToInt32(nordabexLblComboGrp1.ComboBoxSelectedValue) == 0)
+            if (SelectedHistoryValue() == 0)
             {
                 using (CustomerLocationHistory objCustomerLocationHistory = new CustomerLocationHistory())
                 {
@@ -718,9 +718,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     objParameter.CurrentValues.Add(objDiscerete);
                 }
             }
-            // This runs after the as-of block. If the box is checked, prmFromDate ends up holding
-            // the range start.
-            if (nordabexCheckBox1.Checked)
+            // For the other histories, a checked box makes prmFromDate hold the range start.
+            else if (nordabexCheckBox1.Checked)
             {
                 ParameterField objParameter = base.Report.ParameterFields.Find("prmFromDate", null);
                 if (objParameter != null)
@@ -773,6 +772,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
         }
 
+        private int SelectedHistoryValue()
+        {
+            object objValue = nordabexLblComboGrp1.ComboBoxSelectedValue;
+            string strValue = objValue as string;
+            return Convert.ToInt32(strValue != null ? strValue.Split('-')[0] : objValue);
+        }
+
         /// <summary>
         /// The pickers follow the checkbox state on every click. The From picker is compared with
         /// the To picker so that From is never later than To.
@@ -792,7 +798,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             try
             {
-                if (Convert.ToInt32(nordabexLblComboGrp1.ComboBoxSelectedValue) == 0)
+                if (SelectedHistoryValue() == 0)
                 {
                     // History 0 opens a dialog on preview, so printing and export do not apply.
                     rbgReportBar.PrintBtnVisible = false;
