@@ -63,6 +63,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fex)
             {
                 MessageBox.Show(this, fex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                bRetVal = false;
             }
             catch (Exception objEx)
             {
