@@ -227,13 +227,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 string sSortBy = string.Empty;
                 // Maps the sort value to a field name: 1 AccountNo, 2 LocationNo, 3 CustomerName,
                 // 4 CustomerUnitNo. Any other value leaves SortBy empty.
-                if (this.lcgSort.ComboBoxSelectedValue.ToString() == "1")
+                if (Convert.ToString(this.lcgSort.ComboBoxSelectedValue) == "1")
                     sSortBy = "AccountNo";
-                else if (this.lcgSort.ComboBoxSelectedValue.ToString() == "2")
+                else if (Convert.ToString(this.lcgSort.ComboBoxSelectedValue) == "2")
                     sSortBy = "LocationNo";
-                else if (this.lcgSort.ComboBoxSelectedValue.ToString() == "3")
+                else if (Convert.ToString(this.lcgSort.ComboBoxSelectedValue) == "3")
                     sSortBy = "CustomerName";
-                else if (this.lcgSort.ComboBoxSelectedValue.ToString() == "4")
+                else if (Convert.ToString(this.lcgSort.ComboBoxSelectedValue) == "4")
                     sSortBy = "CustomerUnitNo";
 
                 // The default value fills SortBy on every existing row when the column is added,
