@@ -296,7 +296,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 DataRowView drvSelCodeNValue = (DataRowView)this.lstSelectedCodesNValues.SelectedItem;
                 // Only SelectedItem, the first selected row, is removed, even though the list
                 // allows several selections.
-                EcodeTypeAndValue.Rows.Remove(drvSelCodeNValue.Row);
+                drvSelCodeNValue.Row.Delete();
                 EnableButtons();
             }
             catch(Exception ex)
