@@ -272,10 +272,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 GetMessageTemplates();
                 // A null list means the template dialog returned nothing, so report preparation is
-                // cancelled. If the activity is not set to ask each time, the list is left as it
-                // was, which is the empty list from construction or from the last process start.
+                // cancelled and the list is emptied. If the activity is not set to ask each time, the
+                // list is left as it was, which is empty.
                 if(messageTemplates == null)
                 {
+                    messageTemplates = new List<MessageTemplateTypeSelection>();
                     return false; //cancel because no templates selected
                 }
             }
@@ -725,14 +726,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 int iRow = 0;
                 foreach(DataRow item in ReportData.Tables[0].Rows)
                 {
-                    // The column is added only while the loop is on its first row, so only that
-                    // row gets today's date and later rows keep DBNull. If the table already has
-                    // the column, nothing is written, and an empty table gets no column at all.
+                    // The column is added on the first row if missing, and every row gets
+                    // today's date. An empty table gets no column at all.
                     if(!ReportData.Tables[0].Columns.Contains("DisconnectDate"))
                     {
                         ReportData.Tables[0].Columns.Add(new DataColumn("DisconnectDate", typeof(DateTime)));
-                        ReportData.Tables[0].Rows[iRow]["DisconnectDate"] = DateTime.Today;
                     }
+                    ReportData.Tables[0].Rows[iRow]["DisconnectDate"] = DateTime.Today;
                     iRow++;
                 }
 
@@ -755,10 +755,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             finally
             {
-                // messageTemplates can be null here: GetMessageTemplates assigns the result of a
-                // null-conditional ToList, so a selection dialog that returns null leaves it null
-                // and Any would throw. The list is emptied after every process start, successful
-                // or failed, so the next send has to pick templates again.
+                // The list is emptied after every process start, successful or failed, so the
+                // next send has to pick templates again.
                 if (this.messageTemplates.Any())
                 {
                     this.messageTemplates.RemoveAll(mt => true);
