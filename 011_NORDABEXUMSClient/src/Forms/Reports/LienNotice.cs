@@ -591,6 +591,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 // activity does not ask each time, the list is left as it is, normally empty.
                 if (messageTemplates == null)
                 {
+                    messageTemplates = new List<Shared.Models.AMS.MessageTemplateTypeSelection>();
                     return false;
                 }
             }
@@ -968,14 +969,16 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             try
             {
                 int i = 0;
+                bool blnAddDisconnectDate = !ReportData.Tables[0].Columns.Contains("DisconnectDate");
 
                 // DisconnectDate is added when the report data lacks it, before the data is handed
                 // to the communication process or the base.
                 foreach (DataRow drAcctNo in ReportData.Tables[0].Rows)
                 {
-                    if (!ReportData.Tables[0].Columns.Contains("DisconnectDate"))
+                    if (blnAddDisconnectDate)
                     {
-                        ReportData.Tables[0].Columns.Add(new DataColumn("DisconnectDate", typeof(System.DateTime)));
+                        if (!ReportData.Tables[0].Columns.Contains("DisconnectDate"))
+                            ReportData.Tables[0].Columns.Add(new DataColumn("DisconnectDate", typeof(System.DateTime)));
                         ReportData.Tables[0].Rows[i]["DisconnectDate"] = System.DateTime.Today;
                     }
                     i = i + 1;
