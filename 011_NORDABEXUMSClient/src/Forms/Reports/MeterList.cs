@@ -134,11 +134,14 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 pfReportParam = null;
                 pfReportParam = Report.ParameterFields.Find("prmMeterOff", null);
-                pfReportParam.CurrentValues.Clear();
-                objDiscerete = null;
-                objDiscerete = new ParameterDiscreteValue();
-                objDiscerete.Value = "1";
-                pfReportParam.CurrentValues.Add(objDiscerete);
+                if (pfReportParam != null)
+                {
+                    pfReportParam.CurrentValues.Clear();
+                    objDiscerete = null;
+                    objDiscerete = new ParameterDiscreteValue();
+                    objDiscerete.Value = "1";
+                    pfReportParam.CurrentValues.Add(objDiscerete);
+                }
             }
 
             if (chkAllMeters.Checked == true)
