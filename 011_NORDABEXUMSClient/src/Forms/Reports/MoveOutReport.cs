@@ -85,11 +85,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                result = false;
             }
             catch (Exception ex)
             {
-                // Only errors other than FacadeException return false; a facade error shows its
-                // message and still reports success.
+                // Other errors show a custom message and also return false.
                 MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 result = false;
             }
