@@ -985,12 +985,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 {
                     if (!base.ReportData.Tables[0].Columns.Contains("DisconnectDate"))
                     {
-                        // The column is added only on the first row, and only that row gets
-                        // today's date; later rows keep the column's default because the check no
-                        // longer fires once it exists.
+                        // The column is added only on the first row; every row then gets today's
+                        // date.
                         base.ReportData.Tables[0].Columns.Add(new DataColumn("DisconnectDate", typeof(DateTime)));
-                        base.ReportData.Tables[0].Rows[intRowIndex]["DisconnectDate"] = DateTime.Today;
                     }
+                    base.ReportData.Tables[0].Rows[intRowIndex]["DisconnectDate"] = DateTime.Today;
                     intRowIndex++;
                 }
 
@@ -1013,7 +1012,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 // Templates picked for one send are cleared after every run, so the next send asks
                 // again or falls back to an empty list; success, failure and non-email runs all
                 // clear it.
-                if (messageTemplates.Any())
+                if (messageTemplates != null && messageTemplates.Any())
                 {
                     messageTemplates.RemoveAll(mt => true);
                 }
