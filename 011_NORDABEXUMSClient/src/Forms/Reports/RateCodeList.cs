@@ -417,12 +417,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fx)
             {
                 MessageBox.Show(this, fx.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                IsPreloaded = false;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Only this branch reports the preload as failed. After a FacadeException, the
-                // message is shown and true is still returned.
+                // Both catch branches report the preload as failed.
                 IsPreloaded = false;
             }
             finally
