@@ -356,11 +356,15 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 {
                     DataSet dtsUserPerm = new DataSet();
                     if (!dtsUserPerm.Tables.Contains("ReportCatPerm"))
-                        dtsUserPerm.Tables.Add(dtbSelected);
+                        dtsUserPerm.Tables.Add(dtbSelected.Copy());
                     string XML = dtsUserPerm.GetXml();
                     RemoteObjects.Invoke<ICReports>(objReport => objReport.DeleteReportCategoryPerm(XML));
                 }
 
+                // A Users table left by an earlier save is removed, so only the current
+                // selection is sent.
+                if (((System.Data.DataSet)this.DataSource).Tables.Contains("Users"))
+                    ((System.Data.DataSet)this.DataSource).Tables.Remove("Users");
                 if (chkIsPrivate.Checked == true)
                 {
                     if (lstUsers.DataSource != null)
@@ -403,10 +407,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     }
 
                     // The Users table is attached only for private categories, so a public
-                    // category is sent without user rows. The Contains check stops a second save
-                    // from adding the table twice.
-                    if (!((System.Data.DataSet)this.DataSource).Tables.Contains("Users"))
-                        ((System.Data.DataSet)this.DataSource).Tables.Add(dtbUsers);
+                    // category is sent without user rows.
+                    ((System.Data.DataSet)this.DataSource).Tables.Add(dtbUsers);
                 }
                 strXML = ((System.Data.DataSet)this.DataSource).GetXml();
 
@@ -473,7 +475,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     {
                         if (i <= j)
                         {
-                            lstUsers.SetItemCheckState(j, CheckState.Checked);
+                            lstUsers.SetItemCheckState(i, CheckState.Checked);
                         }
                         else
                         {
