@@ -203,8 +203,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                 this.grdReportSelection.DataSource = dtbReportByUser;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text);
+                this.grdReportSelection.DataSource = new DataTable("ReportFormSelection");
+            }
         }
         #endregion
         #region FormLoad
@@ -224,7 +227,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         protected override bool Save()
         {
             // The grid's data source must already be a DataTable; if PopulateGrid failed it is
-            // unset and this cast fails.
+            // an empty table.
             if (((DataTable)this.grdReportSelection.DataSource).Rows.Count > 0)
             {
                 //dynamically populate the report object variables
