@@ -613,7 +613,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                 //////return on cancel of resend
                 if (messageTemplates == null)
+                {
+                    messageTemplates = new List<MessageTemplateTypeSelection>();
                     return false;
+                }
             }
             //////
 
@@ -1013,11 +1016,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 int intCtr = 0;
                 foreach (DataRow dr in ReportData.Tables[0].Rows)
                 {
-                    // The column is added once when missing, and only the row being visited at
-                    // that moment is stamped with today's date.
+                    // The column is added once when missing, and every existing row is stamped
+                    // with today's date through the column's default value.
                     if (!ReportData.Tables[0].Columns.Contains("DisconnectDate"))
                     {
-                        ReportData.Tables[0].Columns.Add(new DataColumn("DisconnectDate", typeof(DateTime)));
+                        ReportData.Tables[0].Columns.Add(new DataColumn("DisconnectDate", typeof(DateTime)) { DefaultValue = DateTime.Today });
                         ReportData.Tables[0].Rows[intCtr]["DisconnectDate"] = DateTime.Today;
                     }
                     intCtr++;
