@@ -323,11 +323,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// Stops the base form from continuing the run after a failed start.
 				this.WillProcess = false;
+				this.rbgReportBar.Enabled = true;
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show(this, CustomMessage.Get(ex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.WillProcess = false;
+				this.rbgReportBar.Enabled = true;
 			}
 
 			return 0;
