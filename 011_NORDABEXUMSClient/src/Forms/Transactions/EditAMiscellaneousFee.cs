@@ -1628,9 +1628,10 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 							dtbMiscFee.Rows[i]["LocationID"] = LocationID;
 							
 							// When a transaction is edited, each row's TotalAmount is rebuilt from
-							// UnitCost times Quantity before it is sent. For example, a quantity
-							// of 2 at 12.50 is stored as 25.00.
-							dtbMiscFee.Rows[i]["TotalAmount"] = Convert.ToDecimal(dtbMiscFee.Rows[i]["UnitCost"]) * Convert.ToDecimal(dtbMiscFee.Rows[i]["Quantity"]);
+							// UnitCost times Quantity plus Tax before it is sent. For example, a
+							// quantity of 2 at 12.50 with no tax is stored as 25.00.
+							dtbMiscFee.Rows[i]["TotalAmount"] = Convert.ToDecimal(dtbMiscFee.Rows[i]["UnitCost"]) * Convert.ToDecimal(dtbMiscFee.Rows[i]["Quantity"])
+								+ (dtbMiscFee.Rows[i]["Tax"].ToString() != string.Empty ? Convert.ToDecimal(dtbMiscFee.Rows[i]["Tax"]) : 0m);
 						}
 					}
 				}
