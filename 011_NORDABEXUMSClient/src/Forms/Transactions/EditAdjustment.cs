@@ -651,8 +651,8 @@ namespace NORDABEX.UMS.Client.Forms.Transactions {
         /// <summary>
         /// The header table (TranMaster) and the line table (AdjustmentDetails) are sent together
         /// as one dataset serialized to XML. Tables are added only once, so a second Save after a
-        /// failure does not throw on duplicate names. A new header table, however, would not
-        /// replace the TranMaster table already held by the dataset.
+        /// failure does not throw on duplicate names. On a later Save the TranMaster table already
+        /// held by the dataset is refilled with the new header row.
         /// </summary>
         protected override bool Save() {
             try {
@@ -664,6 +664,9 @@ namespace NORDABEX.UMS.Client.Forms.Transactions {
 
                 if (!dsAdjustment.Tables.Contains(dtbTranMaster.TableName)) {
                     dsAdjustment.Tables.Add(dtbTranMaster);
+                } else {
+                    dsAdjustment.Tables[dtbTranMaster.TableName].Clear();
+                    dsAdjustment.Tables[dtbTranMaster.TableName].ImportRow(dtbTranMaster.Rows[0]);
                 }
                 if (!dsAdjustment.Tables.Contains(dtbAdjustment.TableName)) {
                     dsAdjustment.Tables.Add(dtbAdjustment);
@@ -790,9 +793,9 @@ namespace NORDABEX.UMS.Client.Forms.Transactions {
         }
 
         /// <summary>
-        /// The order of checks matters. An empty posting-window result returns valid at once, which
-        /// skips the reason-code check. A date outside the window also returns early, so the reason
-        /// error is not shown at the same time.
+        /// The order of checks matters. An empty posting-window result returns the date result at
+        /// once, which skips the reason-code check. A date outside the window also returns early,
+        /// so the reason error is not shown at the same time.
         /// </summary>
         public override bool IsValidData() {
             bool isvalid = true;
@@ -812,7 +815,6 @@ namespace NORDABEX.UMS.Client.Forms.Transactions {
                 return objProcessUtils.GetCompanyPostDateRange(NORDABEXInit.CompanyID);
             });
             if (dtbPostDates.Rows.Count == 0 ) {
-                isvalid = true;
                 return isvalid;
             }
             // Both bounds are inclusive. For example, with a window of 1 to 31 March, both 1 March
