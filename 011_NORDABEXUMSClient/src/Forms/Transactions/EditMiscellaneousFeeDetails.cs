@@ -44,6 +44,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
         /// Save.
         /// </summary>
         private decimal miscCodeTax = 0;
+        private object lastValidatedMiscCode = null;
 
         protected internal int LocationID = 0;
         protected internal int PropertyID = 0;
@@ -664,7 +665,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
         /// </summary>
         private void PopulateTotalAmount()
         {
-            if (blnQuantityValidated && blnUnitCostValidated && lcgMiscCodeID.ComboBoxSelectedIndex > -1)
+            if (blnQuantityValidated && blnUnitCostValidated && lcgMiscCodeID.ComboBoxSelectedIndex > (FormMode == FWK.UI.FormMode.New ? 0 : -1))
             {
                 int MiscCodeID = (int)lcgMiscCodeID.ComboBoxSelectedValue;
                 int LocationID = this.LocationID;
@@ -705,11 +706,15 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 ltgTotalUnitCost.TextBoxText = tempCostForTaxCalc.ToString("c", objNumberFormat);
 
                 var dt = RemoteObjects.Invoke<ITransaction, DataTable>(objTransactions => objTransactions.FetchMiscCodeTax(MiscCodeID, tempCostForTaxCalc, LocationID, CustomerID,ServiceID));
-                // If no tax row comes back, the previous miscCodeTax stays in place and is still
-                // added to the total below.
+                // If no tax row comes back, the tax is taken as zero.
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     miscCodeTax = Convert.ToDecimal(dt.Rows[0]["Tax"]);
+                    ltgTax.TextBoxText = miscCodeTax.ToString("c", objNumberFormat);
+                }
+                else
+                {
+                    miscCodeTax = 0;
                     ltgTax.TextBoxText = miscCodeTax.ToString("c", objNumberFormat);
                 }
 
@@ -743,14 +748,15 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
         private void lcgMiscCodeID_Validated(object sender, EventArgs e)
         {
             // Index 0 is skipped because it is the blank row.
-            if (lcgMiscCodeID.ComboBoxSelectedIndex > 0)
+            if (lcgMiscCodeID.ComboBoxSelectedIndex > 0 && !Equals(lcgMiscCodeID.ComboBoxSelectedValue, lastValidatedMiscCode))
             {
+                lastValidatedMiscCode = lcgMiscCodeID.ComboBoxSelectedValue;
                 if (FormMode == FWK.UI.FormMode.New)
                 {
                     ltgQuantity.TextBoxText = "1";
                     currentQuantity = 1;
                 }
-                // Leaving the combo after choosing a code fetches the default charge again.
+                // Leaving the combo after choosing a different code fetches the default charge again.
                 blnDefaultUnitCost = true;
                 PopulateTotalAmount();
             }
