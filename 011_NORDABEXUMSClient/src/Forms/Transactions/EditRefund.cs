@@ -1132,6 +1132,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                     // A location with no customer is rejected, and the location field is cleared.
                     if (dtTemp.Rows.Count == 0)
                     {
+                        this.intLocationID = 0;
                         MessageBox.Show(this,
                                        Globalization.GetMessage(ClientExceptionName.Transactions.NoLocationAdrs),
                                        Text,
@@ -1151,6 +1152,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                         // This will verify if both AccountNo and LocationNo exist and are associated.
                         else if (this.ltgAccountNo.TextBoxText.Trim() != dtTemp.Rows[0]["AccountNo"].ToString())
                         {
+                            this.intLocationID = 0;
                             MessageBox.Show(this,
                                             Globalization.GetMessage(VisibleExceptions.AccountNoCombinationNotFound),
                                             Text,
@@ -1184,6 +1186,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
                             if (blnFound == false)
                             {
+                                this.intLocationID = 0;
                                 MessageBox.Show(this,
                                                 Globalization.GetMessage(VisibleExceptions.AccountNoCombinationNotFound),
                                                 Text,
@@ -1828,8 +1831,6 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 // the range check below does not run.
                 if (dtbTranInfo.Rows.Count == 0)
                 {
-                    blnValid = true;
-
                     return blnValid;
                 }
 
