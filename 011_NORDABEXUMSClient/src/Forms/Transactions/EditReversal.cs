@@ -132,6 +132,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                         // missing, message 388 is shown and loading fails.
                         if (dtbReversalDetails.Rows.Count > 0 && _reversal != null)
                         {
+                            this.grdRevTranDetails.DataSource = this.dtbReversalDetails;
                             ret = true;
                         }
                         else
