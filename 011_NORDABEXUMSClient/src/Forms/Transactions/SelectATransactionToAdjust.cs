@@ -720,6 +720,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
                         locInfoDT.AcceptChanges();
                         LocationID = Convert.ToInt32(locInfoDT.Rows[0]["LocationID"]);
+                        this.intPropertyId = 0;
 
                         if (!(locInfoDT.Rows[0]["PropertyID"] == DBNull.Value))
                         {
@@ -1304,7 +1305,18 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
         private void btnSearch_Click(object sender, System.EventArgs e)
         {
-            this.PopulateAjdustment();
+            try
+            {
+                this.PopulateAjdustment();
+            }
+            catch (FacadeException fex)
+            {
+                MessageBox.Show(this, fex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
     }
