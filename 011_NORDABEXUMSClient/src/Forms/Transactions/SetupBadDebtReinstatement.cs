@@ -213,7 +213,15 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // After a server-side failure the list is refreshed so rows the server already
                 // removed disappear; a general exception leaves the grid as it was.
-                Search();
+                try
+                {
+                    Search();
+                }
+                catch (Exception excSearch)
+                {
+                    MessageBox.Show(this, Client.Common.CustomMessage.Get(excSearch),
+                        Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             catch (Exception exc)
             {
