@@ -608,7 +608,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                 }
 
                 // Only deposits with DepositTypeID 1 enable the deposit transfer option.
-                bool hasDeposits = _Deposits.Any(a => a.DepositCode.DepositTypeID == 1);
+                bool hasDeposits = _Deposits?.Any(a => a.DepositCode.DepositTypeID == 1) ?? false;
                 chkTransferDeposit.Enabled = hasDeposits;
 
                 if (blnGood == true)
@@ -1148,7 +1148,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             }
 
             //* Check if atleast one service is being transferred
-            DataRow[] drToTransferRows = dtbBalanceTransferServices.Select("Transfer=1");
+            DataRow[] drToTransferRows = dtbBalanceTransferServices.Columns.Contains("Transfer") ? dtbBalanceTransferServices.Select("Transfer=1") : new DataRow[0];
 
             //To clear the previous errors set ahead....
             foreach (DataRow dRow in dtbBalanceTransferServices.GetErrors())
