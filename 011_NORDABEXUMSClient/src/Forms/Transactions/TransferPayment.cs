@@ -592,15 +592,14 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
         /// <summary>
         /// Posts the transfer and returns true on success. It returns false on any error, with a
-        /// message shown, or when the new customer, new location and TranMasterID are all zero.
+        /// message shown, or when the new customer or new location is zero.
         /// </summary>
         protected override bool Save()
         {
             try
             {
-                // Save stops here only when all three IDs are zero. If any one is set, the call
-                // goes ahead.
-                if (NewCustomerID == 0 && NewLocationID == 0 && TranMasterID == 0)
+                // Save stops here when no new customer or location has been chosen.
+                if (NewCustomerID == 0 || NewLocationID == 0)
                 {
                     return false;
                 }
