@@ -1043,7 +1043,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                     {
                         findRows[0]["Mode"] = 3;
                     }
-                    else
+                    else if ((int)findRows[0]["Mode"] == 1)
                     {
                         dtbCustomerAddress.Rows.Remove(findRows[0]);
                     }
@@ -1625,14 +1625,6 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                     return "AWCommunicationPreferences";
                 }
 
-                // dtbServices is filled only by CreateLocServices below. Unless it already has
-                // rows from an earlier pass, the user is sent to the services page here before
-                // that code can run.
-                if (dtbServices.Rows.Count <= 0)
-                {
-                    MessageBox.Show(ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.CommitmentRequired));
-                    return "AWServices";
-                }
                 #region Get LocServices
                 // when user created all records while Account Wizard open, than SelService is get lost.     
                 if ((Wizard.SelService == null) || (Wizard.SelService.Rows.Count == 0))
@@ -1656,18 +1648,27 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 }
                 #endregion
 
+                // Without any selected services, the user is sent to the services page.
+                if ((Wizard.SelService == null) || (Wizard.SelService.Rows.Count <= 0))
+                {
+                    MessageBox.Show(ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.CommitmentRequired));
+                    return "AWServices";
+                }
+
                 #endregion
             }
             catch (FacadeException fe)
             {
                 MessageBox.Show(this, fe.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return "AWAddress";
             }
             catch (Exception exp)
             {
                 MessageBox.Show(this, CustomMessage.Get(exp), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return "AWAddress";
             }
 
-            // After any exception has been shown, the wizard still moves on to confirmation.
+            // The wizard moves on to confirmation once no exception has occurred.
             return "AWConfirmation";
         }
 
@@ -1806,16 +1807,27 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 // The current form values are saved into the row first, so FormatLocationAddress
                 // has a row of this type to overwrite.
                 this.SetCurrentAdrs();
-                DataTable locationAddress = new DataTable();
-                locationAddress = RemoteObjects.Invoke<ICustomer, DataTable>(objCustomer =>
+                try
                 {
-                    return objCustomer.ListLocationInfo(Wizard.LocationNo, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID);
-                });
+                    DataTable locationAddress = new DataTable();
+                    locationAddress = RemoteObjects.Invoke<ICustomer, DataTable>(objCustomer =>
+                    {
+                        return objCustomer.ListLocationInfo(Wizard.LocationNo, NORDABEX.UMS.Client.Common.NORDABEXInit.CompanyID);
+                    });
 
-                // This assumes the location query returns at least one row. With none, Rows[0]
-                // throws.
-                FormatLocationAddress(locationAddress.Rows[0]);
-                this.DisplayCustomer(dtbCustomerAddress);
+                    // This assumes the location query returns at least one row. With none, Rows[0]
+                    // throws and the error is shown.
+                    FormatLocationAddress(locationAddress.Rows[0]);
+                    this.DisplayCustomer(dtbCustomerAddress);
+                }
+                catch (FacadeException fe)
+                {
+                    MessageBox.Show(this, fe.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, CustomMessage.Get(ex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
