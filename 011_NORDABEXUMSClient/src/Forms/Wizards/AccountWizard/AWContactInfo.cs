@@ -758,7 +758,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonSSN"] = ssnEncrypted;
             }
-            else
+            else if (NORDABEXInit.IsAdmin || this.Wizard.IsPublic)
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonSSN"] = DBNull.Value;
             }
@@ -767,7 +767,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLNo"] = dlnEncrypted;
             }
-            else
+            else if (NORDABEXInit.IsAdmin || this.Wizard.IsPublic)
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLNo"] = DBNull.Value;
             }
@@ -796,14 +796,14 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         {
             // Save the data to WizardSource so that the data is not lost once we go back to another wizard page.
             // Get the customer phone data and save it to WizardSource
-            if (this.lcgPhoneTypeID.ComboBoxSelectedValue != null)
+            if (this.lcgPhoneTypeID.ComboBoxSelectedValue != null && (NORDABEXInit.IsAdmin || this.Wizard.IsPublic))
             {
                 this.SetCurrentPhone();
             }
 
             // With at least one phone and none marked primary, the user is told and the page is
             // not left.
-            if (dtbCustomerPhone.Rows.Count > 0 && !this.GetHasPrimaryPhone(dtbCustomerPhone))
+            if (dtbCustomerPhone.Rows.Cast<DataRow>().Any(o => (int)o["Mode"] != this.DELETEMODE) && !this.GetHasPrimaryPhone(dtbCustomerPhone))
             {
 
                 MessageBox.Show(this, ResourceHolder.GetMessage(NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName.NOPRIMARYPHONE),
@@ -854,11 +854,11 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 return false;
             }
 
-            DataTable table = this.dtbCustomerPhone;
+            DataTable table = phoneData;
             // Checks to see if there is a primary phone number.
             return (
                     table == null ? false :
-                    table.Rows.Cast<DataRow>().Any(o => o.GetValue<bool>("IsPrimary")));
+                    table.Rows.Cast<DataRow>().Any(o => o.GetValue<bool>("IsPrimary") && (int)o["Mode"] != this.DELETEMODE));
         }
 
         /// <summary>
@@ -870,45 +870,14 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         {
             try
             {
-                if (Wizard.WizardSource.Tables.Contains("Customer"))
+                if (Wizard.WizardSource.Tables.Contains("Customer") && !this.SaveWizardSourceCustomerData())
                 {
-                    this.Wizard.WizardSource.Tables["Customer"].Rows[0]["EmailAdrs"] = this.ltgEmailAdrs.NordabexTextBox.Text;
+                    return null;
+                }
 
-                    this.Wizard.WizardSource.Tables["Customer"].Rows[0]["WillEmailBill"] = false;
-
-                    this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDOB"] = this.ldpPersonDOB.DatePickerValue;
-
-                    if (ltgPersonSSN.NonConcealedText.Trim().Length > 0)
-                    {
-                        byte[] ssnEncrypted = objTripleEncrypt.Encrypt(ltgPersonSSN.NonConcealedText.Trim());
-                        this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonSSN"] = ssnEncrypted;
-                    }
-                    else
-                    {
-                        this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonSSN"] = DBNull.Value;
-                    }
-
-                    if (ltgPersonDLNo.NonConcealedText.Trim().Length > 0)
-                    {
-                        byte[] dlnEncrypted = objTripleEncrypt.Encrypt(ltgPersonDLNo.NonConcealedText.Trim());
-                        this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLNo"] = dlnEncrypted;
-                    }
-                    else
-                    {
-                        this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLNo"] = DBNull.Value;
-                    }
-
-                    if (this.lcgPersonDLStateID.ComboBoxSelectedValue != null
-                        && lcgPersonDLStateID.ComboBoxSelectedValue.ToString() != "-1")
-                    {
-                        this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLStateID"] = this.lcgPersonDLStateID.ComboBoxSelectedValue;
-                    }
-                    else
-                    {
-                        this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLStateID"] = DBNull.Value;
-                    }
-
-                    this.Wizard.WizardSource.Tables["Customer"].AcceptChanges();
+                if (!this.SaveWizardSourceCustomerPhone())
+                {
+                    return null;
                 }
 
                 if (dtbCustomerPhone.Rows.Count == 0)
@@ -1159,14 +1128,14 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 
 
         /// <summary>
-        /// Saves the phone on screen before going back, and marks the rows of the selected type as
-        /// primary.
+        /// Saves the phone on screen before going back, and keeps the primary flag of the rows of
+        /// the selected type as saved.
         /// </summary>
         protected internal override string OnWizardBack()
         {
             try
             {
-                SetCurrentPhone(); //Update the Customer Phone
+                if (NORDABEXInit.IsAdmin || this.Wizard.IsPublic) SetCurrentPhone(); //Update the Customer Phone
 
                 var customerPhoneRows = dtbCustomerPhone.Select("PhoneTypeID = " + this.lcgPhoneTypeID.ComboBoxSelectedValue?.ToString());
 
@@ -1181,7 +1150,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                         {
                             primaryPhone[col.ColumnName] = dr[col.ColumnName];
                         }
-                        primaryPhone["IsPrimary"] = true;
+                        primaryPhone["IsPrimary"] = dr["IsPrimary"];
                         dtbCustomerPhone.Rows.Remove(dr);
                         dtbCustomerPhone.Rows.Add(primaryPhone);
                     }
@@ -1393,6 +1362,10 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             if (this.Wizard.WizardSource.Tables.Contains("CustomerAddress"))
             {
                 address = this.Wizard.WizardSource.Tables["CustomerAddress"].Select("IsPrimary = 1");
+            }
+            if (address.Length == 0)
+            {
+                return;
             }
             node = xml.CreateElement("CustomerAdrs1");
             node.InnerText = address[0]["CustomerAdrs1"].ToString();
