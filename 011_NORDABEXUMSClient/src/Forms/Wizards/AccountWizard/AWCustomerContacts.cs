@@ -143,21 +143,24 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         {
             AccWizPage parentWizard = Wizard as AccWizPage;
 
-            // dtbServices starts empty and is filled only by CreateLocServices below, so when this
-            // check runs first the user is always sent to the services page.
-            if (dtbServices.Rows.Count <= 0)
+            // Location services are loaded first when the wizard has none selected yet, so the
+            // check below sees them; an existing selection is kept.
+            bool loadServices = parentWizard.SelService == null || parentWizard.SelService.Rows.Count == 0;
+            if (loadServices)
+            {
+                CreateLocServices();
+            }
+            if (loadServices && dtbServices.Rows.Count <= 0)
             {
                 MessageBox.Show(ResourceHolder.GetMessage(NORDABEX.UMS.FWK.UI.ControlEnumerations.ClientExceptionName.RequireService));
                 return typeof(AWServices).Name;
             }
             else
             {
-                // Location services are loaded only when the wizard has none selected yet, so an
+                // Loaded location services are stored only when the wizard has none selected yet, so an
                 // existing selection is kept.
-                if (parentWizard.SelService == null || parentWizard.SelService.Rows.Count == 0)
+                if (loadServices)
                 {
-                    CreateLocServices();
-
                     dtbServices.TableName = "LocServices";
 
                     //process to remove exisiting serv data from wizardsource
