@@ -200,8 +200,8 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 // set the wizard variable
                 if (AccountWizard.DepositMasters.Count > 0)
                 {
-                    // Only Next writes the total, and only when there are unposted deposits;
-                    // otherwise the earlier value stays. Example: 100.00 and 50.00 give 150.00.
+                    // Only Next writes the total; with no unposted deposits it is cleared.
+                    // Example: 100.00 and 50.00 give 150.00.
                     decimal DepositCost = 0;
 
                     foreach (DepositMasterEx depositMaster in AccountWizard.DepositMasters)
@@ -213,6 +213,10 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                     // use the current culture.
                     this.Wizard.WizardSource.Tables["LocServices"].Rows[0]["ModifiedDepositCost"]
                         = decimal.Parse(DepositCost.ToString(), NumberStyles.Currency, CultureInfo.CurrentCulture);
+                }
+                else
+                {
+                    this.Wizard.WizardSource.Tables["LocServices"].Rows[0]["ModifiedDepositCost"] = System.DBNull.Value;
                 }
 
                 // go to next page
