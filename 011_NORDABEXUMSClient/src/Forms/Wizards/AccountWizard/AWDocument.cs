@@ -304,12 +304,6 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         public override string OnWizardPreFinish()
         {
 
-            if (dtbServices.Rows.Count <= 0)
-            {
-                MessageBox.Show(ResourceHolder.GetMessage(ClientExceptionName.locationTypeEmpty));
-                return "AWServices";
-            }
-
             // Services are built here only when no page has selected any yet.
             if (Wizard.SelService == null || Wizard.SelService.Rows.Count == 0)
             {
@@ -339,6 +333,12 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                 Wizard.ServiceExemptions = dtbServices;
             }
 
+            if (Wizard.SelService == null || Wizard.SelService.Rows.Count <= 0)
+            {
+                MessageBox.Show(ResourceHolder.GetMessage(ClientExceptionName.locationTypeEmpty));
+                return "AWServices";
+            }
+
             return "AWConfirmation";
         }
 
@@ -349,12 +349,28 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             try
             {
 
-                // Sends the grid's delete XML with the company ID, then rebuilds the style and
-                // reloads.
-                RemoteObjects.Invoke<ICustomer>(objCustomer =>
+                // For an unsaved customer the selected rows are removed from the local documents;
+                // otherwise sends the grid's delete XML with the company ID. Then rebuilds the
+                // style and reloads.
+                if (this.Wizard.CustomerID == 0)
                 {
-                     objCustomer.DelCustomerDocument(grdDocuments.GetDeleteXML(), AccessManager.CompanyID);
-                });
+                    var rows = grdDocuments.GetSelectedRows();
+                    if (rows != null)
+                    {
+                        foreach (DataRow row in rows.Rows)
+                        {
+                            int DocumentID = row.GetValue<int>("DocumentID");
+                            _NewCustomerDocuments.RemoveAll(d => d.RecordIndex == DocumentID);
+                        }
+                    }
+                }
+                else
+                {
+                    RemoteObjects.Invoke<ICustomer>(objCustomer =>
+                    {
+                         objCustomer.DelCustomerDocument(grdDocuments.GetDeleteXML(), AccessManager.CompanyID);
+                    });
+                }
               
                 this.ApplyGridStyle();
                 PopulateDocuments(this.Wizard.CustomerID);
