@@ -893,12 +893,11 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                         }
                         else if (Wizard.IsMdiChild)
                         {
-                            reinstateBadDebtsForm.MdiParent = Wizard.MdiParent;
-                            reinstateBadDebtsForm.ShowDialog();
+                            reinstateBadDebtsForm.ShowDialog(Wizard.MdiParent);
                         }
                         else
                         {
-                            reinstateBadDebtsForm.Show(Wizard);
+                            reinstateBadDebtsForm.ShowDialog(Wizard);
                         }
                     }
                 }
