@@ -746,6 +746,11 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             {
                 for (int count = 0; count < dtbMiscFee.Rows.Count; count++)
                 {
+                    // Deleted rows stay in the table until changes are accepted and add nothing.
+                    if (dtbMiscFee.Rows[count].RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
                     // Empty cells are skipped rather than converted, so a row with no amount or
                     // tax adds nothing to the total.
                     if (dtbMiscFee.Rows[count]["TotalAmount"].ToString() != string.Empty)
