@@ -586,6 +586,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 				// edits.
 				if ((this.ltgAccountNo.TextBoxText.Trim().Length > 0) && (blnIsChanged) && (strAccountNo != this.ltgAccountNo.TextBoxText))
 				{
+					int intPrevCustomerID = Convert.ToInt32(this.Wizard.CustomerID);
 					// The wizard's customer ID and account number are reset before the server
 					// call, so a failed or empty lookup does not leave an earlier customer's ID in
 					// place.
@@ -604,7 +605,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 						dtbCustomer = dsCust.Tables["Customer"];
 						if (dtbCustomer != null && dtbCustomer.Rows.Count > 0 && dtbCustomer.Columns.Contains("CustomerID"))
 							intCustomerID = Convert.ToInt32(dtbCustomer.Rows[0]["CustomerID"]);
-						if (Convert.ToInt32(this.Wizard.CustomerID) != 0 && Convert.ToInt32(this.Wizard.CustomerID) != intCustomerID)
+						if (intPrevCustomerID != 0 && intPrevCustomerID != intCustomerID)
 						{
 							ClearDetails();
 							this.Wizard.AccountNoChanged = true;
@@ -1217,6 +1218,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
 				dtbCustomerAddress.Clear();
 
 			ltgAccountNo.TextBoxText = "";
+			strAccountNo = String.Empty;
 			ltgPersonFName.TextBoxText = "";
 			ltgPersonMName.TextBoxText = "";
 			ltgPersonLName.TextBoxText = "";
