@@ -135,9 +135,9 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AssignUserReportsWizard
 
             if (ViewModel != null)
             {
-                // The view model passed to the constructor is swapped for UserReport here, so
-                // UserReport should be set when a view model is supplied.
-                ViewModel = UserReport;
+                // The view model passed to the constructor is kept and also exposed as
+                // UserReport.
+                UserReport = ViewModel;
 
                 ViewModel.CompanyList = CompanyList;
 
@@ -155,6 +155,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AssignUserReportsWizard
             else
             {
                 ViewModel = new UserReportViewModel();
+                UserReport = ViewModel;
 
                 ViewModel.CompanyList = CompanyList;
 
