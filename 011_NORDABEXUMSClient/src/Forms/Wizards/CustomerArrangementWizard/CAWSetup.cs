@@ -662,7 +662,10 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.CustomerArrangementWizard
             if (IsValidData())
             {
                 this.CommitChanges();
-                return base.OnWizardNext();
+                if (this.blIsValid)
+                {
+                    return base.OnWizardNext();
+                }
             }
             return "CAWSetup";
         }
@@ -798,6 +801,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.CustomerArrangementWizard
             }
             catch (Exception ex)
             {
+                this.blIsValid = false;
                 MessageBox.Show(Wizard, CustomMessage.Get(ex), this.Wizard.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
