@@ -352,7 +352,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             this.Wizard.IsValid = canSave;
 
             // With no contracts, only the deposit check decides the result.
-            if (this.Wizard.WizardSource.Tables["finalBill"].Rows.Count > 0)
+            if (this.Wizard.WizardSource.Tables.Contains("finalBill") && this.Wizard.WizardSource.Tables["finalBill"].Rows.Count > 0)
                 {
                     bool isValidApplyBill = true;
                     bool isValidTransferCustomer = true;
@@ -434,7 +434,8 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
         {
             // AcceptChanges marks the edits as unchanged, at the table level and then for the
             // whole DataSet.
-            this.Wizard.WizardSource.Tables["finalBill"].AcceptChanges();
+            if (this.Wizard.WizardSource.Tables.Contains("finalBill"))
+                this.Wizard.WizardSource.Tables["finalBill"].AcceptChanges();
             this.Wizard.WizardSource.AcceptChanges();
         }
         #endregion
