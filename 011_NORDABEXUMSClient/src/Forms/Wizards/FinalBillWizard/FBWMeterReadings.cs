@@ -539,6 +539,8 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard {
             decAdjustmentNo = (decimal)drv["AdjustmentNo"];
             if (drv["AdjustmentTypeID"] != DBNull.Value)
                 intAdjustmentTypeID = (int)drv["AdjustmentTypeID"];
+            else
+                intAdjustmentTypeID = 0;
             bytDials = (byte)drv["Dials"];
             bytDecimals = (byte)drv["Decimals"];
             CalculateActualConsumptions(drv);
@@ -626,6 +628,8 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard {
             decAdjustmentNo = (decimal)drv["AdjustmentNo"];
             if (drv["AdjustmentTypeID"] != DBNull.Value)
                 intAdjustmentTypeID = (int)drv["AdjustmentTypeID"];
+            else
+                intAdjustmentTypeID = 0;
             // Dials and Decimals are unboxed straight to byte, so the register columns must arrive
             // typed as byte; a null or an int-typed value throws here.
             bytDials = (byte)drv["Dials"];
