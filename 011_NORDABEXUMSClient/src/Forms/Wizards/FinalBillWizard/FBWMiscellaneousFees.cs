@@ -563,6 +563,10 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             {
                 for (int i = 0; i < dtbMiscFee.Rows.Count; i++)
                 {
+                    if (dtbMiscFee.Rows[i].RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
                     // A null cell gives an empty string here and is skipped, not treated as an
                     // error. For example, TotalAmount values of 10.00, empty and 5.50 give a
                     // TotalFee of 15.50.
