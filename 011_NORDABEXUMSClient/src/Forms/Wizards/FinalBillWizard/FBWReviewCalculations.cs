@@ -1239,7 +1239,10 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 
                             // Ticket# 1260433 - If the Final Bill has posted then post the
                             // misc fees
-                            PostForMiscFees();
+                            if (intCalculate != 0)
+                            {
+                                PostForMiscFees();
+                            }
                         }
                         return intCalculate;
                     }
@@ -2724,14 +2727,13 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             CommitChanges();
             if (IsValidData())
             {
-                // Recurring payment details deletion
-                if (chkDeleteRecurringPaymentDetails.Checked && !DeleteRecurringPayment(Wizard.CustomerID))
-                    return "FBWReviewCalculation";
-
                 // Process Calculation
                 int intProcessID = ProcessCalculation(4, true, false);
                 if (intProcessID != 0)
                 {
+                    // Recurring payment details deletion
+                    if (chkDeleteRecurringPaymentDetails.Checked)
+                        DeleteRecurringPayment(Wizard.CustomerID);
                
                     int intTotalRecords = RemoteObjects.Invoke<IProcess, int>(objProcess => objProcess.TotalRecords(0, intProcessID));
                     // This is the same polling loop as in CalculateBill, but it waits 2000 ms
