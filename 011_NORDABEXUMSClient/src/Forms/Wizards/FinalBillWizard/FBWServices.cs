@@ -244,10 +244,9 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
                 BindNextCustomerControls();
             }
             lblNextCustomerDetail.Visible = false;
-            // Runs after the next-customer binding, so the company default for making utilities
-            // inactive replaces whatever ControlchkFBWMakeFinalBillInactive set during that
-            // binding.
-            chkFBWMakeFinalBillInactive.Checked = CompanyOptions.Instance.MakeUtilityInactive;
+            // Runs after the next-customer binding, so the box for making utilities inactive and
+            // its label follow the current next-customer selection.
+            ControlchkFBWMakeFinalBillInactive();
         }
 
         /// <summary>
@@ -417,9 +416,8 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             DataBindingManager.SetDataBindings(Wizard.WizardSource.Tables["ServiceData"], chkIsZeroBill);
             DataBindingManager.SetDataBindings(Wizard.WizardSource.Tables["ServiceData"], ldpTransactionDate);
 
-            // Reads row 0 of the service grid unguarded, so this throws if the customer has no
-            // utilities at this location.
-            if (Wizard.WizardSource.Tables["ServiceGrd"].Rows[0]["MoveOutDate"] != DBNull.Value)
+            // Falls back to today if the customer has no utilities at this location.
+            if (Wizard.WizardSource.Tables["ServiceGrd"].Rows.Count > 0 && Wizard.WizardSource.Tables["ServiceGrd"].Rows[0]["MoveOutDate"] != DBNull.Value)
             {
                 Wizard.WizardSource.Tables["ServiceData"].Rows[0]["MoveOutDate"] = Convert.ToDateTime(Wizard.WizardSource.Tables["ServiceGrd"].Rows[0]["MoveOutDate"]);
             }
@@ -533,9 +531,8 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             {
                 sb.Append(dtUtilityGrid.Rows[iCounter]["UtilityID"].ToString() + ",");
             }
-            // With zero rows the builder is empty and a start index of -1 makes Replace throw, so
-            // this needs at least one service row.
-            sb.Replace(",", "", sb.Length - 1, 1);
+            // With zero rows the builder is empty and nothing is removed.
+            if (sb.Length > 0) sb.Replace(",", "", sb.Length - 1, 1);
             return sb.ToString(); ;
         }
 
@@ -637,16 +634,10 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             DataTable dtblCompanyPost = new DataTable();
             dtblCompanyPost = RemoteObjects.Invoke<IProcessUtils, DataTable>(objProcessUtls => objProcessUtls.GetCompanyPostDateRange(NORDABEXInit.CompanyID));
 
-            // When no posting range is configured, only the date order is checked. The services
-            // rule below is skipped as well.
-            if (dtblCompanyPost.Rows.Count <= 0)
-            {
-                return valid;
-            }
-
+            // When no posting range is configured, the posting range check is skipped.
             // The posting range bounds are inclusive, because only dates strictly outside them are
             // rejected.
-            if (ldpTransactionDate.DatePickerValue.Date < Convert.ToDateTime(dtblCompanyPost.Rows[0]["DateRangeInitial"]) || ldpTransactionDate.DatePickerValue.Date > Convert.ToDateTime(dtblCompanyPost.Rows[0]["DateRangeFinal"]))
+            if (dtblCompanyPost.Rows.Count > 0 && (ldpTransactionDate.DatePickerValue.Date < Convert.ToDateTime(dtblCompanyPost.Rows[0]["DateRangeInitial"]) || ldpTransactionDate.DatePickerValue.Date > Convert.ToDateTime(dtblCompanyPost.Rows[0]["DateRangeFinal"])))
             {
                 string astrInvalidErrorMessages = Globalization.GetMessage(332.ToString());
                 astrInvalidErrorMessages = CustomMessage.Get(astrInvalidErrorMessages, ldpTransactionDate.LabelText.Replace(":", ""));
@@ -775,9 +766,9 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
                     // CheckedChanged, and the combo and status still have to be synchronised.
                     chkWillMoveInOwner_CheckedChanged(chkWillMoveInOwner, EventArgs.Empty);
 
-                    // Any existing final bill sets the status to Yes, which
+                    // An existing final bill sets the status from its move-in-owner choice, which
                     // SetMoveinCustAndNextOwner then writes to OwnerIs.
-                    intOwnerIs = (int)NORDABEXTimeframe.OwnerIsOptions.Yes;
+                    intOwnerIs = chkWillMoveInOwner.Checked ? (int)NORDABEXTimeframe.OwnerIsOptions.Yes : (int)NORDABEXTimeframe.OwnerIsOptions.No;
 
                     // The saved next customer is restored only when the combo has nothing
                     // selected, so a move-in owner chosen above is kept.
@@ -904,7 +895,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 
             // The warning applies only when more than one waiting customer exists and the services
             // being removed are already on the waiting list.
-            if (dsPrePopulate.Tables["WaitingCustomer"].Rows.Count > 1 && drWaitingServicesRow.Count() > 0)
+            if (dsPrePopulate != null && dsPrePopulate.Tables["WaitingCustomer"] != null && dsPrePopulate.Tables["WaitingCustomer"].Rows.Count > 1 && drWaitingServicesRow.Count() > 0)
             {
                 string filterExpression = "ServiceLocationID IN (";
 
