@@ -714,7 +714,16 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             // an unchanged field does not query again.
             if (this.blnLocationNoChanged)
             {
-                this.PopulateSearch(((int)SearchType.Location).ToString(), ltgLocationNo.TextBoxText.Trim());
+                try
+                {
+                    this.PopulateSearch(((int)SearchType.Location).ToString(), ltgLocationNo.TextBoxText.Trim());
+                }
+                catch (Exception)
+                {
+                    this.ClearDetails();
+                    string msg = Globalization.GetMessage(ClientExceptionName.SystemFailure);
+                    MessageBox.Show(this.Wizard, msg, this.Wizard.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
             }
 
             // The flag is reset here even when no search ran, so that the next Leave event will
@@ -742,7 +751,16 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 
             if (this.blnAccountNoChanged)
             {
-                this.PopulateSearch(((int)SearchType.Account).ToString(), ltgAccountNo.TextBoxText.Trim());
+                try
+                {
+                    this.PopulateSearch(((int)SearchType.Account).ToString(), ltgAccountNo.TextBoxText.Trim());
+                }
+                catch (Exception)
+                {
+                    this.ClearDetails();
+                    string msg = Globalization.GetMessage(ClientExceptionName.SystemFailure);
+                    MessageBox.Show(this.Wizard, msg, this.Wizard.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
             }
 
             this.blnAccountNoChanged = false;
