@@ -516,7 +516,7 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 				{
 					// In edit mode the code ID is read before GetWorkOrderMeterXML, which sends it
 					// to fetch the meter list.
-					WorkOrderCodeID = Convert.ToInt32(((DataTable)base.DataSource).Rows[0]["WorkOrderCodeID"]);
+					WorkOrderCodeID = Convert.ToInt32((base.DataSource as DataTable ?? ((DataSet)base.DataSource).Tables["WorkOrderTasks"]).Rows[0]["WorkOrderCodeID"]);
 					GetWorkOrderMeterXML();
 				}
 				if (base.DataSource != null)
@@ -801,7 +801,7 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			xmlElement.InnerText = LocationID.ToString();
 			documentElement.AppendChild(xmlElement);
 			xmlElement = (XmlElement)xmlDocument.CreateNode(XmlNodeType.Element, "ServiceID", null);
-			xmlElement.InnerText = ((DataTable)base.DataSource).Rows[0]["ServiceID"].ToString();
+			xmlElement.InnerText = (base.DataSource as DataTable ?? ((DataSet)base.DataSource).Tables["WorkOrderTasks"]).Rows[0]["ServiceID"].ToString();
 			documentElement.AppendChild(xmlElement);
 			string strXML = xmlDocument.OuterXml;
 			// In edit mode the meter list comes from the saved code and service, not from the
