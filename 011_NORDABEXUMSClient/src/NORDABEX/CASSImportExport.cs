@@ -44,6 +44,7 @@ namespace NORDABEX
         private int intRowcnt;
         private int intColcnt;
         private int intFlag;
+        private bool blnSaveFailed;
         private DataGridColumnStyle TextCol0;
         private DataGridColumnStyle TextCol1;
         private DataGridColumnStyle TextCol2;
@@ -1261,10 +1262,12 @@ namespace NORDABEX
         private void SetData()
         {
             GetGridData();
+            blnSaveFailed = false;
             // The save call returning true is treated as failure and shows the config-failure
             // message.
             if (RemoteObjects.Invoke<IExternalInterfaceConfig, bool>(ObjReadXml => ObjReadXml.SetXmlData(dtGrdDetails, txtApplicationType.TextBoxText.Trim().ToUpper().Replace(" ", "_"), cmbType.ComboBoxText)))
             {
+                blnSaveFailed = true;
                 MessageBox.Show(Globalization.GetMessage(ClientExceptionName.EXTINTRFACE_CONFIG_XML_FAILURE));
             }
         }
@@ -1335,8 +1338,9 @@ namespace NORDABEX
         }
         private void selectGridStyle()
         {
-            // With no application type there is no dt to bind, so styling is skipped.
-            if (this.txtApplicationType.TextBoxText.Trim().Equals(string.Empty))
+            // With no application type, or no dt loaded for it, there is nothing to bind, so styling
+            // is skipped.
+            if (this.txtApplicationType.TextBoxText.Trim().Equals(string.Empty) || dt == null)
                 return;
             if ((this.cmbType.ComboBoxText.Equals("IMPORT")))
             {
@@ -1373,8 +1377,8 @@ namespace NORDABEX
         }
         #endregion
         /// <summary>
-        /// Leaving the type box loads its stored layout and then styles the grid, so dt exists
-        /// before selectGridStyle binds to it.
+        /// Leaving the type box loads its stored layout and then styles the grid; while GetData has
+        /// loaded no layout (a refused type), dt is null and selectGridStyle skips styling.
         /// </summary>
         private void txtApplicationType_Leave(object sender, System.EventArgs e)
         {
@@ -1579,8 +1583,7 @@ namespace NORDABEX
         }
         #endregion
         /// <summary>
-        /// Returns true even when SetData reports a failure, because that method only shows a
-        /// message and does not return a result.
+        /// Returns false when SetData reports a failure, which it records in blnSaveFailed.
         /// </summary>
         protected override bool Save()
         {
@@ -1589,7 +1592,7 @@ namespace NORDABEX
 
                 SetData();
                
-                    return true;
+                    return !blnSaveFailed;
             }
             return false;
         }
