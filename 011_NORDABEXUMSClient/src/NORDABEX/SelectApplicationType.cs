@@ -164,11 +164,10 @@ namespace NORDABEX
             strRCnt = dt.Rows.Count.ToString();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                // Underscores in the stored name are turned into spaces before comparing, so a row
-                // only matches when the list text shows spaces where the data has underscores. If
+                // The list text is compared with the stored name exactly as the list displays it. If
                 // no row matches, strDefault keeps its earlier value, which is null on a fresh
                 // dialog.
-                if (strAppName == dt.Rows[i]["AppName"].ToString().Replace("_", " "))
+                if (strAppName == dt.Rows[i]["AppName"].ToString())
                 {
                     strDefault = dt.Rows[i]["Default"].ToString();
                     break;
