@@ -44,11 +44,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
             {
                 if (this._configurations == null)
                 {
-                    // The cast picks the overload that maps models to view models; with a null
-                    // list that overload calls Select on null, so this getter throws rather than
-                    // return an empty collection.
+                    // The cast picks the overload that maps models to view models; an empty
+                    // list gives an empty collection.
                     this._configurations = new QuickBooksOnlineConfigurationViewModelCollection(
-                        (IEnumerable<QBOConfiguration>)null);
+                        (IEnumerable<QBOConfiguration>)new List<QBOConfiguration>());
                 }
 
                 return this._configurations;
