@@ -112,13 +112,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
 		/// <inheritdoc />
 		public override bool HasChanges
 		{
-			get { return CanEdit && (base.HasChanges || SelectedCustomFieldTable.HasChanges); }
+			get { return CanEdit && (base.HasChanges || SelectedCustomFieldTable?.HasChanges == true); }
 		}
 
 		/// <inheritdoc />
 		public override bool HasErrors
 		{
-			get { return CanEdit && (base.HasErrors || SelectedCustomFieldTable.HasErrors); }
+			get { return CanEdit && (base.HasErrors || SelectedCustomFieldTable?.HasErrors == true); }
 		}
 
 		/// <inheritdoc />
@@ -140,7 +140,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
 		public override void ResetHasChanges()
 		{
 			base.ResetHasChanges();
-			SelectedCustomFieldTable.ResetHasChanges();
+			SelectedCustomFieldTable?.ResetHasChanges();
 		}
 
 		/// <inheritdoc />
