@@ -450,8 +450,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels
                             bool shouldContinue = false;
                             if (!ConnectionProfileTestIsSuccessful)
                             {
-                                if (SoftwareUpdateSharedSettingsViewModel.Instance.MessageService.AskYesNoQuestion(Utils.Globalization.GetMessage(ResourceConstants.AttemptingToSaveUnsuccessfulLoginPrompt)))
-                                    shouldContinue = true;
+                                ThreadingHelper.SyncInvoke(() => shouldContinue = SoftwareUpdateSharedSettingsViewModel.Instance.MessageService.AskYesNoQuestion(Utils.Globalization.GetMessage(ResourceConstants.AttemptingToSaveUnsuccessfulLoginPrompt)));
                             }
                             else
                                 shouldContinue = true;
@@ -582,6 +581,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate.PageViewModels
                 }
 
                 bool pushResult = WcfFactoryController.Invoke<IAdministration, bool>(a => a.SaveEncryptedDatabaseAutoUpdateLogin(encryptedLcpVal, AccessManager.UserIDNo, true));
+                if (!pushResult)
+                    ThreadingHelper.SyncInvoke(() => SoftwareUpdateSharedSettingsViewModel.Instance.MessageService.ShowError(Utils.Globalization.GetMessage(ResourceConstants.FailureWhileSavingLoginPrompt)));
             }
             catch (Exception ex)
             {
