@@ -272,9 +272,8 @@ public class SoftwareUpdateSharedSettingsViewModel : ViewModelBase
 			if (HasDiscontinuedVersion)
 				return ControlEnumerations.SoftwareUpdateStatus.Danger;
 
-			// The first matching entry in list order, which is the nearest newer build only if the
-			// list arrives sorted ascending.
-			var versionAfterInstalled = FilteredAvailableVersions.FirstOrDefault(availableVersion => availableVersion.Version.Major == InstalledVersion.Major && availableVersion.Version.Minor == InstalledVersion.Minor);
+			// The lowest matching entry, which is the nearest newer build whatever the list order.
+			var versionAfterInstalled = FilteredAvailableVersions.OrderBy(availableVersion => availableVersion.Version).FirstOrDefault(availableVersion => availableVersion.Version.Major == InstalledVersion.Major && availableVersion.Version.Minor == InstalledVersion.Minor);
 			// Newer versions exist only in other major or minor lines, which is still rated
 			// Success.
 			if (versionAfterInstalled?.Version == null)
