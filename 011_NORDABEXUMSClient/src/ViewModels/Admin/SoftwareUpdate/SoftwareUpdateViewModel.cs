@@ -285,17 +285,22 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate
       {
         // The history record is created on a worker thread with the current user's id; the catch
         // sees only failures to queue the work, not failures of the server call.
-        ThreadingHelper.QueueWork((Action) (() => WcfFactoryController.Invoke<IAdministration>((Action<IAdministration>) (a => a.CreateSoftwareUpdateHistory(e.Value, AccessManager.UserIDNo)))));
+        ThreadingHelper.QueueWork((Action) (() =>
+        {
+          try
+          {
+            WcfFactoryController.Invoke<IAdministration>((Action<IAdministration>) (a => a.CreateSoftwareUpdateHistory(e.Value, AccessManager.UserIDNo)));
+          }
+          finally
+          {
+            // The refresh runs on the UI thread once the server call has returned.
+            ThreadingHelper.SyncInvoke(new Action(this.RefreshHistory));
+          }
+        }));
       }
       catch (Exception ex)
       {
         Publisher.Publish(ex);
-      }
-      finally
-      {
-        // The refresh runs on the UI thread right after queueing, so it may read the history
-        // before the new record has been written.
-        ThreadingHelper.SyncInvoke(new Action(this.RefreshHistory));
       }
     }
 
