@@ -438,8 +438,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
 
         /// <summary>
         /// Errors only appear after OK has set IsValidated, so a fresh form shows no messages.
-        /// HasDuplicates 1 flags the code, 2 the description and 3 both. The early empty returns
-        /// also drop any base annotation error for that column.
+        /// HasDuplicates 1 flags the code, 2 the description and 3 both. Any base annotation error
+        /// for the column is kept.
         /// </summary>
         public override string this[string columnName]
         {
@@ -454,16 +454,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
 
                 if (string.IsNullOrEmpty(columnName) || columnName == ("SpecialConditionCode"))
                 {
-                    // An empty columnName checks the whole object. When the code is not a
-                    // duplicate, this returns empty at once and the description check is never
-                    // reached.
+                    // An empty columnName checks the whole object, so the description check
+                    // below is reached as well.
                     if (HasDuplicates == 1 || HasDuplicates == 3)
                     {
                         errorBuilder.Append(CustomMessage.Get(Globalization.GetMessage(ClientExceptionName.INVALID_SPECIAL_CONDITION_CODE)));
-                    }
-                    else
-                    {
-                        return string.Empty;
                     }
                 }
 
@@ -472,10 +467,6 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     if (HasDuplicates == 2 || HasDuplicates == 3)
                     {
                         errorBuilder.Append(CustomMessage.Get(Globalization.GetMessage(ClientExceptionName.INVALID_SPECIAL_CONDITION_DESC)));
-                    }
-                    else
-                    {
-                        return string.Empty;
                     }
                 }
 
@@ -667,9 +658,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
         // Check the box for any of the matches
         public void GetTriggerTypes(int SpecialConditionID)
         {
-            // Select is lazy, and the loop below sets IsChecked on the items it creates. ToList
-            // then projects again, and that could create new, unchecked instances. This follows
-            // from LINQ deferred execution, since no list is kept between the two passes.
+            // Select is lazy, so ToList below projects again and creates new instances. They wrap
+            // the same models, which hold IsChecked, so the values set in the loop are kept.
             IEnumerable<TriggerTypeViewModel> triggers = RemoteObjects.Invoke<ICompany, List<TriggerTypeModel>>(CompanyObject => CompanyObject.GetSpecialConditionTriggerTypes(SpecialConditionID).ToList()).Select(stm => new TriggerTypeViewModel(stm));
 
             foreach (TriggerTypeViewModel item in triggers)
