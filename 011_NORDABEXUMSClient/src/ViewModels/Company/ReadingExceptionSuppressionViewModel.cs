@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
 
         /// <summary>
         /// Returns false to keep the form open. The loop stops at the first row with a count of
-        /// zero or less, or that fails validation, so later changed rows are not saved.
+        /// 1 or less, or that fails validation, so later changed rows are not saved.
         /// </summary>
         public bool MainFormClosing_EventHandler()
         {
@@ -76,10 +76,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                 // we will go ahead and save anything that needs saving
                 foreach (ReadExceptionViewModel exception in testSave)
                 {                
-                    // Saving comes before the range check, so a row with a count of zero or less
-                    // still goes through SaveItem before the message is shown.
+                    // Saving comes before the range check, so a row with a count of 1 or less still
+                    // goes through SaveItem before the message is shown.
                     SaveItem(exception);
-                    if (exception.ConsecutiveNo <= 0)
+                    if (exception.ConsecutiveNo <= 1)
                         {
                             System.Windows.Forms.MessageBox.Show(Globalization.GetMessage(ClientExceptionName.EditServiceDescription_ConsNoInvalidRange.ToString()), "Reading Exception Suppression", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             canClose = false;
@@ -247,10 +247,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                         mod.NotifyAllPropertiesChanged();
                         if (mod.IsValid)
                         {
+                            // Save clears the change flag only once the server call succeeds.
                             Save(mod);
-                            // The change flag is cleared whenever IsValid was true, even if Save
-                            // skipped the server call or caught a server error.
-                            mod.ResetHasChanges();
                         }
                     }
                 }
@@ -289,8 +287,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
 
                 try
                 {
-                    // Only counts above 1 are sent to the server. A count of exactly 1 passes the
-                    // close check but is never persisted.
+                    // Only counts above 1 are sent to the server, as the add dialog requires. A
+                    // lower count stays in the list unsaved, and the close check flags it.
                     if (persistMe.ConsecutiveNo > 1)
                     {
                         Utils.RemoteObjects.Invoke<NORDABEX.UMS.Interfaces.ICompany>(CompanyObject =>
@@ -299,6 +297,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                             // throws.
                             CompanyObject.EditCompanyReadExceptionSuppression(NORDABEXInit.CompanyID, persistMe.ReadExceptionID.ToString(), Convert.ToInt16(persistMe.ConsecutiveNo), (int)DataRowState.Modified, NORDABEXInit.UserIDNo);
                         });
+                        persistMe.ResetHasChanges();
+                        Refresh();
                     }
                     else
                     {
@@ -306,8 +306,6 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                         // changed.
                         persistMe.IsValid.Equals(false);
                     }
-
-                    Refresh();
                 }
                 catch (FacadeException FacadeEx)
                 {
