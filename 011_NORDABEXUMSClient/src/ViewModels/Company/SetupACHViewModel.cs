@@ -208,11 +208,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                 using (var ViewModel = new EditACHProfilesViewModel())
                 {
                     ViewModel.FormMode = FormMode.Add;
-                    // The company id comes from AccessManager, not from CompanyID. The two match
-                    // unless this instance was built with an explicit different id.
+                    // The company id comes from CompanyID, the company this list shows.
                     var activeACH = new ACH
                     {
-                        Company = new Shared.Models.Company { CompanyID = AccessManager.CompanyID, CompanyName = companyRow.GetValue<string>("Company") },
+                        Company = new Shared.Models.Company { CompanyID = CompanyID, CompanyName = companyRow.GetValue<string>("Company") },
                         UserAltered = new Shared.Models.User { UserIDNo = AccessManager.UserIDNo },
                         ACHOptionals = new Shared.Models.ModelCollection<Shared.Models.Companies.ACHOptional>()
                     };
