@@ -329,8 +329,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                 result = MessageBox.Show(Globalization.GetMessage("MSG_SAVE_BEFORE_CLOSE"), ResourceHolder.GetString("SetupCompanyStockOptions"),
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 // Yes saves and closes, No closes without saving, and Cancel keeps the form open.
-                // If the save throws a FacadeException, the message is shown and the form still
-                // closes.
+                // If the save throws a FacadeException, the message is shown and the form stays
+                // open.
                 if (result == DialogResult.Yes)
                 {
                     try
@@ -350,6 +350,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     catch (FacadeException fex)
                     {
                         MessageBox.Show(CustomMessage.Get(fex));
+                        return;
                     }
                 }
                 else if (result == DialogResult.Cancel)
