@@ -70,11 +70,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
             {
                 if (_SelectedServiceType == value)
                     return;
-                // While SelectedServiceTypeID is nonzero after a failed save, any assigned value
-                // is ignored and the row with that id is chosen instead. That can be null if the
-                // id is gone.
+                // While SelectedServiceTypeID is nonzero after a failed save, the next assigned value
+                // is ignored and the row with that id is chosen instead, then the id is cleared. That
+                // can be null if the id is gone.
                 _SelectedServiceType = SelectedServiceTypeID != 0 ? ServiceTypes.FirstOrDefault(o => o.ServiceTypeID == SelectedServiceTypeID) :
                    value;
+                SelectedServiceTypeID = 0;
                 OnPropertyChanged(() => SelectedServiceType);
             }
         }
@@ -192,7 +193,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
         {
             // IsSaving stops the Refresh inside Save, and the notifications it raises, from
             // starting another save.
-            if (IsSaving || !mod.HasChanges)
+            if (IsSaving || IsDeleting || !mod.HasChanges)
                 return;
 
             IsSaving = true;
@@ -298,9 +299,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     SelectedServiceTypeID = item.ServiceTypeID;
                 }
 
+                var failedServiceTypeID = SelectedServiceTypeID;
                 System.Windows.Forms.MessageBox.Show(CustomMessage.Get(ex), "Setup Service Category", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Refresh();
-                OnRequestSelectItem(ServiceTypes.FirstOrDefault(o => o.ServiceTypeID == SelectedServiceTypeID));
+                OnRequestSelectItem(ServiceTypes.FirstOrDefault(o => o.ServiceTypeID == failedServiceTypeID));
             }
         }
     }
