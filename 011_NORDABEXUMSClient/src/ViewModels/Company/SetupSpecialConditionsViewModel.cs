@@ -232,9 +232,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     }
                 }
             }
-            catch
+            catch (FacadeException ex)
             {
-
+                MessageBox.Show(CustomMessage.Get(ex));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -342,9 +346,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
                     }
                 }
             }
-            catch
+            catch (FacadeException ex)
             {
-
+                MessageBox.Show(CustomMessage.Get(ex));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 
