@@ -74,9 +74,9 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange
         /// </summary>
         public ScheduledTaskViewModelBase ScheduledTaskViewModel
         {
-            // Picks the stored sub-model whose type matches the current selection; this throws if
-            // no type is selected, and returns null when none matches.
-            get => _scheduledTaskViewModels?.FirstOrDefault(model => model.FileExchangeTypeId == _selectedFileExchangeType.FileExchangeTypeID);
+            // Picks the stored sub-model whose type matches the current selection; returns null
+            // when no type is selected or none matches.
+            get => _scheduledTaskViewModels?.FirstOrDefault(model => model.FileExchangeTypeId == _selectedFileExchangeType?.FileExchangeTypeID);
             set
             {
                 // Adds each distinct instance once; nothing is replaced or removed, so several
@@ -323,8 +323,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange
             // default branch still sets Daily for any other stored text.
             _isDaily = true;
             _isAddMode = true;
-            // Defaults to the first sorted type; with no types available this is null, and
-            // UpdateSchedulingOptions then throws.
+            // Defaults to the first sorted type; with no types available this is null.
             _selectedFileExchangeType = _fileExchangeTypes.FirstOrDefault();
             if (config != null)
             {
@@ -458,7 +457,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange
         {
             // This type allows only a monthly schedule, so the other choices are disabled and
             // Monthly is forced on.
-            if (_selectedFileExchangeType.FileExchangeTypeID == 8)
+            if (_selectedFileExchangeType?.FileExchangeTypeID == 8)
             {
                 IsDailyEnabled = IsWeeklyEnabled = false;
                 IsMonthlyEnabled = true;
@@ -478,7 +477,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange
             // type's article.
             var zendesk = Shared.Settings.RemoteSettingsManager.GetRemoteSettings()?.Zendesk;
 
-            if (zendesk != null)
+            if (zendesk != null && SelectedFileExchangeType != null)
             {
                 // Checks run in this order, so the first flag that is true wins. Any type not
                 // listed falls back to the general file exchange article.
