@@ -431,17 +431,16 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
             configAgedBalanceVM.WaitingCustomers = vmData.GetBooleanFromSetting("WaitingCustomers");
 
             // Each saved value is matched by string against the freshly loaded list; if the server
-            // list no longer holds that value, the selection becomes null rather than falling back
-            // to the first item.
-            configAgedBalanceVM.SelectedDateBase = configAgedBalanceVM.DateBases.FirstOrDefault(db => db.Value == vmData.GetSettingValue("AgingDatebase"));
-            configAgedBalanceVM.SelectedSortOrder = configAgedBalanceVM.SortOrder.FirstOrDefault(so => so.Value == vmData.GetSettingValue("OrderBy"));
+            // list no longer holds that value, the selection falls back to the first item.
+            configAgedBalanceVM.SelectedDateBase = configAgedBalanceVM.DateBases.FirstOrDefault(db => db.Value == vmData.GetSettingValue("AgingDatebase")) ?? configAgedBalanceVM.DateBases.FirstOrDefault();
+            configAgedBalanceVM.SelectedSortOrder = configAgedBalanceVM.SortOrder.FirstOrDefault(so => so.Value == vmData.GetSettingValue("OrderBy")) ?? configAgedBalanceVM.SortOrder.FirstOrDefault();
             // Convert.ToInt32 turns a missing (null) setting into 0, which matches no report, but
             // it throws on non-numeric text.
-            configAgedBalanceVM.SelectedReport = configAgedBalanceVM.Reports.FirstOrDefault(rp => rp.ReportListID == Convert.ToInt32(vmData.GetSettingValue("ReportListID")));
-            configAgedBalanceVM.SelectedReportView = configAgedBalanceVM.ReportViews.FirstOrDefault(rv => rv.Value == vmData.GetSettingValue("ReportView"));
+            configAgedBalanceVM.SelectedReport = configAgedBalanceVM.Reports.FirstOrDefault(rp => rp.ReportListID == Convert.ToInt32(vmData.GetSettingValue("ReportListID"))) ?? configAgedBalanceVM.Reports.FirstOrDefault();
+            configAgedBalanceVM.SelectedReportView = configAgedBalanceVM.ReportViews.FirstOrDefault(rv => rv.Value == vmData.GetSettingValue("ReportView")) ?? configAgedBalanceVM.ReportViews.FirstOrDefault();
             // The aging period is matched on Name against the AgingPeriodIndex setting, the same
             // Name that Serialize writes there.
-            configAgedBalanceVM.SelectedAgingPeriod = configAgedBalanceVM.AgingPeriods.FirstOrDefault(ap => ap.Name == vmData.GetSettingValue("AgingPeriodIndex"));
+            configAgedBalanceVM.SelectedAgingPeriod = configAgedBalanceVM.AgingPeriods.FirstOrDefault(ap => ap.Name == vmData.GetSettingValue("AgingPeriodIndex")) ?? configAgedBalanceVM.AgingPeriods.FirstOrDefault();
             // AgingPeriod is restored after SelectedAgingPeriod because its value only takes
             // effect when the selection is custom; Int32.Parse throws if the setting is missing or
             // non-numeric.
