@@ -276,7 +276,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
 
                     var parameters = parsedTask.Descendants("Params")?.FirstOrDefault()?.Descendants("Param");
 
-                    if (parameters != null)
+                    if (parameters != null && result.Parameters != null)
                     {
                         foreach (XElement param in parameters)
                         {
