@@ -244,21 +244,21 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
                         // The match comes from _templates, not from EmailTemplates. Selection
                         // works by reference, so this assumes the two lists share the same
                         // template objects.
-                        _selectedEmailTemplate = _templates.FirstOrDefault(template => template.MessageTemplateID == id);
+                        _selectedEmailTemplate = _templates?.FirstOrDefault(template => template.MessageTemplateID == id);
                     }
 
                     valueString = element.Descendants(nameof(SMSMessageTemplateId))?.FirstOrDefault()?.Value;
 
                     if (int.TryParse(valueString, out id) && id > 0)
                     {
-                        _selectedSMSTemplate = _templates.FirstOrDefault(template => template.MessageTemplateID == id);
+                        _selectedSMSTemplate = _templates?.FirstOrDefault(template => template.MessageTemplateID == id);
                     }
 
                     valueString = element.Descendants(nameof(RoboCallMessageTemplateId))?.FirstOrDefault()?.Value;
 
                     if (int.TryParse(valueString, out id) && id > 0)
                     {
-                        _selectedRoboCallTemplate = _templates.FirstOrDefault(template => template.MessageTemplateID == id);
+                        _selectedRoboCallTemplate = _templates?.FirstOrDefault(template => template.MessageTemplateID == id);
                     }
 
                     // Keeps the user who saved the task. When the config has no valid ID, the
