@@ -219,10 +219,6 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
                 using (vm.DeferUpdate())
                 { 
                     vm.FilePath = xml.Descendants("FilePath")?.FirstOrDefault()?.Value;
-                    
-                    var encrpytedPassword = xml.Descendants("FTPPassword")?.FirstOrDefault()?.Value;
-                    var decrypter = new TripleDesCryptography();
-                    vm.FTPPassword = decrypter.Decrypt(Convert.FromBase64String(encrpytedPassword));
 
                     vm.FTPUserName = xml.Descendants("FTPUserName")?.FirstOrDefault()?.Value;
                     vm.HostName = xml.Descendants("HostName")?.FirstOrDefault()?.Value;
@@ -248,6 +244,13 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
                                 .Where(d => d.GetDescription() == protocol)
                                 .FirstOrDefault();
                     }
+
+                    // The password is read last, so one that cannot be decoded leaves only the
+                    // password empty rather than the settings above.
+                    var encrpytedPassword = xml.Descendants("FTPPassword")?.FirstOrDefault()?.Value;
+                    var decrypter = new TripleDesCryptography();
+                    if (encrpytedPassword != null)
+                        vm.FTPPassword = decrypter.Decrypt(Convert.FromBase64String(encrpytedPassword));
                 }
             }
             catch { }
