@@ -155,8 +155,8 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
         {
             var ftpXml = XElement.Parse(FileExchangeConfigurationVM.Serialize()).Elements(); 
             var xml = new XElement("root",
-             new XElement("ImportAsUser", SelectedUser.UserID),
-             new XElement("LockboxFormat", SelectedLockboxFormat.ApplicationType),
+             new XElement("ImportAsUser", SelectedUser?.UserID),
+             new XElement("LockboxFormat", SelectedLockboxFormat?.ApplicationType),
              new XElement("EmailAddresses", EmailAddresses ),
              ftpXml);
 
