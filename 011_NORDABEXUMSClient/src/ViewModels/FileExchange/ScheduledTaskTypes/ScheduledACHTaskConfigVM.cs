@@ -415,7 +415,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
 			var doc = new XElement("root",
 				new XElement("EmailAddresses", EmailAddresses),
 				new XElement("ACHExportPath", ACHExportPath),
-				new XElement("SelectedACH", SelectedACH.Model.ACHID),
+				new XElement("SelectedACH", SelectedACH?.Model.ACHID),
 				new XElement("UserIDNo", SelectedUser.UserIDNo),
 				new XElement("IsCreatingTimestamp", IsCreatingTimestamp)
 
