@@ -40,7 +40,7 @@ namespace NORDABEX.UMS.Client.ViewModels.ServiceOrders {
             Configurations = configurations;
             // Selects the configuration whose ID matches the company's association; with no
             // association the compared ID is null and nothing matches.
-            SelectedConfiguration = configurations.FirstOrDefault(c => c.ServiceOrderProviderConfigurationID == assocs.FirstOrDefault(o => o.CompanyID == company.CompanyID)?.ServiceOrderProviderConfigurationID);
+            SelectedConfiguration = configurations.FirstOrDefault(c => c.ServiceOrderProviderConfigurationID == assocs?.FirstOrDefault(o => o.CompanyID == company.CompanyID)?.ServiceOrderProviderConfigurationID);
             // Keeps the association's row version so a later save can send it back with the link.
             AssociationRowVersion = assocs?.FirstOrDefault(o => o.CompanyID == company.CompanyID)?.AssociationRowVersion;
         }
