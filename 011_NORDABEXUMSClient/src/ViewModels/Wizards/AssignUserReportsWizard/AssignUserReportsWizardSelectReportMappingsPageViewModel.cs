@@ -158,9 +158,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
         {
             RaiseCanMoveNextChanged();
 
-            // Edit is allowed with an empty selection as long as the list has rows; the dialog
-            // then works on whatever SelectedItem holds.
-            return _UserReports.Count > 0;
+            // Edit is allowed when the list has rows and one of them is selected.
+            return _UserReports.Count > 0
+                && SelectedItem != null;
         }
 
         private void DoEditCommand()
@@ -270,6 +270,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
         private void EditUserReportAsignment()
         {
             var view = new UserReportWindow();
+            var originalReportTypeID = SelectedItem.ReportTypeID;
+            var originalReportListID = SelectedItem.ReportListID;
+            var originalCompanyID = SelectedItem.CompanyID;
             // The dialog controller gets the selected row itself, so it starts from that row's
             // current values.
             var controller = new AssignUserReportWizardSelectReportMappingController(view.View, new UmsMessageService(view), new UmsErrorService((Form)null), SelectedItem);
@@ -286,9 +289,17 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
                     // Notice closes itself after 30000 ms.
                     MessageBoxEx.Show(ResourceHolder.GetString("AssignUserReportsWizard_Dupe"), ResourceHolder.GetString("AssignUserReportsWizardTitle"), MessageBoxButtons.OK, MessageBoxIcon.Information, 30000);
 
-                    // The duplicate is settled by removing the selected row, which for an edit
-                    // deletes the existing entry rather than only undoing the change.
-                    UserReports.Remove(SelectedItem);
+                    // A new row is removed; an existing row keeps its earlier values.
+                    if (SelectedItem.ReportList == null)
+                    {
+                        UserReports.Remove(SelectedItem);
+                    }
+                    else
+                    {
+                        SelectedItem.ReportTypeID = originalReportTypeID;
+                        SelectedItem.ReportListID = originalReportListID;
+                        SelectedItem.CompanyID = originalCompanyID;
+                    }
                 }
                 else
                 {
