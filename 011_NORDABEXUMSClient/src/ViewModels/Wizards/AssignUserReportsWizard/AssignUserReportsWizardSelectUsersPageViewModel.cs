@@ -223,7 +223,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
 
         /// <summary>
         /// Only a return from a later page reloads the source list; the first activation relies on
-        /// the selection change made during construction.
+        /// the source list loaded during construction.
         /// </summary>
         protected override void OnActivated(MoveDirection Direction)
         {
@@ -286,6 +286,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
             InitializeComOptions();
             InitializeComLists();
             InitializeUserLists();
+            Populate();
         }
 
         private void InitializeComOptions()
@@ -376,6 +377,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.AssignUserReportsWizard
                 // For a type other than Company or Property the view stays null here and this line
                 // throws; the finally still raises the change notifications.
                 _ComsListView.CurrentChanged += ComsListView_CurrentChanged;
+                if (_ComsListView.CurrentItem != null)
+                {
+                    SwitchSourceMemberView(SelectedComOptionEnum, ComSelected);
+                }
             }
             finally
             {
