@@ -96,7 +96,6 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 this.lcgPaymentStatus.Bind(ds.Tables["PaymentStatus"], "const_name", "const_val");
 
                 // The end time starts at 23:59:59 today so a same-day range covers the whole day.
-                // PrepareReport reads only its hour and minute.
                 this.ldpToTime.Value = DateTime.Today;
                 this.ldpToTime.Value = this.ldpToTime.Value.AddHours(23);
                 this.ldpToTime.Value = this.ldpToTime.Value.AddMinutes(59);
@@ -273,14 +272,15 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             fromDate = fromDate.AddMinutes(ldpFromTime.Value.Minute);
 
             DateTime toDate = ldpToDate.DatePickerValue;
-            // Same composition for the end of the range. Only the hour and minute of ldpToTime are
-            // added, so a 23:59:59 picker gives 23:59 on the chosen date, plus any milliseconds
-            // left over from ldpToDate.
+            // Same composition for the end of the range, plus the seconds of ldpToTime, so a
+            // 23:59:59 picker gives 23:59:59 on the chosen date, plus any milliseconds left over
+            // from ldpToDate.
             toDate = toDate.AddHours(-toDate.Hour);
             toDate = toDate.AddMinutes(-toDate.Minute);
             toDate = toDate.AddSeconds(-toDate.Second);
             toDate = toDate.AddHours(ldpToTime.Value.Hour);
             toDate = toDate.AddMinutes(ldpToTime.Value.Minute);
+            toDate = toDate.AddSeconds(ldpToTime.Value.Second);
 
             base.PrepareReportData(r => r.GetReportBalCashDrawerData(int.Parse(this.ReportID),
                                                         Utilities.ReportQueryID,
