@@ -272,15 +272,15 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             dtmDateStart = dtmDateStart.AddMinutes(ldpFromTime.Value.Minute);
 
             DateTime dtmDateThrough = ldpTo.DatePickerValue;         
-            // The end date is built the same way, so the default To time of 23:59:59 becomes
-            // 23:59:00. A row stamped in the last minute of the To day falls after
-            // TranDateThrough.
+            // The end date is built the same way but keeps the To time's seconds, so the default
+            // To time of 23:59:59 stays 23:59:59 and the last minute of the To day is included.
             dtmDateThrough = dtmDateThrough.AddHours(-dtmDateThrough.Hour);
             dtmDateThrough = dtmDateThrough.AddMinutes(-dtmDateThrough.Minute);
             dtmDateThrough = dtmDateThrough.AddSeconds(-dtmDateThrough.Second);
 
             dtmDateThrough = dtmDateThrough.AddHours(ldpToTime.Value.Hour);
             dtmDateThrough = dtmDateThrough.AddMinutes(ldpToTime.Value.Minute);
+            dtmDateThrough = dtmDateThrough.AddSeconds(ldpToTime.Value.Second);
 
             DataRow dtrRowMaster = dtbTranMaster.NewRow();
 
