@@ -328,14 +328,14 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             tranDateFrom = tranDateFrom.AddMinutes(ldpFromTime.Value.Minute);
 
             DateTime tranDateThrough = ldpTo.DatePickerValue;
-            // Same rebuild as the start date. A To time of 11:59:59 PM gives 23:59:00 here because
-            // only hour and minute are added, so the last minute of the day is included only to
-            // its start.
+            // Same rebuild as the start date, plus the To time's seconds, so a To time of
+            // 11:59:59 PM gives 23:59:59 and the last minute of the day is included.
             tranDateThrough = tranDateThrough.AddHours(-tranDateThrough.Hour);
             tranDateThrough = tranDateThrough.AddMinutes(-tranDateThrough.Minute);
             tranDateThrough = tranDateThrough.AddSeconds(-tranDateThrough.Second);
             tranDateThrough = tranDateThrough.AddHours(ldpToTime.Value.Hour);
             tranDateThrough = tranDateThrough.AddMinutes(ldpToTime.Value.Minute);
+            tranDateThrough = tranDateThrough.AddSeconds(ldpToTime.Value.Second);
 
             DataRow rowTranMaster = dtbTranMaster.NewRow();
             rowTranMaster["TranDateFrom"] = tranDateFrom;
