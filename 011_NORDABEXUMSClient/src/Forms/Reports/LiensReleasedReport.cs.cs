@@ -195,8 +195,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             dtbLiensReleasedReport.Clear();
 
             // The date pickers supply only the day: their hour, minute and second are subtracted,
-            // then the time pickers' hour and minute are added. Seconds from the time pickers are
-            // not carried over, so the default 11:59:59 PM end time becomes 23:59:00. For example,
+            // then the time pickers' hour and minute are added. Seconds are carried over from the
+            // To time only, so the default 11:59:59 PM end time stays 23:59:59. For example,
             // a From date of 3/5 14:20:10 with a From time of 08:30 gives 3/5 08:30.
             DateTime ldt = this.ldpFrom.DatePickerValue;
             ldt = ldt.AddHours(-ldt.Hour);
@@ -210,6 +210,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             ldtTo = ldtTo.AddSeconds(-ldtTo.Second);
             ldtTo = ldtTo.AddHours(ldpToTime.Value.Hour);
             ldtTo = ldtTo.AddMinutes(ldpToTime.Value.Minute);
+            ldtTo = ldtTo.AddSeconds(ldpToTime.Value.Second);
             DataRow dr = dtbLiensReleasedReport.NewRow();
             dr["StatusDateFrom"] = ldt;
             dr["StatusDateThrough"] = ldtTo;
