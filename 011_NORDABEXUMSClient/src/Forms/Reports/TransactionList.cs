@@ -951,14 +951,15 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 		{
 			get
 			{
-				// The same merge as FromDate. The 23:59:59 preset in PreLoadData therefore reaches
-				// the report as 23:59:00, because seconds are not copied.
+				// The same merge as FromDate, plus the time picker's seconds, so the 23:59:59 preset
+				// in PreLoadData reaches the report as 23:59:59.
 				DateTime toDate = ldpTo.DatePickerValue;
 				toDate = toDate.AddHours(-toDate.Hour); 
 				toDate = toDate.AddMinutes(-toDate.Minute); 
 				toDate = toDate.AddSeconds(-toDate.Second);
 				toDate = toDate.AddHours(ldpToTime.Value.Hour); 
 				toDate = toDate.AddMinutes(ldpToTime.Value.Minute);
+				toDate = toDate.AddSeconds(ldpToTime.Value.Second);
 				return toDate;
 			}
 		}
