@@ -207,8 +207,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 this.lcgSortOrder.DisplayMember = "const_name".ToUpper();
                 this.lcgSortOrder.ValueMember = "const_val".ToUpper();
 
-                // The default To time is 23:59:59 today. FromDate and ToDate ignore the seconds,
-                // so the effective upper bound is 23:59.
+                // The default To time is 23:59:59 today. ToDate keeps its seconds, so the upper
+                // bound is 23:59:59.
                 this.ldpToTime.Value = DateTime.Today;
                 this.ldpToTime.Value = this.ldpToTime.Value.AddHours((double)23);
                 this.ldpToTime.Value = this.ldpToTime.Value.AddMinutes((double)59);
@@ -279,13 +279,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         {
             get
             {
-                // This combines the pickers the same way as FromDate. The default 23:59:59 To time
-                // becomes 23:59:00, so activity after that minute falls outside the range unless
-                // the query adds its own margin.
+                // This combines the pickers the same way as FromDate, plus the time picker's
+                // seconds, so the default 23:59:59 To time stays 23:59:59.
                 DateTime toDateValue = this.ldpToDate.DatePickerValue;
                 toDateValue = toDateValue.Date;
                 toDateValue = toDateValue.AddHours((double)this.ldpToTime.Value.Hour);
-                return toDateValue.AddMinutes((double)this.ldpToTime.Value.Minute);
+                toDateValue = toDateValue.AddMinutes((double)this.ldpToTime.Value.Minute);
+                return toDateValue.AddSeconds((double)this.ldpToTime.Value.Second);
             }
         }
 
