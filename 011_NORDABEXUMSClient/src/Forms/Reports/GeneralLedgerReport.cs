@@ -429,8 +429,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         }
 
         /// <summary>
-        /// Works the same way as FromDate, and the seconds of ldpToTime are dropped. The default To
-        /// time of 23:59:59 gives 23:59:00 on the To date.
+        /// Works the same way as FromDate, and the seconds of ldpToTime are added too. The default
+        /// To time of 23:59:59 gives 23:59:59 on the To date.
         /// </summary>
         private DateTime ToDate
         {
@@ -443,6 +443,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                 toDate = toDate.AddHours(ldpToTime.Value.Hour);
                 toDate = toDate.AddMinutes(ldpToTime.Value.Minute);
+                toDate = toDate.AddSeconds(ldpToTime.Value.Second);
 
                 return toDate;
             }
