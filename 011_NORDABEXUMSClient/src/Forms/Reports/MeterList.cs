@@ -269,8 +269,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
             CreateTables();
 
-            // Today replaces the designer's 1900-01-01 start date each time the form loads.
+            // Today replaces the designer's fixed dates each time the form loads.
             ldpFrom.DatePickerValue = System.DateTime.Today;
+            ldpTo.DatePickerValue = System.DateTime.Today;
         }
 
         private void chkMeterSize_CheckedChanged(object sender, System.EventArgs e)
