@@ -321,8 +321,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         /// <returns>able to preload data</returns>
         public override bool PreLoadData()
         {
-            // A false result means the data could not be loaded. A FacadeException shows its
-            // message but still leaves this true.
+            // A false result means the data could not be loaded.
             bool boolHasType = true;
 
             try
@@ -362,6 +361,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fa)
             {
                 MessageBox.Show(this, fa.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                boolHasType = false;
             }
             catch (Exception exc)
             {
