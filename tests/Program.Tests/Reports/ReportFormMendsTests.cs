@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using NORDABEX.UMS.Client.Forms.Reports;
+using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.CheckBox;
+using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NORDABEX.UMS.Shared.Models.AMS;
+using Program.Tests.Modules;
+using Xunit;
+
+namespace Program.Tests.Reports
+{
+    public class ReportFormMendsTests
+    {
+        private static DataSet Notices(int count)
+        {
+            var notices = new DataTable("Notices");
+            notices.Columns.Add("AccountNo", typeof(string));
+            for (int i = 1; i <= count; i++)
+                notices.Rows.Add("10" + i);
+            var data = new DataSet();
+            data.Tables.Add(notices);
+            return data;
+        }
+
+        private static void StartPrintProcess(NordabexReportBaseForm form, DataSet notices)
+        {
+            ModuleRule.Set(form, "messageTemplates", new List<MessageTemplateTypeSelection>());
+            ModuleRule.Set(form, "enmReportAction", ControlEnumerations.ReportAction.Print);
+            form.ReportData = notices;
+            ModuleRule.Run(form, "OnProcessStart");
+        }
+
+        // Printing interest and lien notices for several accounts: each account's notice data
+        // carries today's disconnect date, not only the first one.
+        [Fact]
+        public void EveryNoticeRowGetsTodaysDisconnectDate()
+        {
+            var interest = Notices(3);
+            StartPrintProcess((InterestNotice)FormatterServices.GetUninitializedObject(typeof(InterestNotice)), interest);
+            Assert.All(interest.Tables[0].Rows.Cast<DataRow>(), row => Assert.Equal(DateTime.Today, row["DisconnectDate"]));
+
+            var lien = Notices(3);
+            StartPrintProcess((LienNotice)FormatterServices.GetUninitializedObject(typeof(LienNotice)), lien);
+            Assert.All(lien.Tables[0].Rows.Cast<DataRow>(), row => Assert.Equal(DateTime.Today, row["DisconnectDate"]));
+        }
+
+        // Customer history: the user limits dates on the transaction history, then switches to
+        // Balances (97), which disables the still-checked box. The balances report is given its
+        // as-of date, not the hidden range start.
+        [Fact]
+        public void BalancesHistoryTakesTheAsOfDateWhenTheRangeBoxStaysChecked()
+        {
+            var form = (CustomerHistory)FormatterServices.GetUninitializedObject(typeof(CustomerHistory));
+            var histories = new DataTable("History");
+            histories.Columns.Add("CONST_VAL", typeof(string));
+            histories.Columns.Add("CONST_NAME", typeof(string));
+            histories.Rows.Add("64", "Transactions");
+            histories.Rows.Add("97", "Balances");
+            var history = new NordabexLblComboGrp { BindingContext = new BindingContext() };
+            history.ComboBoxValueMember = "CONST_VAL";
+            history.ComboBoxDisplayMember = "CONST_NAME";
+            history.ComboBoxDataSource = histories;
+            history.ComboBoxSelectedValue = "97";
+            ModuleRule.Set(form, "nordabexLblComboGrp1", history);
+            ModuleRule.Set(form, "nordabexCheckBox1", new NordabexCheckBox { Checked = true });
+            ModuleRule.Set(form, "nordabexLblDatePickerControl1", new NordabexLblDatePickerControl { DatePickerValue = new DateTime(2024, 1, 1) });
+            ModuleRule.Set(form, "nordabexLblDatePickerControl2", new NordabexLblDatePickerControl { DatePickerValue = new DateTime(2024, 3, 31) });
+            ModuleRule.Set(form, "nordabexLblDatePickerControl3", new NordabexLblDatePickerControl { DatePickerValue = new DateTime(2024, 6, 30) });
+            form.Report = new ReportDocument();
+
+            ModuleRule.Run(form, "SetParams");
+
+            var fromDate = form.Report.ParameterFields.Find("prmFromDate", null);
+            Assert.Equal(new DateTime(2024, 6, 30), ((ParameterDiscreteValue)fromDate.CurrentValues[0]).Value);
+        }
+    }
+}
