@@ -85,6 +85,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException facadeException)
             {
                 MessageBox.Show(this, facadeException.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnFlag = false;
             }
             catch (Exception objEx)
             {
