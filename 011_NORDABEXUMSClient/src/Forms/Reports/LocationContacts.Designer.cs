@@ -199,6 +199,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException FacadeExceptionErr)
             {
                 MessageBox.Show(this, FacadeExceptionErr.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnSuccess = false;
             }
 
             catch (System.Exception Exp)
