@@ -224,7 +224,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         }
         /// <summary>
         /// Loads the limit options, the sort orders and the note categories from the server. It
-        /// returns false only when a non-facade exception occurs.
+        /// returns false when an exception occurs.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -253,6 +253,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException appFacadeEx)
             {
                 MessageBox.Show(this, appFacadeEx.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+                loadResult = false;
             }
             catch (Exception ex)
             {
