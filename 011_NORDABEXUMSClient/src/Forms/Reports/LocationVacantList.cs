@@ -244,9 +244,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (ExceptionManager.FacadeException fex)
             {
-                // A facade error is shown but still returns true, so loading goes on; any other
-                // error returns false.
                 MessageBox.Show(this, fex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnExceptionFree = false;
             }
             catch (Exception ex)
             {
