@@ -49,8 +49,6 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             bool success = true;
             try
             {
-                // A FacadeException is reported but leaves success true, so the form still opens;
-                // any other exception returns false.
                 DataSet objLimitOptions = RemoteObjects.Invoke<ICommonUtils, DataSet>(objCommonUtils =>
                 {
                     return objCommonUtils.PrePopulateLimitOptions(NORDABEXInit.CompanyID);
@@ -67,6 +65,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception ex)
             {
