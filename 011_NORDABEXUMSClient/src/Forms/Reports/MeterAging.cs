@@ -65,6 +65,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException cfe)
             {
                 MessageBox.Show(this, cfe.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                retVal = false;
             }
             catch (Exception se)
             {
