@@ -77,9 +77,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException fEx)
             {
-                // A facade error is shown but success stays true, so loading continues; only other
-                // errors make PreLoadData return false.
                 MessageBox.Show(this, fEx.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception ex)
             {
