@@ -306,6 +306,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fex)
             {
                 MessageBox.Show(this, fex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnReturn = false;
             }
             catch (Exception ex)
             {
