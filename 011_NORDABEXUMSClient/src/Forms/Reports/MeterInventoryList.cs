@@ -70,6 +70,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException execMain)
             {
                 MessageBox.Show(this, execMain.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception ex)
             {
