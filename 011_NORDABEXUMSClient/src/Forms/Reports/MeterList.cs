@@ -23,7 +23,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         /// <summary>
         /// Loads the limit options, the sort orders, the report types and the meter sizes. Returns
-        /// false only for non-facade errors.
+        /// false on any error.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -55,9 +55,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException facadeException)
             {
-                // A FacadeException is shown to the user but leaves blnSuccess true, so loading
-                // goes on.
                 MessageBox.Show(this, facadeException.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnSuccess = false;
             }
             catch (Exception exp)
             {
