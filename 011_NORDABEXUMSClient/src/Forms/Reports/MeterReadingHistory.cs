@@ -347,10 +347,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException eE)
             {
-                // A FacadeException shows its own message but leaves blnReturn true, so loading
-                // continues; any other exception gets a general message and stops the preload by
-                // returning false.
                 System.Windows.Forms.MessageBox.Show(this, eE.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnReturn = false;
             }
             catch (Exception eE)
             {
