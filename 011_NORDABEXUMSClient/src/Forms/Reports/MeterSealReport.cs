@@ -387,6 +387,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException exp)
             {
                 MessageBox.Show(this, exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnRetVal = false;
             }
             catch (Exception exp)
             {
