@@ -96,6 +96,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports {
 
             } catch (FacadeException exc) {
                 MessageBox.Show(this, exc.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnResult = false;
             } catch (Exception exc) {
                 MessageBox.Show(this, CustomMessage.Get(exc, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Critical), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 blnResult = false;
