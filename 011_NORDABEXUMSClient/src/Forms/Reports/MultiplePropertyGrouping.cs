@@ -91,9 +91,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }                       
             catch (FacadeException ex)
             {
-                // A FacadeException shows its message but still returns true; only other
-                // exceptions stop the load.
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception ex)
             {
