@@ -436,6 +436,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 MessageBox.Show(this, fe.Message, Text, MessageBoxButtons.OK,
 									   MessageBoxIcon.Error);
+                isOK = false;
             }
             catch (Exception fe)
             {
