@@ -468,8 +468,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         #region Override Methods
 
         /// <summary>
-        /// A FacadeException is shown to the user but still returns true. Any other exception
-        /// returns false.
+        /// Any exception is shown to the user and returns false.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -524,6 +523,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fe)
             {
                 MessageBox.Show(this, fe.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                retVal = false;
             }
             catch (Exception ex)
             {
