@@ -462,9 +462,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException ex)
             {
-                // A FacadeException shows its message but still reports success, so loading goes
-                // on; any other exception reports failure.
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                blnSuccess = false;
             }
             catch (Exception ex)
             {
