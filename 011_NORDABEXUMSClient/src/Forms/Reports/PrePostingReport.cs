@@ -92,6 +92,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 MessageBox.Show(this, fex.Message, this.Text,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
+                loaded = false;
             }
             catch (Exception ex)
             {
