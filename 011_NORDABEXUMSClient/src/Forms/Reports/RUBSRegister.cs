@@ -340,8 +340,6 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         public override bool PreLoadData()
         {
-            // Only a general exception turns the result false. A FacadeException shows its message
-            // and still returns true.
             var bSuccess = true;
             try
             {
@@ -372,6 +370,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
                 MessageBox.Show(this, ufcEx.Message, Text, MessageBoxButtons.OK, 
                     MessageBoxIcon.Error);
+                bSuccess = false;
             }
             catch (Exception ex)
             {
