@@ -291,9 +291,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (NORDABEX.UMS.ExceptionManager.FacadeException ex)
             {
-                // A facade error is shown to the user, but success stays true, so the form still
-                // opens.
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception ex)
             {
