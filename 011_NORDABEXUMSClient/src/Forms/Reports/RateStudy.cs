@@ -452,6 +452,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
                 // Tell the base form not to continue with processing after a failure.
                 this.WillProcess = false;
+                this.rbgReportBar.Enabled = true;
                 return 0;
             }
             catch (Exception ex)
@@ -464,6 +465,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     System.Windows.Forms.MessageBoxIcon.Error);
 
                 this.WillProcess = false;
+                this.rbgReportBar.Enabled = true;
                 return 0;
             }
         }
