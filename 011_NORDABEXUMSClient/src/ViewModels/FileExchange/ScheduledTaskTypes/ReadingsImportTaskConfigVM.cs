@@ -140,11 +140,10 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
             // elements are merged under the same root, so one XML string carries both sets of
             // settings.
             var childrenNodes = XElement.Parse(FileExchangeConfigurationVM.Serialize()).Elements();
-            // SelectedUser and SelectedAmrType are dereferenced here, so serializing while either
-            // is null throws.
+            // A null SelectedUser or SelectedAmrType is written as an empty element.
             return new XElement("root",
-                new XElement("ImportAsUser",    SelectedUser.UserID), 
-                new XElement("ApplicationType", SelectedAmrType.ApplicationType),
+                new XElement("ImportAsUser",    SelectedUser?.UserID), 
+                new XElement("ApplicationType", SelectedAmrType?.ApplicationType),
                 new XElement("EmailAddresses",  EmailAddresses),
                 childrenNodes
                 ).ToString();
@@ -177,7 +176,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
                 {
                     var username = xml.Descendants("ImportAsUser").FirstOrDefault().Value;
                     // The element holds a UserID; an inactive or removed user leaves SelectedUser
-                    // null, which makes a later Serialize throw.
+                    // null.
                     vm.SelectedUser = vm.Users.Where(u => u.UserID == username).FirstOrDefault();
                 }
 
