@@ -222,8 +222,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
         }
 
         /// <summary>
-        /// Throws if no procedure is selected or Parameters was never set, since both are read
-        /// directly.
+        /// With no procedure selected, or Parameters never set, their elements are written empty.
         /// </summary>
         public override string Serialize()
         {
@@ -231,7 +230,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
             // this root next to the job's own elements.
             var queryConfig = XElement.Parse(FileExchangeConfigurationVM.Serialize()).Elements();
 
-            var parameters = _parameters.Select(p => new XElement("Param",
+            var parameters = _parameters?.Select(p => new XElement("Param",
                 new XElement("Name", p.Name),
                 new XElement("Value", p.Value),
                 new XElement("IsNullParam", p.IsNullParam.ToString())));
@@ -240,7 +239,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
                 new XElement("Delimiter", Delimiter),
                 new XElement("UseUnixEndOfLine", UseUnixEndOfLine),
                 new XElement("DecryptPersonalInfo", DecryptPersonalInfo),
-                new XElement("StoredProcedure", SelectedStoredProcedure.QualifiedName),
+                new XElement("StoredProcedure", SelectedStoredProcedure?.QualifiedName),
                 new XElement("Params", parameters),
                 new XElement("EmailAddresses", EmailAddresses))).ToString();
         }
