@@ -25,7 +25,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Billing {
             get {
                 // Builds an empty collection on first access so the HasErrors, HasChanges and
                 // per-item loops below never meet a null list.
-                if (_list == null) _list = new FinalDepositApplicationViewModelCollection((IEnumerable<FinalDepositApplicationViewModel>)null);
+                if (_list == null) _list = new FinalDepositApplicationViewModelCollection(new FinalDepositApplicationViewModel[0]);
                 return _list;
             }
         }
