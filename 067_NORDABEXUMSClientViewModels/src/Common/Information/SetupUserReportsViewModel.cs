@@ -37,8 +37,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
         #region Public Properties
 
         /// <summary>
-        /// A missing list becomes an empty collection on first read. The cast to the view-model
-        /// enumerable picks which constructor overload runs.
+        /// A missing list becomes an empty collection on first read. The empty view-model array
+        /// picks the view-model constructor overload.
         /// </summary>
         public UserReportViewModelCollection UserReports
         {
@@ -46,7 +46,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
             {
                 if (_list == null)
                 {
-                    _list = new UserReportViewModelCollection((IEnumerable<UserReportViewModel>)null);
+                    _list = new UserReportViewModelCollection(new UserReportViewModel[0]);
                 }
                 return _list;
             }
