@@ -35,8 +35,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
         #region Public Properties
 
         /// <summary>
-        /// A null list turns into an empty collection the first time it is read. The cast selects
-        /// the view-model constructor overload.
+        /// A null list turns into an empty collection the first time it is read. The empty
+        /// view-model array selects the view-model constructor overload.
         /// </summary>
         public PhoneTypeViewModelCollection PhoneTypes
         {
@@ -44,7 +44,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
             {
                 if (_list == null)
                 {
-                    _list = new PhoneTypeViewModelCollection((IEnumerable<PhoneTypeViewModel>)null);
+                    _list = new PhoneTypeViewModelCollection(new PhoneTypeViewModel[0]);
                 }
                 return _list;
             }
