@@ -36,7 +36,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
                 if(_listLocations is null ) {
                     // Created lazily when the constructor was given a null collection, so bindings
                     // get an empty list rather than null.
-                    _listLocations = new LocationByAssociationViewModelCollection((IEnumerable<LocationByAssociationViewModel>)null);
+                    _listLocations = new LocationByAssociationViewModelCollection(new LocationByAssociationViewModel[0]);
                 }
                 return _listLocations;
             }
