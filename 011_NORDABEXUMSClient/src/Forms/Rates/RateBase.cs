@@ -231,14 +231,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 lcgBillPeriodID.ComboBoxDisplayMember = "BillPeriod";
                 lcgBillPeriodID.ComboBoxValueMember = "BillPeriodID";
                 lcgBillPeriodID.ComboBoxDataSource = dtblBillPeriod.Copy();
-                // The third bill period is the default. Index 2 must exist, otherwise this line
-                // and the next throw and the form keeps its loading state.
-                lcgBillPeriodID.ComboBoxSelectedIndex = 2;
+                // The third bill period is the default; with fewer periods the last one is used.
+                int intDefaultIndex = Math.Min(2, dtblBillPeriod.Rows.Count - 1);
+                lcgBillPeriodID.ComboBoxSelectedIndex = intDefaultIndex;
 
                 // Must read the same row as the default selection above, because the day-range
-                // checks use intAverageDays.
-                intAverageDays = Convert.ToInt32(dtblBillPeriod.Rows[2]["MedianDays"]);
-                // Attached only after the default selection, so setting index 2 does not overwrite
+                // checks use intAverageDays. With no periods the average stays 0.
+                intAverageDays = intDefaultIndex >= 0 ? Convert.ToInt32(dtblBillPeriod.Rows[intDefaultIndex]["MedianDays"]) : 0;
+                // Attached only after the default selection, so setting it does not overwrite
                 // the day fields through the handler.
                 lcgBillPeriodID.CmbBoxSelectedIndexChanged += new CmbBoxSelectedIndexChangedHandler(lcgBillPeriodID_CmbBoxSelectedIndexChanged);
                 // These labels follow the bill period combo's current row, so they show the days
