@@ -1788,9 +1788,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
                     editTaxCode.FormParent = this;
                     editTaxCode.FormID = FormID;
                     editTaxCode.TaxType = intTaxTypeId; //1-Federal Tax,2-State Tax,3-County Tax,4-City Tax, 5-Other Tax
-                    // The result of the dialog is not checked. Every lookup is fetched again and
-                    // the combo is rebound either way, with intTaxID selected as the new code.
+                    // A zero intTaxID means no tax code was saved, so the combos are left alone.
+                    // Otherwise every lookup is fetched again and the new code is selected.
                     editTaxCode.ShowDialog(this);
+                    if (editTaxCode.intTaxID == 0)
+                        return;
                     var dsTaxes = RemoteObjects.Invoke((ICompanyUtils objCompanyUtils) => objCompanyUtils.DelinquencyPrePopulate(NORDABEXInit.CompanyID));
                     /*Added below logic to re-populate the drop down combo on edit tax known as refresh behavior*/
                     if (sender == btnCityTx)
