@@ -160,7 +160,14 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             {
                 MessageBox.Show(this, exc.Message, Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Search();
+                try
+                {
+                    Search();
+                }
+                catch (System.Exception errSearch)
+                {
+                    MessageBox.Show(this, errSearch.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
 			catch( System.Exception err )
 			{
