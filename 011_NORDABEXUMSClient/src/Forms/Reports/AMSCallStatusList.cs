@@ -461,6 +461,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 System.Windows.Forms.MessageBox.Show(this, ex.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return false;
             }
             catch (Exception ex)
             {
