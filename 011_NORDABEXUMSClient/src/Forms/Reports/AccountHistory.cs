@@ -409,10 +409,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fex)
             {
                 MessageBox.Show(this, fex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception ex)
             {
-                // Any other error marks the preload as failed so the caller can react to a false
+                // Other errors also mark the preload as failed so the caller can react to a false
                 // result.
                 MessageBox.Show(this, CustomMessage.Get(ex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 success = false;
