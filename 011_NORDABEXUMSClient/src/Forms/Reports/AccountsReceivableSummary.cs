@@ -50,11 +50,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                isSuccess = false;
             }
             catch (Exception ex)
             {
-                // Only unexpected errors return false. A FacadeException shows its message and the
-                // load still reports success.
+                // Unexpected errors also return false.
                 MessageBox.Show(this, CustomMessage.Get(ex, Enumerations.ErrorType.System), this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 isSuccess = false;
