@@ -703,9 +703,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException facadeException)
             {
-                // A FacadeException is shown but leaves status true. Any other exception also
+                // A FacadeException is shown and returns false. Any other exception also
                 // returns false.
                 MessageBox.Show(this, facadeException.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                status = false;
             }
             catch (Exception exception)
             {
