@@ -26,7 +26,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         #region Event Handlers
         /// <summary>
         /// Fills the limit options, test result list, report types and sort orders from the server.
-        /// Only an unexpected exception makes this return false.
+        /// Any exception makes this return false.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -53,6 +53,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fcException)
             {
                 MessageBox.Show(this, fcException.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                returnValue = false;
             }
             catch (Exception generalException)
             {
