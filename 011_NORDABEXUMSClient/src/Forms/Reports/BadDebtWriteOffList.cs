@@ -199,8 +199,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             bool blnPreLoadData = true;
             try
             {
-                // Limit options load before the sort order list. A FacadeException is shown to the
-                // user but PreLoadData still returns true. Any other exception returns false.
+                // Limit options load before the sort order list. Any exception is shown to the user
+                // and PreLoadData returns false.
                 base.PreloadBaseLimitData(RemoteObjects.Invoke<ICommonUtils, DataSet>((ICommonUtils objCommonUtils) =>
                 {
                     return objCommonUtils.PrePopulateLimitOptions(NORDABEXInit.CompanyID);
@@ -233,6 +233,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnPreLoadData = false;
             }
             catch (Exception ex)
             {
