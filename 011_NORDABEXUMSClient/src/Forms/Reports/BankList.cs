@@ -57,12 +57,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException FacadeException)
             {
                 MessageBox.Show(this, FacadeException.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnPopulateData = false;
             }
             catch (Exception exception)
             {
                 MessageBox.Show(this, CustomMessage.Get(exception, Enumerations.ErrorType.Nordabex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Only unexpected errors stop the load; a FacadeException is shown but still
-                // returns true, so the form opens with whatever was bound before it.
+                // Unexpected errors also stop the load.
                 blnPopulateData = false;
             }
             return blnPopulateData;
