@@ -467,8 +467,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         /// <summary>
         /// Fills the limit options, the report type list and the sort order list from the server,
-        /// then sets both dates to today. A FacadeException shows its message but still returns
-        /// true; any other exception returns false.
+        /// then sets both dates to today. A FacadeException shows its message and returns false;
+        /// any other exception also returns false.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -503,6 +503,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                bSuccessful = false;
             }
             catch (Exception ex)
             {
