@@ -119,6 +119,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             {
 
                 MessageBox.Show(this, e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                result = false;
             }
             catch (Exception ex)
             {
