@@ -289,6 +289,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException Fex)
             {
                 MessageBox.Show(this, Fex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnPreLoad = false;
             }
             catch (Exception exp)
             {               
