@@ -171,10 +171,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException ex)
             {
-                // A facade error is shown but still returns true, so loading goes on; any other
-                // error returns false.
+                // A facade error is shown and returns false, as does any other error.
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK,
                    MessageBoxIcon.Error);
+                blnResult = false;
             }
             catch (Exception ex)
             {
