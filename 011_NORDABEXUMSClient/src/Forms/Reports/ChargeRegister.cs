@@ -447,12 +447,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fex)
             {
                 System.Windows.Forms.MessageBox.Show(this, fex.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                IsLoad = false;
             }
             catch (Exception ex)
             {
 
-                // Only unexpected exceptions make the load fail; a FacadeException is shown to the
-                // user but the form still loads.
+                // Unexpected exceptions also make the load fail.
                 System.Windows.Forms.MessageBox.Show(this, CustomMessage.Get(ex, Enumerations.ErrorType.SYSTEM), this.Text,
                                   System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 IsLoad = false;
