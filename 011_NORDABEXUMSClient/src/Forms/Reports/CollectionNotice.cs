@@ -375,6 +375,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports {
             }
             catch (FacadeException FE) {
                 MessageBox.Show(this, FE.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnRetVal = false;
             }
             catch (Exception ex) {
                 MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
