@@ -430,13 +430,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
          {
             /* Display Exception which are verified thru the server */
             MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            bSuccess = false;
          }
          catch (Exception ex)
          {
             /* Display Exception which are not verified thru the server */
             MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.UIError), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            // Only errors that do not come from the server mark preload as failed. A
-            // FacadeException shows its message but still returns true.
+            // Errors that do not come from the server also mark preload as failed.
             bSuccess = false;
          }
 
