@@ -354,12 +354,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException f)
             {
                 MessageBox.Show(this, f.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                flg = false;
             }
             catch (Exception f)
             {
                 MessageBox.Show(this, CustomMessage.Get(f), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Only errors other than FacadeException make the preload report failure. Both
-                // kinds show their message.
+                // Both kinds of error show their message and make the preload report failure.
                 flg = false;
             }
 
