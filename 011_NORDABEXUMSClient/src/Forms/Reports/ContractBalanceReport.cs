@@ -344,7 +344,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         /// <summary>
         /// Loads the shared limit options and the sort and report type lists from the server. It
-        /// returns false only when an exception other than FacadeException is caught.
+        /// returns false when an exception is caught.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -368,6 +368,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException exe)
             {
                 MessageBox.Show(this, exe.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception exc)
             {
