@@ -547,11 +547,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                bolRetVal = false;
             }
             catch (Exception ex)
             {
-                // Only non-facade exceptions make PreLoadData return false. Facade errors are
-                // shown, but loading still counts as successful.
+                // Non-facade exceptions also make PreLoadData return false.
                 MessageBox.Show(this, CustomMessage.Get(ex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 bolRetVal = false;
             }
