@@ -219,9 +219,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException excep)
             {
-                // A FacadeException is reported but still returns true, so the form goes on
-                // loading; any other exception stops the load.
+                // A FacadeException is reported and stops the load, as does any other exception.
                 MessageBox.Show(this, excep.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnLoadData = false;
             }
             catch (Exception excep)
             {
