@@ -524,8 +524,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException fe)
             {
-                // A facade error is shown to the user, but loading still counts as successful.
+                // A facade error is shown to the user and makes the preload report failure.
                 MessageBox.Show(this, fe.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Success = false;
 
             }
             catch (System.Exception Ex)
