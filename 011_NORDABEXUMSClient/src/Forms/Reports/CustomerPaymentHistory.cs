@@ -553,6 +553,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException facadeException)
             {
                 MessageBox.Show(this, facadeException.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnPreload = false;
             }
             catch (Exception ex)
             {
