@@ -349,9 +349,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException fe)
             {
-                // A facade error is shown but leaves blnSuccess true, so the form still opens with
-                // whatever loaded before the failure.
+                // A facade error is shown and returns false, so the form does not open.
                 MessageBox.Show(this, fe.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnSuccess = false;
             }
             catch (Exception ex)
             {
