@@ -493,7 +493,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         /// <summary>
         /// Loads the limit options and the four lookup tables before the form is shown. A
-        /// FacadeException shows its message but still returns true. Any other exception returns
+        /// FacadeException shows its message and returns false. Any other exception also returns
         /// false.
         /// </summary>
         public override bool PreLoadData()
@@ -524,6 +524,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fex)
             {
                 MessageBox.Show(this, fex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnValid = false;
             }
             catch (Exception ex)
             {
