@@ -176,8 +176,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         #endregion
 
         /// <summary>
-        /// Loads the sort choices before the form is shown. A FacadeException shows its message but
-        /// still returns true. Any other exception returns false.
+        /// Loads the sort choices before the form is shown. A FacadeException shows its message and
+        /// returns false. Any other exception also returns false.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -203,6 +203,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException faex)
             {
                 MessageBox.Show(this, faex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnFlag = false;
             }
             catch (Exception ex)
             {
