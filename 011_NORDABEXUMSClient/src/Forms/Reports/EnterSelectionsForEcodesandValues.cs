@@ -202,8 +202,8 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         /// <summary>
         /// Loads the code types and values for the current AMRType. It then binds the caller's
-        /// EcodeTypeAndValue table, which must be set before this runs. A FacadeException still
-        /// returns true; other exceptions return false.
+        /// EcodeTypeAndValue table, which must be set before this runs. Any exception returns
+        /// false.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -230,6 +230,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException faex)
             {
                 MessageBox.Show(this, faex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnFlag = false;
             }
             catch (Exception ex)
             {
