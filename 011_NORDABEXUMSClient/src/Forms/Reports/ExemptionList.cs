@@ -551,10 +551,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException exp)
             {
-                // A FacadeException shows its own message but leaves lblnData true, so loading
-                // still counts as successful. Any other exception shows a generic application
-                // message and returns false.
+                // A FacadeException shows its own message; any other exception shows a generic
+                // application message. Both return false.
                 MessageBox.Show(this, exp.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                lblnData = false;
             }
             catch (System.Exception exp)
             {
