@@ -75,11 +75,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fe)
             {
                 MessageBox.Show(this, fe.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                success = false;
             }
             catch (Exception ex)
             {
-                // Only unexpected exceptions mark the preload as failed; a FacadeException is
-                // shown to the user, but the form still counts as loaded.
+                // Unexpected exceptions also mark the preload as failed.
                 MessageBox.Show(this, CustomMessage .Get(ex,Utils.Enumerations.ErrorType.ALL), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 success = false;
             }
