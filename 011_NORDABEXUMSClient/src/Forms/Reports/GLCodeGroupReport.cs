@@ -62,12 +62,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException fEx)
             {
                 MessageBox.Show(this, fEx.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                status = false;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(this, CustomMessage.Get(ex, Enumerations.ErrorType.General), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // A FacadeException is shown but still lets the form load; only other exceptions
-                // mark the preload as failed.
+                // Other exceptions also mark the preload as failed.
                 status = false;
             }
 
