@@ -68,7 +68,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         }
 
         /// <summary>
-        /// A FacadeException shows its message but still returns true. Any other exception returns
+        /// A FacadeException shows its message and returns false. Any other exception also returns
         /// false.
         /// </summary>
         public override bool PreLoadData()
@@ -115,6 +115,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                retStatus = false;
             }
             catch (Exception ex)
             {
