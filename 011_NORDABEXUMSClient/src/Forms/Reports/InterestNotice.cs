@@ -91,6 +91,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException exFacade)
             {
                 MessageBox.Show(this, exFacade.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                result = false;
             }
             catch (Exception ex)
             {
