@@ -424,9 +424,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException exfacility)
             {
-                // A facade error is shown but still leaves the return value true, so the form goes
-                // on loading. Any other error stops the load.
+                // A facade error is shown and stops the load, as does any other error.
                 MessageBox.Show(this, exfacility.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnReturnValue = false;
             }
             catch (Exception ex)
             {
