@@ -90,6 +90,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException exc)
             {
                 MessageBox.Show(this, exc.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnSuccess = false;
             }
             catch (Exception exc)
             {
