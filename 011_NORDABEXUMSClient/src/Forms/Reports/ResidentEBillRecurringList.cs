@@ -141,12 +141,12 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException FacEx)
             {
                 MessageBox.Show(this, FacEx.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                retVal = false;
             }
             catch (Exception Ex)
             {
                 MessageBox.Show(this, (CustomMessage.Get(Ex, Enumerations.ErrorType.Error)), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Only unexpected errors fail the preload; a FacadeException is shown but still
-                // returns true.
+                // Unexpected errors also fail the preload.
                 retVal = false;
             }
             return retVal;
