@@ -395,7 +395,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         /// <summary>
         /// Binds the limit options, the report type list and the sort order list. A FacadeException
-        /// shows its message and still returns true. Any other exception returns false.
+        /// shows its message and returns false. Any other exception also returns false.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -421,6 +421,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnRetVal = false;
             }
             catch (Exception ex)
             {
