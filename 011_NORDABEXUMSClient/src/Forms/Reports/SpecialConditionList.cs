@@ -51,8 +51,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         #region Form Level Events
         /// <summary>
-        /// A FacadeException shows its message yet still returns true, so the form goes on loading;
-        /// only other exceptions stop the load.
+        /// A FacadeException shows its message and stops the load, as do other exceptions.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -92,6 +91,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnPreLoadSuccess = false;
             }
             catch (Exception ex)
             {
