@@ -153,11 +153,11 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException ep)
             {
                 MessageBox.Show(this, ep.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                bolReturn = false;
             }
             catch (System.Exception ex)
             {
-                // Only unexpected errors make prepopulation report failure; a FacadeException is
-                // shown but still returns true.
+                // Unexpected errors also make prepopulation report failure.
                 MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.Process), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 bolReturn = false;
             }
