@@ -59,13 +59,13 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException exU)
             {
                 MessageBox.Show(this, exU.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                bRetVal = false;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(this, CustomMessage.Get(ex), this.Text,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Only an unexpected exception stops the load; a FacadeException is shown but the
-                // form still opens, possibly with an unbound report type list.
+                // An unexpected exception also stops the load.
                 bRetVal = false;
             }
             return bRetVal;
