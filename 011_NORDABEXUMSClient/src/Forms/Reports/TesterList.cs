@@ -52,9 +52,9 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             }
             catch (FacadeException fex)
             {
-                // A FacadeException is shown but the method still returns true, so loading goes
-                // on; any other exception returns false.
+                // A FacadeException is shown and returns false, as does any other exception.
                 MessageBox.Show(this, fex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnRetVal = false;
 
             }
             catch (Exception ex)
