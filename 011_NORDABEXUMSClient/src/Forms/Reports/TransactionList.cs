@@ -567,9 +567,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 			}
 			catch (FacadeException fex)
 			{
-				// A FacadeException shows its message but leaves the status true. Only other
-				// exceptions report a failed preload.
+				// A FacadeException shows its message and reports a failed preload, as do other
+				// exceptions.
 				MessageBox.Show(this,fex.Message,Text,MessageBoxButtons.OK,MessageBoxIcon.Error);
+				blnStatus=false;
 			}
 			catch(Exception ex)
 			{
