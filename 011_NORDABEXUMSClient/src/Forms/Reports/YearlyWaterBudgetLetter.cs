@@ -21,7 +21,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
 
         /// <summary>
         /// Loads the limit filters and the sort-order choices from the server. A FacadeException
-        /// shows its message but still returns true, while any other exception returns false.
+        /// shows its message and returns false, as does any other exception.
         /// </summary>
         public override bool PreLoadData()
         {
@@ -49,6 +49,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             catch (FacadeException exp)
             {
                 MessageBox.Show(this, exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnReturn = false;
             }
             catch (Exception ex)
             {
