@@ -939,6 +939,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return "AWContactInfo";
             }
 
             return "AWConfirmation";
@@ -1092,7 +1093,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
                     {
                         myrows[0]["Mode"] = (int)this.DELETEMODE;
                     }
-                    else
+                    else if ((int)myrows[0]["Mode"] == this.INSERTMODE)
                     {
                         dtbCustomerPhone.Rows.Remove(myrows[0]);
                     }
