@@ -29,26 +29,35 @@ namespace Program.Tests.Reports
             return data;
         }
 
-        private static void StartPrintProcess(NordabexReportBaseForm form, DataSet notices)
+        private static object StartPrintProcess(NordabexReportBaseForm form, DataSet notices, List<MessageTemplateTypeSelection> templates)
         {
-            ModuleRule.Set(form, "messageTemplates", new List<MessageTemplateTypeSelection>());
+            ModuleRule.Set(form, "messageTemplates", templates);
             ModuleRule.Set(form, "enmReportAction", ControlEnumerations.ReportAction.Print);
             form.ReportData = notices;
-            ModuleRule.Run(form, "OnProcessStart");
+            return ModuleRule.Run(form, "OnProcessStart");
         }
 
-        // Printing interest and lien notices for several accounts: each account's notice data
-        // carries today's disconnect date, not only the first one.
-        [Fact]
-        public void EveryNoticeRowGetsTodaysDisconnectDate()
+        // Printing interest, lien, penalty and shutoff notices for several accounts: each account's
+        // notice data carries today's disconnect date, not only the first one.
+        [Theory]
+        [InlineData(typeof(InterestNotice))]
+        [InlineData(typeof(LienNotice))]
+        [InlineData(typeof(PenaltyNotice))]
+        [InlineData(typeof(ShutoffNotice))]
+        public void EveryNoticeRowGetsTodaysDisconnectDate(Type notice)
         {
-            var interest = Notices(3);
-            StartPrintProcess((InterestNotice)FormatterServices.GetUninitializedObject(typeof(InterestNotice)), interest);
-            Assert.All(interest.Tables[0].Rows.Cast<DataRow>(), row => Assert.Equal(DateTime.Today, row["DisconnectDate"]));
+            var notices = Notices(3);
+            StartPrintProcess((NordabexReportBaseForm)FormatterServices.GetUninitializedObject(notice), notices, new List<MessageTemplateTypeSelection>());
+            Assert.All(notices.Tables[0].Rows.Cast<DataRow>(), row => Assert.Equal(DateTime.Today, row["DisconnectDate"]));
+        }
 
-            var lien = Notices(3);
-            StartPrintProcess((LienNotice)FormatterServices.GetUninitializedObject(typeof(LienNotice)), lien);
-            Assert.All(lien.Tables[0].Rows.Cast<DataRow>(), row => Assert.Equal(DateTime.Today, row["DisconnectDate"]));
+        // A penalty notice process start after the user cancelled the template choice of an
+        // e-mail send (the list is left null) still starts.
+        [Fact]
+        public void PenaltyProcessStartsAfterTheTemplateChoiceWasCancelled()
+        {
+            var form = (PenaltyNotice)FormatterServices.GetUninitializedObject(typeof(PenaltyNotice));
+            Assert.Equal(Guid.Empty, StartPrintProcess(form, Notices(1), null));
         }
 
         // Customer history: the user limits dates on the transaction history, then switches to

@@ -5,17 +5,15 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using NORDABEX.UMS.Client.Forms.Reports;
-using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
 using NORDABEX.UMS.FWK.UI.CheckedListBox;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
-using NORDABEX.UMS.Shared.Models.AMS;
 using Program.Tests.Modules;
 using Xunit;
 
 namespace Program.Tests.Reports
 {
-    public class ReportCategoryAndNoticeTests
+    public class ReportCategoryPermissionTests
     {
         private static void SetIn(Type type, object target, string field, object value) =>
             type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
@@ -95,28 +93,6 @@ namespace Program.Tests.Reports
                 Assert.Equal(new[] { "2" }, new List<string>(Array.ConvertAll(users.Tables["Users"].Select(), r => r["UserIDNo"].ToString())));
                 Assert.Equal(2, server.Calls.FindAll(c => c.Contains("DeleteReportCategoryPerm")).Count);
             }
-        }
-
-        // Starting the shutoff notices' process over several report rows: each row carries the disconnect date.
-        [Fact]
-        public void EveryShutoffRowGetsTheDisconnectDate()
-        {
-            var form = (ShutoffNotice)FormatterServices.GetUninitializedObject(typeof(ShutoffNotice));
-            ModuleRule.Set(form, "messageTemplates", new List<MessageTemplateTypeSelection>());
-            SetIn(typeof(NordabexReportBaseForm), form, "enmReportAction", ControlEnumerations.ReportAction.Print);
-            var notices = new DataTable("Notices");
-            notices.Columns.Add("AccountNo", typeof(string));
-            notices.Rows.Add("100");
-            notices.Rows.Add("200");
-            notices.Rows.Add("300");
-            var data = new DataSet();
-            data.Tables.Add(notices);
-            form.ReportData = data;
-
-            ModuleRule.Run(form, "OnProcessStart");
-
-            foreach (DataRow row in notices.Rows)
-                Assert.Equal(DateTime.Today, row["DisconnectDate"]);
         }
     }
 }
