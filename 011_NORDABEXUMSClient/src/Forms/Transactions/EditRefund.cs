@@ -1039,6 +1039,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                         // This will verify if both AccountNo and LocationNo exist and are associated.
                         else if (this.ltgLocationNo.TextBoxText.Trim() != dtTemp.Rows[0]["LocationNo"].ToString())
                         {
+                            this.intCustomerID = 0;
                             MessageBox.Show(this,
                                             Globalization.GetMessage(VisibleExceptions.AccountNoCombinationNotFound),
                                             Text,
@@ -1074,6 +1075,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 
                             if (blnFound == false)
                             {
+                                this.intCustomerID = 0;
                                 MessageBox.Show(this,
                                                 Globalization.GetMessage(VisibleExceptions.AccountNoCombinationNotFound),
                                                 Text,
