@@ -595,68 +595,78 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
         /// <param name="filterBy">filter by value</param>
         private void PopulateSearch(string searchFor, string filterBy)
         {            
-            this.dtbSearchResult = new DataTable();
-            CustomerLocationSearchCriterion Criterion = new CustomerLocationSearchCriterion
+            try
             {
-                FilterText = filterBy,
-                FilterBy = (SearchType)Enum.Parse(typeof(SearchType), searchFor),
-                WildcardSearchID = 2,
-                CompanyID = NORDABEXInit.CompanyID,
-                UserID = NORDABEXInit.UserIDNo,
-                LimitResults = 1,
-            };
-
-            // Indicates that we are working with the Account/Location No. search controls.
-            if (this.ltgLocationNo.NordabexTextBox.Enabled && this.ltgAccountNo.NordabexTextBox.Enabled)
-            {
-                // Used to provide a fallback for the 'FilterBy' property.
-                Criterion.AltFilterBy = Criterion.FilterBy == SearchType.Account ? SearchType.Location : SearchType.Account;
-
-                // Used to provide a fallback for the 'FilterText' property.
-                Criterion.AltFilterText = Criterion.FilterBy == SearchType.Account ? ltgLocationNo.NordabexTextBox.Text.Trim() : ltgAccountNo.NordabexTextBox.Text.Trim();
-            }
-
-            // get the result data table from the search results
-            this.dtbSearchResult = RemoteObjects.Invoke<ICommonUtils, DataTable>(objCommonUtils => objCommonUtils.ListCustomerLocations(Criterion).ToDataTable());
-            
-            // Check whether any of the rows is set
-            if (this.dtbSearchResult != null && this.dtbSearchResult.Rows.Count > 0)
-            {
-                // Only a single match fills the page directly; several matches open the lookup
-                // list for the field the user edited last.
-                if (this.dtbSearchResult.Rows.Count == 1)
-                {                    
-                    this.SetSearchResult();
-                }
-                // If user modifies the contents of
-                // control linked to AccountNo,
-                // then show Account Lookup control;
-                // otherwise continue to show
-                // Location Lookup control.
-                else
+                this.dtbSearchResult = new DataTable();
+                CustomerLocationSearchCriterion Criterion = new CustomerLocationSearchCriterion
                 {
-                    if (this.blnAccountNoChanged)
-                    {
-                        this.btnShowAccountList_Click(this.ltgAccountNo, EventArgs.Empty);
+                    FilterText = filterBy,
+                    FilterBy = (SearchType)Enum.Parse(typeof(SearchType), searchFor),
+                    WildcardSearchID = 2,
+                    CompanyID = NORDABEXInit.CompanyID,
+                    UserID = NORDABEXInit.UserIDNo,
+                    LimitResults = 1,
+                };
+
+                // Indicates that we are working with the Account/Location No. search controls.
+                if (this.ltgLocationNo.NordabexTextBox.Enabled && this.ltgAccountNo.NordabexTextBox.Enabled)
+                {
+                    // Used to provide a fallback for the 'FilterBy' property.
+                    Criterion.AltFilterBy = Criterion.FilterBy == SearchType.Account ? SearchType.Location : SearchType.Account;
+
+                    // Used to provide a fallback for the 'FilterText' property.
+                    Criterion.AltFilterText = Criterion.FilterBy == SearchType.Account ? ltgLocationNo.NordabexTextBox.Text.Trim() : ltgAccountNo.NordabexTextBox.Text.Trim();
+                }
+
+                // get the result data table from the search results
+                this.dtbSearchResult = RemoteObjects.Invoke<ICommonUtils, DataTable>(objCommonUtils => objCommonUtils.ListCustomerLocations(Criterion).ToDataTable());
+            
+                // Check whether any of the rows is set
+                if (this.dtbSearchResult != null && this.dtbSearchResult.Rows.Count > 0)
+                {
+                    // Only a single match fills the page directly; several matches open the lookup
+                    // list for the field the user edited last.
+                    if (this.dtbSearchResult.Rows.Count == 1)
+                    {                    
+                        this.SetSearchResult();
                     }
+                    // If user modifies the contents of
+                    // control linked to AccountNo,
+                    // then show Account Lookup control;
+                    // otherwise continue to show
+                    // Location Lookup control.
                     else
                     {
-                        this.btnShowLocationList_Click(this.ltgLocationNo, EventArgs.Empty);
+                        if (this.blnAccountNoChanged)
+                        {
+                            this.btnShowAccountList_Click(this.ltgAccountNo, EventArgs.Empty);
+                        }
+                        else
+                        {
+                            this.btnShowLocationList_Click(this.ltgLocationNo, EventArgs.Empty);
+                        }
                     }
                 }
+                // Display customer not found error message.
+                else
+                {
+                    string msg = string.Empty;
+
+                    msg = Globalization.GetMessage(Criterion.FilterBy == SearchType.Location
+                                  ? ClientExceptionName.CustomerLocationNotFound
+                                  : ClientExceptionName.AccountNoNotFound);
+
+                    MessageBox.Show(this.Wizard, msg, this.Wizard.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+                    ClearDetails();
+                }
             }
-            // Display customer not found error message.
-            else
+            catch (Exception)
             {
-                string msg = string.Empty;
-
-                msg = Globalization.GetMessage(Criterion.FilterBy == SearchType.Location
-                              ? ClientExceptionName.CustomerLocationNotFound
-                              : ClientExceptionName.AccountNoNotFound);
-
+                // A failed search, or a result that cannot be shown, leaves the page cleared.
+                this.ClearDetails();
+                string msg = Globalization.GetMessage(ClientExceptionName.SystemFailure);
                 MessageBox.Show(this.Wizard, msg, this.Wizard.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-
-                ClearDetails();
             }
         }
         
@@ -714,16 +724,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             // an unchanged field does not query again.
             if (this.blnLocationNoChanged)
             {
-                try
-                {
-                    this.PopulateSearch(((int)SearchType.Location).ToString(), ltgLocationNo.TextBoxText.Trim());
-                }
-                catch (Exception)
-                {
-                    this.ClearDetails();
-                    string msg = Globalization.GetMessage(ClientExceptionName.SystemFailure);
-                    MessageBox.Show(this.Wizard, msg, this.Wizard.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
+                this.PopulateSearch(((int)SearchType.Location).ToString(), ltgLocationNo.TextBoxText.Trim());
             }
 
             // The flag is reset here even when no search ran, so that the next Leave event will
@@ -751,16 +752,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
 
             if (this.blnAccountNoChanged)
             {
-                try
-                {
-                    this.PopulateSearch(((int)SearchType.Account).ToString(), ltgAccountNo.TextBoxText.Trim());
-                }
-                catch (Exception)
-                {
-                    this.ClearDetails();
-                    string msg = Globalization.GetMessage(ClientExceptionName.SystemFailure);
-                    MessageBox.Show(this.Wizard, msg, this.Wizard.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
+                this.PopulateSearch(((int)SearchType.Account).ToString(), ltgAccountNo.TextBoxText.Trim());
             }
 
             this.blnAccountNoChanged = false;
