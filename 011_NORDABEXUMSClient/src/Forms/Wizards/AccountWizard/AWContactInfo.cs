@@ -701,6 +701,15 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         }
 
         /// <summary>
+        /// Only admins, or any user on a public wizard, may edit phones, SSN and licence; for the
+        /// others those boxes are blanked on load, so their stored values must not be written back.
+        /// </summary>
+        private bool CanEditPhonesAndIdentity
+        {
+            get { return NORDABEXInit.IsAdmin || this.Wizard.IsPublic; }
+        }
+
+        /// <summary>
         /// Copies this page's customer fields into the shared WizardSource, where earlier and later
         /// pages read them. Returns false, without writing anything, when there is no Customer
         /// table or the user cancels at the duplicate prompt.
@@ -758,7 +767,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonSSN"] = ssnEncrypted;
             }
-            else if (NORDABEXInit.IsAdmin || this.Wizard.IsPublic)
+            else if (CanEditPhonesAndIdentity)
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonSSN"] = DBNull.Value;
             }
@@ -767,7 +776,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLNo"] = dlnEncrypted;
             }
-            else if (NORDABEXInit.IsAdmin || this.Wizard.IsPublic)
+            else if (CanEditPhonesAndIdentity)
             {
                 this.Wizard.WizardSource.Tables["Customer"].Rows[0]["PersonDLNo"] = DBNull.Value;
             }
@@ -796,7 +805,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         {
             // Save the data to WizardSource so that the data is not lost once we go back to another wizard page.
             // Get the customer phone data and save it to WizardSource
-            if (this.lcgPhoneTypeID.ComboBoxSelectedValue != null && (NORDABEXInit.IsAdmin || this.Wizard.IsPublic))
+            if (this.lcgPhoneTypeID.ComboBoxSelectedValue != null && CanEditPhonesAndIdentity)
             {
                 this.SetCurrentPhone();
             }
@@ -1136,7 +1145,7 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
         {
             try
             {
-                if (NORDABEXInit.IsAdmin || this.Wizard.IsPublic) SetCurrentPhone(); //Update the Customer Phone
+                if (CanEditPhonesAndIdentity) SetCurrentPhone(); //Update the Customer Phone
 
                 var customerPhoneRows = dtbCustomerPhone.Select("PhoneTypeID = " + this.lcgPhoneTypeID.ComboBoxSelectedValue?.ToString());
 
