@@ -625,9 +625,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
 
         private void DoPutTotalChargesCalculationTagInTextBoxCommand()
         {
-            // Insertion requires a non-null formula; the selected tag itself is not checked and
-            // must be set before this runs.
-            if (!CanDoPutTotalChargesCalculationTagInTextBoxCommand()) return;
+            // Insertion requires a non-null formula and a selected tag.
+            if (!CanDoPutTotalChargesCalculationTagInTextBoxCommand() || _SelectedTotalChargesCalculationTag == null) return;
             AppendTotalChargesCalc();
         }
 
