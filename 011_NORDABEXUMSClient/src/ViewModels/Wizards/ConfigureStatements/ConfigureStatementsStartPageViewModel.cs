@@ -239,23 +239,16 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
 
             NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel> SortedServices = new NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel>();
             int maxregcount = ServicesFilterConditions.Count;
-            // Rebuilds the list in SortOrder order by looking for the values 1, 2, 3 and so on. An
-            // item is picked up only if its SortOrder is one of these consecutive values starting
-            // at 1; a gap or a duplicate value leaves later items out of the rebuilt list.
+            // Rebuilds the list in SortOrder order. Every item is kept, whatever its SortOrder;
+            // items with equal values keep their current relative order.
             int currenttotalcount = 1;
-            // The outer loop repeats the scan up to Count times, so items can be found in any
-            // starting order. For example, orders 3,1,2 take one pass to find 1 and 2, then a
-            // second pass to find 3.
+            var sortedByOrder = ServicesFilterConditions.OrderBy(a => a.SortOrder).ToList();
+            // The loop takes one item per pass from the ordered list, so items can be in any
+            // starting order.
             for (int i = 0; i < maxregcount; i++)
             {
-                foreach (var item in ServicesFilterConditions)
-                {
-                    if (item.SortOrder == currenttotalcount)
-                    {
-                        SortedServices.AllItems.Add(item);
-                        currenttotalcount += 1;
-                    }
-                }
+                SortedServices.AllItems.Add(sortedByOrder[i]);
+                currenttotalcount += 1;
             }
 
             // The collection is cleared and refilled, not sorted in place, so bound views show the
@@ -301,16 +294,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
             NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel> SortedServices = new NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel>();
             int maxregcount = ServicesFilterConditions.Count;
             int currenttotalcount = 1;
+            var sortedByOrder = ServicesFilterConditions.OrderBy(a => a.SortOrder).ToList();
             for (int i = 0; i < maxregcount; i++)
             {
-                foreach (var item in ServicesFilterConditions)
-                {
-                    if (item.SortOrder == currenttotalcount)
-                    {
-                        SortedServices.AllItems.Add(item);
-                        currenttotalcount += 1;
-                    }
-                }
+                SortedServices.AllItems.Add(sortedByOrder[i]);
+                currenttotalcount += 1;
             }
 
             ServicesFilterConditions.Clear();
