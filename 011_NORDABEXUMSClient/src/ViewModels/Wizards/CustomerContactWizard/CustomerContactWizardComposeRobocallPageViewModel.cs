@@ -195,7 +195,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             // remaining field is added to both the subject menu and the body menu; only the
             // subject entry is given a command.
             foreach (var mtmf in
-                messageTemplateMergeFields.Where(
+                (messageTemplateMergeFields ?? Enumerable.Empty<MessageTemplateMergeField>()).Where(
                         mtmf => !MergeFieldHelper.MergeFieldIsAlias(mtmf) && !excludedMergeFields.Contains(mtmf.MessageTemplateMergeFieldID)))
             {
                 SubjectMergeFields.Add(new ContextMenuViewModel
@@ -335,10 +335,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             switch (Direction)
             {
                 case MoveDirection.Forward:
-                    // Forward navigation copies the selected template's text into MessageBody, so
-                    // a selection is required here; this dereferences SelectedMessageTemplate
-                    // without a null check.
-                    MessageBody = SelectedMessageTemplate.Text;
+                    // Forward navigation copies the selected template's text into MessageBody; with
+                    // no selected template, MessageBody is cleared.
+                    MessageBody = SelectedMessageTemplate?.Text;
                     break;
 
                 case MoveDirection.Back:
