@@ -395,7 +395,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
         /// Builds the customer list with a single entry from the given launch data, tagged with the
         /// current company.
         /// </summary>
-        public CustomerContactWizardComposeSMSPageViewModel(bool isLaunchedFromACP, int customerID, int locationID, string emailAddress, string accountNo, string locationNo, int personTypeID, string customerName)
+        public CustomerContactWizardComposeSMSPageViewModel(bool isLaunchedFromACP, int customerID, int locationID, string emailAddress, string accountNo, string locationNo, int personTypeID, string customerName) : this()
         {
             _customersToContact = new ObservableCollection<CustomerContactWizardReviewViewModel>()
             {
@@ -620,7 +620,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             {
                 case MoveDirection.Backward:
                     // Going back copies the selected template's text into MessageBody.
-                    MessageBody = SelectedMessageTemplate.Text;
+                    if (SelectedMessageTemplate is not null)
+                        MessageBody = SelectedMessageTemplate.Text;
                     break;
 
                 case MoveDirection.ForwardAtFirstTime:
