@@ -327,6 +327,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 		/// </summary>
 		void OnProcessStart()
 		{
+			ResetPreviousAndProcessStatuses();
 			Errors.Clear();
 			ResultsMessage = "";
 			IsProcessing = true;
@@ -389,6 +390,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 			catch (Exception ex)
 			{
 				this.ShowMessageBox(Owner, CustomMessage.Get(ex), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				IsProcessing = false;
+				RaiseCanFinishChanged();
+				RaiseCanMoveBackChanged();
 			}
 		}
 
@@ -425,9 +429,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
 			catch (Exception ex)
 			{
 				this.ShowMessageBox(Owner, CustomMessage.Get(ex), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				// On failure no results are collected. Only the processing count is lowered, back
-				// on the UI thread.
-				ThreadingHelper.SyncInvoke(() => IsProcessing = false);
+				// On failure no results are collected. Only the processing count is lowered and
+				// Back and Finish are refreshed, back on the UI thread.
+				ThreadingHelper.SyncInvoke(() =>
+				{
+					IsProcessing = false;
+					RaiseCanMoveBackChanged();
+					RaiseCanFinishChanged();
+				});
 			}
 		}
 
