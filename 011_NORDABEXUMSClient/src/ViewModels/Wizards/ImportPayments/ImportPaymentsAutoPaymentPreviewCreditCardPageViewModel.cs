@@ -193,10 +193,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
       // show a busy state while the remote call is pending.
       ThreadingHelper.QueueWork(() => {
         IncrementProcessCount();
-        // If the remote call throws, DecrementProcessCount is never reached and IsProcessing stays
-        // true for the life of this page.
-        PaymentInfos = RemoteObjects.Invoke<IPayment, ModelCollection<CreditCardPaymentEntry>>(server => server.PreviewCreditCardRecurringPayments(Parameters));
-        DecrementProcessCount();
+        // DecrementProcessCount runs even if the remote call throws, so IsProcessing is cleared.
+        try {
+          PaymentInfos = RemoteObjects.Invoke<IPayment, ModelCollection<CreditCardPaymentEntry>>(server => server.PreviewCreditCardRecurringPayments(Parameters));
+        }
+        finally {
+          DecrementProcessCount();
+        }
       });
     }
 
