@@ -645,6 +645,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
             switch (DraftActionInfo.AutoPaymentDraftProcessAction)
             {
                 case AutoPaymentDraftProcessAction.ProcessDraftChecks:
+                case AutoPaymentDraftProcessAction.CreateACHFile:
                     CanDoProcessCommand = CanDoProcessCommand && SelectedACH != null;
                     break;
                 case AutoPaymentDraftProcessAction.ReviewACHFile:
