@@ -1375,6 +1375,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 
             if (BatchProcessGuid == Guid.Empty)
             {
+                foreach (var item in entries)
+                    if (item.ValidationStatus == ValidationStatus.Process)
+                        item.ValidationStatus = ValidationStatus.None;
                 UseWaitCursor = false;
                 IsProcessing = false;
                 return;
@@ -1423,7 +1426,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
                 }
 
                 if (ResultModels == null || ResultModels.Count == 0)
+                {
+                    if (entryViewModel.ValidationStatus == ValidationStatus.Process)
+                        entryViewModel.ValidationStatus = ValidationStatus.None;
                     return false;
+                }
                 ProcessCount = 1;
                 RefreshBatchInformation();
                 return InnerUpdateProcessValues(entryViewModel, ResultModels.First());
