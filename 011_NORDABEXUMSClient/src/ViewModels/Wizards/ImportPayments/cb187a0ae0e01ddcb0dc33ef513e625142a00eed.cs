@@ -103,7 +103,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
 
         public string SelectedPaymentWizardTypeName
         {
-            get { return SelectedPaymentWizardType.CONST_NAME; }
+            get { return SelectedPaymentWizardType?.CONST_NAME; }
         }
 
         public IEnumerable<FormatInfo> FormatTypes
@@ -626,7 +626,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ImportPayments
         }
         private bool CanLookupBatch()
         {
-            return HasLockboxPermission;
+            return HasBatchPermission;
         }
 
         /// <summary>
