@@ -254,9 +254,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.MassAddUDCWizard
             }
             catch (Exception ex)
             {
-                // A failure here still leaves IsProcessing raised, as OnProcessComplete is never
-                // reached.
+                // OnProcessComplete is never reached after a failure here, so the busy state is
+                // released directly.
                 this.ShowMessageBox(Owner,   CustomMessage.Get(ex), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                IsProcessing = false;
+                RaiseCanFinishChanged();
             }
         }
 
