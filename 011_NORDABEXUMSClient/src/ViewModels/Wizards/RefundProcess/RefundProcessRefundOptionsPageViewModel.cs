@@ -166,7 +166,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RefundProcess
             }
         }
 
-        public bool HasUtilityStatus => !IsCurrent && !IsFinal && !IsWaiting;
+        public bool HasUtilityStatus => IsCurrent || IsFinal || IsWaiting;
 
         public RefundProcessRefundOptionsPageViewModel()
         {
