@@ -53,13 +53,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.DataAnnotatio
             }
 
             // A staging clash wins over a host match, so only one message is set.
+            ErrorMessage = string.Empty;
             if (isInSplitStaging)
                 SetErrorMessage(ClientExceptionName.ValidateRouteInSplitStaging);
             else if (isSameAsHostRouteInfo)
                 SetErrorMessage(ClientExceptionName.SplitDestinationMatchesSource);
 
-            // Validity rests on ErrorMessage being blank, so a message set by an earlier failing
-            // call is still present here.
+            // Validity rests on ErrorMessage being blank; it is cleared above on each call.
             return string.IsNullOrWhiteSpace(ErrorMessage);
         }
         #endregion
