@@ -105,6 +105,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.Pages
 
         private async Task ProcessAsync()
         {
+            Exception error = null;
+
             // Offload work to another thread to prevent the UI from hanging
             await Task.Run(() =>
             {
@@ -132,20 +134,27 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.Pages
                             break;
                     }
 
-                    // Cleared before MoveNext so the navigation check for the next page sees the
-                    // page as idle.
-                    IsProcessing = false;
-                    FormModel.MoveNext();
                 }
                 catch (Exception ex)
                 {
-                    IsProcessing = false;
-                    FormModel.ShowError(ex);
-                    // On failure the error is shown and the wizard returns to the previous page so
-                    // the user can change the input and try again.
-                    FormModel.MoveBack();
+                    error = ex;
                 }
             });
+
+            // Cleared before MoveNext so the navigation check for the next page sees the
+            // page as idle.
+            IsProcessing = false;
+            if (error == null)
+            {
+                FormModel.MoveNext();
+            }
+            else
+            {
+                FormModel.ShowError(error);
+                // On failure the error is shown and the wizard returns to the previous page so
+                // the user can change the input and try again.
+                FormModel.MoveBack();
+            }
         } 
 
         #endregion
