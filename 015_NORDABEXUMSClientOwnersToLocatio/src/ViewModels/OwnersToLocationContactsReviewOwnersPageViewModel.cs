@@ -86,6 +86,7 @@ namespace NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels
             Description = OwnersToLocationContactsConstants.ReviewOwnersDescription;
             _worker = new BackgroundWorker();
             _worker.DoWork += DoWork;
+            _worker.RunWorkerCompleted += RunWorkerCompleted;
         }
         #region WizardPageViewModel Overriden Methods
 
@@ -133,6 +134,7 @@ namespace NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels
         {
             // The load runs on every activation, in either direction. Activating again while the
             // worker is still busy makes RunWorkerAsync throw.
+            IsLoading = true;
             _worker.RunWorkerAsync();
         }
 
@@ -183,9 +185,10 @@ namespace NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels
         {
             if (_worker != null)
             {
-                // The handler added in the constructor is removed so the worker no longer refers
+                // The handlers added in the constructor are removed so the worker no longer refers
                 // to this view model.
                 _worker.DoWork -= DoWork;
+                _worker.RunWorkerCompleted -= RunWorkerCompleted;
             }
             base.OnDispose();
         }
@@ -197,22 +200,33 @@ namespace NORDABEX.UMS.Client.OwnersToLocationContacts.ViewModels
         /// <param name="e">The e.</param>
         private void DoWork(object sender, DoWorkEventArgs e)
         {
+            // This runs on the worker thread, so it only loads the data; bound properties are set
+            // in RunWorkerCompleted on the UI thread.
+            e.Result = RemoteObjects.Invoke<IOwnerstoLocationContacts, ModelCollection<LocationOwner>>(olc => olc.GetLocationOwners());
+        }
+
+        /// <summary>
+        /// Called when the work completes.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The e.</param>
+        private void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
             try
             {
-                // This runs on the worker thread, so property change notifications are raised from
-                // there, not from the UI thread.
-                IsLoading = true;
-
-                OwnersToCopy = RemoteObjects.Invoke<IOwnerstoLocationContacts, ModelCollection<LocationOwner>>(olc => olc.GetLocationOwners());
-            }
-            catch (Exception ex)
-            {
-                ex.Publish();
-                ViewModelExtensions.ShowMessageBox(this, Owner, NORDABEX.UMS.Client.Utils.Globalization.GetFailedToLoadMessage(OwnersToLocationContactsConstants.Title, true),
-                    Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // After a failure the list is empty, not null, and ValidateMoveNextCore then
-                // reports that no owners were found.
-                OwnersToCopy = new ObservableCollection<LocationOwner>();
+                if (e.Error == null)
+                {
+                    OwnersToCopy = (ModelCollection<LocationOwner>)e.Result;
+                }
+                else
+                {
+                    e.Error.Publish();
+                    ViewModelExtensions.ShowMessageBox(this, Owner, NORDABEX.UMS.Client.Utils.Globalization.GetFailedToLoadMessage(OwnersToLocationContactsConstants.Title, true),
+                        Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // After a failure the list is empty, not null, and ValidateMoveNextCore then
+                    // reports that no owners were found.
+                    OwnersToCopy = new ObservableCollection<LocationOwner>();
+                }
             }
             finally { IsLoading = false; }
         }
