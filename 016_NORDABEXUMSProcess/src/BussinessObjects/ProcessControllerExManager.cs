@@ -7,8 +7,8 @@ namespace NORDABEX.UMS.Process.BussinessObjects
     public class ProcessControllerExManager
     {
         /// <summary>
-        /// The static registry is shared process-wide and a plain Dictionary has no locking, so
-        /// concurrent create, query or free calls are unsynchronised.
+        /// The static registry is shared process-wide; every access locks on the Dictionary, so
+        /// concurrent create, query or free calls are synchronised.
         /// </summary>
         private static readonly Dictionary<Guid, IProcessControllerEx> ControllerExRegistry;
 
@@ -39,7 +39,12 @@ namespace NORDABEX.UMS.Process.BussinessObjects
         public ProcessStatus QueryStatusEx(Guid ProcessID, object data)
         {
             IProcessControllerEx c;
-            if (ControllerExRegistry.TryGetValue(ProcessID, out c))
+            bool found;
+            lock (ControllerExRegistry)
+            {
+                found = ControllerExRegistry.TryGetValue(ProcessID, out c);
+            }
+            if (found)
                 return c.RequestStatus(data);
 
             // Unknown or already freed IDs give null rather than throwing.
@@ -48,9 +53,12 @@ namespace NORDABEX.UMS.Process.BussinessObjects
 
         public void FreeProcessEx(Guid ProcessExID)
         {
-            if (ControllerExRegistry.ContainsKey(ProcessExID))
+            lock (ControllerExRegistry)
             {
-                ControllerExRegistry.Remove(ProcessExID);
+                if (ControllerExRegistry.ContainsKey(ProcessExID))
+                {
+                    ControllerExRegistry.Remove(ProcessExID);
+                }
             }
         }
 
@@ -95,10 +103,13 @@ namespace NORDABEX.UMS.Process.BussinessObjects
         {
             // If an ID is already present, the new controller replaces the old entry. Because IDs
             // come from Guid.NewGuid, a duplicate is not expected.
-            if (!ControllerExRegistry.ContainsKey(controller.ProcessID))
-                ControllerExRegistry.Add(controller.ProcessID, controller);
-            else
-                ControllerExRegistry[controller.ProcessID] = controller;
+            lock (ControllerExRegistry)
+            {
+                if (!ControllerExRegistry.ContainsKey(controller.ProcessID))
+                    ControllerExRegistry.Add(controller.ProcessID, controller);
+                else
+                    ControllerExRegistry[controller.ProcessID] = controller;
+            }
         }
     }
 }
