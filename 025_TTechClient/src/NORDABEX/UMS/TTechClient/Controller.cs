@@ -137,8 +137,10 @@ namespace NORDABEX.UMS.TTechClient
                     List<TTechRecord> rows = new List<TTechRecord>();
 
                     // The bytes are written to a temp file because TextFieldParser here is built
-                    // from a path. The file is renamed to .csv and never deleted.
-                    string file = System.IO.Path.ChangeExtension(System.IO.Path.GetTempFileName(), ".csv");
+                    // from a path. The file is renamed to .csv and deleted once parsed.
+                    string tempFile = System.IO.Path.GetTempFileName();
+                    string file = System.IO.Path.ChangeExtension(tempFile, ".csv");
+                    System.IO.File.Delete(tempFile);
                     System.IO.File.WriteAllBytes(file, tTechData);
 
                     using (TextFieldParser parser = new TextFieldParser(file))
@@ -192,6 +194,7 @@ namespace NORDABEX.UMS.TTechClient
                             rows.Add(currentRow);
                         }
                     }
+                    System.IO.File.Delete(file);
 
                     // Only the settlement date takes part in ordering, since Date dropped the
                     // time. List.Sort is not stable, so rows with the same date may come out in
