@@ -133,10 +133,11 @@ namespace NORDABEX.UMS.Client.BadDebtExportClient
             foreach (var row in data)
             {
                 string separator = ",";
-                // Only the fields passed through WrapInQuotes are escaped; a comma in any other
-                // field splits it into an extra column.
+                // The city and employer fields are quoted only when they hold a comma, so other rows
+                // keep their unquoted form.
+                Func<string, string> quoteIfComma = s => s != null && s.Contains(separator) ? WrapInQuotes(s) : s;
                 string line = string.Join(separator,
-                    row.AcctNo, row.LocationID, row.LocationCity, WrapInQuotes(row.ServiceClass), WrapInQuotes(row.CustomerName), row.Employer, row.Activation, WrapInQuotes(row.ServiceAddress), row.ServiceState ?? string.Empty, row.ServiceZip ?? string.Empty, WrapInQuotes(row.MailingAddress), row.MailingCity, 
+                    row.AcctNo, row.LocationID, quoteIfComma(row.LocationCity), WrapInQuotes(row.ServiceClass), WrapInQuotes(row.CustomerName), quoteIfComma(row.Employer), row.Activation, WrapInQuotes(row.ServiceAddress), row.ServiceState ?? string.Empty, row.ServiceZip ?? string.Empty, WrapInQuotes(row.MailingAddress), quoteIfComma(row.MailingCity), 
                     row.MailingState, row.MailingZip, WrapInQuotes(row.BalanceDue.ToString()), row.LastBillPrintDate.ToShortDateString(),
                     row.NoticeDate ?? string.Empty, row.UserID, WrapInQuotes(row.DayPhone), row.Phone2, row.Phone3, row.Fax ?? string.Empty, row.SSN ?? string.Empty, row.DriversLicense ?? string.Empty, row.DOB?.ToShortDateString() ?? string.Empty, row.DisconnectDate?.ToShortDateString() ?? string.Empty, row.NoticeIDType ?? string.Empty);
                 builder.AppendLine(line);
