@@ -142,6 +142,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 						
 						this.ProgressMessage = fex.Message;
 						this.IsProcessing = false;
+						this.IsFinished = true;
 					}
 					catch (Exception ex)
 					{
@@ -149,6 +150,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 						
 						this.ProgressMessage = CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unexpected);
 						this.IsProcessing = false;
+						this.IsFinished = true;
 					}
 
 					// A null status means the query failed; the error message set above is kept
@@ -241,6 +243,9 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 										progressMessageText.Append(": ");
 										progressMessageText.AppendLine();
 										progressMessageText.Append(ex.Message);
+
+										// show as finished
+										this.IsFinished = true;
 									}
 								}
 							}
@@ -291,6 +296,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 				
 				this.ProgressMessage = fex.Message;
 				this.IsProcessing = false;
+				this.IsFinished = true;
 			}
 			catch (Exception ex)
 			{
@@ -298,6 +304,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 				
 				this.ProgressMessage = CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unexpected);
 				this.IsProcessing = false;
+				this.IsFinished = true;
 			}
 			finally
 			{
