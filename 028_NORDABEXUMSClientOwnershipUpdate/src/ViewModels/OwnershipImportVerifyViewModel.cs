@@ -25,6 +25,13 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 
 		bool _IsReadingFile;
 
+		// The document of the most recent read; readers working on any other document are stale.
+		volatile XDocument _CurrentDoc;
+
+		// The document handled by the reading thread that raises ItemRead.
+		[ThreadStatic]
+		static XDocument _ReadingDoc;
+
 
 		public int SelectedTemplateID
 		{
@@ -93,6 +100,14 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 
 		void Helper_ItemRead(object sender, OwnershipInfoEventArgs e)
 		{
+			// Items from a reader replaced by a newer read are dropped and that reader is stopped.
+			var ReadingDoc = _ReadingDoc;
+			if (ReadingDoc != _CurrentDoc)
+			{
+				e.Cancel = true;
+				return;
+			}
+
 			// Items arriving after a Back or Cancel has reset the flag are dropped.
 			if (!IsReadingFile)
 				return;
@@ -101,7 +116,11 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 			{
 				// The bound list is changed on the UI thread through Invoke, not from the reading
 				// thread.
-				Invoke<OwnershipInfo>(AddRecord, e.Info);
+				Invoke<OwnershipInfo>(Info =>
+				{
+					if (ReadingDoc == _CurrentDoc)
+						AddRecord(Info);
+				}, e.Info);
 			}
 
 			// Setting Cancel asks the helper to stop parsing once the user has left the page.
@@ -197,6 +216,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 			IsValidXML = false;
 			IsReadingFile = false;
 			IsCanceled = false;
+			_CurrentDoc = null;
 
 			RaiseCanMoveNextChanged();
 
@@ -222,6 +242,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 
 				// Parsing runs on a separate thread to keep the wizard responsive; the loaded
 				// document is passed as the thread state.
+				_CurrentDoc = Doc;
 				var ReadThread = new Thread(ReadImportFileAsync);
 				ReadThread.Start(Doc);
 			}
@@ -232,6 +253,8 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 
 			if (Doc == null)
 				throw new ArgumentException("Type mismatch", "State");
+
+			_ReadingDoc = Doc;
 
 			IsValidXML = true;
 			IsReadingFile = true;
@@ -255,7 +278,8 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.ViewModels
 				Helper.ItemRead -= Helper_ItemRead;
 
 				// Cleared in finally so a parse error still allows leaving the page.
-				IsReadingFile = false;
+				if (Doc == _CurrentDoc)
+					IsReadingFile = false;
 			}
 			Invoke(RaiseCanMoveNextChanged);
 		}
