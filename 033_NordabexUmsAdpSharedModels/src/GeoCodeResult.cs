@@ -31,6 +31,17 @@ namespace Nordabex.Ums.Adp.Shared.Models
             this._adrs = new Address();
         }
 
+        /// <summary>
+        /// Creates the private address before deserialization, since some serializers skip the
+        /// constructor.
+        /// </summary>
+        /// <param name="context">The streaming context.</param>
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            this._adrs = new Address();
+        }
+
         #endregion
 
         /// <summary>
