@@ -10,6 +10,7 @@ using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.UpdateAdjustmentFactorsModuleCommon;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using System.Text;
@@ -385,9 +386,9 @@ namespace NORDABEX.UMS.Client.UpdateAdjustmentFactorsModuleClient
                 //New adjustment factor as decimal
                 if (!string.IsNullOrEmpty(newAdjFactor))
                 {
-                    // This parse uses the current culture, so "1.5" may fail or be read
-                    // differently where a comma is the decimal separator.
-                    if (decimal.TryParse(newAdjFactor, out decimal naf))
+                    // This parse uses the invariant culture, so "1.5" is read the same way
+                    // regardless of the user's regional settings.
+                    if (decimal.TryParse(newAdjFactor, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal naf))
                     {
                         udcFilter.NewAdjustmentFactor = naf;
                     }
