@@ -59,7 +59,7 @@ namespace NORDABEX.UMS.Client.Forms.JalviTec
 
             ReportID = "259";
             // This replaces the designer's minimum-date default, so both pickers open on today.
-            ldpFrom.DatePickerValue = DateTime.Now;
+            ldpFrom.DatePickerValue = ldpTo.DatePickerValue;
         }
         #endregion  Constructors
         #region Nordabex Code
@@ -401,7 +401,7 @@ namespace NORDABEX.UMS.Client.Forms.JalviTec
 			this.ldpFrom.LabelWidth = 33;
 			this.ldpFrom.Location = new Point(10, 20);
 			this.ldpFrom.Name = "ldpFrom";
-			this.ldpFrom.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.LessThan;
+			this.ldpFrom.Operator = NORDABEX.UMS.FWK.UI.ValidationCompareOperator.LessThanEqualTo;
 			this.ldpFrom.ShowUpDown = false;
 			this.ldpFrom.Size = new Size(90, 36);
 			this.ldpFrom.TabIndex = 210;
