@@ -63,6 +63,10 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels
         /// The gateways that can be used by the dashboard
         /// </summary>
         private ObservableCollection<Gateway> _gateways;
+        /// <summary>
+        /// Identifies the most recent account load request
+        /// </summary>
+        private int _accountLoadVersion;
 
         #region Public Properties
         /// <summary>
@@ -331,9 +335,11 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels
         /// </summary>
         private async Task LoadDashboardAccountAsync()
         {
+            var loadVersion = ++_accountLoadVersion;
             if (SelectedGateway == null)
             {
                 Account = null;
+                IsLoading = false;
                 return;
             }
 
@@ -341,7 +347,13 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels
             {
                 IsLoading = true;
                 var configuration = ProviderConfigurationUtils.CreateProviderConfiguration(SelectedGateway);
-                Account = await DashboardProvider.GetDashboardAccount(configuration);
+                var account = await DashboardProvider.GetDashboardAccount(configuration);
+                if (loadVersion != _accountLoadVersion)
+                {
+                    return;
+                }
+
+                Account = account;
                 // A null account from the provider is reported as a failure, and Account stays
                 // null, which gives status None.
                 if (Account == null)
@@ -357,8 +369,11 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels
             finally
             {
                 // Cleared in finally, so the loading flag is reset on success, on a null result
-                // and on an exception.
-                IsLoading = false;
+                // and on an exception, unless a newer load has started.
+                if (loadVersion == _accountLoadVersion)
+                {
+                    IsLoading = false;
+                }
             }
         }
 
