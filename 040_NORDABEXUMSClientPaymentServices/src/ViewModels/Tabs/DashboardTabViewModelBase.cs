@@ -19,6 +19,7 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs
 
         private bool _isActive;
         private bool _requiresRefresh;
+        private bool _isLoadingCore;
         private DashboardViewModel _dashboardViewModel;
 
         #endregion
@@ -114,9 +115,17 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs
         protected abstract Task LoadAsync();
         private async Task LoadCoreAsync()
         {
+            // A running load starts another when it ends if a refresh is still requested.
+            if (_isLoadingCore)
+                return;
+
+            _isLoadingCore = true;
             try
             {
                 IsLoading = true;
+                // Reset before loading, so a failed load does not retry on every activation and a
+                // refresh requested while loading is kept; the next gateway change requests it again.
+                RequiresRefresh = false;
                 await LoadAsync();
             }
             catch (Exception e)
@@ -127,9 +136,9 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs
             finally
             {
                 IsLoading = false;
-                // Reset even on failure, so a failed load does not retry on every activation; the
-                // next gateway change requests it again.
-                RequiresRefresh = false;
+                _isLoadingCore = false;
+                if (_requiresRefresh && _isActive)
+                    _ = LoadCoreAsync();
             }
         }
 
