@@ -224,16 +224,25 @@ namespace NORDABEX.UMS.Client.PaymentServicesDashboard.ViewModels.Tabs
 			// Set before the await so the commands stay disabled until the dialog closes.
 			IsShowingPayoutDetails = true;
 
-			var configuration = ProviderConfigurationUtils.CreateProviderConfiguration(DashboardViewModel.SelectedGateway);
+			try
+			{
+				var configuration = ProviderConfigurationUtils.CreateProviderConfiguration(DashboardViewModel.SelectedGateway);
 
-			await PayoutDetailsController.Show(
-				SelectedPayout.Id,
-				DashboardViewModel.SelectedGateway,
-				configuration,
-				DashboardProvider,
-				DashboardViewModel.DashboardWindow);
-
-			IsShowingPayoutDetails = false;
+				await PayoutDetailsController.Show(
+					SelectedPayout.Id,
+					DashboardViewModel.SelectedGateway,
+					configuration,
+					DashboardProvider,
+					DashboardViewModel.DashboardWindow);
+			}
+			catch (Exception ex)
+			{
+				OnErrorGenerated(ex.Message);
+			}
+			finally
+			{
+				IsShowingPayoutDetails = false;
+			}
 		}
 
 		#endregion
