@@ -88,7 +88,8 @@ namespace NORDABEX.UMS.Cartegraph.Client
 			bool repeat = false;
 
 			// The loop ends only by returning: with the fetched list on success, or with null once
-			// the user cancels the credentials prompt, which sets repeat to true.
+			// the user cancels the credentials prompt, which sets repeat to true, or once a fetch
+			// fails for an account with no location number.
 			while (!repeat)
 			{
 				// Authentication Validation - if there is not a valid cookie we want the user account to get authenticated
@@ -149,6 +150,11 @@ namespace NORDABEX.UMS.Cartegraph.Client
 					// Clearing the flag forces the credentials prompt on the next pass even though
 					// the old cookie string is kept.
 					_validCookie = false;
+					// With no location number the prompt is never shown, so another pass cannot help.
+					if (string.IsNullOrEmpty(account.Location.LocationNo))
+					{
+						return null;
+					}
 					continue;
 				}
 			}
