@@ -51,6 +51,7 @@ namespace Program.Tests.Payments
             var response = new AuthNetClientProvider().ParseGatewayResponse(new AuthorizeNetGatewayResponse
             {
                 PaymentRegistrationID2 = registration,
+                ResponseCode = 2,
                 ResponseReasonCode = 2,
                 ResponseReasonText = "This transaction has been declined.",
                 TransID = "6001",

@@ -184,7 +184,7 @@ namespace Nordabex.Ums.PaymentProviders.AuthNetClient.Client
 
             PaymentGatewayResultType paymentGatewayResultType = PaymentGatewayResultType.Unknown;
 
-            switch (authorizeNetGatewayResponse.ResponseReasonCode)
+            switch (authorizeNetGatewayResponse.ResponseCode)
             {
                 case 1:
                     paymentGatewayResultType = PaymentGatewayResultType.Accepted;
