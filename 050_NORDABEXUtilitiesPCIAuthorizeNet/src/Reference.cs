@@ -385,7 +385,8 @@ namespace NORDABEX.Utilities.PCI.AuthorizeNet {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("lineItems", Order=24)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=24)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("lineItem", IsNullable=false)]
         public LineItemType[] lineItems {
             get {
                 return this.lineItemsField;
