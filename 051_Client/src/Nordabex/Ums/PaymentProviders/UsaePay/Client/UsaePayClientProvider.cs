@@ -116,8 +116,8 @@ namespace Nordabex.Ums.PaymentProviders.UsaePay.Client
 			// same string goes into both the hash and UMamount.
 			var amount = Math.Round(parameter.Amount, 2).ToString(CultureInfo.InvariantCulture);
 			//cmdvalue is command value in case of check is just "check" 
-			//since the cmd in md5 hash is only ever passed on non-hosted fields, check return Hosted form, and cmd is already applied there
-			var cmdvalue = parameter.AuthOnly ? "authonly" : "sale";
+			//the cmd in the md5 hash must match the UMcommand field added to the hosted form
+			var cmdvalue = parameter.Type == GatewayType.ECheck ? "check" : (parameter.AuthOnly ? "authonly" : "sale");
 
 			// The hash is built as "m/" + seed + "/" + MD5(command:key:amount:invoice:seed) +
 			// "/n". The command, amount and invoice text must match the UMcommand, UMamount and
@@ -154,7 +154,7 @@ namespace Nordabex.Ums.PaymentProviders.UsaePay.Client
 					throw new ArgumentException(NORDABEX.UMS.Client.Utils.Globalization.GetServerMessage(NORDABEX.UMS.Client.Utils.Enumerations.ServerExceptionName.ThirdPartyFeeMissingKey.ToString()));
 				}
 				result.Add("UM02key", parameter.ThirdPartyKey);
-				result.Add("UM02amount", parameter.ThirdPartyFee.ToString());
+				result.Add("UM02amount", parameter.ThirdPartyFee.Value.ToString(CultureInfo.InvariantCulture));
 				// UMonError is set to "Void" only alongside a third-party fee.
 				result.Add("UMonError", "Void");
 			}
