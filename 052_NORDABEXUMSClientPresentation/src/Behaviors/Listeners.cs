@@ -98,12 +98,12 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
                 var difference = mousePosition.X - startPoint.X;
 
                 if (Math.Abs(difference) < SystemParameters.MinimumHorizontalDragDistance)
-                    return true;
+                {
+                    difference = mousePosition.Y - startPoint.Y;
 
-                difference = mousePosition.Y - startPoint.Y;
-
-                if (Math.Abs(difference) < SystemParameters.MinimumVerticalDragDistance)
-                    return true;
+                    if (Math.Abs(difference) < SystemParameters.MinimumVerticalDragDistance)
+                        return true;
+                }
             }
 
             var windowParent = senderElement as Window;
