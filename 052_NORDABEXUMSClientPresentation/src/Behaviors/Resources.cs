@@ -75,7 +75,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
         /// <returns></returns>
         public static string GetClientMessageName(FrameworkElement element)
         {
-            return (string)element.GetValue(ClientMessageNameProperty);
+            return Convert.ToString(element.GetValue(ClientMessageNameProperty));
         }
         /// <summary>
         /// Resources -> <see cref="ClientMessageNameProperty"/>
@@ -84,7 +84,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
         /// <param name="Value"></param>
         public static void SetClientMessageName(FrameworkElement element, string Value)
         {
-            element.SetValue(ClientMessageNameProperty, Value);
+            element.SetValue(ClientMessageNameProperty, (ControlEnumerations.ClientExceptionName)Enum.Parse(typeof(ControlEnumerations.ClientExceptionName), Value));
         }
 
         // ToolTip
@@ -96,11 +96,11 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
         /// </summary>
         public static string GetToolTipMessageName(FrameworkElement element)
         {
-            return (string)element.GetValue(ToolTipMessageNameProperty);
+            return Convert.ToString(element.GetValue(ToolTipMessageNameProperty));
         }
         public static void SetToolTipMessageName(FrameworkElement element, string Value)
         {
-            element.SetValue(ToolTipMessageNameProperty, Value);
+            element.SetValue(ToolTipMessageNameProperty, (ControlEnumerations.ClientExceptionName)Enum.Parse(typeof(ControlEnumerations.ClientExceptionName), Value));
         }
 
         /// <summary>
