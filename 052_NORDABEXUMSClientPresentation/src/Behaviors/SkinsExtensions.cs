@@ -368,8 +368,9 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
             {
                 SetSkinChangedHandler(Element, SkinChangedHandler);
                 // The skin-changed handler goes on a single shared instance rather than the
-                // element, so its stored copy is the only way to unsubscribe it later.
-                SkinPresentation.Instance.SkinChanged += SkinChangedHandler;
+                // element, so its stored copy is the only way to unsubscribe it later. It is held
+                // weakly so the shared instance does not keep the element alive.
+                WeakEventManager<SkinPresentation, EventArgs>.AddHandler(SkinPresentation.Instance, "SkinChanged", SkinChangedHandler.Invoke);
             }
             if (SizeChangedHandler != null)
             {
@@ -391,7 +392,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
         {
             var skinChangedHandler = GetSkinChangedHandler(Element);
             if (skinChangedHandler != null)
-                SkinPresentation.Instance.SkinChanged -= skinChangedHandler;
+                WeakEventManager<SkinPresentation, EventArgs>.RemoveHandler(SkinPresentation.Instance, "SkinChanged", skinChangedHandler.Invoke);
             var sizeChangedHandler = GetSizeChangedHandler(Element);
             if (sizeChangedHandler != null)
                 Element.SizeChanged -= sizeChangedHandler;
