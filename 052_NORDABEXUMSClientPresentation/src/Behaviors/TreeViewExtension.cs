@@ -105,10 +105,28 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
             {
                 //deselect old 
                 var oldItem = tree.SelectedItem;
-                var tvItem = tree.ItemContainerGenerator.ContainerFromItem(oldItem) as System.Windows.Controls.TreeViewItem;
+                var tvItem = FindContainer(tree, oldItem);
                 if (tvItem != null)
                     tvItem.IsSelected = false; ;
             }
+        }
+
+        // Searches the generated containers at every level for the container of the item.
+        private static System.Windows.Controls.TreeViewItem FindContainer(ItemsControl parent, object item)
+        {
+            var container = parent.ItemContainerGenerator.ContainerFromItem(item) as System.Windows.Controls.TreeViewItem;
+            if (container != null)
+                return container;
+            foreach (var child in parent.Items)
+            {
+                var childContainer = parent.ItemContainerGenerator.ContainerFromItem(child) as ItemsControl;
+                if (childContainer == null)
+                    continue;
+                container = FindContainer(childContainer, item);
+                if (container != null)
+                    return container;
+            }
+            return null;
         }
     }
 }
