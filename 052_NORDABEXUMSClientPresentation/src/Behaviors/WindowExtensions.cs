@@ -146,10 +146,15 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
                     // If the bottom edge runs past the working area, the window is raised by the
                     // overflow, but only when doing so keeps its top on screen. For example, with
                     // bottom 1100 against a working-area bottom of 1040, it moves up 60.
-                    var diff = Math.Abs(bottom - owsn.WorkingArea.Bottom);
+                    var diff = Math.Max(0, bottom - owsn.WorkingArea.Bottom);
                     if (top - diff >= (owsn.WorkingArea.Top))
                     {
                         top = top - diff;
+                    }
+                    var diffX = Math.Max(0, right - owsn.WorkingArea.Right);
+                    if (left - diffX >= owsn.WorkingArea.Left)
+                    {
+                        left = left - diffX;
                     }
                 }
 
