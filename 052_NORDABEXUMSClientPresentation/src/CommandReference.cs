@@ -95,15 +95,20 @@ namespace NORDABEX.UMS.Client.Presentation
             // replaced command from still raising this reference's event.
             if (e.OldValue is ICommand oldCommand)
             {
-                oldCommand.CanExecuteChanged -= commandReference.CanExecuteChanged;
+                oldCommand.CanExecuteChanged -= commandReference.OnCommandCanExecuteChanged;
             }
 
             // Changes to CommandParameter also run this callback; a non-command value simply fails
             // both pattern checks and nothing is hooked.
             if (e.NewValue is ICommand newCommand)
             {
-                newCommand.CanExecuteChanged += commandReference.CanExecuteChanged;
+                newCommand.CanExecuteChanged += commandReference.OnCommandCanExecuteChanged;
             }
+        }
+
+        private void OnCommandCanExecuteChanged(object sender, EventArgs e)
+        {
+            this.RaiseCanExecuteChanged();
         }
 
         /// <summary>
