@@ -150,9 +150,12 @@ namespace NORDABEX.UMS.Client.Presentation.Common
             {
                 // Frozen brushes are read-only and can be used from threads other than the one
                 // that created them.
-                System.Windows.Media.Brush Return = new System.Windows.Media.ImageBrush(new System.Drawing.Bitmap(ControlSkin.BackgroundImage).ToBitmapSource());
-                Return.Freeze();
-                return Return;
+                using (System.Drawing.Bitmap Bimage = new System.Drawing.Bitmap(ControlSkin.BackgroundImage))
+                {
+                    System.Windows.Media.Brush Return = new System.Windows.Media.ImageBrush(Bimage.ToBitmapSource());
+                    Return.Freeze();
+                    return Return;
+                }
             }
             if (!ControlSkin.BackColor.IsEmpty)
             {
@@ -173,14 +176,16 @@ namespace NORDABEX.UMS.Client.Presentation.Common
 
             // Convert.ToInt32 rounds half to even, so 100.5 becomes 100 and 101.5 becomes 102.
             Rectangle DrawArea = new Rectangle(0, 0, Convert.ToInt32(ActualWidth), Convert.ToInt32(ActualHeight));
-            System.Drawing.Bitmap Bimage = new System.Drawing.Bitmap(DrawArea.Width, DrawArea.Height);
-            using (System.Drawing.Graphics Graph = System.Drawing.Graphics.FromImage(Bimage))
+            using (System.Drawing.Bitmap Bimage = new System.Drawing.Bitmap(DrawArea.Width, DrawArea.Height))
             {
-                Container.Painter.Paint(Graph, DrawArea, null);
+                using (System.Drawing.Graphics Graph = System.Drawing.Graphics.FromImage(Bimage))
+                {
+                    Container.Painter.Paint(Graph, DrawArea, null);
+                }
+                ImageBrush Return = new ImageBrush(Bimage.ToBitmapSource());
+                Return.Freeze();
+                return Return;
             }
-            ImageBrush Return = new ImageBrush(Bimage.ToBitmapSource());
-            Return.Freeze();
-            return Return;
         }
 
 
