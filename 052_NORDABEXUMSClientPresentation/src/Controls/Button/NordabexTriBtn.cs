@@ -166,35 +166,35 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.Button
             set { SetValue(DeleteButtonVisibleProperty, value); }
         }
 
-        public bool AddButtonCommand
+        public ICommand AddButtonCommand
         {
-            get { return (bool)GetValue(AddButtonCommandProperty); }
+            get { return (ICommand)GetValue(AddButtonCommandProperty); }
             set { SetValue(AddButtonCommandProperty, value); }
         }
-        public bool EditButtonCommand
+        public ICommand EditButtonCommand
         {
-            get { return (bool)GetValue(EditButtonCommandProperty); }
+            get { return (ICommand)GetValue(EditButtonCommandProperty); }
             set { SetValue(EditButtonCommandProperty, value); }
         }
-        public bool DeleteButtonCommand
+        public ICommand DeleteButtonCommand
         {
-            get { return (bool)GetValue(DeleteButtonCommandProperty); }
+            get { return (ICommand)GetValue(DeleteButtonCommandProperty); }
             set { SetValue(DeleteButtonCommandProperty, value); }
         }
 
-        public bool AddButtonCommandParameter
+        public object AddButtonCommandParameter
         {
-            get { return (bool)GetValue(AddButtonCommandParameterProperty); }
+            get { return GetValue(AddButtonCommandParameterProperty); }
             set { SetValue(AddButtonCommandParameterProperty, value); }
         }
-        public bool EditButtonCommandParameter
+        public object EditButtonCommandParameter
         {
-            get { return (bool)GetValue(EditButtonCommandParameterProperty); }
+            get { return GetValue(EditButtonCommandParameterProperty); }
             set { SetValue(EditButtonCommandParameterProperty, value); }
         }
-        public bool DeleteButtonCommandParameter
+        public object DeleteButtonCommandParameter
         {
-            get { return (bool)GetValue(DeleteButtonCommandParameterProperty); }
+            get { return GetValue(DeleteButtonCommandParameterProperty); }
             set { SetValue(DeleteButtonCommandParameterProperty, value); }
         }
 
