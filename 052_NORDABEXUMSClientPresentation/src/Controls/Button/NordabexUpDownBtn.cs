@@ -36,16 +36,16 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.Button
 
 
         public static DependencyProperty UpButtonCommandProperty = DependencyProperty.Register("UpButtonCommand", typeof(System.Windows.Input.ICommand), typeof(NordabexUpDownBtn), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
-        public bool UpButtonCommand
+        public System.Windows.Input.ICommand UpButtonCommand
         {
-            get { return (bool)GetValue(UpButtonCommandProperty); }
+            get { return (System.Windows.Input.ICommand)GetValue(UpButtonCommandProperty); }
             set { SetValue(UpButtonCommandProperty, value); }
         }
 
         public static DependencyProperty DownButtonCommandProperty = DependencyProperty.Register("DownButtonCommand", typeof(System.Windows.Input.ICommand), typeof(NordabexUpDownBtn), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
-        public bool DownButtonCommand
+        public System.Windows.Input.ICommand DownButtonCommand
         {
-            get { return (bool)GetValue(DownButtonCommandProperty); }
+            get { return (System.Windows.Input.ICommand)GetValue(DownButtonCommandProperty); }
             set { SetValue(DownButtonCommandProperty, value); }
         }
 
