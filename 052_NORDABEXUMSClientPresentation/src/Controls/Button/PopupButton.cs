@@ -283,7 +283,8 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.Button
         }
 
         /// <summary>
-        /// IsEnabled is recomputed only here, when the attached command raises CanExecuteChanged.
+        /// IsEnabled is recomputed here, when the attached command raises CanExecuteChanged, and
+        /// when the command itself changes.
         /// </summary>
         private void Command_CanExecuteChanged(object sender, EventArgs e)
         {
@@ -418,6 +419,8 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.Button
             var newCommand = e.NewValue as ICommand;
             if (newCommand != null)
                 AttachCommand(newCommand);
+
+            IsEnabled = newCommand == null || CanExecuteCommand();
         }
 
         /// <summary>Occurs when the <see cref="E:System.Windows.Controls.Primitives.ButtonBase.Click"/> event fires. This method is called any time the <see cref="M:System.Windows.Controls.Primitives.ButtonBase.OnClick"/> implementation is called.</summary>
