@@ -473,8 +473,8 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.DataGridView
 
         public bool AllowUserToOrderColumns
         {
-            get => (bool)GetValue(AllowUserToAddRowsProperty);
-            set => SetValue(AllowUserToAddRowsProperty, value);
+            get => (bool)GetValue(AllowUserToOrderColumnsProperty);
+            set => SetValue(AllowUserToOrderColumnsProperty, value);
         }
 
         private static void AllowUserToOrderColumns_PropertyChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
@@ -1515,7 +1515,7 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.DataGridView
             // the current CommandParameter.
             Item.CanExecuteChangedHandler = (s, args) =>
             {
-                if (!(s is ICommand Command)) return;
+                if (Item.Command is null) return;
                 var ToolStripMenuItem = Item.ToolStripMenuItem;
                 if (ToolStripMenuItem is null) return;
                 // This assigns the CanExecute and Available locals of the enclosing method, which
@@ -1741,6 +1741,13 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.DataGridView
             if (sender is Window window)
             {
                 window.Closed -= ParentWindowClosed;
+            }
+            // When the control now sits in another window, it follows that window instead.
+            var current = Window.GetWindow(this);
+            if (current != null && current != sender)
+            {
+                current.Closed += ParentWindowClosed;
+                return;
             }
             Dispose();
         }
