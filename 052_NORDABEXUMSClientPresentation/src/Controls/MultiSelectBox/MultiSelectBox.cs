@@ -272,9 +272,11 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.MultiSelectBox
 
 					// enter key adds the selected item and shifts focus back to the searchbox
 					case Key.Return:
-						// This can pass null when nothing in the list is selected. The Contains
-						// check in AddToSelectedItems does not stop that.
-						AddToSelectedItems(filteredItemsListBox.SelectedItem);
+						// Nothing is added when no item in the list is selected.
+						if (filteredItemsListBox.SelectedItem != null)
+						{
+							AddToSelectedItems(filteredItemsListBox.SelectedItem);
+						}
 						UpdateFilteredItems();
 						SearchText = string.Empty;
 						scrollViewer.ScrollToEnd();
@@ -405,11 +407,10 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.MultiSelectBox
 			// init filtered items in the beginning to Items
 			FilteredItems = Items;
 			// Matching is a culture-aware, case-insensitive substring test on each item's
-			// ToString(). For example, "ber" matches "Berlin". This reads ItemsSource, so it fails
-			// when the items are set through Items with no ItemsSource.
+			// ToString(). For example, "ber" matches "Berlin".
 			string text = SearchText;
 			// use linq to query the items that contain the search text
-			List<object> toShow = (from x in ItemsSource.Cast<object>().ToList() where CultureInfo.CurrentCulture.CompareInfo.IndexOf(x.ToString(), text, CompareOptions.IgnoreCase) >= 0 select x).ToList();
+			List<object> toShow = (from x in Items.Cast<object>().ToList() where CultureInfo.CurrentCulture.CompareInfo.IndexOf(x.ToString(), text, CompareOptions.IgnoreCase) >= 0 select x).ToList();
 
 			// close dropdown if there isnt any filtered items
 			if (!toShow.Any())
