@@ -195,7 +195,13 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.TextBox
                 rtbEditor.Selection.ApplyPropertyValue(TextElement.ForegroundProperty, new SolidColorBrush(cpkColorPicker.SelectedColor.Value));
             }
 
-            rtbEditor.Selection.ApplyPropertyValue(TextElement.FontSizeProperty, cmbFontSize.Text);
+            try
+            {
+                rtbEditor.Selection.ApplyPropertyValue(TextElement.FontSizeProperty, cmbFontSize.Text);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void cmbFontFamily_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
@@ -217,7 +223,14 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.TextBox
             {
                 return;
             }
-            rtbEditor.Selection.ApplyPropertyValue(TextElement.FontSizeProperty, cmbFontSize.Text);
+            try
+            {
+                rtbEditor.Selection.ApplyPropertyValue(TextElement.FontSizeProperty, cmbFontSize.Text);
+            }
+            catch (Exception)
+            {
+                return;
+            }
             _styleChanged = rtbEditor.Selection.IsEmpty;
             SetFocusToEditor();
         }
@@ -279,6 +292,12 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.TextBox
 
         public void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            Unloaded -= UserControl_Unloaded;
+            Unloaded += UserControl_Unloaded;
+            rtbEditor.LostFocus -= rtbEditor_LostFocus;
+            rtbEditor.LostFocus += rtbEditor_LostFocus;
+            rtbEditor.SelectionChanged -= rtbEditor_SelectionChanged;
+            rtbEditor.SelectionChanged += rtbEditor_SelectionChanged;
             try
             {
                 rtbEditor.Selection.Select(rtbEditor.Selection.Start, rtbEditor.Selection.End);
@@ -313,9 +332,7 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.TextBox
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            // After this, a later Loaded no longer reloads Document and the editor's own handlers
-            // stay detached.
-            Loaded -= UserControl_Loaded;
+            // A later Loaded reloads Document and attaches the editor's own handlers again.
             Unloaded -= UserControl_Unloaded;
             if (rtbEditor != null)
             {
