@@ -33,7 +33,7 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.TextBox
                 return;
             }
 
-            string shortcut = MenuUtils.CreateShortcutKeyString(e.Key, e.KeyboardDevice.Modifiers);
+            string shortcut = MenuUtils.CreateShortcutKeyString(e.Key == Key.System ? e.SystemKey : e.Key, e.KeyboardDevice.Modifiers);
 
             // Keys that yield no shortcut string are swallowed, so plain text can never be typed
             // in.
