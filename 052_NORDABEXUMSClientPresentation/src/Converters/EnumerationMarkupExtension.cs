@@ -71,7 +71,7 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
       {
         // OrderBy is a stable sort, so members with equal order, including those without a display
         // attribute, stay in declaration order.
-        result = Enum.GetValues(EnumType).Cast<object>().Select(enumValue => new EnumerationMember
+        result = Enum.GetValues(Nullable.GetUnderlyingType(EnumType) ?? EnumType).Cast<object>().Select(enumValue => new EnumerationMember
                                                                              {
                                                                                 Value = enumValue,
                                                                                 Description = GetDescription(enumValue),
@@ -115,7 +115,7 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
           // The enum's own assembly is tried first; the shared resource holder is the fallback,
           // and the member name is the last resort.
           if (this._enumAssemblyResourceManager != null)
-            return this._enumAssemblyResourceManager.GetString(descriptionAttribute.Description) ?? enumValue.ToString();
+            return this._enumAssemblyResourceManager.GetString(descriptionAttribute.Description) ?? ResourceHolder.GetString(descriptionAttribute.Description) ?? enumValue.ToString();
         }
         catch (Exception ex)
         {
@@ -140,7 +140,7 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
       {
         // Looks up the field by member name, so a value not declared in the enum fails and sorts
         // as zero.
-        var displayAttribute = EnumType.GetField(enumValue.ToString())
+        var displayAttribute = (Nullable.GetUnderlyingType(EnumType) ?? EnumType).GetField(enumValue.ToString())
                                        .GetCustomAttributes(typeof(DisplayAttribute), false)
                                        .FirstOrDefault() as DisplayAttribute;
         if (displayAttribute == null)
@@ -174,7 +174,8 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
       {
         // Expects the resources class at "<assembly name>.Properties.Resources"; if it is missing
         // the manager stays null and only the fallback is used.
-        this._enumAssemblyResourceManager = new ResourceManager(EnumType.Assembly.GetType(EnumType.Assembly.GetName().Name + @".Properties.Resources"));
+        var enumType = Nullable.GetUnderlyingType(EnumType) ?? EnumType;
+        this._enumAssemblyResourceManager = new ResourceManager(enumType.Assembly.GetType(enumType.Assembly.GetName().Name + @".Properties.Resources"));
       }
       catch (Exception ex)
       {
