@@ -23,13 +23,13 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
 
             try
             {
-                var val = (double)value;
+                var val = System.Convert.ToDouble(value);
 
                 // NaN and infinities pass through unchanged. Otherwise, for example, 10 minus 3
                 // gives 7, and 2 minus 5 gives 0.
                 return double.IsNaN(val) || double.IsPositiveInfinity(val) || double.IsNegativeInfinity(val)
                     ? val
-                    : Math.Max(0, (double)value - paameter);
+                    : Math.Max(0, val - paameter);
             }
             catch (FormatException)
             {
@@ -53,7 +53,7 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
             try
             {
                 // Adds the parameter back, also floored at 0.
-                return Math.Max(0, (double)value + paameter);
+                return Math.Max(0, System.Convert.ToDouble(value) + paameter);
             }
             catch (FormatException)
             {
