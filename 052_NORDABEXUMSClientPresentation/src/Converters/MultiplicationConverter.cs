@@ -26,9 +26,9 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
                 // The parameter is a comma-separated list of numbers; empty entries are dropped
                 // before the count is checked.
                 var parameters = parameterString.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                if (parameters.Length > 1 && double.TryParse(parameters[0], out paramDouble))
+                if (parameters.Length > 0 && double.TryParse(parameters[0], out paramDouble))
                     factorIn = paramDouble;
-                if (parameters.Length > 2 && double.TryParse(parameters[1], out paramDouble))
+                if (parameters.Length > 1 && double.TryParse(parameters[1], out paramDouble))
                     offsetIn = paramDouble;
             }
 
