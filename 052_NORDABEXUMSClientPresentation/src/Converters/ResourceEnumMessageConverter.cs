@@ -16,6 +16,8 @@ namespace NORDABEX.UMS.Client.Presentation.Converters
             if (value is ClientExceptionName)
                 return ResourceHolder.GetMessage((ClientExceptionName)value);
             var enumValue = System.Convert.ToString(value);
+            if (string.IsNullOrEmpty(enumValue))
+                return null;
             // Enum.Parse is case-sensitive here, and text that does not parse throws through to
             // the binding.
             return ResourceHolder.GetMessage((ClientExceptionName)Enum.Parse(typeof(ClientExceptionName), enumValue));
