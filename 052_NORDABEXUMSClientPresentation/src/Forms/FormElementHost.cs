@@ -71,7 +71,7 @@ namespace NORDABEX.UMS.Client.Presentation.Forms
                 }
 
                 if (!success)
-                    success = Sink.TabInto(new TraversalRequest(forward ? FocusNavigationDirection.Last : FocusNavigationDirection.First) { Wrapped = true });
+                    success = Sink.TabInto(new TraversalRequest(forward ? FocusNavigationDirection.First : FocusNavigationDirection.Last) { Wrapped = true });
             }
             return success;
         }
