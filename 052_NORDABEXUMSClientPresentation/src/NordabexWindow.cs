@@ -521,7 +521,15 @@ namespace NORDABEX.UMS.Client.Presentation
             // window's DialogResult after ShowDialog closes
             if (IsModal)
             {
-                this.DialogResult = DialogResult;
+                try
+                {
+                    this.DialogResult = DialogResult;
+                }
+                catch (InvalidOperationException)
+                {
+                    // The modal state is thread-wide; this window itself was not shown as a dialog
+                    this.Close();
+                }
             }
             else
             {
