@@ -20,9 +20,9 @@ namespace NORDABEX.UMS.Client.Presentation.ValidationRules
         {
             bool isValid = true;
             string errorString = null;
+            IsInputEmpty = false;
 
-            // IsInputEmpty is only ever set to true here and never reset, so after one empty input
-            // it stays true for later values.
+            // IsInputEmpty is reset on each call and set to true only for empty input.
             if (value is string && ((string)value).Length == 0)
             {
                 IsInputEmpty = true;
@@ -33,7 +33,7 @@ namespace NORDABEX.UMS.Client.Presentation.ValidationRules
                 }
             }
             
-            if (isValid)
+            if (isValid && !IsInputEmpty)
             {
                 try
                 {
@@ -43,7 +43,7 @@ namespace NORDABEX.UMS.Client.Presentation.ValidationRules
                 }
                 catch (Exception)
                 {
-                    // Any conversion failure, including empty optional text, yields the same
+                    // Any conversion failure yields the same
                     // message.
                     errorString = string.Format("The input is invalid.");
                     isValid = false;
