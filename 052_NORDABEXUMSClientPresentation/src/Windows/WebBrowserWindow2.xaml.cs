@@ -180,9 +180,16 @@ namespace NORDABEX.UMS.Client.Presentation.Windows
                 UserDataFolder = Path.GetTempPath() + "/WebView2";
             }
 
-            var environment = await CoreWebView2Environment.CreateAsync(null, UserDataFolder);
+            try
+            {
+                var environment = await CoreWebView2Environment.CreateAsync(null, UserDataFolder);
 
-			await WebView.EnsureCoreWebView2Async(environment);
+                await WebView.EnsureCoreWebView2Async(environment);
+            }
+            catch (Exception)
+            {
+                HasFailed = true;
+            }
 
 		}
 
@@ -199,9 +206,9 @@ namespace NORDABEX.UMS.Client.Presentation.Windows
 
         void Wait()
         {
-            // Pumps the message loop so the async initialization can finish; if the ready event
-            // never fires, this loop never ends.
-            while (!WebView2Ready)
+            // Pumps the message loop so the async initialization can finish; the loop ends when the
+            // core is ready or initialization has failed.
+            while (!WebView2Ready && !HasFailed)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
@@ -209,6 +216,12 @@ namespace NORDABEX.UMS.Client.Presentation.Windows
 
         private void WebView2_CoreWebView2Ready(object sender, EventArgs e)
         {
+            var initArgs = e as CoreWebView2InitializationCompletedEventArgs;
+            if ((initArgs != null && !initArgs.IsSuccess) || WebView.CoreWebView2 == null)
+            {
+                HasFailed = true;
+                return;
+            }
             // The "*" filter for all contexts routes every request through the handler below, so
             // extra headers reach subresources too.
             WebView.CoreWebView2.AddWebResourceRequestedFilter("*", CoreWebView2WebResourceContext.All);
