@@ -111,8 +111,8 @@ namespace NORDABEX.UMS.Client.GarronixUsageByBasinClient
             {
                string limitOptionsXml = BaseLimitOptionsViewModel.Export().GetXml();
                // Only ticked codes are sent; UserDefinedCodes stays null when the company has
-               // none, and this line then throws into the catch below.
-               var selectedUserDefinedCodes = UserDefinedCodes.Where(code => code.IsSelected).Select(vm => vm.ToModel()).ToModelCollection();
+               // none, and an empty selection is sent then.
+               var selectedUserDefinedCodes = (UserDefinedCodes ?? Enumerable.Empty<UserDefinedCodeVM>()).Where(code => code.IsSelected).Select(vm => vm.ToModel()).ToModelCollection();
 
                DataSet ds = RemoteObjects.Invoke((IGarronixUsageByBasin i) =>
                   i.GetData(
