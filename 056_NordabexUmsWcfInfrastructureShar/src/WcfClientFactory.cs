@@ -120,7 +120,7 @@ namespace Nordabex.Ums.Wcf.Infrastructure.Shared
                         if (!RetryOnFailure || counter >= MaxRetryAttempts)
                             throw;
 					}
-				} while (RetryOnFailure && result == OperationResult.Retry && ++counter < MaxRetryAttempts);
+				} while (RetryOnFailure && result == OperationResult.Retry && ++counter <= MaxRetryAttempts);
 			}
 		}
 
@@ -135,7 +135,6 @@ namespace Nordabex.Ums.Wcf.Infrastructure.Shared
 
 				do
 				{
-				    counter++;
 					try
 					{
 						result = InvokeCore(func, out returnValue, counter);
@@ -146,7 +145,7 @@ namespace Nordabex.Ums.Wcf.Infrastructure.Shared
 						if (!RetryOnFailure || counter >= MaxRetryAttempts)
 							throw;
 					}
-				} while (RetryOnFailure && result == OperationResult.Retry && ++counter < MaxRetryAttempts);
+				} while (RetryOnFailure && result == OperationResult.Retry && ++counter <= MaxRetryAttempts);
 
 				return returnValue;
 			}
