@@ -65,10 +65,15 @@ namespace NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay
             // Starts as the empty string, but every path below overwrites it with the fetched or
             // cached key, which may itself be null.
             string key = string.Empty;
-            // The first read happens outside the lock on a plain Dictionary, while another thread
-            // may be writing under the lock. The lock only keeps two callers from fetching the
+            // The first read of the plain Dictionary is also taken under the lock, since another
+            // thread may be writing to it. The lock also keeps two callers from fetching the
             // same ID at once.
-            if (this.cachedSettings.TryGetValue(creds.RelayClientCredentialsID, out settings))
+            bool cached;
+            lock (syncLock)
+            {
+                cached = this.cachedSettings.TryGetValue(creds.RelayClientCredentialsID, out settings);
+            }
+            if (cached)
                 key = settings.NordabexUsaEpayKey;
             else
             {
