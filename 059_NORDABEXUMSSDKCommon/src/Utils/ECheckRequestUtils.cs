@@ -108,9 +108,9 @@ namespace NORDABEX.UMS.SDK.Common.Utils
 			}
 
 			WebProxy webProxy = new WebProxy(new UriBuilder(proxy.Address) { Port = proxy.Port }.Uri);
-			// The gateway host is placed on the bypass list, so requests matching it skip the
+			// The bypass list is left empty, so requests to the gateway host go through the
 			// proxy.
-			webProxy.BypassList = new[] { hostAddress };
+			webProxy.BypassList = new string[0];
 			if (proxy.RequireAuthentication)
 			{
 				// The stored proxy password is enciphered and is only deciphered at this point,
