@@ -322,11 +322,34 @@ namespace NORDABEX.UMS.SDK.Common.Utils
 		{
 			MainPEHeader? header = GetPEFileHeaders( FilePath );
 			if ( header == null ) return false;
+			// A PE32+ (64-bit) optional header has a different layout, so its CLR directory is read separately.
+			if ( header.Value.OptionalHeader.Magic == 0x20b ) return GetPE64ClrDirectoryAddress( FilePath ) != 0;
 			ImageDataDirectory[] dataDirectories = header.Value.OptionalHeader.DataDictionary;
 			// Index 14 is the CLR runtime header directory; a non-zero address marks a managed
 			// image.
 			return dataDirectories != null && dataDirectories.Length > 14 && // Managed if the CLR data directory has an address
 				dataDirectories[14].VirtualAddress != 0;
+		}
+
+		private static uint GetPE64ClrDirectoryAddress( string FilePath )
+		{
+			try
+			{
+				byte[] data = new byte[4];
+				using ( FileStream stream = new FileStream( FilePath, FileMode.Open, FileAccess.Read ) )
+				{
+					stream.Position = 0x3c;
+					if ( stream.Read( data, 0, 4 ) != 4 ) return 0;
+					// signature (4) + file header (20) + PE32+ data directory start (112) + entry 14 (14 * 8)
+					stream.Position = (long)BitConverter.ToUInt32( data, 0 ) + 4 + 20 + 112 + 14 * 8;
+					if ( stream.Read( data, 0, 4 ) != 4 ) return 0;
+				}
+				return BitConverter.ToUInt32( data, 0 );
+			}
+			catch
+			{
+				return 0;
+			}
 		}
 
 		private static MainPEHeader? GetPEFileHeaders( string AssemblyFilePath )
