@@ -33,11 +33,9 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions {
                 if (Reflections.TypeIs(Property.PropertyType, typeof(ModelBase))) {
                     Object newValue = Property.GetValue(o, null);
                     if (newValue != null) {
-                        // The new instance is created from the declared property type, so that
-                        // type needs a public parameterless constructor. If the actual value is a
-                        // subtype, the next line throws, because the value is not an instance of
-                        // the declared type.
-                        Object cloned = Activator.CreateInstance(Property.PropertyType);
+                        // The new instance is created from the value's runtime type, so that
+                        // type needs a public parameterless constructor.
+                        Object cloned = Activator.CreateInstance(newValue.GetType());
                         CopyToEx(newValue, cloned);
                         Property.SetValue(Target, cloned, null);
                     } else {
