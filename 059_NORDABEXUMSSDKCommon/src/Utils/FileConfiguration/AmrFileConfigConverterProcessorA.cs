@@ -446,7 +446,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.FileConfiguration
 
         /// <summary>
         /// Returns null when METER_DETAILS is missing. When it is present, DIALS and DECIMALS are
-        /// required integers. ISUSED counts as true only for "Y".
+        /// required integers. ISUSED counts as true only for "Y" or "true".
         /// </summary>
         private static AmrFileConfig GetAmrFileConfig(XmlNode node)
         {
@@ -458,7 +458,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.FileConfiguration
             var amrConfig = new AmrFileConfig();
             amrConfig.Dials = Convert.ToInt32(node.Attributes["DIALS"].Value);
             amrConfig.Decimals = Convert.ToInt32(node.Attributes["DECIMALS"].Value);
-            amrConfig.IsUsed = node.Attributes["ISUSED"]?.Value == "Y";
+            amrConfig.IsUsed = node.Attributes["ISUSED"]?.Value == "Y" || node.Attributes["ISUSED"]?.Value == "true";
 
             return amrConfig;
         }
@@ -692,7 +692,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.FileConfiguration
             retField.DateFormat = node.Attributes["DATEFORMATE"]?.Value;
             retField.Exclude = node.Attributes["EXCLUDE"]?.Value;
             retField.EcodeType = node.Attributes["ECODE_TYPE"]?.Value;
-            retField.SplitDate = node.Attributes["SPLITDATE"]?.Value == "Y";
+            retField.SplitDate = node.Attributes["SPLITDATE"]?.Value == "Y" || node.Attributes["SPLITDATE"]?.Value == "true";
 
             retField.OverrideDataPattern = node.SelectSingleNode("amr:OVERRIDEDATA", namespaceManager)?.Attributes["PATTERN"]?.Value;
             retField.OverrideValue = node.SelectSingleNode("amr:OVERRIDEDATA", namespaceManager)?.Attributes["REPLACEVALUE"]?.Value;
