@@ -396,6 +396,21 @@ namespace NORDABEX.UMS.SDK.Common.Utils.FileConfiguration
         fieldElement.Add(new XAttribute("Formatter", field.Formatter));
       }
 
+      if (field.QuoteString == true)
+      {
+        fieldElement.Add(new XAttribute("QuoteString", true));
+      }
+
+      // Written with the names that the reader maps back to the providers.
+      if (field.CryptoProvider?.CryptoProviderID == (int)CryptoProviderEnum.Encrypt)
+      {
+        fieldElement.Add(new XAttribute("CryptoProvider", "Encrypt"));
+      }
+      else if (field.CryptoProvider?.CryptoProviderID == (int)CryptoProviderEnum.Decrypt)
+      {
+        fieldElement.Add(new XAttribute("CryptoProvider", "Decrypt"));
+      }
+
       if (field.IsOverride)
       {
         fieldElement.Add(new XElement(
