@@ -238,7 +238,10 @@ namespace NORDABEX.UMS.OUE.Client.UserControls
 
         private void cpbDecisionImage_Click(object sender, EventArgs e)
         {
-            ViewReport();
+            if (AccessManager.GetPermission(237) >= 1)
+            {
+                ViewReport();
+            }
         }
 
         #endregion
