@@ -144,8 +144,8 @@ namespace Soltera.Utilities
                 else
                 {
                     // The type converter is tried first; Enum.Parse runs only when that converter
-                    // cannot read strings. If neither branch applies, the method still reports
-                    // success with a null value.
+                    // cannot read strings. If neither branch applies, a value type reports failure
+                    // and a reference type reports success with a null value.
                     TypeConverter converter = TypeDescriptor.GetConverter(type);
                     if (converter.CanConvertFrom(typeof(string)))
                     {
@@ -155,6 +155,10 @@ namespace Soltera.Utilities
                     {
                         // because lack of symmetry between the string and enum conversions.
                         tempReturnValue = Enum.Parse(type, value);
+                    }
+                    else if (type.IsValueType)
+                    {
+                        returnResult = false;
                     }
                 }
             }      
@@ -366,6 +370,10 @@ namespace Soltera.Utilities
                             else if (value is IConvertible)
                             {
                                 tempReturnValue = Convert.ChangeType(value, targetType);
+                            }
+                            else if (targetType.IsValueType)
+                            {
+                                returnResult = false;
                             }
                         }
                     }
