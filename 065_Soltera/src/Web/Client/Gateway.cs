@@ -73,7 +73,7 @@ namespace Soltera.Web.Client
         {
             try
             {
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             }
             catch (Exception e)
             {
