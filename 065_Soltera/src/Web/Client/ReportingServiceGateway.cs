@@ -77,7 +77,18 @@ namespace Soltera.Web.Client
                 Stream outputStream = webRequest.GetRequestStream();
                 outputStream.Write(Encoding.UTF8.GetBytes(data), 0, data.Length);
 
-                response = (HttpWebResponse)webRequest.GetResponse();
+                try
+                {
+                    response = (HttpWebResponse)webRequest.GetResponse();
+                }
+                catch (WebException wex)
+                {
+                    response = wex.Response as HttpWebResponse;
+                    if (response == null)
+                    {
+                        throw;
+                    }
+                }
 
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
