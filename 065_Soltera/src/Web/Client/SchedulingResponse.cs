@@ -23,7 +23,7 @@ namespace Soltera.Web.Client {
             // An absent or empty value leaves the field null; a present value that is not a number
             // makes Double.Parse throw, so the whole response fails to construct.
             if (!string.IsNullOrEmpty(amount)) {
-                recurringPaymentAmount = new SolteraAmount(Double.Parse(amount));
+                recurringPaymentAmount = new SolteraAmount(Double.Parse(amount, System.Globalization.CultureInfo.InvariantCulture));
             }
             // Initialize recurringPaymentsRemaining
             string brecurringPaymentsRemaining = Lookup(Request.RECURRING_PAYMENTS_REMAINING);
