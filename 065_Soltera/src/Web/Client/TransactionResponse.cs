@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Web;
 using Soltera.Data;
 
@@ -22,10 +23,12 @@ namespace Soltera.Web.Client
 		/// <param name="toCopyFrom">TransactionResponse object to be copied</param>
 		internal TransactionResponse(TransactionResponse toCopyFrom) : base(toCopyFrom)
 		{
-			// Only amount and approved are carried over; keyed, swiped and Person are left unset
-			// in the copy, so those properties return null on a copied response.
+			// Amount, approved, keyed, swiped and Person are carried over to the copy.
 			this.amount=toCopyFrom.amount;
 			this.approved=toCopyFrom.approved; 
+			this.keyed=toCopyFrom.keyed;
+			this.swiped=toCopyFrom.swiped;
+			this.Person=toCopyFrom.Person;
 		}
 
 		/// <summary>
@@ -60,7 +63,7 @@ namespace Soltera.Web.Client
 			if (!string.IsNullOrEmpty(pamount)) {
 				// A malformed amount makes double.Parse throw and aborts construction of the whole
 				// response.
-				this.amount = new SolteraAmount(double.Parse(pamount));
+				this.amount = new SolteraAmount(double.Parse(pamount, CultureInfo.InvariantCulture));
 			}
 
             // Initialize Person
