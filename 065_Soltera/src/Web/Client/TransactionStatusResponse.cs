@@ -18,7 +18,7 @@ namespace Soltera.Web.Client {
             // Initialize amount
             string pamount = this[Request.TRANSACTION_AMOUNT];
             if (!String.IsNullOrEmpty(pamount)) {
-                this.amount = new SolteraAmount(Double.Parse(pamount));
+                this.amount = new SolteraAmount(Double.Parse(pamount, System.Globalization.CultureInfo.InvariantCulture));
             }
             // Initialize found
             string pfound = this[Request.FOUND];
