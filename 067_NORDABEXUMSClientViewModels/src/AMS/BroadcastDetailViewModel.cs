@@ -23,7 +23,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => PhoneNumber);
 					phoneNumber = value; 
-					this.OnPropertyChanging(() => PhoneNumber);
+					this.OnPropertyChanged(() => PhoneNumber);
 				}
 			}
 		}
@@ -38,7 +38,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => CompanyID);
 					companyID = value; 
-					this.OnPropertyChanging(() => CompanyID);
+					this.OnPropertyChanged(() => CompanyID);
 				}
 			}
 		}
@@ -53,7 +53,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => CompanyName);
 					companyName = value; 
-					this.OnPropertyChanging(() => CompanyName);
+					this.OnPropertyChanged(() => CompanyName);
 				}
 			}
 		}
@@ -68,7 +68,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => AccountNumber);
 					accountNumber = value; 
-					this.OnPropertyChanging(() => AccountNumber);
+					this.OnPropertyChanged(() => AccountNumber);
 				}
 			}
 		}
@@ -83,7 +83,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => CustomerName);
 					customerName = value; 
-					this.OnPropertyChanging(() => CustomerName);
+					this.OnPropertyChanged(() => CustomerName);
 				}
 			}
 		}
@@ -98,7 +98,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => LocationNumber);
 					locationNumber = value; 
-					this.OnPropertyChanging(() => LocationNumber);
+					this.OnPropertyChanged(() => LocationNumber);
 				}
 			}
 		}
@@ -113,7 +113,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => StreetNumber);
 					streetNumber = value; 
-					this.OnPropertyChanging(() => StreetNumber);
+					this.OnPropertyChanged(() => StreetNumber);
 				}
 			}
 		}
@@ -128,7 +128,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => StreetName);
 					streetName = value; 
-					this.OnPropertyChanging(() => StreetName);
+					this.OnPropertyChanged(() => StreetName);
 				}
 			}
 		}
@@ -143,7 +143,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => StreetSuffix);
 					streetSuffix = value; 
-					this.OnPropertyChanging(() => StreetSuffix);
+					this.OnPropertyChanged(() => StreetSuffix);
 				}
 			}
 		}
@@ -158,7 +158,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => BuildingNumber);
 					buildingNumber = value; 
-					this.OnPropertyChanging(() => BuildingNumber);
+					this.OnPropertyChanged(() => BuildingNumber);
 				}
 			}
 		}
@@ -173,7 +173,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => UnitNumber);
 					unitNumber = value; 
-					this.OnPropertyChanging(() => UnitNumber);
+					this.OnPropertyChanged(() => UnitNumber);
 				}
 			}
 		}
@@ -188,7 +188,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => LocationAddress2);
 					locationAddress2 = value; 
-					this.OnPropertyChanging(() => LocationAddress2);
+					this.OnPropertyChanged(() => LocationAddress2);
 				}
 			}
 		}
@@ -203,7 +203,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => LocationAddress3);
 					locationAddress3 = value; 
-					this.OnPropertyChanging(() => LocationAddress3);
+					this.OnPropertyChanged(() => LocationAddress3);
 				}
 			}
 		}
@@ -218,7 +218,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => City);
 					city = value; 
-					this.OnPropertyChanging(() => City);
+					this.OnPropertyChanged(() => City);
 				}
 			}
 		}
@@ -233,7 +233,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => StateAbbreviation);
 					stateAbbreviation = value; 
-					this.OnPropertyChanging(() => StateAbbreviation);
+					this.OnPropertyChanged(() => StateAbbreviation);
 				}
 			}
 		}
@@ -248,7 +248,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => ZIPCode);
 					zipCode = value; 
-					this.OnPropertyChanging(() => ZIPCode);
+					this.OnPropertyChanged(() => ZIPCode);
 				}
 			}
 		}
@@ -263,7 +263,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => CountryName);
 					countryName = value; 
-					this.OnPropertyChanging(() => CountryName);
+					this.OnPropertyChanged(() => CountryName);
 				}
 			}
 		}
@@ -278,7 +278,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => EmailAddress);
 					emailAddress = value; 
-					this.OnPropertyChanging(() => EmailAddress);
+					this.OnPropertyChanged(() => EmailAddress);
 				}
 			}
 		}
@@ -297,7 +297,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => PastDueAmount);
 					pastDueAmount = value; 
-					this.OnPropertyChanging(() => PastDueAmount);
+					this.OnPropertyChanged(() => PastDueAmount);
 				}
 			}
 		}
@@ -312,7 +312,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => AccountBalance);
 					accountBalance = value; 
-					this.OnPropertyChanging(() => AccountBalance);
+					this.OnPropertyChanged(() => AccountBalance);
 				}
 			}
 		}
@@ -330,7 +330,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => BroadcastDetailStatus);
 					broadcastDetailStatus = value; 
-					this.OnPropertyChanging(() => BroadcastDetailStatus);
+					this.OnPropertyChanged(() => BroadcastDetailStatus);
 				}
 			}
 		}
@@ -349,7 +349,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => BroadcastDate);
 					broadcastDate = value; 
-					this.OnPropertyChanging(() => BroadcastDate);
+					this.OnPropertyChanged(() => BroadcastDate);
 				}
 			}
 		}
@@ -367,7 +367,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => Attempts);
 					attempts = value; 
-					this.OnPropertyChanging(() => Attempts);
+					this.OnPropertyChanged(() => Attempts);
 				}
 			}
 		}
@@ -386,7 +386,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => Seconds);
 					seconds = value; 
-					this.OnPropertyChanging(() => Seconds);
+					this.OnPropertyChanged(() => Seconds);
 				}
 			}
 		}
@@ -401,7 +401,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 				{
 					this.OnPropertyChanging(() => CustomerID);
 					customerID = value; 
-					this.OnPropertyChanging(() => CustomerID);
+					this.OnPropertyChanged(() => CustomerID);
 				}
 			}
 		}
