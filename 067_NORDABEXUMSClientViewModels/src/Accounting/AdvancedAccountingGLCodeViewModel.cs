@@ -71,7 +71,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
             else
                 _GLCodeScenarios.CollectionOrItemChanged -= _GLCodeScenarios_CollectionOrItemChanged;
 
-            IEnumerable<GLCodeScenario> scenarios = null;
+            IEnumerable<GLCodeScenario> scenarios = Enumerable.Empty<GLCodeScenario>();
 
             switch (_GLCodeType)
             {
@@ -89,8 +89,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
                     break;
             }
 
-            // scenarios is only assigned for Charge and Deposit, so this line needs one of those
-            // two types.
+            // scenarios is only loaded for Charge and Deposit; other types add nothing here.
             foreach (var gLCodeScenario in scenarios.Select(o => o.ToViewModel()).ToList())
             {
                 gLCodeScenario.GLCode = this;
