@@ -139,11 +139,15 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
             }
         }
         /// <summary>
-        /// Scenarios are equal by the wrapped GLScenarioID alone, and GLScenario must be set on
-        /// both sides.
+        /// Scenarios are equal by the wrapped GLScenarioID alone; when GLScenario is not set on
+        /// both sides, only the same instance is equal.
         /// </summary>
         public bool Equals(GLCodeScenarioViewModel other)
         {
+            if (ReferenceEquals(this, other))
+                return true;
+            if (other == null || this.GLScenario == null || other.GLScenario == null)
+                return false;
             if (this.GLScenario.GLScenarioID == other.GLScenario.GLScenarioID)
                 return true;
             return false;
