@@ -333,9 +333,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                         errorMsg.AppendInNewLine(
                             "Please enter a default value that meets the length requirement.");
 
-                    // Checks against the pattern in SelectedValidation, not in Validation; if
-                    // SelectedValidation is null this throws.
-                    if (Validation.ValidationID > 0)
+                    // Checks against the pattern in SelectedValidation, not in Validation; the
+                    // check is skipped while SelectedValidation is not set.
+                    if (Validation.ValidationID > 0 && SelectedValidation != null)
                     {
                         if (!Regex.IsMatch(CustomFieldDefaultValue, SelectedValidation.Value))
                         {
