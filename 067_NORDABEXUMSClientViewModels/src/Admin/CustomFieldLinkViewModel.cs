@@ -143,8 +143,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
 
 			if(CustomFieldLinkViewModel != null)
 			{
-				// Requires CustomFieldMasterViewModel to be set; the constructor never sets it.
-				table.Rows.Add(CustomFieldLinkViewModel.CustomFieldLinkID, CustomFieldLinkViewModel.CustomFieldMasterViewModel.CustomFieldMasterID);
+				// The constructor never sets CustomFieldMasterViewModel; without it the master ID is
+				// read from the model's master, which the constructor always fills.
+				table.Rows.Add(CustomFieldLinkViewModel.CustomFieldLinkID, CustomFieldLinkViewModel.CustomFieldMasterViewModel != null ? CustomFieldLinkViewModel.CustomFieldMasterViewModel.CustomFieldMasterID : CustomFieldLinkViewModel.Model.CustomFieldMaster.CustomFieldMasterID);
 			}
 			return table;
 		}
