@@ -396,7 +396,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
         /// <summary>
         /// Swaps display order values with the neighbour and then moves the item, so order numbers
         /// follow list position. An unknown direction, or an item not found (index -1), does
-        /// nothing except when Down lands on index 0.
+        /// nothing.
         /// </summary>
         public void MoveCustomFieldMasterViewModel(CustomFieldMasterViewModel item, MoveDirection direction)
         {
@@ -415,7 +415,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
             }
 
             // Moving past either end is ignored.
-            if (swapIndex < 0 || swapIndex >= this.Count)
+            if (currentIndex < 0 || swapIndex < 0 || swapIndex >= this.Count)
                 return;
 
             var displayOrder = this[currentIndex].CustomFieldDisplayOrder;
