@@ -211,11 +211,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
             if (AllPropertyValidation || columnName.Equals(nameof(CustomFieldMasters)))
             {
                 // Codes and names must each be unique without regard to case across the table's
-                // groups; a null code or name makes ToUpper throw.
-                if (this.CustomFieldMasters.GroupBy(m => m.CustomFieldCode.ToUpper()).Count() < this.CustomFieldMasters.Count)
+                // groups; a null code or name is grouped as a null key.
+                if (this.CustomFieldMasters.GroupBy(m => m.CustomFieldCode?.ToUpper()).Count() < this.CustomFieldMasters.Count)
                     sb.AppendInNewLine("Please provide unique values for the custom field master code.");
 
-                if (this.CustomFieldMasters.GroupBy(m => m.CustomFieldName.ToUpper()).Count() < this.CustomFieldMasters.Count)
+                if (this.CustomFieldMasters.GroupBy(m => m.CustomFieldName?.ToUpper()).Count() < this.CustomFieldMasters.Count)
                     sb.AppendInNewLine("Please provide unique values for the custom field master name.");
 
                 // Any group with errors, its details included, marks the table invalid.
