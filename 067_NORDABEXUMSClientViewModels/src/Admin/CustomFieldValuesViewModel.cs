@@ -49,7 +49,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                     return false;
                 }
                 //Check required
-                if (Model.CustomFieldDetails.CustomFieldRequired && CustomFieldValue == String.Empty)
+                if (Model.CustomFieldDetails.CustomFieldRequired && String.IsNullOrEmpty(CustomFieldValue))
                 {
                     return false;
                 }
@@ -180,10 +180,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
             
 			if(CustomFieldValuesViewModel != null)
 			{
-				// Requires CustomFieldLinkViewModel and CustomFieldDetailsViewModel to be set;
-				// values created through the link constructor have no details view model, so this
-				// line throws for them.
-				table.Rows.Add(CustomFieldValuesViewModel.CustomFieldValueID, CustomFieldValuesViewModel.CustomFieldLinkViewModel.CustomFieldLinkID, CustomFieldValuesViewModel.CustomFieldDetailsViewModel.CustomFieldDetailID, CustomFieldValuesViewModel.CustomFieldValue, CustomFieldValuesViewModel.CustomFieldDetailsViewModel.CustomFieldLabel);
+				// Requires CustomFieldLinkViewModel to be set; values created through the link
+				// constructor have no details view model, so their detail columns are read from
+				// the model's details, which both constructors fill.
+				var details = CustomFieldValuesViewModel.CustomFieldDetailsViewModel;
+				table.Rows.Add(CustomFieldValuesViewModel.CustomFieldValueID, CustomFieldValuesViewModel.CustomFieldLinkViewModel.CustomFieldLinkID, details != null ? details.CustomFieldDetailID : CustomFieldValuesViewModel.Model.CustomFieldDetails.CustomFieldDetailID, CustomFieldValuesViewModel.CustomFieldValue, details != null ? details.CustomFieldLabel : CustomFieldValuesViewModel.Model.CustomFieldDetails.CustomFieldLabel);
 			}
 			return table;
 		}
