@@ -24,6 +24,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
 
         private DelegateCommand _OkCommand;
 
+        private int? _InventoryItemTypeID;
+
         #endregion
 
         #region Properties
@@ -140,9 +142,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                     }
                 }
                 // Reloads from the server so IDs assigned on save are picked up and change
-                // tracking starts over; inventoryItemTypeID is not passed here, so the reload uses
-                // null.
-                this.Load(tableType, entityID);
+                // tracking starts over; the item type of the last load is passed again.
+                this.Load(tableType, entityID, _InventoryItemTypeID);
             }
         }
 
@@ -153,6 +154,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
         public void Load(CustomFieldTableType tableType, long? entityID, int? inventoryItemTypeID = null)
         {
             if (_Links != null) { _Links.CollectionOrItemChanged -= _Links_CollectionOrItemChanged; }
+            _InventoryItemTypeID = inventoryItemTypeID;
             var list = RemoteObjects.Invoke<IAdministration, ModelCollection<CustomFieldLink>>(r => r.ListCustomFieldLinks(entityID, tableType, inventoryItemTypeID));
             
             var links = list.Select(o => new CustomFieldLinkViewModel(o));
