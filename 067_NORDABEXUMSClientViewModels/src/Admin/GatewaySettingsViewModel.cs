@@ -334,8 +334,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                 // Store value in model.
                 //===============================
                 Model.Password = encryptedPassword;
-                // Unlike Password, this setter does not mark the view model as edited.
+                // Like Password, this setter marks the view model as edited.
                 _Password = value;
+                IsEdited = true;
 
                 //===============================
                 // Raise property change notification
@@ -780,6 +781,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
 
                     //Otherwise save the new value
                     Model.PublicClientKey = newValue;
+                    IsEdited = true;
 
                     //Raise property change Notification
                     OnPropertyChanged(() => PublicClientKey);
