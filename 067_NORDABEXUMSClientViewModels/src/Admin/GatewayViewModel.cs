@@ -167,6 +167,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                 OnPropertyChanged(() => GatewayTypeID);
                 OnPropertyChanged(() => GatewayTypeEnum);
                 OnPropertyChanged(() => GatewayTypeDescription);
+                OnPropertyChanged(() => IsCreditCardGatewayType);
+                OnPropertyChanged(() => IsECheckGatewayType);
+                OnPropertyChanged(() => ShowCustomerDatabaseOption);
+                OnPropertyChanged(() => CustomerDatabaseOptionEnabled);
             }
         }
 
@@ -294,7 +298,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                 OnPropertyChanged(() => VendorType);
                 OnPropertyChanged(() => VendorName);
                 // ShowCustomerDatabaseOption and CustomerDatabaseOptionEnabled depend on the
-                // vendor, so they are notified here. Changing GatewayType does not notify them.
+                // vendor, so they are notified here. Changing GatewayType notifies them as well.
                 OnPropertyChanged(() => ShowCustomerDatabaseOption);
                 OnPropertyChanged(() => CustomerDatabaseOptionEnabled);
 
