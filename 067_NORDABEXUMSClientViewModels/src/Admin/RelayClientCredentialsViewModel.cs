@@ -167,9 +167,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                 case "NewPassword":
                     switch (CredentialsEditType)
                     {
-                        // For New and ChangePassword the NewPassword errors are cancelled. Only
+                        // For New and Existing the NewPassword errors are cancelled. Only
                         // other edit types validate it.
-                        case Admin.CredentialsEditType.ChangePassword:
+                        case Admin.CredentialsEditType.Existing:
                         case Admin.CredentialsEditType.New:
                             e.Cancel = true;
                             break;
