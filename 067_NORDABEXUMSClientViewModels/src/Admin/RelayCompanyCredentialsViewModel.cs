@@ -149,12 +149,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
         {
             switch (e.PropertyName)
             {
-                // NewPassword errors are cancelled for New and ChangePassword. EmailAddress errors
+                // NewPassword errors are cancelled for New and Existing. EmailAddress errors
                 // are cancelled for Existing.
                 case "NewPassword":
                     switch (CredentialsEditType)
                     {
-                        case Admin.CredentialsEditType.ChangePassword:
+                        case Admin.CredentialsEditType.Existing:
                         case Admin.CredentialsEditType.New:
                             e.Cancel = true;
                             break;
