@@ -152,7 +152,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
             T result = default(T);
 
             if (!string.IsNullOrEmpty(settingValue))
-                result = (T)Convert.ChangeType(settingValue, typeof(T));
+                result = (T)Convert.ChangeType(settingValue, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
             
             return result;
         }
