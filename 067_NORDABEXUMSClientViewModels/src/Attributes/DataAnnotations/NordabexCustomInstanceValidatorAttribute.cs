@@ -76,13 +76,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
             }
 
 
-            // Do we need to get and cache the instance delegate?
+            // Do we need to get and cache the property getter?
+            dlgGetValidator GetValidator;
             lock (GetValidatorDelegateLock)
             {
-                // The getter delegate is bound to the first instance seen and cached on the
-                // attribute, so later calls read the validator from that same instance even when a
-                // different instance is passed in.
-                if (GetValidatorDelegate == null)
+                // The getter method is cached on the attribute, and a delegate is bound to the
+                // instance passed in on every call.
+                if (GetValidatorAccessor == null)
                 {
                     // Get the property who is providing the instance validator
                     PropertyInfo Property = instance.GetType().GetProperty(
@@ -118,16 +118,18 @@ namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
                             message: "Cannot get property get method for " + ValidatorPropertyName);
                     }
 
-                    GetValidatorDelegate = (dlgGetValidator)Delegate.CreateDelegate(
-                        type: typeof(dlgGetValidator),
-                        firstArgument: instance,
-                        method: GetAccessor);
+                    GetValidatorAccessor = GetAccessor;
                 }
+
+                GetValidator = (dlgGetValidator)Delegate.CreateDelegate(
+                    type: typeof(dlgGetValidator),
+                    firstArgument: instance,
+                    method: GetValidatorAccessor);
             }
 
 
             // Let's check instance validation
-            ICustomInstanceValidator Validator = GetValidatorDelegate();
+            ICustomInstanceValidator Validator = GetValidator();
 
             // No validator means always valid
             if (Validator == null)
@@ -164,6 +166,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
 
         private readonly string _ValidatorPropertyName;
         private dlgGetValidator GetValidatorDelegate;
+        private MethodInfo GetValidatorAccessor;
         private ClientExceptionName _ClientExceptionName;
         private string[] _ReplacementText;
 
