@@ -38,11 +38,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
             // A null or non-DateTime value throws instead of passing.
             if (!(value is DateTime)) throw new ArgumentException("value must be a DateTime", "value");
             // DateTime.Today is midnight, so with IncludeToday false any time later today also
-            // fails; with it true, a value of today at 10:00 still fails because it is after
-            // midnight.
+            // fails; with it true, only the date part is compared, so any time today passes.
             if (this.IncludeToday)
             {
-                return (DateTime)value <= DateTime.Today;
+                return ((DateTime)value).Date <= DateTime.Today;
             }
             else
             {
