@@ -36,15 +36,15 @@ namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
         {
             // A null or non-DateTime value throws instead of passing.
             if (!(value is DateTime)) throw new ArgumentException("value must be a DateTime", "value");
-            // DateTime.Today is midnight: with IncludeToday true any time today passes, but with
-            // it false today at 10:00 still passes because it is after midnight.
+            // DateTime.Today is midnight: with IncludeToday true any time today passes, and with
+            // it false only the date part is compared, so any time today fails.
             if (this.IncludeToday)
             {
                 return (DateTime)value >= DateTime.Today;
             }
             else
             {
-                return (DateTime)value > DateTime.Today;
+                return ((DateTime)value).Date > DateTime.Today;
             }
         }
     }
