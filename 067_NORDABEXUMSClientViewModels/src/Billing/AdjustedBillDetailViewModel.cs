@@ -194,7 +194,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Billing
 
                 if (MeterDecimals > 0)
                 {
-                    _readingFormat += CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                    _readingFormat += ".";
                     _readingFormat += String.Empty.PadRight(MeterDecimals, '0');
                 }
 
