@@ -119,14 +119,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Billing
             get { return _finalDepositApplyService; }
             set
             {
-                if (_finalDepositApplyService != Model.FinalDepositApplyServices)
+                if (_finalDepositApplyService != value)
                 {
-                    _finalDepositApplyService = Model.FinalDepositApplyServices;
+                    _finalDepositApplyService = value;
 
                     if (value != null)
-                        Model.FinalDepositApplyServices = Model.FinalDepositApplyServices;
+                        Model.FinalDepositApplyServices = (ModelCollection<FinalDepositApplyService>)value;
                     else
-                        Model.FinalMethod = null;
+                        Model.FinalDepositApplyServices = null;
 
                     OnPropertyChanged(() => this.CanTransfer);
                     OnPropertyChanged(() => this.ShowServices);
@@ -137,9 +137,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Billing
 
         public int FinalMethodID
         {
-            // Throws when FinalMethod is null; CanTransfer, ShowServices and validation all read
-            // this property.
-            get { return FinalMethod.DepositApplicationMethodID; }
+            // Reads as zero when FinalMethod is null; CanTransfer, ShowServices and validation all
+            // read this property.
+            get { return FinalMethod != null ? FinalMethod.DepositApplicationMethodID : default(int); }
             set
             {
                 if (FinalMethod.DepositApplicationMethodID != value)
