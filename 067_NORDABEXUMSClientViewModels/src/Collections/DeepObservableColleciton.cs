@@ -54,6 +54,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
             CollectionChanged += this.DeepObservableCollection_CollectionChanged;
         }
 
+        /// <summary>
+        /// Detaches the items before the collection is cleared, as the Reset notification carries no old items.
+        /// </summary>
+        protected override void ClearItems() {
+            Unsubscribe(Items);
+            base.ClearItems();
+        }
+
         #region Event Handlers
         //We need to subscribe to these in order to update the count property on the paginggrid.
         /// <summary>
