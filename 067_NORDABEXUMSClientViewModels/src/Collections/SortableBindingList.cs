@@ -38,9 +38,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
         #endregion
 
         #region Public Events
+        [field: NonSerialized]
         public event EventHandler<BeginListSortEventArgs> BeginListSort;
+        [field: NonSerialized]
         public event SortingEventHandler<T> ListSorting;
+        [field: NonSerialized]
         public event EventHandler ListSorted;
+        [field: NonSerialized]
         public event PropertyCompareEventHandler PropertyCompare;
         #endregion
 
@@ -75,6 +79,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
                 // back to the named property.
                 var listComparer = OnListSorting(prop, direction);
                 if (listComparer == null) {
+                    if (prop == null) {
+                        return;
+                    }
                     listComparer = new PropertyComparer<T>(prop.Name, direction);
                 }
                 var comparer = listComparer as IPropertyCompare;
@@ -155,6 +162,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
         #endregion
 
         #region INotifyCollectionChanged Members
+        [field: NonSerialized]
         public event NotifyCollectionChangedEventHandler CollectionChanged;
         protected virtual void OnNotifyCollectionChanged(NotifyCollectionChangedEventArgs ne) {
             NotifyCollectionChangedEventHandler handler = this.CollectionChanged;
@@ -167,6 +175,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
         #endregion
 
         #region INotifyPropertyChanged Members
+        [field: NonSerialized]
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         #endregion
 
@@ -350,7 +359,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
 
             // Only an edit to the current sort property triggers a resort, queued through
             // ThreadingHelper rather than run inside the item's notification.
-            if (_IsSorted && String.Equals(e.PropertyName, _SortProperty.Name)) {
+            if (_IsSorted && _SortProperty != null && String.Equals(e.PropertyName, _SortProperty.Name)) {
                 ThreadingHelper.QueueWork(
                     () => ApplySortCore(
                         _SortProperty,
