@@ -49,7 +49,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common {
                     _exceptionCondition = value;
                     // Replacing the wrapper also points the model at the new wrapper's condition
                     // object, keeping both in step.
-                    Model.ExceptionCondition = ExceptionCondition.Model;
+                    Model.ExceptionCondition = value != null ? value.Model : null;
                     OnPropertyChanged(() => ExceptionCondition);
                 }
             }
