@@ -60,7 +60,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Contact
                     _ContactType = value;
                     // Keeps the record's contact type in line with the wrapper that is bound, so
                     // saving writes the selected type.
-                    Model.ContactType = value.Model;
+                    Model.ContactType = value?.Model;
                     OnPropertyChanged(() => ContactType);
                 }
             }
