@@ -44,11 +44,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
         /// </summary>
         public override string ToString() { return Name ?? string.Empty; }
         /// <summary>
-        /// An ID of 0 never counts as equal, even to another context with ID 0, so unsaved contexts
+        /// An ID of 0 never counts as equal to another instance, even one with ID 0, so unsaved contexts
         /// are never merged by ID.
         /// </summary>
         public override bool Equals(object obj)
         {
+            if (ReferenceEquals(this, obj))
+                return true;
             if (obj is FileConfigContextVM)
                 return ((FileConfigContextVM)obj).FileConfigContextID == FileConfigContextID && fileConfigContextID != 0;
             else return base.Equals(obj);
