@@ -77,14 +77,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
             {
                 if (startPosition != value)
                 {
-                    // Size is announced around the start change as well as StartPosition.
-                    // Listeners bound to Size then refresh when the start moves. EndPosition is
-                    // not announced here, so anything showing it has to pick up the change some
-                    // other way.
+                    // EndPosition is announced around the start change as well as StartPosition.
+                    // Listeners bound to EndPosition then refresh when the start moves.
                     OnPropertyChanging(() => StartPosition);
-                    OnPropertyChanging(() => Size);
+                    OnPropertyChanging(() => EndPosition);
                     startPosition = value;
-                    OnPropertyChanged(() => Size);
+                    OnPropertyChanged(() => EndPosition);
                     OnPropertyChanged(() => StartPosition);
                 }
             }
