@@ -51,7 +51,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
         {
             if (obj is FileConfigTypeVM)
             {
-                return ((obj as FileConfigTypeVM).FileConfigTypeID == this.FileConfigTypeID) && this.FileConfigTypeID != 0;
+                return ReferenceEquals(this, obj) || (((obj as FileConfigTypeVM).FileConfigTypeID == this.FileConfigTypeID) && this.FileConfigTypeID != 0);
             }
             return base.Equals(obj);
         }
