@@ -5,6 +5,7 @@ using static NORDABEX.UMS.FWK.UI.ControlEnumerations;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 
 namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
 {
@@ -272,9 +273,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
         {
             get
             {
-                // The config counts as changed when it or any tracked child has changed; the
-                // preprocessors are not part of this check.
+                // The config counts as changed when it or any tracked child has changed,
+                // including the preprocessors.
                 return base.HasChanges ||
+                    ConfigPreprocessors.Any(p => p.HasChanges) ||
                     (AmrFileConfig?.HasChanges ?? false) ||
                     (RootFileConfigSection?.HasChanges ?? false) ||
                     (FileConfigContext?.HasChanges ?? false);
@@ -333,9 +335,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
         {
             if (obj is FileConfigVM)
             {
-                // Two configs are equal only when both share the same nonzero ID; a config with ID
-                // 0 is not equal even to itself through this branch.
-                return (obj as FileConfigVM).FileConfigID == FileConfigID && FileConfigID != 0;
+                // Two configs are equal when they are the same instance or share the same nonzero
+                // ID; distinct configs with ID 0 are never equal.
+                return ReferenceEquals(this, obj) || (obj as FileConfigVM).FileConfigID == FileConfigID && FileConfigID != 0;
             }
 
             return base.Equals(obj);
