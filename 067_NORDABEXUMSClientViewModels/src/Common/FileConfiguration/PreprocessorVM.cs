@@ -52,7 +52,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.FileConfiguration
         {
             var that = obj as PreprocessorVM;
 
-            if (that != null)
+            if (that != null && PreprocessorID != 0)
             {
                 // Only a nonzero ID can make two instances equal; unsaved ones with ID 0 fall back
                 // to the base comparison.
