@@ -196,13 +196,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
                 // This expects the selected node to have a parent; the tree built here always
                 // gives one.
                 var parent = e.Parent;
+                var index = parent.Children.IndexOf(e);
                 parent.Children.Remove(e);
 
                 //create new node  binary
                 var be = new UmsBinaryExpression() { Operator = o, Parent = parent };
                 be.Children.Add(e);
                 be.Children.Add(item);
-                parent.Children.Add(be);
+                parent.Children.Insert(index, be);
 
                 e.Parent = be;
                 item.Parent = be;
@@ -226,8 +227,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         /// <summary>
         /// Removing one operand of a binary node also removes that binary node, and the surviving
         /// operand takes its place under the grandparent. For example, removing B from (A + B)
-        /// leaves A. The survivor is added at the end of the grandparent's children rather than in
-        /// the old position.
+        /// leaves A. The survivor is placed at the old position in the grandparent's children.
         /// </summary>
         public void RemoveExpression(UmsExpression item)
         {
@@ -241,16 +241,24 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
 
             parent.Children.Remove(item);
 
+            UmsExpression last = null;
             if(p != null)
             {
+                var index = p.Children.IndexOf(parent);
                 p.Children.Remove(parent);
-                var last = parent.Children.FirstOrDefault();
+                last = parent.Children.FirstOrDefault();
                 if(last != null)
                 {
                     parent.Children.Remove(last);
-                    p.Children.Add(last);
+                    p.Children.Insert(index, last);
                     last.Parent = p;
                 }
+            }
+
+            // A selection on a removed node moves to the survivor (none for a top-level item).
+            if(SelectedExpression == item || SelectedExpression == parent)
+            {
+                SelectedExpression = last;
             }
 
             OnPropertyChanged(() => RootExpression);
