@@ -481,8 +481,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 			get
 			{
 				// Line 2 counts as valid unless the country's address config requires it and it is
-				// blank or whitespace.
-				if (Model.Country.CountryAddressConfig.RequireAddressLine2 && String.IsNullOrWhiteSpace(Model.Address2))
+				// blank or whitespace; with no country or no config nothing is required.
+				if ((Model.Country?.CountryAddressConfig?.RequireAddressLine2 ?? false) && String.IsNullOrWhiteSpace(Model.Address2))
 					return false;
 				return true;
 			}
@@ -492,7 +492,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 		{
 			get
 			{
-				if (Model.Country.CountryAddressConfig.RequireAddressLine3 && String.IsNullOrWhiteSpace(Model.Address3))
+				if ((Model.Country?.CountryAddressConfig?.RequireAddressLine3 ?? false) && String.IsNullOrWhiteSpace(Model.Address3))
 					return false;
 				return true;
 			}
@@ -502,7 +502,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 		{
 			get
 			{
-				if (Model.Country.CountryAddressConfig.RequireAddressLine4 && String.IsNullOrWhiteSpace(Model.Address4))
+				if ((Model.Country?.CountryAddressConfig?.RequireAddressLine4 ?? false) && String.IsNullOrWhiteSpace(Model.Address4))
 					return false;
 				return true;
 			}
@@ -512,7 +512,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 		{
 			get
 			{
-				if (Model.Country.CountryAddressConfig.RequireState)
+				if (Model.Country?.CountryAddressConfig?.RequireState ?? false)
 					if (String.IsNullOrWhiteSpace(Model.State?.StateAbv))
 						return false;
 				return true;
@@ -523,7 +523,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
 		{
 			get
 			{
-				if (Model.Country.CountryAddressConfig.RequireCounty)
+				if (Model.Country?.CountryAddressConfig?.RequireCounty ?? false)
 					if (String.IsNullOrWhiteSpace(Model.County?.CountyName))
 						return false;
 				return true;
