@@ -240,9 +240,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
             {
                 if (this._selectedCompany != value)
                 {
-                    this.OnPropertyChanging(() => this._selectedCompany);
+                    this.OnPropertyChanging(() => this.SelectedCompany);
                     this._selectedCompany = value;
-                    this.OnPropertyChanged(() => this._selectedCompany);
+                    this.OnPropertyChanged(() => this.SelectedCompany);
                 }
             }
         }
@@ -268,9 +268,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
             {
                 if (this._reportTypes != value)
                 {
-                    this.OnPropertyChanging(() => this._reportTypes);
+                    this.OnPropertyChanging(() => this.ReportTypes);
                     this._reportTypes = value;
-                    this.OnPropertyChanged(() => this._reportTypes);
+                    this.OnPropertyChanged(() => this.ReportTypes);
                 }
             }
         }
@@ -284,9 +284,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
             {
                 if (this._reportLists != value)
                 {
-                    this.OnPropertyChanging(() => this._reportLists);
+                    this.OnPropertyChanging(() => this.ReportLists);
                     this._reportLists = value;
-                    this.OnPropertyChanged(() => this._reportLists);
+                    this.OnPropertyChanged(() => this.ReportLists);
                 }
             }
         }
@@ -300,9 +300,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
             {
                 if (this._filteredLists != value)
                 {
-                    this.OnPropertyChanging(() => this._filteredLists);
+                    this.OnPropertyChanging(() => this.FilteredList);
                     this._filteredLists = value;
-                    this.OnPropertyChanged(() => this._filteredLists);
+                    this.OnPropertyChanged(() => this.FilteredList);
                 }
             }
         }
