@@ -352,6 +352,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Person
                 case NotifyCollectionChangedAction.Remove:
                     foreach (PhoneViewModel OldItem in e.OldItems)
                     {
+                        if (OldItem.IsPrimary)
+                        {
+                            _PrimaryPhone = null;
+                            Model.PrimaryPhone = null;
+                        }
                         Model.Phones.Remove(OldItem.Model);
                     }
                     OnPropertyChanged(() => Phones);
@@ -388,6 +393,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Person
                 case NotifyCollectionChangedAction.Remove:
                     foreach (EmailViewModel OldItem in e.OldItems)
                     {
+                        if (OldItem.IsPrimary)
+                        {
+                            _PrimaryEmail = null;
+                            Model.PrimaryEmailAddress = null;
+                        }
                         Model.EEmailAddresses.Remove(OldItem.Model);
                     }
                     OnPropertyChanged(() => Emails);
