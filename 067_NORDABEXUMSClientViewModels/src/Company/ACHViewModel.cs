@@ -57,8 +57,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
             get
             {
                 // Returns an empty string for company profiles. Community profiles read the
-                // property name and rely on Community being set.
-                if (IsCommunity == false)
+                // property name, or get an empty string while no community is set.
+                if (IsCommunity == false || Model.Community == null)
                 {
                     return "";
                 }
