@@ -576,13 +576,23 @@ namespace NORDABEX.UMS.Client.ViewModels.Company
 
 					RaiseServiceAssociationEvents();
 					break;
-				case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
+				case System.Collections.Specialized.NotifyCollectionChangedAction.Remove:
 
 					foreach (RecurringItemServiceAssociationViewModel vm in e.OldItems)
 					{
 						DetachServiceAssociation( vm );
 						Model.ServiceAssociations.Remove( vm.Model );
 					}
+
+					RaiseServiceAssociationEvents();
+					break;
+				case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
+
+					foreach (var model in Model.ServiceAssociations.ToList())
+						Model.ServiceAssociations.Remove( model );
+
+					foreach (RecurringItemServiceAssociationViewModel vm in _ServiceAssociations)
+						Model.ServiceAssociations.Add( vm.Model );
 
 					RaiseServiceAssociationEvents();
 					break;
