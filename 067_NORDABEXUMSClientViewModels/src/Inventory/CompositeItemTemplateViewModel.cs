@@ -49,7 +49,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                 if (secondaryInventoryItemType != value)
                 {
                     secondaryInventoryItemType = value;
+                    if (value != null)
+                    {
+                        Model.SecondaryInventoryItemType = value.Model;
+                    }
                     OnPropertyChanged(() => SecondaryInventoryItemType);
+                    OnPropertyChanged(() => SecondaryInventoryItemTypeID);
+                    OnPropertyChanged(() => SecondaryInventoryItemTypeDescription);
                 }
             }
         }
