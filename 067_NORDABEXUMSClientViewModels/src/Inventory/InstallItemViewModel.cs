@@ -37,6 +37,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                 // suppressed until now.
                 if (value) NotifyAllPropertiesChanged();
                 // Change children
+                if (IncomingReads != null)
                 foreach (SimpleReadViewModel item in IncomingReads)
                 {
                     item.IsDataAnnotationValidationEnabled = value;
