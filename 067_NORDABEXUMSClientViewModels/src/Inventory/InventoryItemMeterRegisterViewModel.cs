@@ -137,9 +137,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
 
             var str = new StringBuilder(base[columnName]);
             // Zero is rejected only for adjustment types with ID above 1, e.g. ID 2 with 0 fails,
-            // ID 1 with 0 passes. Throws when the model register or its AdjustmentType is null,
-            // and columnName must not be null.
-            if (columnName.Equals(nameof(AdjustmentNo)) && Model.AdjustmentNo == decimal.Zero && InventoryMeterModelRegister.AdjustmentType.AdjustmentTypeID > 1)
+            // ID 1 with 0 passes. No message is added when the model register or its AdjustmentType
+            // is null, and columnName must not be null.
+            if (columnName.Equals(nameof(AdjustmentNo)) && Model.AdjustmentNo == decimal.Zero && InventoryMeterModelRegister?.AdjustmentType?.AdjustmentTypeID > 1)
             {
                 str.AppendInNewLine(" Adjustment Factor can not be 0.");
             }
