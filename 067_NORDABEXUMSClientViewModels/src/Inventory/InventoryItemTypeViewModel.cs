@@ -384,6 +384,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                     return true;
                 else if (InventoryItemCustomFields.Any(m => m.HasChanges))
                     return true;
+                else if (InventoryItemTestFields.Any(m => m.HasChanges))
+                    return true;
                 else if (CompositeItemTemplates.Any(m => m.HasChanges))
                     return true;
                 else
