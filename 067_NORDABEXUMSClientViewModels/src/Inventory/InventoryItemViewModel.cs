@@ -462,17 +462,27 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
             InventoryItem saveModel = Model;
             // Notes are replaced by the current view model list so added or removed notes are
             // saved, and each note is pointed back at this item.
-            saveModel.InventoryItemNotes = new ModelCollection<InventoryItemNote>(InventoryItemNotes.Select(n => n.Model));
-            saveModel.InventoryItemNotes.ToList().ForEach(o => o.InventoryItem = saveModel);
+            if (InventoryItemNotes != null)
+            {
+                saveModel.InventoryItemNotes = new ModelCollection<InventoryItemNote>(InventoryItemNotes.Select(n => n.Model));
+                saveModel.InventoryItemNotes.ToList().ForEach(o => o.InventoryItem = saveModel);
+            }
 
-            // UDCs are only re-linked to the item, not rebuilt from InventoryItemUDCs. This throws
-            // if the model's UDC list is null.
-            saveModel.InventoryItemUDCs.ToList().ForEach(o => o.InventoryItem = saveModel);
+            // UDCs are replaced by the current view model list, and each UDC is pointed back at
+            // this item.
+            if (InventoryItemUDCs != null)
+            {
+                saveModel.InventoryItemUDCs = InventoryItemUDCs.Select(u => u.Model).ToModelCollection();
+                saveModel.InventoryItemUDCs.ToList().ForEach(o => o.InventoryItem = saveModel);
+            }
 
             // Registers are rebuilt from the view models; meter reads are not written back here.
-            saveModel.InventoryItemMeterRegisters = InventoryItemMeterRegisters
-                                                        .Select(r => r.Model)
-                                                        .ToModelCollection();
+            if (InventoryItemMeterRegisters != null)
+            {
+                saveModel.InventoryItemMeterRegisters = InventoryItemMeterRegisters
+                                                            .Select(r => r.Model)
+                                                            .ToModelCollection();
+            }
             return saveModel;
         }
 
