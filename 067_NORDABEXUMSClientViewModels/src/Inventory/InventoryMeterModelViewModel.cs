@@ -24,8 +24,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         private InventoryModel inventoryModel;
         /// <summary>
         /// The constructor creates the register collection and subscribes to it. A collection
-        /// assigned later through the setter is not subscribed, so its changes do not raise
-        /// RegisterRequired or pass the validation setting on.
+        /// assigned later through the setter is subscribed in its place.
         /// </summary>
         public InventoryMeterModelViewModel()
 		{
@@ -133,8 +132,17 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                 if (inventoryMeterModelRegisters != value)
                 {
                     this.OnPropertyChanging(() => this.InventoryMeterModelRegisters);
+                    if (inventoryMeterModelRegisters != null)
+                        inventoryMeterModelRegisters.CollectionChanged -= this.InventoryMeterModelRegisters_CollectionChanged;
                     inventoryMeterModelRegisters = value;
+                    if (inventoryMeterModelRegisters != null)
+                    {
+                        inventoryMeterModelRegisters.CollectionChanged += this.InventoryMeterModelRegisters_CollectionChanged;
+                        foreach (InventoryMeterModelRegisterViewModel immr in inventoryMeterModelRegisters.Where(r => r != null))
+                            immr.IsDataAnnotationValidationEnabled = this.IsDataAnnotationValidationEnabled;
+                    }
                     this.OnPropertyChanged(() => InventoryMeterModelRegisters);
+                    this.OnPropertyChanged(() => this.RegisterRequired);
                 }
             }
         }
@@ -142,8 +150,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
 
         /// <summary>
         /// Registers are grouped by read measurement type ID. Two registers sharing an ID, for
-        /// example two with ID 3, make this false. A null ReadMeasurementType on any register
-        /// throws a NullReferenceException.
+        /// example two with ID 3, make this false. Registers with no ReadMeasurementType yet are
+        /// left out of the duplicate check.
         /// </summary>
         public bool InventoryMeterModelRegistersValid
         {
@@ -152,6 +160,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                 // validate for duplicates
                 // .. no duplicate register read measurement types are allowed
                 return InventoryMeterModelRegisters != null && !InventoryMeterModelRegisters
+                    .Where(immr => immr.ReadMeasurementType != null)
                     .GroupBy(immr => immr.ReadMeasurementType.ReadMeasurementTypeID)
                     .Where(g => g.Count() > 1).Any();
                 
@@ -266,8 +275,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         }
 
         /// <summary>
-        /// Unsubscribes from the current collection field. If the setter replaced the collection,
-        /// that new collection was never subscribed to.
+        /// Unsubscribes from the current collection field, which the setter keeps subscribed.
         /// </summary>
         protected override void OnDispose()
         {
