@@ -220,6 +220,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
                     _ServicesPayDistribution = value;
                     OnPropertyChanged(() => PayDistribution);
                     OnPropertyChanged(() => IsManualPayDistribution);
+                    OnPropertyChanged(() => TotalAppliedAmount);
+                    OnPropertyChanged(() => UnappliedAmount);
+                    OnPropertyChanged(() => AccountBalance);
+                    OnPropertyChanged(() => PastDue);
+                    OnPropertyChanged(() => IsBalanceEqualsDue);
+                    OnPropertyChanged(() => IsPastDueEqualsDue);
                 }
             }
         }
@@ -242,6 +248,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
                 {
                     _GeneralPayDistribution = value;
                     OnPropertyChanged(() => GeneralPayDistribution);
+                    OnPropertyChanged(() => IsGeneralPayDistributionManual);
+                    OnPropertyChanged(() => IsGeneralPayDistributionAccount);
                 }
             }
         }
