@@ -264,6 +264,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 		BatchViewModel _BatchViewModel;
 		readonly SyncObservableCollection<PayTranViewModel> _PayTrans;
 		readonly SyncObservableCollection<PayMethodDetailViewModel> _PayMethodDetails;
+		readonly List<PayTranViewModel> _AttachedPayTrans = new List<PayTranViewModel>();
 		DateTime _MinPaymentDate;
 		DateTime _MaxPaymentDate;
 
@@ -346,6 +347,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 
 				pt.OwningPayment = this;
 				pt.PropertyChanged += PayTran_PropertyChanged;
+				_AttachedPayTrans.Add(pt);
 
 				_PayTrans.Add(pt);
 			}
@@ -388,6 +390,17 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 						Model.PayMethodDetails.Remove(pd.Model);
 					}
 					break;
+				case NotifyCollectionChangedAction.Replace:
+				case NotifyCollectionChangedAction.Reset:
+					foreach (PayMethodDetail m in Model.PayMethodDetails.ToArray())
+					{
+						Model.PayMethodDetails.Remove(m);
+					}
+					foreach (PayMethodDetailViewModel pd in _PayMethodDetails)
+					{
+						Model.PayMethodDetails.Add(pd.Model);
+					}
+					break;
 			}
 
 			if (PayMethodDetailsCollectionChanged != null)
@@ -415,6 +428,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 						Model.PayTrans.Add(pt.Model);
 						pt.OwningPayment = this;
 						pt.PropertyChanged += PayTran_PropertyChanged;
+						_AttachedPayTrans.Add(pt);
 
 						// The first account added becomes the source customer; later additions
 						// leave it unchanged.
@@ -450,8 +464,31 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 
 						pt.PropertyChanged -= PayTran_PropertyChanged;
 						pt.OwningPayment = null;
+						_AttachedPayTrans.Remove(pt);
 
 						Model.PayTrans.Remove(pt.Model);
+					}
+					OnPropertyChanged(() => IsMultipleAccountPayment);
+					break;
+				case NotifyCollectionChangedAction.Reset:
+					foreach (PayTranViewModel pt in _AttachedPayTrans.Where(p => !_PayTrans.Contains(p)).ToArray())
+					{
+						pt.PropertyChanged -= PayTran_PropertyChanged;
+						pt.OwningPayment = null;
+						_AttachedPayTrans.Remove(pt);
+					}
+					foreach (PayTran m in Model.PayTrans.ToArray())
+					{
+						Model.PayTrans.Remove(m);
+					}
+					foreach (PayTranViewModel pt in _PayTrans)
+					{
+						Model.PayTrans.Add(pt.Model);
+					}
+					if (_PayTrans.Count == 0)
+					{
+						SourceCustomerID = 0;
+						Model.IsBillGroupPayment = false;
 					}
 					OnPropertyChanged(() => IsMultipleAccountPayment);
 					break;
