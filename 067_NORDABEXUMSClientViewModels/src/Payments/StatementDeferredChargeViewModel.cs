@@ -19,8 +19,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 		public StatementDeferredChargeViewModel(StatementDeferredCharge statementDeferredCharge)
 			: base(statementDeferredCharge)
 		{
-			// DeferredCharge stays null when there is no charge, and Declinable then throws a
-			// NullReferenceException.
+			// DeferredCharge stays null when there is no charge, and Declinable then reads
+			// false.
 			if (statementDeferredCharge != null && statementDeferredCharge.DeferredCharge != null)
 				_DeferredCharge = new DeferredChargeViewModel(statementDeferredCharge.DeferredCharge);
 
@@ -78,7 +78,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 
 		public bool Declinable
 		{
-			get { return this._DeferredCharge.DeferredChargeTriggerType.Declinable; }
+			get { return this._DeferredCharge != null && this._DeferredCharge.DeferredChargeTriggerType.Declinable; }
 		}
 
 		public Boolean IsValidating
