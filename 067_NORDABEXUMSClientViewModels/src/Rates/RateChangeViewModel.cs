@@ -416,7 +416,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
             : base(list)
         { }
         public RateChangeUsageViewModelCollection(System.Collections.Generic.IEnumerable<RateChangeUsageTier> list)
-            : this(list.Select(p => new RateChangeUsageViewModel()))
+            : this(list.Select(p => RateChangeUsageViewModel.FromModel(p, true)))
         { }
         #endregion
     }
