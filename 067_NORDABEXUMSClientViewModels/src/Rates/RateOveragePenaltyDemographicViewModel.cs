@@ -51,10 +51,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
                     return;
 
                 Model.DemographicItemID = value;
-                // Copies the chosen item's description onto the model; this relies on
-                // OwningCollection, its DemographicItems and the model's DemographicItem all being
-                // set, and on the ID being present in the list.
-                Model.DemographicItem.Description = OwningCollection.DemographicItems.Where(p => p.DemographicItemID == value).FirstOrDefault().Description;
+                // Copies the chosen item's description onto the model when OwningCollection, its
+                // DemographicItems and the model's DemographicItem are set and the ID is in the list.
+                var chosen = OwningCollection?.DemographicItems?.Where(p => p.DemographicItemID == value).FirstOrDefault();
+                if (Model.DemographicItem != null && chosen != null)
+                    Model.DemographicItem.Description = chosen.Description;
 
                 OnPropertyChanged(() => DemographicItemID);
                 OnPropertyChanged(() => DemographicItem);
