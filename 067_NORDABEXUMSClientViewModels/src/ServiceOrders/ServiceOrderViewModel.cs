@@ -590,7 +590,7 @@ namespace NORDABEX.UMS.Client.ViewModels.ServiceOrders
 				ServiceOrderNo = Model.ServiceOrderNo,
 				CustomerID = Model.CustomerID,
 				AssignedToWorkerID = Model.AssignedToWorkerID,
-				AssignmentWorkerID = Model.AssignedToWorkerID,
+				AssignmentWorkerID = Model.AssignmentWorkerID,
 				CategoryID = Model.CategoryID,
 				DateIssued = Model.DateIssued,
 				TimeIssued = Model.TimeIssued,
