@@ -118,8 +118,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Transactions
 
         public event NotifyCollectionChangedEventHandler NsfPayMethodDetailsCollectionChanged;
         /// <summary>
-        /// Keeps the model list matching the view-model list for adds and removes only; Replace,
-        /// Move and Reset change nothing in the model and do not refresh the total.
+        /// Keeps the model list matching the view-model list for adds, removes, replaces and resets;
+        /// Move changes nothing in the model and does not refresh the total.
         /// </summary>
         private void NsfPayMethodDetails_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -136,6 +136,25 @@ namespace NORDABEX.UMS.Client.ViewModels.Transactions
                     foreach (PayMethodDetailViewModel payMethodDetail in e.OldItems)
                     {
                         Model.NsfPayMethodDetails.Remove(payMethodDetail.Model);
+                    }
+                    RaiseTotalEvents();
+                    break;
+                case NotifyCollectionChangedAction.Replace:
+                    foreach (PayMethodDetailViewModel payMethodDetail in e.OldItems)
+                    {
+                        Model.NsfPayMethodDetails.Remove(payMethodDetail.Model);
+                    }
+                    foreach (PayMethodDetailViewModel payMethodDetail in e.NewItems)
+                    {
+                        Model.NsfPayMethodDetails.Add(payMethodDetail.Model);
+                    }
+                    RaiseTotalEvents();
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                    Model.NsfPayMethodDetails.Clear();
+                    foreach (PayMethodDetailViewModel payMethodDetail in _NsfPayMethodDetails)
+                    {
+                        Model.NsfPayMethodDetails.Add(payMethodDetail.Model);
                     }
                     RaiseTotalEvents();
                     break;
