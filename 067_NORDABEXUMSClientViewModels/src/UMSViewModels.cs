@@ -231,9 +231,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 			    if (!this.ActivePageType.Equals(pageMode))
 				    this.ActivePageType = pageMode;
 
-			    // ActiveEditViewModel is not cleared here, so it still refers to the disposed
-			    // editor afterwards.
-			    ActiveEditViewModel.Dispose();
+			    // ActiveEditViewModel is cleared only when it refers to the closing editor.
+			    if (object.ReferenceEquals(ActiveEditViewModel, vm))
+				    ActiveEditViewModel = null;
 			    vm.Dispose();
 		    }
 	    }
