@@ -115,9 +115,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Utility
         {
             get
             {
-                // Unlike the other accessors this one has no null guard, so ItemTested and its
-                // item type must be present.
-                return this.ItemTested.InventoryItemType.Description;
+                // Like the other accessors, a missing item or item type yields an empty string.
+                return this.ItemTested?.InventoryItemType?.Description ?? string.Empty;
             }
         }
 
