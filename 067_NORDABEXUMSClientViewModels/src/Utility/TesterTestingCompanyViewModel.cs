@@ -53,11 +53,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Utility
         {
             get
             {
-                // If Tester is null, for example when built with IgnoreTester, the id is 0. It is
-                // not read from the record.
+                // If Tester is null, for example when built with IgnoreTester, the id is read from
+                // the record's tester.
                 if (Tester == null)
                 {
-                    return 0;
+                    return Model.Tester.TesterID;
                 }
                 return Tester.TesterID;
             }
