@@ -167,8 +167,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 
 			var nextPage = this.GetNextPageModel();
 
-			// nextPage may be null on the last page; the current page is then deactivated and no
-			// page becomes active.
+			// nextPage may be null on the last page; the current page then stays active.
+			if (nextPage == null)
+				return;
+
 			this.ActivatePage(nextPage, MoveDirection.Next);
 		}
 
@@ -185,9 +187,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 			if (!this.CanMoveBack())
 				return;
 
-			// backPage may be null on the first page, which deactivates the current page and
-			// leaves none active.
+			// backPage may be null on the first page, which leaves the current page active.
 			var backPage = this.GetBackPageModel();
+
+			if (backPage == null)
+				return;
 
 			this.ActivatePage(backPage, MoveDirection.Back);
 		}
