@@ -267,7 +267,7 @@ namespace Nordabex.Extensions.Http
                 foreach (var urlSegment in urlSegments)
                 {
                     string tagName = "{" + urlSegment.Key + "}";
-                    string encodedValue = WebUtility.UrlEncode(urlSegment.Value.ToString());
+                    string encodedValue = Uri.EscapeDataString(urlSegment.Value.ToString());
                     resource = resource.Replace(tagName, encodedValue);
                 }
             }
@@ -318,7 +318,8 @@ namespace Nordabex.Extensions.Http
             return await this.SendAsyncCore<T, byte[]>(
                 resource,
                 payload,
-                HttpMethod.Get);
+                method ?? HttpMethod.Get,
+                handleResponse: response => response.Content.ReadAsByteArrayAsync());
         }
     }
 

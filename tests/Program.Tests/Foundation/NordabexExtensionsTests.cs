@@ -24,7 +24,7 @@ namespace Program.Tests.Foundation
                 var ex = Assert.Throws<HttpResponseStatusException>(
                     () => client.DeleteAsync<object, bool>("/customers/{customer_id}/bank-accounts", urlSegments: segments).GetAwaiter().GetResult());
 
-                Assert.Equal("/api/customers/cus+1/bank-accounts", api.LastPath);
+                Assert.Equal("/api/customers/cus%201/bank-accounts", api.LastPath);
                 Assert.Equal(HttpStatusCode.NotFound, ex.StatusCode);
                 Assert.Equal("{\"error\":\"no such account\"}", ex.Message);
             }
