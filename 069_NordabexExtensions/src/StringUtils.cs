@@ -87,7 +87,7 @@ namespace Nordabex.Extensions
             var result = string.Empty;
             try
             {
-                result = Regex.Match(source, $"{left}(.*){right}").Groups[1].Value;
+                result = Regex.Match(source, $"{Regex.Escape(left)}(.*){Regex.Escape(right)}").Groups[1].Value;
             }
             catch (Exception)
             {
