@@ -320,8 +320,8 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
     }
 
     FormFields.Add("UM02key", x02Key);
-    // The fee is posted with the current culture's formatting and no rounding.
-    FormFields.Add("UM02amount", NORDABEXServiceFee.ToString());
+    // The fee is posted rounded to two places with invariant formatting.
+    FormFields.Add("UM02amount", Math.Round(NORDABEXServiceFee.Value, 2).ToString(CultureInfo.InvariantCulture));
     // Tells the gateway to void the combined charge if either part fails.
     FormFields.Add("UMonError", "Void");
    }
