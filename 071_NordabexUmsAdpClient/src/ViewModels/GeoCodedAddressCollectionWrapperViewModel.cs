@@ -190,10 +190,10 @@ namespace Nordabex.Ums.Adp.Client.ViewModels
         public virtual string StreetAddress { get { return Model.Address1; } }
         public virtual string City { get { return Model.City; } }
         /// <summary>
-        /// Unlike county and country, State is read without a null check, so an address with no
-        /// state throws here.
+        /// Like county and country, State is read with a null check, so an address with no
+        /// state shows an empty name.
         /// </summary>
-        public virtual string StateName { get { return Model.State.StateName; } }
+        public virtual string StateName { get { return Model.State == null ? string.Empty : Model.State.StateName; } }
         public virtual string CountyName { get { return Model.County == null ? string.Empty : Model.County.CountyName; } }
         public virtual string CountryName { get { return Model.Country == null ? string.Empty : Model.Country.CountryName; } }
         public virtual string ZipCode { get { return Model.ZIPCode; } }
