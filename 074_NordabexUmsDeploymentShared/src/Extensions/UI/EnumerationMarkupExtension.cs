@@ -51,7 +51,7 @@ namespace Nordabex.Ums.Deployment.Shared.Extensions.UI
                 // Items start in the order Enum.GetValues returns and are then sorted by Order.
                 // OrderBy is stable, so equal orders keep that order. For example, orders 2, 0, 0
                 // become 0, 0, 2.
-                var enumerationMembers = from object enumValue in Enum.GetValues(EnumType)
+                var enumerationMembers = from object enumValue in Enum.GetValues(Nullable.GetUnderlyingType(EnumType) ?? EnumType)
                     select new EnumerationMember { Value = enumValue, Description = GetDescription(enumValue), Order = GetSortOrder(enumValue) };
 
                 var orderedEnum = enumerationMembers.ToArray().OrderBy(e => e.Order);
@@ -102,7 +102,7 @@ namespace Nordabex.Ums.Deployment.Shared.Extensions.UI
 
             try
             {
-                var displayAttribute = EnumType.GetField(enumValue.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).FirstOrDefault() as DisplayAttribute;
+                var displayAttribute = (Nullable.GetUnderlyingType(EnumType) ?? EnumType).GetField(enumValue.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).FirstOrDefault() as DisplayAttribute;
                 if (displayAttribute == null)
                 {
                     UmsBootstrapperApplicationBase.Model.Engine.Log(LogLevel.Debug, "No display attribute for enumValue sort order; using zero instead.");
