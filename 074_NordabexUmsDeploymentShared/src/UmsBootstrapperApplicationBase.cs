@@ -193,6 +193,7 @@ namespace Nordabex.Ums.Deployment.Shared
                     {
                         Engine.Log(LogLevel.Error, ex.ToString());
                         Engine.Quit(-1);
+                        Dispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
                     }
                 }
                 else
@@ -200,6 +201,7 @@ namespace Nordabex.Ums.Deployment.Shared
                     // A null view means there is no UI to run, so the engine is told to quit with
                     // -1.
                     Engine.Quit(-1);
+                    Dispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
                 }
 
             }
@@ -207,6 +209,7 @@ namespace Nordabex.Ums.Deployment.Shared
             {
                 Engine.Log(LogLevel.Error, ex.ToString());
                 Engine.Quit(-1);
+                Dispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
             }
         }
         #endregion : Methods :
