@@ -795,6 +795,10 @@ namespace Nordabex.Ums.Deployment.Shared.ViewModels
                         }
                     });
                 }
+                else
+                {
+                    UmsBootstrapperApplicationBase.Dispatcher.Invoke((Action)(() => Plan(UmsBootstrapperApplicationBase.Model.Command.Action)));
+                }
             }
             else
             {
