@@ -414,7 +414,7 @@ namespace NORDABEX.UMS.FWK.UI
 
                     case 3:
                         {
-                            addForm = primaryForm;
+                            addForm = !primaryForm;
                             break;
                         }
 
