@@ -1821,13 +1821,15 @@ namespace NORDABEX.UMS.FWK.UI
         }
 
         /// <summary>
-        /// Publishes the edited working tables to the static master set as copies, so later
-        /// instances start from them.
+        /// Publishes the edited working tables, except the per-form active status choice, to the
+        /// static master set as copies, so later instances start from them.
         /// </summary>
         private void AddToDataSet(DataSet dtsTables)
         {
             foreach (DataTable dtbTable in dtsTables.Tables)
             {
+                if (dtbTable.TableName == "tblUtilityActiveStatus")
+                    continue;
                 AddToDataSet(dtbTable.Copy());
             }
         }
