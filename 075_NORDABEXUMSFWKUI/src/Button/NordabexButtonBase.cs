@@ -226,7 +226,7 @@ namespace NORDABEX.UMS.FWK.UI.Button
 			// combinations are left to normal processing.
 			if (this.Image != null)
 			{
-				if (Control.IsMnemonic(e.KeyChar, Text))
+				if (Control.IsMnemonic(e.KeyChar, strText))
 				{
 					if ((Control.ModifierKeys & Keys.Alt) != Keys.Alt)
 					{
@@ -415,6 +415,7 @@ namespace NORDABEX.UMS.FWK.UI.Button
 					// Disposes the previous original image even when the new one is the same
 					// object, so callers must not reuse or share an image they pass in.
 					this._image.Dispose();
+					this._image = null;
 				}
 				
 				// With AutoSize on, the image is shown unscaled and _image is not updated, so
