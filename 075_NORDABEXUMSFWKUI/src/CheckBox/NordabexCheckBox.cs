@@ -264,15 +264,25 @@ namespace NORDABEX.UMS.FWK.UI.CheckBox
 		{
 			if (blnReadOnly) 
 			{
-				// Up, Down and Delete are swallowed; other keys such as Tab still pass, so the
+				// Up, Down, Delete and Space are swallowed; other keys such as Tab still pass, so the
 				// user can move focus off the box.
-				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete) 
+				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Space) 
 				{
 					e.Handled = true;
 					return;
 				}
 			}
 			base.OnKeyDown(e);
+		}
+
+		protected override void OnKeyUp(KeyEventArgs e) 
+		{
+			if (blnReadOnly && e.KeyCode == Keys.Space) 
+			{
+				e.Handled = true;
+				return;
+			}
+			base.OnKeyUp(e);
 		}
 
 		protected override void OnKeyPress(KeyPressEventArgs e) 
