@@ -341,8 +341,13 @@ namespace NORDABEX.UMS.FWK.UI.CheckedListBox
 		/// <param name="e"></param>
 		protected override void OnDataSourceChanged(EventArgs e)
 		{
-			// DataSource is assumed not to be null; setting it to null throws here.
-			if (DataSource.GetType() == typeof(DataView))
+			// A null DataSource clears the list and the stored source.
+			if (DataSource == null)
+			{
+				source = null;
+				this.Items.Clear();
+			}
+			else if (DataSource.GetType() == typeof(DataView))
 			{
 				this.SetItemsCore((DataView)DataSource);
 			}
