@@ -336,15 +336,14 @@ namespace NORDABEX.UMS.FWK.UI.ComboBox
                         // Remove the table from the dataset before binding
 						objds.Tables.Remove(objdt.TableName);
 
-						// Binds while the modified table is out of the DataSet; the copy added
-						// afterwards is a separate table object from the one placed in the blank
-						// row.
+                        // Add the copied table 
+						objds.Tables.Add(objdt.Copy());
+
+						// Binds after the copy is in the DataSet; the copy is a separate table
+						// object from the one placed in the blank row.
 						DisplayMember = displayMember;
 						ValueMember = valueMember;
 						DataSource = dataSource;
-
-                        // Add the copied table 
-						objds.Tables.Add(objdt.Copy());
 					}
 					else if (dataSource is System.Data.DataTable)
 					{
@@ -779,9 +778,8 @@ namespace NORDABEX.UMS.FWK.UI.ComboBox
 		/// <param name="e">The event data.</param>
 		protected override void OnKeyDown(KeyEventArgs e) 
 		{
-			// Because of how the conditions are grouped, Left and Right are swallowed even when
-			// the control is editable; Up, Down and Delete only when it is read-only.
-			if (blnReadOnly && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete) || (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right))
+			// Up, Down, Delete, Left and Right are swallowed only when the control is read-only.
+			if (blnReadOnly && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Left || e.KeyCode == Keys.Right))
 			{
 				e.Handled = true;
 				return;
@@ -817,7 +815,7 @@ namespace NORDABEX.UMS.FWK.UI.ComboBox
 				{
 					// In Simple style the edit control is taken as the next window after the first
 					// child, not the first child itself.
-					hWndEdit = NativeMethods.GetWindow(new HandleRef(this, Handle), NativeMethods.GW_HWNDNEXT);
+					hWndEdit = NativeMethods.GetWindow(new HandleRef(this, hWndEdit), NativeMethods.GW_HWNDNEXT);
 				}
 
 				box = new NordabexCombo.EditBox(hWndEdit, blnReadOnly, this.CharacterCasing);
@@ -889,7 +887,7 @@ namespace NORDABEX.UMS.FWK.UI.ComboBox
 					foreach (DataRowView item in items)
 					{
 						// A null value is not DBNull.ToString, but a missing column throws here.
-						stringWidth = Convert.ToInt32(Math.Ceiling(g.MeasureString(item[DisplayMember].ToString(), this.Font).Width));
+						stringWidth = Convert.ToInt32(Math.Ceiling(g.MeasureString(item[DisplayMember.Substring(DisplayMember.IndexOf(".") + 1)].ToString(), this.Font).Width));
 						if (stringWidth > intMaxDisplayWidth)
 							intMaxDisplayWidth = stringWidth;
 						stringWidth = 0;
