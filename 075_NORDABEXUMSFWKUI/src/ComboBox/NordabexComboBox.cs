@@ -207,7 +207,7 @@ namespace NORDABEX.UMS.FWK.UI.ComboBox
 		private void NordabexComboBox_TextChanged(object sender, System.EventArgs e)
 		{
 			// The Created check keeps text set before the handle exists from counting as an edit.
-			if(this.Created && this.Focused)
+			if(this.Created && this.Focused && !blnViewEnabled)
 				SetupClass.FormControlsStateChange(sender,e,this);
 		}
 		#endregion
