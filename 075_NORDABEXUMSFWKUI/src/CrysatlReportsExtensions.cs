@@ -141,9 +141,9 @@ namespace NORDABEX.UMS.FWK.UI
                     return CrPaperSizeEnum.crPaperSize10x14;
                 case PaperKind.Standard11x17:
                     return CrPaperSizeEnum.crPaperSize11x17;
-                // Statement maps to the small statement size.
+                // Statement maps to the statement size.
                 case PaperKind.Statement:
-                    return CrPaperSizeEnum.crPaperSizeStatementSmall;
+                    return CrPaperSizeEnum.crPaperSizeStatement;
                 case PaperKind.Tabloid:
                     return CrPaperSizeEnum.crPaperSizeTabloid;
                 case PaperKind.USStandardFanfold:

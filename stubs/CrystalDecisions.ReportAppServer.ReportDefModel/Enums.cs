@@ -76,6 +76,7 @@ namespace CrystalDecisions.ReportAppServer.ReportDefModel
         crPaperSizeLetterSmall,
         crPaperSizeNote,
         crPaperSizeQuarto,
+        crPaperSizeStatement,
         crPaperSizeStatementSmall,
         crPaperSizeTabloid,
         crPaperSizeUSStdFanfold
