@@ -111,8 +111,8 @@ namespace NORDABEX.UMS.FWK.UI
                             dcPrimaryKey.AutoIncrement = true;
                             dcPrimaryKey.AutoIncrementStep = 1;
                             // Requires at least one row, because the seed is read from the key of
-                            // the last row. If the last row's key is 42, the seed becomes 42.
-                            dcPrimaryKey.AutoIncrementSeed = Convert.ToInt64(dtbSource.Rows[dtbSource.Rows.Count - 1][primaryKey]);
+                            // the last row. If the last row's key is 42, the seed becomes 43.
+                            dcPrimaryKey.AutoIncrementSeed = Convert.ToInt64(dtbSource.Rows[dtbSource.Rows.Count - 1][primaryKey]) + 1;
                             // Commits every pending change in the table, not only the key
                             // settings. Rows added or edited before this call lose their Added or
                             // Modified state.
