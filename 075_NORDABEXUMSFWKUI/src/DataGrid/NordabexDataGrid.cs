@@ -671,11 +671,11 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                     {
                         if (current.TabIndex > this.TabIndex)
                         {
-                            // Only the first candidate needs to be enabled. Later candidates with
-                            // a lower TabIndex replace it even when they are disabled.
+                            // Only enabled candidates are taken. A later enabled candidate with a
+                            // lower TabIndex replaces the earlier one.
                             if (minIndexCtrl != null)
                             {
-                                if (current.TabIndex < minIndexCtrl.TabIndex)
+                                if (current.Enabled && current.TabIndex < minIndexCtrl.TabIndex)
                                 {
                                     minIndexCtrl = current;
                                 }
@@ -859,7 +859,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                             {
                                 if (hitTest.Row != lastRowWithTooltip)
                                 {
-                                    toolTipText = this[hitTest.Row, hitTest.Column].ToString();
+                                    toolTipText = Convert.ToString(this[hitTest.Row, hitTest.Column]);
 
                                     if (toolTipText != "")
                                     {
@@ -910,7 +910,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                     {
                         // The previously kept row is unselected so only the current position stays
                         // highlighted.
-                        this.UnSelect(intLastFocusRow);
+                        if (intLastFocusRow >= 0 && intLastFocusRow < cm.Count)
+                            this.UnSelect(intLastFocusRow);
 
                         intLastFocusRow = cm.Position;
                         this.Select(intLastFocusRow);
@@ -921,9 +922,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                     }
 
                     Form frm = this.FindFormEx();
-                    // Only forms whose direct base type is NordabexForm get the edit action;
-                    // deeper subclasses are skipped.
-                    if (frm.GetType().BaseType == typeof(NordabexForms.NordabexForm))
+                    // Only forms that are or derive from NordabexForm get the edit action.
+                    if (frm is NordabexForms.NordabexForm)
                     {
                         NordabexForms.NordabexForm nordabexBaseForm = (NordabexForms.NordabexForm)frm;
 
