@@ -386,12 +386,13 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
 					{
 						objCurrencyManager.PositionChanged -= SelectedRowChanged;
 		                objCurrencyManager.CurrentChanged -= SelectedRowChanged;
+		                objCurrencyManager.ItemChanged -= objCurrencyManager_ItemChanged;
 					}
 
                     // The old manager's selection handlers are removed before the new one is
                     // swapped in, so a rebind never leaves two managers calling SelectRow. The
-                    // ItemChanged handler is only taken off in Dispose, so every rebind adds one
-                    // more subscription to that event.
+                    // ItemChanged handler is removed from the old manager as well, so a rebind
+                    // keeps a single subscription to that event.
                     objCurrencyManager = ListManager;
 
 					objCurrencyManager.PositionChanged += SelectedRowChanged;
@@ -436,6 +437,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
 					{
 						objCurrencyManager.PositionChanged -= SelectedRowChanged;
 		                objCurrencyManager.CurrentChanged -= SelectedRowChanged;
+		                objCurrencyManager.ItemChanged -= objCurrencyManager_ItemChanged;
 		                objCurrencyManager = null;
 					}
 				}
@@ -634,6 +636,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
 
 		protected override void OnEnter( EventArgs e )
 		{
+			base.OnEnter( e );
 			try
 			{
 				this.SelectRow ();
