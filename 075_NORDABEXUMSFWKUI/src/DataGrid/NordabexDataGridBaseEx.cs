@@ -275,11 +275,11 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
             //Get the underlying DataTable
             if (DataSource == null)
                 return;
-            else if (DataSource.GetType() == typeof(DataSet) && DataMember != null && DataMember.Trim().Length > 0)
+            else if (DataSource is DataSet && DataMember != null && DataMember.Trim().Length > 0)
                 dtbDataTable = ((DataSet)DataSource).Tables[DataMember];
-            else if (DataSource.GetType() == typeof(DataTable))
+            else if (DataSource is DataTable)
                 dtbDataTable = (DataTable)DataSource;
-            else if (DataSource.GetType() == typeof(DataView))
+            else if (DataSource is DataView)
                 dtbDataTable = ((DataView)DataSource).Table;
 
             if (dtbDataTable != null)
@@ -302,7 +302,10 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                             dtcKeyColumn.AutoIncrementStep = 1;
                             dtcKeyColumn.AutoIncrement = true;
                             if (dtbDataTable.Rows.Count > 0)
-                                dtcKeyColumn.AutoIncrementSeed = Convert.ToInt64(dtbDataTable.Rows[dtbDataTable.Rows.Count - 1][dtcKeyColumn.ColumnName]);
+                                dtcKeyColumn.AutoIncrementSeed = dtbDataTable.Rows.Cast<DataRow>()
+                                    .Where(r => r.RowState != DataRowState.Deleted && !r.IsNull(dtcKeyColumn))
+                                    .Select(r => Convert.ToInt64(r[dtcKeyColumn]))
+                                    .DefaultIfEmpty(0L).Max() + 1;
                             else
                                 dtcKeyColumn.AutoIncrementSeed = 1;
                         }
