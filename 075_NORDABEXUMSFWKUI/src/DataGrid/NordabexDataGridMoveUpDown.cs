@@ -312,13 +312,12 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
           // without the moved one; moving row 1 to 3 in a five-row table leaves it third from the
           // bottom's predecessor, index 3 of the final five.
           dtbDataSource.Rows.RemoveAt(seqno);
-          // Committing after the removal keeps the row out of the table as a deleted-but-pending
-          // row, so the insert index refers only to live rows.
-          dtbDataSource.AcceptChanges();
+          // Removing the row takes it out of the table at once, so the insert index refers only to
+          // live rows.
           dtbDataSource.Rows.InsertAt(nrow,pos);
           // The moved row is committed as unchanged, so any earlier edits on it are no longer
           // visible as pending changes.
-          dtbDataSource.AcceptChanges();
+          nrow.AcceptChanges();
         }
         private void grdMoveUpDown_AddClick()
         {
