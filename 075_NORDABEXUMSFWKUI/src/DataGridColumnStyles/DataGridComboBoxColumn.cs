@@ -311,7 +311,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                     }
 
                     // Blank row so that the cell value can be cleared
-                    if (AddBlankRow && dvwFiltered.Table.Select(string.Format("{0} = 0 AND {1}", ValueMember, sbFilter.ToString())).Length == 0)
+                    if (AddBlankRow && dvwFiltered.Table.Select(sbFilter.Length > 0 ? string.Format("{0} = 0 AND {1}", ValueMember, sbFilter.ToString()) : string.Format("{0} = 0", ValueMember)).Length == 0)
                     {
                         DataRow row = dvwFiltered.Table.NewRow();
                         foreach (string filter in strFilters)
@@ -420,7 +420,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         protected override void SetColumnValueAtRow(CurrencyManager source, int rowNum, object value)
         {
             object val = value;
-            DataView dvw = (DataView)Combo.DataSource;
+            DataView dvw = (Combo.DataSource is DataTable) ? ((DataTable)Combo.DataSource).DefaultView : (DataView)Combo.DataSource;
             int rows = dvw.Table.Rows.Count;
             int i = 0;
             for (; i < rows; i++)
@@ -475,9 +475,9 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                 brd.Dispose();
             }
 
-            // GetColumnValueAtRow returns null when the lookup throws, and ToString on that null
-            // throws here.
-            string value = this.GetColumnValueAtRow(source, rowNum).ToString();
+            // GetColumnValueAtRow returns null when the lookup throws, which paints as empty
+            // text.
+            string value = Convert.ToString(this.GetColumnValueAtRow(source, rowNum));
             RectangleF rtfBounds = new RectangleF(bounds.X, bounds.Y, bounds.Width, bounds.Height);
             rtfBounds.Inflate(0, -1);
             g.DrawString(value, this.TextBox.Font, foreBrush, rtfBounds, stfFormat);
@@ -485,8 +485,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             object key = GetKey(source, rowNum);
             if (!this.ReadOnly && htbErrors[key] != null && htbErrors[key].ToString().Trim().Length > 0)
             {
-                // Draws the icon 15 pixels above the cell's top edge.
-                g.DrawIcon(eprIcon, bounds.X + 1, bounds.Y - 15);
+                // Draws the icon at the cell's left edge, centred vertically in the cell.
+                g.DrawIcon(eprIcon, bounds.X + 1, bounds.Y + (bounds.Height - eprIcon.Height) / 2);
             }
         }
 
@@ -548,6 +548,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                     }
                 }
             }
+            cmbTemp.Dispose();
             this.Invalidate();
         }
 
