@@ -153,9 +153,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             // created; the key must match the one GetKey builds, or the icon never shows.
             if (!this.ReadOnly && this.htbErrorRecs[objRow] != null && this.htbErrorRecs[objRow].ToString().Trim().Length > 0)
             {
-                // Drawn 15 pixels above the cell's top edge, so it sits over the row boundary
-                // rather than inside the cell.
-                g.DrawIcon(this.eprIcon, bounds.X + 1, bounds.Y - 15);
+                // Drawn inside the cell, next to its top-left corner.
+                g.DrawIcon(this.eprIcon, bounds.X + 1, bounds.Y + 1);
             }
         }
 
@@ -810,9 +809,9 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                         {
                             this.blnIsValid = false;
                             object key = (strKeyName == null ? i.ToString() : dv[i][strKeyName].ToString());
-                            // Add throws on a duplicate key, which happens when two rows share the
-                            // same first primary key value.
-                            this.htbErrorRecs.Add(key, txt.MessageKey);
+                            // Rows that share the same first primary key value share one entry;
+                            // the last invalid row's message is kept.
+                            this.htbErrorRecs[key] = txt.MessageKey;
                         }
                     }
                 }
