@@ -229,7 +229,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             DatePicker.ShowUpDown = isShowingUpDown;
             DatePicker.Size = TextBox.Size;
             
-            object o = GetColumnValueAtRow(source, rowNum);
+            object o = base.GetColumnValueAtRow(source, rowNum);
             // An empty cell opens the picker at its minimum date.
             if (o == DBNull.Value)
             {
@@ -237,7 +237,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             }
             else
             {
-                // Parses the displayed text back, so a custom format that DateTime.Parse cannot
+                // Parses the stored value's text, so a stored text that DateTime.Parse cannot
                 // read throws here.
                 DatePicker.Value = System.DateTime.Parse(o.ToString());
             }
