@@ -99,10 +99,10 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         {
             try
             {
-                // The value is parsed in the current culture and rounded to that culture's default
-                // decimal digits, not to Scale; text that cannot be parsed leaves the row
+                // The value is parsed in the current culture and rounded to the column's decimal
+                // digits, which follow Scale; text that cannot be parsed leaves the row
                 // unchanged without raising an error.
-                value = decimal.Round(decimal.Parse(value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture), System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalDigits);
+                value = decimal.Round(decimal.Parse(value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture), cultureInfo.NumberFormat.NumberDecimalDigits);
             }
             catch
             {
@@ -227,7 +227,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             txtDecimal.MaxLength = intMaxLength;
             txtDecimal.ReadOnly = ReadOnly;
 
-            if (!string.IsNullOrEmpty(ScaleMappingName) && ((DataRowView) source.Current).Row.Table.Columns.Contains(ScaleMappingName))
+            if (!string.IsNullOrEmpty(ScaleMappingName) && ((DataRowView) source.Current).Row.Table.Columns.Contains(ScaleMappingName) && !(((DataRowView) source.Current)[ScaleMappingName] is DBNull))
             {
                 byte scale = System.Convert.ToByte(((DataRowView) source.Current)[ScaleMappingName]);
                 txtDecimal.Scale = scale;
@@ -305,14 +305,13 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                 }
 
                 decimal value;
-                // Entry is parsed with the UI culture while storing and display use
-                // CurrentCulture; empty or unparsable text is stored as 0.
-                if (!decimal.TryParse(txtDecimal.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentUICulture, out value))
+                // Entry is parsed with CurrentCulture, as storing and display use; empty or
+                // unparsable text is stored as 0.
+                if (!decimal.TryParse(txtDecimal.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out value))
                     value = 0;
 
                 // Rounding uses the column's own culture copy, whose decimal digits follow Scale;
-                // SetColumnValueAtRow then rounds again to the current culture's digits, so the
-                // smaller of the two wins.
+                // SetColumnValueAtRow then rounds again to the same digits.
                 value = decimal.Round(value, cultureInfo.NumberFormat.NumberDecimalDigits);
 
                 SetColumnValueAtRow(dataSource, rowNum, value);
@@ -672,7 +671,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                 }
 
                 decimal value2;
-                if (!decimal.TryParse(txtDecimal.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentUICulture, out value2))
+                if (!decimal.TryParse(txtDecimal.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out value2))
                     value2 = 0;
 
                 ((DataRowView)cmgrSource.List[intRowNum])[MappingName] = value2;
@@ -811,9 +810,9 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                             decimalTextBox.ValueToCompare = value;
                         }
 
-                        if (!string.IsNullOrEmpty(ScaleMappingName) && dv.Table.Columns.Contains(ScaleMappingName))
+                        if (!string.IsNullOrEmpty(ScaleMappingName) && dv.Table.Columns.Contains(ScaleMappingName) && !(dv[i][ScaleMappingName] is DBNull))
                         {
-                            // Convert.ToByte throws on a DBNull or an out-of-range value in the
+                            // Convert.ToByte throws on an out-of-range value in the
                             // scale column, which stops ValidateData for the whole grid.
                             byte scale = System.Convert.ToByte(dv[i][ScaleMappingName]);
                             // Per-row scale and precision stay in place for later rows that lack
@@ -844,9 +843,8 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                             // SetError will not find the error recorded here.
                             object key = col == null ? i.ToString() : dv[i][col].ToString();
 
-                            // Hashtable.Add throws on a duplicate key, so two rows sharing the
-                            // first primary-key value would stop validation partway.
-                            htbErrorRecs.Add(key, decimalTextBox.MessageKey);
+                            // Two rows sharing the first primary-key value share one error entry.
+                            htbErrorRecs[key] = decimalTextBox.MessageKey;
                         }
                     }
                 }
