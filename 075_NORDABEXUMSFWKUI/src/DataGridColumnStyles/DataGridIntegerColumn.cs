@@ -69,6 +69,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             intRowNum = -1;
             txtInteger.CausesValidation = false;
             htbErrorRecs = new Hashtable();
+            ReadOnly = false;
  
             txtInteger.Hide();
         }
@@ -335,7 +336,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         }
  
         /// <summary>
-        /// Error entries are keyed by the first primary-key column's text when the table has a
+        /// Error entries are keyed by the primary-key columns' text joined when the table has a
         /// primary key, and otherwise by the row index as text. This must match the keys
         /// ValidateData adds.
         /// </summary>
@@ -349,7 +350,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                 if (dv.Table.PrimaryKey.Count() > 0)
                     strPrimaryKey = dv.Table.PrimaryKey[0].ColumnName;
  
-                key = strPrimaryKey == null ? rowNum.ToString() : dv[rowNum][strPrimaryKey].ToString();
+                key = strPrimaryKey == null ? rowNum.ToString() : string.Join("|", dv.Table.PrimaryKey.Select(c => dv[rowNum][c.ColumnName].ToString()).ToArray());
             }
             return key;
         }
@@ -711,10 +712,10 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                         if (!txtValidate.IsValid)
                         {
                             blnIsValid = false;
-                            object key = strPrimaryKey == null ? i.ToString() : dv[i][strPrimaryKey].ToString();
-                            // Add throws if two rows give the same key, for example when
-                            // primary-key values repeat as text.
-                            htbErrorRecs.Add(key, txtValidate.MessageKey);
+                            object key = strPrimaryKey == null ? i.ToString() : string.Join("|", dv.Table.PrimaryKey.Select(c => dv[i][c.ColumnName].ToString()).ToArray());
+                            // If two rows give the same key, for example when primary-key
+                            // values repeat as text, the last message is kept.
+                            htbErrorRecs[key] = txtValidate.MessageKey;
                         }
                     }
                 }
