@@ -154,7 +154,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         protected override Size GetPreferredSize(Graphics g, object value)
         {
             // Measures with the label itself, so any Text it had before is overwritten.
-            lblLabel.Text = (value == DBNull.Value) ? string.Empty : value.ToString();
+            lblLabel.Text = (value == null || value == DBNull.Value) ? string.Empty : value.ToString();
             return this.lblLabel.PreferredSize;
         }
 
@@ -185,7 +185,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             {
                 object columnValue = base.GetColumnValueAtRow(source, rowNum);
 
-                if (columnValue == DBNull.Value)
+                if (columnValue == null || columnValue == DBNull.Value)
                 {
                     this.lblLabel.Text = String.Empty;
                 }
@@ -224,7 +224,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                 }
                 var value = base.GetColumnValueAtRow(source, rowNum);
                 string displayValue = null;
-                if (value == DBNull.Value)
+                if (value == null || value == DBNull.Value)
                 {
                     displayValue = string.Empty;
                 }
