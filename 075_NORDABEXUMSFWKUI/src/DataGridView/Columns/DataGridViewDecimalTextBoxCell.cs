@@ -9,7 +9,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns
 	/// </summary>
 	public class DataGridViewDecimalTextBoxCell : DataGridViewTextBoxCell
 	{
-		private readonly bool _allowNulls = true;
+		private bool _allowNulls = true;
 
 		public DataGridViewDecimalTextBoxCell() : this(true)
 		{
@@ -19,6 +19,13 @@ namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns
 			: base()
 		{
 			_allowNulls = allowNulls;
+		}
+
+		public override object Clone()
+		{
+			DataGridViewDecimalTextBoxCell cell = (DataGridViewDecimalTextBoxCell)base.Clone();
+			cell._allowNulls = _allowNulls;
+			return cell;
 		}
 
 		public override object DefaultNewRowValue
