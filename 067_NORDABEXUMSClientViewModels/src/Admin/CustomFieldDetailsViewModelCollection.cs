@@ -52,8 +52,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
         /// <param name="direction"></param>
         public void MoveCustomFieldDetailsViewModel(CustomFieldDetailsViewModel item, MoveDirection direction)
         {
-            // An item that is not in the list gives index -1, so Down tries index 0; nothing
-            // guards this case.
+            // An item that is not in the list gives index -1 and is not moved.
             int currentIndex = this.IndexOf(item);
             int newIndex = -1;
 
@@ -65,7 +64,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin
                 return;
 
             // Moving past either end does nothing.
-            if (newIndex < 0 || newIndex >= this.Count)
+            if (currentIndex < 0 || newIndex < 0 || newIndex >= this.Count)
                 return;
 
             //Swap Display Order
