@@ -97,10 +97,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
         }
 
         /// <summary>
-        /// A null argument throws here rather than returning false.
+        /// A null argument is not equal.
         /// </summary>
         public bool Equals(GLScenarioViewModel other)
         {
+            if (other == null)
+                return false;
             if (this.GLScenarioID == other.GLScenarioID)
                 return true;
             return false;
