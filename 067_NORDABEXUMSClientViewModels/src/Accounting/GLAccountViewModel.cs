@@ -145,6 +145,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Accounting
         }
         public bool Equals(GLAccountViewModel other)
         {
+            if (other == null)
+                return false;
             if (this.GLAccountID == other.GLAccountID)
                 return true;
             return false;
