@@ -673,9 +673,9 @@ namespace NORDABEX.UMS.FWK.UI.ComboBox
 		/// <param name="e"></param>
 		private void NordabexCombo_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-		    // Only DropDown style counts keystrokes as edits; in DropDownList style a selection
-		    // change is reported through SelectedIndexChanged.
-		    if (this.Created && DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown)
+		    // Only DropDown style counts keystrokes as edits, and not while ViewEnabled is on; in
+		    // DropDownList style a selection change is reported through SelectedIndexChanged.
+		    if (this.Created && DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown && !blnViewEnabled)
 				NotifyStateChange();
 		}
 
@@ -697,8 +697,8 @@ namespace NORDABEX.UMS.FWK.UI.ComboBox
 		private void NordabexCombo_TextChanged(object sender, System.EventArgs e)
 		{
 			// In DropDownList style text changes come from selection, which SelectedIndexChanged
-			// already reports.
-			if (this.Focused && DropDownStyle != ComboBoxStyle.DropDownList)
+			// already reports; nothing is reported while ViewEnabled is on.
+			if (this.Focused && DropDownStyle != ComboBoxStyle.DropDownList && !blnViewEnabled)
 				NotifyStateChange();
 		}
 
