@@ -542,9 +542,9 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                     {
                         blnIsValid = false;
                         object key = (strKey == null) ? i.ToString() : dvw[i][strKey].ToString();
-                        // Hashtable.Add throws on a duplicate key, so the first primary key
-                        // column's values have to be unique in the view.
-                        htbErrors.Add(key, cmbTemp.MessageKey);
+                        // Rows that share the same first primary key value share one entry;
+                        // the last invalid row's message is kept.
+                        htbErrors[key] = cmbTemp.MessageKey;
                     }
                 }
             }
