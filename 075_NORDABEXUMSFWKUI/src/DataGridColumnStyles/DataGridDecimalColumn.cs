@@ -63,6 +63,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             intRowNum = -1;
 
             htbErrorRecs = new System.Collections.Hashtable();
+            ReadOnly = false;
 
             txtDecimal.Hide();
         }
@@ -194,7 +195,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             // ValidateData.
             if (!ReadOnly && htbErrorRecs[key] != null && htbErrorRecs[key].ToString().Trim().Length > 0)
             {
-                g.DrawIcon(eprIcon, bounds.X + 1, bounds.Y - 15);
+                g.DrawIcon(eprIcon, bounds.X + 1, bounds.Y + 1);
             }
         }
 
