@@ -183,10 +183,10 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             // Painting an error.
             object key = GetKey(source, rowNum);
             // The icon is drawn only for editable columns with a non-blank message, and only when
-            // eprIcon exists, which ReadOnly false guarantees. It is offset 15 pixels up from the
-            // cell top.
+            // eprIcon exists, which ReadOnly false guarantees. It is drawn inside the cell, next to
+            // its top-left corner.
             if (!ReadOnly && htbErrorRecs[key] != null && htbErrorRecs[key].ToString().Trim().Length > 0)
-                g.DrawIcon(eprIcon, bounds.X + 1, bounds.Y - 15);
+                g.DrawIcon(eprIcon, bounds.X + 1, bounds.Y + 1);
         }
  
         /// <summary>
