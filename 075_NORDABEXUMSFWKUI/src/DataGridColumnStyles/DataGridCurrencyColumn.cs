@@ -56,6 +56,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             cmgrSource = null;
             intRowNum = -1;
             htbErrorRecs = new System.Collections.Hashtable();
+            ReadOnly = false;
         }
 
         protected override void Dispose(bool disposing)
