@@ -29,6 +29,15 @@ namespace Soltera.Data
         {
             return t.Equals(AMOUNT_NOT_SET);
         }
+
+        /// <summary>
+        /// The amount goes to the gateway as it reads it back, with '.' as the decimal separator
+        /// whatever the user's regional settings.
+        /// </summary>
+        public override string ToString()
+        {
+            return IsNull() ? base.ToString() : t.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
         #endregion
     }
 }
