@@ -34,6 +34,17 @@ namespace Program.Tests.Modules
         }
 
         [Fact]
+        public void BadDebtExport_quotes_an_employer_that_holds_a_comma_so_the_row_keeps_27_columns()
+        {
+            var controller = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(NORDABEX.UMS.Client.BadDebtExportClient.BadDebtExportController));
+            var row = new NORDABEX.UMS.BadDebtExportCommon.BadDebtRecord { AcctNo = "100", LocationCity = "Town", Employer = "Acme, Inc.", LastBillPrintDate = new DateTime(2026, 1, 2) };
+
+            var line = ((string)ModuleRule.Run(controller, "FormatData", new ModelCollection<NORDABEX.UMS.BadDebtExportCommon.BadDebtRecord> { row })).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)[1];
+
+            Assert.StartsWith("100,0,Town,,,\"Acme, Inc.\",", line);
+        }
+
+        [Fact]
         public void UpdateAdjustmentFactors_reads_the_file_s_factor_with_a_point_under_a_comma_culture()
         {
             var culture = Thread.CurrentThread.CurrentCulture;
