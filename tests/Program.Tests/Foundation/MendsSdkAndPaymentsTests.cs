@@ -2,12 +2,9 @@ using System;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using Nordabex.Ums.PaymentProviders.AuthNetClient.Client;
-using Nordabex.Ums.PaymentProviders.AuthorizeNet.Client;
 using Nordabex.Ums.PaymentProviders.UsaePay.Client;
 using Nordabex.Ums.Security.Cryptography;
 using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway;
-using NORDABEX.UMS.SDK.Common.ExternalInterfaces.PaymentGateway.Enums;
 using NORDABEX.UMS.SDK.Common.Utils.FileConfiguration;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.FileConfiguration;
@@ -41,22 +38,6 @@ namespace Program.Tests.Foundation
             string[] hash = form.HiddenFields["UMhash"].Split('/');
             using (var md5 = MD5.Create())
                 Assert.Equal(string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes("check:PIN-1:40:9:" + hash[1])).Select(b => b.ToString("x2"))), hash[2], StringComparer.OrdinalIgnoreCase);
-        }
-
-        // Authorize.Net relays a declined card with response code 2 and a reason code naming why
-        // (27: the address did not match); the payment is declined, not failed.
-        [Fact]
-        public void AuthNetRelayedAddressMismatch_IsADecline()
-        {
-            var response = new AuthNetClientProvider().ParseGatewayResponse(new AuthorizeNetGatewayResponse
-            {
-                PaymentRegistrationID2 = Guid.NewGuid(),
-                ResponseCode = 2,
-                ResponseReasonCode = 27,
-                ResponseReasonText = "The transaction has been declined because of an AVS mismatch."
-            }, false);
-
-            Assert.Equal(PaymentGatewayResultType.Declined, response.ResultType);
         }
 
         // An import layout whose meter number is encrypted and quoted keeps both after it is saved

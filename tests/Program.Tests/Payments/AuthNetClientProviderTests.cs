@@ -52,8 +52,8 @@ namespace Program.Tests.Payments
             {
                 PaymentRegistrationID2 = registration,
                 ResponseCode = 2,
-                ResponseReasonCode = 2,
-                ResponseReasonText = "This transaction has been declined.",
+                ResponseReasonCode = 27,
+                ResponseReasonText = "The transaction has been declined because of an AVS mismatch.",
                 TransID = "6001",
                 AccountNumber = "XXXX1111"
             }, true);

@@ -2,7 +2,6 @@ using System.Linq;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Common.Expressions;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
-using NORDABEX.UMS.Client.ViewModels.Wizards;
 using NORDABEX.UMS.Shared.Models;
 using NORDABEX.UMS.Shared.Models.Common;
 using Xunit;
@@ -75,38 +74,6 @@ namespace Program.Tests.ViewModels
 
             Assert.True(address.IsValidAddress2);
             Assert.True(address.IsValidState);
-        }
-
-        private sealed class Wizard : WizardFormViewModel { }
-
-        private sealed class Page : WizardPageViewModel
-        {
-            protected override bool GetCanMoveBackCore() => true;
-            protected override bool GetCanMoveNextCore() => true;
-            protected override bool GetCanFinishCore() => true;
-            protected override bool GetCanCancelCore() => true;
-            protected override void OnActivated(MoveDirection direction) { }
-            protected override void OnDeactivated(MoveDirection direction) { }
-            protected override bool ValidateMoveNextCore() => true;
-            protected override bool ValidateMoveBackCore() => true;
-        }
-
-        [Fact]
-        public void Next_on_the_last_page_and_back_on_the_first_leave_the_page_shown()
-        {
-            var wizard = new Wizard();
-            var first = new Page();
-            var last = new Page();
-            wizard.PageModels.Add(first);
-            wizard.PageModels.Add(last);
-
-            wizard.MoveBack();
-            Assert.Same(first, wizard.ActivePageModel);
-
-            wizard.MoveNext();
-            wizard.MoveNext();
-            Assert.Same(last, wizard.ActivePageModel);
-            Assert.True(last.IsVisible);
         }
     }
 }

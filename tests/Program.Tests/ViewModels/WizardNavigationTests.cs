@@ -42,6 +42,13 @@ namespace Program.Tests.ViewModels
             Assert.True(wizard.IsLastPageActive);
             Assert.Same(first, second.PreviousViewModel);
 
+            // Next on the last page and Back on the first leave the page shown.
+            wizard.MoveNext();
+            Assert.Same(second, wizard.ActivePageModel);
+            Assert.True(second.IsVisible);
+
+            wizard.MoveBack();
+            Assert.Same(first, wizard.ActivePageModel);
             wizard.MoveBack();
             Assert.Same(first, wizard.ActivePageModel);
         }
