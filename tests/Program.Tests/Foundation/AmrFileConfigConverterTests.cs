@@ -54,6 +54,27 @@ namespace Program.Tests.Foundation
             Assert.Equal("0", fields[1].PadValue);
         }
 
+        // An import layout whose meter number is encrypted and quoted keeps both after it is saved
+        // and read again.
+        [Fact]
+        public void ImportLayout_KeepsItsEncryptedQuotedFieldThroughARoundTrip()
+        {
+            const string layout =
+                "<ums:UMS xmlns:ums=\"urn:UMS-Schema\"><ums:Configuration>" +
+                "<ums:Application Name=\"NSIGHT\" Format=\"FixedWidth\" Direction=\"Import\">" +
+                "<ums:Section Name=\"Reads\" MappingName=\"READ\" TrackingField=\"MeterNo\" TrackingType=\"OnStart\">" +
+                "<ums:Field Name=\"MeterNo\" MappingName=\"meterno\" StartPosition=\"1\" Size=\"10\" DataType=\"String\" IsTrackingField=\"true\" QuoteString=\"true\" CryptoProvider=\"Encrypt\" />" +
+                "</ums:Section></ums:Application></ums:Configuration></ums:UMS>";
+            var available = new[] { Available("MeterNo") };
+
+            var config = AmrFileConfigConverter.FromLegacyXml(layout, FileConfigContextEnum.Import, available, Enumerable.Empty<Preprocessor>()).Single();
+            var again = AmrFileConfigConverter.FromLegacyXml(AmrFileConfigConverter.ToLegacyXml(config), FileConfigContextEnum.Import, available, Enumerable.Empty<Preprocessor>()).Single();
+
+            var field = again.RootFileConfigSection.ChildSections.Single().FileConfigFields.Single();
+            Assert.Equal((int)CryptoProviderEnum.Encrypt, field.CryptoProvider.CryptoProviderID);
+            Assert.True(field.QuoteString);
+        }
+
         [Fact]
         public void LayoutsWithoutTheNsightMarkerOrNotXmlAreTakenForExports()
         {

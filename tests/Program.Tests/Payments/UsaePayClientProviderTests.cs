@@ -46,6 +46,27 @@ namespace Program.Tests.Payments
                 Assert.Equal(string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes("sale:PIN-1:25.5:77:" + hash[1])).Select(b => b.ToString("x2"))), hash[2], StringComparer.OrdinalIgnoreCase);
         }
 
+        // A USA ePay e-check form posts UMcommand "check", and the gateway checks the hash against it.
+        [Fact]
+        public void UsaePayECheckForm_IsSignedWithTheCheckCommandItPosts()
+        {
+            var parameter = new PaymentGatewayParameter
+            {
+                Type = GatewayType.ECheck,
+                Amount = 40m,
+                InvoiceId = 9,
+                RelayPostback = "http://127.0.0.1:18466/relay",
+                Settings = new GatewaySettings { UserName = "SOURCE-1", Password = new TripleDesCryptography().Encrypt("PIN-1"), HostAddress = "http://127.0.0.1:18466/" }
+            };
+
+            var form = new UsaePayClientProvider().CreateHostedFormParameter(parameter);
+
+            Assert.Equal("check", form.HiddenFields["UMcommand"]);
+            string[] hash = form.HiddenFields["UMhash"].Split('/');
+            using (var md5 = MD5.Create())
+                Assert.Equal(string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes("check:PIN-1:40:9:" + hash[1])).Select(b => b.ToString("x2"))), hash[2], StringComparer.OrdinalIgnoreCase);
+        }
+
         [Fact]
         public void RelayedDecline_BecomesARejectedResult_UnlessMarkedDuplicate()
         {
