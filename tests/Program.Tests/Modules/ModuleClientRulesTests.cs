@@ -16,9 +16,9 @@ using AdjustmentFactorsController = NORDABEX.UMS.Client.UpdateAdjustmentFactorsM
 namespace Program.Tests.Modules
 {
     /// <summary>
-    /// Module clients and Soltera's web client, run as a user runs them, on the faults issue 46 mended.
+    /// Module clients and Soltera's web client, run as a user runs them.
     /// </summary>
-    public class MendsModuleClientsTests
+    public class ModuleClientRulesTests
     {
         [Fact]
         public void Cartegraph_gives_up_listing_orders_for_a_location_without_a_number_when_the_server_fails()

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests.ViewModels
 {
-    public class MendsViewModelsAdminTests
+    public class SetupViewModelRulesTests
     {
         [Fact]
         public void ReselectingNsfPayMethodsLeavesOnlyTheNewSelectionOnTheFee()

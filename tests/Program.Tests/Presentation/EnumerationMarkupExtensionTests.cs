@@ -9,7 +9,7 @@ namespace Program.Tests.Presentation
     /// The presentation part's (052) pieces that Mono can load: the enumeration lookup that drop-downs fill their
     /// items from.
     /// </summary>
-    public class MendsPresentationTests
+    public class EnumerationMarkupExtensionTests
     {
         // A drop-down bound to a nullable enumeration lists its members by their texts, as the plain enumeration does
         // for the payment services dashboard.

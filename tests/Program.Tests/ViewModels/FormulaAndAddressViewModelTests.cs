@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Program.Tests.ViewModels
 {
-    public class MendsViewModelsCommonTests
+    public class FormulaAndAddressViewModelTests
     {
         // The formula screen builds its formula through FormulaViewModel, which adds each chosen
         // item to the builder with the operator picked and removes the selected node on Delete.

@@ -14,7 +14,7 @@ namespace Program.Tests.Client
     /// <summary>
     /// Client wizards as their pages run them: the ownership update export wizard's last page.
     /// </summary>
-    public class MendsClientWizardTests : IDisposable
+    public class OwnershipExportProcessTests : IDisposable
     {
         private readonly string _applicationName = "ProgramTests-" + Guid.NewGuid().ToString("N");
         private readonly string _location = Path.Combine(Path.GetTempPath(), "ums-export-location");
@@ -24,7 +24,7 @@ namespace Program.Tests.Client
 
         private string SettingsFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), _applicationName);
 
-        public MendsClientWizardTests()
+        public OwnershipExportProcessTests()
         {
             // The start page keeps the last export path in the client's application settings, laid
             // out as an installed client's first run leaves them (Mono cannot set their ACLs).

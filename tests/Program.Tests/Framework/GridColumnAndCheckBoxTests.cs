@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Program.Tests.Framework
 {
-    public class MendsFrameworkUiTests
+    public class GridColumnAndCheckBoxTests
     {
         // The grid calls the column's protected Edit and Commit; these open them to the test.
         private sealed class TimeColumn : DataGridDateTimeColumn
