@@ -656,28 +656,28 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
                 // Codes are compared case-insensitively. For "ab" and "AB", two items fall into
                 // one group, so the group count of 1 is below the item count of 2 and an error is
                 // added.
-                if (InventoryModelCustomFields.GroupBy(m => m.CustomFieldCode.ToUpper()).Count() < InventoryModelCustomFields.Count)
+                if (InventoryModelCustomFields.GroupBy(m => m.CustomFieldCode?.ToUpper()).Count() < InventoryModelCustomFields.Count)
                     error.AppendInNewLine("Please provide unique values for the inventory model custom field master code.");
                 // Names follow the same case-insensitive rule as codes.
-                if (InventoryModelCustomFields.GroupBy(m => m.CustomFieldName.ToUpper()).Count() < InventoryModelCustomFields.Count)
+                if (InventoryModelCustomFields.GroupBy(m => m.CustomFieldName?.ToUpper()).Count() < InventoryModelCustomFields.Count)
                     error.AppendInNewLine("Please provide unique values for the inventory model custom field master name.");
                 if (InventoryModelCustomFields.Where(m => m.HasErrors).FirstOrDefault() != null)
                     error.AppendInNewLine("Please specify valid values for the inventory model custom field master(s).");
             }
             if (isColumNameEmpty || columnName.Equals("InventoryItemCustomFields"))
             {
-                if (InventoryItemCustomFields.GroupBy(m => m.CustomFieldCode.ToUpper()).Count() < InventoryItemCustomFields.Count)
+                if (InventoryItemCustomFields.GroupBy(m => m.CustomFieldCode?.ToUpper()).Count() < InventoryItemCustomFields.Count)
                     error.AppendInNewLine("Please provide unique values for the inventory item custom field master code.");
-                if (InventoryItemCustomFields.GroupBy(m => m.CustomFieldName.ToUpper()).Count() < InventoryItemCustomFields.Count)
+                if (InventoryItemCustomFields.GroupBy(m => m.CustomFieldName?.ToUpper()).Count() < InventoryItemCustomFields.Count)
                     error.AppendInNewLine("Please provide unique values for the inventory item custom field master name.");
                 if (InventoryItemCustomFields.Where(m => m.HasErrors).FirstOrDefault() != null)
                     error.AppendInNewLine("Please specify valid values for the inventory item custom field master(s).");
             }
             if (isColumNameEmpty || columnName.Equals("InventoryItemTestFields"))
             {
-                if (InventoryItemTestFields.GroupBy(m => m.CustomFieldCode.ToUpper()).Count() < InventoryItemTestFields.Count)
+                if (InventoryItemTestFields.GroupBy(m => m.CustomFieldCode?.ToUpper()).Count() < InventoryItemTestFields.Count)
                     error.AppendInNewLine("Please provide unique values for the inventory item test field master code.");
-                if (InventoryItemTestFields.GroupBy(m => m.CustomFieldName.ToUpper()).Count() < InventoryItemTestFields.Count)
+                if (InventoryItemTestFields.GroupBy(m => m.CustomFieldName?.ToUpper()).Count() < InventoryItemTestFields.Count)
                     error.AppendInNewLine("Please provide unique values for the inventory item test field master name.");
                 if (InventoryItemTestFields.Where(m => m.HasErrors).FirstOrDefault() != null)
                     error.AppendInNewLine("Please specify valid values for the inventory item test field master(s).");
