@@ -180,7 +180,7 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
    // The sequence number, timestamp and amount must be the exact strings posted below, or the
    // gateway's fingerprint check fails.
    string sSequence = new Random().Next(0, 1000).ToString();
-   string sAmount = oPayment.ChargeAmount;
+   string sAmount = Math.Round(Convert.ToDecimal(oPayment.ChargeAmount), 2).ToString(CultureInfo.InvariantCulture);
    // Casting the seconds to int stops working after the year 2038.
    string sTimestamp = ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
    // HMAC-MD5 keyed by the transaction key over "login^sequence^timestamp^amount^", trailing caret
@@ -260,12 +260,11 @@ namespace NORDABEX.Shared.Payments.PaymentProcessing
    string transKey = oPayment.VendorInfo.PIN;
    string action = oPayment.VendorInfo.Action;
 
-   string sAmount = oPayment.ChargeAmount;
+   string sAmount = Math.Round(Convert.ToDecimal(oPayment.ChargeAmount), 2).ToString(CultureInfo.InvariantCulture);
    string prehash, uniqueseed, timestamp, command;
 
    int randomValue = new Random().Next(0, 1000);
    uniqueseed = randomValue.ToString();
-   sAmount = oPayment.ChargeAmount;
    // The variable is reused for the epoch timestamp, which this method computes but never posts or
    // hashes.
    randomValue = (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
