@@ -61,6 +61,29 @@ namespace Program.Tests.Payments
         }
 
         [Fact]
+        public void UsaePayForm_OnACommaDecimalMachine_PostsAndSignsTheAmountWithAPoint()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var payment = Payment(Vendor.USAePay);
+                payment.ChargeAmount = 25.50m.ToString("0.00");
+
+                string html = CCardProcessing.AuthorizePayment(payment, false, false, false, 0m, null, null);
+
+                Assert.Equal("25.50", Field(html, "UMamount"));
+                string[] hash = Field(html, "UMhash").Split('/');
+                using (var md5 = MD5.Create())
+                    Assert.Equal(Hex(md5.ComputeHash(Encoding.UTF8.GetBytes("sale:KEY-1:25.50:77:" + hash[1]))), hash[2], StringComparer.OrdinalIgnoreCase);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void VendorWithoutAHostedForm_IsRefused()
         {
             Assert.Throws<NotImplementedException>(() => CCardProcessing.AuthorizePayment(Payment(Vendor.PlugNPay), false));
