@@ -688,9 +688,6 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                 if (cmgrSource != null && cmgrSource.List is DataView)
                 {
                     DataView dv = (DataView)cmgrSource.List;
-                    string strPrimaryKey = null;
-                    if (dv.Table.PrimaryKey.Count() > 0)
-                        strPrimaryKey = dv.Table.PrimaryKey[0].ColumnName;
  
                     for (int i = 0; i < dv.Count; i++)
                     {
@@ -712,7 +709,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                         if (!txtValidate.IsValid)
                         {
                             blnIsValid = false;
-                            object key = strPrimaryKey == null ? i.ToString() : string.Join("|", dv.Table.PrimaryKey.Select(c => dv[i][c.ColumnName].ToString()).ToArray());
+                            object key = GetKey(cmgrSource, i);
                             // If two rows give the same key, for example when primary-key
                             // values repeat as text, the last message is kept.
                             htbErrorRecs[key] = txtValidate.MessageKey;
