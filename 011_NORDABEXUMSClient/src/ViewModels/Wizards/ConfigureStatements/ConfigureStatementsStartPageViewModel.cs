@@ -238,18 +238,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
             NextService.SortOrder = temp;
 
             NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel> SortedServices = new NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel>();
-            int maxregcount = ServicesFilterConditions.Count;
             // Rebuilds the list in SortOrder order. Every item is kept, whatever its SortOrder;
             // items with equal values keep their current relative order.
-            int currenttotalcount = 1;
-            var sortedByOrder = ServicesFilterConditions.OrderBy(a => a.SortOrder).ToList();
-            // The loop takes one item per pass from the ordered list, so items can be in any
-            // starting order.
-            for (int i = 0; i < maxregcount; i++)
-            {
-                SortedServices.AllItems.Add(sortedByOrder[i]);
-                currenttotalcount += 1;
-            }
+            foreach (var item in ServicesFilterConditions.OrderBy(a => a.SortOrder).ToList())
+                SortedServices.AllItems.Add(item);
 
             // The collection is cleared and refilled, not sorted in place, so bound views show the
             // new order. Selection is then set again on the item whose Service matches the one
@@ -292,14 +284,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
             NextService.SortOrder = temp;
 
             NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel> SortedServices = new NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions.BindingListFilterConditionsViewModel<NORDABEX.UMS.Client.ViewModels.ConfigureStatements.CompanyStatementServiceConfigViewModel>();
-            int maxregcount = ServicesFilterConditions.Count;
-            int currenttotalcount = 1;
-            var sortedByOrder = ServicesFilterConditions.OrderBy(a => a.SortOrder).ToList();
-            for (int i = 0; i < maxregcount; i++)
-            {
-                SortedServices.AllItems.Add(sortedByOrder[i]);
-                currenttotalcount += 1;
-            }
+            foreach (var item in ServicesFilterConditions.OrderBy(a => a.SortOrder).ToList())
+                SortedServices.AllItems.Add(item);
 
             ServicesFilterConditions.Clear();
             foreach (var item in SortedServices.AllItems)
