@@ -27,7 +27,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridView.Columns
 				this.enabledValue = value;
 				// Changing this flag posts a repaint of the cell. ColumnEnabled does not, because
 				// the column repaints itself.
-				if (DataGridView != null)
+				if (DataGridView != null && DataGridView.IsHandleCreated)
 					DataGridView.BeginInvoke(new Action<DataGridViewCell>(DataGridView.InvalidateCell), new object[] { this });
 			}
 		}
