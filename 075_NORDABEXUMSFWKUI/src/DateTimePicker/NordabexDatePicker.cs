@@ -314,6 +314,7 @@ namespace NORDABEX.UMS.FWK.UI.DateTimePicker
         private bool blnViewEnabled;
         private bool isValueSet;
         private Binding bndDate;
+        private DateTime? dtmNullDisplay;
         #endregion
 
         #region IStateController Members
@@ -789,7 +790,7 @@ namespace NORDABEX.UMS.FWK.UI.DateTimePicker
                 {
                     object value;
                     if ((this.bndDate.BindingManagerBase != null) && this.bndDate.BindingManagerBase.Position > -1)
-                        value = dtDataTable.Rows[this.bndDate.BindingManagerBase.Position][this.bndDate.BindingMemberInfo.BindingField];
+                        value = dtDataTable.DefaultView[this.bndDate.BindingManagerBase.Position][this.bndDate.BindingMemberInfo.BindingField];
                     else
                         value = dtDataTable.Rows[0][this.bndDate.BindingMemberInfo.BindingField];
 
@@ -809,7 +810,8 @@ namespace NORDABEX.UMS.FWK.UI.DateTimePicker
         {
             if (e.Value == null || e.Value == DBNull.Value)
             {
-                e.Value = DateTime.Now;
+                this.dtmNullDisplay = DateTime.Now;
+                e.Value = this.dtmNullDisplay.Value;
             }
         }
 
@@ -836,7 +838,8 @@ namespace NORDABEX.UMS.FWK.UI.DateTimePicker
                 object value = drView.Row[this.bndDate.BindingMemberInfo.BindingField];
                 // Compares with the boxed row value and only writes when it differs, which avoids
                 // marking an unchanged row as modified.
-                if (!this.Value.Equals(value))
+                if (!this.Value.Equals(value)
+                    && !((value == null || value == DBNull.Value) && this.Value == this.dtmNullDisplay))
                 {
                     drView.Row[this.bndDate.BindingMemberInfo.BindingField] = this.Value;
                 }
