@@ -277,9 +277,8 @@ namespace NORDABEX.UMS.FWK.UI.Label
 
         public void ApplySkin()
         {
-            // Once a font handle exists, the label stays transparent even if the skin would not
-            // make it so.
-            bool isTransparent = (hFont != IntPtr.Zero);
+            // Transparency is decided again from the skin and parent on each call.
+            bool isTransparent = false;
             if (skin == null)
             {
                 this.ResetBackColor();
