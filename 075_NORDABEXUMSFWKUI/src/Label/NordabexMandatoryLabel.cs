@@ -15,6 +15,7 @@ namespace NORDABEX.UMS.FWK.UI.Label
         private NordabexLabel _TextLabel;
         private System.ComponentModel.IContainer components;
         private NordabexLabel _MandatoryLabel;
+        private bool _IsMandatory = true;
         #endregion
 
         public NordabexLabel TextLabel
@@ -44,10 +45,10 @@ namespace NORDABEX.UMS.FWK.UI.Label
         [DefaultValue(true)]
         public bool IsMandatory
         {
-            // Mandatory state is simply whether the asterisk is visible, so a hidden parent also
-            // makes this read false.
-            get { return _MandatoryLabel.Visible; }
-            set { _MandatoryLabel.Visible = value; }
+            // Mandatory state is kept in its own field and mirrored to the asterisk's visibility,
+            // so a hidden parent does not change what this reads.
+            get { return _IsMandatory; }
+            set { _IsMandatory = value; _MandatoryLabel.Visible = value; }
         }
 
         public NordabexMandatoryLabel()
