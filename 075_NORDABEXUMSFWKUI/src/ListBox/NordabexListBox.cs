@@ -217,10 +217,13 @@ namespace NORDABEX.UMS.FWK.UI.ListBox
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // In read-only mode the arrow and Delete keys are swallowed so the selection can't
-            // change; other keys still reach the base handler.
+            // In read-only mode the arrow, Home, End, Page Up, Page Down and Delete keys are
+            // swallowed so the selection can't change; other keys still reach the base handler.
             if (this.blnReadOnly
-                && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete))
+                && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete
+                    || e.KeyCode == Keys.Left || e.KeyCode == Keys.Right
+                    || e.KeyCode == Keys.Home || e.KeyCode == Keys.End
+                    || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown))
             {
                 e.Handled = true;
             }
