@@ -785,8 +785,8 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         protected virtual bool ShouldSerializeTextBoxHeight()
         {
             // A single-line box gets its height from its font, so the height is only written when
-            // the box is multiline or differs from the 20-pixel default.
-            return !TextBoxMultiline && TextBoxHeight != DefaultTextBoxHeight;
+            // the box is multiline and differs from the 20-pixel default.
+            return TextBoxMultiline && TextBoxHeight != DefaultTextBoxHeight;
         }
 
         #endregion
@@ -861,6 +861,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
                 if (value == LabelAlignment.Horizontal)
                 {
                     NordabexLabel.Location = new Point(0, 0);
+                    NordabexTextBox.Dock = DockStyle.None;
                     // Horizontal layout puts the box 16 pixels right of the caption, e.g. a
                     // 53-pixel caption places the box at x = 69. Switching back to Vertical moves
                     // nothing, so the positions from the last horizontal layout stay until reset
