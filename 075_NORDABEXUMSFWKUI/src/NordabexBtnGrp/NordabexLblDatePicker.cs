@@ -24,9 +24,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         public NordabexLblDatePicker()
         {
             this.InitializeComponent();
-            // InitializeComponent already attaches this handler, so it runs twice per label size
-            // change; both runs give the same width and marker position.
-            this.NordabexLabel.SizeChanged += this.NordabexLabel_SizeChanged;
+            // InitializeComponent already attaches the layout handler; this one raises
+            // LabelSizeChanged after the width and marker position are updated.
+            this.NordabexLabel.SizeChanged += (sender, e) => this.OnLabelSizeChanged();
             this.NordabexDateTimePicker.CausesValidationChanged += this.NordabexDateTimePicker_CausesValidationChanged;
             this.NordabexDateTimePicker.EnabledChanged += this.NordabexDateTimePicker_EnabledChanged;
             this.NordabexDateTimePicker.ValueChanged += this.NordabexDateTimePicker_ValueChanged;
