@@ -387,7 +387,6 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         }
 
         [Category("Behavior")]
-        [DefaultValue("yyyy-MM-dd")]
         public string DatePickerCustomFormat
         {
             get
@@ -683,6 +682,11 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         protected virtual bool ShouldSerializeLabelWidth()
         {
             return !NordabexLabel.AutoSize;
+        }
+
+        protected virtual bool ShouldSerializeDatePickerCustomFormat()
+        {
+            return DatePickerCustomFormat != CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
         }
 
         protected virtual bool ShouldSerializeDatePickerWidth()
