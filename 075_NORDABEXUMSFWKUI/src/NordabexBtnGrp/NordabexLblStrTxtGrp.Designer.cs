@@ -764,6 +764,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
                 if (value == LabelAlignment.Horizontal)
                 {
                     NordabexLabel.Location = new System.Drawing.Point(0, 0);
+                    NordabexTextBox.Dock = DockStyle.None;
                     NordabexTextBox.Location = new System.Drawing.Point(NordabexLabel.Width + 10, 0);
                 }
             }
