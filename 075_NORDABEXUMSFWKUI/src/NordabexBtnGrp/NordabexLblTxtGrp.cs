@@ -556,6 +556,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 		private void NordabexLabel_SizeChanged(object sender, System.EventArgs e)
 		{
 			SetMandatoryLabelLocation();
+			OnLabelSizeChanged();
 		}
 
         /// <summary>
