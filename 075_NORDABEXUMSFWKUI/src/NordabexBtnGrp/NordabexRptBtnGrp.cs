@@ -167,7 +167,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             {
                 // Error code -1 marks a preview that failed for lack of a report layout. Only that
                 // case gets the layout prompt and one retry. Any other FacadeException is
-                // swallowed here and never shown.
+                // shown as an error.
                 if (fex.ErrorCode == -1)
                 {
                     if (LocateReportFormat())
@@ -179,6 +179,10 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
                             PreviewClicked();
                         }
                     }
+                }
+                else
+                {
+                    DisplayError(fex);
                 }
             }
             catch (System.Exception fex)
