@@ -540,7 +540,10 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
                     if (ctrl is NORDABEX.UMS.FWK.UI.DataGrid.NordabexDataGrid)
                     {
                         NORDABEX.UMS.FWK.UI.DataGrid.NordabexDataGrid lDataGrid = (NORDABEX.UMS.FWK.UI.DataGrid.NordabexDataGrid)ctrl;   
-                        System.Data.DataRowView lRowView  = ((System.Data.DataRowView)((System.Windows.Forms.CurrencyManager)lDataGrid.BindingContext[lDataGrid.DataSource, lDataGrid.DataMember]).Current);
+                        System.Windows.Forms.CurrencyManager lCurrencyManager = (System.Windows.Forms.CurrencyManager)lDataGrid.BindingContext[lDataGrid.DataSource, lDataGrid.DataMember];
+                        if (lCurrencyManager.Position < 0)
+                            continue;
+                        System.Data.DataRowView lRowView  = ((System.Data.DataRowView)lCurrencyManager.Current);
                         ldt = lRowView.Row.Table.Clone();
                         if (ldt.Columns.Contains(strPrimaryKey))
                         {
