@@ -456,7 +456,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
                         {
                             CloseForm = false;
                             isCloseForm = false;
-                            DialogResult = DialogResult.OK;
+                            DialogResult = DialogResult.None;
                         }
                     }
                     else
