@@ -500,6 +500,12 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
                 // new form is disposed after its data has been bound.
                 NordabexBaseEditForm existedForm = IsFormExists(form,NORDABEX.UMS.FWK.UI.FormMode.Edit);
 
+                if(existedForm != null && existedForm.IsDisposed)
+                {
+                    alChildForms.Remove(existedForm);
+                    existedForm = null;
+                }
+
                 if(existedForm != null)
                 {
                     DialogResult dlrConfirm = MessageBox.Show(this ,ResourceHolder.GetMessage("224") ,this.Text,MessageBoxButtons.OK ,MessageBoxIcon.Exclamation);
@@ -927,6 +933,8 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
                     // flag is read back to decide whether to continue.
                     isCloseForm = nordabexChildForm.CloseForm;
                 }
+                else
+                    alChildForms.RemoveAt(0);
             }
         }
         #endregion
