@@ -579,6 +579,8 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
                             if (blnWillValidate)
                             {
                                 VaildateFormControls();
+                            }
+                            {
                                 if (blnIsValid)
                                 {
                                     this.Commit();
@@ -1285,10 +1287,25 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         {
             // The final status is read before FreeProcessEx releases the server job. The cancel,
             // error and completed handlers all receive this status.
-            ProcessStatus result = _process.QueryStatusEx(_processGuid);
+            ProcessStatus result = null;
+            try
+            {
+                result = _process.QueryStatusEx(_processGuid);
+            }
+            catch (Exception ex)
+            {
+                Publisher.Publish(ex);
+            }
 
             //Freeup the process
-            _process.FreeProcessEx(_processGuid);
+            try
+            {
+                _process.FreeProcessEx(_processGuid);
+            }
+            catch (Exception ex)
+            {
+                Publisher.Publish(ex);
+            }
             // The guid is cleared so the next StartProcessEx starts from an empty id.
             _processGuid = Guid.Empty;
 
