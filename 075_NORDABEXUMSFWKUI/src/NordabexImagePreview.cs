@@ -18,6 +18,7 @@ namespace NORDABEX.UMS.FWK.UI
         private NordabexPictureBox pbxImage;
         private NordabexOpenFileDialog ofdImage;
         private System.ComponentModel.IContainer components;
+        private Image loadedImage;
 
         public NordabexImagePreview()
         {
@@ -95,10 +96,30 @@ namespace NORDABEX.UMS.FWK.UI
             if (this.FileName != null && File.Exists(this.FileName))
             {
                 Image img = null;
-                // Image.FromFile keeps the file open until the image is disposed, and the previous
-                // image in the picture box is replaced here without being disposed.
-                img = Image.FromFile(this.FileName);
+                // Image.FromFile keeps the file open until the image is disposed, so the image this
+                // control loaded earlier is disposed once it has been replaced.
+                try
+                {
+                    img = Image.FromFile(this.FileName);
+                }
+                catch (System.OutOfMemoryException)
+                {
+                    return;
+                }
+                catch (IOException)
+                {
+                    return;
+                }
+                catch (System.UnauthorizedAccessException)
+                {
+                    return;
+                }
                 pbxImage.Image = img;
+                if (loadedImage != null)
+                {
+                    loadedImage.Dispose();
+                }
+                loadedImage = img;
             }
         }
 
