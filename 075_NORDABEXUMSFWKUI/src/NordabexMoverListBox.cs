@@ -78,7 +78,9 @@ namespace NORDABEX.UMS.FWK.UI
                     clbAvailableItems.DataSource = objAvailableItemsDataSource;
                     // The previous selection belongs to the old source, so it is discarded.
                     lstSelectedItems.Clear();
+                    ((CurrencyManager)this.BindingContext[lstSelectedItems]).Refresh();
                     EnableDisableLeftRightButtons();
+                    EnableDisableUpDownButtons();
                 }
             }
         }
