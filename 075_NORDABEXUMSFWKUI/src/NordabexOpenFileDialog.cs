@@ -811,25 +811,35 @@ namespace NORDABEX.UMS.FWK.UI
                                 if (strfilter.Length % 2 == 0)
                                 {
                                     string ext = string.Empty;
+                                    bool matched = false;
 
-                                    for (int i = 1; i < strfilter.Length; i += 2)
+                                    for (int i = 1; i < strfilter.Length && !matched; i += 2)
                                     {
-                                        // Only the first pattern in each pair is compared, taken
-                                        // from its first dot. A pattern such as "*.jpg;*.jpeg"
-                                        // gives ".jpg;*.jpeg", which no single extension matches.
-                                        // A pattern with no dot throws and ends in the catch.
-                                        ext = strfilter[i].Substring(strfilter[i].IndexOf("."));
-
-                                        // An extension that matches no pattern does not set
-                                        // IsValid to false here. Validation then continues to the
-                                        // existence checks, and the final step marks the entry
-                                        // valid.
-                                        if (fileinfo.Extension.Trim().Equals(ext))
+                                        // Every pattern of a pair is compared, taken from its
+                                        // first dot and ignoring case, so "*.jpg;*.jpeg" accepts
+                                        // ".jpg" and ".JPEG". A pattern with no dot throws and
+                                        // ends in the catch.
+                                        foreach (string pattern in strfilter[i].Split(';'))
                                         {
-                                            this.MessageKey = string.Empty;
-                                            this.IsValid = true;
-                                            break;
+                                            ext = pattern.Substring(pattern.IndexOf("."));
+
+                                            // An extension that matches no pattern marks the entry
+                                            // invalid after the loop.
+                                            if (fileinfo.Extension.Trim().Equals(ext, StringComparison.OrdinalIgnoreCase))
+                                            {
+                                                this.MessageKey = string.Empty;
+                                                this.IsValid = true;
+                                                matched = true;
+                                                break;
+                                            }
                                         }
+                                    }
+
+                                    if (!matched)
+                                    {
+                                        this.MessageKey = ResourceHolder.GetMessage("422");
+                                        this.IsValid = false;
+                                        return;
                                     }
                                 }
                                 else
