@@ -997,7 +997,7 @@ namespace NORDABEX.UMS.FWK.UI
             {
                 // For email, the server process is still running after this handler returns.
                 // Teardown is left to OnProcessCompleted, which clears inProcessExAsync.
-                if(!inProcessExAsync)
+                if(!inProcessExAsync && IsCreatingReport)
                     BreakdownAsync(null);
                 worker.DoWork -= ReportNameWorker_DoWork;
                 worker.RunWorkerCompleted -= ReportNameWorker_RunWorkerCompleted;
@@ -1456,6 +1456,10 @@ namespace NORDABEX.UMS.FWK.UI
                 this.UpgradeToProcessEx<IProcess>();
                 this.inProcessExAsync = true;
                 StartProcessEx(OnProcessStart);
+                // When no job was started (the start failed or gave no id), OnProcessCompleted
+                // never runs, so the data worker tears down instead.
+                if (!IsProcessing)
+                    this.inProcessExAsync = false;
             }
 
 
@@ -1470,14 +1474,14 @@ namespace NORDABEX.UMS.FWK.UI
         {
             try
             {
-                // When starting fails, the error is shown and the base start is attempted a second
-                // time.
+                // When starting fails, the report state is torn down and the error is shown.
                 return base.OnProcessStart();
             }
             catch (Exception ex)
             {
-                this.DisplayError(ex);
-                return base.OnProcessStart();
+                this.inProcessExAsync = false;
+                BreakDownCore(ex);
+                return Guid.Empty;
             }
         }
 
@@ -2118,6 +2122,7 @@ namespace NORDABEX.UMS.FWK.UI
                         // Passing true suppresses the per-file email. All group files are mailed
                         // together below instead.
                         ExportReportData(true);
+                        dtsGroupReportData = null;
                     }
 
                     if (blnExportAsAttachment)
