@@ -63,6 +63,7 @@ namespace NORDABEX.UMS.FWK.UI.TabPage
         }
 
         public NordabexTabPage(string Text)
+            : this()
         {
             if (Text == "")
             {
