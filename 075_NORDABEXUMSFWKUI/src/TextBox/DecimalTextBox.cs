@@ -525,11 +525,10 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
                 }
                 else
                 {
-                    // Outside currency mode, text that cannot be parsed is treated as 0 for the
-                    // checks below.
+                    // Outside currency mode, text that cannot be parsed is rejected.
                     if (!decimal.TryParse(strText, NumberStyles.Number, nfi, out strVal))
                     {
-                        strVal = 0;
+                        return false;
                     }
                     TextBoxCurrencyValue = strVal;
                 }
@@ -676,10 +675,10 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
                         }
                         else
                         {
-                            // Outside currency mode, both values are parsed with the invariant
-                            // culture, not the current one.
-                            dblCtrlValue18 = decimal.Parse(strCtlVal, CultureInfo.InvariantCulture);
-                            dblInputValue = decimal.Parse(Text.Trim(), CultureInfo.InvariantCulture);
+                            // Outside currency mode, both values are parsed as numbers in the
+                            // current culture.
+                            dblCtrlValue18 = decimal.Parse(strCtlVal, NumberStyles.Number, nfi);
+                            dblInputValue = decimal.Parse(Text.Trim(), NumberStyles.Number, nfi);
                         }
 
                         // For EitherOne, ValueToCompare is passed to ReturnStatus as an integer
@@ -721,7 +720,7 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
                     else
                     {
                         dblCtrlValue18 = decimal.Parse(_valueToCompare, CultureInfo.InvariantCulture);
-                        dblInputValue = decimal.Parse(Text.Trim(), CultureInfo.InvariantCulture);
+                        dblInputValue = decimal.Parse(Text.Trim(), NumberStyles.Number, nfi);
                     }
 
                     IsValid = objCompareValidation.ReturnStatus(dblInputValue, dblCtrlValue18, _operator);
@@ -855,8 +854,9 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
         {
             char c = e.KeyChar;
 
-            // Backspace is always let through unchecked.
-            if (e.KeyChar == 8)
+            // Backspace and the other control characters (Ctrl+C, Ctrl+V, Ctrl+X, Ctrl+Z) are
+            // always let through unchecked.
+            if (char.IsControl(e.KeyChar))
             {
                 return;
             }
@@ -934,8 +934,8 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
         }
 
         /// <summary>
-        /// Empty text is stored as DBNull. Otherwise the value passes through "n", which rounds to
-        /// the current culture's default number of decimal digits, not to Scale.
+        /// Empty text is stored as DBNull. Otherwise the text is parsed in the current culture,
+        /// with a currency symbol allowed, and stored without rounding.
         /// </summary>
         private void bndText_Parse(object sender, ConvertEventArgs e)
         {
@@ -947,8 +947,8 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
                 }
                 else
                 {
-                    decimal newValue = Convert.ToDecimal(e.Value);
-                    e.Value = decimal.Parse(newValue.ToString("n"));
+                    decimal newValue = decimal.Parse(Convert.ToString(e.Value), NumberStyles.Currency, CultureInfo.CurrentCulture);
+                    e.Value = newValue;
                 }
             }
         }
