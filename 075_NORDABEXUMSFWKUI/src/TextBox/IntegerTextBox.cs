@@ -326,10 +326,11 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
 					controlCaption = objCompareValidation.GetControlCaption(_controlToCompare);
 					if (txt.Length > 0 && Text.Trim().Length > 0)
 					{
-						lngValue1 = Convert.ToInt64(txt, CultureInfo.InvariantCulture);
+						IsValid = long.TryParse(txt, NumberStyles.Integer, CultureInfo.InvariantCulture, out lngValue1);
 						lngValue2 = Convert.ToInt64(Text.Trim(), CultureInfo.InvariantCulture);
 
-						IsValid = objCompareValidation.ReturnStatus(lngValue2, lngValue1, _operator);
+						if (IsValid)
+							IsValid = objCompareValidation.ReturnStatus(lngValue2, lngValue1, _operator);
 
 						if (!IsValid)
 						{
