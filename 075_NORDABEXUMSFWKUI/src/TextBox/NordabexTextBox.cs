@@ -601,7 +601,7 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
 			{
 				// The check is skipped while the box is empty or the whole text is selected, so
 				// the first key typed into a field is never rejected here.
-				if((this.Text.Length > 0) && (this.SelectionLength != this.TextLength) && (!this.IsDecimal(strText)))
+				if((!char.IsControl(e.KeyChar)) && (this.Text.Length > 0) && (this.SelectionLength != this.TextLength) && (!this.IsDecimal(strText)))
 				{
 					e.Handled = true;
 					Interaction.Beep();
