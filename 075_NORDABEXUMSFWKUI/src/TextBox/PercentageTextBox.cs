@@ -400,9 +400,9 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
 					return;
 				}
 				float sngValue = Convert.ToSingle(e.Value);
-				// The "n" format uses current-culture group separators, for example 1234.5 becomes
+				// The "n" format uses invariant-culture group separators, for example 1234.5 becomes
 				// "1,234.50".
-				e.Value = sngValue.ToString("n");
+				e.Value = sngValue.ToString("n", CultureInfo.InvariantCulture);
 			}
 		}
 
@@ -419,8 +419,8 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
 				{					
 					// The value is round-tripped through the "n" format, so the stored value is
 					// rounded to two decimals, for example 12.345 is stored as 12.35.
-					sngValue = Convert.ToSingle(e.Value.ToString().Replace(strPercentage, ""));
-					e.Value = Single.Parse(sngValue.ToString("n"));
+					sngValue = Convert.ToSingle(e.Value.ToString().Replace(strPercentage, ""), CultureInfo.InvariantCulture);
+					e.Value = Single.Parse(sngValue.ToString("n", CultureInfo.InvariantCulture), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 				}
 			}
 
