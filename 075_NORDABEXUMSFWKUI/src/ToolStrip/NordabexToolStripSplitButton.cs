@@ -67,6 +67,33 @@ namespace NORDABEX.UMS.FWK.UI.ToolStrip
             base.OnClick(e);
         }
 
+        protected override void OnButtonClick(EventArgs e)
+        {
+            // Blocks ButtonClick handlers for users without permission.
+            if (!this.HasPermission)
+                return;
+            base.OnButtonClick(e);
+        }
+
+        protected override void OnDropDownOpened(EventArgs e)
+        {
+            // Closes the drop-down again for users without permission.
+            if (!this.HasPermission)
+            {
+                this.HideDropDown();
+                return;
+            }
+            base.OnDropDownOpened(e);
+        }
+
+        protected override void OnDropDownItemClicked(ToolStripItemClickedEventArgs e)
+        {
+            // Blocks DropDownItemClicked handlers for users without permission.
+            if (!this.HasPermission)
+                return;
+            base.OnDropDownItemClicked(e);
+        }
+
         public bool SelectNextWhenDisabled { get; set; }
 
         public DialogResult DialogResult { get; set; }
