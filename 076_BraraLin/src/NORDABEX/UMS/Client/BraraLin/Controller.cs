@@ -315,6 +315,7 @@ namespace NORDABEX.UMS.Client.BraraLin
                         // Each data row is placed relative to the previous row's cell, not to a
                         // counter: the first row lands on row 6 (header row 5 plus 1), and a row
                         // after a check change lands two rows down, for example 8 after 6.
+                        cell1col1 = xlWorkSheet.Cells[cell1col1.Row + num, cell1col1.Column];
                         cell1col2 = xlWorkSheet.Cells[cell1col2.Row + num, cell1col2.Column];
                         cell1col3 = xlWorkSheet.Cells[cell1col3.Row + num, cell1col3.Column];
                         cell1col4 = xlWorkSheet.Cells[cell1col4.Row + num, cell1col4.Column];
@@ -328,8 +329,9 @@ namespace NORDABEX.UMS.Client.BraraLin
                         cell1col12 = xlWorkSheet.Cells[cell1col12.Row + num, cell1col12.Column];
                         cell1col13 = xlWorkSheet.Cells[cell1col13.Row + num, cell1col13.Column];
 
-                        // Column 1 ("Check #") is never written for data rows; only columns 2
-                        // through 13 are filled, from row fields 0 through 11.
+                        // Column 1 ("Check #") receives the check identifier; columns 2
+                        // through 13 are filled from row fields 0 through 11.
+                        cell1col1.Value = CurentCheck;
                         cell1col2.Value = dr[0].ToString();
                         cell1col3.Value = dr[1].ToString();
                         cell1col4.Value = dr[2].ToString();
