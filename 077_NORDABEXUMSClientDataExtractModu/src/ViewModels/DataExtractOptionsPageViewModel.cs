@@ -68,13 +68,13 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
                 {
                     // Each flag setter writes all four backing fields directly rather than through
                     // the other setters. This avoids a chain of setter calls, and one
-                    // RaiseMeterOptionsChanged then notifies everything. _option is assigned
-                    // whatever the new value is.
+                    // RaiseMeterOptionsChanged then notifies everything. _option falls back to
+                    // None when a flag is turned off.
                     _option = DataExtractOptions.None;
                    _IsNone = value;
-                   _IsMeterSize = !value;
-                   _IsManufacturer = !value;
-                   _IsInstallationDate = !value;
+                   _IsMeterSize = false;
+                   _IsManufacturer = false;
+                   _IsInstallationDate = false;
                    RaiseMeterOptionsChanged();
                 }
             }
@@ -86,13 +86,13 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
             {
                 if (_IsMeterSize != value)
                 {
-                    // The other three flags are set to the opposite of value, so turning this one
-                    // on turns the rest off, as radio buttons would.
-                    _option = DataExtractOptions.MeterSize;
+                    // Turning this one on turns the rest off, as radio buttons would; turning it
+                    // off falls back to None.
+                    _option = value ? DataExtractOptions.MeterSize : DataExtractOptions.None;
                     _IsNone = !value;
                    _IsMeterSize = value;
-                   _IsManufacturer = !value;
-                   _IsInstallationDate  = !value;
+                   _IsManufacturer = false;
+                   _IsInstallationDate  = false;
                    RaiseMeterOptionsChanged();
                 }
             }
@@ -104,11 +104,11 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
             {
                 if (_IsManufacturer != value)
                 {
-                    _option = DataExtractOptions.Manufacturer;
+                    _option = value ? DataExtractOptions.Manufacturer : DataExtractOptions.None;
                    _IsNone = !value;
-                   _IsMeterSize = !value;
+                   _IsMeterSize = false;
                    _IsManufacturer = value;
-                   _IsInstallationDate =  !value;
+                   _IsInstallationDate =  false;
                    RaiseMeterOptionsChanged();
                 }
             }
@@ -120,10 +120,10 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
             {
                 if (_IsInstallationDate != value)
                 {
-                    _option = DataExtractOptions.InstallationDate;
+                    _option = value ? DataExtractOptions.InstallationDate : DataExtractOptions.None;
                     _IsNone = !value;
-                    _IsMeterSize = !value;
-                    _IsManufacturer = !value;
+                    _IsMeterSize = false;
+                    _IsManufacturer = false;
                     _IsInstallationDate = value;
                     RaiseMeterOptionsChanged();
                 }
