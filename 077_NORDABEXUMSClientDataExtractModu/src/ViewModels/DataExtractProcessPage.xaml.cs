@@ -490,18 +490,18 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
             if (!CanDoBrowseCommand()) return;
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "CSV File|*.csv";
-            // IsBrowseComplete is set after this block even when the dialog is cancelled, so the
-            // next run skips the overwrite prompt for whatever path is entered.
+            // IsBrowseComplete is set only when a file is chosen in the dialog, so a cancelled
+            // dialog leaves the overwrite prompt in place for a typed path.
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 // The dialog itself asks about overwriting, which is why a browsed path is not
                 // asked about again.
                 FilePath = sfd.FileName;
+                //for the purposes of dirty checkingand the inner workings of <ProcessRecords>
+                //this condition is necessary to set the value of IsBrowseComplete in all the calling 
+                //operations
+                IsBrowseComplete = true;
             }
-            //for the purposes of dirty checkingand the inner workings of <ProcessRecords>
-            //this condition is necessary to set the value of IsBrowseComplete in all the calling 
-            //operations
-            IsBrowseComplete = true;
         }
         #endregion
 
@@ -526,7 +526,7 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
         private bool HasWriteAccess(string path)
         {
             // Reads the ACL of the containing directory and looks for Write rules whose identity
-            // is one of the current user's groups; any matching Deny outweighs every Allow.
+            // is the current user or one of the user's groups; any matching Deny outweighs every Allow.
             try
             {
                 bool denied = false;
@@ -564,10 +564,10 @@ namespace NORDABEX.UMS.Client.DataExtractModule.ViewModels
                 if (securityInfo != null)
                 {
                     // Explicit and inherited rules are both read, as SecurityIdentifier so they
-                    // compare directly with the group SIDs.
+                    // compare directly with the user and group SIDs.
                     foreach (FileSystemAccessRule rule in securityInfo.GetAccessRules(true, true, typeof(SecurityIdentifier)))
                     {
-                        if (identity.Groups.Any(currentUserIdentityRef => currentUserIdentityRef.Equals(rule.IdentityReference)))
+                        if (rule.IdentityReference.Equals(identity.User) || identity.Groups.Any(currentUserIdentityRef => currentUserIdentityRef.Equals(rule.IdentityReference)))
                         {
                             // Any Write bit in the rule counts, not only the full Write set.
                             if ((rule.FileSystemRights & FileSystemRights.Write) > 0)
