@@ -127,10 +127,8 @@ namespace NORDABEX.UMS.Client.MassIrrigationFactorUpdateModuleClient.ViewModels
             try
             {
                 // Accepts tiers 1 to 255, the range that Convert.ToByte in PopulateMonthFactor
-                // takes. Text that is not a number, or is outside the Int16 range, throws and
-                // shows a message box; as SearchEnabled reads this, the message can appear on
-                // every re-evaluation.
-                return !string.IsNullOrEmpty(MassIrrigationFactorUpdateRateDetailViewModel.TierNo) && Convert.ToInt16(MassIrrigationFactorUpdateRateDetailViewModel.TierNo) > 0 && Convert.ToInt16(MassIrrigationFactorUpdateRateDetailViewModel.TierNo) < 256;
+                // takes. Text that is not a number, or is outside the Int16 range, returns false.
+                return !string.IsNullOrEmpty(MassIrrigationFactorUpdateRateDetailViewModel.TierNo) && short.TryParse(MassIrrigationFactorUpdateRateDetailViewModel.TierNo, out var tier) && tier > 0 && tier < 256;
             }
             catch (Exception ex)
             {
