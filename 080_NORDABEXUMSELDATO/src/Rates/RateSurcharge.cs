@@ -67,7 +67,7 @@ namespace NORDABEX.UMS.ELDATO.Rates
         }
 
         /// <summary>
-        /// Reset by neither Refresh nor any other shown code, so a reused record keeps its old
+        /// Reset to zero by Refresh, so a reused record does not keep its old
         /// threshold.
         /// </summary>
         public decimal UsageExceeded
@@ -117,8 +117,8 @@ namespace NORDABEX.UMS.ELDATO.Rates
 	    private decimal decRatePercent;
 	    private decimal decRateCost; 
         /// <summary>
-        /// Refresh leaves this field and decUsageExceeded unchanged, so both keep their previous
-        /// values after a reset.
+        /// Refresh sets this field and decUsageExceeded back to zero, so neither keeps its previous
+        /// value after a reset.
         /// </summary>
         private int intApplicationConditionID;
         private decimal decUsageExceeded;
@@ -147,6 +147,8 @@ namespace NORDABEX.UMS.ELDATO.Rates
             intBaseGLCodeID         = 0;
             decRatePercent          = 0.0m;
             decRateCost             = 0.0m;
+            intApplicationConditionID = 0;
+            decUsageExceeded        = 0.0m;
             // new DateTime(1,1,1) is DateTime.MinValue, the same as an unset DateTime field.
             dtDateAltered        = new DateTime(1,1,1);
             intUserAltered          = 0;
