@@ -404,7 +404,7 @@ namespace NORDABEX.UMS.Client.VOIPModule
             this.OnCallOffered(callDetails);
             // The per-call flags are reset so that a second test call with the same number can
             // start the wizard again.
-            if (this.callDtl.CallOffered || this.callDtl.CallWizardStarted)
+            if (this.callDtl != null && (this.callDtl.CallOffered || this.callDtl.CallWizardStarted))
             {
                 this.callDtl.CallOffered = false;
                 this.callDtl.CallWizardStarted = false;
@@ -580,7 +580,7 @@ namespace NORDABEX.UMS.Client.VOIPModule
                 }
                 // CallWizardStarted ensures that a repeated connect event does not open a second
                 // wizard.
-                if (!callDtl.CallWizardStarted)
+                if (callDtl != null && !callDtl.CallWizardStarted)
                 {
                     this.AcceptNotifyCall(this.NotifyIcon);
                     callDtl.CallWizardStarted = true;
