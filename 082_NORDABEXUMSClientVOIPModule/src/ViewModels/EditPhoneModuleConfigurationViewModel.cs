@@ -116,6 +116,14 @@ namespace NORDABEX.UMS.Client.VOIPModule.ViewModels
                         ConfigurationsFilterConditions.AllItemsView.MoveCurrentToFirst();
                     }
                 }
+                catch (NORDABEX.UMS.ExceptionManager.FacadeException exp)
+                {
+                    this.ShowMessageBox(Common.CustomMessage.Get(exp), MessageBoxButton.OK, MessageBoxImage.Error);
+                }
+                catch (Exception exp)
+                {
+                    this.ShowMessageBox(Common.CustomMessage.Get(exp), MessageBoxButton.OK, MessageBoxImage.Error);
+                }
                 finally
                 {
                     UseWaitCursor = false;
