@@ -69,6 +69,7 @@ namespace Nordabex.Ums.LanneRa
             catch (Exception e)
             {
                 eventLog1.WriteEntry(e.Message);
+                throw;
             }
         }
 
