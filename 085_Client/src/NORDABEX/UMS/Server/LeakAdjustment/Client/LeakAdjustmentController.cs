@@ -309,9 +309,9 @@ namespace NORDABEX.UMS.Server.LeakAdjustment.Client
             var columnHeader2 = ResourceHolder.GetReportColumns("lblBalance");       //Balance
             var columnHeader3 = ResourceHolder.GetReportColumns("lblErrorCode");     //Status
 
-            // Columns are passed in the order balance, status, message, which differs from the
-            // order the headers are declared in and from the field order in ThreeStrings.
-            ReportingUtils.ShowGenericThreeColumnReport(reportTitle, columnHeader2, columnHeader3, columnHeader1, errors, Owner);
+            // Columns are passed in the order message, balance, status, matching the field order
+            // in ThreeStrings.
+            ReportingUtils.ShowGenericThreeColumnReport(reportTitle, columnHeader1, columnHeader2, columnHeader3, errors, Owner);
         }
     }
 }
