@@ -69,6 +69,7 @@ namespace NORDABEX.UMS.Server.LeakAdjustment.Client
                 if (_previousUsages == value) return;
                 _previousUsages = value;
                 OnPropertyChanged("PreviousUsages");
+                OnPropertyChanged("PreviousCollection");
                 OnPropertyChanged("PreviousAverages");
             }
         }
@@ -122,8 +123,12 @@ namespace NORDABEX.UMS.Server.LeakAdjustment.Client
             set
             {
                 if (_currentUsages == value) return;
-                // No change notice is raised here, so bindings will not see a replaced collection.
+                // Change notices are raised here, so bindings see a replaced collection.
                 _currentUsages = value;
+                OnPropertyChanged("CurrentUsages");
+                OnPropertyChanged("CurrentCollection");
+                OnPropertyChanged("CurrentAverages");
+                OnPropertyChanged("TotalAdjustment");
             }
         }
 
