@@ -127,26 +127,36 @@ namespace NORDABEX.UMS.Client.ChargeRoundingModuleClient.ViewModels
 
         private void PopulateDataGridAsync()
         {
-            //Load grid
-            var data = RemoteObjects.Invoke<IChargeRounding, ModelCollection<UnevenTransactions>>(o => o.GetUnevenTransactions(AccessManager.CompanyID));
-
-            // A null result leaves the grid empty, the same as when there are no uneven
-            // transactions.
-            if (data != null)
+            try
             {
-                // Defers change notification so the grid refreshes once rather than once per added
-                // row.
-                using (DisplayItems.DeferUpdate())
+                //Load grid
+                var data = RemoteObjects.Invoke<IChargeRounding, ModelCollection<UnevenTransactions>>(o => o.GetUnevenTransactions(AccessManager.CompanyID));
+
+                // A null result leaves the grid empty, the same as when there are no uneven
+                // transactions.
+                if (data != null)
                 {
-                    foreach (var row in data)
+                    // Defers change notification so the grid refreshes once rather than once per added
+                    // row.
+                    using (DisplayItems.DeferUpdate())
                     {
-                        DisplayItems.AllItems.Add(row);
+                        foreach (var row in data)
+                        {
+                            DisplayItems.AllItems.Add(row);
+                        }
                     }
                 }
             }
-            // Runs even when nothing was loaded, so the controls are re-enabled once the call
-            // returns.
-            ThreadingHelper.SyncInvoke(() => IsPopulatingGrid = false);
+            catch (Exception exc)
+            {
+                ThreadingHelper.SyncInvoke(() => MessageBox.Show(exc.Message, "Charge Rounding Error", MessageBoxButton.OK, MessageBoxImage.Error));
+            }
+            finally
+            {
+                // Runs even when nothing was loaded, so the controls are re-enabled once the call
+                // returns.
+                ThreadingHelper.SyncInvoke(() => IsPopulatingGrid = false);
+            }
         }
         #endregion //Data Grid methods
         #region Command Methods
