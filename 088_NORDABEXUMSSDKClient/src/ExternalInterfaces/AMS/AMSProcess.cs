@@ -385,11 +385,13 @@ namespace NORDABEX.UMS.SDK.Client.ExternalInterfaces.AMS
             }
             catch (FacadeException fex)
             {
+                WillProcess = false;
                 MessageBox.Show(this, CustomMessageUtils.Get(fex), Text, MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
+                WillProcess = false;
                 MessageBox.Show(this, CustomMessageUtils.Get(ex), Text, MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
             }
