@@ -92,7 +92,7 @@ namespace NORDABEX.UMS.SDK.Client
                 return;
             }
 
-            this.ProcessCompleted?.Invoke(this, e.Result as ProcessStatus);
+            this.ProcessCompleted?.Invoke(this, e.Cancelled ? null : e.Result as ProcessStatus);
         }
 
         private void ProgressChanged(object sender, ProgressChangedEventArgs e)
