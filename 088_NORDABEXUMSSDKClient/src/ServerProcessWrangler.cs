@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.SDK.Client
             }
             catch
             {
-                return true;
+                return false;
             }
 
             if (processStatus.IsProcessing)
