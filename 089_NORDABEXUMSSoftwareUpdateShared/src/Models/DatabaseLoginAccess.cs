@@ -37,7 +37,7 @@ SELECT
     IS_SRVROLEMEMBER('dbcreator') AS Member_DbCreator,
     -- Intentionally commented.  This is almost certainly not required and will go away in a later update.
     --IS_MEMBER('db_backupoperator') AS Member_DbBackupOperator,
-    HAS_PERMS_BY_NAME(db_name(), 'SERVER', 'ALTER ANY LOGIN') AS Server_AlterAnyLogin
+    HAS_PERMS_BY_NAME(NULL, 'SERVER', 'ALTER ANY LOGIN') AS Server_AlterAnyLogin
 ";
 
         public string GetQueryString(string name)
