@@ -140,7 +140,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                     Id = dispute.charge.id,
                     Metadata = dispute.charge.metadata.ToList(),
                     Status = dispute.charge.status,
-                    Source = new TransactionSourceDto
+                    Source = dispute.charge.source == null ? null : new TransactionSourceDto
                     {
                         Address = dispute.charge.source.address_line1,
                         BankName = dispute.charge.source.bank_name,
@@ -297,8 +297,8 @@ namespace Nordabex.Providers.Payments.LormeRex
                     LocationNumber = transaction.TryGetMetadata("locationNumber"),
                     LocationId = transaction.TryGetMetadata("locationId"),
                     Invoice = transaction.TryGetMetadata("invoice"),
-                    Source = transaction.source.@object,
-                    CustomerName = transaction.source.name
+                    Source = transaction.source?.@object,
+                    CustomerName = transaction.source?.name
                 };
                 
                 // Estimates keep the processor's status. Otherwise any refunded money, whether a
