@@ -483,9 +483,8 @@ namespace NORDABEX.UMS.SDK.Server.BusinessObjects
 
         /// <summary>
         /// Writes one link row per company through the caller's helper and transaction, reusing a
-        /// single parameter list whose company ID and row version are reassigned on each pass. The
-        /// procedure's return code is not checked here, so only an exception from the call aborts
-        /// the loop.
+        /// single parameter list whose company ID and row version are reassigned on each pass. A
+        /// positive return code from the procedure is raised as an exception and aborts the loop.
         /// </summary>
         private static void UpdateCompanyAssociations(SQLHelperEX sqlHelper, RelayClientCredentials relayClientCredentials, IEnumerable<Company> companies, bool deleteOnNull)
         {
@@ -521,6 +520,13 @@ namespace NORDABEX.UMS.SDK.Server.BusinessObjects
                 rowVersionParameter.Value = company.RowVersion;
 
                 sqlHelper.ExecuteNonQuery("dbo.cusip_CompanyRelayClientCredentials_upd", parameters.ToArray());
+
+                var returnCode = DataStoreHelper.GetSafeInt32(returnCodeParameter);
+
+                if (returnCode > 0)
+                {
+                    throw new SDKException(returnCode, DataStoreHelper.GetSafeString(errMsgParameter));
+                }
             }
         }
         #endregion
