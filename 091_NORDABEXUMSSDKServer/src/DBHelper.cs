@@ -147,6 +147,12 @@ namespace NORDABEX.UMS.SDK.Server
             var errorMessage = parameters.AddErrorMessageParameter();
 
             DataStoreHelper.ExecuteNonQuery(parameters, StoredProcedure.StatementLetterPrintUpd);
+
+            var result = DataStoreHelper.GetSafeInt32(returnCode);
+            if (result != 0)
+            {
+                throw new SDKException(result, DataStoreHelper.GetSafeString(errorMessage));
+            }
         }
     }
 }
