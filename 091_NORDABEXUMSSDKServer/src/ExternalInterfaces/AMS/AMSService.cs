@@ -346,8 +346,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
 
 			// Entries are removed only here, so a finished processor stays in the shared registry
 			// until the caller shuts it down.
-			if(htProcess.ContainsKey(processID))
-				htProcess.Remove(processID);
+			lock (htProcess)
+			{
+				if(htProcess.ContainsKey(processID))
+					htProcess.Remove(processID);
+			}
 		}
 
 		
@@ -415,8 +418,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
 		{
 			// Random.Next gives a non-negative int. A repeat of an ID already registered makes
 			// Hashtable.Add throw ArgumentException before the process starts.
-			processor.ProcessID = rndProcess.Next();
-			htProcess.Add(processor.ProcessID, processor);
+			lock (htProcess)
+			{
+				processor.ProcessID = rndProcess.Next();
+				htProcess.Add(processor.ProcessID, processor);
+			}
 		}
 
 		/// <summary>
