@@ -79,7 +79,10 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.CreditReview
             processor.ProcessID = NextProcessID();
             // Hashtable.Add throws on a duplicate key, so two jobs drawing the same random ID make
             // the second export fail here.
-            htProcess.Add(processor.ProcessID, processor);
+            lock (htProcess.SyncRoot)
+            {
+                htProcess.Add(processor.ProcessID, processor);
+            }
         }
         /// <summary>
         /// Each export gets its own thread named after its ProcessID, so the job can be found by
@@ -259,8 +262,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.CreditReview
         {
             if (htProcess == null)
                 return;
-            if (htProcess.ContainsKey(processID))
-                htProcess.Remove(processID);
+            lock (htProcess.SyncRoot)
+            {
+                if (htProcess.ContainsKey(processID))
+                    htProcess.Remove(processID);
+            }
         }
         /// <summary>
         /// GetServerObject returns null for a provider with no export, which makes this call throw
