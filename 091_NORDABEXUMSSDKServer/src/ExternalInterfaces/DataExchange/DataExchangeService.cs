@@ -623,7 +623,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 			int processID = rndProcess.Next();
 			CommunityThread.Name = processType.ToString();
 
-			int propCount = dsProcessDetails.Tables["ProcessProperties"].Rows.Count;
+			int propCount = dsProcessDetails.Tables.Contains("ProcessProperties") ? dsProcessDetails.Tables["ProcessProperties"].Rows.Count : 0;
 			// With zero selected properties no thread starts and nothing is registered. The
 			// returned id then has no entry in htTotalRecords or dictProcessAssociation.
 			if(propCount > 0){
@@ -748,7 +748,8 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 
     foreach (int ctr in dictProcessAssociation[processID])
     {
-      IProcessController masterProcess = dictProcess[ctr];
+      IProcessController masterProcess;
+      if (!dictProcess.TryGetValue(ctr, out masterProcess)) continue;
       DataTable errorRec = masterProcess.GetProcessErrorRecords();
       if (errorRec != null && errorRec.Rows.Count > 0)
       {
@@ -770,16 +771,22 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 	{
 		int processID = -1;
 
-		// The seed comes from the current ticks. Dictionary.Add throws if the drawn id is already
-		// a key in dictProcess.
-		Random rnd = new Random((int)DateTime.Now.Ticks);
-		processID = rnd.Next();
-		
-		// The processor receives its id before it is stored, and it is stored under the id it
-		// reports back.
-		processor.SetProcessID(processID);
+		// The seed comes from a new Guid, and an id that is already a key in dictProcess is
+		// drawn again.
+		Random rnd = new Random(Guid.NewGuid().GetHashCode());
+		lock (dictProcess)
+		{
+			do
+			{
+				processID = rnd.Next();
+			} while (dictProcess.ContainsKey(processID));
 
-		dictProcess.Add(processor.GetProcessID(),processor);
+			// The processor receives its id before it is stored, and it is stored under the id it
+			// reports back.
+			processor.SetProcessID(processID);
+
+			dictProcess.Add(processor.GetProcessID(),processor);
+		}
 
 		return processID;
 	}
