@@ -187,7 +187,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
             else
             {
                 if(this.Crypto==CryptoProviderEnum.Encrypt)
-                    strFormattedValue = this.Encrypt(value);
+                    strFormattedValue = this.Encrypt(strFormattedValue);
                 return strFormattedValue;
             }            
         }
