@@ -345,18 +345,16 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
         {
             if (Application.Format == FileFormat.Delimited)
             {
-                // The check is against the section Length, not the actual split count, so a short
-                // line can still throw IndexOutOfRange.
-                if (f.StartPosition >= s.Length) return null;
+                // The check is against the actual split count of the current line.
+                if (f.StartPosition >= CurrentLength) return null;
 
                 return CurrentDelimited[f.StartPosition];
             }
             else
             {
                 // Fixed-width StartPosition is one-based, e.g. start 1 and size 5 reads characters
-                // 0 to 4. A field ending exactly at the last character is treated as out of range
-                // because of the >= check.
-                if (f.StartPosition + f.Size >= CurrentLength) return null;
+                // 0 to 4. A field ending exactly at the last character is within range.
+                if (f.StartPosition - 1 + f.Size > CurrentLength) return null;
 
                 return Current.Substring(f.StartPosition - 1, f.Size);
             }
@@ -379,6 +377,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
             // the end of input is reached.
             if (current != null)
                 Interlocked.Increment(ref _lineNum);
+            else
+            {
+                _reader.Dispose();
+                _reader = TextReader.Null;
+            }
 
             if (Application.Format == FileFormat.Delimited)
             {
@@ -444,18 +447,17 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 
         protected override void ProcessCore(object data)
         {
-            // Parsing completes before the Started event fires, and the status then goes straight
-            // to Stopped, never Completed.
-            this.LoadProcessRecords(data as DataTable);
+            // The Started event fires before parsing, and the status ends as Completed.
             this.StartProcess();
-            this.UpdateStatus(FileProcessStatus.Stopped);
+            this.LoadProcessRecords(data as DataTable);
+            this.UpdateStatus(FileProcessStatus.Completed);
         }
 
         public DataTable CreateDataTable(List<FileDataRecord> records)
         {
             DataTable dtRecords = new DataTable();
             // Columns come from the root section's first Length fields, named by Name. Records are
-            // keyed by MappingName, so lookups return null unless the two names match.
+            // keyed by MappingName, so lookups use MappingName.
             for (int i = 0; i < Application.Section.Length; i++)
             {
                 dtRecords.Columns.Add(Application.Section.Fields[i].Name);
@@ -466,7 +468,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
                 DataRow dr = dtRecords.NewRow();
                 for (int i = 0; i < Application.Section.Length; i++)
                 {
-                    dr[Application.Section.Fields[i].Name] = record[Application.Section.Fields[i].Name];
+                    dr[Application.Section.Fields[i].Name] = record[Application.Section.Fields[i].MappingName];
                 }
                 dtRecords.Rows.Add(dr);
             }
