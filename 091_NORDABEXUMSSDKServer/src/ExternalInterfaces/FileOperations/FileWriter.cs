@@ -169,7 +169,8 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 			fpStatus = FileProcessStatus.InProgress;
 			// Process runs synchronously, so Completed is set and the event raised only after all
 			// rows are written.
-			this.Process();
+			if (this.Process() == null)
+				return;
 			fpStatus = FileProcessStatus.Completed;
 
 			OnProcessCompleted(new FileProcessEventArgs(this));
