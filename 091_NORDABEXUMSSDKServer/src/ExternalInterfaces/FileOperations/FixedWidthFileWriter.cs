@@ -39,6 +39,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 			{
 				// Build one line of data
 				builder = new StringBuilder();
+				bool overlaps = false;
 
 				// Process all the fields for current row
 				foreach (IField fld in processor.Application.Section.Fields)
@@ -49,9 +50,10 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 
 					//	Check if the row is not prematurely extended
 					//	beyond the start position of the fields
-					if (builder.Length > fld.StartPosition)
+					if (builder.Length >= fld.StartPosition)
 					{
 						processor.ErrorRecords.ImportRow(row);
+						overlaps = true;
 						break;
 					}
 
@@ -60,6 +62,14 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 						builder.Append(string.Empty.PadLeft(fld.StartPosition - 1 - builder.Length));
 
 					builder.Append(fld.Value);
+				}
+
+				//	A rejected row is not written, but it is still counted, since FileText
+				//	is held back until every row is processed
+				if (overlaps)
+				{
+					processor.Increment();
+					continue;
 				}
 
 				//	Add padding to the end of the row if neccessary
