@@ -512,11 +512,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.WorkOrder
 	        {
                 workOrderProviders.Add(provider as WorkOrderProvider<object>);
 	        }
-            // Throws InvalidOperationException when the company has active configurations but none
-            // for providerID, unlike the null return when none are active at all.
+            // Returns null when the company has active configurations but none for providerID,
+            // as when none are active at all.
             // Non-WorkOrderProvider entries become null after the "as" cast and would throw on
             // p.ProviderID.
-            return workOrderProviders.First(p => p.ProviderID == providerID);
+            return workOrderProviders.FirstOrDefault(p => p.ProviderID == providerID);
         }
 
         public DataTable ListInterfaceUsers(InterfaceType type)
