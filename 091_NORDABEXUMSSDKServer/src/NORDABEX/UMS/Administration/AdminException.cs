@@ -112,6 +112,9 @@ namespace NORDABEX.UMS.Administration
 		public AdminException(SerializationInfo info, StreamingContext context) : base(info, context) 
 		{
 			strMessage = info.GetString("ExcpMessage");
+			foreach(SerializationEntry entry in info)
+				if(entry.Name == "ExcpErrorCode")
+					this.intErrorCode = (int)entry.Value;
 		}
 		#endregion
 
@@ -121,6 +124,7 @@ namespace NORDABEX.UMS.Administration
 			// Message text has to be written here because the serialization constructor reads it
 			// back under the same key.
 			info.AddValue("ExcpMessage", strMessage);
+			info.AddValue("ExcpErrorCode", intErrorCode);
 		}
 		#region Helper functions
 		/// <summary>
