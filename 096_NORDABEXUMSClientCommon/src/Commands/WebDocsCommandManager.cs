@@ -149,9 +149,10 @@ namespace NORDABEX.UMS.Client.Common.Commands
 
             break;
           case WebDocsType.UserGuide:
-                    // Opens the guide address with the shell default handler; the location
-                    // argument is not used for this type.
-                    System.Diagnostics.Process.Start(RemoteSettingsManager.GetRemoteSettings().Zendesk.UserGuideUri);
+                    // Opens the guide address with the shell default handler; the location is
+                    // appended directly to the guide address, and a blank location uses the base alone.
+                    var guideUri = RemoteSettingsManager.GetRemoteSettings().Zendesk.UserGuideUri;
+                    System.Diagnostics.Process.Start(string.IsNullOrWhiteSpace(location) ? guideUri : $"{guideUri}{location}");
             break;
         }
       }
