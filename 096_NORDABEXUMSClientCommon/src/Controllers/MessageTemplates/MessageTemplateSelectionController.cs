@@ -226,7 +226,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers.MessageTemplates
             view.Title = controller.IsCompany ? ResourceHolder.GetString(ResourceKeys.SetupCompanyCommunicationPrefMessageTemplate)
                 : ResourceHolder.GetString(ResourceKeys.SetupCommunityCommunicationPrefMessageTemplate);
             view.OwnerForm = owner;
-            controller.Initialize();
+            if (!controller.Initialize()) return null;
 
             bool? result = view.ShowDialog();
             if (!result.Value) return null;
