@@ -145,7 +145,7 @@ namespace NORDABEX.UMS.Client.Common.Controllers
             // A null report list means no report is selected; nothing is started and the previous
             // worker, if any, is kept.
             if (report is null)
-                MessageService.ShowError(ResourceHolder.GetMessage(ClientExceptionName.ReportNotSelected));
+                MessageService?.ShowError(ResourceHolder.GetMessage(ClientExceptionName.ReportNotSelected));
             else
             {
                 // Both tasks start immediately and run in parallel with each other; the worker
