@@ -148,8 +148,9 @@ namespace NORDABEX.UMS.Client.Common.Controls.Company.CompanyACH
 			if (Row == null)
 				return;
 
-			// Selecting the first cell is enough to make the row current, which in turn raises
+			// Making the first cell current makes the row current, which in turn raises
 			// CurrentRowChanged and updates SelectedACHOptional.
+			Grid.CurrentCell = Row.Cells[0];
 			Row.Cells[0].Selected = true;
 			Grid.Focus();
 
