@@ -126,12 +126,12 @@ namespace NORDABEX.UMS.Client.Common.Controls.Customer
                     }
 
 
-                    // When NoteID is 0 and no pending document matched the row, CloneEx is called
-                    // on null here.
+                    // When NoteID is 0 and no pending document matched the row, the dialog gets
+                    // null here.
                     if (NoteID == 0)
                     {
                         //Assign a copy of the original unmodified document to the targetForm, since on cancel the original will still be stored in the control.
-                        targetForm.NewCustomerDocument = newCustomerDocument.CloneEx();
+                        targetForm.NewCustomerDocument = newCustomerDocumentClone;
                     }
 
 
