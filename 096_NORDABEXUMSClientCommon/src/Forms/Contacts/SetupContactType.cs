@@ -216,7 +216,9 @@ namespace NORDABEX.UMS.Client.Common.Forms.Contacts
 		{
 			DataRow dr = GetSelectedRow();
 			NORDABEX.UMS.Shared.Models.ContactType currentContactType = GetContactTypeModelFromEditingRow(dr); 
-			// No null check here: with no selected row, the model is null and this line throws.
+			// With no selected row, the model is null and there is nothing to edit.
+			if (currentContactType == null)
+				return;
 			EditContactTypeController.EditContact(this, currentContactType.ContactTypeID);
 					
             this.PopulateGrid();
