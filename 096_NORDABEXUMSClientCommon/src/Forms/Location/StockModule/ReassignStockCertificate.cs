@@ -114,6 +114,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Location.StockModule
             try
             {
                 blnReassignLocationChanged = true;
+                ReassignLocationID = 0;
             }
             catch (Exception ex)
             {
