@@ -82,7 +82,7 @@ namespace NORDABEX.UMS.Client.Controllers.Common
             });
             
             // Reloads the list after the delete attempt, even if that attempt failed.
-            Refresh();
+            TryExecute(() => Refresh());
         }
         public override bool Refresh()
         {           
