@@ -96,6 +96,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 		private bool blnIsCustomerStatusActive = true;
 		private bool blnIsServiceRateFilterActive = true;
 		private bool blnIsExcludeEnabled = true;
+		private bool blnIsRevenueClassTabShown = false;
 		private const int UTILITYSTATUS = 1;
 		private const int CUSTOMERUDC = 2;
 		private const int LOCATIONUDC = 3;
@@ -1229,9 +1230,8 @@ namespace NORDABEX.UMS.Client.Forms.Common
 			}
 			if (dtbRevenueClassSelected.Rows.Count > 0)
 			{
-				// strCriteria is not reset, so when both are present this description starts with
-				// the status text. For example: "Customer Status = Active OR FinalRevenue Class
-				// Res".
+				// strCriteria is reset, so this description holds only the revenue class text.
+				strCriteria = "";
 				strCriteria = strCriteria + "Revenue Class ";
 				for (var i = 0; i <= dtbRevenueClassSelected.Rows.Count - 1; i++)
 				{
@@ -1319,10 +1319,12 @@ namespace NORDABEX.UMS.Client.Forms.Common
 		/// </summary>
 		private void tpgAddCodeFilters_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Opening the revenue tab checks the saved classes again, so they show once the list
-			// has loaded.
-			if ((Object) tpgAddCodeFilters.SelectedTab == tpgRevenueClass && dtbRevenueClassSelected.Rows.Count > 0)
+			// Opening the revenue tab the first time checks the saved classes again, so they show
+			// once the list has loaded.
+			if ((Object) tpgAddCodeFilters.SelectedTab == tpgRevenueClass && dtbRevenueClassSelected.Rows.Count > 0
+				&& !blnIsRevenueClassTabShown)
 			{
+				blnIsRevenueClassTabShown = true;
 				AddToRevenueClass();
 			}
 		}
