@@ -228,8 +228,8 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
         #region btnCapture_Click
         /// <summary>
-        /// Scans one page, writes it out as a TIFF and opens it for review. The finally block
-        /// clears the flag on every pass, so the loop runs at most once whichever answer is given.
+        /// Scans one page, writes it out as a TIFF and opens it for review. The loop scans again
+        /// while the user asks to recapture, and stops when no page comes back or on an error.
         /// </summary>
         protected void btnCapture_Click(object sender, EventArgs e)
         {
@@ -266,15 +266,21 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         }
                         else
                         {
-                            // Answering Yes drops the new page from the list, but abFileContents
-                            // still holds the TIFF that includes it.
+                            // Answering Yes drops the new page from the list and rebuilds
+                            // abFileContents without it.
                             pages.Remove(Image);
+                            abFileContents = MergeImagesToMultiFrameTif(pages.ToArray());
                         }
                     }
+                    else
+                    {
+                        flag = false;
+                    }
                 }
-                finally
+                catch
                 {
                     flag = false;
+                    throw;
                 }
             }
         }
@@ -307,6 +313,10 @@ namespace NORDABEX.UMS.Client.Forms.Common
                 eps2.Param[0] = ep2;
                 first.SaveAdd(img, eps2);
             }
+
+            var epsFlush = new EncoderParameters(1);
+            epsFlush.Param[0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.Flush);
+            first.SaveAdd(epsFlush);
 
             return ms.ToArray();
         }
