@@ -764,6 +764,11 @@ namespace NORDABEX.UMS.Client.Forms.Wizards
         PageControl = Activator.CreateInstance(PageControlType) as WizardPageControl;
       }
 
+      if (PageControl == null)
+      {
+        return;
+      }
+
       PageControl.Dock = DockStyle.Fill;
       PageControl.Visible = false;
 
