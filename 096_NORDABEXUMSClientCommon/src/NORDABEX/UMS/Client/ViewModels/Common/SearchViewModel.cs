@@ -1177,13 +1177,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
                                 // count rather than the client's row count.
                                 this.ProgressMessage = GetResultProgressMessage(resultProcessTickCount, processStatus.TotalRecordsCount);
 
-                                if (processStatus.IsProcessing && !this.IsCancelingSearch)
-                                {
-                                    queryStatusTimer.Start();
-                                }
                             }
                         }
                     }
+                }
+
+                if ((processStatus != null) && processStatus.IsProcessing && !this.IsCancelingSearch)
+                {
+                    queryStatusTimer.Start();
                 }
 
                 // The search ends on a query failure, on completion, or on cancellation. The
