@@ -438,15 +438,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
 		}
 
 		/// <summary>
-		/// Two entries are equal when they share a RecordIndex or the same customer and location
-		/// pair. GetHashCode only uses CustomerID and LocationID, so two entries equal by
-		/// RecordIndex alone can hash differently, and hashed collections will not treat them as
-		/// one.
+		/// Two entries are equal when they share a RecordIndex and the same customer and location
+		/// pair. GetHashCode uses CustomerID and LocationID, so equal entries always hash alike.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
 			var that = obj as AccountPaymentEntryViewModel;
-			return that != null && (RecordIndex == that.RecordIndex || ((CustomerID == that.CustomerID) && (LocationID == that.LocationID)));
+			return that != null && (RecordIndex == that.RecordIndex && ((CustomerID == that.CustomerID) && (LocationID == that.LocationID)));
 		}
 
 		public override int GetHashCode()
