@@ -182,9 +182,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
             if (BatchID <= 0)
                 return;
 
-            // If the fetch returns null, BatchViewModel becomes null and the getters that read it
-            // will throw afterwards.
-            BatchViewModel = CreateBatchViewModel(BatchID);
+            // If the fetch returns null, the current batch is kept and nothing is reloaded.
+            BatchViewModel newBatchViewModel = CreateBatchViewModel(BatchID);
+            if (newBatchViewModel == null)
+                return;
+            BatchViewModel = newBatchViewModel;
             UpdateBatchTotalsAsync();
         }
 
