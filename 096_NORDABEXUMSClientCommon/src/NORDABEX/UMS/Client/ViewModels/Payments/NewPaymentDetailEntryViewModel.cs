@@ -784,12 +784,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
         /// <summary>
         /// Despite its name, this returns whether the Reference rule passes, which is what the
         /// IsTrue attribute expects. It fails only for Misc or ACH when IsMandatory is set and
-        /// Reference is empty. A null SelectedPayMethod throws.
+        /// Reference is empty. With no payment method selected, the rule passes.
         /// </summary>
         private Boolean IsReferenceMandatory()
         {
-            if (CorePayMethod.Misc == SelectedPayMethod.CorePayMethod ||
-                    CorePayMethod.ACH == SelectedPayMethod.CorePayMethod)
+            if (CorePayMethod.Misc == SelectedCorePaymentMethod ||
+                    CorePayMethod.ACH == SelectedCorePaymentMethod)
             {
                 if (IsMandatory == true)
                 {
@@ -829,7 +829,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
         {
             get
             {
-                return (SelectedPayMethod.CorePayMethod != CorePayMethod.CreditCard ||
+                return (SelectedCorePaymentMethod != CorePayMethod.CreditCard ||
                         SelectedRecurringPayOption == null ||
                         (SelectedRecurringPayOption.ID != RecurringPayOptionType.FixedAmount && SelectedRecurringPayOption.ID != RecurringPayOptionType.MaximumAmount) ||
                         RecurringPaymentAmount > 0.005);
