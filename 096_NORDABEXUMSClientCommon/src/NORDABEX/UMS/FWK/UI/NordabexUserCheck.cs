@@ -156,10 +156,10 @@ namespace NORDABEX.UMS.FWK.UI
             if (isPIV)
             {
                 Form parentForm = this.FindForm();
-                parentForm.Close();
-                parentForm.Dispose();
                 Save();
                 NotifyStateChange();
+                parentForm.Close();
+                parentForm.Dispose();
                 return;
             }
 
@@ -466,8 +466,8 @@ namespace NORDABEX.UMS.FWK.UI
                 if (chosenCertificates.Count > 0)
                 {
                     _logger.Debug("A cert was selected. We are going to try and trigger PIN validation.");
-                    RSACryptoServiceProvider key =
-                       (RSACryptoServiceProvider)chosenCertificates[0].PrivateKey;
+                    RSA key =
+                       chosenCertificates[0].GetRSAPrivateKey();
 
                     if (key == null)
                     {
