@@ -130,9 +130,10 @@ namespace NORDABEX.UMS.Client.Common.Utils
             }
 
             // For an export this opens the options dialog before any report is loaded. If the
-            // dialog is cancelled, the action stays ExportToFile and FileName and Format keep
-            // their defaults.
+            // dialog is cancelled, nothing is loaded or produced.
             var actionData = PrepareReportAction(action, ownerWindow);
+            if (actionData == null)
+                return;
             // IsModal is set after PrepareReportAction because that method builds a fresh
             // ReportActionData each time.
             actionData.IsModal = isModal;
@@ -146,8 +147,8 @@ namespace NORDABEX.UMS.Client.Common.Utils
 
             ReportDocument reportDocument = GetReportDocument(report, reportView);
 
-            // A null document means the chosen report has no file name. In that case nothing is
-            // shown and no message is given.
+            // A null document means no report was chosen or it has no file name. In that case
+            // nothing is shown and no message is given.
             if (reportDocument != null)
             {
                 #region resize images if needed
@@ -282,6 +283,10 @@ namespace NORDABEX.UMS.Client.Common.Utils
                         result.Format = exportDialog.ExportFormat;
                         result.FileName = exportDialog.ExportFileName;
                         result.IsAttachment = exportDialog.ExportAsAttachment;
+                    }
+                    else
+                    {
+                        return null;
                     }
                 }
             }
@@ -776,7 +781,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
                     if (fieldCode.StartsWith(" MERGEFIELD"))
                     {
                         //  Parse field-code, strip out only the field name
-                        System.Text.RegularExpressions.Match mm = System.Text.RegularExpressions.Regex.Match(fieldCode, @"\s*MERGEFIELD\s*([a-zA-Z0-9]*)");
+                        System.Text.RegularExpressions.Match mm = System.Text.RegularExpressions.Regex.Match(fieldCode, @"\s*MERGEFIELD\s*""?([^""\s\\]*)");
 
                         string tempFieldName = string.Empty;
                         if (mm.Success && mm.Groups.Count > 1)
@@ -896,7 +901,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
         {
             // A report without a file name yields null rather than an exception. Callers must
             // check for null before using the document.
-            return !string.IsNullOrEmpty(report.ReportFileName) ? GetLatestReportDocument(report, reportView) : null;
+            return report != null && !string.IsNullOrEmpty(report.ReportFileName) ? GetLatestReportDocument(report, reportView) : null;
         }
 
         #endregion Report helpers
