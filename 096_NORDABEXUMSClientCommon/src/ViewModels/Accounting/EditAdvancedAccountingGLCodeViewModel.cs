@@ -446,7 +446,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Accounting
                 // least the minimum time below.
                 DateTime StartTime = DateTime.Now;
 
-                if (_GLCode.HasChanges)
+                if (_GLCode.HasChanges || CFHasChanges)
                 {
                     using (_GLCode.DeferUpdate())
                     {
