@@ -80,8 +80,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.ApplicationSetup
                 }
                 else
                 {
-                    // XOR clears this flag and leaves any other group flags as they are.
-                    SelectedCommandType ^= ApplicationSetupCommandType.System;
+                    // Masking clears this flag and leaves any other group flags as they are.
+                    SelectedCommandType &= ~ApplicationSetupCommandType.System;
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.ApplicationSetup
                 }
                 else
                 {
-                    SelectedCommandType ^= ApplicationSetupCommandType.Company;
+                    SelectedCommandType &= ~ApplicationSetupCommandType.Company;
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.ApplicationSetup
                 }
                 else
                 {
-                    SelectedCommandType ^= ApplicationSetupCommandType.Lookup;
+                    SelectedCommandType &= ~ApplicationSetupCommandType.Lookup;
                 }
             }
         }
