@@ -158,9 +158,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.ApplicationSetup
         {
             switch (e.PropertyName)
             {
-                // IsUpdating is relayed as IsSystemCheckBoxNoteUpdating, which also gates
+                // IsUpdatingValues is relayed as IsSystemCheckBoxNoteUpdating, which also gates
                 // CanToggleCheckBox.
-                case nameof(SetupNoteViewModel.IsUpdating):
+                case nameof(SetupNoteViewModel.IsUpdatingValues):
                     OnPropertyChanged(() => IsSystemCheckBoxNoteUpdating);
                     OnPropertyChanged(() => CanToggleCheckBox);
                     break;
