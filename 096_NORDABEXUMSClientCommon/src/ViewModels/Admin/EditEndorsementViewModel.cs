@@ -224,17 +224,18 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             var SelectedEndorsementDefinition = new EndorsementDefinitionViewModel(newEndorsementDefinition);
             try
             {
-                // Any failure is shown to the user, and the form still closes below without a
-                // retry.
+                // Any failure is shown to the user, and the form stays open so the edits are kept.
                 RemoteObjects.Invoke<IAdministration>(r => r.PersistEndorsementDefinition(SelectedEndorsementDefinition.Model));
             }
             catch (FacadeException fe)
             {
                 this.ShowMessageBox(fe);
+                return;
             }
             catch (Exception e)
             {
                 this.ShowMessageBox(e, ErrorType.Form);
+                return;
             }
             DoCloseCommand();
         }
@@ -291,6 +292,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
         private bool CanDoPutEndorsementTagInTextBoxCommand()
         {
             if (_EndorsementDefinitionViewModel.EndorsementDefinitionText == null)
+                return false;
+            if (_SelectedEndorsementTag == null)
                 return false;
 
             return IsAdmin;
