@@ -227,12 +227,15 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 
             Boolean result = false;
             Boolean revertCertificateValidationCallback = false;
+            RemoteCertificateValidationCallback relayCertificateValidationCallback = null;
             try
             {
                 if (relayServer.IgnoreCertificateErrors)
                 {
+                    String relayHost = new Uri(relayServer.RelayServerURL.ToString()).Host;
+                    relayCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None || (String.Equals((sender as HttpWebRequest)?.RequestUri.Host, relayHost, StringComparison.OrdinalIgnoreCase) && RemoteCertificateValidationCallback(sender, certificate, chain, sslPolicyErrors));
                     revertCertificateValidationCallback = true;
-                    ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(ServicePointManager.ServerCertificateValidationCallback, new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback));
+                    ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(ServicePointManager.ServerCertificateValidationCallback, relayCertificateValidationCallback);
                 }
 
                 result = InnerSaveCore(clientCredentials, companyCredentials, relayServer);                
@@ -263,7 +266,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             {
                 if (revertCertificateValidationCallback)
                 {
-                    ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Remove(ServicePointManager.ServerCertificateValidationCallback, new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback));
+                    ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Remove(ServicePointManager.ServerCertificateValidationCallback, relayCertificateValidationCallback);
                 }
 
                 UseWaitCursor = false;
