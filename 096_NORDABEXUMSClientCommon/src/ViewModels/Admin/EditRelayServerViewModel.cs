@@ -368,6 +368,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 
             bool callBackHookUp = false;
             bool closeForm = false;
+            System.Net.Security.RemoteCertificateValidationCallback certificateCallback = null;
 
             try
             {
@@ -409,8 +410,15 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 
                 if (relayServer.IgnoreCertificateErrors)
                 {
+                    string relayHost = new Uri(relayServer.Model.RelayServerURL.ToString()).Host;
+                    certificateCallback = (sender, certificate, chain, sslPolicyErrors) =>
+                        sslPolicyErrors == SslPolicyErrors.None ||
+                        (sender is HttpWebRequest &&
+                         String.Equals(((HttpWebRequest)sender).RequestUri.Host, relayHost,
+                             StringComparison.OrdinalIgnoreCase) &&
+                         RemoteCertificateValidationCallback(sender, certificate, chain, sslPolicyErrors));
                     ServicePointManager.ServerCertificateValidationCallback +=
-                        RemoteCertificateValidationCallback;
+                        certificateCallback;
                     callBackHookUp = true;
                 }
                 if (!TestGatewayConnection(relayServer.Model))
@@ -534,7 +542,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
                 if (callBackHookUp)
                 {
                     ServicePointManager.ServerCertificateValidationCallback -=
-                        RemoteCertificateValidationCallback;
+                        certificateCallback;
                 }
                 this.UseWaitCursor = false;
                 this.IsSaving = false;
