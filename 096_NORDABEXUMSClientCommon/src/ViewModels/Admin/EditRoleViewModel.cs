@@ -67,13 +67,13 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
         }
 
         /// <summary>
-        /// The whole form counts as initializing only while this view model and both child view
-        /// models all report it; the AND makes it false as soon as any one finishes.
+        /// The whole form counts as initializing while this view model or either child view
+        /// model reports it; the OR keeps it true until every one has finished.
         /// </summary>
         public override bool IsInitializing
         {
             get
-            { return base.IsInitializing && EditRoleMembersViewModel.IsInitializing && EditRolePermissionsViewModel.IsInitializing; }
+            { return base.IsInitializing || EditRoleMembersViewModel.IsInitializing || EditRolePermissionsViewModel.IsInitializing; }
             set { base.IsInitializing = value; }
         }
 
