@@ -289,9 +289,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Roles
         {
             get
             {
-                // This is true only while the base and both children all report initializing. As
-                // soon as any one of them finishes, the combined value turns false.
-                return base.IsInitializing && this.CompanyRoleTypeMembers.IsInitializing && this.PropertyRoleTypeMembers.IsInitializing;
+                // This is true while the base or either child reports initializing. Only when all
+                // of them have finished does the combined value turn false.
+                return base.IsInitializing || this.CompanyRoleTypeMembers.IsInitializing || this.PropertyRoleTypeMembers.IsInitializing;
             }
             set
             {
