@@ -309,9 +309,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
         protected virtual void OnIsInitializingChanged()
         {
             OnPropertyChanged(() => IsInitializing);
-            // The command's CanExecute depends on IsInitializing, so it has to be re-queried each
+            // The commands' CanExecute depends on IsInitializing, so it has to be re-queried each
             // time that value changes.
             RaiseSelectSecurityUserMemberTypeEvents();
+            ThreadingHelper.SyncInvoke(DelegateCommand.InvalidateRequerySuggested);
         }
 
         public void InitializeAsync(PrePopulateSecurityReports Prepopulate)
