@@ -264,7 +264,16 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
         protected override void DoRestartCommandCore()
         {
             RaiseRequestClose(false);
-            FilterPageType = FilterPageType.ChooseCompanyOrCommunity;
+            if (CanChooseProperties)
+            {
+                ChosenFilterType = FilterPageType.None;
+                FilterPageType = FilterPageType.ChooseCompanyOrCommunity;
+            }
+            else
+            {
+                ChosenFilterType = FilterPageType.Company;
+                FilterPageType = FilterPageType.Company;
+            }
         }
 
         protected override DataSet GetReportData()
