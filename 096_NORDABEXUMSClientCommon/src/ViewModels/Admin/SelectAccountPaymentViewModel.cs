@@ -96,14 +96,13 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             if (!CanSelectAccount())
                 return;
 
-            // If nothing is selected, SelectedAccountPayment is null and this line throws, since
-            // CanSelectAccount never blocks.
+            // CanSelectAccount blocks when nothing is selected, so SelectedAccountPayment is set here.
             SelectedAccountID = SelectedAccountPayment.AccountID;
             RaiseRequestClose(true);
         }
         private bool CanSelectAccount()
         {
-            return true;
+            return SelectedAccountPayment != null;
         }
 
         private void DoClose()
