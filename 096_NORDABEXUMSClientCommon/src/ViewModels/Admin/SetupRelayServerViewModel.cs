@@ -39,13 +39,16 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
         private readonly DelegateCommand _TestClientCommand;
         private readonly DelegateCommand _CloseCommand;
 
+        [ThreadStatic]
+        private static bool _IgnoreRelayCertificateErrors;
+
         private static bool RemoteCertificateValidationCallback(
             object sender,
             System.Security.Cryptography.X509Certificates.X509Certificate certificate,
             System.Security.Cryptography.X509Certificates.X509Chain chain,
             System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
-            return true;
+            return _IgnoreRelayCertificateErrors || sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
 
         public RelayServerViewModel RelayServer
@@ -368,7 +371,15 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
                         var clientCreds = new RelayCredentials() { UserName = clientCredentials.UserName };
                         try
                         {
-                            RelayServerWebApiUtility.RemoveClientCredentials(server, globalCredentials, clientCreds);
+                            try
+                            {
+                                _IgnoreRelayCertificateErrors = serverCertificateValidation;
+                                RelayServerWebApiUtility.RemoveClientCredentials(server, globalCredentials, clientCreds);
+                            }
+                            finally
+                            {
+                                _IgnoreRelayCertificateErrors = false;
+                            }
                         }
                         catch (FaultException<SecurityFault> faultEx)
                         {
