@@ -281,8 +281,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin {
 
 				var provider = PaymentGatewayClientManager.Instance.GetCreditCardProvider(ActiveGateway.Model.Vendor);
 				// The result is not inspected; a failure surfaces only as an exception, which is
-				// not caught here.
+				// reported to the user here.
 				var res = await Controller.MakeRelayServerPayment(p, provider, null);
+			} catch (Exception ex) {
+				this.ShowMessageBox(ex.Message, MessageBoxButton.OK, MessageBoxImage.Error);
 			} finally {
 				base.UseWaitCursor = false;
 				IsTesting = false;
