@@ -479,7 +479,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common {
 
 					if (!string.IsNullOrEmpty(AccountNumber)) {
 						altSearchText = AccountNumber;
-						altSearchType = SearchType.LocationNumber;
+						altSearchType = SearchType.AccountNumber;
 					}
 					break;
 
