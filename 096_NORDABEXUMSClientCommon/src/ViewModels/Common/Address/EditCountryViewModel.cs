@@ -303,14 +303,17 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Address
                 this.ActiveCountry.Model.UserAltered = Country.UserAltered;
                 this.ActiveCountry.Model.RowVersion = Country.RowVersion;
                 this.ActiveCountry.Model.CountryAddressConfig = Country.CountryAddressConfig;
-                this.ActiveCountry.Model.CountryAddressConfig.DateAltered = Country.CountryAddressConfig.DateAltered;
-                this.ActiveCountry.Model.CountryAddressConfig.UserAltered = Country.CountryAddressConfig.UserAltered;
-                this.ActiveCountry.Model.CountryAddressConfig.RowVersion = Country.CountryAddressConfig.RowVersion;
-                this.ActiveCountry.RequireAddressLine2 = Country.CountryAddressConfig.RequireAddressLine2;
-                this.ActiveCountry.RequireAddressLine3 = Country.CountryAddressConfig.RequireAddressLine3;
-                this.ActiveCountry.RequireAddressLine4 = Country.CountryAddressConfig.RequireAddressLine4;
-                this.ActiveCountry.RequireState = Country.CountryAddressConfig.RequireState;
-                this.ActiveCountry.RequireCounty = Country.CountryAddressConfig.RequireCounty;
+                if (Country.CountryAddressConfig != null)
+                {
+                    this.ActiveCountry.Model.CountryAddressConfig.DateAltered = Country.CountryAddressConfig.DateAltered;
+                    this.ActiveCountry.Model.CountryAddressConfig.UserAltered = Country.CountryAddressConfig.UserAltered;
+                    this.ActiveCountry.Model.CountryAddressConfig.RowVersion = Country.CountryAddressConfig.RowVersion;
+                    this.ActiveCountry.RequireAddressLine2 = Country.CountryAddressConfig.RequireAddressLine2;
+                    this.ActiveCountry.RequireAddressLine3 = Country.CountryAddressConfig.RequireAddressLine3;
+                    this.ActiveCountry.RequireAddressLine4 = Country.CountryAddressConfig.RequireAddressLine4;
+                    this.ActiveCountry.RequireState = Country.CountryAddressConfig.RequireState;
+                    this.ActiveCountry.RequireCounty = Country.CountryAddressConfig.RequireCounty;
+                }
                 this.ActiveCountry.Model.AddressLayoutLines = Country.AddressLayoutLines;
 
                 // Layout lines are appended to the text one by one, each followed by a new line,
@@ -590,7 +593,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Address
 
         private void DoPutStandardAddressFieldInTextBoxCommand()
         {
-            if (!CanDoPutStandardAddressFieldInTextBoxCommand())
+            if (!CanDoPutStandardAddressFieldInTextBoxCommand() || _SelectedStandardAddressField == null)
                 return;
 
             AppendAddressLayoutText();
