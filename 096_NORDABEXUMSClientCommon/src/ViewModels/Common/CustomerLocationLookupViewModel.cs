@@ -215,9 +215,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common
 
     private void GetMapLocation()
     {
-      // Assumes SelectedAccount.Location is set. A CustomerDisplayNo lookup skips
-      // PopulateLocation, which leaves Location null here.
-      if (!string.IsNullOrEmpty(SelectedAccount.Location.LocationNo))
+      // A CustomerDisplayNo lookup skips PopulateLocation, which leaves Location null; nothing
+      // is done in that case.
+      if (SelectedAccount.Location != null && !string.IsNullOrEmpty(SelectedAccount.Location.LocationNo))
       {
         LocationViewModel data = RequestLocationInfoCardData();
         if (data == null)
