@@ -532,12 +532,21 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions
 				return GetIsCustomMatch(filterField, FilterCondition.Value, Item, FilterCondition.WildcardType.SearchWildcard);
 
 			// Get property
-			PropertyInfo ItemProperty = Item.GetType().GetProperty(FilterCondition.FilterFieldInfo.PropertyName);
+			// A dotted path is followed through nested properties; a null along the way gives a null value.
+			object PropertyValue = Item;
+			PropertyInfo ItemProperty = null;
+			foreach (string PathPart in FilterCondition.FilterFieldInfo.PropertyName.Split('.'))
+			{
+				if (PropertyValue == null) break;
+				ItemProperty = PropertyValue.GetType().GetProperty(PathPart);
+				if (ItemProperty == null) break;
+				PropertyValue = ItemProperty.GetValue(PropertyValue, null);
+			}
 			// An item type without the named property is treated as a match rather than excluded.
 			if (ItemProperty == null) return true;
 
 			// Return filter match
-			return GetIsFilterMatch(FilterCondition.FilterFieldInfo, FilterCondition.WildcardType.SearchWildcard, FilterCondition.Value, ItemProperty.GetValue(Item, null));
+			return GetIsFilterMatch(FilterCondition.FilterFieldInfo, FilterCondition.WildcardType.SearchWildcard, FilterCondition.Value, PropertyValue);
 		}
 
 		#endregion Public Methods
