@@ -203,6 +203,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Common.Person
                 // extra delay.
                 SimulateProcessTime(StartTime);
             }
+            catch (Exception)
+            {
+                // A failed lookup leaves the list with whatever arrived; the background thread must not end the process.
+            }
             finally
             {
                 //Do NOT remove. We need this to correctly declare to the UI that we are no longer processing!
