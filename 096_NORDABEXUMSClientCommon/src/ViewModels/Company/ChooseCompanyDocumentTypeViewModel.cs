@@ -317,7 +317,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
         /// <summary>
         /// Runs on a background thread so the remote calls do not block the UI. Exceptions thrown
-        /// before the try, such as the initializing guard, are unhandled on that thread.
+        /// before the try are unhandled on that thread.
         /// </summary>
         private void RefreshDocumentTypes()
         {
@@ -335,7 +335,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
             {
                 // Refuses to run while Initialize or another refresh is still running, rather than
                 // interleave edits to the shared lists.
-                throw new InvalidOperationException("Document types cannot be refreshed at this time.");
+                return;
             }
 
             IsInitializing = true;
@@ -343,7 +343,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
             try
             {
-                // Keyed by CompanyID, so only the first configuration per company is refreshed.
+                // Keyed by CompanyID, so each company's document types are fetched only once.
                 // For example, two rows for company 5 with types 3 and 7 store 5→3.
                 var configurations = new Dictionary<int, int>();
                 var editConfigurations = new Dictionary<int, CompanyDocumentTypeViewModel>();
@@ -380,10 +380,16 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
                 // Re-points each configuration at the new DocumentTypeViewModel instance with the
                 // same ID. If the type no longer exists, the old instance is kept.
-                foreach (var Pair in configurations)
+                foreach (var viewModel in EditCompanyDocumentTypeFilterConditions.AllItems)
                 {
-                    var editConfiguration = editConfigurations[Pair.Key];
-                    var documentType = DocumentTypesFilterConditions.AllItems.Where(o => o.DocumentTypeID == Pair.Value).FirstOrDefault();
+                    var editConfiguration = viewModel.ActiveConfiguration;
+
+                    if (editConfiguration == null)
+                    {
+                        continue;
+                    }
+
+                    var documentType = DocumentTypesFilterConditions.AllItems.Where(o => o.DocumentTypeID == editConfiguration.DocumentTypeID).FirstOrDefault();
 
                     if (documentType != null)
                     {
