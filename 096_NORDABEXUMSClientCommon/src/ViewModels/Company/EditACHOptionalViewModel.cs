@@ -320,7 +320,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
             // Finds the nearest line with a smaller LineOrder. The two lines then swap values, so
             // the set of orders stays the same.
             var item = ACHOptionals
-                .Where(a => a.LineOrder < ACHOptionalViewModel.LineOrder)
+                .Where(a => !a.Model.IsDeleted && a.LineOrder < ACHOptionalViewModel.LineOrder)
                 .OrderByDescending(a => a.LineOrder)
                 .FirstOrDefault();
 
@@ -350,7 +350,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
             // Finds the nearest line with a larger LineOrder to swap with.
             var item = ACHOptionals
-                .Where(a => a.LineOrder > ACHOptionalViewModel.LineOrder)
+                .Where(a => !a.Model.IsDeleted && a.LineOrder > ACHOptionalViewModel.LineOrder)
                 .OrderBy(a => a.LineOrder)
                 .FirstOrDefault();
 
