@@ -133,7 +133,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
         private bool CanDoOk()
         {
-            return this.challengeQuestion.IsValid;
+            return !this.isSaving && this.challengeQuestion.IsValid;
         }
 
         #endregion
@@ -148,6 +148,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
                 Name = $"{nameof(EditChallengeQuestionViewModel)}.saveThread"
             };
 
+            this.IsSaving = true;
             saveThread.Start();
         }
 
