@@ -127,6 +127,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
         {
             // Without access the user is told and a close is requested, but construction still
             // continues below, so the lists are loaded all the same.
+            _DeferredCharge = deferredCharge;
             if (permissionLevel <= AccessPermission.NoAccess)
             {
                 System.Windows.MessageBox.Show(ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.CompanyFormRestricted), FormText, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -206,7 +207,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
             {
                 DeferredCharge.IsValidating = true;
             }
-            if (CanDoOk())
+            if (!_IsSaving && CanDoOk())
             {
                 Save(true);
             }
@@ -296,7 +297,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
         private void Save(bool closeOnFinish)
         {
             // Saving runs on its own thread so the dialog stays responsive. IsSaving is set from
-            // this thread, and errors reach the UI through InvokeExpression.
+            // the calling thread before the save starts, and errors reach the UI through InvokeExpression.
+            IsSaving = true;
             Thread saveThread = new Thread(() => SaveCore(closeOnFinish))
             {
                 Name = "SetupDeferredChargeViewModel.saveThread"
