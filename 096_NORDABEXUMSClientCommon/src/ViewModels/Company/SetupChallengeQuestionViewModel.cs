@@ -327,6 +327,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
         private void DoOK()
         {
+            if (Company == null)
+            {
+                return;
+            }
+
             // Going false and then true makes the true value a change even when it was already
             // true.
             IsValidating = false;
