@@ -300,7 +300,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Contracts
 				objPRMSelectionCriteria.CurrentValues.Clear();
 				objDiscerete = null;
 				objDiscerete = new ParameterDiscreteValue();
-				if (objDiscerete.Value != null)
+				if (this.FormViewModel.Contract.ContractRate.Rate.BillPeriod.MedianDays > 0)
 				{
 					objDiscerete.Value = this.FormViewModel.Contract.ContractRate.Rate.BillPeriod.MedianDays;
 				}
