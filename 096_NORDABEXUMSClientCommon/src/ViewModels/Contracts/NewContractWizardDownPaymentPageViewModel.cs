@@ -69,10 +69,19 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Contracts
 				// again keeps the entries already made.
 				NewPaymentViewModel = new NewPaymentViewModel(this.FormViewModel.Contract.CustomerID, this.FormViewModel.Contract.LocationID, NewPaymentStartupBehavior.PayContractDownPayment);
 				NewPaymentViewModel.OwnerForm = FormViewModel.Owner;
-				// When the company requires a batch, staff are asked again until they pick one;
-				// there is no way out of this loop other than choosing a batch.
-				while (CompanyOptions.Instance.RequireBatchForPayments && NewPaymentViewModel.BatchInformation == null)
+				// When the company requires a batch, staff are asked to pick one; without one the
+				// wizard goes back to the previous page and asks again on the next visit.
+				if (CompanyOptions.Instance.RequireBatchForPayments && NewPaymentViewModel.BatchInformation == null)
+				{
 					NewPaymentViewModel.RequestBatchSelectionCommand.Execute(null);
+					if (NewPaymentViewModel.BatchInformation == null)
+					{
+						NewPaymentViewModel.Dispose();
+						NewPaymentViewModel = null;
+						this.RaiseRequestBackPage();
+						return;
+					}
+				}
 
 				OnPropertyChanged(() => this.NewPaymentViewModel);
 				ShowControl = true;
@@ -107,7 +116,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Contracts
 		protected override void OnDeactivated(MoveDirection direction)
 		{
 			if (direction == MoveDirection.Forward && NewPaymentViewModel != null)
-				this.FormViewModel.Contract.Model.DownPayment = this.NewPaymentViewModel.ActivePayment.Model;
+				this.FormViewModel.Contract.Model.DownPayment = this.FormViewModel.Contract.DownPaymentCost > 0 ? this.NewPaymentViewModel.ActivePayment.Model : null;
 		}
 
 		protected override bool ValidateMoveNextCore()
