@@ -393,7 +393,7 @@ public class EditCustomerRecurringItemsViewModel : FormViewModelBase
         switch (columnName)
         {
             case "IsActive":
-                return ItemViewModel.InitialIsActive;
+                return ItemViewModel.InitialIsActive || (ItemViewModel.InitialRecurringItemAssociationID <= 0);
         }
 
         return ItemViewModel.InitialRecurringItemAssociationID <= 0;
