@@ -382,10 +382,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
 			if(item == null)
 				return false;
 
-			// A row that was inactive when loaded cannot have IsActive edited; only rows that
-			// started active can be switched.
+			// A saved row that was inactive when loaded cannot have IsActive edited; only rows that
+			// started active, or rows not yet saved, can be switched.
 			if(columnName == "IsActive")
-				return item.InitialIsActive;
+				return item.InitialIsActive || item.InitialCustomerLocationSpecialConditionID <= 0;
 
 			else if(columnName == "ExpirationDate")
 			{
