@@ -339,7 +339,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Customer
         private bool CanDoEditCommand()
         {
             // Blocked while a load is running, because the list is being cleared and refilled.
-            return (!IsRefreshing) && HasRegisteredUsers;
+            return (!IsRefreshing) && HasRegisteredUsers && SelectedItem != null;
         }
 
         private void DoEditCommand()
