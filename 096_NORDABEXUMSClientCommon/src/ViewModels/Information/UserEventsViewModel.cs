@@ -606,11 +606,12 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Information
                     if (item == null) {
                         return;
                     }
-                    // Only events starting within 150000 ms (2.5 minutes) arm the alert; anything
-                    // later is left to a following timer refresh, which runs every 300000 ms (5
+                    // Only events starting within two refresh periods (2 x 300000 ms) arm the
+                    // alert, so no event can fall between two timer refreshes; anything later is
+                    // left to a following timer refresh, which runs every 300000 ms (5
                     // minutes). Example: an event 90 seconds away sets Interval to 90000.
                     double cooldown = (item.EffectiveDate - now).TotalMilliseconds;
-                    if (cooldown > 150000.0) {
+                    if (cooldown > 2.0 * REFRESHTIMER_DURATION) {
                         return;
                     }
                     _AlertTimer.Stop();
