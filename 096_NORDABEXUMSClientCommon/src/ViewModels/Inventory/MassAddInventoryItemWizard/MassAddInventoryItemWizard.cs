@@ -117,6 +117,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWi
                 if (baseInventoryItem != value)
                 {
                     baseInventoryItem = value;
+                    CurrentInventoryItem = null;
                     // Changing the base item throws away all navigation state and starts again
                     // from the new tree, with no current item.
                     RebuildStacks();
