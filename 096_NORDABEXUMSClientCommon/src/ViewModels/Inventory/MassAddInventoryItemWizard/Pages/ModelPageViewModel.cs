@@ -296,6 +296,15 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWi
 
             if (direction == MoveDirection.Back)
             {
+                // A model changed on the item being left gets its child details built now, so the
+                // flag does not carry over to another item.
+                if (this.blnChangedModel && this.FormModel.CurrentInventoryItem != null)
+                {
+                    this.ExpandBlankWithModelSpecificInfo(this.FormModel.CurrentInventoryItem);
+                }
+
+                this.blnChangedModel = false;
+
                 // Leaving backward moves the cursor to the previous item, pairing with the back
                 // target of the notes page in GetBackPageModelCore.
                 this.FormModel.MoveToPreviousItem();
