@@ -88,9 +88,13 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWi
             }
             catch (FacadeException fe)
             {
-                // Only facade errors lead back to the previous page. Any other exception is not
-                // caught on this thread.
+                // Facade errors lead back to the previous page. Any other exception does the same.
                 System.Windows.MessageBox.Show(fe.Message);
+                RaiseRequestBackPage();
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.MessageBox.Show(ex.Message);
                 RaiseRequestBackPage();
             }
         }
