@@ -96,10 +96,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWi
 
         protected override void OnActivated(Client.ViewModels.Wizards.MoveDirection Direction)
         {
-            // Defaults to the first type the server returned. This throws if the company has no
+            // Defaults to the first type the server returned. This stays empty if the company has no
             // item types.
             if (FormModel.ItemType == null)
-                ItemType = itemTypes.First();
+                ItemType = itemTypes.FirstOrDefault();
         }
 
         protected override void OnDeactivated(Client.ViewModels.Wizards.MoveDirection Direction)
