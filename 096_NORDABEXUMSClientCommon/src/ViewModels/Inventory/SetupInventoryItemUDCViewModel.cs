@@ -149,7 +149,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
 
         public bool CanEdit()
         {
-            return ItemUDCs.SelectedItem != null;
+            return ItemUDCs != null && ItemUDCs.SelectedItem != null;
         }
 
         public void Edit()
@@ -163,7 +163,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Inventory
 
         public bool CanDelete()
         {
-            return ItemUDCs.SelectedItem != null;
+            return ItemUDCs != null && ItemUDCs.SelectedItem != null;
         }
 
         public void Delete()
