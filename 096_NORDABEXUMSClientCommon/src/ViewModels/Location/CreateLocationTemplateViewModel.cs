@@ -184,6 +184,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
                 oNewTemplate.IsDataAnnotationValidationEnabled = true;
                 oNewTemplate.NotifyAllPropertiesChanged();
             }
+            if (!oNewTemplate.IsValid) return;
             LocationTemplate oLocationTemplate = oNewTemplate.Model;
             // Names are matched without regard to case, so "Main" and "MAIN" count as the same
             // template and trigger the overwrite prompt.
