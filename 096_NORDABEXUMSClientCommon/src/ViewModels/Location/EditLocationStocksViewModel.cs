@@ -743,6 +743,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
             // A company switch invalidates every loaded certificate, so the list is emptied and
             // the form reset to a disabled blank state.
             ActiveStockCertificates = new ModelCollection<StockCertificateViewModel>();
+            PrePopulate();
             Reset(false);
             IsToolBarEnabled = true;
         }
@@ -1364,6 +1365,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location
                 {
                     StockCertificateViewModel vmStockCertificateHistory = new StockCertificateViewModel(objStockCertificateHistory);
                     this.ActiveStockCertificate = vmStockCertificateHistory;
+                    SelectedProxyVote = ProxyVoteOptions.Where(o => o.ProxyVoteID == ActiveStockCertificate.ProxyVoteID).FirstOrDefault();
+                    SelectedStockClass = StockClasses.Where(o => o.StockClassID == ActiveStockCertificate.StockClassID).FirstOrDefault();
                     // Only certificates with StockStatusID 1 are editable or can be reassigned and
                     // renumbered. Certificates with any other status are shown read-only.
                     if (ActiveStockCertificate.StockStatusID != 1)
