@@ -446,7 +446,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             if (paymentVM == null) { return false; }
 
             return (
-                paymentVM.PayMethodDetails.Any(o => FilterConditionsViewModel.GetIsDefaultFilterMatch(searchWildcard, filterValue, o.PayMethod.PayMethod))
+                paymentVM.PayMethodDetails.Any(o => o.PayMethod != null && FilterConditionsViewModel.GetIsDefaultFilterMatch(searchWildcard, filterValue, o.PayMethod.PayMethod))
             );
         }//END: GetPayMethodsFilterMatch
         #endregion Filter Helpers
@@ -635,6 +635,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     OwnerHandle,
                     tmpVM.BatchID
                 );
+                _BatchPaymentList = null;
                 Refresh();
             }
             catch (FacadeException fex)
@@ -696,6 +697,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     OwnerHandle,
                     new PaymentViewModel(tmpInfo)
                 );
+                _BatchPaymentList = null;
                 Refresh();
             }
             catch (FacadeException fex)
@@ -770,6 +772,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                     )
                 );
 
+                _BatchPaymentList = null;
                 Refresh();
             }
             catch (FacadeException fex)
