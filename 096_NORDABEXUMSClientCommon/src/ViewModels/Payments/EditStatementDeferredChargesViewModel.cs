@@ -26,6 +26,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         private DelegateCommand _OkCommand;
         private AccessPermission _PermissionLevel;
         private bool _IsSaving;
+        private int _OkRunning;
 
         #endregion
 
@@ -92,6 +93,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         {
             // Runs the remote saves off the UI thread so the dialog stays responsive while
             // IsSaving is shown.
+            if (Interlocked.CompareExchange(ref _OkRunning, 1, 0) != 0)
+            {
+                return;
+            }
             Thread t = new Thread(this.DoOkCore);
             t.Name = "EditStatementDeferredChargesViewModel.okThread";
             t.Start();
@@ -120,6 +125,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             catch
             {
                 this.ShowError();
+            }
+            finally
+            {
+                Interlocked.Exchange(ref _OkRunning, 0);
             }
         }
 
@@ -154,7 +163,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 
         private bool CanDoOk()
         {
-            return true;
+            return Interlocked.CompareExchange(ref _OkRunning, 0, 0) == 0;
         }
 
         private void ShowError()
