@@ -553,6 +553,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             }
             else
             {
+                this.SaleAmount = FilterConditions.AllItems.Sum(o => TransactionIsSettled(o.Result) ? o.AuthorizedAmount : 0);
                 this.TranQuantity = FilterConditions.AllItems.Count(o => TransactionIsSettled(o.Result));
             }
             }
@@ -1003,7 +1004,14 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                         {
                             Payment returnedPayment = null;
                             ServiceResult serviceResult = new ServiceResult(); ;
-                            PopulatePayment(customerID, locationID, payMethod);
+                            try
+                            {
+                                PopulatePayment(customerID, locationID, payMethod);
+                            }
+                            catch (Exception)
+                            {
+                                return;
+                            }
                            
                             try
                             {
@@ -1134,6 +1142,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         private PaymentSourceInfoDto PopulatePaymentSourceInfo(string invoiceID)
         {
             var credentials = this.GetRelayServerCredentials();
+            if (credentials == null)
+            {
+                return new PaymentSourceInfoDto { ServiceFee = 0.00M, ServiceFeeTax = 0.00M, PaymentMethod = CorePayMethod.UNINITIALIZED };
+            }
             RelayServer relayServer = RemoteObjects.Invoke<IAdministration, ModelCollection<RelayServer>>(server => server.ListRelayServers()).First();
             Uri url = relayServer.RelayServerURL;
             string apiPath = relayServer.WebApiPath;
@@ -1258,6 +1270,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
 
                 #region RecurPayID
 
+                Payment.RecurPayID = new Payment().RecurPayID;
                 var recurFound = RemoteObjects.Invoke<IPayment, RecurringPayment>(paymentSvc => paymentSvc.FetchRecurringPayment(Payment.CustomerSource));
 
                 if (recurFound != null)
@@ -1270,6 +1283,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             catch (Exception e)
             {
                 this.ShowMessageBox(e.Message, "Gateway Reconciliation", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                throw;
             }
 
         }
