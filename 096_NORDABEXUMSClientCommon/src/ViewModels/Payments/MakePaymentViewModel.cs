@@ -762,7 +762,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                         // An unsecure relay capability alone would normally have set credentials
                         // earlier and taken the relay path. Here the credentials are fetched again
                         // to get the service fee and to register the payment.
-                        if (eCheckProvider.HasCapabilities(GatewayProviderCapabilities.RelayServerUnsecure))
+                        if (eCheckProvider != null && eCheckProvider.HasCapabilities(GatewayProviderCapabilities.RelayServerUnsecure))
                         {
                             RelayClientCredentials = FactoryWCF.Invoke<IAdministration, RelayClientCredentials>(a => a.FetchLocationRelayClientCredentialsAssociation(SourceLocationID));
 
@@ -796,7 +796,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                             createVM.ActiveGateway = ActiveGateway;
                             createVM.ActiveECheckPayment = ECheckPaymentViewModel;
                             // This compares exactly against the provider's display name.
-                            createVM.IsStripe = eCheckProvider.ProviderName == "NORDABEX Payment Services";
+                            createVM.IsStripe = eCheckProvider?.ProviderName == "NORDABEX Payment Services";
                             createVM.RelayClientCredentials = RelayClientCredentials;
                             // The invoice number is empty when the relay registration above did
                             // not run, because Parameters then stays default.
