@@ -303,19 +303,18 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
             // it.
             if (this.FormClosed) { return; }
 
-            // If the user confirms, every entry at a different location is unhooked and disposed,
-            // but it is left in the collection and in PayTrans. e.Cancel carries the user's answer
-            // back to the helper.
+            // If the user confirms, every entry at a different location is removed from PayTrans
+            // and from the collection, which unhooks and disposes it. e.Cancel carries the user's
+            // answer back to the helper.
             e.Cancel = !IsTreatAsBillgroup(e.ViewModel.Identifier);
             if (e.Cancel == false)
             {
-                foreach (var toRemove in this._CustomerPaymentEntries)
+                foreach (var toRemove in this._CustomerPaymentEntries.ToArray())
                 {
                     if (toRemove.LocationID != e.ViewModel.LocationID)
                     {
-                        this.DetachEntryViewModel(toRemove);
-                        toRemove.IsAttached = false;
-                        toRemove.Dispose();
+                        this.RemovePayTranCore(toRemove.PayTranViewModel);
+                        this.RemoveEntryModel(toRemove);
                     }
                 }
             }
@@ -621,6 +620,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                 // the entry is not yet attached.
                 using (entryModel.DeferUpdate()) { entryModel.IsLoading = true; }
                 this.InsertEntryModel(entryModel);
+                entryModel.PaymentDate = PaymentViewModel.PaymentDate;
             }
 
             base.AttachActivePayment(PaymentViewModel);
