@@ -78,7 +78,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         /// </summary>
         internal decimal NonCashAmountTendered
         {
-            get { return PaymentDetailEntries.Where(o => o.SelectedPayMethod.CorePayMethod != CorePayMethod.Cash).Select(o => o.AmountTendered).Sum(); }
+            get { return PaymentDetailEntries.Where(o => o.SelectedPayMethod?.CorePayMethod != CorePayMethod.Cash).Select(o => o.AmountTendered).Sum(); }
         }
 
         public IEnumerable<AccountPaymentEntryViewModel> CustomerPaymentEntries
