@@ -816,7 +816,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
         /// </summary>
         public bool IsFullyPaid
         {
-            get { return AmountTendered > PaymentAmount; }
+            get { return AmountTendered >= PaymentAmount; }
         }
 
         public ICommand AccountSearchCommand
@@ -1371,7 +1371,12 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                 // than zero. For example, a payment of 100 with 30 tendered elsewhere sets this
                 // tender to 70; with 120 tendered elsewhere it sets 0.
                 decimal amountTenderOfOthers = NewPaymentDetailsViewModel.PaymentDetailEntries.Where(o => o != CurrentPayMethod).Sum(o => o.AmountTendered);
-                PaymentAmount = EntriesPaymentAmount;
+                if (!HasSetUserPaymentAmount &&
+                    _Behavior != NewPaymentStartupBehavior.PayContractDownPayment &&
+                    _Behavior != NewPaymentStartupBehavior.EditPayment)
+                {
+                    PaymentAmount = EntriesPaymentAmount;
+                }
 
                 CurrentPayMethod.AmountTendered = Math.Max(PaymentAmount - amountTenderOfOthers, 0);
             };
