@@ -378,8 +378,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Payments
                 }
                 else
                 {
-                    this.ShowMessageBox("Payment(s) deleted successfully.",
-                                    DialogTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    ThreadingHelper.SyncInvoke(() =>
+                    {
+                        this.ShowMessageBox("Payment(s) deleted successfully.",
+                                        DialogTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    });
                 }
             }
             catch (Exception ex)
