@@ -583,6 +583,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
             {
                 return;
             }
+            OnPropertyChanged(() => TotalAmountTendered);
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add:
@@ -812,9 +813,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
                 decimal taxAmount = 0;
                 IsUpdatingTax = true;
                 this.UseWaitCursor = true;
+                NsfFeeViewModel ActiveNsfFee = null;
                 try
                 {
-                    var ActiveNsfFee = this.ActiveNsfFee;
+                    ActiveNsfFee = this.ActiveNsfFee;
                     if (ActiveNsfFee == null)
                     {
                         return;
@@ -831,7 +833,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
                 }
                 finally
                 {
-                    this.ActiveNsfFee.TaxAmount = taxAmount;
+                    if (ActiveNsfFee != null)
+                    {
+                        ActiveNsfFee.TaxAmount = taxAmount;
+                    }
                     this.UseWaitCursor = false;
                     IsUpdatingTax = false;
                 }
@@ -1215,7 +1220,12 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
         {
             // The link is read again on each use and may be null when no remote settings are
             // available.
-            System.Diagnostics.Process.Start(RemoteSettingsManager.GetRemoteSettings()?.Zendesk?.MiscellaneousTransactionsUri);
+            var guideUri = RemoteSettingsManager.GetRemoteSettings()?.Zendesk?.MiscellaneousTransactionsUri;
+            if (string.IsNullOrEmpty(guideUri))
+            {
+                return;
+            }
+            System.Diagnostics.Process.Start(guideUri);
         }
         #endregion
         #endregion
