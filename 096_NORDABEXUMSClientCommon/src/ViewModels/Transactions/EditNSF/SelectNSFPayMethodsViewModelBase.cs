@@ -259,7 +259,15 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
 
                 try
                 {
-                    FilterConditions.ClearItems();
+                    lock (PopulateAddLock)
+                    {
+                        // Deferred like the add below, so no per-item notification is raised
+                        // while the lock is held.
+                        using (FilterConditions.DeferUpdate())
+                        {
+                            FilterConditions.ClearItems();
+                        }
+                    }
 
 
                     //Get the payment details
