@@ -21,7 +21,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
 
         public bool ActivityIsMassAdd
         {
-            get { return FormModel?.SelectedActivityOption == MiscTranWizardType.ByApplyStatement; }
+            get { return FormModel?.SelectedActivityOption == MiscTranWizardType.MassAdd; }
         }
 
         public MiscellaneousTransactionInitialLimitsViewModel()
