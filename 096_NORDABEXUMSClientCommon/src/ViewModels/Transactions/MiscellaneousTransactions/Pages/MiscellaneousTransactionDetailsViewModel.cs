@@ -88,6 +88,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
             // This is worked out on every activation, before the stored amount is applied, so that
             // the Amount setter gives that amount the right sign.
             IsCredit = FormModel?.SelectedFilterOption == MiscellaneousTransactionOption.Credit;
+            Amount = Amount;
             // Stored options are reloaded only on Next; coming Back leaves the page's current
             // values alone.
             if (Direction != MoveDirection.Next) return;
