@@ -320,7 +320,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
                 IsPopulating = false;
                 this.UseWaitCursor = false;
                 // Result is null if the worker stopped before any status arrived.
-                ErrorRecords = e.Result as ModelCollection<MiscellaneousTransactionErrorRecord>;
+                ErrorRecords = e.Cancelled ? null : e.Result as ModelCollection<MiscellaneousTransactionErrorRecord>;
 
                 // One last query so the final counts show, since the loop stops before reporting
                 // the last poll.
@@ -554,7 +554,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.MiscellaneousTransa
 
         protected override bool GetShowCancelButton()
         {
-            return false;
+            // Read once when the page is shown, before any failure; Cancel stays visible and
+            // is enabled by GetCanCancelCore once posting fails.
+            return true;
         }
     }
 }
