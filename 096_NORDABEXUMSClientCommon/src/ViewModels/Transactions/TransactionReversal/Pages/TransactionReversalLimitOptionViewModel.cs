@@ -51,6 +51,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
                     SaveBaseLimitOptionStateToFormModel();
                     break;
                 case MoveDirection.Next:
+                    //Store form data 
+                    SaveBaseLimitOptionStateToFormModel();
                     // Validation display is turned off after moving on, so the shared editor does
                     // not show errors on a later visit.
                     if (FormModel.BaseLimitOptionsViewModel.IsValidating)
