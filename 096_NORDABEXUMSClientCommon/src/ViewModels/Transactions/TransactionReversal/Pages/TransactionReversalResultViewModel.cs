@@ -73,7 +73,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
         protected override void OnActivated(MoveDirection Direction)
         {
             //Initialize view model data when navigating forward
-            if (Direction == MoveDirection.First)
+            if (Direction == MoveDirection.First || Direction == MoveDirection.Next)
             {
                 InitialViewModelData();
             }
