@@ -248,9 +248,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
             IsPopulating = false;
             UseWaitCursor = false;
 
-            // Null when the worker stopped before any status came back, which makes
-            // HasTransactionWarnings false.
-            ErrorRecords = e.Result as ModelCollection<ReversibleTransactionErrorRecord>;
+            // Null when the worker was cancelled, failed or stopped before any status came back,
+            // which makes HasTransactionWarnings false.
+            ErrorRecords = (e.Cancelled || e.Error != null)
+                               ? null
+                               : e.Result as ModelCollection<ReversibleTransactionErrorRecord>;
 
             // One more query after the worker ends so the final counts show, forced to 100
             // percent.
