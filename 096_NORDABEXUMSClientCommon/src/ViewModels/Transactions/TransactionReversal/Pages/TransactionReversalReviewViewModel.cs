@@ -155,6 +155,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
                     PopulateTranRecords();
                     break;
                 case MoveDirection.Back:
+                    _reverseTrans.CollectionChanged += _reverseTrans_AllItemsCollectionChanged;
                     break;
                 default:
                     break;
