@@ -210,7 +210,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
             }
             finally
             {
-                MoveTabsLeftRightViewModel.ClearAllItems();
+                InvokeExpression(() => MoveTabsLeftRightViewModel.ClearAllItems());
 
                 // Refill from database
                 RefreshData();
