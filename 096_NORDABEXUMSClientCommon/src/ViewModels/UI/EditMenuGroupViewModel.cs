@@ -368,7 +368,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
 
 		private void PopupsFilterConditions_FilterApplied( Object sender, EventArgs e )
 		{
-			var filterConditions = sender as ObservableCollectionFilterConditionsViewModel<UIEntryLayoutViewModel>;
+			var filterConditions = sender as ObservableCollectionFilterConditionsViewModel<SelectableUIEntryLayoutViewModel>;
 			if ( filterConditions == null )
 			{
 				return;
