@@ -426,7 +426,12 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
             catch (Exception e)
             {
                 // If the import call itself fails, polling is never queued, so OnProcessComplete
-                // does not run and IsProcessing stays raised.
+                // does not run and the processing state is cleared here instead.
+                IsProcessing = false;
+                IsLoading = false;
+                RaiseCanFinishChanged();
+                RaiseCanMoveBackChanged();
+                CommandManager.InvalidateRequerySuggested();
                 this.ShowMessageBox(Owner, CustomMessage.Get(e), Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
