@@ -225,9 +225,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
                             newTestResultVM.ItemTested = new InventoryItemViewModel(SelectedInstallation.InventoryItem);
                         }
                     }
-                    // This line reads SelectedInstallation without the null check used above, so
-                    // it throws when no installation is selected.
-                    newTestResultVM.CustomFields = RemoteObjects.Invoke((IAdministration r) => r.ListCustomFieldLinksForInventoryItemType(null, CustomFieldTableType.InventoryItem, FormModel.SelectedInstallation.InventoryItem.InventoryItemType.InventoryItemTypeID));
+                    // Custom fields are loaded only when an installation is selected.
+                    if (SelectedInstallation != null)
+                        newTestResultVM.CustomFields = RemoteObjects.Invoke((IAdministration r) => r.ListCustomFieldLinksForInventoryItemType(null, CustomFieldTableType.InventoryItem, FormModel.SelectedInstallation.InventoryItem.InventoryItemType.InventoryItemTypeID));
                 }
 
                 // TestDate is set before ActiveTestResult, while that is still null, so the setter
