@@ -354,9 +354,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
                 // those are read as triples.
                 for (var rowCount = FileHasHeaders ? 1 : 0; rowCount < importedMiscTransactionLines.Length; rowCount++) //hasHeaders is set by user on import box - helps skip headers
                 {
-                    // The split is a plain comma split with no quote handling, so a comma inside a
-                    // note shifts every later column. A trailing comma adds an empty field.
-                    var values = importedMiscTransactionLines[rowCount].Split(',');
+                    // The split honours double quotes, so a comma inside a quoted note stays in
+                    // that field. A trailing comma adds an empty field.
+                    var values = SplitCsvLine(importedMiscTransactionLines[rowCount]);
 
                     // One short row throws, which aborts the whole import. The catch below then
                     // returns null rather than skipping the row.
@@ -420,6 +420,46 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility.BackflowTestResultEntryP
                 this.ShowMessageBox(Owner, ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.CSVImportFinalize_Exception), Name, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return null;
             }            
+        }
+
+        private static string[] SplitCsvLine(string line)
+        {
+            var fields = new List<string>();
+            var current = new System.Text.StringBuilder();
+            var inQuotes = false;
+            for (var i = 0; i < line.Length; i++)
+            {
+                var c = line[i];
+                if (c == '"' && inQuotes)
+                {
+                    if (i + 1 < line.Length && line[i + 1] == '"')
+                    {
+                        current.Append('"');
+                        i++;
+                    }
+                    else
+                    {
+                        inQuotes = false;
+                    }
+                }
+                else if (c == '"' && current.Length == 0)
+                {
+                    // Only a quote that opens a field starts quoting; one inside a field, such
+                    // as 3/4" in a note, is kept as it is.
+                    inQuotes = true;
+                }
+                else if (c == ',' && !inQuotes)
+                {
+                    fields.Add(current.ToString());
+                    current.Clear();
+                }
+                else
+                {
+                    current.Append(c);
+                }
+            }
+            fields.Add(current.ToString());
+            return fields.ToArray();
         }
 
         private static readonly int _excessiveInvalidRecordLimit = 10;
