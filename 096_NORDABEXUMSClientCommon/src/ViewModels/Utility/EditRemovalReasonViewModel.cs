@@ -34,7 +34,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Utility
 			{
 				// An ID of 0 or less means the reason has not been saved yet; the mode also picks
 				// the form title.
-				return (ActiveRemovalReason == null || ActiveRemovalReason.RemovalReasonID <= 0) ? FormMode.Add : FormMode.Insert;
+				return (ActiveRemovalReason == null || ActiveRemovalReason.RemovalReasonID <= 0) ? FormMode.Add : FormMode.Edit;
 			}
 		}
 
