@@ -442,6 +442,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.WaterConservation
 		{
 			Thread refreshFactorThread = new Thread(this.TryRefreshFactors);
 			refreshFactorThread.IsBackground = true;
+			this.IsRefreshingFactors = true;
 			refreshFactorThread.Start();
 		}
 
@@ -458,6 +459,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.WaterConservation
 			catch (Exception ex)
 			{
 				this.ShowMessageBox(ex);
+			}
+			finally
+			{
+				this.IsRefreshingFactors = false;
 			}
 		}
 
@@ -583,6 +588,17 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.WaterConservation
 				if (!vm.IsNewAllocationDetail)
 				{
 					this.RefreshFactors();
+				}
+				else
+				{
+					int index = this.AllocationFactors.AllItems.IndexOf(SelectedItem);
+					if (index >= 0)
+					{
+						// Removed and inserted rather than replaced, so the item handlers and the
+						// displayed list follow the edited factor.
+						this.AllocationFactors.AllItems.RemoveAt(index);
+						this.AllocationFactors.AllItems.Insert(index, vm);
+					}
 				}
 			}
 		}
