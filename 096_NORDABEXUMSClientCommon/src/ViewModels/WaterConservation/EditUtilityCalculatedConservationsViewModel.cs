@@ -409,10 +409,11 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.WaterConservation
         {
             if (!IsRefreshing) { throw new InvalidOperationException("Can only call while refreshing."); }
 
-            // Unlike the conservations list, variances are loaded with no view permission check
-            // and the previous selection is not restored, so a refresh always leaves no variance
-            // selected.
+            // Unlike the conservations list, the previous selection is not restored, so a refresh
+            // always leaves no variance selected.
             Variances.ClearItems();
+
+            if (!HasViewPermission) { return; }
 
             var models = RemoteObjects.Invoke<IWaterConservation, ModelCollection<ConservationVariance>>(r =>
             {
