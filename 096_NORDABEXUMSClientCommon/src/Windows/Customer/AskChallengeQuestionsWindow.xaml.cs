@@ -253,12 +253,12 @@ namespace NORDABEX.UMS.Client.Common.Windows.Customer
         {
             get
             {
-                // With no list loaded, or an empty one, the score is 100, so Proceed is allowed
-                // when there is nothing to check.
+                // With no list loaded the score is 0; an empty list scores 100, so Proceed is
+                // allowed when there is nothing to check.
                 if (this._ChallengeQAs == null)
                 {
-                    //it is impossible to check against challenge questions, so always give 100%
-                    return 100m;
+                    //nothing has been loaded, so nothing can have been answered
+                    return 0m;
                 }
                 var totalQuestions = (decimal)this._ChallengeQAs.Count;
                 if (totalQuestions > 0)
@@ -375,7 +375,7 @@ namespace NORDABEX.UMS.Client.Common.Windows.Customer
             catch
             {
                 // On any failure the error is shown and IsLoading is still cleared by the finally
-                // block; ChallengeQAs may stay null, which scores as 100.
+                // block; ChallengeQAs may stay null, which scores as 0.
                 this.ShowError();
                 return;
             }
@@ -491,8 +491,8 @@ namespace NORDABEX.UMS.Client.Common.Windows.Customer
 
         private void DoFocusFirstQuestionCommand()
         {
-            // ChallengeQAs is null until loading finishes, so calling this before then throws.
-            var Item = this.ChallengeQAs.FirstOrDefault();
+            // ChallengeQAs is null until loading finishes, so calling this before then does nothing.
+            var Item = this.ChallengeQAs?.FirstOrDefault();
             if (Item != null)
             {
                 // Focus is requested asynchronously so it runs after the pending UI work has
