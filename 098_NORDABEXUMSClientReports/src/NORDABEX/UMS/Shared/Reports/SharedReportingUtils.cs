@@ -1169,9 +1169,9 @@ namespace NORDABEX.UMS.Shared.Reports
                     reportParameters?.TryGetValue(value.Name, out val);
 
                     // Same fallback rules as the end of SetReportParameters, except that a value
-                    // from reportParameters wins over the default. DateParameter kind is not
-                    // covered here, only DateTimeParameter.
+                    // from reportParameters wins over the default.
                     if (value.ParameterValueType != ParameterValueKind.DateTimeParameter
+                        && value.ParameterValueType != ParameterValueKind.DateParameter
                         && value.ParameterValueType != ParameterValueKind.BooleanParameter
                         && !value.Name.Substring(0, 2).Equals("Pm"))
                     {
@@ -1189,7 +1189,8 @@ namespace NORDABEX.UMS.Shared.Reports
                             value.CurrentValues.Add(dValue);
                         }
                     }
-                    else if (value.ParameterValueType == ParameterValueKind.DateTimeParameter
+                    else if ((value.ParameterValueType == ParameterValueKind.DateTimeParameter
+                              || value.ParameterValueType == ParameterValueKind.DateParameter)
                              && !value.Name.Substring(0, 2).Equals("Pm"))
                     {
                         DateTime defaultDate = new DateTime(1900, 1, 1);
