@@ -220,9 +220,7 @@ namespace NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Controllers
 
 		private void DoSave()
 		{
-			TryExecute(() => {
-					WcfFactoryController.Invoke<ITwilioSMSService>(o => o.SaveCompanyConfigurations(ViewModel.CompanyConfigurations.Select(c => c.Model).ToModelCollection(), AccessManager.UserIDNo));
-				});
+			WcfFactoryController.Invoke<ITwilioSMSService>(o => o.SaveCompanyConfigurations(ViewModel.CompanyConfigurations.Select(c => c.Model).ToModelCollection(), AccessManager.UserIDNo));
 		}
 
 		private bool CanOk()
