@@ -49,31 +49,31 @@ namespace NORDABEX.UMS.Shared.Models.AMS
         /// always comes from Company.
         /// </summary>
         [DataMember] 
-        public int CompanyID { get { return Company.CompanyID; } private set { } }
+        public int CompanyID { get { return Company?.CompanyID ?? 0; } private set { } }
         /// <summary>
-        /// Throws NullReferenceException when Account is null, unlike AccountNo, which uses ?.
+        /// Gives 0 when Account is null, like AccountNo, which uses ?.
         /// </summary>
         [DataMember] 
-        public int CustomerID { get { return Account.CustomerID; } private set { } }
+        public int CustomerID { get { return Account?.CustomerID ?? 0; } private set { } }
         /// <summary>
-        /// Account?. guards only Account; a null Customer on a present Account still throws.
+        /// Gives null when Account or its Customer is null.
         /// </summary>
         [DataMember] 
-        public string AccountNo { get { return Account?.Customer.AccountNo; } private set { } }
+        public string AccountNo { get { return Account?.Customer?.AccountNo; } private set { } }
         [DataMember] 
-        public string CustomerName { get { return Account?.Customer.CustomerName; } private set { } }
+        public string CustomerName { get { return Account?.Customer?.CustomerName; } private set { } }
         /// <summary>
-        /// Throws when Account is null.
+        /// Gives 0 when Account is null.
         /// </summary>
         [DataMember] 
-        public int LocationID { get { return Account.LocationID; } private set { } }
+        public int LocationID { get { return Account?.LocationID ?? 0; } private set { } }
         [DataMember] 
-        public string LocationNo { get { return Account?.Location.LocationNo; } private set { } }
+        public string LocationNo { get { return Account?.Location?.LocationNo; } private set { } }
         /// <summary>
-        /// Needs Account, Location and Property all set; any null among them throws.
+        /// Needs Account, Location and Property all set; any null among them gives 0.
         /// </summary>
         [DataMember] 
-        public int PropertyID { get { return Account.Location.Property.PropertyID; } private set { } }
+        public int PropertyID { get { return Account?.Location?.Property?.PropertyID ?? 0; } private set { } }
 
         [DataMember]
         public string EmailAdrs { get; set; }
@@ -184,7 +184,7 @@ namespace NORDABEX.UMS.Shared.Models.AMS
                     case 59:
 
                         // Goes through the AccountNo property, so a non-null Account with a null
-                        // Customer throws here.
+                        // Customer gives null here.
                         return AccountNo;
 
                     case 3: // CustomerFirst
@@ -201,7 +201,7 @@ namespace NORDABEX.UMS.Shared.Models.AMS
                     case 50:
                     case 60:
 
-                        // Goes through LocationNo, which throws when Account is set but Location
+                        // Goes through LocationNo, which gives null when Account is set but Location
                         // is null.
                         return LocationNo;
 
@@ -296,7 +296,7 @@ namespace NORDABEX.UMS.Shared.Models.AMS
 
                     case 26: // Send CustomerName
                         
-                        // Goes through CustomerName, which throws when Account is set but Customer
+                        // Goes through CustomerName, which gives null when Account is set but Customer
                         // is null.
                         return CustomerName;
 
