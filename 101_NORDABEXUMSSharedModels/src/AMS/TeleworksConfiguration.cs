@@ -83,6 +83,7 @@ namespace NORDABEX.UMS.Shared.Models.AMS
             DailyEndHour = 23;
             DailyEndMinute = 59;
             BroadcastPriority = 1;
+            BroadcastPortCapacity = 1;
             MaxRetries = 2;
             PressTwoToPayRouteToken = string.Empty;
         }
