@@ -65,7 +65,7 @@ namespace NORDABEX.UMS.Shared.Models.Accounting
         /// <summary>
         /// Setting this also rebuilds CommunityFilter on AccountingExportParameter.
         /// </summary>
-        DataTable dtSelectedCommunity = new DataTable();
+        DataTable dtSelectedCommunity = new DataTable("SelectedCommunity");
         [DataMember]
         public DataTable SelectedCommunity
         {
