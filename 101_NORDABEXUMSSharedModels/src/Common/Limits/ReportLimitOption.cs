@@ -12,11 +12,11 @@ namespace NORDABEX.UMS.Shared.Models.Common.Limits
     public class ReportLimitOption : LimitOption
     {
         /// <summary>
-        /// Reads and writes through Company, so Company must be set before this is read or
-        /// assigned, including during deserialization, or a null reference is thrown.
+        /// Reads and writes through Company; while Company is null this reads as zero and
+        /// assignments are ignored, including during deserialization.
         /// </summary>
         [DataMember]
-        public int CompanyID { get { return Company.CompanyID; } set { Company.CompanyID = value; } }
+        public int CompanyID { get { return Company == null ? 0 : Company.CompanyID; } set { if (Company != null) Company.CompanyID = value; } }
 
         [DataMember]
         public int ReportTypeID { get; set; }
