@@ -330,17 +330,17 @@ namespace NORDABEX.UMS.Shared.Models.Search.CustomerLocation
             switch (SearchType)
             {
                 case SearchType.PhoneNumber:
-                    // These calls throw when the field is null, unlike the comparison in Equals.
-                    return hash ^ PhoneNo.GetHashCode();
+                    // A null field hashes as 0, matching the null-tolerant comparison in Equals.
+                    return hash ^ (PhoneNo == null ? 0 : PhoneNo.GetHashCode());
 
                 case SearchType.Inventory:
-                    return hash ^ SerialNo.GetHashCode();
+                    return hash ^ (SerialNo == null ? 0 : SerialNo.GetHashCode());
 
                 case SearchType.PermitNumber:
-                    return hash ^ PermitNo.GetHashCode();
+                    return hash ^ (PermitNo == null ? 0 : PermitNo.GetHashCode());
 
                 case SearchType.ManufacturerNumber:
-                    return hash ^ ManufacturerNo.GetHashCode();
+                    return hash ^ (ManufacturerNo == null ? 0 : ManufacturerNo.GetHashCode());
 
                 default:
                     return hash.GetHashCode();
