@@ -83,7 +83,7 @@ namespace NORDABEX.UMS.Shared.Models.Transactions
                     xmlRoot.Add(new XElement(XName.Get("FeeAmount"), this.FeeAmount));
                     xmlRoot.Add(new XElement(XName.Get("ReversalDate"), this.ReversalDate));
                     xmlRoot.Add(new XElement(XName.Get("NsfTranMasterDateAltered"), this.NsfDateAltered));
-                    xmlRoot.Add(new XElement(XName.Get("NsfTranMasterVersionNo"), this.Nsf_RowVersion));
+                    xmlRoot.Add(new XElement(XName.Get("NsfTranMasterVersionNo"), this.Nsf_RowVersion == null ? null : Convert.ToBase64String(this.Nsf_RowVersion)));
                     xmlRoot.Add(new XElement(XName.Get("NsfComment"), this.Comment));
                     // One PayMethodDetail element per entry; a null NsfPayMethodDetails throws and
                     // falls to the catch.
