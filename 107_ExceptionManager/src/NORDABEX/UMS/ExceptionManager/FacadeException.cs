@@ -112,9 +112,8 @@ namespace NORDABEX.UMS.ExceptionManager
 
                 for (int i = 1; i < colCount + 1; i++)
                 {
-                    // The whole message is looked up every time round, not the current column, so
-                    // each pass finds the same label.
-                    strColValue = ExceptionResourceReader.GetString(message);
+                    // Each pass looks up the current column name as a label.
+                    strColValue = ExceptionResourceReader.GetString((string)htColCollection[i]);
                     if (!string.IsNullOrEmpty(strColValue))
                     {
                         strVotedMessage = ExceptionResourceReader.GetValidMessage(strServerMessage, ExceptionConstants.FIELD_REPLACE_PATTERN, strColValue);
