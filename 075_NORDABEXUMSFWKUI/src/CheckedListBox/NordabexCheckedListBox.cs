@@ -166,7 +166,10 @@ namespace NORDABEX.UMS.FWK.UI.CheckedListBox
 		{
 			if (blnReadOnly)
 			{
-				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete)
+				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete
+					|| e.KeyCode == Keys.Left || e.KeyCode == Keys.Right
+					|| e.KeyCode == Keys.Home || e.KeyCode == Keys.End
+					|| e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown)
 				{
 					e.Handled = true;
 					return;
