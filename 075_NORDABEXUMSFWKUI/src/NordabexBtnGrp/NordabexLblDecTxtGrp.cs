@@ -923,12 +923,12 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 		}
 
 		/// <summary>
-		/// A multiline box may keep any height, so its height is not written; a single-line box
-		/// writes its height only when it differs from the default.
+		/// A single-line box gets its height from its font, so the height is only written when
+		/// the box is multiline and differs from the default.
 		/// </summary>
 		protected virtual bool ShouldSerializeTextBoxHeight()
 		{
-			return !this.TextBoxMultiline && TextBoxHeight != DefaultTextBoxHeight;
+			return this.TextBoxMultiline && TextBoxHeight != DefaultTextBoxHeight;
 		}
 
 		/// <summary>
