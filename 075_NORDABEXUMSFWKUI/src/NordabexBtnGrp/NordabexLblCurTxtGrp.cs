@@ -328,6 +328,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             // The caption can resize on text, font or resource changes, so the marker must be
             // repositioned each time or it would overlap or drift away from the caption.
             SetMandatoryLabelLocation();
+            OnLabelSizeChanged();
         }
 
         /// <summary>
