@@ -220,6 +220,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             }
 
             SetMandatoryLabelLocation();
+            OnLabelSizeChanged();
         }
 
         private void NordabexDateTimePicker_CausesValidationChanged(object sender, EventArgs e)
