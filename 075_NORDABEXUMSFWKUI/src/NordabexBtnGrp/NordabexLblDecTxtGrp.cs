@@ -312,6 +312,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
 		{
 			// Reposition the mandatory label
 			SetMandatoryLabelLocation();
+			OnLabelSizeChanged();
 		}
 		#endregion
 
