@@ -359,6 +359,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             {
                 NordabexTextBox.Location = new Point(NordabexLabel.Width + 10, 0);
             }
+            this.OnLabelSizeChanged();
         }
         #endregion
 
