@@ -751,6 +751,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         private void NordabexLabel_SizeChanged(object sender, EventArgs e)
         {
             SetMandatoryLabelLocation();
+            OnLabelSizeChanged();
         }
 
         #endregion
