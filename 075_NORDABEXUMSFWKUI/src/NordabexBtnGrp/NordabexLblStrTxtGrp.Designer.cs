@@ -271,6 +271,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         private void NordabexLabel_SizeChanged(System.Object sender, System.EventArgs e)
         {
             SetMandatoryLabelLocation();
+            OnLabelSizeChanged();
         }
 
         private void NordabexTextBox_BindingContextChanged(System.Object sender, System.EventArgs e)
