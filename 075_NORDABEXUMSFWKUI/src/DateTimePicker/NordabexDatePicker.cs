@@ -267,7 +267,6 @@ namespace NORDABEX.UMS.FWK.UI.DateTimePicker
             }
         }
 
-        [DefaultValue("yyyy-MM-dd")]
         public new string CustomFormat
         {
             get
