@@ -174,7 +174,14 @@ namespace NORDABEX.UMS.Client.Controllers
             // Queried again because e.Result may hold a null or stale status; this must happen
             // before FreeProcessEx and before the GUID is cleared.
             var lastStatus = QueryStatus(_processGuid);
-            FreeProcessEx();
+            try
+            {
+                FreeProcessEx();
+            }
+            catch (Exception ex)
+            {
+                ErrorService.GetErrorMessage(ex);
+            }
 
             _processGuid = Guid.Empty;
             ProcessedRecords = 0;
