@@ -670,25 +670,25 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
                     {
                         if (_allowCurrencySymbol)
                         {
-                            dblCtrlValue18 = decimal.Parse(strCtlVal, NumberStyles.Currency, nfi);
+                            IsValid = decimal.TryParse(strCtlVal, NumberStyles.Currency, nfi, out dblCtrlValue18);
                             dblInputValue = decimal.Parse(Text.Trim(), NumberStyles.Currency, nfi);
                         }
                         else
                         {
                             // Outside currency mode, both values are parsed as numbers in the
                             // current culture.
-                            dblCtrlValue18 = decimal.Parse(strCtlVal, NumberStyles.Number, nfi);
+                            IsValid = decimal.TryParse(strCtlVal, NumberStyles.Number, nfi, out dblCtrlValue18);
                             dblInputValue = decimal.Parse(Text.Trim(), NumberStyles.Number, nfi);
                         }
 
                         // For EitherOne, ValueToCompare is passed to ReturnStatus as an integer
                         // instead of being used as a value to compare.
-                        if (_operator == ValidationCompareOperator.EitherOne)
+                        if (IsValid && _operator == ValidationCompareOperator.EitherOne)
                         {
                             IsValid = objCompareValidation.ReturnStatus(dblInputValue, dblCtrlValue18,
                                 Convert.ToInt32(_valueToCompare));
                         }
-                        else
+                        else if (IsValid)
                         {
                             IsValid = objCompareValidation.ReturnStatus(dblInputValue, dblCtrlValue18, _operator);
                         }
