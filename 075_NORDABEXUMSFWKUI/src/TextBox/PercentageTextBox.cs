@@ -272,10 +272,11 @@ namespace NORDABEX.UMS.FWK.UI.TextBox
 					controlCaption = objCompareValidation.GetControlCaption(_controlToCompare);
 					if (txt.Length > 0 && Text.Trim().Length > 0)
 					{
-						lngValue1 = Convert.ToDecimal(txt.Replace(strPercentage, "").Trim(), CultureInfo.InvariantCulture);
+						IsValid = decimal.TryParse(txt.Replace(strPercentage, "").Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out lngValue1);
 						lngValue2 = Convert.ToDecimal(Text.Trim().Replace(strPercentage, "").Trim(), CultureInfo.InvariantCulture);
 
-						IsValid = objCompareValidation.ReturnStatus(lngValue2, lngValue1, _operator);
+						if (IsValid)
+							IsValid = objCompareValidation.ReturnStatus(lngValue2, lngValue1, _operator);
 
 						if (!IsValid)
 						{
