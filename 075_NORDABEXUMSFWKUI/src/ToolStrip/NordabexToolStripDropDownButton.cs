@@ -76,6 +76,28 @@ namespace NORDABEX.UMS.FWK.UI.ToolStrip
             }
         }
 
+        protected override void OnDropDownOpened(EventArgs e)
+        {
+            // Without permission the drop-down is closed again, so its items can't be clicked.
+            if (HasPermission)
+            {
+                base.OnDropDownOpened(e);
+            }
+            else
+            {
+                HideDropDown();
+            }
+        }
+
+        protected override void OnDropDownItemClicked(ToolStripItemClickedEventArgs e)
+        {
+            // Without permission no DropDownItemClicked handlers run.
+            if (HasPermission)
+            {
+                base.OnDropDownItemClicked(e);
+            }
+        }
+
         public bool SelectNextWhenDisabled { get; set; }
 
         public DialogResult DialogResult { get; set; }
