@@ -854,6 +854,7 @@ namespace NORDABEX.UMS.Client.Forms.TapFee
 				DataGridViewRow Row = FeeGrid.Rows.Cast<DataGridViewRow>().Where(r => r.DataBoundItem == DetailModel).FirstOrDefault();
 				if (Row != null)
 				{
+					FeeGrid.CurrentCell = Row.Cells[0];
 					Row.Cells[0].Selected = true;
 				}
 			}
