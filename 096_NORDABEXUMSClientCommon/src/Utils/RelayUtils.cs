@@ -21,12 +21,17 @@ namespace NORDABEX.UMS.Client.Common.Utils
 			parameter.RelayPostback = relayServer.RelayServerURL.ToString();
 			parameter.RelayWebApiPath = relayServer.WebApiPath;
 			bool registerHook = false;
+			RemoteCertificateValidationCallback certificateCallback = null;
 			try
 			{
 				if (relayServer.IgnoreCertificateErrors)
 				{
+					string relayHost = relayServer.RelayServerURL.Host;
+					certificateCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None ||
+						(String.Equals((sender as System.Net.HttpWebRequest)?.RequestUri.Host, relayHost, StringComparison.OrdinalIgnoreCase) &&
+						RemoteCertificateValidationCallback(sender, certificate, chain, sslPolicyErrors));
 					registerHook = true;
-					System.Net.ServicePointManager.ServerCertificateValidationCallback += RemoteCertificateValidationCallback;
+					System.Net.ServicePointManager.ServerCertificateValidationCallback += certificateCallback;
 				}
 				var paymentInfo = RelayServerWebApiUtility.InitializePaymentInfo(relayServer, credentials);
 				paymentInfo.Populate(parameter, provider.ProviderName);
@@ -63,7 +68,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
 			{
 				if (registerHook)
 				{
-					System.Net.ServicePointManager.ServerCertificateValidationCallback -= RemoteCertificateValidationCallback;
+					System.Net.ServicePointManager.ServerCertificateValidationCallback -= certificateCallback;
 				}
 			}
 		}
