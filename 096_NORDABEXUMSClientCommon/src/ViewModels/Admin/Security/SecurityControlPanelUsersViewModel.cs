@@ -70,6 +70,12 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
             FilterConditions.ApplyFilter();
         }
 
+        protected override void OnIsRefreshingChanged()
+        {
+            base.OnIsRefreshingChanged();
+            NORDABEX.UMS.FWK.UI.ThreadingHelper.SyncInvoke(DelegateCommand.InvalidateRequerySuggested);
+        }
+
         #endregion
 
         #region Event Handlers
