@@ -135,6 +135,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
     protected override void OnIsRefreshingChanged()
     {
       base.OnIsRefreshingChanged();
+      ThreadingHelper.SyncInvoke(DelegateCommand.InvalidateRequerySuggested);
     }
 
     protected override void OnFormClosed(Object sender, System.Windows.Forms.FormClosingEventArgs e)
