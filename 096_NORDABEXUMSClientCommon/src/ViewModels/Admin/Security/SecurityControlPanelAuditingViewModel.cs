@@ -460,6 +460,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
         protected override void OnIsRefreshingChanged()
         {
             base.OnIsRefreshingChanged();
+            ThreadingHelper.SyncInvoke(DelegateCommand.InvalidateRequerySuggested);
         }
 
         /// <summary>
