@@ -387,8 +387,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 		/// </summary>
 		private void Save(Boolean closeOnFinish)
 		{
-			// Saving runs on a worker thread. IsSaving disables OK, Cancel, Add, Edit, Delete and
-			// Save until it finishes.
+			// Saving runs on a worker thread. IsSaving, set here before it starts, disables OK,
+			// Cancel, Add, Edit, Delete and Save until it finishes.
+			IsSaving = true;
 			new Thread(() => SaveCore(closeOnFinish)) { Name = "SetupDeferredChargeViewModel.saveThread" }.Start();
 		}
 
