@@ -368,6 +368,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Company
 
         private void Save(bool closeOnFinish)
         {
+            IsSaving = true;
             new Thread(() => SaveCore(closeOnFinish)) { Name = "SetupChallengeQuestionViewModel.saveThread" }.Start();
         }
 
