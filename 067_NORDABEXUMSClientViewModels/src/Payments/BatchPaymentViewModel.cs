@@ -66,7 +66,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Payments
         public System.Collections.Generic.IList<PayMethodDetailViewModel> PayMethodDetails { get { return _PayMethodDetails; } }
 
         /// <summary>   Gets the pay methods. </summary>
-        public string PayMethods { get { return string.Join(", ", PayMethodDetails.Select(o => o.PayMethod.PayMethod)); } }
+        public string PayMethods { get { return string.Join(", ", PayMethodDetails.Where(o => o.PayMethod != null).Select(o => o.PayMethod.PayMethod)); } }
 
         #endregion
 
