@@ -36,7 +36,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
         /// it is filled and read.
         /// </summary>
         protected readonly object PopulateLock = new object();
-        private readonly object PopulateAddLock = new object();
+        protected readonly object PopulateAddLock = new object();
 
         #endregion
 

@@ -29,9 +29,17 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
             lock (PopulateLock)
             {
                 // Clearing under PopulateLock waits for any running populate; the populate then
-                // starts on yet another thread.
-                FilterConditions.ClearItems();
+                // starts on yet another thread. PopulateAddLock keeps readers of the list out
+                // while it is cleared.
+                lock (PopulateAddLock)
+                {
+                    using (FilterConditions.DeferUpdate())
+                    {
+                        FilterConditions.ClearItems();
+                    }
+                }
             }
+            RaiseContinueEvents();
 
             PopulatePayMethodDetails();
         }
