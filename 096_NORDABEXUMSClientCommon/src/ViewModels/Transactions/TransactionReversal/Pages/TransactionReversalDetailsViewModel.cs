@@ -100,10 +100,9 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
                 // Options are stored only when leaving by the forward direction; leaving Back
                 // keeps the previous stored values.
                 case MoveDirection.First:
+                case MoveDirection.Next:
                     //Store form data 
                     StoreTransactionReversalOptions();
-                    break;
-                case MoveDirection.Next:
                     break;
                 case MoveDirection.Back:
                     break;
