@@ -203,6 +203,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
                 // The worker starts only on forward arrival, so one reversal is submitted per pass
                 // through the wizard.
                 case MoveDirection.First:
+                case MoveDirection.Next:
                     //Start working on the user's behalf
                     var worker = new BackgroundWorker() { WorkerReportsProgress = true };
                     worker.DoWork += bg_DoWork;
@@ -210,7 +211,6 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
                     worker.RunWorkerCompleted += bg_RunWorkerCompleted;
                     worker.RunWorkerAsync(Direction);
                     break;
-                case MoveDirection.Next:
                 case MoveDirection.Back:
                     break;
             }
@@ -324,7 +324,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionReversal
         protected override void OnDeactivated(MoveDirection Direction)
         {
             //Save form data and return
-            if (Direction == MoveDirection.First)
+            if (Direction == MoveDirection.First || Direction == MoveDirection.Next)
             {
                 FormModelTempStorage();
             }
