@@ -347,11 +347,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             switch (Direction)
             {
                 case MoveDirection.First:
-                    // Limit options are saved globally only when the page is left in the First
-                    // direction.
+                    // Limit options are saved globally when the page is left forward.
                     BaseLimitOptionsViewModel.SaveGlobalLimitOptions();
                     break;
                 case MoveDirection.Next:
+                    BaseLimitOptionsViewModel.SaveGlobalLimitOptions();
                     // Validation is switched off on leaving forward, so the base view model stops
                     // flagging errors once this page is no longer active.
                     if (BaseLimitOptionsViewModel.IsValidating) BaseLimitOptionsViewModel.IsValidating = false;
