@@ -83,11 +83,20 @@ namespace NORDABEX.UMS.Common
 		}
 
 		/// <summary>
-		/// No custom state is restored, so strMessage comes back null and Message falls back to the
-		/// base text.
+		/// Only the error code is restored, so strMessage comes back null and Message falls back to
+		/// the base text.
 		/// </summary>
 		protected CommonException(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
+			foreach (SerializationEntry entry in info)
+				if (entry.Name == "ExcpErrorCode")
+					intErrorCode = (int)entry.Value;
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("ExcpErrorCode", intErrorCode);
 		}
 
 		/// <summary>
