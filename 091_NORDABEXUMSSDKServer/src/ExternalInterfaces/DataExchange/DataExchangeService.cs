@@ -336,6 +336,12 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 			paramCollect[3].Direction = ParameterDirection.InputOutput;
 			paramCollect[3].Size = 1024;      
 			DBHelper.ExecuteNonQuery("[dbo].[cusip_UpdateExportedTrans_upd]", paramCollect);
+
+			intError = Convert.ToInt32(paramCollect[2].Value);
+			if (intError != 0) {
+				strError = paramCollect[3].Value.ToString();
+				throw new ExceptionManager.FacadeException(intError, strError, new Exception());
+			}
 		}
 
 
@@ -366,6 +372,12 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 			paramCollect[4].Direction = ParameterDirection.InputOutput;
 			paramCollect[4].Size = 1024;      
 			DBHelper.ExecuteNonQuery("[dbo].[cusip_PropMgmtInterface_persist]", paramCollect);
+
+			intError = Convert.ToInt32(paramCollect[3].Value);
+			if (intError != 0) {
+				strError = paramCollect[4].Value.ToString();
+				throw new ExceptionManager.FacadeException(intError, strError, new Exception());
+			}
 		}
 
 		/// <summary>
