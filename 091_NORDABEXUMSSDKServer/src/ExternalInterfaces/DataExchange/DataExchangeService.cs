@@ -81,8 +81,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 		{
 			// Next() returns a non-negative int. Hashtable.Add throws if the same id is already
 			// stored.
-			processor.ProcessID = rndProcess.Next();
-			htProcess.Add(processor.ProcessID, processor);
+			lock (htProcess)
+			{
+				processor.ProcessID = rndProcess.Next();
+				htProcess.Add(processor.ProcessID, processor);
+			}
 		}
 
 		private void StartFileProcessThread(IFileProcessor processor)
@@ -197,8 +200,14 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 		{
 			// Only the file-processor tables are cleared here. Community processes tracked in
 			// dictProcess are cleared by ClearCompletedProcess.
-			if (htProcess != null && htProcess.ContainsKey(processID))
-				htProcess.Remove(processID);
+			if (htProcess != null)
+			{
+				lock (htProcess)
+				{
+					if (htProcess.ContainsKey(processID))
+						htProcess.Remove(processID);
+				}
+			}
 
 			if (htExportData != null && htExportData.ContainsKey(processID))
 				htExportData.Remove(processID);
