@@ -35,12 +35,12 @@ namespace NORDABEX.UMS.Shared.Models
         }
 
         /// <summary>
-        /// A null answer yields false here too, so both == and != are false for null.
+        /// A null answer yields true here, since it never equals any type.
         /// </summary>
         public static bool operator !=(ChallengeAnswer p1, SystemChallengeAnswerType p2)
         {
             if ((object)p1 == null)
-                return false;
+                return true;
             return (!(p1.ID == (int)p2));
         }
 
