@@ -52,14 +52,13 @@ namespace NORDABEX.UMS.Shared.Models.Deposits
         }
 
         /// <summary>
-        /// This also returns false for a null left side, so a null method is neither == nor != to
-        /// any type.
+        /// A null left side gives true, since a null method never equals any type.
         /// </summary>
         public static bool operator !=(DepositApplicationMethod p1, DepositApplicationMethodType p2)
         {
             if ((object)p1 == null)
             {
-                return false;
+                return true;
             }
 
             return !(p1.DepositApplicationMethodID == (int)p2);
