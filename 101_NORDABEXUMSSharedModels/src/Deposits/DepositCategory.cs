@@ -72,7 +72,7 @@ namespace NORDABEX.UMS.Shared.Models.Deposits
         {
             if ((Object)p1 == null)
             {
-                return false;
+                return true;
             }
             return (p1.DepositTypeID != (int)p2);
         }
