@@ -28,9 +28,9 @@ namespace NORDABEX.UMS.Shared.Models.Rates
 
         public static bool operator !=(ProrateOption p1, Prorate p2)
         {
-            // Null gives false here too, so for null both == and != are false.
+            // Null gives true here, since a null option never equals any Prorate value.
             if (ReferenceEquals(p1, null))
-                return false;
+                return true;
             return p1.ProrateID != (int)p2;
         }
 
