@@ -23,9 +23,9 @@ namespace NORDABEX.UMS.Shared.Models.Rates {
         }
 
         public static bool operator !=(AverageCCM p1, AverageCCMType p2) {
-            // A null option is also never unequal, so both == and != return false for null.
+            // A null option is always unequal, since it never equals any type.
             if (ReferenceEquals(p1, null))
-                return false;
+                return true;
             return p1.AverageCCMID != (int)p2;
         }
 
