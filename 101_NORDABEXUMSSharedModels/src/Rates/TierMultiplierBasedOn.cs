@@ -35,9 +35,9 @@ namespace NORDABEX.UMS.Shared.Models.Rates
 
         public static bool operator !=(TierMultiplierBasedOn p1, TierMultiplierType p2)
         {
-            // Null also returns false, so for null both operators are false.
+            // Null returns true, since a null value never equals any type.
             if (ReferenceEquals(p1, null))
-                return false;
+                return true;
             return p1.TierMultiplierTypeID != (int)p2;
         }
 
