@@ -38,14 +38,13 @@ namespace NORDABEX.UMS.Shared.Models.Common
         }
 
         /// <summary>
-        /// A null instance also returns false here, so a null is neither equal nor unequal to a
-        /// status type.
+        /// A null instance returns true here, since it never equals any status type.
         /// </summary>
         public static bool operator !=(ArrangementStatus p1, ArrangementStatusType p2)
         {
             if (p1 == null)
             {
-                return false;
+                return true;
             }
 
             return p1.ArrangementStatusID != (int)p2;
