@@ -44,14 +44,13 @@ namespace NORDABEX.UMS.Shared.Models.Common
         }
 
         /// <summary>
-        /// A null instance also returns false here, so a null is neither equal nor unequal to a
-        /// type value.
+        /// A null instance returns true here, since it never equals any type value.
         /// </summary>
         public static bool operator !=(ArrangementFrequency p1, ArrangementFrequencyType p2)
         {
             if (p1 == null)
             {
-                return false;
+                return true;
             }
 
             return p1.ArrangementFrequencyID != (int)p2;
