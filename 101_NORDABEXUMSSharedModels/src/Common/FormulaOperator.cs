@@ -29,13 +29,13 @@ namespace NORDABEX.UMS.Shared.Models.Common
         }
 
         /// <summary>
-        /// Returns false for null as well, so both == and != are false then.
+        /// Returns true for null, since null never equals any FormulaOperatorType.
         /// </summary>
         public static bool operator !=(FormulaOperator p1, FormulaOperatorType p2)
         {
             if ((object)p1 == null)
             {
-                return false;
+                return true;
             }
 
             return !(p1.FormulaOperatorID == (int)p2);
