@@ -31,13 +31,13 @@ namespace NORDABEX.UMS.Shared.Models.Common
         }
 
         /// <summary>
-        /// For null, == and != both return false.
+        /// For null, == returns false and != returns true.
         /// </summary>
         public static bool operator !=(TaxType p1, TaxKind p2)
         {
             if ((object)p1 == null)
             {
-                return false;
+                return true;
             }
 
             return !(p1.TaxTypeID == (int)p2);
