@@ -30,13 +30,13 @@ namespace NORDABEX.UMS.Shared.Models.Common
         }
 
         /// <summary>
-        /// A null type returns false here too, so for null both == and != are false.
+        /// A null type returns true here, since it never equals any kind.
         /// </summary>
         public static bool operator !=(FormulaExpressionType p1, FormulaExpressionKind p2)
         {
             if ((object)p1 == null)
             {
-                return false;
+                return true;
             }
 
             return !(p1.FormulaExpressionTypeID == (int)p2);
