@@ -39,12 +39,11 @@ namespace NORDABEX.UMS.Shared.Models
         }
 
         /// <summary>
-        /// A null Aggregation returns false here as well, so null is neither equal nor unequal to
-        /// an enum value.
+        /// A null Aggregation returns true here, since it never equals any enum value.
         /// </summary>
         public static bool operator !=(Aggregation p1, AggregationType p2)
         {
-            if (p1 == null) return false;
+            if (p1 == null) return true;
             return (p1.AggregationTypeID != (int)p2);
         }
 
