@@ -32,12 +32,12 @@ namespace NORDABEX.UMS.Shared.Models
         }
 
         /// <summary>
-        /// A null penalty returns false here as well, so for null both == and != are false.
+        /// A null penalty returns true here, since it never equals any type.
         /// </summary>
         public static bool operator !=(OveragePenalty p1, OveragePenaltyType p2)
         {
             if ((object)p1 == null)
-                return false;
+                return true;
 
             return !(p1.OveragePenaltyTypeID == (int)p2);
         }
