@@ -74,8 +74,7 @@ namespace NORDABEX.UMS.Client.ELDATO.Rates
     }
 
     /// <summary>
-    /// ApplicationConditionID, UsageExceeded and Version_No are not reset here, so they keep
-    /// whatever the last record set.
+    /// Version_No is not reset here, so it keeps whatever the last record set.
     /// </summary>
     public void Refresh()
     {
@@ -86,6 +85,8 @@ namespace NORDABEX.UMS.Client.ELDATO.Rates
       // Decimal text, unlike the "0" used for identifier fields.
       this.strRatePercent           = "0.0";
       this.strRateCost              = "0.0";
+      this.strApplicationConditionID = "0";
+      this.strUsageExceeded         = "0.0";
       // Minimum DateTime in the current culture's short date format.
       this.strDateAltered           = (new DateTime(1,1,1)).ToShortDateString();
       this.strUserAltered           = "0";
