@@ -240,11 +240,8 @@ namespace NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.Controllers
 
         private void DoSave()
         {
-            TryExecute(() =>
-            {
-                //save the company configurations
-                WcfFactoryController.Invoke<ITwilioVoiceService>(o => o.SaveCompanyConfigurations(ViewModel.CompanyConfigurations.Select(c => c.Model).ToModelCollection(), AccessManager.UserIDNo));
-            });
+            //save the company configurations
+            WcfFactoryController.Invoke<ITwilioVoiceService>(o => o.SaveCompanyConfigurations(ViewModel.CompanyConfigurations.Select(c => c.Model).ToModelCollection(), AccessManager.UserIDNo));
 
 
         }
@@ -260,8 +257,8 @@ namespace NORDABEX.UMS.AMS.UMSTwilio.Voice.Client.Controllers
 
             TryExecute(() =>
             {
-                // DoSave runs its own TryExecute. The form closes even when the save fails, unless
-                // TryExecute rethrows.
+                // Save runs before close, so a failing save is raised inside TryExecute and keeps
+                // the screen open.
                 DoSave();
                 DoCloseCore();
             });
