@@ -220,15 +220,16 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange
         {
             get => _isMonthly;
             // The setter writes the fields directly rather than going through Frequency and the
-            // other flags. Setting false still stores "Monthly" and turns both other flags on.
+            // other flags. Setting true turns both other flags off; setting false clears the
+            // frequency.
             set
             {
                 if (_isMonthly != value)
                 {
-                    _frequency = "Monthly";
+                    _frequency = value ? "Monthly" : null;
                     _isMonthly = value;
-                    _isDaily = !value;
-                    _isWeekly = !value;
+                    _isDaily = false;
+                    _isWeekly = false;
                     // Raises the three flags together because each setter changes all of them.
                     // Frequency itself raises no event from here.
                     RaiseFrequencyChanged();
@@ -239,14 +240,14 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange
         public bool IsWeekly
         {
             get => _isWeekly;
-            // Same rule as IsMonthly, with "Weekly" always stored as the frequency.
+            // Same rule as IsMonthly, with "Weekly" stored as the frequency.
             set
             {
                 if (_isWeekly != value)
                 {
-                    _frequency = "Weekly";
-                    _isMonthly = !value;
-                    _isDaily = !value;
+                    _frequency = value ? "Weekly" : null;
+                    _isMonthly = false;
+                    _isDaily = false;
                     _isWeekly = value;
                     RaiseFrequencyChanged();
                 }
@@ -256,15 +257,15 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange
         public bool IsDaily
         {
             get => _isDaily;
-            // Same rule as IsMonthly, with "Daily" always stored as the frequency.
+            // Same rule as IsMonthly, with "Daily" stored as the frequency.
             set
             {
                 if (_isDaily != value)
                 {
-                    _frequency = "Daily";
-                    _isMonthly = !value;
+                    _frequency = value ? "Daily" : null;
+                    _isMonthly = false;
                     _isDaily = value;
-                    _isWeekly = !value;
+                    _isWeekly = false;
                     RaiseFrequencyChanged();
                 }
             }
