@@ -6,7 +6,7 @@ using NORDABEX.UMS.Shared.Models.Transactions;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.ClientCommon
 {
     public class TransactionReversalForwardMoveTests
     {

@@ -7,7 +7,7 @@ using NORDABEX.UMS.Shared.Models.Common.Limits;
 using NORDABEX.UMS.Shared.Models.Transactions;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Foundation
 {
     public class SharedModelContractTests
     {

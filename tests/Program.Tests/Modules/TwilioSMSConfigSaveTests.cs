@@ -7,10 +7,9 @@ using NORDABEX.UMS.AMS.UMSTwilio.SMS.Client.Controllers;
 using NORDABEX.UMS.AMS.UMSTwilio.SMS.Shared;
 using NORDABEX.UMS.Shared.Models;
 using Program.Tests.ClientCommon;
-using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Modules
 {
     /// <summary>
     /// The Twilio SMS setup screen's OK: company assignments are saved before the screen closes.

@@ -6,7 +6,7 @@ using Nordabex.Providers.Payments.LormeRex.Models;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Payments
 {
     /// <summary>
     /// LormeRex payout details as the provider builds them from the back end's payout.

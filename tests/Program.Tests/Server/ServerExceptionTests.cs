@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using NORDABEX.UMS.Administration;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Server
 {
     public class ServerExceptionTests
     {

@@ -6,7 +6,7 @@ using NORDABEX.UMS.FWK.UI.DateTimePicker;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Framework
 {
     public class FrameworkGridAndDateTests
     {

@@ -4,7 +4,7 @@ using NORDABEX.UMS.Shared.Models;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.ClientCommon
 {
     /// <summary>
     /// New Payment in batch mode: refreshing the batch panel when the server returns no batch

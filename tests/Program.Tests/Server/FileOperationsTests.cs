@@ -4,7 +4,7 @@ using System.IO;
 using NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Server
 {
     public class FileOperationsTests
     {

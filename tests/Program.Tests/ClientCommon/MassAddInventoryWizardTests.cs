@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.Pages;
 using NORDABEX.UMS.Client.ViewModels.Wizards;
@@ -7,13 +8,14 @@ using Program.Tests.Modules;
 using Xunit;
 using Wizard = NORDABEX.UMS.Client.Common.ViewModels.Inventory.MassAddInventoryItemWizard.MassAddInventoryItemWizard;
 
-namespace Program.Tests
+namespace Program.Tests.ClientCommon
 {
     /// <summary>
-    /// The mass add inventory wizard's model page: a model chosen on one item and left by Back
-    /// builds that item's registers, and leaves the registers entered on the previous item alone.
+    /// The mass add inventory wizard: the start page opens for a company with no item types, and a
+    /// model chosen on one item and left by Back builds that item's registers, leaving the
+    /// registers entered on the previous item alone.
     /// </summary>
-    public class MassAddInventoryModelPageTests
+    public class MassAddInventoryWizardTests
     {
         [Fact]
         public void AModelChangedBeforeGoingBackRebuildsOnlyItsOwnItem()
@@ -43,6 +45,19 @@ namespace Program.Tests
 
             Assert.Same(entered, first.InventoryItemMeterRegisters);
             Assert.Equal(2, second.InventoryItemMeterRegisters.Count);
+        }
+
+        [Fact]
+        public void ACompanyWithoutItemTypesOpensThePageWithNoTypeChosen()
+        {
+            var wizard = (Wizard)FormatterServices.GetUninitializedObject(typeof(Wizard));
+            var page = (StartPageViewModel)FormatterServices.GetUninitializedObject(typeof(StartPageViewModel));
+            typeof(WizardPageViewModel).GetProperty("FormModel").SetValue(page, wizard);
+            ModuleRule.Set(page, "itemTypes", new List<InventoryItemType>());
+
+            ModuleRule.Run(page, "OnActivated", MoveDirection.Next);
+
+            Assert.Null(page.ItemType);
         }
     }
 }

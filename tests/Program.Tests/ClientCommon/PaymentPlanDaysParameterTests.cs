@@ -9,7 +9,7 @@ using NORDABEX.UMS.Shared.Models;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.ClientCommon
 {
     public class PaymentPlanDaysParameterTests
     {

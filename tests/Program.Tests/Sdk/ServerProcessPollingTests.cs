@@ -6,7 +6,7 @@ using NORDABEX.UMS.SDK.Client;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Sdk
 {
     /// <summary>
     /// The SDK client's watchers of a long-running server process: the tracker's end of a cancelled run,

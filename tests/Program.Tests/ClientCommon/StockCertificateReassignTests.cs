@@ -3,7 +3,7 @@ using NORDABEX.UMS.Client.Common.Forms.Location.StockModule;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.ClientCommon
 {
     /// <summary>
     /// Reassign Stock Certificate: the location a search resolved belongs to the number it found.

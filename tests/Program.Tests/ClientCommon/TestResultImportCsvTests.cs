@@ -5,7 +5,7 @@ using NORDABEX.UMS.Client.ViewModels.Wizards;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.ClientCommon
 {
     public class TestResultImportCsvTests
     {

@@ -5,7 +5,7 @@ using NORDABEX.UMS.FWK.UI.TextBox;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.Framework
 {
     public class FrameworkFilePickerTests
     {

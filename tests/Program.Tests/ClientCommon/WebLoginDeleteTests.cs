@@ -3,11 +3,10 @@ using System.Reflection;
 using NORDABEX.UMS.Client.Services;
 using NORDABEX.UMS.Client.ViewModels.Locations;
 using NORDABEX.UMS.FWK.UI.Views;
-using Program.Tests.ClientCommon;
 using Program.Tests.Modules;
 using Xunit;
 
-namespace Program.Tests
+namespace Program.Tests.ClientCommon
 {
     /// <summary>
     /// Delete Web Login: removing a location link reloads the list; a reload that fails is told
