@@ -24,9 +24,6 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
         public NordabexLblDatePicker()
         {
             this.InitializeComponent();
-            // InitializeComponent already attaches the layout handler; this one raises
-            // LabelSizeChanged after the width and marker position are updated.
-            this.NordabexLabel.SizeChanged += (sender, e) => this.OnLabelSizeChanged();
             this.NordabexDateTimePicker.CausesValidationChanged += this.NordabexDateTimePicker_CausesValidationChanged;
             this.NordabexDateTimePicker.EnabledChanged += this.NordabexDateTimePicker_EnabledChanged;
             this.NordabexDateTimePicker.ValueChanged += this.NordabexDateTimePicker_ValueChanged;
@@ -364,6 +361,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexBtnGrp
             }
 
             this.SetMandatoryLabelLocation();
+            this.OnLabelSizeChanged();
         }
 
         private void SetMandatoryLabelLocation()
