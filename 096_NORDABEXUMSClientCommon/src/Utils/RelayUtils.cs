@@ -3,16 +3,20 @@ using NORDABEX.UMS.SDK.Common.ExternalInterfaces.Relay;
 using NORDABEX.UMS.Shared.Models.Payments.RelayServer;
 using System;
 using System.Net.Security;
-using System.Security.Cryptography.X509Certificates;
 
 namespace NORDABEX.UMS.Client.Common.Utils
 {
 	public static class RelayUtils
 	{
-		private static bool RemoteCertificateValidationCallback(object sender, X509Certificate certificate,
-			X509Chain chain, SslPolicyErrors sslPolicyErrors)
+		/// <summary>
+		/// For a relay server set to ignore certificate errors: a certificate with errors is accepted
+		/// only on requests to that server's host, so every other connection is still checked.
+		/// </summary>
+		public static RemoteCertificateValidationCallback RelayHostCertificateValidationCallback(RelayServer relayServer)
 		{
-			return true;
+			string relayHost = relayServer.RelayServerURL.Host;
+			return (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None ||
+				String.Equals((sender as System.Net.HttpWebRequest)?.RequestUri.Host, relayHost, StringComparison.OrdinalIgnoreCase);
 		}
 
 		public static decimal RegisterRelayPayment(this RelayClientCredentials credentials, PaymentGatewayParameter parameter, IPaymentGatewayClientProvider provider)
@@ -26,10 +30,7 @@ namespace NORDABEX.UMS.Client.Common.Utils
 			{
 				if (relayServer.IgnoreCertificateErrors)
 				{
-					string relayHost = relayServer.RelayServerURL.Host;
-					certificateCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None ||
-						(String.Equals((sender as System.Net.HttpWebRequest)?.RequestUri.Host, relayHost, StringComparison.OrdinalIgnoreCase) &&
-						RemoteCertificateValidationCallback(sender, certificate, chain, sslPolicyErrors));
+					certificateCallback = RelayHostCertificateValidationCallback(relayServer);
 					registerHook = true;
 					System.Net.ServicePointManager.ServerCertificateValidationCallback += certificateCallback;
 				}

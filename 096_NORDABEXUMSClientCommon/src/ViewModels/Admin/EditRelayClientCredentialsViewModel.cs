@@ -8,6 +8,7 @@ using System.ServiceModel.Security;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Input;
+using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.Utils;
 using static NORDABEX.UMS.Client.Utils.Enumerations;
 using NORDABEX.UMS.Client.ViewModels;
@@ -33,15 +34,6 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
         private readonly DelegateCommand _OKCommand;
         private readonly DelegateCommand _CloseCommand;
         private Int32 _IsSaving;  // this is 0 if "not saving", and 1 if saving. It's a Int32 because locks only work on reference types and we wanted to use the Interlocked class to get memory synchronization.
-
-        /// <summary>
-        /// This method is used when specifying the address of a payment gateway server that's configured with a self-signed test SSL certificate.
-        /// </summary>
-        private static Boolean RemoteCertificateValidationCallback(Object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, SslPolicyErrors sslPolicyErrors)
-        {
-            // No security is whatsoever employed here, so only use this to access development or testing servers
-            return true;
-        }
 
         public RelayClientCredentialsViewModel ActiveClientCredentials
         {
@@ -232,8 +224,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             {
                 if (relayServer.IgnoreCertificateErrors)
                 {
-                    String relayHost = new Uri(relayServer.RelayServerURL.ToString()).Host;
-                    relayCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None || (String.Equals((sender as HttpWebRequest)?.RequestUri.Host, relayHost, StringComparison.OrdinalIgnoreCase) && RemoteCertificateValidationCallback(sender, certificate, chain, sslPolicyErrors));
+                    relayCertificateValidationCallback = RelayUtils.RelayHostCertificateValidationCallback(relayServer);
                     revertCertificateValidationCallback = true;
                     ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(ServicePointManager.ServerCertificateValidationCallback, relayCertificateValidationCallback);
                 }

@@ -1,4 +1,5 @@
 using NORDABEX.UMS.Client.ViewModels;
+using NORDABEX.UMS.Client.Common.Utils;
 using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.Interfaces;
@@ -62,17 +63,6 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
             return RelayServerWebApiUtility.TestClientCredentials(clientCredentials);
         }
         #endregion Public Static Methods
-
-        #region Private Static Methods
-        private static bool RemoteCertificateValidationCallback(
-           object sender,
-           X509Certificate certificate,
-           X509Chain chain,
-           SslPolicyErrors sslPolicyErrors)
-        {
-            return true;
-        }
-        #endregion Private Static Methods
 
         #region Public Properties
         /// <summary>
@@ -410,13 +400,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin
 
                 if (relayServer.IgnoreCertificateErrors)
                 {
-                    string relayHost = new Uri(relayServer.Model.RelayServerURL.ToString()).Host;
-                    certificateCallback = (sender, certificate, chain, sslPolicyErrors) =>
-                        sslPolicyErrors == SslPolicyErrors.None ||
-                        (sender is HttpWebRequest &&
-                         String.Equals(((HttpWebRequest)sender).RequestUri.Host, relayHost,
-                             StringComparison.OrdinalIgnoreCase) &&
-                         RemoteCertificateValidationCallback(sender, certificate, chain, sslPolicyErrors));
+                    certificateCallback = RelayUtils.RelayHostCertificateValidationCallback(relayServer.Model);
                     ServicePointManager.ServerCertificateValidationCallback +=
                         certificateCallback;
                     callBackHookUp = true;
