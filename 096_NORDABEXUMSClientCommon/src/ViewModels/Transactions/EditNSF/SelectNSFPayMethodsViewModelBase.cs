@@ -36,7 +36,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
         /// it is filled and read.
         /// </summary>
         protected readonly object PopulateLock = new object();
-        protected readonly object PopulateAddLock = new object();
+        private readonly object PopulateAddLock = new object();
 
         #endregion
 
@@ -238,6 +238,21 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
 
 
         /// <summary>
+        /// Empties the list under PopulateAddLock, deferred like the add in
+        /// PopulatePayMethodDetailsCore, so no per-item notification is raised while the lock is held.
+        /// </summary>
+        protected void ClearPayMethodDetails()
+        {
+            lock (PopulateAddLock)
+            {
+                using (FilterConditions.DeferUpdate())
+                {
+                    FilterConditions.ClearItems();
+                }
+            }
+        }
+
+        /// <summary>
         /// The record is read once into a local so a change during the remote call cannot switch
         /// records mid-run.
         /// </summary>
@@ -259,15 +274,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
 
                 try
                 {
-                    lock (PopulateAddLock)
-                    {
-                        // Deferred like the add below, so no per-item notification is raised
-                        // while the lock is held.
-                        using (FilterConditions.DeferUpdate())
-                        {
-                            FilterConditions.ClearItems();
-                        }
-                    }
+                    ClearPayMethodDetails();
 
 
                     //Get the payment details

@@ -29,15 +29,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.EditNSF
             lock (PopulateLock)
             {
                 // Clearing under PopulateLock waits for any running populate; the populate then
-                // starts on yet another thread. PopulateAddLock keeps readers of the list out
-                // while it is cleared.
-                lock (PopulateAddLock)
-                {
-                    using (FilterConditions.DeferUpdate())
-                    {
-                        FilterConditions.ClearItems();
-                    }
-                }
+                // starts on yet another thread.
+                ClearPayMethodDetails();
             }
             RaiseContinueEvents();
 
