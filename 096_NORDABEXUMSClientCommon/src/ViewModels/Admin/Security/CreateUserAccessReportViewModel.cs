@@ -95,20 +95,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
                     MovePropertiesViewModel.LeftSideItemsFilterConditions.ApplyFilter();
                 }
 
-                // With communities available, the user must first pick company or community, so no
-                // filter type is chosen yet. Otherwise the company filter is fixed and the choice
-                // page is skipped.
-                ChosenFilterType = FilterPageType.None;
-                if (CanChooseProperties)
-                {
-                    FilterPageType = FilterPageType.ChooseCompanyOrCommunity;
-                    ChosenFilterType = FilterPageType.None;
-                }
-                else
-                {
-                    FilterPageType = FilterPageType.Company;
-                    ChosenFilterType = FilterPageType.Company;
-                }
+                ShowFirstFilterPage();
             }
         }
 
@@ -264,6 +251,16 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
         protected override void DoRestartCommandCore()
         {
             RaiseRequestClose(false);
+            ShowFirstFilterPage();
+        }
+
+        /// <summary>
+        /// With communities available, the user must first pick company or community, so no
+        /// filter type is chosen yet. Otherwise the company filter is fixed and the choice page is
+        /// skipped.
+        /// </summary>
+        private void ShowFirstFilterPage()
+        {
             if (CanChooseProperties)
             {
                 ChosenFilterType = FilterPageType.None;
