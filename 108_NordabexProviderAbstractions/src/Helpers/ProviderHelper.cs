@@ -79,7 +79,7 @@ namespace Nordabex.Provider.Abstractions.Helpers
 
             if (exclusionList == null)
             {
-                throw new ArgumentNullException(nameof(exclusionList));
+                exclusionList = new string[0];
             }
 
             var directory = domain.BaseDirectory;
