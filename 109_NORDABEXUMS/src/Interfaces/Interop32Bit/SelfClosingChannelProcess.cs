@@ -19,7 +19,7 @@ namespace NORDABEX.UMS.Interfaces.Interop32Bit
     /// lot of time trying to figure out the error that is occurring.</remarks>
     public class SelfClosingChannelProcess<T> : IDisposable where T : IExitable
     {
-        private static readonly string _guidString = Guid.NewGuid().ToString();
+        private readonly string _guidString = Guid.NewGuid().ToString();
         private const string _processName = "NORDABEX.UMS.Server.Interop32Bit";
 
         public T Channel { get; private set; }
@@ -33,11 +33,12 @@ namespace NORDABEX.UMS.Interfaces.Interop32Bit
                 SendTimeout = new TimeSpan(0, 30, 0),
                 ReceiveTimeout = new TimeSpan(0, 30, 0)
             },
-            new EndpointAddress($"net.pipe://localhost/{typeof(T).Name}{_guidString}")
+            new EndpointAddress($"net.pipe://localhost/{typeof(T).Name}")
         );
 
         public SelfClosingChannelProcess()
         {
+            _factory.Endpoint.Address = new EndpointAddress($"net.pipe://localhost/{typeof(T).Name}{_guidString}");
             var processPath = System.IO.Path.Combine(Directory.GetParent(GetType().Assembly.Location).FullName, $"{_processName}.exe");
             Process = System.Diagnostics.Process.Start(processPath, _guidString);
             Thread.Sleep(2000);
@@ -70,7 +71,7 @@ namespace NORDABEX.UMS.Interfaces.Interop32Bit
                     ExceptionManager.Publisher.Publish(exc);
                 }
 
-                var processes = System.Diagnostics.Process.GetProcessesByName(_processName);
+                var processes = new[] { Process }.Where(p => p != null).ToArray();
                 processes?.ToList().ForEach((process) =>
                 {
                     process.WaitForExit(3000);
