@@ -94,7 +94,7 @@ namespace NORDABEX.UMS.Interfaces
                     if (_ThreadContext != null)
                         return _ThreadContext;
 
-                    return _ThreadContext = GetOperationSessionContext();
+                    return GetOperationSessionContext();
                 }
             }
         }
