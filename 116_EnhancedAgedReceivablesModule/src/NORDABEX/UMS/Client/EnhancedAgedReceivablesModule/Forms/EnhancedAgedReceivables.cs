@@ -1006,6 +1006,8 @@ namespace NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms
                         ((Microsoft.Office.Interop.Excel._Workbook)this.excelWorkbook).Close();
                     }
                     excelApp.Quit();
+                    this.excelWorkbook = null;
+                    this.excelApp = null;
                 }
                 // Remove temp dtbForExport
                 if (this.dsDayRangeDetails.Tables.Contains("dtbForExport"))
@@ -1241,6 +1243,8 @@ namespace NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms
             bool result = false;
             foreach (DataRow d in this.dtbDayRangeGroupDetails.Rows)
             {
+                if (d.ItemArray.Skip(2).Contains(DBNull.Value))
+                    continue;
                 if (((int)d.ItemArray[2] == (int)d.ItemArray[3]) && ((int)d.ItemArray[4] == (int)d.ItemArray[5]))
                 {
                     result = true;
@@ -1262,6 +1266,11 @@ namespace NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms
             for (int i = 0; i < this.dtbDayRangeGroupDetails.Rows.Count; i++)
             {
                 DataRow d = this.dtbDayRangeGroupDetails.Rows[i];
+                if (d.ItemArray.Skip(2).Contains(DBNull.Value))
+                {
+                    result = true;
+                    break;
+                }
                 DateTime dMin = (DayRangeTypes)d.ItemArray[4] == DayRangeTypes.Years ? 
                     this.dtpAsof.DatePickerValue.AddYears(-(int)d.ItemArray[2]) :
                     this.dtpAsof.DatePickerValue.AddDays(-(int)d.ItemArray[2]);
