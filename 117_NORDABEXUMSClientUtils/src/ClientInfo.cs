@@ -19,7 +19,7 @@ namespace NORDABEX.UMS.Client.Utils
         private static readonly byte[] bytMachineName = GetHash256(Environment.MachineName);
         private static readonly byte[] bytNicMac = GetHash256(GetMACAddress());
         private static readonly byte[] bytUserName = GetHash256(Environment.UserName);
-        private static readonly byte[] bytRootVolumeID = GetHash256(Directory.GetDirectoryRoot(Environment.SystemDirectory));
+        private static readonly byte[] bytRootVolumeID = GetHash256(GetVolumeSerial(Directory.GetDirectoryRoot(Environment.SystemDirectory).Substring(0, 1)));
 
         /// <summary>
         /// An explicit static constructor delays field setup until first access, so the WMI query
