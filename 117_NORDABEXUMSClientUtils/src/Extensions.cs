@@ -47,22 +47,21 @@ namespace NORDABEX.UMS.Client.Utils
             {
                 var match = matches[0];
                 int index;
-                // A failed parse leaves index at 0, which becomes -1 below and throws on the array
-                // lookup.
+                // A failed parse leaves index at 0, which becomes -1 below and stops replacement
+                // like an out-of-range number.
                 int.TryParse(match.Value.Replace("~", ""), out index);
                 index = index - 1;
                 // Placeholders are 1-based: "~2" takes replaceValues[1]. A number beyond the array
                 // stops all further replacement, leaving that and any later markers in place.
-                if (index < replaceValues.Length)
+                if (index >= 0 && index < replaceValues.Length)
                 {
                     var startIndex = match.Index;
                     var firstSubString = s.Substring(0, startIndex);
                     var endIndex = match.Index + match.Length;
                     var secondSubString = s.Substring(endIndex);
-                    s = firstSubString + replaceValues[index] + secondSubString;
-                    // Recursion replaces the first remaining marker each pass. A replacement value
-                    // that itself contains "~n" is expanded again on the next pass.
-                    return s.UMSFormat(replaceValues);
+                    // Recursion replaces the first remaining marker each pass. Only the text after
+                    // the marker is scanned again, so inserted values are not expanded.
+                    return firstSubString + replaceValues[index] + secondSubString.UMSFormat(replaceValues);
                 }
             }
             return s;
