@@ -220,7 +220,8 @@ namespace NORDABEX.UMS.Client.Utils
                 Publisher.Debug("calling SendBytesToPrinter");
                 if (!SendBytesToPrinter(szPrinterName, pBytes, dwCount, szDocumentName, szDataType))
                 {
-                    Publisher.Debug("SendBytesToPrinter returned false: we don't handle this");
+                    Publisher.Debug("SendBytesToPrinter returned false");
+                    return false;
                 }
             }
             catch (Exception ex)
@@ -236,9 +237,8 @@ namespace NORDABEX.UMS.Client.Utils
                     Marshal.FreeCoTaskMem(pBytes);
             }
 
-            Publisher.Debug("SendStringToPrinter returning true regardless of what happened");
-            // Always returns true when no exception is thrown; callers cannot detect a spooler
-            // failure from this value.
+            Publisher.Debug("SendStringToPrinter returning true");
+            // Reached only when the bytes were sent to the spooler without error.
             return true;
         }
         #endregion
