@@ -42,6 +42,31 @@ namespace NORDABEX.UMS.FCL.Utils
             return text;
         }
 
+        private static string SqlEscape(string text)
+        {
+            // Limit text from the client comes with its quotes already doubled (BaseLimitOptions,
+            // EmergencyContact), so only text holding an unpaired quote is doubled here.
+            return System.Text.RegularExpressions.Regex.IsMatch(text, "(?<!')(?:'')*'(?!')") ? text.Replace("'", "''") : text;
+        }
+
+        private static void CheckSqlNames(System.Xml.XmlNode table, System.Xml.XmlNode column)
+        {
+            if (!System.Text.RegularExpressions.Regex.IsMatch(table.Name + "." + column.Name, @"^\w+\.\w+$"))
+            {
+                throw new System.ArgumentException("Invalid column name.");
+            }
+        }
+
+        private static string QuoteList(string text)
+        {
+            string[] items = text.Split(',');
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i] = "'" + SqlEscape(items[i].Trim()) + "'";
+            }
+            return string.Join(",", items);
+        }
+
         public string FilterByCodes(string xmlString)
         {
             System.Xml.XmlDocument xmltext = new System.Xml.XmlDocument();
@@ -71,7 +96,7 @@ namespace NORDABEX.UMS.FCL.Utils
                                 if (strRevenueClass != "")
                                     strRevenueClass = strRevenueClass + " OR ";
 
-                                strRevenueClass = strRevenueClass + "tblLocation.RevenueClassID = '" + xmlNode.SelectSingleNode("RevenueClassID").InnerText + "'";
+                                strRevenueClass = strRevenueClass + "tblLocation.RevenueClassID = '" + SqlEscape(xmlNode.SelectSingleNode("RevenueClassID").InnerText) + "'";
                             }
                             break;
                         case "CustomerUDC":
@@ -86,7 +111,7 @@ namespace NORDABEX.UMS.FCL.Utils
                                             "WHERE tblCustomerUDC.CustomerID = tblCustomer.CustomerID AND " +
                                             "tblCustomerUDC.UDCValID IN (";
                                     }
-                                    strCustomerNotDisplayedUDC = strCustomerNotDisplayedUDC + xmlNode.SelectSingleNode("UDCValID").InnerText + ",";
+                                    strCustomerNotDisplayedUDC = strCustomerNotDisplayedUDC + QuoteList(xmlNode.SelectSingleNode("UDCValID").InnerText) + ",";
                                 }
                                 else
                                 {
@@ -94,8 +119,8 @@ namespace NORDABEX.UMS.FCL.Utils
                                     {
                                         strCustomerUDC = strCustomerUDC + " OR ";
                                     }
-                                    strCustomerUDC = strCustomerUDC + "(tblCustomerUDC.UDCID = '" + xmlNode.SelectSingleNode("UDCID").InnerText +
-                                        "' AND tblCustomerUDC.UDCValID = '" + xmlNode.SelectSingleNode("UDCValID").InnerText + "')";
+                                    strCustomerUDC = strCustomerUDC + "(tblCustomerUDC.UDCID = '" + SqlEscape(xmlNode.SelectSingleNode("UDCID").InnerText) +
+                                        "' AND tblCustomerUDC.UDCValID = '" + SqlEscape(xmlNode.SelectSingleNode("UDCValID").InnerText) + "')";
                                 }
                             }
                             break;
@@ -111,7 +136,7 @@ namespace NORDABEX.UMS.FCL.Utils
                                             "WHERE tblLocationUDC.LocationID = tblLocation.LocationID AND " +
                                             "tblLocationUDC.UDCValID IN (";
                                     }
-                                    strLocationNotDisplayedUDC = strLocationNotDisplayedUDC + xmlNode.SelectSingleNode("UDCValID").InnerText + ",";
+                                    strLocationNotDisplayedUDC = strLocationNotDisplayedUDC + QuoteList(xmlNode.SelectSingleNode("UDCValID").InnerText) + ",";
                                 }
                                 else
                                 {
@@ -119,8 +144,8 @@ namespace NORDABEX.UMS.FCL.Utils
                                     {
                                         strLocationUDC = strLocationUDC + " OR ";
                                     }
-                                    strLocationUDC = strLocationUDC + "(tblLocationUDC.UDCID = '" + xmlNode.SelectSingleNode("UDCID").InnerText +
-                                        "' AND tblLocationUDC.UDCValID = '" + xmlNode.SelectSingleNode("UDCValID").InnerText + "')";
+                                    strLocationUDC = strLocationUDC + "(tblLocationUDC.UDCID = '" + SqlEscape(xmlNode.SelectSingleNode("UDCID").InnerText) +
+                                        "' AND tblLocationUDC.UDCValID = '" + SqlEscape(xmlNode.SelectSingleNode("UDCValID").InnerText) + "')";
                                 }
                             }
                             break;
@@ -149,7 +174,7 @@ namespace NORDABEX.UMS.FCL.Utils
                                 sbServRateCode.Append("(");
                                 sbServRateCode.Append("tblServiceLocation.ServiceID");
                                 sbServRateCode.Append(" = '");
-                                sbServRateCode.Append(xmlNode.SelectSingleNode("ServiceID").InnerText);
+                                sbServRateCode.Append(SqlEscape(xmlNode.SelectSingleNode("ServiceID").InnerText));
                                 sbServRateCode.Append("'");
 
                                 if (xmlNode.SelectSingleNode("RateID").InnerText != "-1")
@@ -157,7 +182,7 @@ namespace NORDABEX.UMS.FCL.Utils
                                     sbServRateCode.Append(" AND ");
                                     sbServRateCode.Append("tblServiceLocation.RateID");
                                     sbServRateCode.Append(" = '");
-                                    sbServRateCode.Append(xmlNode.SelectSingleNode("RateID").InnerText);
+                                    sbServRateCode.Append(SqlEscape(xmlNode.SelectSingleNode("RateID").InnerText));
                                     sbServRateCode.Append("'");
                                 }
 
@@ -184,8 +209,8 @@ namespace NORDABEX.UMS.FCL.Utils
                                     strEcodeType = strEcodeType + " OR ";
                                 }
 
-                                strEcodeType = strEcodeType + "(tblEcodeType.EcodeTypeID = '" + xmlNode.SelectSingleNode("ECodeTypeID").InnerText +
-                                    "' AND tblEcodeValue.ECodeValueID = '" + xmlNode.SelectSingleNode("ECodeValueID").InnerText + "')";
+                                strEcodeType = strEcodeType + "(tblEcodeType.EcodeTypeID = '" + SqlEscape(xmlNode.SelectSingleNode("ECodeTypeID").InnerText) +
+                                    "' AND tblEcodeValue.ECodeValueID = '" + SqlEscape(xmlNode.SelectSingleNode("ECodeValueID").InnerText) + "')";
                             }
                             break;
                     }
@@ -258,11 +283,11 @@ namespace NORDABEX.UMS.FCL.Utils
 
                             if (intCount == 1)
                             {
-                                strTranType = "tblTran.TranTypeID in (" + xmlNode.SelectSingleNode("TranTypeID").InnerText;
+                                strTranType = "tblTran.TranTypeID in (" + QuoteList(xmlNode.SelectSingleNode("TranTypeID").InnerText);
                             }
                             else
                             {
-                                strTranType = strTranType + ", " + xmlNode.SelectSingleNode("TranTypeID").InnerText;
+                                strTranType = strTranType + ", " + QuoteList(xmlNode.SelectSingleNode("TranTypeID").InnerText);
                             }
                             break;
                     }
@@ -304,11 +329,11 @@ namespace NORDABEX.UMS.FCL.Utils
                             intCount++;
                             if (intCount == 1)
                             {
-                                strDepositTranMasterType = "tblDepositTranMasterType.DepositTranMasterTypeID IN (" + xmlNode.SelectSingleNode("DepositTranMasterTypeID").InnerText;
+                                strDepositTranMasterType = "tblDepositTranMasterType.DepositTranMasterTypeID IN (" + QuoteList(xmlNode.SelectSingleNode("DepositTranMasterTypeID").InnerText);
                             }
                             else
                             {
-                                strDepositTranMasterType = strDepositTranMasterType + ", " + xmlNode.SelectSingleNode("DepositTranMasterTypeID").InnerText;
+                                strDepositTranMasterType = strDepositTranMasterType + ", " + QuoteList(xmlNode.SelectSingleNode("DepositTranMasterTypeID").InnerText);
                             }
                             break;
                     }
@@ -352,11 +377,11 @@ namespace NORDABEX.UMS.FCL.Utils
 
                             if (intCount == 1)
                             {
-                                strGLAccount = "tblGLAccount.GLAccountID in (" + xmlNode.SelectSingleNode("GLAccountID").InnerText;
+                                strGLAccount = "tblGLAccount.GLAccountID in (" + QuoteList(xmlNode.SelectSingleNode("GLAccountID").InnerText);
                             }
                             else
                             {
-                                strGLAccount = strGLAccount + ", " + xmlNode.SelectSingleNode("GLAccountID").InnerText;
+                                strGLAccount = strGLAccount + ", " + QuoteList(xmlNode.SelectSingleNode("GLAccountID").InnerText);
                             }
                             break;
                     }
@@ -399,11 +424,11 @@ namespace NORDABEX.UMS.FCL.Utils
                             intCount++;
                             if (intCount == 1)
                             {
-                                strGLCode = "tblGlCode.GLCodeID in (" + xmlNode.SelectSingleNode("GLCodeID").InnerText;
+                                strGLCode = "tblGlCode.GLCodeID in (" + QuoteList(xmlNode.SelectSingleNode("GLCodeID").InnerText);
                             }
                             else
                             {
-                                strGLCode = strGLCode + ", " + xmlNode.SelectSingleNode("GLCodeID").InnerText;
+                                strGLCode = strGLCode + ", " + QuoteList(xmlNode.SelectSingleNode("GLCodeID").InnerText);
                             }
                             break;
                     }
@@ -447,11 +472,11 @@ namespace NORDABEX.UMS.FCL.Utils
 
                             if (intCount == 1)
                             {
-                                strPayMethod = "tblPayMethod.PayMethodID in (" + xmlNode.SelectSingleNode("PayMethodID").InnerText;
+                                strPayMethod = "tblPayMethod.PayMethodID in (" + QuoteList(xmlNode.SelectSingleNode("PayMethodID").InnerText);
                             }
                             else
                             {
-                                strPayMethod = strPayMethod + ", " + xmlNode.SelectSingleNode("PayMethodID").InnerText;
+                                strPayMethod = strPayMethod + ", " + QuoteList(xmlNode.SelectSingleNode("PayMethodID").InnerText);
                             }
                             break;
                     }
@@ -492,7 +517,7 @@ namespace NORDABEX.UMS.FCL.Utils
                         case "SlipFilter":
                             if (xmlNode.SelectSingleNode("TransIdentifier") != null)
                                 strSLIPCodeID = "tblTran.TransIdentifier IN  (SELECT  tblSLIP.SLIPCodeID FROM tblSlip WHERE tblSLIP.SLIPTypeID IN (" +
-                                    xmlNode.SelectSingleNode("TransIdentifier").InnerText + ")) OR tblTran.TranTypeID NOT IN (5) ";
+                                    QuoteList(xmlNode.SelectSingleNode("TransIdentifier").InnerText) + ")) OR tblTran.TranTypeID NOT IN (5) ";
                             break;
 
                     }
@@ -562,7 +587,7 @@ namespace NORDABEX.UMS.FCL.Utils
                             #region tblCompany
                             if (xmlNode.Name == "tblCompany")
                             {
-                                strCompany = xmlNode.Name + ".CompanyID = " + xmlNode.SelectSingleNode("CompanyID").InnerText;
+                                strCompany = xmlNode.Name + ".CompanyID = '" + SqlEscape(xmlNode.SelectSingleNode("CompanyID").InnerText) + "'";
                             }
                             #endregion
                             break;
@@ -598,7 +623,11 @@ namespace NORDABEX.UMS.FCL.Utils
                             System.Type type = typeof(System.Xml.XmlElement);
                             if (type.IsInstanceOfType(xmlNode.SelectSingleNode("LocationNo")))
                             {
-                                strLocationNo = strLocationNo + "(tblLocation.LocationNo = '" + xmlNode.SelectSingleNode("LocationNo").InnerText + "')";
+                                if (strLocationNo != "")
+                                {
+                                    strLocationNo = strLocationNo + " OR ";
+                                }
+                                strLocationNo = strLocationNo + "(tblLocation.LocationNo = '" + SqlEscape(xmlNode.SelectSingleNode("LocationNo").InnerText) + "')";
                             }
                             if (strLocationNo == "")
                             {
@@ -608,7 +637,11 @@ namespace NORDABEX.UMS.FCL.Utils
                             System.Type type1 = typeof(System.Xml.XmlElement);
                             if (type1.IsInstanceOfType(xmlNode.SelectSingleNode("AccountNo")))
                             {
-                                strCustomerNo = strCustomerNo + "(tblCustomer.AccountNo = '" + xmlNode.SelectSingleNode("AccountNo").InnerText + "')";
+                                if (strCustomerNo != "")
+                                {
+                                    strCustomerNo = strCustomerNo + " OR ";
+                                }
+                                strCustomerNo = strCustomerNo + "(tblCustomer.AccountNo = '" + SqlEscape(xmlNode.SelectSingleNode("AccountNo").InnerText) + "')";
                             }
                             if (strCustomerNo == "")
                             {
@@ -621,7 +654,7 @@ namespace NORDABEX.UMS.FCL.Utils
                 }
             }
 
-            strCustomerNo = "(" + strCustomerNo + " AND " + strLocationNo + ")";
+            strCustomerNo = "((" + strCustomerNo + ") AND (" + strLocationNo + "))";
             return TrimTextAndCheckLength(strCustomerNo);
         }
 
@@ -646,7 +679,7 @@ namespace NORDABEX.UMS.FCL.Utils
                             {
                                 strUtilityStatusWaiting = strUtilityStatusWaiting + " OR ";
                             }
-                            strUtilityStatusWaiting = strUtilityStatusWaiting + "tblUtility.UtilityStatusID = " + xmlNode.SelectSingleNode("UtilityStatusID").InnerText;
+                            strUtilityStatusWaiting = strUtilityStatusWaiting + "tblUtility.UtilityStatusID = '" + SqlEscape(xmlNode.SelectSingleNode("UtilityStatusID").InnerText) + "'";
                             break;
                     }
                 }
@@ -739,6 +772,12 @@ namespace NORDABEX.UMS.FCL.Utils
                             break;
                     }
                 }
+            }
+            // Sort orders are columns, or columns and plain text joined by +, each with ASC or DESC.
+            const string sortItem = @"\s*([\w\.\[\]#]+|'[^']*')(\s*\+\s*([\w\.\[\]#]+|'[^']*'))*(\s+(ASC|DESC))?\s*";
+            if (strOrderBy != "" && !System.Text.RegularExpressions.Regex.IsMatch(strOrderBy, "^" + sortItem + "(," + sortItem + ")*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                throw new System.ArgumentException("Invalid sort order.");
             }
             if (strOrderBy != "")
             {
@@ -928,8 +967,9 @@ namespace NORDABEX.UMS.FCL.Utils
                 for (int i = 0; i < listWorkOrderType.Count; i++)
                 {
                     sbWorkOrderType.Append("tblWorkOrder.WorkOrderTypeID");
-                    sbWorkOrderType.Append(" = ");
-                    sbWorkOrderType.Append(listWorkOrderType[i]);
+                    sbWorkOrderType.Append(" = '");
+                    sbWorkOrderType.Append(SqlEscape(listWorkOrderType[i]));
+                    sbWorkOrderType.Append("'");
                     if (i < listWorkOrderType.Count - 1)
                     {
                         sbWorkOrderType.Append(" OR ");
@@ -1045,6 +1085,7 @@ namespace NORDABEX.UMS.FCL.Utils
                                      CharCount(xmlNode1.Name, "EmailAdrs") > 0) ||
                                     CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_ISMETERON.ToString())) > 0)
                                 {
+                                    CheckSqlNames(xmlNode, xmlNode1);
                                     // Date format is done here because date format must also be used for single date conditions
 
                                     if (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_DATE.ToString())) > 0)
@@ -1065,19 +1106,19 @@ namespace NORDABEX.UMS.FCL.Utils
                                             if (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_FROM.ToString())) > 0)
                                             {
                                                 strCondition = strCondition + " AND " + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) +
-                                                    " >= '" + xmlNode1.InnerText + "'";
+                                                    " >= '" + SqlEscape(xmlNode1.InnerText) + "'";
                                             }
                                             else
                                             {
                                                 strCondition = strCondition + " AND " + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) +
-                                                    " <= '" + xmlNode1.InnerText + "'";
+                                                    " <= '" + SqlEscape(xmlNode1.InnerText) + "'";
                                             }
                                             chkvalue = false;
                                         }
                                         else if (!chkvalue)
                                         {
                                             strCondition = strCondition + " AND " + xmlNode.Name + "." + xmlNode1.Name +
-                                                " = '" + xmlNode1.InnerText + "'";
+                                                " = '" + SqlEscape(xmlNode1.InnerText) + "'";
                                         }
                                         else
                                         {
@@ -1090,16 +1131,16 @@ namespace NORDABEX.UMS.FCL.Utils
                                         {
                                             if (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_FROM.ToString())) > 0)
                                             {
-                                                strCondition = xmlNode.Name + "." + StripEndTags(xmlNode1.Name) + " >= '" + xmlNode1.InnerText + "'";
+                                                strCondition = xmlNode.Name + "." + StripEndTags(xmlNode1.Name) + " >= '" + SqlEscape(xmlNode1.InnerText) + "'";
                                             }
                                             else
                                             {
-                                                strCondition = xmlNode.Name + "." + StripEndTags(xmlNode1.Name) + " <= '" + xmlNode1.InnerText + "'";
+                                                strCondition = xmlNode.Name + "." + StripEndTags(xmlNode1.Name) + " <= '" + SqlEscape(xmlNode1.InnerText) + "'";
                                             }
                                         }
                                         else if (!chkvalue)
                                         {
-                                            strCondition = xmlNode.Name + "." + xmlNode1.Name + " = '" + xmlNode1.InnerText + "'";
+                                            strCondition = xmlNode.Name + "." + xmlNode1.Name + " = '" + SqlEscape(xmlNode1.InnerText) + "'";
                                         }
                                         else
                                         {
@@ -1218,6 +1259,7 @@ namespace NORDABEX.UMS.FCL.Utils
                             //Check for a single date
                             if ((xmlNode1.Name == "TranDate"))
                             {
+                                CheckSqlNames(xmlNode, xmlNode1);
                                 if (!checkyear(xmlNode1.ToDateTime().Value))
                                 {
                                     if (isReport.HasValue && isReport.Value)
@@ -1232,6 +1274,7 @@ namespace NORDABEX.UMS.FCL.Utils
                             else if (!((CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_FROM.ToString())) <= 0) || (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_DATE.ToString())) <= 0)) ||
                                         !((CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_THROUGH.ToString())) <= 0) || (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_DATE.ToString())) <= 0)))
                             {
+                                CheckSqlNames(xmlNode, xmlNode1);
                                 if (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_FROM.ToString())) > 0)
                                 {
                                     if (isReport.HasValue && isReport.Value)
@@ -1250,10 +1293,10 @@ namespace NORDABEX.UMS.FCL.Utils
                                 else if (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_THROUGH.ToString())) > 0)
                                 {
                                     if (isReport.HasValue && isReport.Value)
-                                        strQuery = strQuery + " AND " + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) +
+                                        strQuery = (strQuery == "" ? "" : strQuery + " AND ") + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) +
                                             " <= '" + xmlNode1.ToDateTimeString(_dateTimeFormatSpecifier) + "'";
                                     else
-                                        strQuery = strQuery + " AND " + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) +
+                                        strQuery = (strQuery == "" ? "" : strQuery + " AND ") + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) +
                                             " <= '" + xmlNode1.ToDateTimeString(_dateFormatSpecifier) + "'";
 
                                     if (checkyear(xmlNode1.ToDateTime().Value))
@@ -1374,6 +1417,7 @@ namespace NORDABEX.UMS.FCL.Utils
                             if (!((CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_FROM.ToString())) <= 0) || (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_AMOUNT.ToString())) <= 0)) ||
                                         !((CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_THROUGH.ToString())) <= 0) || (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_AMOUNT.ToString())) <= 0)))
                             {
+                                CheckSqlNames(xmlNode, xmlNode1);
                                 if (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_FROM.ToString())) > 0)
                                 {
                                     strQuery = xmlNode.Name + "." + StripEndTags(xmlNode1.Name) + " >= '" + System.Convert.ToDecimal(xmlNode1.InnerText).ToString() + "'";
@@ -1381,7 +1425,7 @@ namespace NORDABEX.UMS.FCL.Utils
                                 }
                                 else if (CharCount(xmlNode1.Name, Globalization.GetServerMessage(Enumerations.Miscellaneous.MSC_THROUGH.ToString())) > 0)
                                 {
-                                    strQuery = strQuery + " AND " + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) + " <= '" + System.Convert.ToDecimal(xmlNode1.InnerText).ToString() + "'";
+                                    strQuery = (strQuery == "" ? "" : strQuery + " AND ") + xmlNode.Name + "." + StripEndTags(xmlNode1.Name) + " <= '" + System.Convert.ToDecimal(xmlNode1.InnerText).ToString() + "'";
                                     toamount = true;
                                 }
                                 // If both from and to fields are specified then only remove the node from the xml
