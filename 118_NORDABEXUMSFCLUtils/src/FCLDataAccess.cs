@@ -612,10 +612,10 @@ namespace NORDABEX.UMS.FCL.Utils
         /// </summary>
         public string[] QueryParams
         {
-            // Returns a new one-element array holding the whole joined string, so ["@a","@b"] set
-            // earlier reads back as ["@a,@b"]. Changing the returned array leaves the stored value
+            // Returns a new array made by splitting the joined string on ",", so ["@a","@b"] set
+            // earlier reads back as ["@a","@b"]. Changing the returned array leaves the stored value
             // unchanged.
-            get { return new string[] { strQueryParams }; }
+            get { return strQueryParams == null ? new string[] { null } : strQueryParams.Split(','); }
             // Joins with "," the same way the constructor does; a null value throws
             // ArgumentNullException, and the previous value stays in place.
             set { strQueryParams = string.Join(",", value); }
