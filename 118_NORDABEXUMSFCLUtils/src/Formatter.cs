@@ -324,7 +324,7 @@ namespace NORDABEX.UMS.FCL.Utils
 				if(inDataset.Tables.Count > 0)
 				{
 					if (tableNumber-1 > -1 &&
-						tableNumber-1 == inDataset.Tables.Count-1)
+						tableNumber-1 < inDataset.Tables.Count)
 					{
 						// The outer loop repeats the same copy once per table in the set, because
 						// the body always reads Tables[tableNumber-1] and not Tables[j].
