@@ -188,7 +188,9 @@ namespace NORDABEX.UMS.Shared.Settings
             }
 
             XElement keyElement = settingsElement.Elements(XML_ELEMENT_SETTING)
-                                                 .Where(o => IsMatchingSettingsElement(o, SettingName, UserID, MachineID))
+                                                 .Where(o => (UserID.HasValue || MachineID.HasValue)
+                                                                 ? IsMatchingSettingsElement(o, SettingName, UserID, MachineID)
+                                                                 : IsMatchingGlobalSettingsElement(o, SettingName))
                                                  .FirstOrDefault();
             if (keyElement != null)
             {
@@ -239,8 +241,9 @@ namespace NORDABEX.UMS.Shared.Settings
         {
             string key = Element.Attribute(XML_ATTRIBUTE_KEY)?.Value.ToString();
             string user = Element.Attribute(XML_ATTRIBUTE_USER)?.Value.ToString();
+            string machine = Element.Attribute(XML_ATTRIBUTE_MACHINE)?.Value.ToString();
             if (key == null || !key.Equals(SettingName, StringComparison.OrdinalIgnoreCase)
-                    || (key.Equals(SettingName, StringComparison.OrdinalIgnoreCase) && !string.IsNullOrEmpty(user)))
+                    || (key.Equals(SettingName, StringComparison.OrdinalIgnoreCase) && (!string.IsNullOrEmpty(user) || !string.IsNullOrEmpty(machine))))
             {
                 return false;
             }
