@@ -17,8 +17,8 @@ namespace Nordabex.PInvoke.Net.Security
         /// </summary>
         static public bool PromptForPassword(string username, out string user, out string password)
         {
-            var pass = new StringBuilder();
-            var userPassword = new StringBuilder();
+            var pass = new StringBuilder(100);
+            var userPassword = new StringBuilder(100);
             userPassword.Append(username);
             var credui = new CREDUI_INFO();
             credui.cbSize = Marshal.SizeOf(credui);
