@@ -124,10 +124,15 @@ namespace NORDABEX.UMS.ElementsXS.Client
         public void DeleteServiceOrder<T, Trow>( IWin32Window owner, WorkOrderProvider<T> provider, Account account, Trow row )
             where T : class
         {
+            var selectedRow = row as ServiceOrderModel;
+            if ( selectedRow == null )
+            {
+                return;
+            }
+
             Configuration config = ReadConfigFromProvider( provider );
-            // Opens the edit page with ID 0 and department 0 and ignores the row, so no particular
-            // order is targeted.
-            OpenElementsView( owner, config, config.GetServiceOrderUrl( "edit", AccessManager.CompanyID, account.Location.LocationNo, account.Customer.AccountNo, AccessManager.UserID, AccessManager.UserIDNo, 0, 0 ) );
+            // Opens the page of the selected order, where it can be deleted.
+            OpenElementsView( owner, config, config.GetServiceOrderUrl( "edit", AccessManager.CompanyID, account.Location.LocationNo, account.Customer.AccountNo, AccessManager.UserID, AccessManager.UserIDNo, selectedRow.ServiceOrderID, config.DepartmentID ) );
         }
 
         public DataGridTableStyle CreateTableStyle<T>( WorkOrderProvider<T> provider )
