@@ -44,6 +44,8 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
 
         private Dictionary<String, double> meterUsageOverridesDictionary;
 
+        private Dictionary<String, double> meterUnitMultipliers;
+
 
         public bool IsProcessing { get; set; }
 
@@ -207,6 +209,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
             Progress = 1;
             OnPropertyChanged(() => Progress);
             Dictionary<String, UsageAverageInfo> records = new Dictionary<string, UsageAverageInfo>();
+            meterUnitMultipliers = new Dictionary<string, double>();
             records = GetDataFromCells(newReadingCells, records, true);
             records = GetDataFromCells(previousReadingCells, records, false);
                 
@@ -375,6 +378,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                                 records[meterNumber].PreviousReadDate = readDate;
                                 records[meterNumber].PreviousServiceAddress = serviceAddress;
                                 records[meterNumber].PreviousReading = reading;
+                                meterUnitMultipliers[meterNumber] = unitOfMeasurement == UnitOfMeasurement.CubicFeet ? CUBICFOOTTOTHOUSANDGALLONSMULTIPLIER : GALLONSTOTHOUSANDGALLONSMULTIPLIER;
                             }
                         }
                     }
@@ -396,6 +400,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                             tempRecord.PreviousReadDate = readDate;
                             tempRecord.PreviousServiceAddress = serviceAddress;
                             tempRecord.PreviousReading = reading;
+                            meterUnitMultipliers[meterNumber] = unitOfMeasurement == UnitOfMeasurement.CubicFeet ? CUBICFOOTTOTHOUSANDGALLONSMULTIPLIER : GALLONSTOTHOUSANDGALLONSMULTIPLIER;
                         }
                         records.Add(meterNumber, tempRecord);
                     }
@@ -465,12 +470,12 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                         // Usage is the distance to the wrap point plus the new reading. For
                         // example, with 4 dials, previous 9990 and new 20: 10000 − 9990 = 10, plus
                         // 20 gives 30. Over 60 days that is 30 / 60 × 30 = 15 per month.
-                        double newDials = Math.Pow(10, numDials) - record.PreviousReading;
+                        double newDials = Math.Pow(10, numDials) * meterUnitMultipliers[record.MeterNumber] - record.PreviousReading;
                         double newReading = record.NewReading;
                         double previousReading = newDials + newReading;
                         // diff.Days is whole days, so any partial day is dropped. Multiplying by
                         // 30 scales usage per day to a 30‑day month.
-                        double avgUsagePerMonth = (previousReading / diff.Days) * 30;
+                        double avgUsagePerMonth = diff.Days != 0 ? (previousReading / diff.Days) * 30 : FormModel.DefaultUsage;
                         record.NewAverage = avgUsagePerMonth;
                         double diffOfAverage = record.NewAverage - record.PreviousAverage;
                     }
@@ -480,7 +485,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                     record.CalculationResult = CalculationResult.ReadingTooFrequent;
                     TimeSpan diff = record.NewReadDate - record.PreviousReadDate;
                     double reading = record.NewReading - record.PreviousReading;
-                    double avgUsagePerMonth = (reading / diff.Days) * 30;
+                    double avgUsagePerMonth = diff.Days != 0 ? (reading / diff.Days) * 30 : FormModel.DefaultUsage;
                     record.NewAverage = avgUsagePerMonth;
                     double diffOfAverage = record.NewAverage - record.PreviousAverage;
                 }
@@ -491,7 +496,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                     double reading = record.NewReading - record.PreviousReading;
                     // For example, 12 thousand gallons over 45 days gives 12 / 45 × 30 = 8 per
                     // month.
-                    double avgUsagePerMonth = (reading / diff.Days) * 30;
+                    double avgUsagePerMonth = diff.Days != 0 ? (reading / diff.Days) * 30 : FormModel.DefaultUsage;
                     record.NewAverage = avgUsagePerMonth;
                     double diffOfAverage = record.NewAverage - record.PreviousAverage;
                     // A change larger than the limit in either direction replaces Normal with a
