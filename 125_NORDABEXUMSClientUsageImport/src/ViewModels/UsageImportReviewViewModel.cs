@@ -497,7 +497,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                    
                     // Rows are written in the same order as the list, one line per record, under
                     // the eleven-column header above.
-                    foreach (var record in data)
+                    foreach (var record in data ?? new List<UsageAverageInfo>())
                     {
                         // The meter and account numbers are written with a backtick prefix and
                         // without going through MakeCSVSafe.
