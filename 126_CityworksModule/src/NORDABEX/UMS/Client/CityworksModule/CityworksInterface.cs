@@ -283,9 +283,9 @@ namespace NORDABEX.UMS.Client.CityworksModule
 						}
 					}
 
-					// When no form is found, the view opens as a free top-level window instead of
-					// an MDI child.
-					if (form != null)
+					// When no MDI container is found, the view opens as a free top-level window
+					// instead of an MDI child.
+					if (form != null && form.IsMdiContainer)
 						dlg1.MdiParent = form;
 					dlg1.Show();
 				}
