@@ -85,6 +85,7 @@ namespace NORDABEX.UMS.Client.CityworksModule.Forms
             // underline.
             this.lblStatus.UseMnemonic = false;
             this.lblStatus.AutoSize = false;
+            this.lblStatus.Dock = DockStyle.Fill;
             this.lblStatus.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
             return base.PreLoadData();
