@@ -148,11 +148,18 @@ namespace MassRegisterUsageOverrideImportClient
         }
 
         /// <summary>
-        /// A new thread is started for each click; only CanImport, through IsProcessing, stops two
-        /// runs from overlapping.
+        /// A new thread is started for each click; IsProcessing is set here on the UI thread before
+        /// the thread starts, so two runs cannot overlap.
         /// </summary>
         private void Import()
         {
+            if (this.IsProcessing)
+            {
+                return;
+            }
+
+            this.IsProcessing = true;
+
             // since import can take sometime, process it asynchnoursly
             // and keep the window responsive
             Thread importThread =
@@ -166,8 +173,7 @@ namespace MassRegisterUsageOverrideImportClient
 
         /// <summary>
         /// Runs on the worker thread, so every UI call must go through InvokeExpression.
-        /// IsProcessing is set here and not in Import, which leaves a short window before the
-        /// command becomes disabled.
+        /// IsProcessing is already set by Import before this thread starts.
         /// </summary>
         private void ImportCore()
         {
