@@ -94,7 +94,9 @@ namespace NORDABEX.UMS.Shared.CityworksModule
     #endregion IDataInfo
 
     #region INotifyPropertyChanging/Ed
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
+        [field: NonSerialized]
         public event PropertyChangingEventHandler PropertyChanging;
     #endregion INotifyPropertyChanging/Ed
 
@@ -445,7 +447,7 @@ namespace NORDABEX.UMS.Shared.CityworksModule
             get { return !_useDatabaseViews; }
             set
             {
-                if (_useLegacyConnection != value)
+                if (_useDatabaseViews == value)
                 {
                     _useLegacyConnection = value;
                     //  These should be opposite
