@@ -678,6 +678,10 @@ namespace NORDABEX.UMS.Client.ViewModels.TapFee
 
                 RaiseButtonEvents();
             }
+            else if (e.ListChangedType == ListChangedType.ItemDeleted)
+            {
+                OnPropertyChanged(() => TotalPaid);
+            }
         }
 
         #endregion
@@ -1048,9 +1052,9 @@ namespace NORDABEX.UMS.Client.ViewModels.TapFee
                                                           MessageBoxIcon.Warning);
                     switch (result)
                     {
-                        // Yes returns the result of Save, No discards the changes and returns
+                        // Yes returns true only when Save fails, No discards the changes and returns
                         // false, and Cancel or closing the dialog returns true.
-                        case DialogResult.Yes: return Save();
+                        case DialogResult.Yes: return !Save();
                         case DialogResult.No: return false;
                         default: return true;
                     }
