@@ -31,7 +31,9 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex
         {
             // The body is parsed before the status is checked; when it holds no error object the
             // message stays as chosen by status alone.
-            var stripeError = JsonConvert.DeserializeObject<StripeError>(response.Content);
+            StripeError stripeError = null;
+            try { stripeError = JsonConvert.DeserializeObject<StripeError>(response.Content); }
+            catch (JsonException) { }
 
 
             var errorMessage = string.Empty;
@@ -49,7 +51,7 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex
                     break;
             }
 
-            if (stripeError != null)
+            if (stripeError != null && stripeError.error != null)
             {
                 // Appends the service's own error text so the caller sees both the local hint and
                 // the remote reason.
@@ -82,6 +84,12 @@ namespace Nordabex.Ums.PaymentProviders.LormeRex
                 else
                 {
                     var error = JsonConvert.DeserializeObject<StripeError>(response.Content);
+                    if (error == null || error.error == null)
+                    {
+                        authorization.ErrorMessage = response.ErrorMessage;
+                        authorization.ShouldSavePayment = false;
+                        return authorization;
+                    }
                     // Result and ErrorMessage both carry the error type; the longer message goes
                     // only to the log.
                     authorization.Result = error.error.type;
