@@ -103,7 +103,11 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Shared
 			set
 			{
 				Boolean approved;
-				if (Boolean.TryParse(value, out approved))
+				if (value == "1" || value == "0")
+				{
+					_transactionApproved = value;
+				}
+				else if (Boolean.TryParse(value, out approved))
 				{
 					_transactionApproved = approved ? "1" : "0";
 				}
@@ -124,8 +128,8 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Shared
 		public string CardExpiration { get; set; }
 
 		/// <summary>
-		/// Same normalization as Keyed: "true" becomes "1", and anything TryParse rejects becomes
-		/// "".
+		/// Like Keyed, "true" becomes "1"; "1" and "0" are kept as they are, and anything else
+		/// TryParse rejects becomes "".
 		/// </summary>
 		private string _error;
 		[DataMember(Name = "error")]
@@ -135,7 +139,11 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Shared
 			set
 			{
 				Boolean error;
-				if (Boolean.TryParse(value, out error))
+				if (value == "1" || value == "0")
+				{
+					_error = value;
+				}
+				else if (Boolean.TryParse(value, out error))
 				{
 					_error = error ? "1" : "0";
 				}
