@@ -729,7 +729,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
                 if (model.AccountNo == string.Empty && results.Count() > 0)
                 {
                     model.SetFromSearchResult(results.First());
-                    _registeredCustLocs.Add(model);
+                    RegisterImportedModel(model);
                 }
 
                 // A row with an account but no location also takes the first result; one with a
@@ -737,13 +737,13 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
                 if (model.LocationNo == string.Empty && results.Count() > 0)
                 {
                     model.SetFromSearchResult(results.First());
-                    _registeredCustLocs.Add(model);
+                    RegisterImportedModel(model);
                 }
                 else
                 if (model.LocationNo != string.Empty && results.Count(x => x.LocationNo == model.LocationNo) > 0)
                 {
                     model.SetFromSearchResult(results.First(x => x.LocationNo == model.LocationNo));
-                    _registeredCustLocs.Add(model);
+                    RegisterImportedModel(model);
                 }
                 else
                 {
@@ -759,6 +759,16 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
                 // On a search failure the row is cleared but is still added to the list by
                 // AddImportedItem.
                 model.Reset();
+                _unregisteredCustLocs.Add(model);
+            }
+        }
+
+        private void RegisterImportedModel(MassAddCustLocViewModel model)
+        {
+            // A row resolving to an entry registered by another row stays unregistered.
+            if (!_registeredCustLocs.Add(model) && !_registeredCustLocs.Any(x => ReferenceEquals(x, model)))
+            {
+                _unregisteredCustLocs.Add(model);
             }
         }
     }
