@@ -224,13 +224,14 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
         }
 
         /// <summary>
-        /// The flag is cleared without try/finally, so if the action throws it stays true.
+        /// The flag is restored to its prior value without try/finally, so if the action throws it stays true.
         /// </summary>
         private void DoWithPropertyChangeDeferred(Action action)
         {
+            var wasDeferred = IsPropertyChangedDeferred;
             IsPropertyChangedDeferred = true;
             action.Invoke();
-            IsPropertyChangedDeferred = false;
+            IsPropertyChangedDeferred = wasDeferred;
         }
     }
 }
