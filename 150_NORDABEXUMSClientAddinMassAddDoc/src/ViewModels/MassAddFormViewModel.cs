@@ -69,9 +69,10 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
         public void DoBackgroundWork(Action<DoWorkEventArgs> work, Action<RunWorkerCompletedEventArgs> workCompleted, object argument = null)
         {
             // Only one job may run at once; this waits by putting the calling thread to sleep,
-            // which freezes the UI while it waits if called from there.
+            // pumping pending messages so the running job's completion can still be delivered.
             while (_worker.IsBusy)
             {
+                Application.DoEvents();
                 Thread.Sleep(TimeSpan.FromSeconds(1));
             }
 
