@@ -508,8 +508,8 @@ namespace NORDABEX.UMS.SDK.Common.LimitOptions
                 return p;
             }
 
-            // Only '%' is escaped. For example, with Contains, "5%" becomes "%5ß%%".
-            string v = p.ToString().Replace("%", "ß%");
+            // 'ß', '%' and '_' are escaped. For example, with Contains, "5%" becomes "%5ß%%".
+            string v = p.ToString().Replace("ß", "ßß").Replace("%", "ß%").Replace("_", "ß_");
             if (_operator == LimitOperator.StartsWith)
             {
                 v = v + "%";
