@@ -30,7 +30,10 @@ namespace NORDABEX.UMS.SDK.Common.Utils {
 						var assembly = domain.GetAssemblies().FirstOrDefault(p => p.FullName.Equals(assemblyFileName.FullName));
 						if(assembly == null) {
 							// Assembly.Load loads into the current domain, not the temporary one.
-							assembly = Assembly.Load(assemblyFileName);
+							try {
+								assembly = Assembly.Load(assemblyFileName);
+							} catch (FileNotFoundException) {
+							}
 						}
 						if (assembly == null) {
                             assembly = Assembly.LoadFile(file);
