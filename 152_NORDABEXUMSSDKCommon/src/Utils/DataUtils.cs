@@ -72,6 +72,14 @@ namespace NORDABEX.UMS.SDK.Common.Utils {
                 return new byte[0];
             }
 
+            if (dataType == typeof(Guid)) {
+                return Guid.Empty;
+            }
+
+            if (dataType == typeof(char)) {
+                return '\0';
+            }
+
             return string.Empty;
         }
     }
