@@ -148,7 +148,8 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
 
             // Only a DescriptionAttribute on the constant's own field counts; otherwise the
             // constant's name is returned.
-            return Attribute.IsDefined(typeof(T).GetField(value.ToString()), typeof(DescriptionAttribute), false)
+            var field = typeof(T).GetField(value.ToString());
+            return field != null && Attribute.IsDefined(field, typeof(DescriptionAttribute), false)
                        ? ((DescriptionAttribute)typeof(T).GetField(value.ToString()).GetCustomAttributes(
                            typeof(DescriptionAttribute), false)[0]).Description
                        : value.ToString();
