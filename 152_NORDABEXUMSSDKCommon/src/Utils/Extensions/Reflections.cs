@@ -121,7 +121,9 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         [DebuggerStepThrough]
         public static Func<object, TResult> PropertyGetter<TResult>(this object instance, string propertyName)
         {
-            return instance.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance).Getter<object, TResult>();
+            var propertyInfo = instance.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
+            var p = Expression.Parameter(typeof(object), "instance");
+            return (Func<object, TResult>)Expression.Lambda(Expression.TypeAs(Expression.Property(Expression.Convert(p, propertyInfo.DeclaringType), propertyInfo), typeof(TResult)), p).Compile();
         }
         
         /// <summary>
