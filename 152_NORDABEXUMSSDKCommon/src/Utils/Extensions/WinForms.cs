@@ -216,7 +216,9 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
             // Null and empty arrays both yield null rather than throwing.
             if (imageBytes == null || imageBytes.Length == 0) return null;
 
-            using (var ms = new System.IO.MemoryStream(imageBytes))
+            // GDI+ reads from the stream for the image's whole lifetime, so it is left open; a
+            // MemoryStream holds no unmanaged resources.
+            var ms = new System.IO.MemoryStream(imageBytes);
             {
                 return Image.FromStream(ms);
             }
