@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -99,8 +100,8 @@ namespace NORDABEX.UMS.SDK.Common.Utils {
             if (sourceXElement?.Name?.LocalName?.Equals("NORDABEXEmbeddedImageSource")!=true)
                 return null;
             var result = new NORDABEXEmbeddedImageSource() {
-                ImageWidth = double.TryParse(sourceXElement.Attribute("ImageWidth")?.Value ?? string.Empty, out double r) ? r : double.MinValue,
-                ImageHeight = double.TryParse(sourceXElement.Attribute("ImageHeight")?.Value ?? string.Empty, out r) ? r : double.MinValue,
+                ImageWidth = double.TryParse(sourceXElement.Attribute("ImageWidth")?.Value ?? string.Empty, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double r) ? r : double.MinValue,
+                ImageHeight = double.TryParse(sourceXElement.Attribute("ImageHeight")?.Value ?? string.Empty, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out r) ? r : double.MinValue,
                 SourceId = sourceXElement.Attribute("SourceId")?.Value ?? string.Empty,
                 SourceString = sourceXElement.Attribute("SourceString")?.Value ?? string.Empty,
                 AlternateText = sourceXElement.Attribute("AlternateText")?.Value ?? string.Empty,
