@@ -485,7 +485,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils
                     local_key.OpenSubKey(
                         @"SYSTEM\CurrentControlSet\Control\DeviceClasses\" +
                         @"{28d78fad-5a12-11d1-ae5b-0000f803a8c2}\##?#Root#RDPDR#0000#{28d78fad-5a12-11d1-ae5b-0000f803a8c2}\#" + PortName +
-                        @"\Device Paramters");
+                        @"\Device Parameters");
 
             // This assumes a found key holds a "Port Description" value; ToString on a missing
             // value would throw.
