@@ -18,6 +18,13 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Taskbar
         /// </summary>
         private static ITaskbarList3 _TaskBarList;
 
+        /// <summary>
+        /// Releases a GDI object handle.
+        /// </summary>
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <inheritdoc />
         private static ITaskbarList3 TaskBarList
         {
@@ -135,7 +142,12 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Taskbar
             }
 
             // DWM_SIT_DISPLAYFRAME asks for a standard frame drawn around the thumbnail.
-            int hr = TaskbarNativeMethods.DwmSetIconicThumbnail(hwnd, bitmap.GetHbitmap(), WindowThumbnailFlags.DWM_SIT_DISPLAYFRAME);
+            IntPtr hBitmap = bitmap == null ? IntPtr.Zero : bitmap.GetHbitmap();
+            int hr = TaskbarNativeMethods.DwmSetIconicThumbnail(hwnd, hBitmap, WindowThumbnailFlags.DWM_SIT_DISPLAYFRAME);
+            if (hBitmap != IntPtr.Zero)
+            {
+                DeleteObject(hBitmap);
+            }
             if (hr != 0)
             {
                 throw Marshal.GetExceptionForHR(hr);
@@ -174,7 +186,9 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Taskbar
 
             // Passing IntPtr.Zero as the offset centres the bitmap over the window; a flag of 0
             // means no frame.
-            int hr = TaskbarNativeMethods.DwmSetIconicLivePreviewBitmap(hwnd, bitmap.GetHbitmap(), IntPtr.Zero, displayFrame ? WindowThumbnailFlags.DWM_SIT_DISPLAYFRAME : 0);
+            IntPtr hBitmap = bitmap.GetHbitmap();
+            int hr = TaskbarNativeMethods.DwmSetIconicLivePreviewBitmap(hwnd, hBitmap, IntPtr.Zero, displayFrame ? WindowThumbnailFlags.DWM_SIT_DISPLAYFRAME : 0);
+            DeleteObject(hBitmap);
             if (hr != 0)
             {
                 throw Marshal.GetExceptionForHR(hr);
@@ -217,7 +231,9 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Taskbar
             // The offset is copied into a native POINT and passed by reference, measured from the
             // top-left of the client area.
             var ptOffset = new POINT(offset.X, offset.Y);
-            int hr = TaskbarNativeMethods.DwmSetIconicLivePreviewBitmap(hwnd, bitmap.GetHbitmap(), ref ptOffset, displayFrame ? WindowThumbnailFlags.DWM_SIT_DISPLAYFRAME : 0);
+            IntPtr hBitmap = bitmap.GetHbitmap();
+            int hr = TaskbarNativeMethods.DwmSetIconicLivePreviewBitmap(hwnd, hBitmap, ref ptOffset, displayFrame ? WindowThumbnailFlags.DWM_SIT_DISPLAYFRAME : 0);
+            DeleteObject(hBitmap);
             if (hr != 0)
             {
                 throw Marshal.GetExceptionForHR(hr);
