@@ -152,7 +152,7 @@ namespace NORDABEX.UMS.SDK.Common.Wcf.Serialization {
 				table.Columns.Add("Column1");
 			// Setting DateTimeMode to Unspecified on DateTime columns keeps the serializer from
 			// shifting values between time zones.
-			foreach(var c in table.Columns.OfType<DataColumn>().Where(c=>c.DataType.IsAssignableFrom(typeof(DateTime)))){
+			foreach(var c in table.Columns.OfType<DataColumn>().Where(c=>c.DataType == typeof(DateTime))){
 				c.DateTimeMode = DataSetDateTime.Unspecified;
 			}
 			
