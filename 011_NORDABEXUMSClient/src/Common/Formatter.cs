@@ -943,10 +943,10 @@ namespace NORDABEX.UMS.Client.Common
                 {
                     if (tableNumber - 1 > -1)
                     {
-                        // tableNumber is 1-based, and only the last table in the set is read. The
-                        // DataTable overloads build a set holding a single table, so tableNumber 1
+                        // tableNumber is 1-based and picks the table that is read. The DataTable
+                        // overloads build a set holding a single table, so tableNumber 1
                         // satisfies this check.
-                        if (tableNumber - 1 == inDataset.Tables.Count - 1)
+                        if (tableNumber - 1 < inDataset.Tables.Count)
                         {
                             for (int x = 0; x < inDataset.Tables.Count; x++)
                             {
