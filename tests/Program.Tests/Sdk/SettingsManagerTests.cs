@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Program.Tests.Sdk
 {
-    public class SettingsManagerTests : IDisposable
+    public partial class SettingsManagerTests : IDisposable
     {
         private readonly string _applicationName = "ProgramTests-" + Guid.NewGuid().ToString("N");
         private readonly string _location = Path.Combine(Path.GetTempPath(), "ums-settings-location");
