@@ -200,6 +200,9 @@ namespace Nordabex.Provider.Abstractions.Helpers
             catch (FileLoadException)
             {
             }
+            catch (FileNotFoundException)
+            {
+            }
 
             // Files that are not managed assemblies or cannot be loaded are treated as
             // non-providers. Other exceptions still propagate to the caller.
