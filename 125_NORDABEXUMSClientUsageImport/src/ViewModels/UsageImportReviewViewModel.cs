@@ -520,9 +520,9 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                         sw.Write(',');
                         sw.Write(record.NewReadDate.ToShortDateString());
                         sw.Write(',');
-                        sw.Write(record.PreviousAverage);
+                        sw.Write(record.PreviousReading);
                         sw.Write(',');
-                        sw.Write(record.NewAverage);
+                        sw.Write(record.NewReading);
                         sw.Write(',');
                         sw.Write(MakeCSVSafe(record.CalculationMessage));
                         sw.Write(Environment.NewLine);
