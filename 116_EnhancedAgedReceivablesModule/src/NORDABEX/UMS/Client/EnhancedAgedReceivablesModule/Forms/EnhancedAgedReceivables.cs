@@ -584,7 +584,8 @@ namespace NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms
         {
             //checking if max row is more than 20
             const int maxRowToAdd = 20;
-            if (this.dtbDayRangeGroupDetails.Rows.Count < maxRowToAdd)
+            // A new row starts at the last row's max, so a cleared max must be filled in first.
+            if (this.dtbDayRangeGroupDetails.Rows.Count < maxRowToAdd && (this.dtbDayRangeGroupDetails.Rows.Count == 0 || this.dtbDayRangeGroupDetails.Rows[this.dtbDayRangeGroupDetails.Rows.Count - 1][3] != DBNull.Value))
             {
                 // Defaults must be set on the columns before NewRow, which copies each column's
                 // DefaultValue into the new row.
