@@ -105,7 +105,8 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
             // value-type properties. TResult must be a reference or nullable type or building the
             // expression throws. Each call compiles a new delegate, so callers should cache the
             // result.
-            return (Func<T, TResult>)Expression.Lambda(Expression.TypeAs(Expression.Property(p, propertyInfo), typeof(TResult)), p).Compile();
+            // The instance is converted to the property's declaring type, so T may be object.
+            return (Func<T, TResult>)Expression.Lambda(Expression.TypeAs(Expression.Property(Expression.Convert(p, propertyInfo.DeclaringType), propertyInfo), typeof(TResult)), p).Compile();
         }
         /// <summary>
         /// Returns a property getter for the given <paramref name="propertyInfo"/>.
@@ -121,9 +122,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
         [DebuggerStepThrough]
         public static Func<object, TResult> PropertyGetter<TResult>(this object instance, string propertyName)
         {
-            var propertyInfo = instance.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
-            var p = Expression.Parameter(typeof(object), "instance");
-            return (Func<object, TResult>)Expression.Lambda(Expression.TypeAs(Expression.Property(Expression.Convert(p, propertyInfo.DeclaringType), propertyInfo), typeof(TResult)), p).Compile();
+            return instance.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance).Getter<object, TResult>();
         }
         
         /// <summary>
