@@ -339,6 +339,8 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                     {
                         unitOfMeasurement = UnitOfMeasurement.Gallons;
                     }
+                    // The rollover check scales the dial maximum by the previous reading's multiplier.
+                    double unitMultiplier = unitOfMeasurement == UnitOfMeasurement.CubicFeet ? CUBICFOOTTOTHOUSANDGALLONSMULTIPLIER : GALLONSTOTHOUSANDGALLONSMULTIPLIER;
                     // Both readings end up in thousands of gallons. For example, 1000 cubic feet ×
                     // 0.00748051948 ≈ 7.48, and 25000 gallons × 0.001 = 25.
                     if(reading >= 0)
@@ -378,7 +380,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                                 records[meterNumber].PreviousReadDate = readDate;
                                 records[meterNumber].PreviousServiceAddress = serviceAddress;
                                 records[meterNumber].PreviousReading = reading;
-                                meterUnitMultipliers[meterNumber] = unitOfMeasurement == UnitOfMeasurement.CubicFeet ? CUBICFOOTTOTHOUSANDGALLONSMULTIPLIER : GALLONSTOTHOUSANDGALLONSMULTIPLIER;
+                                meterUnitMultipliers[meterNumber] = unitMultiplier;
                             }
                         }
                     }
@@ -400,7 +402,7 @@ namespace NORDABEX.UMS.Client.UsageImport.ViewModels
                             tempRecord.PreviousReadDate = readDate;
                             tempRecord.PreviousServiceAddress = serviceAddress;
                             tempRecord.PreviousReading = reading;
-                            meterUnitMultipliers[meterNumber] = unitOfMeasurement == UnitOfMeasurement.CubicFeet ? CUBICFOOTTOTHOUSANDGALLONSMULTIPLIER : GALLONSTOTHOUSANDGALLONSMULTIPLIER;
+                            meterUnitMultipliers[meterNumber] = unitMultiplier;
                         }
                         records.Add(meterNumber, tempRecord);
                     }
