@@ -150,7 +150,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
             // constant's name is returned.
             var field = typeof(T).GetField(value.ToString());
             return field != null && Attribute.IsDefined(field, typeof(DescriptionAttribute), false)
-                       ? ((DescriptionAttribute)typeof(T).GetField(value.ToString()).GetCustomAttributes(
+                       ? ((DescriptionAttribute)field.GetCustomAttributes(
                            typeof(DescriptionAttribute), false)[0]).Description
                        : value.ToString();
         }

@@ -218,10 +218,7 @@ namespace NORDABEX.UMS.SDK.Common.Utils.Extensions
 
             // GDI+ reads from the stream for the image's whole lifetime, so it is left open; a
             // MemoryStream holds no unmanaged resources.
-            var ms = new System.IO.MemoryStream(imageBytes);
-            {
-                return Image.FromStream(ms);
-            }
+            return Image.FromStream(new System.IO.MemoryStream(imageBytes));
         }
 
         public static byte[] FromGDIImage(this System.Drawing.Image image)
