@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Program.Tests.Reports
 {
-    public class ReportFormMendsTests
+    public class ReportFormRulesTests
     {
         private static DataSet Notices(int count)
         {
