@@ -303,11 +303,11 @@ namespace NORDABEX.UMS.Client.Common
             {
                 // Server faults and any other error alike are shown as a message box; a failure to
                 // load notes never stops the lookup.
-                _ = WinForms.MessageBox.Show(this, ex.Message, Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error);
+                WinForms.MessageBox.Show(this, ex.Message, Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                _ = WinForms.MessageBox.Show(this, ex.Message, Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error);
+                WinForms.MessageBox.Show(this, ex.Message, Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error);
             }
         }
         #endregion
@@ -436,7 +436,7 @@ namespace NORDABEX.UMS.Client.Common
                     // place.
                     if (!string.IsNullOrEmpty(AccountTextBox.Text) && dtbCustomerSearchResult != null)
                     {
-                        _ = WinForms.MessageBox.Show(this, ResourceHolder.GetMessage(233.ToString()), Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Asterisk);
+                        WinForms.MessageBox.Show(this, ResourceHolder.GetMessage(233.ToString()), Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Asterisk);
 
                         return;
                     }
@@ -608,7 +608,7 @@ namespace NORDABEX.UMS.Client.Common
                     // message; it goes on to clear the location box and record the old values.
                     if (!string.IsNullOrEmpty(LocationTextBox.Text) && dtbLocationSearchResult != null)
                     {
-                        _ = WinForms.MessageBox.Show(this, ResourceHolder.GetMessage(289.ToString()), Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Asterisk);
+                        WinForms.MessageBox.Show(this, ResourceHolder.GetMessage(289.ToString()), Text, WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Asterisk);
                     }
 
                     LocationTextBox.Text = string.Empty;
