@@ -49,11 +49,6 @@ public partial class OwnerControl : ControlPanelUserControlBase
         }
         else
         {
-            if (allowedStates.Rows.Count > 0)
-            {
-                _ = allowedStates.Rows[0];
-            }
-
             var intialCountyId = -1;
             if (lcgOnrStateID.ComboBoxSelectedValue is not null)
             {
