@@ -49,7 +49,7 @@ public partial class OwnerControl : ControlPanelUserControlBase
         }
         else
         {
-            var intialCountyId = -1;
+            var initialCountyId = -1;
             if (lcgOnrStateID.ComboBoxSelectedValue is not null)
             {
                 var matchingAddressTypeAndState = default(DataRow);
@@ -71,10 +71,10 @@ public partial class OwnerControl : ControlPanelUserControlBase
                     return;
                 }
 
-                intialCountyId = matchingAddressTypeAndState.GetValue<int>("CountyID");
+                initialCountyId = matchingAddressTypeAndState.GetValue<int>("CountyID");
                 // A stored county of zero or less counts as none, so the list resets to -1 instead
                 // of selecting a missing row.
-                if (intialCountyId <= 0)
+                if (initialCountyId <= 0)
                 {
                     dtbOwnerCounty.DefaultView.RowFilter = "StateID = " + lcgOnrStateID.ComboBoxSelectedValue + " OR CountyID = -1";
                     dtbOwnerCounty.DefaultView.Sort = "CountyAbv ASC";
@@ -86,7 +86,7 @@ public partial class OwnerControl : ControlPanelUserControlBase
 
             if (lcgOnrStateID.ComboBoxSelectedValue is not null)
             {
-                // Selection is cleared before the filter changes, then set to intialCountyId once
+                // Selection is cleared before the filter changes, then set to initialCountyId once
                 // the list is rebound.
                 lcgOnrCountyID.ComboBoxSelectedValue = -1;
                 dtbOwnerCounty.DefaultView.RowFilter = "StateID = " + lcgOnrStateID.ComboBoxSelectedValue + " OR CountyID = -1";
@@ -94,7 +94,7 @@ public partial class OwnerControl : ControlPanelUserControlBase
             }
             lcgOnrCountyID.ComboBoxDataSource = dtbOwnerCounty;
             lcgOnrCountyID.Bind(dtbOwnerCounty, "CountyAbv", "CountyID", "CountyName");
-            lcgOnrCountyID.ComboBoxSelectedValue = intialCountyId;
+            lcgOnrCountyID.ComboBoxSelectedValue = initialCountyId;
         }
     }
 
