@@ -115,10 +115,10 @@ namespace NORDABEX.UMS.Client.Common
 
             // The field is read again instead of reusing the earlier local, so if it was null on
             // entry but set during layout, ResumeDrawing goes to a panel that was never suspended.
-            var mainPanel1 = _mainPanel;
-            if (mainPanel1 != null)
+            var panelToResume = _mainPanel;
+            if (panelToResume != null)
             {
-                mainPanel1.ResumeDrawing();
+                panelToResume.ResumeDrawing();
             }
         }
 
