@@ -27,9 +27,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
