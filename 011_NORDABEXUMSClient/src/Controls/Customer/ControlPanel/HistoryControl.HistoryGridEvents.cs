@@ -59,9 +59,9 @@ namespace NORDABEX.UMS.Client.Controls.Customer.ControlPanel {
                     drvHistory = null;
                     return;
                 } else {
-                    var drvHistory = (DataRowView)cm.Current;
+                    var currentRow = (DataRowView)cm.Current;
                     //enable preview ledger entries button for unposted entries under dual posting
-                    if (drvHistory != null && (string)drvHistory["IsPosted"] == "0" && accountingType == AccountingType.DualPosting) {
+                    if (currentRow != null && (string)currentRow["IsPosted"] == "0" && accountingType == AccountingType.DualPosting) {
                         SetPreviewLedgerEntries(true);
                     } else {
                         SetPreviewLedgerEntries(false);
