@@ -636,7 +636,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                 tblBillPlans.DefaultView.RowFilter = strActiveFilter;
                 // The value member is BillPlanTypeID, not BillPlanID. Selected values are
                 // therefore plan types, and GetBillPlanID looks up the ID by display text instead.
-                this.lcgBillPlanID.Bind((object)tblBillPlans, "BillPlan", "BillPlanTypeID");
+                this.lcgBillPlanID.Bind(tblBillPlans, "BillPlan", "BillPlanTypeID");
             }
         }
         private void btnEndPlan_Click(object sender, EventArgs e)
