@@ -353,7 +353,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 		{
 
 			// A null selected value is treated as -1, meaning no interface is chosen.
-			if (((int?)(object)lcgInterface.ComboBoxSelectedValue ?? -1) != -1)
+			if (((int?)lcgInterface.ComboBoxSelectedValue ?? -1) != -1)
 			{
 				if (dtbPropertyInterfaceData.Rows.Count > 0)
 				{
