@@ -309,13 +309,13 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 }
                 // The current selection is kept so it can be restored after the list is reloaded;
                 // if it no longer exists the combo falls back to its own default.
-                object value1 = lcgCheckEndorsements.SelectedValue;
+                object selectedCheckEndorsement = lcgCheckEndorsements.SelectedValue;
 
                 GetCheckEndorsementsDetails();
                 PopulateCheckEndorsementsCombo();
-                if (value1 != null)
+                if (selectedCheckEndorsement != null)
                 {
-                    lcgCheckEndorsements.SelectedValue = value1;
+                    lcgCheckEndorsements.SelectedValue = selectedCheckEndorsement;
                 }
             }
             catch (NORDABEX.UMS.ExceptionManager.FacadeException fex)
@@ -362,13 +362,13 @@ namespace NORDABEX.UMS.Client.Forms.Property
                     MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.UnexpectedError), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
-                object value1 = lcgPaymentStubEndorsements.SelectedValue;
+                object selectedPaymentStubEndorsement = lcgPaymentStubEndorsements.SelectedValue;
 
                 GetPaymentStubEndorsementsDetails();
                 PopulatePaymentStubEndorsementsCombo();
-                if (value1 != null)
+                if (selectedPaymentStubEndorsement != null)
                 {
-                    lcgPaymentStubEndorsements.SelectedValue = value1;
+                    lcgPaymentStubEndorsements.SelectedValue = selectedPaymentStubEndorsement;
                 }
             }
             catch (NORDABEX.UMS.ExceptionManager.FacadeException fex)
