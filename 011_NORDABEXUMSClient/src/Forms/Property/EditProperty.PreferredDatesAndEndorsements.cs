@@ -276,16 +276,16 @@ namespace NORDABEX.UMS.Client.Forms.Property
             try
             {
                 var viewModel = new EndorsementDefinitionViewModel(new NORDABEX.UMS.Shared.Models.EndorsementDefinition());
-                // 1 is passed for check endorsements and 2 for payment stub endorsements; status
-                // is 1 in both handlers.
-                var value = 1;
-                var status = 1;
+                // 1 is passed for check endorsements and 2 for payment stub endorsements; the form
+                // mode is 1 in both handlers.
+                var endorsementType = 1;
+                var formMode = 1;
                 var endorsementDefinitionId = viewModel.EndorsementDefinitionID;
 
                 try
                 {
                     viewModel.Export();
-                    using (var newViewModel = new NORDABEX.UMS.Client.Common.ViewModels.Admin.EditEndorsementViewModel(value, status, endorsementDefinitionId))
+                    using (var newViewModel = new NORDABEX.UMS.Client.Common.ViewModels.Admin.EditEndorsementViewModel(endorsementType, formMode, endorsementDefinitionId))
                     using (var editEndorsementDef = new NORDABEX.UMS.Client.Common.Windows.Admin.EditEndorsementWindow())
                     {
                         editEndorsementDef.ViewModel = newViewModel;
@@ -333,14 +333,14 @@ namespace NORDABEX.UMS.Client.Forms.Property
             try
             {
                 var viewModel = new EndorsementDefinitionViewModel(new NORDABEX.UMS.Shared.Models.EndorsementDefinition());
-                var value = 2;
-                var status = 1;
+                var endorsementType = 2;
+                var formMode = 1;
                 var endorsementDefinitionId = viewModel.EndorsementDefinitionID;
 
                 try
                 {
                     viewModel.Export();
-                    using (var newViewModel = new NORDABEX.UMS.Client.Common.ViewModels.Admin.EditEndorsementViewModel(value, status, endorsementDefinitionId))
+                    using (var newViewModel = new NORDABEX.UMS.Client.Common.ViewModels.Admin.EditEndorsementViewModel(endorsementType, formMode, endorsementDefinitionId))
                     using (var editEndorsementDef = new NORDABEX.UMS.Client.Common.Windows.Admin.EditEndorsementWindow())
                     {
                         editEndorsementDef.ViewModel = newViewModel;
