@@ -30,30 +30,30 @@ namespace NORDABEX.UMS.Client.Forms.Process
         /// </summary>
         private Shared.Models.Common.Limits.BillProcessLimitOption GetBillingLimits()
         {
-            var temp = base.GetLimitOptions<BillProcessLimitOption>();
+            var billingLimits = base.GetLimitOptions<BillProcessLimitOption>();
 
-            temp.Action = BillingProcessAction.PostCharges;
-            temp.CurrentUser = AccessManager.User;
+            billingLimits.Action = BillingProcessAction.PostCharges;
+            billingLimits.CurrentUser = AccessManager.User;
             // Status IDs 1 to 3 are fixed here and do not depend on the form's selections.
-            temp.BillStatuses = new Shared.Models.ModelCollection<Shared.Models.BillStatus>()
+            billingLimits.BillStatuses = new Shared.Models.ModelCollection<Shared.Models.BillStatus>()
             {
                 new Shared.Models.BillStatus() { BillStatusID = 1 },
                 new Shared.Models.BillStatus(){ BillStatusID = 2 },
                 new Shared.Models.BillStatus(){ BillStatusID = 3 },
             };
-            temp.IsEmailBillsOnly = false;
+            billingLimits.IsEmailBillsOnly = false;
 
-            temp.TranDate = ldpTranDate.DatePickerValue.Date;
-            temp.DueDate = ldpMiscStatementDueDate.DatePickerValue.Date;
-            temp.OptionalDate = ldpTranDate.DatePickerValue.Date;
-            temp.ReadEndDate = ldpTranDate.DatePickerValue.Date;
-            temp.AdvanceDate = ldpTranDate.DatePickerValue.Date;
-            temp.Comment = string.Empty;
-            temp.FromDate = temp.ToDate = temp.TranDate;
-            temp.TransactionOption = TransactionOptions.DateRange;
-            temp.StatementDate = ldpTranDate.DatePickerValue.Date;
-            temp.StatementType = StatementTypeEnum.StandardPrint;
-            temp.MarkAsPrinted = true;
+            billingLimits.TranDate = ldpTranDate.DatePickerValue.Date;
+            billingLimits.DueDate = ldpMiscStatementDueDate.DatePickerValue.Date;
+            billingLimits.OptionalDate = ldpTranDate.DatePickerValue.Date;
+            billingLimits.ReadEndDate = ldpTranDate.DatePickerValue.Date;
+            billingLimits.AdvanceDate = ldpTranDate.DatePickerValue.Date;
+            billingLimits.Comment = string.Empty;
+            billingLimits.FromDate = billingLimits.ToDate = billingLimits.TranDate;
+            billingLimits.TransactionOption = TransactionOptions.DateRange;
+            billingLimits.StatementDate = ldpTranDate.DatePickerValue.Date;
+            billingLimits.StatementType = StatementTypeEnum.StandardPrint;
+            billingLimits.MarkAsPrinted = true;
 
             // Throws if the combo box has no selection or its value is not numeric.
             int delinquencyType = Convert.ToInt32(lcgDelinquency.ComboBoxSelectedValue.ToString());
@@ -69,7 +69,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 }
                 .Select(p => new Shared.Models.TranType { TranTypeID = p });
 
-                temp.TranTypes = tranTypes.ToModelCollection();
+                billingLimits.TranTypes = tranTypes.ToModelCollection();
             }
             else if (delinquencyType == (int)Utils.Enumerations.DelinquencyType.DisconnectNotice)
             {
@@ -80,10 +80,10 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 }
                 .Select(p => new Shared.Models.TranType { TranTypeID = p });
 
-                temp.TranTypes = tranTypes.ToModelCollection();
+                billingLimits.TranTypes = tranTypes.ToModelCollection();
             }
 
-            return temp;
+            return billingLimits;
         }
 
         private void SendDelinquencyCommunication(int DelinquencyType)
@@ -318,9 +318,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
             return selected;
         }
 
-        private List<TransactionRecordViewModel> GetTransactions(Shared.Models.Common.Limits.PostTransactionLimitOption temp)
+        private List<TransactionRecordViewModel> GetTransactions(Shared.Models.Common.Limits.PostTransactionLimitOption limitOption)
         {
-            return Utils.RemoteObjects.Invoke((Interfaces.ITransaction objTrans) => objTrans.ListReviewTransactions2(temp, TransactionsSortType.AccountNumber, false))
+            return Utils.RemoteObjects.Invoke((Interfaces.ITransaction objTrans) => objTrans.ListReviewTransactions2(limitOption, TransactionsSortType.AccountNumber, false))
                 .Select(g => new TransactionRecordViewModel(g))
                 .ToList();
         }
