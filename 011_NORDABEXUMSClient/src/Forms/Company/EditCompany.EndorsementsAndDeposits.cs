@@ -58,8 +58,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         window.ViewModel = viewModel;
                         window.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
                         window.OwnerForm = this;
-                        var issueEdited = window.ShowDialog();
-                        if (issueEdited.HasValue && issueEdited.Value)
+                        var endorsementSaved = window.ShowDialog();
+                        if (endorsementSaved.HasValue && endorsementSaved.Value)
                         {
                             this.Refresh();
                         }
@@ -118,8 +118,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
                         window.ViewModel = viewModel;
                         window.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
                         window.OwnerForm = this;
-                        var issueEdited = window.ShowDialog();
-                        if (issueEdited.HasValue && issueEdited.Value)
+                        var endorsementSaved = window.ShowDialog();
+                        if (endorsementSaved.HasValue && endorsementSaved.Value)
                         {
                             this.Refresh();
                         }
