@@ -379,17 +379,17 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
             if (dataTable != null && dataTable.Rows.Count > 0)
             {
-                foreach (DataRow DataRow1 in dataTable.Rows)
+                foreach (DataRow gatewayRow in dataTable.Rows)
                 {
                     // Type 1 fills the credit card combo and type 2 fills the eCheck combo. Other
                     // types are ignored. If two gateways share a type, the later row wins.
-                    if ((int)DataRow1["GateWayTypeID"] == 1)
+                    if ((int)gatewayRow["GateWayTypeID"] == 1)
                     {
-                        lcgCreditCardGateway.NordabexCombo.SelectedValue = DataRow1["GateWayID"];
+                        lcgCreditCardGateway.NordabexCombo.SelectedValue = gatewayRow["GateWayID"];
                     }
-                    else if ((int)DataRow1["GateWayTypeID"] == 2)
+                    else if ((int)gatewayRow["GateWayTypeID"] == 2)
                     {
-                        lcgECheckGateway.NordabexCombo.SelectedValue = DataRow1["GateWayID"];
+                        lcgECheckGateway.NordabexCombo.SelectedValue = gatewayRow["GateWayID"];
                     }
                 }
             }
