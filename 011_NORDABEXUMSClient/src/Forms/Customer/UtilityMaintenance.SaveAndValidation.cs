@@ -658,15 +658,15 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 		{
 			try
 			{
-				var indexTemp = 0;
+				var selectedTabIndex = 0;
 
 				if (!e.Equals(EventArgs.Empty))
 				{
-					var tc = (TabControl)sender;
-					indexTemp = tc.SelectedIndex;
+					var tabControl = (TabControl)sender;
+					selectedTabIndex = tabControl.SelectedIndex;
 				}
 
-				if (indexTemp == 4 || e.Equals(EventArgs.Empty))
+				if (selectedTabIndex == 4 || e.Equals(EventArgs.Empty))
 				{
 					if (lcgRateID.ComboBoxDataSource == null)
 						return;
