@@ -105,23 +105,23 @@ namespace NORDABEX.UMS.Client.Forms.Process
             //Will store the report to get from the server
             int intReportTypeID = -1;
             //Return from the server
-            System.Data.DataSet dtsTemp = null;
+            System.Data.DataSet limitOptions = null;
             System.Data.DataSet reportData = null;
 
             //Get existing limit options
-            dtsTemp = base.GetLimitOptions(true);
+            limitOptions = base.GetLimitOptions(true);
 
             //Get Account Status Filter
             GetAccountStatusFilter();
             // The filter, posted and sort tables must be added before GetXml is called, because
             // the server receives the limits only through that XML.
-            dtsTemp.Tables.Add(dtbAccountStatusFilter.Copy());
+            limitOptions.Tables.Add(dtbAccountStatusFilter.Copy());
 
             GetPosted();
-            dtsTemp.Tables.Add(dtbIsPosted.Copy());
+            limitOptions.Tables.Add(dtbIsPosted.Copy());
 
             GetSort();
-            dtsTemp.Tables.Add(dtbSortOption.Copy());
+            limitOptions.Tables.Add(dtbSortOption.Copy());
 
             //Decided what report to show
             switch (DelinquencyType)
@@ -165,13 +165,13 @@ namespace NORDABEX.UMS.Client.Forms.Process
                         includeWaivedFees = chkIncludeWaivedFee.Checked;
                     }
                     CrystalDecisions.CrystalReports.Engine.ReportDocument crptDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-                    base.SetDataSource(dtsTemp);
+                    base.SetDataSource(limitOptions);
 
                     Utilities.GetReportDocument(intReportTypeID, NORDABEXInit.CompanyID, 0);
 
                     reportData = objReport.GetReportDataForNotices(intReportTypeID
                                                                              , NORDABEXInit.CompanyID
-                                                                             , dtsTemp.GetXml()
+                                                                             , limitOptions.GetXml()
                                                                              , ldpTranDate.DatePickerValue
                                                                              , true
                                                                              , Utilities.ReportQueryID
@@ -211,24 +211,24 @@ namespace NORDABEX.UMS.Client.Forms.Process
                 }
                 else
                 {
-                    string strTemp = ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.PreConfirmMsgProcessStart);
-                    strTemp = strTemp.Replace("~1", intRowsCount.ToString());
+                    string confirmMessage = ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.PreConfirmMsgProcessStart);
+                    confirmMessage = confirmMessage.Replace("~1", intRowsCount.ToString());
                     // "~2" receives the plural suffix. For example, 1 row gives "" and 3 rows give
                     // "s".
-                    strTemp = strTemp.Replace("~2", intRowsCount != 1 ? "s" : "");
+                    confirmMessage = confirmMessage.Replace("~2", intRowsCount != 1 ? "s" : "");
 
-                    if (MessageBox.Show(this, strTemp, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    if (MessageBox.Show(this, confirmMessage, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
                         // Set only after the user confirms, so declining leaves the form in its
                         // non-processing state.
                         base.WillProcess = true;
-                        string passThruOptions = dtsTemp.GetXml();
+                        string passThruOptions = limitOptions.GetXml();
 
                         //Add ChargeDueBefore to the limitoptions xml
                         var doc = new XmlDocument();
                         // The limit options are serialized once and then extended as XML. The
                         // extra elements go only into the options passed to the process, not into
-                        // the dtsTemp used for the report query.
+                        // the limitOptions used for the report query.
                         doc.LoadXml(passThruOptions);
                         XmlNode newCharge = doc.CreateElement("ChargeDueBefore");
                         // DateTime.ToString() uses the current culture's format, so the text
