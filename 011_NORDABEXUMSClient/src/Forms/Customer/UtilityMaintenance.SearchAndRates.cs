@@ -127,7 +127,7 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                         UserID = NORDABEXInit.UserIDNo,
                         LimitResults = 1
                     }).ToDataTable());
-                    results = tbl == null ? null : tbl;
+                    results = tbl;
                 }
                 // If several rows match, only the first one is loaded. PopulateCustomer must run
                 // before PopulateUtility.
