@@ -154,12 +154,12 @@ namespace NORDABEX.UMS.Client.Forms.Process
             int intReportTypeID = -1;
 
 
-            DataSet dtsTemp = null;
-            dtsTemp = GetLimitOptions(true);
+            DataSet limitOptions = null;
+            limitOptions = GetLimitOptions(true);
             GetAccountStatusFilter();
             // The account-status filter table is added to the limit options, so its contents
             // travel in the XML sent to every report query below.
-            dtsTemp.Tables.Add(dtbAccountStatusFilter);
+            limitOptions.Tables.Add(dtbAccountStatusFilter);
             if (objReportBase == null)
             {
                 objReportBase = new NordabexReportBaseForm(true);
@@ -315,32 +315,32 @@ namespace NORDABEX.UMS.Client.Forms.Process
                             {
                                 //Get Sort
                                 GetSort();
-                                dtsTemp.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
+                                limitOptions.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
 
                                 //TranDateForCollection
                                 GetTranDateForCollection();
-                                dtsTemp.Tables.Add(dtbTranDateForCollection); //Add Tran Date For Collection Table in the Dataset
+                                limitOptions.Tables.Add(dtbTranDateForCollection); //Add Tran Date For Collection Table in the Dataset
 
                                 CrystalDecisions.CrystalReports.Engine.ReportDocument objRptDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                                 objRptDocument = Utilities.GetReportDocument(intReportTypeID, NORDABEXInit.CompanyID, (int)reportView);
                                 if (objRptDocument != null)
                                 {
                                     objReportBase.GenerateReport(ReportAction.Preview
-                                        , objReport.GetReportData(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), Utilities.ReportQueryID), objRptDocument, dtsTemp);
+                                        , objReport.GetReportData(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), Utilities.ReportQueryID), objRptDocument, limitOptions);
                                 }
                             }
                             else
                             {
                                 //Get Sort
                                 GetSort();
-                                dtsTemp.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
+                                limitOptions.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
 
                                 CrystalDecisions.CrystalReports.Engine.ReportDocument objRptDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                                 objRptDocument = Utilities.GetReportDocument(intReportTypeID, NORDABEXInit.CompanyID, (int)reportView);
                                 if (objRptDocument != null)
                                 {
                                     objReportBase.GenerateReport(ReportAction.Preview
-                                        , objReport.GetReportDataForNotices(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), ldpTranDate.DatePickerValue, false, Utilities.ReportQueryID, chkIncludeWaivedFee.Checked,chkIncludeSuppressed.Checked, NORDABEXInit.WillAllowBillSuppression), objRptDocument, dtsTemp);
+                                        , objReport.GetReportDataForNotices(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), ldpTranDate.DatePickerValue, false, Utilities.ReportQueryID, chkIncludeWaivedFee.Checked,chkIncludeSuppressed.Checked, NORDABEXInit.WillAllowBillSuppression), objRptDocument, limitOptions);
                                         
                                 }
                             }
@@ -349,10 +349,10 @@ namespace NORDABEX.UMS.Client.Forms.Process
                         {
                             // Get Is Posted
                             GetIsPosted();
-                            dtsTemp.Tables.Add(dtbIsPosted); //Add Is Posted Date Table in the Dataset
+                            limitOptions.Tables.Add(dtbIsPosted); //Add Is Posted Date Table in the Dataset
 
                             GetSort();
-                            dtsTemp.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
+                            limitOptions.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
 
                             CrystalDecisions.CrystalReports.Engine.ReportDocument objRptDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                             objRptDocument = Utilities.GetReportDocument(intReportTypeID, NORDABEXInit.CompanyID, (int)reportView);
@@ -371,7 +371,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                             if (objRptDocument != null)
                             {
                                 objReportBase.GenerateReport(ReportAction.Preview
-                                    , objReport.GetReportDataForNotices(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), ldpTranDate.DatePickerValue, false, Utilities.ReportQueryID, isWriteOff, chkIncludeSuppressed.Checked, NORDABEXInit.WillAllowBillSuppression), objRptDocument, dtsTemp);
+                                    , objReport.GetReportDataForNotices(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), ldpTranDate.DatePickerValue, false, Utilities.ReportQueryID, isWriteOff, chkIncludeSuppressed.Checked, NORDABEXInit.WillAllowBillSuppression), objRptDocument, limitOptions);
                             }
                         }
                         else if (intAction == 9)// ACTION ID 9: COMPARE
@@ -381,21 +381,21 @@ namespace NORDABEX.UMS.Client.Forms.Process
                             if (objRptDocument != null)
                             {
                                 objReportBase.GenerateReport(ReportAction.Preview
-                                    , objReport.GetReportDataForDelinquencyCompare(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, DelinquencyType, Utilities.ReportQueryID, ldpTranDate.DatePickerValue), objRptDocument, dtsTemp);
+                                    , objReport.GetReportDataForDelinquencyCompare(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, DelinquencyType, Utilities.ReportQueryID, ldpTranDate.DatePickerValue), objRptDocument, limitOptions);
                             }
                         }
                         else if (intAction == 10 || intAction == 11 || intAction == 12)
                         {
                             //Get Sort
                             GetSort();
-                            dtsTemp.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
+                            limitOptions.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
 
                             CrystalDecisions.CrystalReports.Engine.ReportDocument objRptDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                             objRptDocument = Utilities.GetReportDocument(intReportTypeID, NORDABEXInit.CompanyID, (int)reportView);
                             if (objRptDocument != null)
                             {
                                 objReportBase.GenerateReport(ReportAction.Preview
-                                    , objReport.getUnCalculatedShutOffRegisterdetails(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, chkIncludeUnPostedPayments.Checked, Utilities.ReportQueryID), objRptDocument, dtsTemp);
+                                    , objReport.getUnCalculatedShutOffRegisterdetails(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, chkIncludeUnPostedPayments.Checked, Utilities.ReportQueryID), objRptDocument, limitOptions);
                             }
                         }
                         else if (intAction == 14)
@@ -405,14 +405,14 @@ namespace NORDABEX.UMS.Client.Forms.Process
                             // here from posted transactions and passed in.
                             if (chkPreCalculated.Checked)
                             {
-                                ShowMassChangeAccountStatusWindow(dtsTemp, intReportTypeID, (DelinquencyType)DelinquencyType);
+                                ShowMassChangeAccountStatusWindow(limitOptions, intReportTypeID, (DelinquencyType)DelinquencyType);
                             }
                             else
                             {
                                 var Model = GetPostDataModel();
                                 var TransactionFees = GetTransactions(Model);
                                 var Accounts = ConvertListToAccount(TransactionFees);
-                                ShowMassChangeAccountStatusWindow(dtsTemp, intReportTypeID, (DelinquencyType)DelinquencyType, Accounts);
+                                ShowMassChangeAccountStatusWindow(limitOptions, intReportTypeID, (DelinquencyType)DelinquencyType, Accounts);
                             }
                         }
 
@@ -420,7 +420,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                         {
                             //Get Sort
                             GetSort();
-                            dtsTemp.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
+                            limitOptions.Tables.Add(dtbSortOption); //Add Sort Table in the Dataset
 
                             CrystalDecisions.CrystalReports.Engine.ReportDocument objRptDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                             objRptDocument = Utilities.GetReportDocument(intReportTypeID, NORDABEXInit.CompanyID, (int)reportView);
@@ -433,7 +433,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                                 {
                                     TripleDesCryptography objTripleDesCryptography = new TripleDesCryptography();
                                     DataSet dtsReport = new DataSet();
-                                    dtsReport = objReport.GetReportDataForDelinquency(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, Utilities.ReportQueryID, Shared.Models.DelinquencyType.ActiveAccount, ldpTranDate.DatePickerValue);
+                                    dtsReport = objReport.GetReportDataForDelinquency(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, Utilities.ReportQueryID, Shared.Models.DelinquencyType.ActiveAccount, ldpTranDate.DatePickerValue);
                                     var isSecureNo = AccessManager.GetPermission((int)Utilities.ItemEnum.SecureNo);
 
                                     // The loop needs both the SecureNo and SecureNoString columns
@@ -459,7 +459,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
                                         }
                                     }
 
-                                    objReportBase.GenerateReport(ReportAction.Preview, dtsReport, objRptDocument, dtsTemp);
+                                    objReportBase.GenerateReport(ReportAction.Preview, dtsReport, objRptDocument, limitOptions);
                                 }
                                 else if (DelinquencyType == (int)NORDABEX.UMS.Client.Utils.Enumerations.DelinquencyType.TrueDelinquency) // TRUE DELINQUENCY
                                 {
@@ -470,13 +470,13 @@ namespace NORDABEX.UMS.Client.Forms.Process
                                     {
                                         showMonth = false;
                                     }
-                                    DataSet dtsReport = objReport.GetReportDataForDelinquencyRegister(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), ldpTranDate.DatePickerValue, Utilities.ReportQueryID, 3, showMonth, ldpTranDate.DatePickerValue);
-                                    objReportBase.GenerateReport(ReportAction.Preview, dtsReport, objRptDocument, dtsTemp);
+                                    DataSet dtsReport = objReport.GetReportDataForDelinquencyRegister(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), ldpTranDate.DatePickerValue, Utilities.ReportQueryID, 3, showMonth, ldpTranDate.DatePickerValue);
+                                    objReportBase.GenerateReport(ReportAction.Preview, dtsReport, objRptDocument, limitOptions);
                                 }
                                 else
                                 {
                                     objReportBase.GenerateReport(ReportAction.Preview
-                                    , objReport.GetReportDataForDelinquency(intReportTypeID, NORDABEXInit.CompanyID, dtsTemp.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, Utilities.ReportQueryID, Shared.Models.DelinquencyType.ActiveAccount, ldpTranDate.DatePickerValue), objRptDocument, dtsTemp);
+                                    , objReport.GetReportDataForDelinquency(intReportTypeID, NORDABEXInit.CompanyID, limitOptions.GetXml(), ldpDueDate.DatePickerValue, ldpTranDate.DatePickerValue, Utilities.ReportQueryID, Shared.Models.DelinquencyType.ActiveAccount, ldpTranDate.DatePickerValue), objRptDocument, limitOptions);
                                 }
 
                             }
