@@ -525,14 +525,14 @@ namespace NORDABEX.UMS.Client.Forms.Customer
 				}
 			}
 
-			RateType intRateTypeId = (RateType)Enum.ToObject(typeof(RateType), intRateTypeID);
+			RateType rateType = (RateType)Enum.ToObject(typeof(RateType), intRateTypeID);
 
-			if (intRateTypeId == RateType.RegularElectricity ||
-				intRateTypeId == RateType.RegularGas ||
-				intRateTypeId == RateType.RegularWater ||
-				intRateTypeId == RateType.MedicalElectricity ||
-				intRateTypeId == RateType.MedicalGas ||
-				intRateTypeId == RateType.MedicalWater)
+			if (rateType == RateType.RegularElectricity ||
+				rateType == RateType.RegularGas ||
+				rateType == RateType.RegularWater ||
+				rateType == RateType.MedicalElectricity ||
+				rateType == RateType.MedicalGas ||
+				rateType == RateType.MedicalWater)
 				return true;
 			else
 				return false;
