@@ -603,12 +603,12 @@ namespace NORDABEX.UMS.Client.Forms.Customer
                     }
                     // The metered-service data is fetched again from the server, so the
                     // primary-meter check uses current installations rather than dsUtils.
-                    DataSet dsTemp = RemoteObjects.Invoke<ICustomerUtils, DataSet>(objCustUtils =>
+                    DataSet utilityData = RemoteObjects.Invoke<ICustomerUtils, DataSet>(objCustUtils =>
                                 objCustUtils.PrePopulateUtility2(intUtilityID, NORDABEXInit.CompanyID, intLocationID));
-                    if (dsTemp.Tables.Contains("MeteredService"))
+                    if (utilityData.Tables.Contains("MeteredService"))
                     {
                         int i = Convert.ToInt32(lcgPrimeServiceID.ComboBoxSelectedValue);
-                        if (dsTemp.Tables["MeteredService"].Select("HasPrimaryMeter = 0 and ServiceID = " + i.ToString()).Length >= 1 && !FormLoading && !blnFormLoading)
+                        if (utilityData.Tables["MeteredService"].Select("HasPrimaryMeter = 0 and ServiceID = " + i.ToString()).Length >= 1 && !FormLoading && !blnFormLoading)
                         {
                             MessageBox.Show(this, "The selected metered service does not have any primary meter installed at this location", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
