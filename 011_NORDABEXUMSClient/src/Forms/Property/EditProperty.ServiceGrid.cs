@@ -260,10 +260,10 @@ namespace NORDABEX.UMS.Client.Forms.Property
 
                 // The rate is copied into a new row of the deleted-rates table and also kept in
                 // arlDeletedRates, so both hold the same row instance.
-                DataRow drTemp = dtbDeletedServiceRateRecs.NewRow();
-                drTemp.ItemArray = drRate.ItemArray;
-                arlDeletedRates.Add(drTemp);
-                dtbDeletedServiceRateRecs.Rows.Add(drTemp);
+                DataRow deletedRate = dtbDeletedServiceRateRecs.NewRow();
+                deletedRate.ItemArray = drRate.ItemArray;
+                arlDeletedRates.Add(deletedRate);
+                dtbDeletedServiceRateRecs.Rows.Add(deletedRate);
                 // Accepting changes marks the copied rows as unchanged rather than added in the
                 // deleted-rates table.
                 dtbDeletedServiceRateRecs.AcceptChanges();
@@ -542,9 +542,9 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 }
                 for (int index = 0; index <= dtbDeletedRecs.Rows.Count - 1; index++)
                 {
-                    DataRow drTemp = dtbLocService.NewRow();
-                    drTemp.ItemArray = dtbDeletedRecs.Rows[index].ItemArray;
-                    dtbLocService.Rows.Add(drTemp);
+                    DataRow restoredService = dtbLocService.NewRow();
+                    restoredService.ItemArray = dtbDeletedRecs.Rows[index].ItemArray;
+                    dtbLocService.Rows.Add(restoredService);
                     dtbLocService.AcceptChanges();
                 }
                 ApplyGridStyles();
