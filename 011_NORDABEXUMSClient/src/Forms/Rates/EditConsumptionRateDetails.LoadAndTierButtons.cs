@@ -98,7 +98,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         DataTable dataTable = RemoteObjects.Invoke((Func<IRatesUtils, DataTable>) (objRateUtils => objRateUtils.PrepopulateSurchargeRate2(0, 0, 0)));
         PopulateSurCharge(dataTable);
         // Rate type 3 is fixed for this consumption rate screen.
-        lcgRateTypeID.ComboBoxSelectedValue = (object)"3";
+        lcgRateTypeID.ComboBoxSelectedValue = "3";
         objFormatter.CreateDataTableFromProperty(objRateDetail, dtbRateDetail);
         ((Control)btnRateUsageChange).Enabled = objRatesEldato.FormMode == 2;
         // ViewOnly is true only when the permission ID is 3 or higher and the form mode is not 4.
@@ -110,10 +110,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // Core IDs are cleared on the cloned data so that saving creates new records instead
             // of writing over the source rate.
             CloneRateHelper.ClearCoreIDs(ds);
-            objFormatter.CloneDatasetToEntity(ds.Tables["tblRate"], objFormRates, (object) objRatesEldato);
+            objFormatter.CloneDatasetToEntity(ds.Tables["tblRate"], objFormRates, objRatesEldato);
             objFormatter.CloneDatasetToEntity(ds.Tables["tblRateUsage"], objFormRateUsage, objRateUsage);
             objFormatter.CloneDatasetToEntity(ds.Tables["tblRateAvg"], objFormRateAvg, objRateAvg);
-            objFormatter.CloneDatasetToEntity(ds.Tables["tblProrateEstimation"], (object) objFormRates, (object) objRatesEldato);
+            objFormatter.CloneDatasetToEntity(ds.Tables["tblProrateEstimation"], objFormRates, objRatesEldato);
             tpUsageFactor.UsageFactor = ds.Tables["tblRateUsageFactor"];
             objFormatter.PopulateForm(objFormRates, this);
             ((CheckBox)chkProrateChange).Checked = objRatesEldato.RateChangeMethodID != 0;
@@ -182,10 +182,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
           ((Control)ltgRateCode).TabStop = false;
           tpUsageAllowance.RateID = objRatesEldato.RateID;
           DataSet ds = RemoteObjects.Invoke((Func<IRates2, DataSet>)(objRates => objRates.FetchConsumptionRate(objRatesEldato.RateID, NORDABEXInit.HideOldRateTiers)));
-          objFormatter.CloneDatasetToEntity(ds.Tables["tblRate"], objFormRates, (object) objRatesEldato);
+          objFormatter.CloneDatasetToEntity(ds.Tables["tblRate"], objFormRates, objRatesEldato);
           objFormatter.CloneDatasetToEntity(ds.Tables["tblRateUsage"], objFormRateUsage, objRateUsage);
           objFormatter.CloneDatasetToEntity(ds.Tables["tblRateAvg"], objFormRateAvg, objRateAvg);
-          objFormatter.CloneDatasetToEntity(ds.Tables["tblProrateEstimation"], (object) objFormRates, (object) objRatesEldato);
+          objFormatter.CloneDatasetToEntity(ds.Tables["tblProrateEstimation"], objFormRates, objRatesEldato);
           tpUsageFactor.UsageFactor = ds.Tables["tblRateUsageFactor"];
           objFormatter.PopulateForm(objFormRates, this);
           ((CheckBox)chkProrateChange).Checked = objRatesEldato.RateChangeMethodID != 0;
@@ -211,7 +211,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         tpUsageAllowance.Initialize();
         ApplyGridStyle();
         ((DataGrid)grdChargeCalculation).DataSource = null;
-        ((DataGrid)grdChargeCalculation).DataSource = (object) dtbRateDetail;
+        ((DataGrid)grdChargeCalculation).DataSource = dtbRateDetail;
         // The currency manager gives the grid's current row, used below to compare that tier with
         // the next one.
         CurrencyManager currencyManager = (CurrencyManager)((Control)grdChargeCalculation).BindingContext[((DataGrid)grdChargeCalculation).DataSource];
@@ -280,13 +280,13 @@ namespace NORDABEX.UMS.Client.Forms.Rates
           // The child form reads FormMode 1 as adding a tier; the value is set again after the
           // dialog closes in case the child changed it.
           objFormRateDetail.FormMode = 1.ToString();
-          editUsageTier.ELDATOProperty = (object) objFormRateDetail;
+          editUsageTier.ELDATOProperty = objFormRateDetail;
           editUsageTier.RateDetail = dtbRateDetail;
           formNavigatorClass.ShowChildForm(editUsageTier, this);
           // A TierNo of "0" is treated as no tier entered, so the grid is left as it was.
           if (editUsageTier.ELDATOProperty != null && (objFormRateDetail.TierNo != "0")) {
             objFormRateDetail.FormMode = 1.ToString();
-            objFormatter.CloneFormPropertyToEntity((object)objFormRateDetail, objRateDetail);
+            objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
             PopulateChargeCalculationGrid(objFormRateDetail, false);
             ((DataGrid)grdChargeCalculation).DataMember = null;
             ((DataGrid)grdChargeCalculation).DataSource = dtbRateDetail;
@@ -316,7 +316,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
           objFormatter.CloneGridToFormProperty(grdChargeCalculation, objFormRateDetail);
           editUsageTier.RateDetail = dtbRateDetail;
           objFormRateDetail.FormMode = 2.ToString();
-          editUsageTier.ELDATOProperty = (object) objFormRateDetail;
+          editUsageTier.ELDATOProperty = objFormRateDetail;
           // Cancel leaves the tier list and the OK button unchanged.
           if (formNavigatorClass.ShowChildForm(editUsageTier, this) == DialogResult.Cancel)
             return;
@@ -329,7 +329,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
               // reports the error.
               decimal num = decimal.Parse(objFormRateDetail.CostPerUnit.Trim(), NumberStyles.Currency, nfi);
               objFormRateDetail.CostPerUnit = num.ToString();
-              objFormatter.CloneFormPropertyToEntity((object)objFormRateDetail, objRateDetail);
+              objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
               PopulateChargeCalculationGrid(objFormRateDetail, false);
               ocgRateBase.OKBtnEnabled = true;
               if (((DataGrid)grdChargeCalculation).TableStyles.Count == 0)
@@ -366,7 +366,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // reject a stale delete.
             if (dtbRateDetail.Rows[currentRowIndex]["LocalRow"].ToString() != "Y") {
               string str3 = dtbRateDetail.Rows[currentRowIndex]["RateDetailID"] + "ß" + Convert.ToBase64String((byte[]) dtbRateDetail.Rows[currentRowIndex]["Version_No"]) + "ß" + NORDABEXInit.UserIDNo;
-              arlDelList.Add(( object ) str3);
+              arlDelList.Add(str3);
             }
             objFormRateDetail.Refresh();
             dtbRateDetail.Rows.RemoveAt(currentRowIndex);
