@@ -258,7 +258,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         {
                             // If the user saved the new code as inactive, the list is not
                             // refreshed and the current selection stays as it was.
-                            if (form.Controls.Find("chkIsActive", true).Length > 0 && !((CheckBox)(NordabexCheckBox)(object)form.Controls.Find("chkIsActive", true)[0]).Checked)
+                            if (form.Controls.Find("chkIsActive", true).Length > 0 && !((CheckBox)(NordabexCheckBox)form.Controls.Find("chkIsActive", true)[0]).Checked)
                             { return; }
 
                             RefreshBaseGLCodes();
@@ -295,7 +295,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 
                         if (result == DialogResult.OK)
                         {
-                            if (form.Controls.Find("chkIsActive", true).Length > 0 && !((CheckBox)(NordabexCheckBox)(object)form.Controls.Find("chkIsActive", true)[0]).Checked)
+                            if (form.Controls.Find("chkIsActive", true).Length > 0 && !((CheckBox)(NordabexCheckBox)form.Controls.Find("chkIsActive", true)[0]).Checked)
                             { return; }
 
                             RefreshUsageGLCodes();
