@@ -95,8 +95,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         // The maximum amount starts at zero in the current culture's currency format.
         ltgMaxAmount.TextBoxText = decimal.Zero.ToString("c");
         PopulateCombos();
-        DataTable dataTable = RemoteObjects.Invoke((Func<IRatesUtils, DataTable>) (objRateUtils => objRateUtils.PrepopulateSurchargeRate2(0, 0, 0)));
-        PopulateSurCharge(dataTable);
+        DataTable dtSurchargeRate = RemoteObjects.Invoke((Func<IRatesUtils, DataTable>) (objRateUtils => objRateUtils.PrepopulateSurchargeRate2(0, 0, 0)));
+        PopulateSurCharge(dtSurchargeRate);
         // Rate type 3 is fixed for this consumption rate screen.
         lcgRateTypeID.ComboBoxSelectedValue = "3";
         objFormatter.CreateDataTableFromProperty(objRateDetail, dtbRateDetail);
@@ -126,14 +126,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // LocalRow marks tiers that exist only on this screen; delete reads it to decide
             // whether the server must also remove the row.
             dtbRateDetail.Columns.Add("LocalRow");
-            DataTable dataTable1 = RemoteObjects.Invoke((Func<IRates2, DataTable>) (objRates => objRates.FetchSeasonalRate(objRatesEldato.CloneRateID)));
-            dataTable1.TableName = "SeasonalRate";
+            DataTable dtSeasonalRate = RemoteObjects.Invoke((Func<IRates2, DataTable>) (objRates => objRates.FetchSeasonalRate(objRatesEldato.CloneRateID)));
+            dtSeasonalRate.TableName = "SeasonalRate";
             // Seasonal rows are cleared of IDs only when cloning; the edit branch below keeps them
             // so they map to existing records.
-            CloneRateHelper.ClearCoreIDs(dataTable1);
-            DataSet dataSet1 = new DataSet();
-            dataSet1.Tables.Add(dataTable1);
-            SeasonalRate = dataSet1;
+            CloneRateHelper.ClearCoreIDs(dtSeasonalRate);
+            DataSet dsSeasonalRate = new DataSet();
+            dsSeasonalRate.Tables.Add(dtSeasonalRate);
+            SeasonalRate = dsSeasonalRate;
             objFormRateDetail.FormMode = objRatesEldato.FormMode.ToString();
             PopulateChargeCalculationGrid(objFormRateDetail, true);
             // A stored zero for prior months is shown as an empty box.
@@ -196,10 +196,10 @@ namespace NORDABEX.UMS.Client.Forms.Rates
           objFormatter.CloneDatasetToEntity(ds.Tables["tblRateTier"], objFormRateDetail, objRateDetail);
           dtbRateDetail = ds.Tables["tblRateTier"];
           dtbRateDetail.Columns.Add("LocalRow");
-          DataTable dataTable2 = RemoteObjects.Invoke((Func<IRates2, DataTable>) (objRates => objRates.FetchSeasonalRate(objRatesEldato.RateID)));
-          DataSet dataSet2 = new DataSet();
-          dataSet2.Tables.Add(dataTable2);
-          SeasonalRate = dataSet2;
+          DataTable dtSeasonalRate = RemoteObjects.Invoke((Func<IRates2, DataTable>) (objRates => objRates.FetchSeasonalRate(objRatesEldato.RateID)));
+          DataSet dsSeasonalRate = new DataSet();
+          dsSeasonalRate.Tables.Add(dtSeasonalRate);
+          SeasonalRate = dsSeasonalRate;
           objFormRateDetail.FormMode = objRatesEldato.FormMode.ToString();
           PopulateChargeCalculationGrid(objFormRateDetail, false);
           if (ltgPriorMonths.TextBoxText == "0")
@@ -327,8 +327,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
               // with NumberStyles.Currency removes symbols and group separators before the value
               // is stored as a plain decimal string. If the text does not parse, the catch below
               // reports the error.
-              decimal num = decimal.Parse(objFormRateDetail.CostPerUnit.Trim(), NumberStyles.Currency, nfi);
-              objFormRateDetail.CostPerUnit = num.ToString();
+              decimal costPerUnit = decimal.Parse(objFormRateDetail.CostPerUnit.Trim(), NumberStyles.Currency, nfi);
+              objFormRateDetail.CostPerUnit = costPerUnit.ToString();
               objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
               PopulateChargeCalculationGrid(objFormRateDetail, false);
               ocgRateBase.OKBtnEnabled = true;
@@ -355,7 +355,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         int currentRowIndex = ((DataGrid)grdChargeCalculation).CurrentRowIndex;
         // The effective date is read before the row is removed, because ReOrderTier needs it to
         // renumber the remaining tiers on that date.
-        string str2 = dtbRateDetail.Rows[currentRowIndex]["EffectiveDate"].ToString();
+        string effectiveDate = dtbRateDetail.Rows[currentRowIndex]["EffectiveDate"].ToString();
         if (tbgAddEditDelete.deleteStatus) {
           // The last tier can never be deleted; the user gets message 227 instead.
           if (dtbRateDetail.Rows.Count == 1)
@@ -365,14 +365,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // bytes in Base64 and user ID, separated by "ß". The version value lets the server
             // reject a stale delete.
             if (dtbRateDetail.Rows[currentRowIndex]["LocalRow"].ToString() != "Y") {
-              string str3 = dtbRateDetail.Rows[currentRowIndex]["RateDetailID"] + "ß" + Convert.ToBase64String((byte[]) dtbRateDetail.Rows[currentRowIndex]["Version_No"]) + "ß" + NORDABEXInit.UserIDNo;
-              arlDelList.Add(str3);
+              string deletedEntry = dtbRateDetail.Rows[currentRowIndex]["RateDetailID"] + "ß" + Convert.ToBase64String((byte[]) dtbRateDetail.Rows[currentRowIndex]["Version_No"]) + "ß" + NORDABEXInit.UserIDNo;
+              arlDelList.Add(deletedEntry);
             }
             objFormRateDetail.Refresh();
             dtbRateDetail.Rows.RemoveAt(currentRowIndex);
             ((DataGrid)grdChargeCalculation).DataSource = null;
             PopulateChargeCalculationGrid(objFormRateDetail, false);
-            ReOrderTier(str2);
+            ReOrderTier(effectiveDate);
             ((DataGrid)grdChargeCalculation).DataSource = null;
             ((DataGrid)grdChargeCalculation).DataSource = dtbRateDetail;
             ((Control)grdChargeCalculation).Refresh();
@@ -398,17 +398,17 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         // Measurement types are reloaded for the edited rate, or for CloneRateID (0 unless the
         // form was opened to clone), so the list includes the type just added.
         PopulateRateUsageReadMeasurementType(objRatesEldato.FormMode == 2 ? objRatesEldato.RateID : objRatesEldato.CloneRateID);
-        int num = -1;
+        int newTypeIndex = -1;
         for (int index = 0; index < ((CheckedListBox)lstRateUsageMeasurementType).Items.Count; ++index) {
           // Column 1 of each list row holds the measurement type ID. A null result from the add
           // dialog never matches, so nothing is checked.
           if ((int)((DataRowView)((CheckedListBox)lstRateUsageMeasurementType).Items[index]).Row.ItemArray[1] == newMeasurementType)
-            num = index;
+            newTypeIndex = index;
         }
         // If the new type is not in the reloaded list, nothing is checked.
-        if (num < 0)
+        if (newTypeIndex < 0)
           return;
-        ((CheckedListBox)lstRateUsageMeasurementType).SetItemChecked(num, true);
+        ((CheckedListBox)lstRateUsageMeasurementType).SetItemChecked(newTypeIndex, true);
       }
       catch (Exception ex) {
         MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
