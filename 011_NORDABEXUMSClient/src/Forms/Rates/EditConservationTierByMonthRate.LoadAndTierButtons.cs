@@ -365,7 +365,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                             // culture. It is parsed with currency style and stored as a plain
                             // decimal string, for example "$1,234.50" becomes "1234.50".
                             // Unparseable text throws and reaches the generic handler.
-                            decimal decTemp = decimal.Parse(objFormRateDetail.CostPerUnit.Trim(), System.Globalization.NumberStyles.Currency, (IFormatProvider)cultureInfo);
+                            decimal decTemp = decimal.Parse(objFormRateDetail.CostPerUnit.Trim(), System.Globalization.NumberStyles.Currency, cultureInfo);
                             objFormRateDetail.CostPerUnit = decTemp.ToString();
 
                             objFormatter.CloneFormPropertyToEntity(objFormRateDetail, objRateDetail);
