@@ -708,7 +708,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 // returns at least two rows.
                 this.lcgUsageCalcMethodID.ComboBoxSelectedIndex = 1;
 
-                DataTable dtbService1 = (DataTable)dsMinAndCon.Tables["Service"];
+                DataTable dtbService1 = dsMinAndCon.Tables["Service"];
                 // A blank service row is added so that no alternate service can be chosen. Its ID
                 // is the NONE value, which is also used as the insert position.
                 DataRow drNew = dtbService1.NewRow();
