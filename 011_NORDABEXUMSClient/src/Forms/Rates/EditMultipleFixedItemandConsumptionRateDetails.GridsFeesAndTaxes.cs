@@ -91,7 +91,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         // always keeps at least one item.
                         if (dtbRateDetailMFI.Rows.Count == 1)
                         {
-                            MessageBox.Show(Utils.Globalization.GetMessage(((int)Messages.DeleteLastDbRecord).ToString()), (string)this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(Utils.Globalization.GetMessage(((int)Messages.DeleteLastDbRecord).ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else if (grdMFIChargeCalculation.IsSelected(SelectedIndex))
                         {
