@@ -2028,7 +2028,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             this.ClientSize = new System.Drawing.Size(734, 657);
             this.Name = "EditConservationTierByMonthRate";
             this.Text = "Edit Conservation Tier By Month Rate";
-            this.Load += new System.EventHandler(this.EditConsumptionRateDetails_Load);
+            this.Load += new System.EventHandler(this.EditConservationTierByMonthRate_Load);
             this.tpcRateBase.ResumeLayout(false);
             this.tpGeneral.ResumeLayout(false);
             this.grpRateDetails.ResumeLayout(false);

@@ -23,7 +23,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         /// failure is shown as a message box and the form stays open with whatever was already
         /// filled in.
         /// </summary>
-        private void EditConsumptionRateDetails_Load(object sender, EventArgs e)
+        private void EditConservationTierByMonthRate_Load(object sender, EventArgs e)
         {
             lcgRoundUsageIncrementID.ComboBoxEnabled = false;
             chkIsStairStep.CheckedChanged += (s, ev) =>
