@@ -463,15 +463,15 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			{
 				if (lcgRateTypeID.ComboBoxSelectedValue != null)
 				{
-					DataTable objDataTable = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils => objRatesUtils.PrepopulateCommodityAdjustmentRate2(NORDABEXInit.CompanyID,
+					DataTable dtCommodityAdjustmentRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils => objRatesUtils.PrepopulateCommodityAdjustmentRate2(NORDABEXInit.CompanyID,
 																									 Convert.ToInt32(lcgServiceID.ComboBoxSelectedValue),
 																									 Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-					PopulateRate(objDataTable);
+					PopulateRate(dtCommodityAdjustmentRate);
 					
-					DataTable objDataTable2 = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils => objRateUtils.PrepopulateSurchargeRate2(NORDABEXInit.CompanyID, 
+					DataTable dtSurchargeRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils => objRateUtils.PrepopulateSurchargeRate2(NORDABEXInit.CompanyID, 
 																										 Convert.ToInt32(lcgServiceID.ComboBoxSelectedValue),
 																										 Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-					PopulateSurCharge(objDataTable2);
+					PopulateSurCharge(dtSurchargeRate);
 
 					// Default the Service ID for Surcharges to match the service provided
 					lcgAltServiceID.ComboBoxSelectedIndex = (lcgServiceID.ComboBoxSelectedIndex + 1);
@@ -642,15 +642,15 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		{
 		   if (lcgRateTypeID.ComboBoxSelectedValue != null)
 		   {
-				DataTable objDataTable = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils => objRatesUtils.PrepopulateCommodityAdjustmentRate2(NORDABEXInit.CompanyID,
+				DataTable dtCommodityAdjustmentRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils => objRatesUtils.PrepopulateCommodityAdjustmentRate2(NORDABEXInit.CompanyID,
 																								 Convert.ToInt32(lcgServiceID.ComboBoxSelectedValue),
 																								 Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-				PopulateRate(objDataTable);
+				PopulateRate(dtCommodityAdjustmentRate);
 
-				DataTable objDataTable2 = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils => objRateUtils.PrepopulateSurchargeRate2(NORDABEXInit.CompanyID,
+				DataTable dtSurchargeRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils => objRateUtils.PrepopulateSurchargeRate2(NORDABEXInit.CompanyID,
 																									 Convert.ToInt32(lcgServiceID.ComboBoxSelectedValue),
 																									 Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-				PopulateSurCharge(objDataTable2);
+				PopulateSurCharge(dtSurchargeRate);
 		   }
 		}
 
