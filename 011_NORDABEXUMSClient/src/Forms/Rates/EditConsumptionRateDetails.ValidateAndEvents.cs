@@ -459,14 +459,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     // Commodity adjustment and surcharge rates are fetched again for the chosen
                     // service and bill period each time either one changes.
-                    DataTable objDataTable = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils =>
+                    DataTable dtCommodityAdjustmentRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils =>
                     objRatesUtils.PrepopulateCommodityAdjustmentRate2(NORDABEXInit.CompanyID, Convert.ToInt32(
                         lcgServiceID.ComboBoxSelectedValue), Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-                    PopulateRate(objDataTable);
-                    DataTable objDataTable1 = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils =>
+                    PopulateRate(dtCommodityAdjustmentRate);
+                    DataTable dtSurchargeRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils =>
                     objRateUtils.PrepopulateSurchargeRate2(NORDABEXInit.CompanyID, Convert.ToInt32(
                         lcgServiceID.ComboBoxSelectedValue), Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-                    PopulateSurCharge(objDataTable1);
+                    PopulateSurCharge(dtSurchargeRate);
                     // Assumes the alternate service list holds one extra leading entry, so index n
                     // in the service list is index n+1 there.
                     lcgAltServiceID.ComboBoxSelectedIndex = lcgServiceID.ComboBoxSelectedIndex + 1;
@@ -620,15 +620,15 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             {
 
 
-                DataTable objDataTable = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils =>
+                DataTable dtCommodityAdjustmentRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRatesUtils =>
                 objRatesUtils.PrepopulateCommodityAdjustmentRate2(NORDABEXInit.CompanyID, Convert.ToInt32(lcgServiceID.ComboBoxSelectedValue),
                 Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-                PopulateRate(objDataTable);
+                PopulateRate(dtCommodityAdjustmentRate);
 
-                DataTable objDataTable1 = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils =>
+                DataTable dtSurchargeRate = RemoteObjects.Invoke<IRatesUtils, DataTable>(objRateUtils =>
                 objRateUtils.PrepopulateSurchargeRate2(NORDABEXInit.CompanyID,
                 Convert.ToInt32(lcgServiceID.ComboBoxSelectedValue), Convert.ToInt32(lcgBillPeriodID.ComboBoxSelectedValue)));
-                PopulateSurCharge(objDataTable1);
+                PopulateSurCharge(dtSurchargeRate);
             }
         }
 
