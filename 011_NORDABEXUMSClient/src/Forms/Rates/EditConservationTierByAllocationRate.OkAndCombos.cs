@@ -209,9 +209,9 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             // The filter reuses the short-date text of the parsed value, so it matches rows only
             // when EffectiveDate compares equal in that same culture format. The "1 = 1 AND"
             // prefix leaves the result unchanged.
-            string strexp1 = " 1 = 1 AND EffectiveDate = '" + Convert.ToDateTime(datestr).ToShortDateString() + "'";
+            string filterExpression = " 1 = 1 AND EffectiveDate = '" + Convert.ToDateTime(datestr).ToShortDateString() + "'";
 
-            DataRow[] dr = dtbRateDetail.Select(strexp1);
+            DataRow[] dr = dtbRateDetail.Select(filterExpression);
             // Tiers are renumbered from 1 in the order Select returns them, so the tiers sharing
             // one date become 1, 2, 3... with no gaps. For example, after a middle tier of three
             // is removed, the two left become 1 and 2.
