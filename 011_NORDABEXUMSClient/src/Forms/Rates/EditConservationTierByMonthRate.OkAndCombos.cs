@@ -176,8 +176,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		    dtbRateDetail.AcceptChanges();
 			// The date is rebuilt with ToShortDateString so it matches the filter's date parsing
 			// under the current culture; "1 = 1" is an always-true prefix.
-			string xstr = " 1 = 1 AND EffectiveDate = '" +  System.Convert.ToDateTime(datestr).ToShortDateString() + "'";
-			DataRow[] filterRows = dtbRateDetail.Select(xstr);
+			string filterExpression = " 1 = 1 AND EffectiveDate = '" +  System.Convert.ToDateTime(datestr).ToShortDateString() + "'";
+			DataRow[] filterRows = dtbRateDetail.Select(filterExpression);
 			for (int i = 0; i < filterRows.Length; i++)
 			{
 				filterRows[i].BeginEdit();
