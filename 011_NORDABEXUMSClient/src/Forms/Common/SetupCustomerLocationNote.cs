@@ -587,32 +587,32 @@ namespace NORDABEX.UMS.Client.Forms.Common
                             // CustomerNote table. Either way, row 0 must already exist.
                             if (DataSource.GetType() == typeof(DataTable))
                             {
-                                ((DataTable)(object)DataSource).Rows[0]["UserName"] = strUserName;
-                                ((DataTable)(object)DataSource).Rows[0]["DateCreated"] = System.DateTime.Now;
-                                ((DataTable)(object)DataSource).Rows[0]["IsGrace"] = false;
+                                ((DataTable)DataSource).Rows[0]["UserName"] = strUserName;
+                                ((DataTable)DataSource).Rows[0]["DateCreated"] = System.DateTime.Now;
+                                ((DataTable)DataSource).Rows[0]["IsGrace"] = false;
                                 // IsDisplayed and IsPaymentCenter are written only if present,
                                 // because not every note schema carries these columns.
-                                if (((DataTable)(object)DataSource).Columns.Contains("IsDisplayed"))
+                                if (((DataTable)DataSource).Columns.Contains("IsDisplayed"))
                                 {
-                                    ((DataTable)(object)DataSource).Rows[0]["IsDisplayed"] = false;
+                                    ((DataTable)DataSource).Rows[0]["IsDisplayed"] = false;
                                 }
-                                if (((DataTable)(object)DataSource).Columns.Contains("IsPaymentCenter"))
+                                if (((DataTable)DataSource).Columns.Contains("IsPaymentCenter"))
                                 {
-                                    ((DataTable)(object)DataSource).Rows[0]["IsPaymentCenter"] = false;
+                                    ((DataTable)DataSource).Rows[0]["IsPaymentCenter"] = false;
                                 }
                             }
                             else if (DataSource.GetType() == typeof(DataSet))
                             {
-                                ((DataSet)(object)DataSource).Tables["CustomerNote"].Rows[0]["UserName"] = strUserName;
-                                ((DataSet)(object)DataSource).Tables["CustomerNote"].Rows[0]["DateCreated"] = System.DateTime.Now;
-                                ((DataSet)(object)DataSource).Tables["CustomerNote"].Rows[0]["IsGrace"] = false;
-                                if (((DataSet)(object)DataSource).Tables["CustomerNote"].Columns.Contains("IsDisplayed"))
+                                ((DataSet)DataSource).Tables["CustomerNote"].Rows[0]["UserName"] = strUserName;
+                                ((DataSet)DataSource).Tables["CustomerNote"].Rows[0]["DateCreated"] = System.DateTime.Now;
+                                ((DataSet)DataSource).Tables["CustomerNote"].Rows[0]["IsGrace"] = false;
+                                if (((DataSet)DataSource).Tables["CustomerNote"].Columns.Contains("IsDisplayed"))
                                 {
-                                    ((DataSet)(object)DataSource).Tables["CustomerNote"].Rows[0]["IsDisplayed"] = false;
+                                    ((DataSet)DataSource).Tables["CustomerNote"].Rows[0]["IsDisplayed"] = false;
                                 }
-                                if (((DataSet)(object)DataSource).Tables["CustomerNote"].Columns.Contains("IsPaymentCenter"))
+                                if (((DataSet)DataSource).Tables["CustomerNote"].Columns.Contains("IsPaymentCenter"))
                                 {
-                                    ((DataSet)(object)DataSource).Tables["CustomerNote"].Rows[0]["IsPaymentCenter"] = false;
+                                    ((DataSet)DataSource).Tables["CustomerNote"].Rows[0]["IsPaymentCenter"] = false;
                                 }
                             }
                             chkIsGrace.Checked = false;
@@ -641,18 +641,18 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         {
                             if (DataSource.GetType() == typeof(DataTable))
                             {
-                                ((DataTable)(object)DataSource).Rows[0]["UserName"] = strUserName;
-                                if (((DataTable)(object)DataSource).Columns.Contains("IsGrace"))
+                                ((DataTable)DataSource).Rows[0]["UserName"] = strUserName;
+                                if (((DataTable)DataSource).Columns.Contains("IsGrace"))
                                 {
-                                    ((DataTable)(object)DataSource).Rows[0]["IsGrace"] = false;
+                                    ((DataTable)DataSource).Rows[0]["IsGrace"] = false;
                                 }
                             }
                             else if (DataSource.GetType() == typeof(DataSet))
                             {
-                                ((DataSet)(object)DataSource).Tables["LocationNote"].Rows[0]["UserName"] = strUserName;
-                                if (((DataSet)(object)DataSource).Tables["LocationNote"].Columns.Contains("IsGrace"))
+                                ((DataSet)DataSource).Tables["LocationNote"].Rows[0]["UserName"] = strUserName;
+                                if (((DataSet)DataSource).Tables["LocationNote"].Columns.Contains("IsGrace"))
                                 {
-                                    ((DataSet)(object)DataSource).Tables["LocationNote"].Rows[0]["IsGrace"] = false;
+                                    ((DataSet)DataSource).Tables["LocationNote"].Rows[0]["IsGrace"] = false;
                                 }
                             }
                         }
@@ -699,30 +699,30 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     {
                         if (DataSource.GetType() == typeof(DataSet))
                         {
-                            ((DataSet)(object)DataSource).Tables[0].Rows[0]["Note"] = ltgNote.TextBoxText;
-                            ((DataSet)(object)DataSource).Tables[0].Rows[0]["NoteSubject"] = noteSubject.Trim();
-                            ((DataSet)(object)DataSource).Tables[0].Rows[0]["IsGrace"] = chkIsGrace.Checked;
-                            if (((DataSet)(object)DataSource).Tables[0].Columns.Contains("IsDisplayed"))
+                            ((DataSet)DataSource).Tables[0].Rows[0]["Note"] = ltgNote.TextBoxText;
+                            ((DataSet)DataSource).Tables[0].Rows[0]["NoteSubject"] = noteSubject.Trim();
+                            ((DataSet)DataSource).Tables[0].Rows[0]["IsGrace"] = chkIsGrace.Checked;
+                            if (((DataSet)DataSource).Tables[0].Columns.Contains("IsDisplayed"))
                             {
-                                ((DataSet)(object)DataSource).Tables[0].Rows[0]["IsDisplayed"] = chkIsDisplayed.Checked;
+                                ((DataSet)DataSource).Tables[0].Rows[0]["IsDisplayed"] = chkIsDisplayed.Checked;
                             }
-                            if (((DataSet)(object)DataSource).Tables[0].Columns.Contains("IsPaymentCenter"))
+                            if (((DataSet)DataSource).Tables[0].Columns.Contains("IsPaymentCenter"))
                             {
-                                ((DataSet)(object)DataSource).Tables[0].Rows[0]["IsPaymentCenter"] = chkIsPaymentCenter.Checked;
+                                ((DataSet)DataSource).Tables[0].Rows[0]["IsPaymentCenter"] = chkIsPaymentCenter.Checked;
                             }
                         }
                         else if (DataSource.GetType() == typeof(DataTable))
                         {
-                            ((DataTable)(object)DataSource).Rows[0]["Note"] = ltgNote.TextBoxText;
-                            ((DataTable)(object)DataSource).Rows[0]["NoteSubject"] = noteSubject.Trim();
-                            ((DataTable)(object)DataSource).Rows[0]["IsGrace"] = chkIsGrace.Checked;
-                            if (((DataTable)(object)DataSource).Columns.Contains("IsDisplayed"))
+                            ((DataTable)DataSource).Rows[0]["Note"] = ltgNote.TextBoxText;
+                            ((DataTable)DataSource).Rows[0]["NoteSubject"] = noteSubject.Trim();
+                            ((DataTable)DataSource).Rows[0]["IsGrace"] = chkIsGrace.Checked;
+                            if (((DataTable)DataSource).Columns.Contains("IsDisplayed"))
                             {
-                                ((DataTable)(object)DataSource).Rows[0]["IsDisplayed"] = chkIsDisplayed.Checked;
+                                ((DataTable)DataSource).Rows[0]["IsDisplayed"] = chkIsDisplayed.Checked;
                             }
-                            if (((DataTable)(object)DataSource).Columns.Contains("IsPaymentCenter"))
+                            if (((DataTable)DataSource).Columns.Contains("IsPaymentCenter"))
                             {
-                                ((DataTable)(object)DataSource).Rows[0]["IsPaymentCenter"] = chkIsPaymentCenter.Checked;
+                                ((DataTable)DataSource).Rows[0]["IsPaymentCenter"] = chkIsPaymentCenter.Checked;
                             }
                         }
                     }
@@ -816,15 +816,15 @@ namespace NORDABEX.UMS.Client.Forms.Common
                             {
                                 chkIsPaymentCenter.Checked = true;
                                 chkIsPaymentCenter.Enabled = false;
-                                ((DataSet)(object)DataSource).Tables[0].Rows[0]["IsPaymentCenter"] = true;
+                                ((DataSet)DataSource).Tables[0].Rows[0]["IsPaymentCenter"] = true;
                             }
                             else
                             {
                                 chkIsPaymentCenter.Enabled = true;
                                 chkIsPaymentCenter.Checked = false;
-                                ((DataSet)(object)DataSource).Tables[0].Rows[0]["IsPaymentCenter"] = false;
+                                ((DataSet)DataSource).Tables[0].Rows[0]["IsPaymentCenter"] = false;
                             }
-                            ((DataSet)(object)DataSource).AcceptChanges();
+                            ((DataSet)DataSource).AcceptChanges();
                         }
                         // When no location was given in Add mode and the account has exactly one
                         // location, that location is filled in; with zero or several the field is
@@ -835,8 +835,8 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
                             if (dt.Rows.Count == 1)
                             {
-                                ((DataSet)(object)DataSource).Tables[0].Rows[0]["LocationID"] = dt.Rows[0]["LocationID"];
-                                ((DataSet)(object)DataSource).AcceptChanges();
+                                ((DataSet)DataSource).Tables[0].Rows[0]["LocationID"] = dt.Rows[0]["LocationID"];
+                                ((DataSet)DataSource).AcceptChanges();
                             }
                         }
                     }
@@ -859,7 +859,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         {
                             // Builds the LocationNote table only if the supplied DataSet lacks
                             // one, since Save reads the table by that name.
-                            if (NoteType == NORDABEX.UMS.Client.Utils.Enumerations.NoteType.Location && !((DataSet)(object)DataSource).Tables.Contains("LocationNote"))
+                            if (NoteType == NORDABEX.UMS.Client.Utils.Enumerations.NoteType.Location && !((DataSet)DataSource).Tables.Contains("LocationNote"))
                             {
                                 base.BuildDataSource("LocationNote");
                             }
@@ -869,9 +869,9 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     {
                         // A stored document name makes the path box read-only and enables Open;
                         // the bytes themselves stay in the row until Open writes them to disk.
-                        if (((DataSet)(object)DataSource).Tables[0].Rows[0]["NoteDocFileName"] != null && ((DataSet)(object)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString() != string.Empty)
+                        if (((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"] != null && ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString() != string.Empty)
                         {
-                            string fileName = ((DataSet)(object)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString();
+                            string fileName = ((DataSet)DataSource).Tables[0].Rows[0]["NoteDocFileName"].ToString();
 
                             dialog.NordabexFileNameTextBox.Text = fileName;
                             dialog.NordabexFileNameTextBox.Enabled = false;
@@ -884,7 +884,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
 
                         // Convert.ToDateTime throws if GraceDate is DBNull; the outer catch then
                         // reports the error.
-                        ldpGraceDate.DatePickerValue = Convert.ToDateTime(((DataSet)(object)DataSource).Tables[0].Rows[0]["GraceDate"]);
+                        ldpGraceDate.DatePickerValue = Convert.ToDateTime(((DataSet)DataSource).Tables[0].Rows[0]["GraceDate"]);
                         if (NoteType != NORDABEX.UMS.Client.Utils.Enumerations.NoteType.Location)
                         {
                             chkIsDisplayed.Enabled = true;
