@@ -791,7 +791,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
           {
             // The return value of MessageBox.Show is ignored; returning false stops the form from
             // loading.
-            int num = (int) MessageBox.Show((IWin32Window) this, ClientUtilities.GetPrerequisiteMessage(90017, Field1Name), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show((IWin32Window) this, ClientUtilities.GetPrerequisiteMessage(90017, Field1Name), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;
           }
           this.PopulateServices();
@@ -819,12 +819,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (FacadeException ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
     }
@@ -959,7 +959,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1047,7 +1047,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
           editTaxCode.FormParent = (NordabexBaseForm) this;
           editTaxCode.FormID = this.FormID;
           editTaxCode.TaxType = num;
-          int num1 = (int) editTaxCode.ShowDialog((IWin32Window) this);
+          editTaxCode.ShowDialog((IWin32Window) this);
           // A tax ID of 0 leaves the combos as they are; any other value causes the matching combo
           // to be rebound and the new tax code selected.
           if (editTaxCode.intTaxID != 0)
@@ -1099,7 +1099,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1161,12 +1161,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (FacadeException ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, this.eprValidate, (Form) this), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, this.eprValidate, (Form) this), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnUpdate), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnUpdate), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
     }
@@ -1251,11 +1251,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (FacadeException ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1299,7 +1299,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1311,7 +1311,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1373,7 +1373,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
