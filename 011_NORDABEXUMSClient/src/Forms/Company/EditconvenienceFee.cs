@@ -1029,24 +1029,24 @@ namespace NORDABEX.UMS.Client.Forms.Company
       {
         using (EditTaxCode editTaxCode = new EditTaxCode())
         {
-          int num = 0;
+          int taxType = 0;
           // The tax type passed to EditTaxCode depends on the button: Federal 1, State 2, County
           // 3, City 4, Other 5. An unknown sender leaves it at 0.
           if (sender == this.btnCity)
-            num = 4;
+            taxType = 4;
           else if (sender == this.btnFederal)
-            num = 1;
+            taxType = 1;
           else if (sender == this.btnCounty)
-            num = 3;
+            taxType = 3;
           else if (sender == this.btnState)
-            num = 2;
+            taxType = 2;
           else if (sender == this.btnOther)
-            num = 5;
+            taxType = 5;
           editTaxCode.StartPosition = FormStartPosition.CenterParent;
           editTaxCode.FormMode = (byte) 1;
           editTaxCode.FormParent = (NordabexBaseForm) this;
           editTaxCode.FormID = this.FormID;
-          editTaxCode.TaxType = num;
+          editTaxCode.TaxType = taxType;
           editTaxCode.ShowDialog((IWin32Window) this);
           // A tax ID of 0 leaves the combos as they are; any other value causes the matching combo
           // to be rebound and the new tax code selected.
