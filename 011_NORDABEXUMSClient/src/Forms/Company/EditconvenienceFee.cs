@@ -172,7 +172,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.tpgFeedtls.Name = "tpgFeedtls";
       this.tpgFeedtls.Size = new System.Drawing.Size(335, 592);
       this.tpgFeedtls.TabIndex = 0;
-      this.tpgFeedtls.Tag = (object) "tpgFeeDetails";
+      this.tpgFeedtls.Tag = "tpgFeeDetails";
       this.tpgFeedtls.Text = "Fee Details";
       this.grpGeneralLedger.BackgroundImageLayout = ImageLayout.None;
       this.grpGeneralLedger.Controls.Add((System.Windows.Forms.Control) this.lcgGLCodeID);
@@ -185,7 +185,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.grpGeneralLedger.Text = "General ledger";
       this.lcgGLCodeID.AddBlankRow = false;
       this.lcgGLCodeID.ComboBoxCausesValidation = true;
-      this.lcgGLCodeID.ComboBoxDataSource = (object) null;
+      this.lcgGLCodeID.ComboBoxDataSource = null;
       this.lcgGLCodeID.ComboBoxDescriptionMember = "";
       this.lcgGLCodeID.ComboBoxDisplayMember = "";
       this.lcgGLCodeID.ComboBoxEnabled = true;
@@ -193,9 +193,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgGLCodeID.ComboBoxMaxDropDownItems = 8;
       this.lcgGLCodeID.ComboBoxMaxLength = 0;
       this.lcgGLCodeID.ComboBoxSelectedIndex = -1;
-      this.lcgGLCodeID.ComboBoxSelectedItem = (object) null;
+      this.lcgGLCodeID.ComboBoxSelectedItem = null;
       this.lcgGLCodeID.ComboBoxSelectedText = "";
-      this.lcgGLCodeID.ComboBoxSelectedValue = (object) null;
+      this.lcgGLCodeID.ComboBoxSelectedValue = null;
       this.lcgGLCodeID.ComboBoxShowDescription = false;
       this.lcgGLCodeID.ComboBoxSorted = false;
       this.lcgGLCodeID.ComboBoxTabIndex = 2;
@@ -210,10 +210,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgGLCodeID.LabelWidth = 81;
       this.lcgGLCodeID.Location = new System.Drawing.Point(10, 20);
       this.lcgGLCodeID.Name = "lcgGLCodeID";
-      this.lcgGLCodeID.SelectedValue = (object) null;
+      this.lcgGLCodeID.SelectedValue = null;
       this.lcgGLCodeID.Size = new System.Drawing.Size(101, 37);
       this.lcgGLCodeID.TabIndex = 140;
-      this.lcgGLCodeID.Tag = (object) "lcgCodeGroup";
+      this.lcgGLCodeID.Tag = "lcgCodeGroup";
       this.lcgGLCodeID.ViewEnabled = false;
       this.btnLookUp.BackColor = System.Drawing.Color.Transparent;
       this.btnLookUp.FlatAppearance.BorderSize = 0;
@@ -239,7 +239,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.grpApplyToServiceOrder.Size = new System.Drawing.Size(315, 100);
       this.grpApplyToServiceOrder.TabIndex = 90;
       this.grpApplyToServiceOrder.TabStop = false;
-      this.grpApplyToServiceOrder.Tag = (object) "grpServiceOrder";
+      this.grpApplyToServiceOrder.Tag = "grpServiceOrder";
       this.grpApplyToServiceOrder.Text = "Apply to service order";
       this.lstServiceID.Location = new System.Drawing.Point(10, 20);
       this.lstServiceID.Name = "lstServiceID";
@@ -256,7 +256,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.btnServicesUp.SelectNextWhenDisabled = true;
       this.btnServicesUp.Size = new System.Drawing.Size(29, 28);
       this.btnServicesUp.TabIndex = 110;
-      this.btnServicesUp.Tag = (object) "btnServicesPODUp";
+      this.btnServicesUp.Tag = "btnServicesPODUp";
       this.btnServicesUp.UseVisualStyleBackColor = false;
       this.btnServicesUp.Click += new System.EventHandler(this.btnServicesUp_Click);
       this.btnServicesDown.BackColor = System.Drawing.Color.Transparent;
@@ -267,7 +267,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.btnServicesDown.SelectNextWhenDisabled = true;
       this.btnServicesDown.Size = new System.Drawing.Size(29, 28);
       this.btnServicesDown.TabIndex = 120;
-      this.btnServicesDown.Tag = (object) "btnServicesPODDown";
+      this.btnServicesDown.Tag = "btnServicesPODDown";
       this.btnServicesDown.Text = "nordabexButton2";
       this.btnServicesDown.UseVisualStyleBackColor = false;
       this.btnServicesDown.Click += new System.EventHandler(this.btnServicesDown_Click);
@@ -312,15 +312,15 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.ltgThresholdAmount.Scale = (byte) 2;
       this.ltgThresholdAmount.Size = new System.Drawing.Size(100, 36);
       this.ltgThresholdAmount.TabIndex = 81;
-      this.ltgThresholdAmount.Tag = (object) "ltgThresholdAmount";
+      this.ltgThresholdAmount.Tag = "ltgThresholdAmount";
       this.lcgServiceFeeThresholdTypeID.Name = "lcgServiceFeeThresholdTypeID";
       this.lcgServiceFeeThresholdTypeID.LabelText = "Threshold calculation type";
       this.lcgServiceFeeThresholdTypeID.Location = new System.Drawing.Point(125, 272);
       this.lcgServiceFeeThresholdTypeID.Size = new System.Drawing.Size(140, 40);
-      this.lcgServiceFeeThresholdTypeID.Tag = (object) "lcgServiceFeeThresholdTypeID";
+      this.lcgServiceFeeThresholdTypeID.Tag = "lcgServiceFeeThresholdTypeID";
       this.lcgServiceFeeThresholdTypeID.NordabexCombo.Size = new System.Drawing.Size(135, 40);
-      this.lcgServiceFeeThresholdTypeID.ComboBoxSelectedValue = (object) null;
-      this.lcgServiceFeeThresholdTypeID.SelectedValue = (object) null;
+      this.lcgServiceFeeThresholdTypeID.ComboBoxSelectedValue = null;
+      this.lcgServiceFeeThresholdTypeID.SelectedValue = null;
       this.lcgServiceFeeThresholdTypeID.ComboBoxCausesValidation = true;
       this.chkIsActive.AutoSize = true;
       this.chkIsActive.Checked = true;
@@ -334,7 +334,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.chkIsActive.UseVisualStyleBackColor = false;
       this.lcgPayMethodID.AddBlankRow = true;
       this.lcgPayMethodID.ComboBoxCausesValidation = true;
-      this.lcgPayMethodID.ComboBoxDataSource = (object) null;
+      this.lcgPayMethodID.ComboBoxDataSource = null;
       this.lcgPayMethodID.ComboBoxDescriptionMember = "";
       this.lcgPayMethodID.ComboBoxDisplayMember = "";
       this.lcgPayMethodID.ComboBoxEnabled = true;
@@ -342,9 +342,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgPayMethodID.ComboBoxMaxDropDownItems = 8;
       this.lcgPayMethodID.ComboBoxMaxLength = 0;
       this.lcgPayMethodID.ComboBoxSelectedIndex = -1;
-      this.lcgPayMethodID.ComboBoxSelectedItem = (object) null;
+      this.lcgPayMethodID.ComboBoxSelectedItem = null;
       this.lcgPayMethodID.ComboBoxSelectedText = "";
-      this.lcgPayMethodID.ComboBoxSelectedValue = (object) null;
+      this.lcgPayMethodID.ComboBoxSelectedValue = null;
       this.lcgPayMethodID.ComboBoxShowDescription = false;
       this.lcgPayMethodID.ComboBoxSorted = false;
       this.lcgPayMethodID.ComboBoxTabIndex = 2;
@@ -359,15 +359,15 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgPayMethodID.LabelWidth = 89;
       this.lcgPayMethodID.Location = new System.Drawing.Point(10, 20);
       this.lcgPayMethodID.Name = "lcgPayMethodID";
-      this.lcgPayMethodID.SelectedValue = (object) null;
+      this.lcgPayMethodID.SelectedValue = null;
       this.lcgPayMethodID.Size = new System.Drawing.Size(215, 37);
       this.lcgPayMethodID.TabIndex = 20;
-      this.lcgPayMethodID.Tag = (object) "lcgPayMethod";
+      this.lcgPayMethodID.Tag = "lcgPayMethod";
       this.lcgPayMethodID.ViewEnabled = false;
       this.lcgPayMethodID.ComboBoxSelectedIndexChanged += new ComboBoxSelectedIndexChangedHandler(this.lcgPayMethodID_ComboBoxSelectedIndexChanged);
       this.lcgCCMID.AddBlankRow = false;
       this.lcgCCMID.ComboBoxCausesValidation = true;
-      this.lcgCCMID.ComboBoxDataSource = (object) null;
+      this.lcgCCMID.ComboBoxDataSource = null;
       this.lcgCCMID.ComboBoxDescriptionMember = "";
       this.lcgCCMID.ComboBoxDisplayMember = "";
       this.lcgCCMID.ComboBoxEnabled = true;
@@ -375,9 +375,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgCCMID.ComboBoxMaxDropDownItems = 8;
       this.lcgCCMID.ComboBoxMaxLength = 0;
       this.lcgCCMID.ComboBoxSelectedIndex = -1;
-      this.lcgCCMID.ComboBoxSelectedItem = (object) null;
+      this.lcgCCMID.ComboBoxSelectedItem = null;
       this.lcgCCMID.ComboBoxSelectedText = "";
-      this.lcgCCMID.ComboBoxSelectedValue = (object) null;
+      this.lcgCCMID.ComboBoxSelectedValue = null;
       this.lcgCCMID.ComboBoxShowDescription = false;
       this.lcgCCMID.ComboBoxSorted = false;
       this.lcgCCMID.ComboBoxTabIndex = 2;
@@ -392,10 +392,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgCCMID.LabelWidth = 103;
       this.lcgCCMID.Location = new System.Drawing.Point(10, 189);
       this.lcgCCMID.Name = "lcgCCMID";
-      this.lcgCCMID.SelectedValue = (object) null;
+      this.lcgCCMID.SelectedValue = null;
       this.lcgCCMID.Size = new System.Drawing.Size(215, 37);
       this.lcgCCMID.TabIndex = 80;
-      this.lcgCCMID.Tag = (object) "lcgCCMID";
+      this.lcgCCMID.Tag = "lcgCCMID";
       this.lcgCCMID.ViewEnabled = false;
       this.ltgFixedAmount.AllowNegative = false;
       this.ltgFixedAmount.IsMandatory = true;
@@ -413,7 +413,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.ltgFixedAmount.Scale = (byte) 2;
       this.ltgFixedAmount.Size = new System.Drawing.Size(100, 36);
       this.ltgFixedAmount.TabIndex = 70;
-      this.ltgFixedAmount.Tag = (object) "ltgFixedCost";
+      this.ltgFixedAmount.Tag = "ltgFixedCost";
       this.ltgFeePercent.AllowNegative = false;
       this.ltgFeePercent.compareValidation = false;
       this.ltgFeePercent.ControlToCompare = (System.Windows.Forms.UserControl) null;
@@ -452,7 +452,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.ltgDescription.Name = "ltgDescription";
       this.ltgDescription.Size = new System.Drawing.Size(215, 36);
       this.ltgDescription.TabIndex = 50;
-      this.ltgDescription.Tag = (object) "ltgDescription";
+      this.ltgDescription.Tag = "ltgDescription";
       this.ltgDescription.TextBoxMaxLength = 25;
       this.ltgCode.IsMandatory = true;
       this.ltgCode.LabelText = "Code:";
@@ -460,7 +460,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.ltgCode.Name = "ltgCode";
       this.ltgCode.Size = new System.Drawing.Size(130, 36);
       this.ltgCode.TabIndex = 30;
-      this.ltgCode.Tag = (object) "ltgCode";
+      this.ltgCode.Tag = "ltgCode";
       this.ltgCode.TextBoxMaxLength = 6;
       this.grpAmountDtls.BackgroundImageLayout = ImageLayout.None;
       this.grpAmountDtls.Controls.Add((System.Windows.Forms.Control) this.chkIsAmountOverride);
@@ -494,14 +494,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.ltgMaximumAmount.Scale = (byte) 2;
       this.ltgMaximumAmount.Size = new System.Drawing.Size(100, 36);
       this.ltgMaximumAmount.TabIndex = 10;
-      this.ltgMaximumAmount.Tag = (object) "ltgMaximumAmount";
+      this.ltgMaximumAmount.Tag = "ltgMaximumAmount";
       this.tpgTaxDtls.BackgroundImageLayout = ImageLayout.None;
       this.tpgTaxDtls.Controls.Add((System.Windows.Forms.Control) this.grpTaxCodes);
       this.tpgTaxDtls.Location = new System.Drawing.Point(4, 22);
       this.tpgTaxDtls.Name = "tpgTaxDtls";
       this.tpgTaxDtls.Size = new System.Drawing.Size(335, 552);
       this.tpgTaxDtls.TabIndex = 1;
-      this.tpgTaxDtls.Tag = (object) "tpgTaxDetails";
+      this.tpgTaxDtls.Tag = "tpgTaxDetails";
       this.tpgTaxDtls.Text = "Tax Details";
       this.grpTaxCodes.BackgroundImageLayout = ImageLayout.None;
       this.grpTaxCodes.Controls.Add((System.Windows.Forms.Control) this.btnFederal);
@@ -519,7 +519,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.grpTaxCodes.Size = new System.Drawing.Size(318, 174);
       this.grpTaxCodes.TabIndex = 160;
       this.grpTaxCodes.TabStop = false;
-      this.grpTaxCodes.Tag = (object) "grpTaxDetail";
+      this.grpTaxCodes.Tag = "grpTaxDetail";
       this.grpTaxCodes.Text = "Tax codes";
       this.btnFederal.BackColor = System.Drawing.Color.Transparent;
       this.btnFederal.FlatAppearance.BorderSize = 0;
@@ -598,7 +598,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.btnState.Click += new System.EventHandler(this.TaxLookUP);
       this.lcgStateTaxID.AddBlankRow = false;
       this.lcgStateTaxID.ComboBoxCausesValidation = true;
-      this.lcgStateTaxID.ComboBoxDataSource = (object) null;
+      this.lcgStateTaxID.ComboBoxDataSource = null;
       this.lcgStateTaxID.ComboBoxDescriptionMember = "";
       this.lcgStateTaxID.ComboBoxDisplayMember = "";
       this.lcgStateTaxID.ComboBoxEnabled = true;
@@ -606,9 +606,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgStateTaxID.ComboBoxMaxDropDownItems = 8;
       this.lcgStateTaxID.ComboBoxMaxLength = 0;
       this.lcgStateTaxID.ComboBoxSelectedIndex = -1;
-      this.lcgStateTaxID.ComboBoxSelectedItem = (object) null;
+      this.lcgStateTaxID.ComboBoxSelectedItem = null;
       this.lcgStateTaxID.ComboBoxSelectedText = "";
-      this.lcgStateTaxID.ComboBoxSelectedValue = (object) null;
+      this.lcgStateTaxID.ComboBoxSelectedValue = null;
       this.lcgStateTaxID.ComboBoxShowDescription = false;
       this.lcgStateTaxID.ComboBoxSorted = false;
       this.lcgStateTaxID.ComboBoxTabIndex = 2;
@@ -622,14 +622,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgStateTaxID.LabelWidth = 35;
       this.lcgStateTaxID.Location = new System.Drawing.Point(10, 115);
       this.lcgStateTaxID.Name = "lcgStateTaxID";
-      this.lcgStateTaxID.SelectedValue = (object) null;
+      this.lcgStateTaxID.SelectedValue = null;
       this.lcgStateTaxID.Size = new System.Drawing.Size(100, 37);
       this.lcgStateTaxID.TabIndex = 190;
-      this.lcgStateTaxID.Tag = (object) "lcgStateTax";
+      this.lcgStateTaxID.Tag = "lcgStateTax";
       this.lcgStateTaxID.ViewEnabled = false;
       this.lcgOtherTaxID.AddBlankRow = false;
       this.lcgOtherTaxID.ComboBoxCausesValidation = true;
-      this.lcgOtherTaxID.ComboBoxDataSource = (object) null;
+      this.lcgOtherTaxID.ComboBoxDataSource = null;
       this.lcgOtherTaxID.ComboBoxDescriptionMember = "";
       this.lcgOtherTaxID.ComboBoxDisplayMember = "";
       this.lcgOtherTaxID.ComboBoxEnabled = true;
@@ -637,9 +637,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgOtherTaxID.ComboBoxMaxDropDownItems = 8;
       this.lcgOtherTaxID.ComboBoxMaxLength = 0;
       this.lcgOtherTaxID.ComboBoxSelectedIndex = -1;
-      this.lcgOtherTaxID.ComboBoxSelectedItem = (object) null;
+      this.lcgOtherTaxID.ComboBoxSelectedItem = null;
       this.lcgOtherTaxID.ComboBoxSelectedText = "";
-      this.lcgOtherTaxID.ComboBoxSelectedValue = (object) null;
+      this.lcgOtherTaxID.ComboBoxSelectedValue = null;
       this.lcgOtherTaxID.ComboBoxShowDescription = false;
       this.lcgOtherTaxID.ComboBoxSorted = false;
       this.lcgOtherTaxID.ComboBoxTabIndex = 2;
@@ -653,14 +653,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgOtherTaxID.LabelWidth = 36;
       this.lcgOtherTaxID.Location = new System.Drawing.Point(166, 70);
       this.lcgOtherTaxID.Name = "lcgOtherTaxID";
-      this.lcgOtherTaxID.SelectedValue = (object) null;
+      this.lcgOtherTaxID.SelectedValue = null;
       this.lcgOtherTaxID.Size = new System.Drawing.Size(100, 37);
       this.lcgOtherTaxID.TabIndex = 210;
-      this.lcgOtherTaxID.Tag = (object) "lcgOtherTax";
+      this.lcgOtherTaxID.Tag = "lcgOtherTax";
       this.lcgOtherTaxID.ViewEnabled = false;
       this.lcgCountyTaxID.AddBlankRow = false;
       this.lcgCountyTaxID.ComboBoxCausesValidation = true;
-      this.lcgCountyTaxID.ComboBoxDataSource = (object) null;
+      this.lcgCountyTaxID.ComboBoxDataSource = null;
       this.lcgCountyTaxID.ComboBoxDescriptionMember = "";
       this.lcgCountyTaxID.ComboBoxDisplayMember = "";
       this.lcgCountyTaxID.ComboBoxEnabled = true;
@@ -668,9 +668,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgCountyTaxID.ComboBoxMaxDropDownItems = 8;
       this.lcgCountyTaxID.ComboBoxMaxLength = 0;
       this.lcgCountyTaxID.ComboBoxSelectedIndex = -1;
-      this.lcgCountyTaxID.ComboBoxSelectedItem = (object) null;
+      this.lcgCountyTaxID.ComboBoxSelectedItem = null;
       this.lcgCountyTaxID.ComboBoxSelectedText = "";
-      this.lcgCountyTaxID.ComboBoxSelectedValue = (object) null;
+      this.lcgCountyTaxID.ComboBoxSelectedValue = null;
       this.lcgCountyTaxID.ComboBoxShowDescription = false;
       this.lcgCountyTaxID.ComboBoxSorted = false;
       this.lcgCountyTaxID.ComboBoxTabIndex = 2;
@@ -684,14 +684,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgCountyTaxID.LabelWidth = 43;
       this.lcgCountyTaxID.Location = new System.Drawing.Point(10, 70);
       this.lcgCountyTaxID.Name = "lcgCountyTaxID";
-      this.lcgCountyTaxID.SelectedValue = (object) null;
+      this.lcgCountyTaxID.SelectedValue = null;
       this.lcgCountyTaxID.Size = new System.Drawing.Size(100, 37);
       this.lcgCountyTaxID.TabIndex = 180;
-      this.lcgCountyTaxID.Tag = (object) "lcgCountyTax";
+      this.lcgCountyTaxID.Tag = "lcgCountyTax";
       this.lcgCountyTaxID.ViewEnabled = false;
       this.lcgFederalTaxID.AddBlankRow = false;
       this.lcgFederalTaxID.ComboBoxCausesValidation = true;
-      this.lcgFederalTaxID.ComboBoxDataSource = (object) null;
+      this.lcgFederalTaxID.ComboBoxDataSource = null;
       this.lcgFederalTaxID.ComboBoxDescriptionMember = "";
       this.lcgFederalTaxID.ComboBoxDisplayMember = "";
       this.lcgFederalTaxID.ComboBoxEnabled = true;
@@ -699,9 +699,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgFederalTaxID.ComboBoxMaxDropDownItems = 8;
       this.lcgFederalTaxID.ComboBoxMaxLength = 0;
       this.lcgFederalTaxID.ComboBoxSelectedIndex = -1;
-      this.lcgFederalTaxID.ComboBoxSelectedItem = (object) null;
+      this.lcgFederalTaxID.ComboBoxSelectedItem = null;
       this.lcgFederalTaxID.ComboBoxSelectedText = "";
-      this.lcgFederalTaxID.ComboBoxSelectedValue = (object) null;
+      this.lcgFederalTaxID.ComboBoxSelectedValue = null;
       this.lcgFederalTaxID.ComboBoxShowDescription = false;
       this.lcgFederalTaxID.ComboBoxSorted = false;
       this.lcgFederalTaxID.ComboBoxTabIndex = 2;
@@ -715,14 +715,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgFederalTaxID.LabelWidth = 45;
       this.lcgFederalTaxID.Location = new System.Drawing.Point(166, 20);
       this.lcgFederalTaxID.Name = "lcgFederalTaxID";
-      this.lcgFederalTaxID.SelectedValue = (object) null;
+      this.lcgFederalTaxID.SelectedValue = null;
       this.lcgFederalTaxID.Size = new System.Drawing.Size(100, 37);
       this.lcgFederalTaxID.TabIndex = 200;
-      this.lcgFederalTaxID.Tag = (object) "lcgFederalTax";
+      this.lcgFederalTaxID.Tag = "lcgFederalTax";
       this.lcgFederalTaxID.ViewEnabled = false;
       this.lcgCityTaxID.AddBlankRow = false;
       this.lcgCityTaxID.ComboBoxCausesValidation = true;
-      this.lcgCityTaxID.ComboBoxDataSource = (object) null;
+      this.lcgCityTaxID.ComboBoxDataSource = null;
       this.lcgCityTaxID.ComboBoxDescriptionMember = "";
       this.lcgCityTaxID.ComboBoxDisplayMember = "";
       this.lcgCityTaxID.ComboBoxEnabled = true;
@@ -730,9 +730,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgCityTaxID.ComboBoxMaxDropDownItems = 8;
       this.lcgCityTaxID.ComboBoxMaxLength = 0;
       this.lcgCityTaxID.ComboBoxSelectedIndex = -1;
-      this.lcgCityTaxID.ComboBoxSelectedItem = (object) null;
+      this.lcgCityTaxID.ComboBoxSelectedItem = null;
       this.lcgCityTaxID.ComboBoxSelectedText = "";
-      this.lcgCityTaxID.ComboBoxSelectedValue = (object) null;
+      this.lcgCityTaxID.ComboBoxSelectedValue = null;
       this.lcgCityTaxID.ComboBoxShowDescription = false;
       this.lcgCityTaxID.ComboBoxSorted = false;
       this.lcgCityTaxID.ComboBoxTabIndex = 2;
@@ -746,10 +746,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.lcgCityTaxID.LabelWidth = 27;
       this.lcgCityTaxID.Location = new System.Drawing.Point(10, 20);
       this.lcgCityTaxID.Name = "lcgCityTaxID";
-      this.lcgCityTaxID.SelectedValue = (object) null;
+      this.lcgCityTaxID.SelectedValue = null;
       this.lcgCityTaxID.Size = new System.Drawing.Size(100, 37);
       this.lcgCityTaxID.TabIndex = 170;
-      this.lcgCityTaxID.Tag = (object) "lcgCityTax";
+      this.lcgCityTaxID.Tag = "lcgCityTax";
       this.lcgCityTaxID.ViewEnabled = false;
       this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
       this.ClientSize = new System.Drawing.Size(360, 668);
@@ -801,7 +801,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
           int intConvFeeId = this.intConvFeeID;
           dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.FetchConvFeeDtls(intConvFeeId)));
-          this.DataSource = (object) dataTable;
+          this.DataSource = dataTable;
           // The payment method cannot be changed on an existing fee.
           this.lcgPayMethodID.EnableControl(false);
           int intConvFeeID = this.ConvFeeID;
@@ -844,20 +844,20 @@ namespace NORDABEX.UMS.Client.Forms.Company
       try
       {
         System.Data.DataTable dataTable1 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListComparisionMethods()));
-        this.lcgCCMID.Bind((object) dataTable1, "CCM", "CCMID");
+        this.lcgCCMID.Bind(dataTable1, "CCM", "CCMID");
         System.Data.DataTable dataTable2 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListPayMethod()));
-        this.lcgPayMethodID.Bind((object) dataTable2, "PayMethod", "PayMethodID");
+        this.lcgPayMethodID.Bind(dataTable2, "PayMethod", "PayMethodID");
         System.Data.DataTable dataTable3 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListServiceFeeThresholdCalculationType()));
-        this.lcgServiceFeeThresholdTypeID.Bind((object) dataTable3, "ServiceFeeThresholdType", "ServiceFeeThresholdTypeID");
+        this.lcgServiceFeeThresholdTypeID.Bind(dataTable3, "ServiceFeeThresholdType", "ServiceFeeThresholdTypeID");
         int companyId = NORDABEXInit.CompanyID;
         System.Data.DataTable dataTable4 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1)));
         this.lcgGLCodeID.AddBlankRow = true;
-        this.lcgGLCodeID.Bind((object) dataTable4, "GLCode", "GLCodeID", "GLCodeDesc");
+        this.lcgGLCodeID.Bind(dataTable4, "GLCode", "GLCodeID", "GLCodeDesc");
         int CompanyID = NORDABEXInit.CompanyID;
         System.Data.DataSet dataSet = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataSet>((Func<ICompanyUtils, System.Data.DataSet>) (objCompanyUtils => objCompanyUtils.NSFPrePopulate(CompanyID)));
         System.Data.DataTable dataTable5 = dataSet.Tables["City"];
         this.lcgCityTaxID.AddBlankRow = true;
-        this.lcgCityTaxID.Bind((object) dataTable5, "TaxCode", "TaxID", "Tax");
+        this.lcgCityTaxID.Bind(dataTable5, "TaxCode", "TaxID", "Tax");
         // A tax combo and its add button are enabled only when the company calculates that kind of
         // tax; the same pattern repeats for federal, county, state and other.
         if (!NORDABEXInit.WillCalcCityTax)
@@ -872,7 +872,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         }
         System.Data.DataTable dataTable6 = dataSet.Tables["Federal"];
         this.lcgFederalTaxID.AddBlankRow = true;
-        this.lcgFederalTaxID.Bind((object) dataTable6, "TaxCode", "TaxID", "Tax");
+        this.lcgFederalTaxID.Bind(dataTable6, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcFedTax)
         {
           this.lcgFederalTaxID.ComboBoxEnabled = false;
@@ -885,7 +885,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         }
         System.Data.DataTable dataTable7 = dataSet.Tables["County"];
         this.lcgCountyTaxID.AddBlankRow = true;
-        this.lcgCountyTaxID.Bind((object) dataTable7, "TaxCode", "TaxID", "Tax");
+        this.lcgCountyTaxID.Bind(dataTable7, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcCountyTax)
         {
           this.lcgCountyTaxID.ComboBoxEnabled = false;
@@ -898,7 +898,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         }
         System.Data.DataTable dataTable8 = dataSet.Tables["State"];
         this.lcgStateTaxID.AddBlankRow = true;
-        this.lcgStateTaxID.Bind((object) dataTable8, "TaxCode", "TaxID", "Tax");
+        this.lcgStateTaxID.Bind(dataTable8, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcStateTax)
         {
           this.lcgStateTaxID.ComboBoxEnabled = false;
@@ -911,7 +911,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         }
         System.Data.DataTable dataTable9 = dataSet.Tables["Other"];
         this.lcgOtherTaxID.AddBlankRow = true;
-        this.lcgOtherTaxID.Bind((object) dataTable9, "TaxCode", "TaxID", "Tax");
+        this.lcgOtherTaxID.Bind(dataTable9, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcOtherTax)
         {
           this.lcgOtherTaxID.ComboBoxEnabled = false;
@@ -989,14 +989,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
     {
       int companyId = NORDABEXInit.CompanyID;
       System.Data.DataTable dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1)));
-      this.lcgGLCodeID.Bind((object) dataTable, "GLCode", "GLCodeID", "GLCodeDesc");
+      this.lcgGLCodeID.Bind(dataTable, "GLCode", "GLCodeID", "GLCodeDesc");
       if (dataTable.Rows.Count > 0)
       {
         // Max(GLCodeID) picks the highest ID, taken to be the GL code just added by the dialog;
         // the Rows.Count check avoids converting the DBNull that Compute returns for an empty
         // table.
         object obj = dataTable.Compute("Max(GLCodeID)", "");
-        this.lcgGLCodeID.ComboBoxSelectedValue = (object) System.Convert.ToInt32(obj);
+        this.lcgGLCodeID.ComboBoxSelectedValue = System.Convert.ToInt32(obj);
         this.lcgGLCodeID.Focus();
       }
       this.NotifyStateChange();
@@ -1011,7 +1011,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
           GLCodeType = GLCodeType
         });
-        accountingGlCodeWindow.DataContext = (object) accountingGlCodeViewModel;
+        accountingGlCodeWindow.DataContext = accountingGlCodeViewModel;
         accountingGlCodeWindow.ShowDialog();
         // The window closes without a dialog result; a saved code has an ID.
         this.blnAdvancedGLCodeSaved = accountingGlCodeViewModel.GLCode.GLCodeID != 0;
@@ -1060,39 +1060,39 @@ namespace NORDABEX.UMS.Client.Forms.Company
             if (sender == this.btnCity)
             {
               System.Data.DataTable dataTable = dataSet.Tables["City"];
-              this.lcgCityTaxID.Bind((object) dataTable, "TaxCode", "TaxID", "Tax");
+              this.lcgCityTaxID.Bind(dataTable, "TaxCode", "TaxID", "Tax");
               // Focus comes before the value is set, so the value is assigned while the combo has
               // focus.
               this.lcgCityTaxID.Focus();
-              this.lcgCityTaxID.ComboBoxSelectedValue = (object) editTaxCode.intTaxID;
+              this.lcgCityTaxID.ComboBoxSelectedValue = editTaxCode.intTaxID;
             }
             else if (sender == this.btnFederal)
             {
               System.Data.DataTable dataTable = dataSet.Tables["Federal"];
-              this.lcgFederalTaxID.Bind((object) dataTable, "TaxCode", "TaxID", "Tax");
+              this.lcgFederalTaxID.Bind(dataTable, "TaxCode", "TaxID", "Tax");
               this.lcgFederalTaxID.Focus();
-              this.lcgFederalTaxID.ComboBoxSelectedValue = (object) editTaxCode.intTaxID;
+              this.lcgFederalTaxID.ComboBoxSelectedValue = editTaxCode.intTaxID;
             }
             else if (sender == this.btnCounty)
             {
               System.Data.DataTable dataTable = dataSet.Tables["County"];
-              this.lcgCountyTaxID.Bind((object) dataTable, "TaxCode", "TaxID", "Tax");
+              this.lcgCountyTaxID.Bind(dataTable, "TaxCode", "TaxID", "Tax");
               this.lcgCountyTaxID.Focus();
-              this.lcgCountyTaxID.ComboBoxSelectedValue = (object) editTaxCode.intTaxID;
+              this.lcgCountyTaxID.ComboBoxSelectedValue = editTaxCode.intTaxID;
             }
             else if (sender == this.btnState)
             {
               System.Data.DataTable dataTable = dataSet.Tables["State"];
-              this.lcgStateTaxID.Bind((object) dataTable, "TaxCode", "TaxID", "Tax");
+              this.lcgStateTaxID.Bind(dataTable, "TaxCode", "TaxID", "Tax");
               this.lcgStateTaxID.Focus();
-              this.lcgStateTaxID.ComboBoxSelectedValue = (object) editTaxCode.intTaxID;
+              this.lcgStateTaxID.ComboBoxSelectedValue = editTaxCode.intTaxID;
             }
             else if (sender == this.btnOther)
             {
               System.Data.DataTable dataTable = dataSet.Tables["Other"];
-              this.lcgOtherTaxID.Bind((object) dataTable, "TaxCode", "TaxID", "Tax");
+              this.lcgOtherTaxID.Bind(dataTable, "TaxCode", "TaxID", "Tax");
               this.lcgOtherTaxID.Focus();
-              this.lcgOtherTaxID.ComboBoxSelectedValue = (object) editTaxCode.intTaxID;
+              this.lcgOtherTaxID.ComboBoxSelectedValue = editTaxCode.intTaxID;
             }
           }
         }
@@ -1175,7 +1175,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
     {
       this.lstServiceID.DisplayMember = "Service";
       this.lstServiceID.ValueMember = "ServiceID";
-      this.lstServiceID.DataSource = (object) this.dtbService;
+      this.lstServiceID.DataSource = this.dtbService;
     }
 
     private void lcgPayMethodID_ComboBoxSelectedIndexChanged()
@@ -1230,7 +1230,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
               if (((DataSet) this.DataSource).Tables.Count > 0)
                 ((DataSet) this.DataSource).Tables.RemoveAt(0);
               ((DataSet) this.DataSource).Tables.Add(dataTable);
-              this.DataSource = (object) dataTable;
+              this.DataSource = dataTable;
               this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>((Func<ICompany, System.Data.DataTable>) (objCompany => objCompany.FetchConvFeeService(this.intConvFeeID)));
               this.PopulateServices();
               // The snapshot of the services as loaded goes out with the save under the name
@@ -1244,7 +1244,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
               // Answering No sets the pay method combo to -1 and gives the cancel button a
               // DialogResult of No.
               this.CancelButton.DialogResult = DialogResult.No;
-              this.lcgPayMethodID.ComboBoxSelectedValue = (object) -1;
+              this.lcgPayMethodID.ComboBoxSelectedValue = -1;
             }
           }
         }
@@ -1285,7 +1285,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         // AcceptChanges is called so the re-inserted row shows as Unchanged rather than Added
         // before the list is rebound.
         this.dtbService.AcceptChanges();
-        this.lstServiceID.DataSource = (object) this.dtbService;
+        this.lstServiceID.DataSource = this.dtbService;
         this.lstServiceID.ValueMember = "ServiceID";
         this.lstServiceID.DisplayMember = "Service";
         // After a move the list allows only a single selection, so the move buttons stay usable.
@@ -1362,7 +1362,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         dataRow[4] = table.Rows[selectedIndex][4];
         this.dtbService.Rows.InsertAt(dataRow, selectedIndex - 1);
         this.dtbService.AcceptChanges();
-        this.lstServiceID.DataSource = (object) this.dtbService;
+        this.lstServiceID.DataSource = this.dtbService;
         this.lstServiceID.ValueMember = "ServiceID";
         this.lstServiceID.DisplayMember = "Service";
         this.lstServiceID.SelectionMode = SelectionMode.One;
@@ -1398,11 +1398,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
       // as A, B, C get 1, 2 and 3. Every row is sent with Mode 1 and ApplyServiceID 0.
       for (int index = 0; index <= this.dtbService.Rows.Count - 1; ++index)
       {
-        this.dtbService.Rows[index]["ApplyServiceID"] = (object) 0;
-        this.dtbService.Rows[index]["ConvFeeID"] = (object) this.ConvFeeID;
-        this.dtbService.Rows[index]["ApplyOrder"] = (object) (index + 1);
-        this.dtbService.Rows[index]["Mode"] = (object) 1;
-        this.dtbService.Rows[index]["UserAltered"] = (object) NORDABEXInit.UserIDNo;
+        this.dtbService.Rows[index]["ApplyServiceID"] = 0;
+        this.dtbService.Rows[index]["ConvFeeID"] = this.ConvFeeID;
+        this.dtbService.Rows[index]["ApplyOrder"] = index + 1;
+        this.dtbService.Rows[index]["Mode"] = 1;
+        this.dtbService.Rows[index]["UserAltered"] = NORDABEXInit.UserIDNo;
       }
       // AcceptChanges sets every row to Unchanged before the table is attached and serialized.
       this.dtbService.AcceptChanges();
