@@ -602,13 +602,13 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 						// default RowID of -1, every existing task is compared.
 						if (i != intRowID)
 						{
-							int num = Convert.ToInt32(dataView[i]["ServiceID"]);
-							int num2 = Convert.ToInt32(dataView[i]["WorkOrderCodeID"]);
-							int num3 = (int)lcgServiceID.ComboBoxSelectedValue;
-							int num4 = (int)lcgWorkOrderCodeID.ComboBoxSelectedValue;
+							int rowServiceID = Convert.ToInt32(dataView[i]["ServiceID"]);
+							int rowWorkOrderCodeID = Convert.ToInt32(dataView[i]["WorkOrderCodeID"]);
+							int selectedServiceID = (int)lcgServiceID.ComboBoxSelectedValue;
+							int selectedWorkOrderCodeID = (int)lcgWorkOrderCodeID.ComboBoxSelectedValue;
 							// A task is a duplicate when another row has the same service and the
 							// same work order code. Both combos get the error and saving stops.
-							if (num == num3 && num2 == num4)
+							if (rowServiceID == selectedServiceID && rowWorkOrderCodeID == selectedWorkOrderCodeID)
 							{
 								SetError(lcgServiceID, Globalization.GetMessage(316.ToString()));
 								SetError(lcgWorkOrderCodeID, Globalization.GetMessage(316.ToString()));
