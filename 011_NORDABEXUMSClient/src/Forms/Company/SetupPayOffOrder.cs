@@ -967,21 +967,21 @@ namespace NORDABEX.UMS.Client.Forms.Company
 		{
 			try
 			{
-				int num = 0;
-				int num2 = 0;
-				num = (blnDirectionUp ? (index - 1) : (index + 1));
+				int newIndex = 0;
+				int checkedIndex = 0;
+				newIndex = (blnDirectionUp ? (index - 1) : (index + 1));
 				for (int i = 0; i < lstSelectedPriorities.Items.Count; i++)
 				{
 					if (lstSelectedPriorities.GetItemCheckState(i) == CheckState.Checked)
 					{
-						num2 = i;
+						checkedIndex = i;
 					}
 					else
 					{
 						lstSelectedPriorities.SetSelected(i, value: false);
 					}
 				}
-				lstSelectedPriorities.SetSelected(num2, value: true);
+				lstSelectedPriorities.SetSelected(checkedIndex, value: true);
 				_ = lstSelectedPriorities.Items.Count;
 				// The row is copied value by value because a removed DataRow cannot be reinserted
 				// once AcceptChanges has detached it.
@@ -990,22 +990,22 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				{
 					dataRow[j] = dtbSelectedPrioritiesDetails.Rows[index][j];
 				}
-				// Removing before inserting keeps num correct: after RemoveAt(2), InsertAt(1)
+				// Removing before inserting keeps newIndex correct: after RemoveAt(2), InsertAt(1)
 				// lands the copy ahead of the old row 1.
 				dtbSelectedPrioritiesDetails.Rows.RemoveAt(index);
-				dtbSelectedPrioritiesDetails.Rows.InsertAt(dataRow, num);
+				dtbSelectedPrioritiesDetails.Rows.InsertAt(dataRow, newIndex);
 				dtbSelectedPrioritiesDetails.AcceptChanges();
 				lstSelectedPriorities.DataSource = dtbSelectedPrioritiesDetails;
 				lstSelectedPriorities.Refresh();
 				lstSelectedPriorities.SelectionMode = SelectionMode.One;
 				// The check stays on the old position after rebinding, so it is cleared there and
-				// moved to num to follow the row.
+				// moved to newIndex to follow the row.
 				if (lstSelectedPriorities.GetItemCheckState(index) == CheckState.Checked)
 				{
 					lstSelectedPriorities.SetItemChecked(index, value: false);
 				}
-				lstSelectedPriorities.SelectedIndex = num;
-				lstSelectedPriorities.SetItemChecked(num, value: true);
+				lstSelectedPriorities.SelectedIndex = newIndex;
+				lstSelectedPriorities.SetItemChecked(newIndex, value: true);
 				SelectBtnEnableStatus();
 				NotifyStateChange();
 			}
