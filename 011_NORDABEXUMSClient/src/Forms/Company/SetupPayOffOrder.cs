@@ -677,7 +677,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				DataTable dataTable = dtbFeeTypeDetails.Copy();
 				DataTable dataTable2 = dtbFeeTypeDetails.Copy();
 				int[] array2 = array;
-				foreach (int num in array2)
+				foreach (int checkedIndex in array2)
 				{
 					_ = lstAvailablePriorities.Items.Count;
 					int count = lstSelectedPriorities.Items.Count;
@@ -686,23 +686,23 @@ namespace NORDABEX.UMS.Client.Forms.Company
 					{
 						continue;
 					}
-					string text = dataTable2.Rows[num][0].ToString();
-					int num2 = 0;
+					string text = dataTable2.Rows[checkedIndex][0].ToString();
+					int matchIndex = 0;
 					for (int j = 0; j < count; j++)
 					{
 						if (dtbSelectedPrioritiesDetails.Rows[j][0].ToString().Equals(text))
 						{
 							break;
 						}
-						num2++;
+						matchIndex++;
 					}
 					if (dtbSelectedPrioritiesDetails.Rows.Count > 0)
 					{
-						if (num2.Equals(count))
+						if (matchIndex.Equals(count))
 						{
 							for (int k = 0; k < dtbFeeTypeDetails.Rows.Count; k++)
 							{
-								if (dataTable.Rows[num][0].ToString().Equals(dtbFeeTypeDetails.Rows[k][0].ToString()))
+								if (dataTable.Rows[checkedIndex][0].ToString().Equals(dtbFeeTypeDetails.Rows[k][0].ToString()))
 								{
 									DataRow row = dtbFeeTypeDetails.Rows[k];
 									dtbFeeTypeDetails.Rows.Remove(row);
@@ -716,8 +716,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
 							if (dtbSelectedPrioritiesDetails.Rows.Count > 0)
 							{
 								DataRow dataRow = dtbSelectedPrioritiesDetails.NewRow();
-								dataRow[0] = dataTable.Rows[num][0];
-								dataRow[1] = dataTable.Rows[num][1].ToString();
+								dataRow[0] = dataTable.Rows[checkedIndex][0];
+								dataRow[1] = dataTable.Rows[checkedIndex][1].ToString();
 								dtbSelectedPrioritiesDetails.Rows.InsertAt(dataRow, count + 1);
 								dtbSelectedPrioritiesDetails.AcceptChanges();
 								lstSelectedPriorities.DataSource = dtbSelectedPrioritiesDetails;
@@ -753,7 +753,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 						}
 						for (int l = 0; l < dtbFeeTypeDetails.Rows.Count; l++)
 						{
-							if (dataTable.Rows[num][0].ToString().Equals(dtbFeeTypeDetails.Rows[l][0].ToString()))
+							if (dataTable.Rows[checkedIndex][0].ToString().Equals(dtbFeeTypeDetails.Rows[l][0].ToString()))
 							{
 								DataRow row2 = dtbFeeTypeDetails.Rows[l];
 								dtbFeeTypeDetails.Rows.Remove(row2);
@@ -1054,11 +1054,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				{
 					for (int j = 0; j < dataTable.Rows.Count; j++)
 					{
-						int num = j + 1;
+						int priorityNo = j + 1;
 						DataRow dataRow = dataTable.Rows[j];
 						// FeePriorityNo follows list order from 1; FeePriorityID is sent as 0 for
 						// each row.
-						dataRow["FeePriorityNo"] = num.ToString();
+						dataRow["FeePriorityNo"] = priorityNo.ToString();
 						dataRow["UserAltered"] = NORDABEXInit.UserIDNo.ToString();
 						dataRow["CompanyID"] = intCompanyID.ToString();
 						dataRow["FormMode"] = "2";
