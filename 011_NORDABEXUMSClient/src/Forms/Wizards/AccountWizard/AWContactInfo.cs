@@ -535,15 +535,15 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.AccountWizard
             // CustomerMaintenance permission is above Read. Read alone is not enough to see them
             // here.
             int intSSNPermission = AccessManager.GetPermission((int)NORDABEX.UMS.FWK.UI.UMSActivity.CustomerMaintenance);
-            bool flag = Wizard.CustomerTypeID == (int)NORDABEX.UMS.Common.Constants.DBConstants.CustomerType.Person && intSSNPermission > (int)NORDABEX.UMS.FWK.UI.AccessPermission.Read;
-            this.ldpPersonDOB.EnableControl(flag);
-            this.ldpPersonDOB.Visible = flag;
-            this.lcgPersonDLStateID.EnableControl(flag);
-            this.lcgPersonDLStateID.Visible = flag;
-            this.ltgPersonDLNo.EnableControl(flag);
-            this.ltgPersonDLNo.Visible = flag;
-            this.ltgPersonSSN.EnableControl(flag);
-            this.ltgPersonSSN.Visible = flag;
+            bool showPersonDetails = Wizard.CustomerTypeID == (int)NORDABEX.UMS.Common.Constants.DBConstants.CustomerType.Person && intSSNPermission > (int)NORDABEX.UMS.FWK.UI.AccessPermission.Read;
+            this.ldpPersonDOB.EnableControl(showPersonDetails);
+            this.ldpPersonDOB.Visible = showPersonDetails;
+            this.lcgPersonDLStateID.EnableControl(showPersonDetails);
+            this.lcgPersonDLStateID.Visible = showPersonDetails;
+            this.ltgPersonDLNo.EnableControl(showPersonDetails);
+            this.ltgPersonDLNo.Visible = showPersonDetails;
+            this.ltgPersonSSN.EnableControl(showPersonDetails);
+            this.ltgPersonSSN.Visible = showPersonDetails;
         }
 
         /// <summary>
