@@ -34,24 +34,24 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.RouteChangeWizard.Pages
 			{
 				RouteVM route = x as RouteVM;
 				RouteVM route2 = y as RouteVM;
-				int num = naturalStringComparer.Compare(route?.Cycle?.BillPeriod?.BillPeriodDesc, route2?.Cycle?.BillPeriod?.BillPeriodDesc);
-				if (num == 0)
+				int result = naturalStringComparer.Compare(route?.Cycle?.BillPeriod?.BillPeriodDesc, route2?.Cycle?.BillPeriod?.BillPeriodDesc);
+				if (result == 0)
 				{
-					num = naturalStringComparer.Compare(route?.Cycle?.CycleCode, route2?.Cycle?.CycleCode);
+					result = naturalStringComparer.Compare(route?.Cycle?.CycleCode, route2?.Cycle?.CycleCode);
 				}
-				if (num == 0)
+				if (result == 0)
 				{
 					// The local copy shadows the field; IsActive is compared with the arguments
 					// reversed so active routes sort before inactive ones within a cycle.
 					NaturalStringComparer naturalStringComparer = this.naturalStringComparer;
 					bool? obj = route2?.IsActive;
-					num = naturalStringComparer.Compare(obj, route?.IsActive);
+					result = naturalStringComparer.Compare(obj, route?.IsActive);
 				}
-				if (num == 0)
+				if (result == 0)
 				{
-					num = naturalStringComparer.Compare(route?.RouteNo, route2?.RouteNo);
+					result = naturalStringComparer.Compare(route?.RouteNo, route2?.RouteNo);
 				}
-				return num;
+				return result;
 			}
 		}
 
