@@ -213,7 +213,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             try
             {
                 Globalization.GetCaptions(this);
-                int num = 2;
+                int editMode = 2;
                 this.objFormRateDetail = (FormRateDetail)this.ELDATOProperty;
                 // Fixed default date. In edit mode PopulateForm below overwrites it with the
                 // stored value.
@@ -229,7 +229,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                     // it.
                     this.lcgMFItemID.ComboBoxSelectedIndex = -1;
                 }
-                if (this.objFormRateDetail.FormMode == num.ToString())
+                if (this.objFormRateDetail.FormMode == editMode.ToString())
                 {
                     this.objFormatter.PopulateForm(this.objFormRateDetail, this);
                 }
