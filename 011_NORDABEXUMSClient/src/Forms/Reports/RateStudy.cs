@@ -91,7 +91,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
         /// <returns>True, if data is loaded or false.</returns>
         public override bool PreLoadData()
         {
-            bool flag = true;
+            bool loaded = true;
 
             try
             {
@@ -157,7 +157,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     this.Text,
                     System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Error);
-                flag = false;
+                loaded = false;
             }
             catch (Exception ex)
             {
@@ -168,10 +168,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                     this.Text,
                     System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Error);
-                flag = false;
+                loaded = false;
             }
 
-            return flag;
+            return loaded;
         }
 
         /// <summary>
