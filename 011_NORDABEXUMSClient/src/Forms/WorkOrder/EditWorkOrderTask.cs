@@ -700,11 +700,11 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			// Walks backwards so that RemoveAt does not shift rows not yet visited. Rows for this
 			// WorkOrderDetailID are removed first and the ticked grid rows are added back, so
 			// repeated calls leave one row per ticked meter and no stale entries.
-			for (int num = dtbServiceOrderSelectedMeters.Rows.Count - 1; num >= 0; num--)
+			for (int rowIndex = dtbServiceOrderSelectedMeters.Rows.Count - 1; rowIndex >= 0; rowIndex--)
 			{
-				if (int.Parse(dtbServiceOrderSelectedMeters.Rows[num]["WorkOrderDetailID"].ToString()) == int.Parse(WorkOrderDetailID.ToString()))
+				if (int.Parse(dtbServiceOrderSelectedMeters.Rows[rowIndex]["WorkOrderDetailID"].ToString()) == int.Parse(WorkOrderDetailID.ToString()))
 				{
-					dtbServiceOrderSelectedMeters.Rows.RemoveAt(num);
+					dtbServiceOrderSelectedMeters.Rows.RemoveAt(rowIndex);
 				}
 			}
 			// With no meter grid bound, this task's earlier selections are still removed and
