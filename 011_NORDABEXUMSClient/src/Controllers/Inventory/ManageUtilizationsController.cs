@@ -237,7 +237,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
         {
             this.locationID = locationID;
             this.serviceLocationID = serviceLocationID;
-            ((DelegateCommand<CollectionViewGroup>)(object)OpenManageInstallationCommand).RaiseCanExecuteChanged();
+            ((DelegateCommand<CollectionViewGroup>)OpenManageInstallationCommand).RaiseCanExecuteChanged();
         }
 
         public Task<bool> SaveAsync()
@@ -318,7 +318,7 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                     HandleUnutilizedRegister(utilization);
                 }
 
-                ((DelegateCommand<CollectionViewGroup>)(object)SetPrimaryCommand).RaiseCanExecuteChanged();
+                ((DelegateCommand<CollectionViewGroup>)SetPrimaryCommand).RaiseCanExecuteChanged();
             }
         }
 
