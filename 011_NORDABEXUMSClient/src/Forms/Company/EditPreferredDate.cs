@@ -535,7 +535,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             // 
             this.lcgPreferredDateTermID.AddBlankRow = false;
             this.lcgPreferredDateTermID.ComboBoxCausesValidation = true;
-            this.lcgPreferredDateTermID.ComboBoxDataSource = (object)null;
+            this.lcgPreferredDateTermID.ComboBoxDataSource = null;
             this.lcgPreferredDateTermID.ComboBoxDescriptionMember = "";
             this.lcgPreferredDateTermID.ComboBoxDisplayMember = "";
             this.lcgPreferredDateTermID.ComboBoxEnabled = true;
@@ -646,7 +646,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             this.Tag = "EditPreferredDate";
             this.Text = "Edit Preferred Date - [New Preferred Date]";
             this.Controls.SetChildIndex((System.Windows.Forms.Control)this.grpPreferredDate, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control)(object)this.ocgOKCancel, 0);
+            this.Controls.SetChildIndex((System.Windows.Forms.Control)this.ocgOKCancel, 0);
             ((System.ComponentModel.ISupportInitialize)(this.eprValidate)).EndInit();
             this.grpValidDays.ResumeLayout(false);
             this.grpValidDays.PerformLayout();
