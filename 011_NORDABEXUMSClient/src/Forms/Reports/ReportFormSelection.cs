@@ -304,10 +304,10 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 {
                     // CurrentRow is read as a DataRowView from the filtered table, so the values
                     // come from the row shown under the cursor.
-                    this.strReportName = ((DataRowView)(object)this.grdReportSelection.CurrentRow)["ReportFileName"].ToString();
-                    this.IsSystem = (bool)((DataRowView)(object)this.grdReportSelection.CurrentRow)["IsSystem"];
-                    Object objReportQueryID = ((DataRowView)(object)this.grdReportSelection.CurrentRow)["ReportQueryID"];
-                    Object objReportListID = ((DataRowView)(object)this.grdReportSelection.CurrentRow)["ReportListID"];
+                    this.strReportName = ((DataRowView)this.grdReportSelection.CurrentRow)["ReportFileName"].ToString();
+                    this.IsSystem = (bool)((DataRowView)this.grdReportSelection.CurrentRow)["IsSystem"];
+                    Object objReportQueryID = ((DataRowView)this.grdReportSelection.CurrentRow)["ReportQueryID"];
+                    Object objReportListID = ((DataRowView)this.grdReportSelection.CurrentRow)["ReportListID"];
 
                     if (objReportQueryID != System.DBNull.Value && objReportListID != System.DBNull.Value)
                     {
