@@ -1086,7 +1086,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
                                     }
                                     if (!blnFixedChargeRate && !blnMFRate)
                                     {
-                                        string strMessage = Globalization.GetMessage((ClientExceptionName) 439);
+                                        string strMessage = Globalization.GetMessage(ClientExceptionName.MSG_RATE_NOT_MFI);
                                         DialogResult result = MessageBox.Show(this, strMessage, Text,
                                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                                                     MessageBoxDefaultButton.Button1);
@@ -1238,7 +1238,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
                             // another service means the user must clear them or revert the choice.
                             if (FromTemplate && TemplateServiceID != Int32.Parse(lcgServiceID.ComboBoxSelectedValue.ToString()))
                             {
-                                var      strMessage = Globalization.GetMessage((ClientExceptionName) 441);
+                                var      strMessage = Globalization.GetMessage(ClientExceptionName.MSG_SERVICE_CHANGE);
                                 DialogResult result = MessageBox.Show(this, strMessage, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 if (result == DialogResult.Yes)
                                 {
@@ -1813,7 +1813,7 @@ namespace NORDABEX.UMS.Client.Forms.Location
             DataRow[] foundRows = ((DataTable)lcgServiceID.ComboBoxDataSource).Select("ServiceID = " + Int32.Parse(dsTemplate.Tables["ServiceLocationInfo"].Rows[0]["ServiceID"].ToString()));
             if (foundRows == null || foundRows.Length == 0)
             {
-                var      strMessage = Globalization.GetMessage((ClientExceptionName) 440);
+                var      strMessage = Globalization.GetMessage(ClientExceptionName.MSG_TEMPLATE_CANNOT_BE_APPLIED);
                 MessageBox.Show(this, strMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 return;
             }
