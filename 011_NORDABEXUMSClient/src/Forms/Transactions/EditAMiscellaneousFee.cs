@@ -1525,8 +1525,8 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 				}
 				else
 				{
-					string strMessage = Globalization.GetMessage((ClientExceptionName)352);
-					strMessage = strMessage + " " + fromDate.ToShortDateString() + " " + Globalization.GetMessage((ClientExceptionName)353);
+					string strMessage = Globalization.GetMessage(ClientExceptionName.MSG_TRANDATE_SHOULD_BE_BETWEEN);
+					strMessage = strMessage + " " + fromDate.ToShortDateString() + " " + Globalization.GetMessage(ClientExceptionName.MSG_AND);
 					strMessage = strMessage + " " + toDate.ToShortDateString();
 					ClearError(ldpTranDate);
 					this.SetError(ldpTranDate, strMessage);
@@ -1549,7 +1549,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 			// Only a new transaction needs at least one live row. An edit may delete every row.
 			if (blnHasRows == false && this.FormMode == 1)
 			{
-				this.SetError(grdMiscFee, Globalization.GetMessage((ClientExceptionName)386));
+				this.SetError(grdMiscFee, Globalization.GetMessage(ClientExceptionName.MSG_ADD_ATLEAST_ONE_MISCFEE));
 				this.SetMessage(grdMiscFee);
 				return false;
 			}
@@ -1571,7 +1571,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 			}
 			else if (ldpMiscStatementDueDate.DatePickerValue < ldpTranDate.DatePickerValue)
 			{
-				SetError(ldpMiscStatementDueDate, Globalization.GetMessage((ClientExceptionName)371));
+				SetError(ldpMiscStatementDueDate, Globalization.GetMessage(ClientExceptionName.MSG_STATEMENTDUEDATE_NOT_LESS_THAN_TRANSACTION_DATE));
 				SetMessage(ldpMiscStatementDueDate);
 			}
 			else
@@ -1734,7 +1734,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
 					if ((!postTransactionResult.HasError && status.TotalRecordsCount > 0) ||
                          (postTransactionResult.ErrorRecords != null && postTransactionResult.ErrorRecords.Rows.Count != status.TotalRecordsCount))
                     {
-                        string strMsg = Globalization.GetMessage((ClientExceptionName)485);
+                        string strMsg = Globalization.GetMessage(ClientExceptionName.MSG_PRINT_POSTING_TOTALS_NOW);
                         if (MessageBox.Show(this, strMsg, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                             ViewPostingTotalsReport((int)sessionId);
                     }
