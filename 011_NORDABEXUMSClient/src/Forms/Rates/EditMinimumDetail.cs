@@ -407,7 +407,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates {
                     // with the unchanged date, and the lookup below then normally finds it, so the
                     // save is refused.
                     if ((DateTime.Parse(objFormRateDetail.EffectiveDate) == this.ldgEffectiveDate.DatePickerValue)
-                        && (DialogResult.OK == MessageBox.Show(this, Globalization.GetMessage((ClientExceptionName)368), this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk)))
+                        && (DialogResult.OK == MessageBox.Show(this, Globalization.GetMessage(ClientExceptionName.MSG_APERTURE_CHANGED), this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk)))
                         this.ldgEffectiveDate.DatePickerValue = DateTime.Today;
                     objFormRateDetail.FormMode = "1";
                     objFormRateDetail.RateDetailID = "0";
