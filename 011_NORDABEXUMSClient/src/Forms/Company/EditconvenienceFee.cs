@@ -783,7 +783,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         // services.
         if (this.FormMode == (byte) 1)
         {
-          this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>((Func<ICompany, System.Data.DataTable>) (objCompany => objCompany.ListServices(NORDABEXInit.CompanyID)));
+          this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>(objCompany => objCompany.ListServices(NORDABEXInit.CompanyID));
           string Field1Name = (string) null;
           if (this.dtbService.Rows.Count == 0)
             Field1Name = Globalization.GetString("lcgService");
@@ -800,12 +800,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
         else if (this.FormMode == (byte) 2)
         {
           int intConvFeeId = this.intConvFeeID;
-          dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.FetchConvFeeDtls(intConvFeeId)));
+          dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.FetchConvFeeDtls(intConvFeeId));
           this.DataSource = dataTable;
           // The payment method cannot be changed on an existing fee.
           this.lcgPayMethodID.EnableControl(false);
           int intConvFeeID = this.ConvFeeID;
-          this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>((Func<ICompany, System.Data.DataTable>) (objCompany => objCompany.FetchConvFeeService(intConvFeeID)));
+          this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>(objCompany => objCompany.FetchConvFeeService(intConvFeeID));
           this.PopulateServices();
           // The services as loaded are copied now, so Save can send them as ServicesToDelete even
           // after the list is reordered.
@@ -843,18 +843,18 @@ namespace NORDABEX.UMS.Client.Forms.Company
       // left unbound.
       try
       {
-        System.Data.DataTable dataTable1 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListComparisionMethods()));
+        System.Data.DataTable dataTable1 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListComparisionMethods());
         this.lcgCCMID.Bind(dataTable1, "CCM", "CCMID");
-        System.Data.DataTable dataTable2 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListPayMethod()));
+        System.Data.DataTable dataTable2 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListPayMethod());
         this.lcgPayMethodID.Bind(dataTable2, "PayMethod", "PayMethodID");
-        System.Data.DataTable dataTable3 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListServiceFeeThresholdCalculationType()));
+        System.Data.DataTable dataTable3 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListServiceFeeThresholdCalculationType());
         this.lcgServiceFeeThresholdTypeID.Bind(dataTable3, "ServiceFeeThresholdType", "ServiceFeeThresholdTypeID");
         int companyId = NORDABEXInit.CompanyID;
-        System.Data.DataTable dataTable4 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1)));
+        System.Data.DataTable dataTable4 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1));
         this.lcgGLCodeID.AddBlankRow = true;
         this.lcgGLCodeID.Bind(dataTable4, "GLCode", "GLCodeID", "GLCodeDesc");
         int CompanyID = NORDABEXInit.CompanyID;
-        System.Data.DataSet dataSet = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataSet>((Func<ICompanyUtils, System.Data.DataSet>) (objCompanyUtils => objCompanyUtils.NSFPrePopulate(CompanyID)));
+        System.Data.DataSet dataSet = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataSet>(objCompanyUtils => objCompanyUtils.NSFPrePopulate(CompanyID));
         System.Data.DataTable dataTable5 = dataSet.Tables["City"];
         this.lcgCityTaxID.AddBlankRow = true;
         this.lcgCityTaxID.Bind(dataTable5, "TaxCode", "TaxID", "Tax");
@@ -988,7 +988,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
     private void RefreshGLCodes()
     {
       int companyId = NORDABEXInit.CompanyID;
-      System.Data.DataTable dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1)));
+      System.Data.DataTable dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1));
       this.lcgGLCodeID.Bind(dataTable, "GLCode", "GLCodeID", "GLCodeDesc");
       if (dataTable.Rows.Count > 0)
       {
@@ -1020,7 +1020,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
     private AccountingType GetAccountingType()
     {
-      return RemoteObjects.Invoke<ICodeLibrary, AccountingType>((Func<ICodeLibrary, AccountingType>) (objCodeLib => objCodeLib.GetAccountingType(AccessManager.CompanyID)));
+      return RemoteObjects.Invoke<ICodeLibrary, AccountingType>(objCodeLib => objCodeLib.GetAccountingType(AccessManager.CompanyID));
     }
 
     public void TaxLookUP(object sender, System.EventArgs e)
@@ -1056,7 +1056,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             // The refresh reads from DelinquencyPrePopulate, while PopulateCombos loads the same
             // tax tables from NSFPrePopulate; both are expected to return City, Federal, County,
             // State and Other tables.
-            System.Data.DataSet dataSet = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataSet>((Func<ICompanyUtils, System.Data.DataSet>) (objCompanyUtils => objCompanyUtils.DelinquencyPrePopulate(CompanyID)));
+            System.Data.DataSet dataSet = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataSet>(objCompanyUtils => objCompanyUtils.DelinquencyPrePopulate(CompanyID));
             if (sender == this.btnCity)
             {
               System.Data.DataTable dataTable = dataSet.Tables["City"];
@@ -1150,12 +1150,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
         // Mode 1 creates a new fee and any other mode edits the fee identified by intConvFeeID.
         if (this.FormMode == (byte) 1)
         {
-          RemoteObjects.Invoke<ICompany>((Action<ICompany>) (objCompany => objCompany.CreateConvenienceFee(strXML)));
+          RemoteObjects.Invoke<ICompany>(objCompany => objCompany.CreateConvenienceFee(strXML));
         }
         else
         {
           int intConvFeeId = this.intConvFeeID;
-          RemoteObjects.Invoke<ICompany>((Action<ICompany>) (objCompany => objCompany.EditConvenienceFee(strXML, intConvFeeId)));
+          RemoteObjects.Invoke<ICompany>(objCompany => objCompany.EditConvenienceFee(strXML, intConvFeeId));
         }
         return true;
       }
@@ -1185,7 +1185,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
         if (this.lcgPayMethodID.ComboBoxSelectedValue != null)
         {
           int SelectedPayMethodID = System.Convert.ToInt32(this.lcgPayMethodID.ComboBoxSelectedValue.ToString());
-          PaymentMethod paymentMethod = RemoteObjects.Invoke<ICommonUtils, PaymentMethod>((Func<ICommonUtils, PaymentMethod>) (objCommonUtils => objCommonUtils.GetPayMethod(SelectedPayMethodID)));
+          PaymentMethod paymentMethod = RemoteObjects.Invoke<ICommonUtils, PaymentMethod>(objCommonUtils => objCommonUtils.GetPayMethod(SelectedPayMethodID));
           // The maximum amount and the override flag can be edited only for Check and Nordabex
           // core payment methods; any other method, or no selection, disables them.
           if (paymentMethod.CorePayMethod == CorePayMethod.Check || paymentMethod.CorePayMethod == CorePayMethod.Nordabex)
@@ -1212,7 +1212,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
           // branch goes through ToString and Convert and tolerates other numeric types.
           int intPayMethodID = (int) this.lcgPayMethodID.ComboBoxSelectedValue;
           int CompanyID = NORDABEXInit.CompanyID;
-          System.Data.DataTable dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>((Func<ICompanyUtils, System.Data.DataTable>) (objCompanyUtils => objCompanyUtils.FetchConvFeeDtlsForPayMethod(intPayMethodID, CompanyID)));
+          System.Data.DataTable dataTable = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.FetchConvFeeDtlsForPayMethod(intPayMethodID, CompanyID));
           // Only in create mode does an existing fee for this payment method prompt a switch; in
           // edit mode the payment method combo is disabled after loading.
           if (dataTable.Rows.Count > 0 && this.FormMode == (byte) 1)
@@ -1231,7 +1231,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 ((DataSet) this.DataSource).Tables.RemoveAt(0);
               ((DataSet) this.DataSource).Tables.Add(dataTable);
               this.DataSource = dataTable;
-              this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>((Func<ICompany, System.Data.DataTable>) (objCompany => objCompany.FetchConvFeeService(this.intConvFeeID)));
+              this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>(objCompany => objCompany.FetchConvFeeService(this.intConvFeeID));
               this.PopulateServices();
               // The snapshot of the services as loaded goes out with the save under the name
               // ServicesToDelete, alongside the reordered list.
