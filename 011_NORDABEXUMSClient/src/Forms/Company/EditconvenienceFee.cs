@@ -445,7 +445,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       this.ltgFeePercent.TextBoxTabIndex = 2;
       this.ltgFeePercent.TextBoxText = "";
       this.ltgFeePercent.TextBoxWidth = 99;
-      this.ltgFeePercent.ValueToCompare = (string) null;
+      this.ltgFeePercent.ValueToCompare = null;
       this.ltgDescription.IsMandatory = true;
       this.ltgDescription.LabelText = "Description:";
       this.ltgDescription.Location = new System.Drawing.Point(10, 105);
@@ -784,14 +784,14 @@ namespace NORDABEX.UMS.Client.Forms.Company
         if (this.FormMode == (byte) 1)
         {
           this.dtbService = RemoteObjects.Invoke<ICompany, System.Data.DataTable>(objCompany => objCompany.ListServices(NORDABEXInit.CompanyID));
-          string Field1Name = (string) null;
+          string Field1Name = null;
           if (this.dtbService.Rows.Count == 0)
             Field1Name = Globalization.GetString("lcgService");
           if (Field1Name != null)
           {
             // The return value of MessageBox.Show is ignored; returning false stops the form from
             // loading.
-            MessageBox.Show((IWin32Window) this, ClientUtilities.GetPrerequisiteMessage(90017, Field1Name), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, ClientUtilities.GetPrerequisiteMessage(90017, Field1Name), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;
           }
           this.PopulateServices();
@@ -819,12 +819,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (FacadeException ex)
       {
-        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
     }
@@ -944,10 +944,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
         {
           using (CodeLibrary.EditGLCodeDetails editGlCodeDetails = new CodeLibrary.EditGLCodeDetails())
           {
-            editGlCodeDetails.FormParent = (NordabexBaseForm) this;
+            editGlCodeDetails.FormParent = this;
             editGlCodeDetails.FormMode = (byte) 1;
             editGlCodeDetails.GLType = (byte) 1;
-            if (editGlCodeDetails.ShowDialog((IWin32Window) this) == DialogResult.OK)
+            if (editGlCodeDetails.ShowDialog(this) == DialogResult.OK)
             {
               // A GL code saved as inactive does not trigger a refresh of the list.
               if (editGlCodeDetails.Controls.Find("chkIsActive", true).Length > 0 && !((NordabexCheckBox) editGlCodeDetails.Controls.Find("chkIsActive", true)[0]).Checked)
@@ -959,7 +959,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1044,10 +1044,10 @@ namespace NORDABEX.UMS.Client.Forms.Company
             taxType = 5;
           editTaxCode.StartPosition = FormStartPosition.CenterParent;
           editTaxCode.FormMode = (byte) 1;
-          editTaxCode.FormParent = (NordabexBaseForm) this;
+          editTaxCode.FormParent = this;
           editTaxCode.FormID = this.FormID;
           editTaxCode.TaxType = taxType;
-          editTaxCode.ShowDialog((IWin32Window) this);
+          editTaxCode.ShowDialog(this);
           // A tax ID of 0 leaves the combos as they are; any other value causes the matching combo
           // to be rebound and the new tax code selected.
           if (editTaxCode.intTaxID != 0)
@@ -1099,7 +1099,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1161,12 +1161,12 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (FacadeException ex)
       {
-        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, this.eprValidate, (Form) this), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, CustomMessage.Get(ex, this.eprValidate, (Form) this), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnUpdate), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.OnUpdate), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
     }
@@ -1217,7 +1217,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
           // edit mode the payment method combo is disabled after loading.
           if (dataTable.Rows.Count > 0 && this.FormMode == (byte) 1)
           {
-            DialogResult dialogResult = MessageBox.Show((IWin32Window) this, Globalization.GetMessage(ClientExceptionName.ConvenienceFeeExistsForPayMethod), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult dialogResult = MessageBox.Show(this, Globalization.GetMessage(ClientExceptionName.ConvenienceFeeExistsForPayMethod), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dialogResult == DialogResult.Yes)
             {
               // Answering Yes turns this create form into an edit of the existing fee: the mode,
@@ -1251,11 +1251,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (FacadeException ex)
       {
-        MessageBox.Show((IWin32Window) this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1299,7 +1299,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1311,7 +1311,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1373,7 +1373,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
       }
       catch (System.Exception ex)
       {
-        MessageBox.Show((IWin32Window) this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this.Owner, CustomMessage.Get(ex, ErrorType.OnLoad), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
