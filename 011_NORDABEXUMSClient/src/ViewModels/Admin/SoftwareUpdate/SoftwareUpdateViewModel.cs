@@ -197,9 +197,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate
       get
       {
         bool? canSave = this.CurrentPage?.CanSave;
-        bool flag1 = true;
         // A null page yields a null flag, which counts as false.
-        if (!(canSave.GetValueOrDefault() == flag1 & canSave.HasValue))
+        if (canSave != true)
           return false;
         return this.CurrentPage?.PageSaveCommand != null;
       }
@@ -210,8 +209,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Admin.SoftwareUpdate
       get
       {
         bool? canResetChanges = this.CurrentPage?.CanResetChanges;
-        bool flag = true;
-        if (!(canResetChanges.GetValueOrDefault() == flag & canResetChanges.HasValue))
+        if (canResetChanges != true)
           return false;
         return this.CurrentPage?.PageResetChangesCommand != null;
       }
