@@ -333,7 +333,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Display the exception message
                 // This exception has already been redirected to fit the model
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                                 objFacadeException.Message,
                                 this.Text,
                                 MessageBoxButtons.OK,
@@ -342,7 +342,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             catch(Exception excGeneralError)
             {
                 // Any other error is turned into a user-facing text by CustomMessage.
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                                 this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -375,7 +375,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Display the exception message
                 // This exception has already been redirected to fit the model
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                                 objFacadeException.Message,
                                 this.Text,
                                 MessageBoxButtons.OK,
@@ -383,7 +383,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch(Exception excGeneralError)
             {
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                                 this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -413,7 +413,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Display the exception message
                 // This exception has already been redirected to fit the model
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                                 objFacadeException.Message,
                                 this.Text,
                                 MessageBoxButtons.OK,
@@ -423,7 +423,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Delete errors are reported as ErrorType.Warning, while add and edit errors use
                 // ErrorType.Normal.
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Warning),
                                 this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -453,7 +453,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // The form is not shown yet at this point, so the message box is parented to the
                 // owner.
-                MessageBox.Show((IWin32Window)this.Owner,
+                MessageBox.Show(this.Owner,
                     objFacadeException.Message,
                     this.Text,
                     MessageBoxButtons.OK,
@@ -463,7 +463,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch (Exception excGeneralError)
             {
-                MessageBox.Show((IWin32Window)this.Owner,
+                MessageBox.Show(this.Owner,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                     this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -598,7 +598,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch (FacadeException objFacadeException)
             {
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                     objFacadeException.Message,
                     this.Text,
                     MessageBoxButtons.OK,
@@ -606,7 +606,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch (Exception excGeneralError)
             {
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                     this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
