@@ -155,7 +155,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Display the exception message
                 // This exception has already been redirected to fit the model
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                                 objFacadeException.Message,
                                 this.Text,
                                 MessageBoxButtons.OK,
@@ -163,7 +163,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch(Exception excGeneralError)
             {
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                                 this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -193,7 +193,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Display the exception message
                 // This exception has already been redirected to fit the model
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                                 objFacadeException.Message,
                                 this.Text,
                                 MessageBoxButtons.OK,
@@ -201,7 +201,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch(Exception excGeneralError)
             {
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                                 this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -231,7 +231,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Display the exception message
                 // This exception has already been redirected to fit the model
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                                 objFacadeException.Message,
                                 this.Text,
                                 MessageBoxButtons.OK,
@@ -241,7 +241,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             {
                 // Delete errors are reported as ErrorType.Warning. Add and edit errors use
                 // ErrorType.Normal.
-                MessageBox.Show((IWin32Window) this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Warning),
                                 this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -269,7 +269,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             catch (FacadeException objFacadeException)
             {
                 // The form is not shown yet, so the owner is the parent of the message.
-                MessageBox.Show((IWin32Window)this.Owner,
+                MessageBox.Show(this.Owner,
                     objFacadeException.Message,
                     this.Text,
                     MessageBoxButtons.OK,
@@ -279,7 +279,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch (Exception excGeneralError)
             {
-                MessageBox.Show((IWin32Window)this.Owner,
+                MessageBox.Show(this.Owner,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                     this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -361,7 +361,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch (FacadeException objFacadeException)
             {
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                     objFacadeException.Message,
                     this.Text,
                     MessageBoxButtons.OK,
@@ -369,7 +369,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
             }
             catch (Exception excGeneralError)
             {
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                     CustomMessage.Get(excGeneralError, ErrorType.Normal),
                     this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
