@@ -392,7 +392,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
                 // the dialog from opening on a record it cannot fill.
                 if (((DataTable)this.DataSource).Rows.Count == 0)
                 {
-                    MessageBox.Show((IWin32Window)this, "In-Sufficient data, please check the details entered while moving in a Customer", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, "In-Sufficient data, please check the details entered while moving in a Customer", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
                 this.lblCustomerName.Text = ((DataTable)this.DataSource).Rows[0]["CustomerName"].ToString();
@@ -403,7 +403,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
             }
             else
             {
-                MessageBox.Show((IWin32Window)this, "In-Sufficient data, please check the details entered while moving in a Customer", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, "In-Sufficient data, please check the details entered while moving in a Customer", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
             return base.PreLoadData();
@@ -458,12 +458,12 @@ namespace NORDABEX.UMS.Client.Forms.Property
 			}
 			catch(FacadeException facadeEx)
 			{
-				MessageBox.Show((IWin32Window)this, CustomMessage.Get(facadeEx,this.eprValidate,this), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(facadeEx,this.eprValidate,this), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show((IWin32Window)this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.System), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.System), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 		}
@@ -491,7 +491,7 @@ namespace NORDABEX.UMS.Client.Forms.Property
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show((IWin32Window)this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.System), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.System), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 		}
@@ -516,11 +516,11 @@ namespace NORDABEX.UMS.Client.Forms.Property
 				// This runs from PreLoadData before the form is shown, so the message is parented
 				// to the owner. Failures are reported but not rethrown, and loading continues with
 				// an unfilled grid.
-				MessageBox.Show((IWin32Window)this.Owner,facadeEx.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this.Owner,facadeEx.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show((IWin32Window)this.Owner,CustomMessage.Get(ex, Utils.Enumerations.ErrorType.System), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this.Owner,CustomMessage.Get(ex, Utils.Enumerations.ErrorType.System), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 				
 		}
