@@ -843,21 +843,21 @@ namespace NORDABEX.UMS.Client.Forms.Company
       // left unbound.
       try
       {
-        System.Data.DataTable dataTable1 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListComparisionMethods());
-        this.lcgCCMID.Bind(dataTable1, "CCM", "CCMID");
-        System.Data.DataTable dataTable2 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListPayMethod());
-        this.lcgPayMethodID.Bind(dataTable2, "PayMethod", "PayMethodID");
-        System.Data.DataTable dataTable3 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListServiceFeeThresholdCalculationType());
-        this.lcgServiceFeeThresholdTypeID.Bind(dataTable3, "ServiceFeeThresholdType", "ServiceFeeThresholdTypeID");
+        System.Data.DataTable comparisonMethods = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListComparisionMethods());
+        this.lcgCCMID.Bind(comparisonMethods, "CCM", "CCMID");
+        System.Data.DataTable payMethods = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListPayMethod());
+        this.lcgPayMethodID.Bind(payMethods, "PayMethod", "PayMethodID");
+        System.Data.DataTable thresholdTypes = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListServiceFeeThresholdCalculationType());
+        this.lcgServiceFeeThresholdTypeID.Bind(thresholdTypes, "ServiceFeeThresholdType", "ServiceFeeThresholdTypeID");
         int companyId = NORDABEXInit.CompanyID;
-        System.Data.DataTable dataTable4 = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1));
+        System.Data.DataTable glCodeGroups = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataTable>(objCompanyUtils => objCompanyUtils.ListGLCodeGroupsOnType(companyId, (byte) 1, (byte) 1));
         this.lcgGLCodeID.AddBlankRow = true;
-        this.lcgGLCodeID.Bind(dataTable4, "GLCode", "GLCodeID", "GLCodeDesc");
+        this.lcgGLCodeID.Bind(glCodeGroups, "GLCode", "GLCodeID", "GLCodeDesc");
         int CompanyID = NORDABEXInit.CompanyID;
         System.Data.DataSet dataSet = RemoteObjects.Invoke<ICompanyUtils, System.Data.DataSet>(objCompanyUtils => objCompanyUtils.NSFPrePopulate(CompanyID));
-        System.Data.DataTable dataTable5 = dataSet.Tables["City"];
+        System.Data.DataTable cityTaxes = dataSet.Tables["City"];
         this.lcgCityTaxID.AddBlankRow = true;
-        this.lcgCityTaxID.Bind(dataTable5, "TaxCode", "TaxID", "Tax");
+        this.lcgCityTaxID.Bind(cityTaxes, "TaxCode", "TaxID", "Tax");
         // A tax combo and its add button are enabled only when the company calculates that kind of
         // tax; the same pattern repeats for federal, county, state and other.
         if (!NORDABEXInit.WillCalcCityTax)
@@ -870,9 +870,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
           this.lcgCityTaxID.ComboBoxEnabled = true;
           this.btnCity.Enabled = true;
         }
-        System.Data.DataTable dataTable6 = dataSet.Tables["Federal"];
+        System.Data.DataTable federalTaxes = dataSet.Tables["Federal"];
         this.lcgFederalTaxID.AddBlankRow = true;
-        this.lcgFederalTaxID.Bind(dataTable6, "TaxCode", "TaxID", "Tax");
+        this.lcgFederalTaxID.Bind(federalTaxes, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcFedTax)
         {
           this.lcgFederalTaxID.ComboBoxEnabled = false;
@@ -883,9 +883,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
           this.lcgFederalTaxID.ComboBoxEnabled = true;
           this.btnFederal.Enabled = true;
         }
-        System.Data.DataTable dataTable7 = dataSet.Tables["County"];
+        System.Data.DataTable countyTaxes = dataSet.Tables["County"];
         this.lcgCountyTaxID.AddBlankRow = true;
-        this.lcgCountyTaxID.Bind(dataTable7, "TaxCode", "TaxID", "Tax");
+        this.lcgCountyTaxID.Bind(countyTaxes, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcCountyTax)
         {
           this.lcgCountyTaxID.ComboBoxEnabled = false;
@@ -896,9 +896,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
           this.lcgCountyTaxID.ComboBoxEnabled = true;
           this.btnCounty.Enabled = true;
         }
-        System.Data.DataTable dataTable8 = dataSet.Tables["State"];
+        System.Data.DataTable stateTaxes = dataSet.Tables["State"];
         this.lcgStateTaxID.AddBlankRow = true;
-        this.lcgStateTaxID.Bind(dataTable8, "TaxCode", "TaxID", "Tax");
+        this.lcgStateTaxID.Bind(stateTaxes, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcStateTax)
         {
           this.lcgStateTaxID.ComboBoxEnabled = false;
@@ -909,9 +909,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
           this.lcgStateTaxID.ComboBoxEnabled = true;
           this.btnState.Enabled = true;
         }
-        System.Data.DataTable dataTable9 = dataSet.Tables["Other"];
+        System.Data.DataTable otherTaxes = dataSet.Tables["Other"];
         this.lcgOtherTaxID.AddBlankRow = true;
-        this.lcgOtherTaxID.Bind(dataTable9, "TaxCode", "TaxID", "Tax");
+        this.lcgOtherTaxID.Bind(otherTaxes, "TaxCode", "TaxID", "Tax");
         if (!NORDABEXInit.WillCalcOtherTax)
         {
           this.lcgOtherTaxID.ComboBoxEnabled = false;
