@@ -403,25 +403,25 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
         /// </summary>
         private void SetPrimary(CollectionViewGroup group)
         {
-            IEnumerable<RegisterUtilizationViewModel> enumerable = group.Items.Cast<RegisterUtilizationViewModel>();
+            IEnumerable<RegisterUtilizationViewModel> groupItems = group.Items.Cast<RegisterUtilizationViewModel>();
             // The installation and service location are taken from the group's first row, which
             // relies on the group holding at least one item; CanSetPrimary makes sure of that.
-            int primaryInstallationID = enumerable.First().RegisterInstallation.Installation.InstallationID;
-            int serviceLocationID = enumerable.First().ServiceLocation.ServiceLocationID;
-            IEnumerable<RegisterUtilizationViewModel> enumerable2 = from x in RegisterUtilizations.SourceCollection.Cast<RegisterUtilizationViewModel>()
+            int primaryInstallationID = groupItems.First().RegisterInstallation.Installation.InstallationID;
+            int serviceLocationID = groupItems.First().ServiceLocation.ServiceLocationID;
+            IEnumerable<RegisterUtilizationViewModel> locationUtilizations = from x in RegisterUtilizations.SourceCollection.Cast<RegisterUtilizationViewModel>()
                                                                     where x.ServiceLocation.ServiceLocationID == serviceLocationID
                                                                     select x;
             // Deferred query that is read only after the clearing loop; it compares IDs through
             // ToModel().
-            IEnumerable<RegisterUtilizationViewModel> enumerable3 = enumerable2.Where((RegisterUtilizationViewModel x) => x.ToModel().RegisterInstallation.Installation.InstallationID == primaryInstallationID);
-            foreach (RegisterUtilizationViewModel item in enumerable2)
+            IEnumerable<RegisterUtilizationViewModel> primaryUtilizations = locationUtilizations.Where((RegisterUtilizationViewModel x) => x.ToModel().RegisterInstallation.Installation.InstallationID == primaryInstallationID);
+            foreach (RegisterUtilizationViewModel item in locationUtilizations)
             {
                 item.IsPrimaryInstallation = false;
             }
 
-            foreach (RegisterUtilizationViewModel item2 in enumerable3)
+            foreach (RegisterUtilizationViewModel primaryUtilization in primaryUtilizations)
             {
-                item2.IsPrimaryInstallation = true;
+                primaryUtilization.IsPrimaryInstallation = true;
             }
         }
 
