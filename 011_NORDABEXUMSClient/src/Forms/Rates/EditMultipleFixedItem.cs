@@ -308,11 +308,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         private bool IsItemIdUnique()
         {
             string mode = Convert.ToString(1);
-            string str2 = Convert.ToString(2);
+            string editMode = Convert.ToString(2);
             // In edit mode, a rate already used in billing is never changed in place. FormMode
             // becomes add ("1") and RateDetailID "0", so saving creates a new rate detail. This
             // happens whether or not the user accepts the prompt below.
-            if ((this.objFormRateDetail.FormMode == str2) && this.blnUsedInBilling)
+            if ((this.objFormRateDetail.FormMode == editMode) && this.blnUsedInBilling)
             {
                 // The prompt appears only when the effective date is still the original one.
                 // Accepting it moves the date to today so the new row gets its own date.
@@ -339,7 +339,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             // In edit mode the row being edited matches itself. So the check only runs when the
             // item or the date differs from the original values.
-            if (((this.objFormRateDetail.FormMode == str2) && (this.objFormRateDetail.MFItemID != this.lcgMFItemID.ComboBoxSelectedValue.ToString())) || (DateTime.Parse(this.objFormRateDetail.EffectiveDate) != Convert.ToDateTime(this.ldpEffectiveDate.DatePickerValue)))
+            if (((this.objFormRateDetail.FormMode == editMode) && (this.objFormRateDetail.MFItemID != this.lcgMFItemID.ComboBoxSelectedValue.ToString())) || (DateTime.Parse(this.objFormRateDetail.EffectiveDate) != Convert.ToDateTime(this.ldpEffectiveDate.DatePickerValue)))
             {
                 if (rowArray.Length != 0)
                 {
