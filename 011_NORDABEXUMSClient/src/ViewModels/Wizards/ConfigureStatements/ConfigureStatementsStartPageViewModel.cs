@@ -311,57 +311,57 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
             FormModel.Services.AddRange(companyStatementService);
             foreach (var item in ServicesFilterConditions)
             {
-                foreach (var item2 in FormModel.Services)
+                foreach (var service in FormModel.Services)
                 {
-                    if (item.Model.ServiceID == item2.Model.ServiceID)
+                    if (item.Model.ServiceID == service.Model.ServiceID)
                     {
-                        item2.SortOrder = item.SortOrder;
-                        item2.IsMultiFixed = item.IsMultiFixed;
-                        item2.MultiFixedCount = item.MultiFixedCount;
-                        item2.IsMetered = item.IsMetered;
-                        item2.MeterCount = item.MeterCount;
-                        item2.IncludeUsageHistory = item.IncludeUsageHistory;
-                        item2.UsageHistoryPeriodCount = item.UsageHistoryPeriodCount;
-                        item2.HasTiers = item.HasTiers;
-                        item2.TierCount = item.TierCount;
-                        item2.RegisterCount = item.RegisterCount;
-                        item2.HasSupplementalTiers = item.HasSupplementalTiers;
-                        item2.SupplementalTierCount = item.SupplementalTierCount;
-                        item2.HasServiceDependentBaseTiers = item.HasServiceDependentBaseTiers;
-                        item2.ServiceDependentBaseTierCount = item.ServiceDependentBaseTierCount;
-                        item2.HasContractCount = item.HasContractCount;
-                        item2.ContractCount = item.ContractCount;
+                        service.SortOrder = item.SortOrder;
+                        service.IsMultiFixed = item.IsMultiFixed;
+                        service.MultiFixedCount = item.MultiFixedCount;
+                        service.IsMetered = item.IsMetered;
+                        service.MeterCount = item.MeterCount;
+                        service.IncludeUsageHistory = item.IncludeUsageHistory;
+                        service.UsageHistoryPeriodCount = item.UsageHistoryPeriodCount;
+                        service.HasTiers = item.HasTiers;
+                        service.TierCount = item.TierCount;
+                        service.RegisterCount = item.RegisterCount;
+                        service.HasSupplementalTiers = item.HasSupplementalTiers;
+                        service.SupplementalTierCount = item.SupplementalTierCount;
+                        service.HasServiceDependentBaseTiers = item.HasServiceDependentBaseTiers;
+                        service.ServiceDependentBaseTierCount = item.ServiceDependentBaseTierCount;
+                        service.HasContractCount = item.HasContractCount;
+                        service.ContractCount = item.ContractCount;
                         // Counts are zeroed when their flag is off, so a count typed before the
                         // flag was cleared never reaches later pages. For example, IsMetered false
                         // with MeterCount 3 and RegisterCount 2 saves both as 0.
-                        if (!item2.IsMetered)
+                        if (!service.IsMetered)
                         {
-                            item2.MeterCount = 0;
-                            item2.RegisterCount = 0;
+                            service.MeterCount = 0;
+                            service.RegisterCount = 0;
                         }
-                        if (!item2.IncludeUsageHistory)
+                        if (!service.IncludeUsageHistory)
                         {
-                            item2.UsageHistoryPeriodCount = 0;
+                            service.UsageHistoryPeriodCount = 0;
                         }
-                        if (!item2.IsMultiFixed)
+                        if (!service.IsMultiFixed)
                         {
-                            item2.MultiFixedCount = 0;
+                            service.MultiFixedCount = 0;
                         }
-                        if (!item2.HasTiers)
+                        if (!service.HasTiers)
                         {
-                            item2.TierCount = 0;
+                            service.TierCount = 0;
                         }
-                        if (!item2.HasSupplementalTiers)
+                        if (!service.HasSupplementalTiers)
                         {
-                            item2.SupplementalTierCount = 0;
+                            service.SupplementalTierCount = 0;
                         }
-                        if (!item2.HasServiceDependentBaseTiers)
+                        if (!service.HasServiceDependentBaseTiers)
                         {
-                            item2.ServiceDependentBaseTierCount = 0;
+                            service.ServiceDependentBaseTierCount = 0;
                         }
-                        if (!item2.HasContractCount)
+                        if (!service.HasContractCount)
                         {
-                            item2.ContractCount = 0;
+                            service.ContractCount = 0;
                         }
                     }
                 }
