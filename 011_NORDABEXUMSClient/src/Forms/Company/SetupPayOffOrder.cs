@@ -676,8 +676,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				lstAvailablePriorities.CheckedIndices.CopyTo(array, 0);
 				DataTable dataTable = dtbFeeTypeDetails.Copy();
 				DataTable dataTable2 = dtbFeeTypeDetails.Copy();
-				int[] array2 = array;
-				foreach (int checkedIndex in array2)
+				foreach (int checkedIndex in array)
 				{
 					_ = lstAvailablePriorities.Items.Count;
 					int count = lstSelectedPriorities.Items.Count;
