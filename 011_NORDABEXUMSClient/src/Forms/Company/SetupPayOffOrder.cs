@@ -672,11 +672,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
 		{
 			try
 			{
-				int[] array = new int[lstAvailablePriorities.CheckedIndices.Count];
-				lstAvailablePriorities.CheckedIndices.CopyTo(array, 0);
+				int[] checkedIndices = new int[lstAvailablePriorities.CheckedIndices.Count];
+				lstAvailablePriorities.CheckedIndices.CopyTo(checkedIndices, 0);
 				DataTable dataTable = dtbFeeTypeDetails.Copy();
 				DataTable dataTable2 = dtbFeeTypeDetails.Copy();
-				foreach (int checkedIndex in array)
+				foreach (int checkedIndex in checkedIndices)
 				{
 					_ = lstAvailablePriorities.Items.Count;
 					int count = lstSelectedPriorities.Items.Count;
