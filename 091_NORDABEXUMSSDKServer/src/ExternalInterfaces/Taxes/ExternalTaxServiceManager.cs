@@ -163,16 +163,16 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.Taxes
                 };
 
             IList<System.Data.IDbDataParameter> parameters = DataStoreHelper.CreateParameters();
-            DataStoreHelper.AddInParameter(parameters, "@i_CompanyID", (object)companyID);
-            DataStoreHelper.AddInParameter(parameters, "@i_ProviderName", (object)providerName);
-            DataStoreHelper.AddInParameter(parameters, "@i_ActiveProvider", (object)activeProvider);
+            DataStoreHelper.AddInParameter(parameters, "@i_CompanyID", companyID);
+            DataStoreHelper.AddInParameter(parameters, "@i_ProviderName", providerName);
+            DataStoreHelper.AddInParameter(parameters, "@i_ActiveProvider", activeProvider);
 
             ExternalTaxProvider taxProvider = DataStoreHelper.ExecuteReader(modelTranslator, "[dbo].[cusip_GetExternalTaxProviderDetails_rd]", parameters).FirstOrDefault();
 
             if (taxProvider != null)
             {
                 IList<System.Data.IDbDataParameter> parameters2 = DataStoreHelper.CreateParameters();
-                DataStoreHelper.AddInParameter(parameters2, "@i_ExternalTaxProviderID", (object)taxProvider.ExternalTaxProviderID);
+                DataStoreHelper.AddInParameter(parameters2, "@i_ExternalTaxProviderID", taxProvider.ExternalTaxProviderID);
 
                 Func<IPeekDataReader, IDictionary<string, int>, ExternalTaxProductCode> productCodeTranslator = (r, o) =>
                 {
@@ -206,17 +206,17 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.Taxes
         public void SaveExternalTaxProviderConfiguration(NORDABEX.UMS.Shared.Models.Companies.ExternalTaxProvider provider, NORDABEX.UMS.Shared.Models.User user)
         {
             IList<IDbDataParameter> parameters = DataStoreHelper.CreateParameters();
-            DataStoreHelper.AddInParameter(parameters, "@i_CompanyID", (object)provider.CompanyID);
-            DataStoreHelper.AddInParameter(parameters, "@i_ProviderName", (object)provider.ProviderName);
-            DataStoreHelper.AddInParameter(parameters, "@i_IsActive", (object)provider.IsActive);
-            DataStoreHelper.AddInParameter(parameters, "@i_IsTaxBatchOnline", (object)provider.IsTaxBatchOnline);
-            DataStoreHelper.AddInParameter(parameters, "@i_ProviderConfiguration", (object)provider.ProviderConfiguration);
-            DataStoreHelper.AddInParameter(parameters, "@i_TaxableTranTypes", (object)ObjectSerializer.SerializeToXml(provider.TaxableTranTypes));
-            DataStoreHelper.AddInParameter(parameters, "@i_UserAltered", (object)user.UserIDNo);
-            DataStoreHelper.AddInParameter(parameters, "@i_RowVersion", (object)provider.RowVersion);
+            DataStoreHelper.AddInParameter(parameters, "@i_CompanyID", provider.CompanyID);
+            DataStoreHelper.AddInParameter(parameters, "@i_ProviderName", provider.ProviderName);
+            DataStoreHelper.AddInParameter(parameters, "@i_IsActive", provider.IsActive);
+            DataStoreHelper.AddInParameter(parameters, "@i_IsTaxBatchOnline", provider.IsTaxBatchOnline);
+            DataStoreHelper.AddInParameter(parameters, "@i_ProviderConfiguration", provider.ProviderConfiguration);
+            DataStoreHelper.AddInParameter(parameters, "@i_TaxableTranTypes", ObjectSerializer.SerializeToXml(provider.TaxableTranTypes));
+            DataStoreHelper.AddInParameter(parameters, "@i_UserAltered", user.UserIDNo);
+            DataStoreHelper.AddInParameter(parameters, "@i_RowVersion", provider.RowVersion);
             DataStoreHelper.AddInParameter(parameters, "@i_ExternalTaxProductCodeXML", DbType.Xml, GetProductCodeXml(provider.ProductCodes));
 
-            IDbDataParameter ExternalTaxProviderIDOut = DataStoreHelper.AddOutParameter(parameters, "@io_ExternalTaxProviderID", (object)provider.ExternalTaxProviderID);
+            IDbDataParameter ExternalTaxProviderIDOut = DataStoreHelper.AddOutParameter(parameters, "@io_ExternalTaxProviderID", provider.ExternalTaxProviderID);
             IDbDataParameter ErrorCodeOut = DataStoreHelper.AddOutParameter(parameters, "@o_ReturnCode", DbType.Int32);
             IDbDataParameter ErrorMessageOut = DataStoreHelper.AddOutParameter(parameters, "@o_ErrorMsg", DbType.String, 1024);
 
