@@ -361,7 +361,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
 		public DataTable ListAMSProviders()
 		{
 			// Type 0 means all providers; ReadAMSProviders then omits the type filter parameter.
-			return ReadAMSProviders((AMSType)0);
+			return ReadAMSProviders(AMSType.None);
 		}
 		/// <summary>
 		/// Gets the configuration for a specified protocol.
