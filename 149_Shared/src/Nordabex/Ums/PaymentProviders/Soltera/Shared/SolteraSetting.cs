@@ -106,8 +106,7 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Shared
         public static TResponse Execute<TResponse>(this SolteraSetting s, string relativeUrl, NameValueCollection data)
         {
             var json = s.Execute(relativeUrl, data);
-            var obj = ObjectSerializer.DeserializeFromJson<TResponse>(json);
-            return obj;
+            return ObjectSerializer.DeserializeFromJson<TResponse>(json);
         }
 
         /// <summary>
@@ -122,8 +121,7 @@ namespace Nordabex.Ums.PaymentProviders.Soltera.Shared
                 return Execute<TResponse>(s, relativeUrl, data);
             }
             var json = s.Execute(relativeUrl, data);
-            var obj = json.DeserializeObject<TResponse>();
-            return obj;
+            return json.DeserializeObject<TResponse>();
 
         }
 
