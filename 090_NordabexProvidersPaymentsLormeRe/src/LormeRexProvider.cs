@@ -834,8 +834,8 @@ namespace Nordabex.Providers.Payments.LormeRex
                 };
                 // Copies the intent into a cancellation object by a JSON round trip, so fields
                 // with matching names carry over before the reason is set.
-                var obj = JsonConvert.SerializeObject(intent);
-                var cancellation = JsonConvert.DeserializeObject<PaymentIntentCancellation>(obj);
+                var intentJson = JsonConvert.SerializeObject(intent);
+                var cancellation = JsonConvert.DeserializeObject<PaymentIntentCancellation>(intentJson);
                 cancellation.cancellation_reason = reason;
                 return await Client.PostAsync<PaymentIntentCancellation, PaymentIntent>(CancelPaymentIntentEndpoint, cancellation, segments, configureRequest: m => AddApiKeyHeader(m, s.AccountId));
             }
