@@ -483,22 +483,22 @@ namespace Nordabex.Ums.Deployment.Shared.Utils {
       long totalBytesRead = 0L;
       long totalBytes = source.Length;
       bool isCanceled = false;
-      int num = await source.ReadAsync(buffer, 0, buffer.Length, cancellationToken).ConfigureAwait(false);
+      int bytesRead = await source.ReadAsync(buffer, 0, buffer.Length, cancellationToken).ConfigureAwait(false);
       do {
-        totalBytesRead += num;
-        int bytesRead = (int)(100.0 * (1.0 * totalBytesRead / totalBytes));
+        totalBytesRead += bytesRead;
+        int percentRead = (int)(100.0 * (1.0 * totalBytesRead / totalBytes));
 
         if (progressUpdateHandler != null) {
-          isCanceled = progressUpdateHandler(bytesRead);
+          isCanceled = progressUpdateHandler(percentRead);
         }
 
         if (isCanceled) {
           throw new TaskCanceledException("User canceled download");
         }
 
-        await destination.WriteAsync(buffer, 0, num, cancellationToken).ConfigureAwait(false);
-        num = await source.ReadAsync(buffer, 0, buffer.Length, cancellationToken).ConfigureAwait(false);
-      } while (num != 0);
+        await destination.WriteAsync(buffer, 0, bytesRead, cancellationToken).ConfigureAwait(false);
+        bytesRead = await source.ReadAsync(buffer, 0, buffer.Length, cancellationToken).ConfigureAwait(false);
+      } while (bytesRead != 0);
     }
 
     /// <summary>
