@@ -33,7 +33,7 @@ namespace NORDABEX.UMS.Server.Services.Common
             this.OverridePort = 0;
             // -1 is a sentinel meaning "no binding override"; the controller compares against this
             // exact value, so any real binding type must never use it.
-            this.OverrideBindingType = (ServiceBindingType)(-1);
+            this.OverrideBindingType = ServiceBindingType.None;
         }
 
         private void EnsureContractType(Type ContractType)
