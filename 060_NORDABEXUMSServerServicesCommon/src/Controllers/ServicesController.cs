@@ -78,13 +78,13 @@ namespace NORDABEX.UMS.Server.Services.Common.Controllers
                         throw new InvalidOperationException(String.Format("Service contract '{0}' has already been defined.", wcfService.Metadata.ServiceContractType.Name.ToString()));
 
                     ServiceBindingType serviceBindingType = 
-                        (wcfService.Metadata.OverrideBindingType != (ServiceBindingType)(-1)) ? wcfService.Metadata.OverrideBindingType : this.StartParameters.ServiceBindingType;
+                        (wcfService.Metadata.OverrideBindingType != ServiceBindingType.None) ? wcfService.Metadata.OverrideBindingType : this.StartParameters.ServiceBindingType;
                     
                     string serviceBaseAddress;
                     // Only when no override of any kind is set is the shared base address used as
                     // is; a binding override alone still rebuilds the URI so the scheme can
                     // change.
-                    if (String.IsNullOrEmpty(wcfService.Metadata.OverrideBaseAddress) == true && wcfService.Metadata.OverridePort <= 0 && wcfService.Metadata.OverrideBindingType == (ServiceBindingType)(-1))
+                    if (String.IsNullOrEmpty(wcfService.Metadata.OverrideBaseAddress) == true && wcfService.Metadata.OverridePort <= 0 && wcfService.Metadata.OverrideBindingType == ServiceBindingType.None)
                         serviceBaseAddress = baseAddress.ToString(); //If no overrides have been defined, simply use the default base address.
                     else
                     {
@@ -104,7 +104,7 @@ namespace NORDABEX.UMS.Server.Services.Common.Controllers
                         // The scheme follows the overriding binding type, e.g. a NetTcp override
                         // on an http base address gives a net.tcp address on the same host and
                         // port.
-                        if (wcfService.Metadata.OverrideBindingType != (ServiceBindingType)(-1))
+                        if (wcfService.Metadata.OverrideBindingType != ServiceBindingType.None)
                             uriBuilder.Scheme = wcfService.Metadata.OverrideBindingType.GetDefaultScheme();
 
                         if (wcfService.Metadata.OverridePort > 0)
