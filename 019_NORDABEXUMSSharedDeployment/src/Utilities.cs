@@ -148,13 +148,13 @@ namespace NORDABEX.UMS.Shared.Deployment
         /// <returns>Resovled resource string with tokens replaced, if provided.</returns>
         public static string GetEnumResourceMessage(this Enum enumValue, params string[] replacements)
         {
-            var attr1 = GetEnumDescriptionAttribute(enumValue);
+            var descriptionAttribute = GetEnumDescriptionAttribute(enumValue);
 
             // Falls back to the enum name when there is no description or no resource, so callers
             // always get text.
-            if (attr1 == null) return enumValue.ToString();
+            if (descriptionAttribute == null) return enumValue.ToString();
 
-            var message = props.Resources.ResourceManager.GetString(attr1.Description);
+            var message = props.Resources.ResourceManager.GetString(descriptionAttribute.Description);
             if (string.IsNullOrEmpty(message)) return enumValue.ToString();
 
             var retStr = message;
@@ -316,8 +316,8 @@ namespace NORDABEX.UMS.Shared.Deployment
             // Every bit of the stage must be set in stageValue. For example, stageValue 5 (binary
             // 101) passes a stage of 4 but fails a stage of 2. A stage valued 0 always passes.
             // Convert.ToInt32 throws OverflowException for enum values outside the int range.
-            var i1 = Convert.ToInt32(enumValue);
-            var passThrough = ((stageValue & i1) == i1);
+            var stageBits = Convert.ToInt32(enumValue);
+            var passThrough = ((stageValue & stageBits) == stageBits);
             return passThrough;
         }
 
