@@ -117,7 +117,7 @@ namespace NORDABEX.UMS.FCL.Utils
             fieldInfo = fieldInfo.Trim();
             string replaceString = "%%FIELD%%";
             string[] fieldNames = fieldInfo.Split(',');
-            string str = "";
+            string fieldList = "";
 
             int index = message.IndexOf(replaceString);
             if (index > -1)
@@ -125,19 +125,19 @@ namespace NORDABEX.UMS.FCL.Utils
                 message = message.Remove(index, replaceString.Length);
                 for (int i = 0; i <= fieldNames.Length - 1; i++)
                 {
-                    str += "\"" + fieldNames[i] + "\"";
+                    fieldList += "\"" + fieldNames[i] + "\"";
                     // A comma follows every name up to the third from last, and "&" follows the
                     // second from last; a single name gets no separator.
                     if (i <= (fieldNames.Length - 3))
                     {
-                        str += ", ";
+                        fieldList += ", ";
                     }
                     if (i == (fieldNames.Length - 2))
                     {
-                        str += " & ";
+                        fieldList += " & ";
                     }
                 }
-                message = message.Insert(index, str);
+                message = message.Insert(index, fieldList);
             }
             return message;
         }
