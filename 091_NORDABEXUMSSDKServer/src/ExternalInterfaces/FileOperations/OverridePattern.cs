@@ -90,37 +90,37 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 
 			else if (dataType == FieldDataType.Decimal)
 			{
-				decimal value2;
+				decimal decimalValue;
 
-				if (decimal.TryParse(value.ToString(), out value2))
-					return value2;
+				if (decimal.TryParse(value.ToString(), out decimalValue))
+					return decimalValue;
 			}
 
 			else if (dataType == FieldDataType.Currency)
 			{
-				decimal value2;
+				decimal currencyValue;
 
 				// Currency parsing follows the current culture, so symbols and separators depend
 				// on the server's culture.
 				if (decimal.TryParse(value.ToString(), NumberStyles.Currency,
-					CultureInfo.CurrentCulture.NumberFormat, out value2))
-					return value2;
+					CultureInfo.CurrentCulture.NumberFormat, out currencyValue))
+					return currencyValue;
 			}
 
 			else if (dataType == FieldDataType.DateTime)
 			{
-				DateTime value2;
+				DateTime dateValue;
 
-				if (DateTime.TryParse(value.ToString(), out value2))
-					return value2;
+				if (DateTime.TryParse(value.ToString(), out dateValue))
+					return dateValue;
 			}
 
 			else if (dataType == FieldDataType.Boolean)
 			{
-				bool value2;
+				bool boolValue;
 
-				if (bool.TryParse(value.ToString(), out value2))
-					return value2;
+				if (bool.TryParse(value.ToString(), out boolValue))
+					return boolValue;
 			}
 
 			return value;
