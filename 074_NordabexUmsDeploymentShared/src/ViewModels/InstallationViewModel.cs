@@ -1147,14 +1147,14 @@ namespace Nordabex.Ums.Deployment.Shared.ViewModels
 
                 foreach (var feature in product.Features)
                 {
-                    var e2 = new DetectMsiFeatureEventArgs(packageId, feature.FeatureName, feature.State.ToFeatureState())
+                    var featureArgs = new DetectMsiFeatureEventArgs(packageId, feature.FeatureName, feature.State.ToFeatureState())
                     {
                         Result = result
                     };
 
-                    if (OnDetectMsiFeature(e2) && e2.Result != result)
+                    if (OnDetectMsiFeature(featureArgs) && featureArgs.Result != result)
                     { 
-                        result = e2.Result;
+                        result = featureArgs.Result;
                     }
                 }
             }
