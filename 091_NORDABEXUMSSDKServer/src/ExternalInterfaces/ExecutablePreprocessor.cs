@@ -73,9 +73,9 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces
             //create external interface data file
             var extDataFilePath = Path.GetTempFileName();
             //write data to file
-            using (var tfile2 = new StreamWriter(extDataFilePath, false, Encoding.Default))
+            using (var dataFileWriter = new StreamWriter(extDataFilePath, false, Encoding.Default))
             {
-                tfile2.Write(Input);
+                dataFileWriter.Write(Input);
             }
             //populate arguments 
             if (!string.IsNullOrEmpty(exeFileArgs))
@@ -94,11 +94,11 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces
 
             var output = string.Empty;
             //read output from file
-            using (var tfile1 = new StreamReader(extDataFilePath, Encoding.Default))
+            using (var dataFileReader = new StreamReader(extDataFilePath, Encoding.Default))
             {
                 // The output is whatever the file holds after the program ends, so an untouched
                 // file returns the original input.
-                output = tfile1.ReadToEnd();
+                output = dataFileReader.ReadToEnd();
             }
             //delete temporary EI data file
             File.Delete(extDataFilePath);
