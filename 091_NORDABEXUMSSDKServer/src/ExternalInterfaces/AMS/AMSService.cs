@@ -403,9 +403,9 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.AMS
 		private DataTable ReadAMSProviders(AMSType AMSType)
 		{
 			List<SqlParameter> parms = new List<SqlParameter>();
-			// The predicate AMSType == 0 is handed to the extension together with the value, so
-			// type 0 is treated as "no filter".
-			parms.Add("@i_AMSTypeID", SqlDbType.Int, (int)AMSType, () => AMSType == 0);
+			// The predicate AMSType == AMSType.None is handed to the extension together with the value, so
+			// type None is treated as "no filter".
+			parms.Add("@i_AMSTypeID", SqlDbType.Int, (int)AMSType, () => AMSType == AMSType.None);
 			SQLHelperEX dal = new SQLHelperEX();
 			return dal.ExecuteDataTable("[dbo].[cusip_GetAMSProviders_rd]", parms.ToArray());
 		}
