@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.CreditReview
         /// </summary>
         private ICreditReviewServiceProvider GetServerObject(int intCreditReviewFilterID, int intFilterType)
         {
-            CreditReviewProvider CreditReviewProvider = 0;
+            CreditReviewProvider CreditReviewProvider = CreditReviewProvider.None;
             if (intFilterType == 1)
             {
                 CreditReviewProvider = (CreditReviewProvider)intCreditReviewFilterID;
