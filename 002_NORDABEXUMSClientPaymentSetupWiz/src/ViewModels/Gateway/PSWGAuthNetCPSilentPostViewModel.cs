@@ -118,8 +118,7 @@ namespace NORDABEX.UMS.Client.PaymentSetupWizard.ViewModels.Gateway
 
         protected override void OnPageDeactivated(GatewayPageType nextPageType, CancelEventArgs e)
         {
-            GatewayPageType nextPageType2 = nextPageType;
-            GatewayPageType gatewayPageType2 = GetNextPageType();
+            GetNextPageType();
 
             base.OnPageDeactivated(nextPageType, e);
         }
