@@ -429,7 +429,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.DataExchange
 			paramCollect[12].DbType = DbType.Xml;
 			// ConnDetails goes to the procedure as XML text taken from the string form of the
 			// column.
-			paramCollect[12].Value = (object)dtbPropMgmtInterfaceData.Rows[0]["ConnDetails"].ToString();
+			paramCollect[12].Value = dtbPropMgmtInterfaceData.Rows[0]["ConnDetails"].ToString();
 
 			paramCollect[13] = new SqlParameter("@i_UserAltered", intUserAltered);
 
