@@ -240,8 +240,8 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.Taxes
             {
                 XElement e = new XElement("ExternalTaxProductCode");
                 e.Add(
-                    new XElement("RevenueClassID", prodCode.RevenueClass != null ? prodCode.RevenueClass.RevenueClassID : (object)0),
-                    new XElement("ServiceID", prodCode.Service != null ? prodCode.Service.ServiceID : (object)0),
+                    new XElement("RevenueClassID", prodCode.RevenueClass != null ? prodCode.RevenueClass.RevenueClassID : 0),
+                    new XElement("ServiceID", prodCode.Service != null ? prodCode.Service.ServiceID : 0),
                     new XElement("ProductCode", !string.IsNullOrEmpty(prodCode.ProductCode) ? prodCode.ProductCode : string.Empty)
                 );
                 xdoc.Root.Add(e);
