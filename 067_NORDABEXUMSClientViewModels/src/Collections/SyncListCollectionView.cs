@@ -143,11 +143,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
             {
                 // Blocks the caller until the target thread has run the method; exceptions come
                 // back through the sync object.
-                return (object)syncObject.Invoke(method, args);
+                return syncObject.Invoke(method, args);
             }
             // DynamicInvoke wraps any exception thrown by the method in a
             // TargetInvocationException.
-            return (object)method.DynamicInvoke(args);
+            return method.DynamicInvoke(args);
         }
 
         // invoke action based on context
