@@ -172,9 +172,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
             {
                 // Blocks until the target thread has finished, so the caller sees the changed
                 // collection on return.
-                return (object)syncObject.Invoke(method, args);
+                return syncObject.Invoke(method, args);
             }
-            return (object)method.DynamicInvoke(args);
+            return method.DynamicInvoke(args);
         }
 
         // invoke action based on context
