@@ -88,9 +88,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Collections
             ISynchronizeInvoke syncObject = SyncObject;
             if (syncObject != null && syncObject.InvokeRequired)
             {
-                return (object)syncObject.Invoke(method, args);
+                return syncObject.Invoke(method, args);
             }
-            return (object)method.DynamicInvoke(args);
+            return method.DynamicInvoke(args);
         }
 
         // invoke action based on context
