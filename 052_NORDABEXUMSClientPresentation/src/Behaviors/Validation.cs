@@ -58,7 +58,7 @@ namespace NORDABEX.UMS.Client.Presentation.Behaviors
         /// </summary>
         public static object GetPhantom(DependencyObject element)
         {
-            return (object)element.GetValue(Validation.PhantomProperty);
+            return element.GetValue(Validation.PhantomProperty);
         }
         /// <summary>
         /// Sets the Phantom.
