@@ -49,7 +49,7 @@ namespace NORDABEX.UMS.Client.Presentation.Controls.DataGridView
         /// </summary>
         public object CommandParameter
         {
-            get { return (object)GetValue(CommandParameterProperty); }
+            get { return GetValue(CommandParameterProperty); }
             set { SetValue(CommandParameterProperty, value); }
         }
 
