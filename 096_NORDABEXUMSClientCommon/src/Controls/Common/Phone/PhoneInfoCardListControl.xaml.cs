@@ -28,7 +28,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Common.Phone
 
         public object SelectedItem
         {
-            get { return (object)GetValue(SelectedItemProperty); }
+            get { return GetValue(SelectedItemProperty); }
             set { SetValue(SelectedItemProperty, value); }
         }
 
