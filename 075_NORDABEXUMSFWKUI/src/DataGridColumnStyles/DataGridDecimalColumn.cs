@@ -189,7 +189,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             rectF.Inflate(0, -1);
             g.DrawString(value, TextBox.Font, foreBrush, rectF, stfFormat);
 
-            object key = (object)GetKey(source, rowNum);
+            object key = GetKey(source, rowNum);
             // The error icon is drawn only for editable columns, because eprIcon exists only while
             // ReadOnly is false; rows are matched by the same key GetKey builds during
             // ValidateData.
@@ -252,7 +252,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
             // focus, starts an edit.
             txtDecimal.TextChanged += new EventHandler(txtDecimal_TextChanged);
             if (!ReadOnly)
-                SetError((object)GetKey(source, rowNum));
+                SetError(GetKey(source, rowNum));
             txtDecimal.Show();
             txtDecimal.Focus();
             txtDecimal.SelectAll();
