@@ -672,7 +672,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
         public DialogResult OpenCloneDialog(NordabexBaseEditForm form,NordabexDataGridTbg gridTbg)
         {
             // The grid's FormId is passed on, and the overload below swaps 0 for this form's ID.
-            return OpenCloneDialog(form ,(object)gridTbg.EditRow(),gridTbg.FormId);
+            return OpenCloneDialog(form ,gridTbg.EditRow(),gridTbg.FormId);
         }
 
         public DialogResult OpenCloneDialog(NordabexBaseEditForm form,object DataSource,int newID)
@@ -688,7 +688,7 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
 
         public DialogResult OpenEditDialog(NordabexBaseEditForm form,NordabexDataGridTbg gridTbg)
         {
-            return OpenEditDialog(form ,(object)gridTbg.EditRow() ,gridTbg.FormId);
+            return OpenEditDialog(form ,gridTbg.EditRow() ,gridTbg.FormId);
         }
 
         public DialogResult OpenEditDialog(NordabexBaseEditForm form, object DataSource, int newID)
