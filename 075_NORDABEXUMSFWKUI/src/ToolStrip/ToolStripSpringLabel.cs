@@ -15,10 +15,10 @@ namespace NORDABEX.UMS.FWK.UI.ToolStrip
             // size is used.
             if (this.IsOnOverflow || this.Owner.Orientation == Orientation.Vertical)
                 return this.DefaultSize;
-            var num1 = this.Owner.DisplayRectangle.Width;
+            var freeWidth = this.Owner.DisplayRectangle.Width;
             if (this.Owner.OverflowButton.Visible)
-                num1 = num1 - this.Owner.OverflowButton.Width - this.Owner.OverflowButton.Margin.Horizontal;
-            var num2 = 0;
+                freeWidth = freeWidth - this.Owner.OverflowButton.Width - this.Owner.OverflowButton.Margin.Horizontal;
+            var springLabelCount = 0;
             // Other items subtract width plus margin. Spring labels subtract only their margin and
             // are counted.
             foreach (ToolStripItem toolStripItem in this.Owner.Items)
@@ -27,22 +27,22 @@ namespace NORDABEX.UMS.FWK.UI.ToolStrip
                 {
                     if (toolStripItem is ToolStripSpringLabel)
                     {
-                        ++num2;
-                        num1 -= toolStripItem.Margin.Horizontal;
+                        ++springLabelCount;
+                        freeWidth -= toolStripItem.Margin.Horizontal;
                     }
                     else
-                        num1 = num1 - toolStripItem.Width - toolStripItem.Margin.Horizontal;
+                        freeWidth = freeWidth - toolStripItem.Width - toolStripItem.Margin.Horizontal;
                 }
             }
 
             // Example: 300 px left with 3 spring labels gives 100 each.
-            if (num2 > 1)
-                num1 /= num2;
+            if (springLabelCount > 1)
+                freeWidth /= springLabelCount;
             // Never narrower than the default, even when other items use up the whole row.
-            if (num1 < DefaultSize.Width)
-                num1 = DefaultSize.Width;
+            if (freeWidth < DefaultSize.Width)
+                freeWidth = DefaultSize.Width;
             var preferredSize = base.GetPreferredSize(constrainingSize);
-            preferredSize.Width = num1;
+            preferredSize.Width = freeWidth;
             return preferredSize;
         }
     }
