@@ -267,7 +267,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
 
         public void Initialize(PrePopulateSecurityReports Prepopulate)
         {
-            if (((object)Prepopulate == null))
+            if ((Prepopulate == null))
             {
                 throw new ArgumentNullException("Prepopulate");
             }
@@ -317,7 +317,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.Security
 
         public void InitializeAsync(PrePopulateSecurityReports Prepopulate)
         {
-            if (((object)Prepopulate == null))
+            if ((Prepopulate == null))
             {
                 throw new ArgumentNullException("Prepopulate");
             }
