@@ -536,7 +536,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Location.ProxyVoting
                 NordabexReportBaseForm.SetObjectParams delSetParams = new NordabexReportBaseForm.SetObjectParams(SetParams);
 
                 ReportBase.SetParameters += delSetParams;
-                ReportBase.OpenForm = (NordabexBaseForm)(object)OwnerForm;
+                ReportBase.OpenForm = (NordabexBaseForm)OwnerForm;
                 ReportBase.Text = string.Empty;
                 ReportDocument rptDocument = new ReportDocument();
                 rptDocument = AccessManager.ReportManager.GetReportDocument(ReportingUtils.GetReportDocumentNameDataTable((int)reportID, AccessManager.CompanyID, 0, AccessManager.UserIDNo));
