@@ -85,7 +85,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions
 
                     tForm.Dispose();
 
-                    if ((object)tViewModel != null)
+                    if (tViewModel != null)
                         tViewModel.Dispose();
                 }
             }
