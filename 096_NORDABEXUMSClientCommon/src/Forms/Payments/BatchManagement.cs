@@ -230,7 +230,7 @@ namespace NORDABEX.UMS.Client.Common.Forms.Payments
             this.lcgFilter.ComboBoxValueMember = "";
             this.lcgFilter.ComboBoxWidth = 278;
             this.lcgFilter.IsRequired = false;
-            this.lcgFilter.LabelAlign = (NordabexLblComboGrp.LabelAlignment)1;
+            this.lcgFilter.LabelAlign = NordabexLblComboGrp.LabelAlignment.Vertical;
             this.lcgFilter.LabelTabIndex = 0;
             this.lcgFilter.LabelText = "Filter:";
             this.lcgFilter.LabelWidth = 32;
