@@ -680,8 +680,7 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
 		{
 			get
 			{
-                object obj = grdBaseEx.DataSource;
-				return obj;
+				return grdBaseEx.DataSource;
 
 			}
 
