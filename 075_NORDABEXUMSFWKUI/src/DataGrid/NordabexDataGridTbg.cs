@@ -316,23 +316,23 @@ namespace NORDABEX.UMS.FWK.UI.DataGrid
                 {
                     DataTable dtt = grdBaseEx.EditRow();
 
-                    object obj = null;
+                    object isOpenForEdit = null;
                     if (dtt != null)
                     {
                         // The method is called only when there is an edit row. Its arguments are
                         // the form id, Edit mode and that row.
-                        obj = mi.Invoke(frmParent, new object[] { intFormId, NORDABEX.UMS.FWK.UI.FormMode.Edit, dtt });
+                        isOpenForEdit = mi.Invoke(frmParent, new object[] { intFormId, NORDABEX.UMS.FWK.UI.FormMode.Edit, dtt });
 
                     }
                     // A true result means the record is open for editing elsewhere. The user is
                     // warned and the delete is abandoned.
-                    if (obj != null)
+                    if (isOpenForEdit != null)
                     {
                         // A result that is not a bool makes the cast throw. That is swallowed
                         // here, so such a result never blocks the delete.
                         try
                         {
-                            if ((bool)obj == true)
+                            if ((bool)isOpenForEdit == true)
                             {
                                 MessageBox.Show(this,ResourceHolder.GetMessage("271"), strDeleteText, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
