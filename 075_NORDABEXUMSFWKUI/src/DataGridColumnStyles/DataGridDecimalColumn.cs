@@ -671,11 +671,11 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
                     htbErrorRecs.Remove(GetKey(cmgrSource, intRowNum));
                 }
 
-                decimal value2;
-                if (!decimal.TryParse(txtDecimal.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out value2))
-                    value2 = 0;
+                decimal enteredValue;
+                if (!decimal.TryParse(txtDecimal.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out enteredValue))
+                    enteredValue = 0;
 
-                ((DataRowView)cmgrSource.List[intRowNum])[MappingName] = value2;
+                ((DataRowView)cmgrSource.List[intRowNum])[MappingName] = enteredValue;
                 if (Leave != null)
                 {
                     DataGridCellLeaveArgs args = new DataGridCellLeaveArgs(intRowNum, DataGridTableStyle.GridColumnStyles.IndexOf(this), GetColumnValueAtRow(cmgrSource, intRowNum));
