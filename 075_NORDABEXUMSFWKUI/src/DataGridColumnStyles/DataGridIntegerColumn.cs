@@ -144,15 +144,15 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         {
             try
             {
-                Object obj = base.GetColumnValueAtRow(source, rowNum);
+                Object value = base.GetColumnValueAtRow(source, rowNum);
                 try
                 {
                     // Normalizes the stored text with "g", so "007" shows as "7"; text that does
                     // not parse, such as DBNull, is returned unchanged.
-                    obj = long.Parse(obj.ToString()).ToString("g");
+                    value = long.Parse(value.ToString()).ToString("g");
                 }
                 catch { }
-                return obj;
+                return value;
             }
             catch
             {
