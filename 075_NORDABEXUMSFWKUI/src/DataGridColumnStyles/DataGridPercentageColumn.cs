@@ -73,16 +73,16 @@ namespace NORDABEX.UMS.FWK.UI.DataGridColumnStyles
         {
             try
             {
-                Object obj = base.GetColumnValueAtRow(source, rowNum);
+                Object value = base.GetColumnValueAtRow(source, rowNum);
                 try
                 {
-                    float n = float.Parse(obj.ToString());
+                    float n = float.Parse(value.ToString());
                     // The stored number is shown as is, not multiplied by 100: 12.5 with "n" shows
                     // "12.50%" in a two-decimal culture.
-                    obj = n.ToString(string.IsNullOrEmpty(Format) ? "n" : Format) + strPer;
+                    value = n.ToString(string.IsNullOrEmpty(Format) ? "n" : Format) + strPer;
                 }
                 catch { }
-                return obj;
+                return value;
             }
             catch
             {
