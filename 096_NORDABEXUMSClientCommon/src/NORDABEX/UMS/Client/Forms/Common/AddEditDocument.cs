@@ -233,7 +233,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
         /// </summary>
         protected void btnCapture_Click(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool scanAgain = true;
             WIAScanner Scanner = new WIAScanner();
 
             string strFile = Path.GetTempFileName();
@@ -243,7 +243,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
             // if no page comes back.
             CheckFileExtension();
 
-            while (flag)
+            while (scanAgain)
             {
                 try
                 {
@@ -262,7 +262,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                         DialogResult oDialogResult = MessageBox.Show("Would you like to recapture?", "Scanner", MessageBoxButtons.YesNo);
                         if (oDialogResult == DialogResult.No)
                         {
-                            flag = false;
+                            scanAgain = false;
                         }
                         else
                         {
@@ -274,12 +274,12 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     }
                     else
                     {
-                        flag = false;
+                        scanAgain = false;
                     }
                 }
                 catch
                 {
-                    flag = false;
+                    scanAgain = false;
                     throw;
                 }
             }
