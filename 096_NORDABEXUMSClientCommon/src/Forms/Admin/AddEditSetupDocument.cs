@@ -128,14 +128,14 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
         private DataRow GetDataRow()
         {
             DataTable dt = null;
-            object obj = this.DataSource;
-            if (obj is DataSet)
+            object dataSource = this.DataSource;
+            if (dataSource is DataSet)
             {
-                dt = (obj as DataSet).Tables["SetupDocuments"];
+                dt = (dataSource as DataSet).Tables["SetupDocuments"];
             }
-            else if (obj is DataTable)
+            else if (dataSource is DataTable)
             {
-                dt = obj as DataTable;
+                dt = dataSource as DataTable;
             }
 
             // A missing table, an empty table and an unrecognized DataSource type all give null.
