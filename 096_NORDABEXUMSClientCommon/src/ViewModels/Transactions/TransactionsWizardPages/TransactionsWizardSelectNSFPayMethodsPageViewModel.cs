@@ -193,9 +193,9 @@ public class TransactionsWizardSelectNSFPayMethodsPageViewModel : WizardPageView
 			MessageBox.Show(Owner, CustomMessage.Get(ex), base.Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return null;
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			MessageBox.Show(Owner, CustomMessage.Get(ex2, ErrorType.Technical), base.Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(Owner, CustomMessage.Get(ex, ErrorType.Technical), base.Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return null;
 		}
 	}
