@@ -161,16 +161,16 @@ public class TransactionsWizardSelectNSFPayMethodsPageViewModel : WizardPageView
 			}
 			// Deferred query: it is enumerated both for the request and for the fee's detail list,
 			// reading the current selection each time.
-			IEnumerable<PayMethodDetail> enumerable = SelectNSFPayMethodsWizardViewModel.SelectedPayMethodDetails.Select((SelectablePayMethodDetailViewModel o) => o.Model);
+			IEnumerable<PayMethodDetail> selectedDetails = SelectNSFPayMethodsWizardViewModel.SelectedPayMethodDetails.Select((SelectablePayMethodDetailViewModel o) => o.Model);
 			NsfFeeParameters Parameters = new NsfFeeParameters
 			{
 				NsfAccount = FormModel.SelectedAccount,
-				NsfDetails = new ModelCollection<PayMethodDetail>(enumerable)
+				NsfDetails = new ModelCollection<PayMethodDetail>(selectedDetails)
 			};
 			NsfFee nsfFee = RemoteObjects.Invoke((ITransaction r) => r.FetchNsfFee(Parameters));
 			nsfFee.PaymentDate = activePaymentRecord.PaymentDate;
 			nsfFee.NsfPayMethodDetails = new ModelCollection<PayMethodDetail>();
-			nsfFee.NsfPayMethodDetails.AddRange(enumerable);
+			nsfFee.NsfPayMethodDetails.AddRange(selectedDetails);
 			nsfFee.PayMasterID = activePaymentRecord.PayMasterID;
 			// Reversal date and comment typed earlier are kept only when the clerk returns to the
 			// same payment; any other payment starts with today and an empty comment.
