@@ -16,12 +16,12 @@ namespace NORDABEX.UMS.Client.ExternalInterfaces.Accounting
     {
         public static bool ExportGeneralLedger(String filename, String applicationname, IWin32Window owner)
         {
-            IGeneralLedgerExport obj = GetObject(applicationname);
+            IGeneralLedgerExport exporter = GetObject(applicationname);
 
-            if (obj == null)
+            if (exporter == null)
                 return false;
 
-            return obj.ExportGeneralLedger(filename, owner);
+            return exporter.ExportGeneralLedger(filename, owner);
         }
 
         public static bool ExportGeneralLedger(String filename, String applicationname)
@@ -31,12 +31,12 @@ namespace NORDABEX.UMS.Client.ExternalInterfaces.Accounting
 
         public static bool IsApplicationInstalled(String applicationname, bool displaymessage, IWin32Window owner)
         {
-            IGeneralLedgerExport obj = GetObject(applicationname);
+            IGeneralLedgerExport exporter = GetObject(applicationname);
 
-            if (obj == null)
+            if (exporter == null)
                 return true;
 
-            return obj.IsApplicationInstalled(displaymessage, owner);
+            return exporter.IsApplicationInstalled(displaymessage, owner);
         }
 
         private static IGeneralLedgerExport GetObject(String applicationname)
