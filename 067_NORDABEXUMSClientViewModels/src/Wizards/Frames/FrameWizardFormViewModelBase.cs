@@ -389,9 +389,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.Frames
 		{
 			// Events from senders that are not group view models, or that carry other argument
 			// types, are ignored.
-			IFrameWizardGroupViewModel obj = sender as IFrameWizardGroupViewModel;
+			IFrameWizardGroupViewModel group = sender as IFrameWizardGroupViewModel;
 
-			if (obj == null)
+			if (group == null)
 				return;
 
 			RequestCloseEventArgs arg = e as RequestCloseEventArgs;
@@ -399,7 +399,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.Frames
 			if (arg == null)
 				return;
 
-			OnGroupRequestClose(obj, arg.DialogResult);
+			OnGroupRequestClose(group, arg.DialogResult);
 		}
 
 		/// <summary>
@@ -460,10 +460,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.Frames
 
 			foreach(WeakReference o in groups)
 			{
-				IFrameWizardGroupViewModel obj = o.GetTarget<IFrameWizardGroupViewModel>();
+				IFrameWizardGroupViewModel group = o.GetTarget<IFrameWizardGroupViewModel>();
 
-				if(obj != null)
-					items.Add(obj);
+				if(group != null)
+					items.Add(group);
 			}
 
 			return items.AsReadOnly();
