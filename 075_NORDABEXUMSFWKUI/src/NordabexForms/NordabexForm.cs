@@ -334,9 +334,9 @@ namespace NORDABEX.UMS.FWK.UI.NordabexForms
             if (objELDATOProp != null)
             {
                 PropertyInfo pi = objELDATOProp.GetType().GetProperty("FormMode");
-                object[] obj = new object[0];
+                object[] index = new object[0];
 
-                object val = pi.GetValue(objELDATOProp, obj);
+                object val = pi.GetValue(objELDATOProp, index);
                 if (val != null)
                     return Convert.ToInt32(val.ToString());
             }
