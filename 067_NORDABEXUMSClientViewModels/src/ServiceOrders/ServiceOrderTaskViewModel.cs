@@ -516,11 +516,11 @@ namespace NORDABEX.UMS.Client.ViewModels.ServiceOrders
         /// Internal path for setting completion, used with the forced notification flag; it has no
         /// effect on a closed task.
         /// </summary>
-        internal void CompleteInternal(bool flag)
+        internal void CompleteInternal(bool isCompleting)
         {
-            if (IsOpen && _isCompleting != flag)
+            if (IsOpen && _isCompleting != isCompleting)
             {
-                _isCompleting = flag;
+                _isCompleting = isCompleting;
                 this.OnPropertyChanged(() => this.IsCompleting, true);
             }
         }
