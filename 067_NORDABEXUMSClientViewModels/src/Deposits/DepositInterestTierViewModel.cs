@@ -96,14 +96,14 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
             // With validation turned off, returns null so no error shows.
             if (!IsDataAnnotationValidationEnabled) return null;
 
-            var flag = string.IsNullOrEmpty(columnName);
+            var allColumns = string.IsNullOrEmpty(columnName);
             var msg = base[columnName];
             var sb = new StringBuilder();
 
             if (!string.IsNullOrEmpty(msg)) sb.AppendInNewLine(msg);
 
             // Both ends are allowed: 0 and 100 pass, while -0.5 or 100.01 fail.
-            if (flag || columnName.Equals("InterestPercent"))
+            if (allColumns || columnName.Equals("InterestPercent"))
                 if (InterestPercent < 0 || InterestPercent > 100)
                     sb.AppendInNewLine("Interest percent should be between 0 and 100");
 
