@@ -275,7 +275,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
             {
                 if (!IsDataAnnotationValidationEnabled) return null;
 
-                var flag = string.IsNullOrEmpty(columnName);
+                var allColumns = string.IsNullOrEmpty(columnName);
                 var msg = base[columnName];
                 var sb = new StringBuilder();
 
@@ -283,16 +283,16 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
 
                 switch (Action)
                 {
-                    case DepositMasterAction.Transfer: IsValidDepositTransfer(flag, columnName, sb); break;
-                    case DepositMasterAction.Increase: IsValidDepositIncrease(flag, columnName, sb); break;
+                    case DepositMasterAction.Transfer: IsValidDepositTransfer(allColumns, columnName, sb); break;
+                    case DepositMasterAction.Increase: IsValidDepositIncrease(allColumns, columnName, sb); break;
                     case DepositMasterAction.Interest:
                     // Interest, Apply and Refund share one amount check, which runs only when an
                     // amount is entered.
                     case DepositMasterAction.Apply:
                     case DepositMasterAction.Refund:
-                        IsValidDepositProcess(flag, columnName, sb); break;
-                    case DepositMasterAction.Adjust: IsValidDepositAdjustment(flag, columnName, sb); break;
-                    case DepositMasterAction.Void: IsValidDepositVoid(flag, columnName, sb); break;
+                        IsValidDepositProcess(allColumns, columnName, sb); break;
+                    case DepositMasterAction.Adjust: IsValidDepositAdjustment(allColumns, columnName, sb); break;
+                    case DepositMasterAction.Void: IsValidDepositVoid(allColumns, columnName, sb); break;
                     default: break;
                 }
 
@@ -303,9 +303,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
         /// <summary>
         /// A negative amount is a credit, and it may reduce the deposit to zero but not below.
         /// </summary>
-        private void IsValidDepositAdjustment(bool flag, string columnName, StringBuilder sb)
+        private void IsValidDepositAdjustment(bool allColumns, string columnName, StringBuilder sb)
         {
-            if (flag || columnName.Equals("Amount"))
+            if (allColumns || columnName.Equals("Amount"))
             {
                 // Example: with a deposit of 100, -100 passes and -100.01 fails.
                 if (Amount == 0) sb.AppendInNewLine("Please specify the adjustment amount.");
@@ -315,9 +315,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
             }
         }
 
-        private void IsValidDepositIncrease(bool flag, string columnName, StringBuilder sb)
+        private void IsValidDepositIncrease(bool allColumns, string columnName, StringBuilder sb)
         {
-            if (flag || columnName.Equals("Amount"))
+            if (allColumns || columnName.Equals("Amount"))
             {
                 // An increase must be above zero.
                 if (Amount == 0) sb.AppendInNewLine("Please specify the deposit amount.");
@@ -325,7 +325,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
             }
         }
 
-        private void IsValidDepositVoid(bool flag, string columnName, StringBuilder sb)
+        private void IsValidDepositVoid(bool allColumns, string columnName, StringBuilder sb)
         {
 
         }
@@ -334,11 +334,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
         /// The holdings are stored as negatives, so the limit is the negated sum; for example,
         /// holdings of -80 and -20 allow up to 100.
         /// </summary>
-        private void IsValidDepositProcess(bool flag, string columnName, StringBuilder sb)
+        private void IsValidDepositProcess(bool allColumns, string columnName, StringBuilder sb)
         {
             if(IsAmountApplicable)
             {
-                if(flag || columnName.Equals("Amount"))
+                if(allColumns || columnName.Equals("Amount"))
                 {
                     if(Amount == 0) sb.AppendInNewLine("Please specify the amount.");
                     else if(Amount < 0) sb.AppendInNewLine("Amount cannot be negative.");
@@ -348,7 +348,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Deposits
             }
         }
 
-        private void IsValidDepositTransfer(bool flag, string columnName, StringBuilder sb)
+        private void IsValidDepositTransfer(bool allColumns, string columnName, StringBuilder sb)
         {
 
         }
