@@ -117,7 +117,7 @@ namespace NORDABEX.UMS.FWK.UI
         FullAccess = Delete,
         EveryOne = None,
         CANNOT_ACCESS = None,
-        // The payment arrangements tab's names (umsclient): query with insert is adding, with
+        // The payment arrangements tab's names: query with insert is adding, with
         // update modifying, with delete the top level; query, insert and delete without update
         // is a right of its own holding those bits (1, 2 and 8).
         QueryFromInsert = Add,
@@ -185,7 +185,7 @@ namespace NORDABEX.UMS.FWK.UI
         WithCurrentItemUpdate = 14,
         MultiCheck = 15,
         GridRows = Row,
-        // Added for the customer control panel (umsclient): several whole rows selected at once,
+        // The customer control panel: several whole rows selected at once,
         // as the customer UDC grid and the property grids name it.
         ByMultipleRows = FullRowMultiSelect,
         MultiExtended = FullRowMultiSelect,
@@ -285,7 +285,7 @@ namespace NORDABEX.UMS.FWK.UI
         EditEntry = Edit,
         // The control panels' caption mode: their captions take the first title, as in View.
         ControlPanel = View,
-        // The customer and owner tabs' address and auto-pay pages at rest (umsclient): inquiry,
+        // The customer and owner tabs' address and auto-pay pages at rest: inquiry,
         // the record shown as in View.
         INQ = View,
         Continuous = View,
