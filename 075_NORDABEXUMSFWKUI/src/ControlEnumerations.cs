@@ -2654,8 +2654,8 @@ namespace NORDABEX.UMS.FWK.UI
             PhoneNumberFormat = TelePhone
         }
 
-        // Added for the customer control panel (umsclient): the customer tab's mode, held as an int
-        // in ControlPanelUserControlBase.CustomerMode; 1 is add (VCRM-2967 note in CustomerControl.4),
+        // The customer control panel: the customer tab's mode, held as an int
+        // in ControlPanelUserControlBase.CustomerMode; 1 is add (CustomerControl's VCRM-2967 note),
         // 2 the mode set once a saved customer is shown for change.
         public enum CustomerMode
         {
@@ -2663,7 +2663,7 @@ namespace NORDABEX.UMS.FWK.UI
             Modify = 2
         }
 
-        // Added for the customer basic info control (umsclient): client label keys, looked up by
+        // The customer basic info control: client label keys, looked up by
         // StringResource in the client label resources (ResourceHolder.GetString).
         public enum Message
         {
