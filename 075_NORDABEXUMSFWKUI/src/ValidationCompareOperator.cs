@@ -68,7 +68,7 @@ namespace NORDABEX.UMS.FWK.UI
         Before = LessThan,
         After = GreaterThan,
         Greater_Than_Equal = GreaterThanEqual,
-        // Added for the customer control panel (umsclient): the owner and customer date-of-birth
+        // The customer control panel: the owner and customer date-of-birth
         // checks spell the same operator these ways.
         LESS_THAN_OR_EQUAL = LessThanEqual,
         LessThanOrEquals = LessThanEqual,
