@@ -87,7 +87,7 @@ namespace NORDABEX.UMS.Client.Utils
             Broken = 2,
             Unpaid = 3,
             Canceled = 4,
-            // The customer control panel's name for an arrangement still being paid (umsclient).
+            // The customer control panel's name for an arrangement still being paid.
             InPogress = Unpaid
         }
 
@@ -2451,7 +2451,7 @@ namespace NORDABEX.UMS.Client.Utils
             StatementConfigurationWizardProceedtoNext = 1000602,
             StatementConfigurationCustomFieldInvalid = 1000603,
             WrkOrdCodeMap = 1000604,
-            // The customer control panel (umsclient): the prompt that another customer has the same
+            // The customer control panel: the prompt that another customer has the same
             // SSN or drivers license number (as the account wizard asks it), and the export file
             // that already exists and cannot be replaced (1000605 to 1000611 are other messages').
             DuplicateSsnDln = CONTINUEREPEATSSN,
@@ -2668,7 +2668,7 @@ namespace NORDABEX.UMS.Client.Utils
             CustomerPaymentHistoryReport = CustomerPayment,
             CustomerNotesReport = Notes,
             MassChangeServiceReports = MassChangeOfService,
-            // The usage tab's print of the location's usage (umsclient): its consumption history.
+            // The usage tab's print of the location's usage: its consumption history.
             ControlPanel = ConsumptionHistory,
             AMSCallStatusListReport = 14,
             AccountHistoryList = 15,
@@ -2735,7 +2735,7 @@ namespace NORDABEX.UMS.Client.Utils
             NonProfit = 3,
             Government = 4,
             // The control panel's names for the person (individual) customer whose credit review
-            // it shows (umsclient).
+            // it shows.
             Consumer = Individual,
             Primary = Individual
         }
@@ -3102,8 +3102,7 @@ namespace NORDABEX.UMS.Client.Utils
             DatabaseUpdate = Update,
             PARENT = 130,
             // The customer control panel's kind for an exception shown with a message of its own
-            // (anything but a FacadeException), and the owner tab's name for the kind numbered 4
-            // (umsclient).
+            // (anything but a FacadeException), and the owner tab's name for the kind numbered 4.
             PersonalizeMessage = 136,
             ErrorCode4 = Application,
             // The refund process wizard's kinds: a defined failure, and a failed WCF call.
@@ -4214,7 +4213,7 @@ namespace NORDABEX.UMS.Client.Utils
             Service = 4,
             // The final bill wizard's spelling.
             FINAL = Final,
-            // The location tab's name for a finaled service (umsclient): it blocks adding services
+            // The location tab's name for a finaled service: it blocks adding services
             // and is what a move-in of final utilities takes up again.
             Confirmed = Final,
             // A disconnected utility, which takes no new contract (utility maintenance).
