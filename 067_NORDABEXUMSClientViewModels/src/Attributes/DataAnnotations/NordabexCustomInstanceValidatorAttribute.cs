@@ -145,7 +145,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Attributes.DataAnnotations
             }
 
             // Not valid so consult the validator for an error message
-            ClientExceptionName ClientExceptionName1 = (ClientExceptionName)(-999);
+            ClientExceptionName ClientExceptionName1 = ClientExceptionName.EMPTY_STRING;
             // The validator sees ref values it may overwrite; the stored code and text change only
             // when it returns true.
             string[] ReplacementText1 = null;
