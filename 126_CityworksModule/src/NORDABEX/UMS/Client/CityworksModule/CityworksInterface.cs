@@ -54,12 +54,12 @@ namespace NORDABEX.UMS.Client.CityworksModule
 
         public object ReadSettings(int intWorkOrderAppID)
         {
-            return RemoteObjects.Invoke((IWorkOrderService x) => (object)x.GetThisActiveProviderForCompany(AccessManager.CompanyID, intWorkOrderAppID));
+            return RemoteObjects.Invoke((IWorkOrderService x) => x.GetThisActiveProviderForCompany(AccessManager.CompanyID, intWorkOrderAppID));
         }
 
         public object GetThisConfiguration(int intWorkOrderAppID, int configurationID)
         {
-            return RemoteObjects.Invoke((IWorkOrderService x) => (object)x.ReadConfiguration(intWorkOrderAppID, configurationID));
+            return RemoteObjects.Invoke((IWorkOrderService x) => x.ReadConfiguration(intWorkOrderAppID, configurationID));
         }
 
         public void LaunchApplication<T>(IWin32Window owner, WorkOrderProvider<T> provider) where T : class {
@@ -85,7 +85,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 			CwRequestUmsDisplay cwRequestUmsDisplay;
 			// Rows of any other type are ignored silently, so nothing opens. The token is created
 			// before this check, whether or not a view opens.
-			if ((cwRequestUmsDisplay = (object)row as CwRequestUmsDisplay) == null)
+			if ((cwRequestUmsDisplay = row as CwRequestUmsDisplay) == null)
 			{
 				return;
 			}
@@ -104,7 +104,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 			CwRequestUmsDisplay cwRequestUmsDisplay;
 			// As in edit, rows that are not CwRequestUmsDisplay end the call without opening a
 			// view.
-			if ((cwRequestUmsDisplay = (object)row as CwRequestUmsDisplay) == null)
+			if ((cwRequestUmsDisplay = row as CwRequestUmsDisplay) == null)
 			{
 				return;
 			}
@@ -209,7 +209,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 			WorkOrderProvider<object> workOrderProvider = ReadSettings(providerID) as WorkOrderProvider<object>;
 			// If the service result is not an ObservableCollection<CwRequestUmsDisplay>, the "as"
 			// cast makes this method return null.
-			return RemoteObjects.Invoke((IWorkOrderService o) => (object)o.ReadWorkOrdersListByCustomerLocationForCompany(AccessManager.CompanyID, workOrderProvider.ConfigurationID, account, null)) as ObservableCollection<CwRequestUmsDisplay>;
+			return RemoteObjects.Invoke((IWorkOrderService o) => o.ReadWorkOrdersListByCustomerLocationForCompany(AccessManager.CompanyID, workOrderProvider.ConfigurationID, account, null)) as ObservableCollection<CwRequestUmsDisplay>;
 		}
 
 		public InterfaceCapabilities GetInterfaceCapabilities()
