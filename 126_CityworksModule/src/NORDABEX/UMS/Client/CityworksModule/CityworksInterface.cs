@@ -116,7 +116,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 		{
 			// MappingName must match the Name of the bound list type,
 			// SortableBindingList<CwRequestUmsDisplay>, or the grid will not apply this style.
-			NordabexDataGridTableStyle obj = new NordabexDataGridTableStyle
+			NordabexDataGridTableStyle tableStyle = new NordabexDataGridTableStyle
 			{
 				MappingName = typeof(SortableBindingList<CwRequestUmsDisplay>).Name,
 				ReadOnly = true,
@@ -133,7 +133,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 90
 			};
-			obj.GridColumnStyles.Add(item);
+			tableStyle.GridColumnStyles.Add(item);
 			item = new DataGridStringColumn
 			{
 				MappingName = "Status",
@@ -141,7 +141,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 116
 			};
-			obj.GridColumnStyles.Add(item);
+			tableStyle.GridColumnStyles.Add(item);
 			item = new DataGridStringColumn
 			{
 				MappingName = "Type",
@@ -149,7 +149,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 116
 			};
-			obj.GridColumnStyles.Add(item);
+			tableStyle.GridColumnStyles.Add(item);
 			item = new DataGridStringColumn
 			{
 				MappingName = "Description",
@@ -157,7 +157,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 116
 			};
-			obj.GridColumnStyles.Add(item);
+			tableStyle.GridColumnStyles.Add(item);
 			item = new DataGridStringColumn
 			{
 				MappingName = "InitiatedBy",
@@ -165,7 +165,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 116
 			};
-			obj.GridColumnStyles.Add(item);
+			tableStyle.GridColumnStyles.Add(item);
 			item = new DataGridStringColumn
 			{
 				MappingName = "SubmitTo",
@@ -173,7 +173,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 116
 			};
-			obj.GridColumnStyles.Add(item);
+			tableStyle.GridColumnStyles.Add(item);
 			DataGridColumnStyle dataGridColumnStyle = new DataGridStringColumn
 			{
 				MappingName = "DateTimeInit",
@@ -181,7 +181,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				Width = 116,
 				NullText = string.Empty
 			};
-			obj.GridColumnStyles.Add(dataGridColumnStyle);
+			tableStyle.GridColumnStyles.Add(dataGridColumnStyle);
 			dataGridColumnStyle = new DataGridStringColumn
 			{
 				MappingName = "DateTimeClosed",
@@ -189,7 +189,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 116
 			};
-			obj.GridColumnStyles.Add(dataGridColumnStyle);
+			tableStyle.GridColumnStyles.Add(dataGridColumnStyle);
 			item = new DataGridStringColumn
 			{
 				MappingName = "ClosedBy",
@@ -197,8 +197,8 @@ namespace NORDABEX.UMS.Client.CityworksModule
 				NullText = string.Empty,
 				Width = 90
 			};
-			obj.GridColumnStyles.Add(item);
-			return obj;
+			tableStyle.GridColumnStyles.Add(item);
+			return tableStyle;
 		}
 
 		public object ReadWorkOrdersListByCustomerLocation(int providerID, Account account)
@@ -248,14 +248,14 @@ namespace NORDABEX.UMS.Client.CityworksModule
 			}
 			else
 			{
-                CityworksView dlg1 = new CityworksView(AccessManager.CompanyID, url);
+                CityworksView view = new CityworksView(AccessManager.CompanyID, url);
 				if (modal)
 				{
 					// Only the modal path disposes the view. The non-modal view stays alive after
 					// this method returns.
-					using (dlg1)
+					using (view)
 					{
-						dlg1.ShowDialog(owner);
+						view.ShowDialog(owner);
 					}
 				}
 				else
@@ -286,8 +286,8 @@ namespace NORDABEX.UMS.Client.CityworksModule
 					// When no MDI container is found, the view opens as a free top-level window
 					// instead of an MDI child.
 					if (form != null && form.IsMdiContainer)
-						dlg1.MdiParent = form;
-					dlg1.Show();
+						view.MdiParent = form;
+					view.Show();
 				}
 			}
 		}
