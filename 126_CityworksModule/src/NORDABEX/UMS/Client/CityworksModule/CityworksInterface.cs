@@ -233,8 +233,7 @@ namespace NORDABEX.UMS.Client.CityworksModule
 			}
 			else
 			{
-                var result = ObjectSerializer.DeserializeFromXml<CWConfiguration>(provider.ProviderConfiguration);
-				return result;
+                return ObjectSerializer.DeserializeFromXml<CWConfiguration>(provider.ProviderConfiguration);
 			}
         }
 
