@@ -288,7 +288,7 @@ namespace NORDABEX.UMS.Client.BraraLin
 
 
                     DataTable refund = data.Tables[0];
-                    int num = 1;
+                    int rowStep = 1;
 
                     string CurentCheck = string.Empty;
                     string PrevCheck = string.Empty;
@@ -309,25 +309,25 @@ namespace NORDABEX.UMS.Client.BraraLin
                         // leaves one blank row between check groups.
                         if (PrevCheck != String.Empty && PrevCheck != CurentCheck)
                         {
-                            num = 2;
+                            rowStep = 2;
                         }
 
                         // Each data row is placed relative to the previous row's cell, not to a
                         // counter: the first row lands on row 6 (header row 5 plus 1), and a row
                         // after a check change lands two rows down, for example 8 after 6.
-                        cell1col1 = xlWorkSheet.Cells[cell1col1.Row + num, cell1col1.Column];
-                        cell1col2 = xlWorkSheet.Cells[cell1col2.Row + num, cell1col2.Column];
-                        cell1col3 = xlWorkSheet.Cells[cell1col3.Row + num, cell1col3.Column];
-                        cell1col4 = xlWorkSheet.Cells[cell1col4.Row + num, cell1col4.Column];
-                        cell1col5 = xlWorkSheet.Cells[cell1col5.Row + num, cell1col5.Column];
-                        cell1col6 = xlWorkSheet.Cells[cell1col6.Row + num, cell1col6.Column];
-                        cell1col7 = xlWorkSheet.Cells[cell1col7.Row + num, cell1col7.Column];
-                        cell1col8 = xlWorkSheet.Cells[cell1col8.Row + num, cell1col8.Column];
-                        cell1col9 = xlWorkSheet.Cells[cell1col9.Row + num, cell1col9.Column];
-                        cell1col10 = xlWorkSheet.Cells[cell1col10.Row + num, cell1col10.Column];
-                        cell1col11 = xlWorkSheet.Cells[cell1col11.Row + num, cell1col11.Column];
-                        cell1col12 = xlWorkSheet.Cells[cell1col12.Row + num, cell1col12.Column];
-                        cell1col13 = xlWorkSheet.Cells[cell1col13.Row + num, cell1col13.Column];
+                        cell1col1 = xlWorkSheet.Cells[cell1col1.Row + rowStep, cell1col1.Column];
+                        cell1col2 = xlWorkSheet.Cells[cell1col2.Row + rowStep, cell1col2.Column];
+                        cell1col3 = xlWorkSheet.Cells[cell1col3.Row + rowStep, cell1col3.Column];
+                        cell1col4 = xlWorkSheet.Cells[cell1col4.Row + rowStep, cell1col4.Column];
+                        cell1col5 = xlWorkSheet.Cells[cell1col5.Row + rowStep, cell1col5.Column];
+                        cell1col6 = xlWorkSheet.Cells[cell1col6.Row + rowStep, cell1col6.Column];
+                        cell1col7 = xlWorkSheet.Cells[cell1col7.Row + rowStep, cell1col7.Column];
+                        cell1col8 = xlWorkSheet.Cells[cell1col8.Row + rowStep, cell1col8.Column];
+                        cell1col9 = xlWorkSheet.Cells[cell1col9.Row + rowStep, cell1col9.Column];
+                        cell1col10 = xlWorkSheet.Cells[cell1col10.Row + rowStep, cell1col10.Column];
+                        cell1col11 = xlWorkSheet.Cells[cell1col11.Row + rowStep, cell1col11.Column];
+                        cell1col12 = xlWorkSheet.Cells[cell1col12.Row + rowStep, cell1col12.Column];
+                        cell1col13 = xlWorkSheet.Cells[cell1col13.Row + rowStep, cell1col13.Column];
 
                         // Column 1 ("Check #") receives the check identifier; columns 2
                         // through 13 are filled from row fields 0 through 11.
@@ -351,7 +351,7 @@ namespace NORDABEX.UMS.Client.BraraLin
 
                         // Reset the step to 1 so consecutive rows with the same check stay
                         // adjacent; only a check change widens the gap.
-                        num = 1;
+                        rowStep = 1;
                         PrevCheck = CurentCheck;
                     }
                  
