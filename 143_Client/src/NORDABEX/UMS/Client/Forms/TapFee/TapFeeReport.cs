@@ -114,7 +114,7 @@ namespace NORDABEX.UMS.Client.Forms.TapFee
         #region Form Methods
         public override bool PreLoadData()
         {
-            bool flag = base.PreLoadData();
+            bool preloaded = base.PreLoadData();
             try
             {
                 // Any failure shows a message and returns false, even when the base preload
@@ -127,14 +127,14 @@ namespace NORDABEX.UMS.Client.Forms.TapFee
             catch (FacadeException exception)
             {
                 MessageBox.Show(this, exception.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                flag = false;
+                preloaded = false;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                MessageBox.Show(this, CustomMessage.Get(exception2, ErrorType.Technical), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                flag = false;
+                MessageBox.Show(this, CustomMessage.Get(exception, ErrorType.Technical), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                preloaded = false;
             }
-            return flag;
+            return preloaded;
         }
 
         protected override int QueryStatus(int processID)
