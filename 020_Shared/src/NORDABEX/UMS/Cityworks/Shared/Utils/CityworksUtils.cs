@@ -80,9 +80,8 @@ namespace NORDABEX.UMS.Cityworks.Shared.Utils
             // Load the Service Provider configuration from the XML
             try
             {
-                // The cast throws InvalidCastException unless the provider is an
-                // ExternalInterfaceProvider; that is logged and the config stays null.
-                cityworksConfiguration = DeserializeCityworksConfiguration(((ExternalInterfaceProvider)externalInterfaceProvider).ProviderConfiguration);
+                // Any failure here, such as a null provider, is logged and the config stays null.
+                cityworksConfiguration = DeserializeCityworksConfiguration(externalInterfaceProvider.ProviderConfiguration);
             }
             catch (Exception ex)
             {
