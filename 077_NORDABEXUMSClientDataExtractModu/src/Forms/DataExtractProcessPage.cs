@@ -21,7 +21,7 @@ namespace NORDABEX.UMS.Client.DataExtractModule.Forms {
         /// </summary>
         protected override void SetViewModelCore(WizardPageViewModel PageModel) {
             base.SetViewModelCore(PageModel);
-            this.ContentControl.ViewModel = (IUmsViewModel)base.ViewModel;
+            this.ContentControl.ViewModel = base.ViewModel;
         }
       }
 }
