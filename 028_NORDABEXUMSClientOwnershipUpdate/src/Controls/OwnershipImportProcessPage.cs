@@ -27,8 +27,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.Controls
 			{
 				throw new InvalidOperationException("Content has not been set");
 			}
-			// Throws InvalidCastException if the page model does not also implement IUmsViewModel.
-			ContentControl.ViewModel = (IUmsViewModel)PageModel;
+			ContentControl.ViewModel = PageModel;
 		}
 		
 		private OwnershipImportProcessControl ContentControl;

@@ -28,7 +28,7 @@ namespace NORDABEX.UMS.Client.OwnershipUpdate.Controls
 				throw new InvalidOperationException("Content has not been set");
 			}
 			// Setting ViewModel on the control leads to its bindings being set up.
-			ContentControl.ViewModel = (IUmsViewModel)PageModel;
+			ContentControl.ViewModel = PageModel;
 		}
 		
 		private OwnershipImportVerifyControl ContentControl;
