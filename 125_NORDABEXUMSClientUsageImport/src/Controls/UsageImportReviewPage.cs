@@ -25,13 +25,13 @@ namespace NORDABEX.UMS.Client.UsageImport.Controls
 		protected override void SetViewModelCore(WizardPageViewModel pageModel)
 		{
 			// The base call runs first so that ViewModel holds the new page model before it is
-			// cast and handed to the view.
+			// handed to the view.
 			base.SetViewModelCore(pageModel);
 
 			// Set the viewmodel in the control
 			if (Content is UsageImportReviewControl)
 			{
-				(Content as UsageImportReviewControl).ViewModel = (IUmsViewModel)ViewModel;
+				(Content as UsageImportReviewControl).ViewModel = ViewModel;
 			}
 		}
 

@@ -23,13 +23,13 @@ namespace NORDABEX.UMS.Client.UsageImport.Controls
 		protected override void SetViewModelCore(WizardPageViewModel pageModel)
 		{
 			// The base call runs first so that ViewModel holds the new page model before it is
-			// cast and handed to the view.
+			// handed to the view.
 			base.SetViewModelCore(pageModel);
 
 			// Set the viewmodel in the control
 			if (Content is UsageImportSettingsControl)
 			{
-				(Content as UsageImportSettingsControl).ViewModel = (IUmsViewModel)ViewModel;
+				(Content as UsageImportSettingsControl).ViewModel = ViewModel;
 			}
 		}
 
