@@ -70,7 +70,7 @@ namespace CymaDirectConfigurationAddin
 				// Cleared so a form that failed to open is not kept as the active one.
 				_ActiveForm = null;
 				var errMsg = CustomMessage.Get(ex);
-				MessageBox.Show((IWin32Window)_InterfaceManager, errMsg, "CYMA Direct Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(_InterfaceManager, errMsg, "CYMA Direct Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
