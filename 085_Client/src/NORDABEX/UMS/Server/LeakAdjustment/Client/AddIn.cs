@@ -90,7 +90,7 @@ namespace NORDABEX.UMS.Server.LeakAdjustment.Client
             {
                 // The manager is cast to IWin32Window to own the box; a manager without that
                 // interface makes this cast throw.
-                MessageBox.Show((IWin32Window)this.interfaceManager, ex.Message, labelResource.GetString(MenuItemResource), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this.interfaceManager, ex.Message, labelResource.GetString(MenuItemResource), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
