@@ -104,7 +104,7 @@ namespace NORDABEX.UMS.Server.AnnualOverage.Client
             {
                 // Open failures are reported to the user in a message box titled with the menu
                 // label instead of propagating to the host.
-                MessageBox.Show(interfaceManager as IWin32Window, ex.Message, labelResource.GetString(MenuItemResource), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(interfaceManager, ex.Message, labelResource.GetString(MenuItemResource), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
