@@ -478,7 +478,7 @@ namespace NORDABEX.UMS.Client.Addin.MassAddDocumentsNotesContacts.ViewModels
         {
             try
             {
-                var custLocResult = SearchUtils.SearchCustomerLocation(searchType, searchText, (IWin32Window)FormModel.OwnerForm);
+                var custLocResult = SearchUtils.SearchCustomerLocation(searchType, searchText, FormModel.OwnerForm);
                 // A cancelled dialog is reported as an invalid entry and the row is cleared.
                 if (custLocResult == null)
                 {
