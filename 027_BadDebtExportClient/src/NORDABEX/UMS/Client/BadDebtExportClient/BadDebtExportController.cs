@@ -43,7 +43,7 @@ namespace NORDABEX.UMS.Client.BadDebtExportClient
             
             // The view must have its Presenter set before the controller is built, because the
             // constructor reads view.Presenter as the options owner form.
-            var controller = new BadDebtExportController(form.ElementHost.Child as IUmsView, new UmsMessageService(form), new UmsErrorService(form as Form));
+            var controller = new BadDebtExportController(form.ElementHost.Child as IUmsView, new UmsMessageService(form), new UmsErrorService(form));
             (form.ElementHost.Child as IUmsView).DataContext = controller;
 
             controller.Initialize();
