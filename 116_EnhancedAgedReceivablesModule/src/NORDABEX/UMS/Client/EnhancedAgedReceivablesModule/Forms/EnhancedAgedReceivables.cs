@@ -1214,8 +1214,7 @@ namespace NORDABEX.UMS.Client.EnhancedAgedReceivablesModule.Forms
         private DataTable PrepareGridData(DataTable tblIn)
         {
             //Get structure
-            var tblOut = new DataTable();
-            tblOut = tblIn.Clone();
+            var tblOut = tblIn.Clone();
             tblOut.Columns[4].DataType = typeof(string);
             tblOut.Columns[5].DataType = typeof(string);
 
