@@ -4,7 +4,7 @@ using System.ComponentModel.Composition;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
-using Mia = System.Runtime.InteropServices;
+using InteropServices = System.Runtime.InteropServices;
 
 using NORDABEX.UMS.Addin.Client;
 using NORDABEX.UMS.FWK.UI;
@@ -23,7 +23,7 @@ namespace NORDABEX.UMS.Client.DrabeRioClient
 	/// This GUID is read back by the constructor as the add-in ID, so changing it changes the ID
 	/// the menu item is registered under.
 	/// </summary>
-	[Mia.Guid("94FC9EC3-2F33-4644-8D54-195AF850A32D")]
+	[InteropServices.Guid("94FC9EC3-2F33-4644-8D54-195AF850A32D")]
 	[Export(typeof(NORDABEX.UMS.Addin.Client.IUMSClientAddin))]
 	[PartCreationPolicy(CreationPolicy.Shared)]
 	public class Addin : IUMSClientAddin
@@ -42,7 +42,7 @@ namespace NORDABEX.UMS.Client.DrabeRioClient
 		{
 			// Throws if the Guid attribute is removed, because the cast result is used without a
 			// null check.
-			var attribute = GetType().GetCustomAttribute(typeof(Mia.GuidAttribute)) as Mia.GuidAttribute;
+			var attribute = GetType().GetCustomAttribute(typeof(InteropServices.GuidAttribute)) as InteropServices.GuidAttribute;
 			addinID = new Guid(attribute.Value);
 		    // Static and reassigned on every construction; with the shared creation policy this
 		    // normally runs once.
