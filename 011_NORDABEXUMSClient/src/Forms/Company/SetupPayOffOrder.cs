@@ -576,11 +576,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				{
 					// The moves work on copies of both bound tables; the lists are rebound to the
 					// copies afterwards, so a failure partway leaves the visible lists untouched.
-					DataTable dataTable = ((DataTable)lstAvailablePriorities.DataSource).Copy();
-					DataTable dataTable2 = ((DataTable)lstSelectedPriorities.DataSource).Copy();
-					// Iterating a further copy lets rows be removed from dataTable inside the loop
+					DataTable availableTable = ((DataTable)lstAvailablePriorities.DataSource).Copy();
+					DataTable selectedTable = ((DataTable)lstSelectedPriorities.DataSource).Copy();
+					// Iterating a further copy lets rows be removed from availableTable inside the loop
 					// without invalidating the enumerator.
-					foreach (DataRow dataRow in dataTable.Copy().Rows)
+					foreach (DataRow dataRow in availableTable.Copy().Rows)
 					{
 						foreach (DataRowView checkedItem in lstAvailablePriorities.CheckedItems)
 						{
@@ -590,13 +590,13 @@ namespace NORDABEX.UMS.Client.Forms.Company
 							}
 							// The filter is built from the ID text with no quotes, so the lookup
 							// assumes FeeTypeID holds a numeric value.
-							DataRow[] array = dataTable.Select("FeeTypeID = " + checkedItem["FeeTypeID"].ToString());
+							DataRow[] array = availableTable.Select("FeeTypeID = " + checkedItem["FeeTypeID"].ToString());
 							if (array.Length != 0)
 							{
-								dataTable.Rows.Remove(array[0]);
-								dataTable.AcceptChanges();
-								dataTable2.ImportRow(dataRow);
-								dataTable2.AcceptChanges();
+								availableTable.Rows.Remove(array[0]);
+								availableTable.AcceptChanges();
+								selectedTable.ImportRow(dataRow);
+								selectedTable.AcceptChanges();
 								// Each source row matches at most one checked item, so the inner
 								// loop stops after the first move.
 								break;
@@ -607,11 +607,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
 					// binding and check states before the new table is attached; the members are
 					// set again because clearing the source resets them.
 					lstSelectedPriorities.DataSource = null;
-					lstSelectedPriorities.DataSource = dataTable2;
+					lstSelectedPriorities.DataSource = selectedTable;
 					lstSelectedPriorities.DisplayMember = "FeeType";
 					lstSelectedPriorities.ValueMember = "FeeTypeID";
 					lstAvailablePriorities.DataSource = null;
-					lstAvailablePriorities.DataSource = dataTable;
+					lstAvailablePriorities.DataSource = availableTable;
 					lstAvailablePriorities.DisplayMember = "FeeType";
 					lstAvailablePriorities.ValueMember = "FeeTypeID";
 				}
@@ -619,34 +619,34 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				{
 					// With no selected list bound yet, an empty clone of the available table
 					// serves as the selected table, so both share the same columns.
-					DataTable dataTable3 = ((DataTable)lstAvailablePriorities.DataSource).Copy();
-					DataTable dataTable4 = dataTable3.Copy();
-					dataTable4.Clear();
-					foreach (DataRowView checkedItem2 in lstAvailablePriorities.CheckedItems)
+					DataTable availableTable = ((DataTable)lstAvailablePriorities.DataSource).Copy();
+					DataTable selectedTable = availableTable.Copy();
+					selectedTable.Clear();
+					foreach (DataRowView checkedItem in lstAvailablePriorities.CheckedItems)
 					{
-						foreach (DataRow dataRow2 in dataTable3.Copy().Rows)
+						foreach (DataRow dataRow in availableTable.Copy().Rows)
 						{
-							if (!(checkedItem2["FeeTypeID"].ToString() == dataRow2["FeeTypeID"].ToString()))
+							if (!(checkedItem["FeeTypeID"].ToString() == dataRow["FeeTypeID"].ToString()))
 							{
 								continue;
 							}
-							DataRow[] array2 = dataTable3.Select("FeeTypeID = " + checkedItem2["FeeTypeID"].ToString());
-							if (array2.Length != 0)
+							DataRow[] array = availableTable.Select("FeeTypeID = " + checkedItem["FeeTypeID"].ToString());
+							if (array.Length != 0)
 							{
-								dataTable3.Rows.Remove(array2[0]);
-								dataTable3.AcceptChanges();
-								dataTable4.ImportRow(dataRow2);
-								dataTable4.AcceptChanges();
+								availableTable.Rows.Remove(array[0]);
+								availableTable.AcceptChanges();
+								selectedTable.ImportRow(dataRow);
+								selectedTable.AcceptChanges();
 								break;
 							}
 						}
 					}
 					lstSelectedPriorities.DataSource = null;
-					lstSelectedPriorities.DataSource = dataTable4;
+					lstSelectedPriorities.DataSource = selectedTable;
 					lstSelectedPriorities.DisplayMember = "FeeType";
 					lstSelectedPriorities.ValueMember = "FeeTypeID";
 					lstAvailablePriorities.DataSource = null;
-					lstAvailablePriorities.DataSource = dataTable3;
+					lstAvailablePriorities.DataSource = availableTable;
 					lstAvailablePriorities.DisplayMember = "FeeType";
 					lstAvailablePriorities.ValueMember = "FeeTypeID";
 				}
@@ -675,7 +675,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				int[] checkedIndices = new int[lstAvailablePriorities.CheckedIndices.Count];
 				lstAvailablePriorities.CheckedIndices.CopyTo(checkedIndices, 0);
 				DataTable dataTable = dtbFeeTypeDetails.Copy();
-				DataTable dataTable2 = dtbFeeTypeDetails.Copy();
+				DataTable availableCopy = dtbFeeTypeDetails.Copy();
 				foreach (int checkedIndex in checkedIndices)
 				{
 					_ = lstAvailablePriorities.Items.Count;
@@ -685,7 +685,7 @@ namespace NORDABEX.UMS.Client.Forms.Company
 					{
 						continue;
 					}
-					string text = dataTable2.Rows[checkedIndex][0].ToString();
+					string text = availableCopy.Rows[checkedIndex][0].ToString();
 					int matchIndex = 0;
 					for (int j = 0; j < count; j++)
 					{
@@ -729,18 +729,18 @@ namespace NORDABEX.UMS.Client.Forms.Company
 							else
 							{
 								DataSet dataSet = new DataSet("SelectedPriorites");
-								DataTable dataTable3 = new DataTable("SP");
+								DataTable newSelectedTable = new DataTable("SP");
 								DataColumn column = new DataColumn("FeeTypeID");
-								DataColumn column2 = new DataColumn("FeeType");
-								dataTable3.Columns.Add(column);
-								dataTable3.Columns.Add(column2);
-								dataSet.Tables.Add(dataTable3);
-								DataRow dataRow2 = dataTable3.NewRow();
-								dataRow2[0] = dataTable.Rows[selectedIndex][0];
-								dataRow2[1] = dataTable.Rows[selectedIndex][1].ToString();
-								dataTable3.Rows.InsertAt(dataRow2, count + 1);
-								dataTable3.AcceptChanges();
-								dtbSelectedPrioritiesDetails = dataTable3.Copy();
+								DataColumn feeTypeColumn = new DataColumn("FeeType");
+								newSelectedTable.Columns.Add(column);
+								newSelectedTable.Columns.Add(feeTypeColumn);
+								dataSet.Tables.Add(newSelectedTable);
+								DataRow dataRow = newSelectedTable.NewRow();
+								dataRow[0] = dataTable.Rows[selectedIndex][0];
+								dataRow[1] = dataTable.Rows[selectedIndex][1].ToString();
+								newSelectedTable.Rows.InsertAt(dataRow, count + 1);
+								newSelectedTable.AcceptChanges();
+								dtbSelectedPrioritiesDetails = newSelectedTable.Copy();
 								lstSelectedPriorities.DataSource = dtbSelectedPrioritiesDetails.DefaultView;
 								lstSelectedPriorities.ValueMember = "FeeTypeID";
 								lstSelectedPriorities.DisplayMember = "FeeType";
@@ -754,8 +754,8 @@ namespace NORDABEX.UMS.Client.Forms.Company
 						{
 							if (dataTable.Rows[checkedIndex][0].ToString().Equals(dtbFeeTypeDetails.Rows[l][0].ToString()))
 							{
-								DataRow row2 = dtbFeeTypeDetails.Rows[l];
-								dtbFeeTypeDetails.Rows.Remove(row2);
+								DataRow row = dtbFeeTypeDetails.Rows[l];
+								dtbFeeTypeDetails.Rows.Remove(row);
 								dtbFeeTypeDetails.AcceptChanges();
 								lstAvailablePriorities.DataSource = dtbFeeTypeDetails.DefaultView;
 								lstAvailablePriorities.ValueMember = "FeeTypeID";
@@ -765,28 +765,28 @@ namespace NORDABEX.UMS.Client.Forms.Company
 						}
 						continue;
 					}
-					DataRow dataRow3 = dtbFeeTypeDetails.Rows[selectedIndex];
-					dataRow3[0] = dtbFeeTypeDetails.Rows[selectedIndex][0];
-					dataRow3[1] = dtbFeeTypeDetails.Rows[selectedIndex][1].ToString();
-					dtbFeeTypeDetails.Rows.Remove(dataRow3);
+					DataRow removedRow = dtbFeeTypeDetails.Rows[selectedIndex];
+					removedRow[0] = dtbFeeTypeDetails.Rows[selectedIndex][0];
+					removedRow[1] = dtbFeeTypeDetails.Rows[selectedIndex][1].ToString();
+					dtbFeeTypeDetails.Rows.Remove(removedRow);
 					dtbFeeTypeDetails.AcceptChanges();
 					lstAvailablePriorities.DataSource = dtbFeeTypeDetails.DefaultView;
 					lstAvailablePriorities.ValueMember = "FeeTypeID";
 					lstAvailablePriorities.DisplayMember = "FeeType";
 					lstAvailablePriorities.Refresh();
-					DataSet dataSet2 = new DataSet("SelectedPriorites");
-					DataTable dataTable4 = new DataTable("SelectedPriorities");
-					DataColumn column3 = new DataColumn("FeeTypeID");
-					DataColumn column4 = new DataColumn("FeeType");
-					dataTable4.Columns.Add(column3);
-					dataTable4.Columns.Add(column4);
-					dataSet2.Tables.Add(dataTable4);
-					DataRow dataRow4 = dataTable4.NewRow();
-					dataRow4[0] = dataTable.Rows[selectedIndex][0];
-					dataRow4[1] = dataTable.Rows[selectedIndex][1].ToString();
-					dataTable4.Rows.InsertAt(dataRow4, count + 1);
-					dataTable4.AcceptChanges();
-					dtbSelectedPrioritiesDetails = dataTable4.Copy();
+					DataSet selectedSet = new DataSet("SelectedPriorites");
+					DataTable selectedTable = new DataTable("SelectedPriorities");
+					DataColumn selectedIdColumn = new DataColumn("FeeTypeID");
+					DataColumn selectedFeeTypeColumn = new DataColumn("FeeType");
+					selectedTable.Columns.Add(selectedIdColumn);
+					selectedTable.Columns.Add(selectedFeeTypeColumn);
+					selectedSet.Tables.Add(selectedTable);
+					DataRow newRow = selectedTable.NewRow();
+					newRow[0] = dataTable.Rows[selectedIndex][0];
+					newRow[1] = dataTable.Rows[selectedIndex][1].ToString();
+					selectedTable.Rows.InsertAt(newRow, count + 1);
+					selectedTable.AcceptChanges();
+					dtbSelectedPrioritiesDetails = selectedTable.Copy();
 					lstSelectedPriorities.DataSource = dtbSelectedPrioritiesDetails.DefaultView;
 					lstSelectedPriorities.ValueMember = "FeeTypeID";
 					lstSelectedPriorities.DisplayMember = "FeeType";
@@ -815,11 +815,11 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				}
 				if (lstSelectedPriorities.DataSource != null)
 				{
-					DataTable dataTable = ((DataTable)lstAvailablePriorities.DataSource).Copy();
-					DataTable dataTable2 = ((DataTable)lstSelectedPriorities.DataSource).Copy();
+					DataTable availableTable = ((DataTable)lstAvailablePriorities.DataSource).Copy();
+					DataTable selectedTable = ((DataTable)lstSelectedPriorities.DataSource).Copy();
 					// Rows are matched by FeeTypeID text and moved back to the end of the
 					// available table; their original position there is not restored.
-					foreach (DataRow dataRow in dataTable2.Copy().Rows)
+					foreach (DataRow dataRow in selectedTable.Copy().Rows)
 					{
 						foreach (DataRowView checkedItem in lstSelectedPriorities.CheckedItems)
 						{
@@ -827,56 +827,56 @@ namespace NORDABEX.UMS.Client.Forms.Company
 							{
 								continue;
 							}
-							DataRow[] array = dataTable2.Select("FeeTypeID = " + checkedItem["FeeTypeID"].ToString());
+							DataRow[] array = selectedTable.Select("FeeTypeID = " + checkedItem["FeeTypeID"].ToString());
 							if (array.Length != 0)
 							{
-								dataTable2.Rows.Remove(array[0]);
-								dataTable2.AcceptChanges();
-								dataTable.ImportRow(dataRow);
-								dataTable.AcceptChanges();
+								selectedTable.Rows.Remove(array[0]);
+								selectedTable.AcceptChanges();
+								availableTable.ImportRow(dataRow);
+								availableTable.AcceptChanges();
 								break;
 							}
 						}
 					}
 					lstSelectedPriorities.DataSource = null;
-					lstSelectedPriorities.DataSource = dataTable2;
+					lstSelectedPriorities.DataSource = selectedTable;
 					lstSelectedPriorities.DisplayMember = "FeeType";
 					lstSelectedPriorities.ValueMember = "FeeTypeID";
 					lstAvailablePriorities.DataSource = null;
-					lstAvailablePriorities.DataSource = dataTable;
+					lstAvailablePriorities.DataSource = availableTable;
 					lstAvailablePriorities.DisplayMember = "FeeType";
 					lstAvailablePriorities.ValueMember = "FeeTypeID";
 				}
 				else
 				{
-					DataTable dataTable3 = ((DataTable)lstAvailablePriorities.DataSource).Copy();
-					DataTable dataTable4 = dataTable3.Copy();
-					dataTable4.Clear();
-					foreach (DataRow dataRow2 in dataTable4.Copy().Rows)
+					DataTable availableTable = ((DataTable)lstAvailablePriorities.DataSource).Copy();
+					DataTable selectedTable = availableTable.Copy();
+					selectedTable.Clear();
+					foreach (DataRow dataRow in selectedTable.Copy().Rows)
 					{
-						foreach (DataRowView checkedItem2 in lstSelectedPriorities.CheckedItems)
+						foreach (DataRowView checkedItem in lstSelectedPriorities.CheckedItems)
 						{
-							if (!(checkedItem2["FeeTypeID"].ToString() == dataRow2["FeeTypeID"].ToString()))
+							if (!(checkedItem["FeeTypeID"].ToString() == dataRow["FeeTypeID"].ToString()))
 							{
 								continue;
 							}
-							DataRow[] array2 = dataTable4.Select("FeeTypeID = " + checkedItem2["FeeTypeID"].ToString());
-							if (array2.Length != 0)
+							DataRow[] array = selectedTable.Select("FeeTypeID = " + checkedItem["FeeTypeID"].ToString());
+							if (array.Length != 0)
 							{
-								dataTable4.Rows.Remove(array2[0]);
-								dataTable4.AcceptChanges();
-								dataTable3.ImportRow(dataRow2);
-								dataTable3.AcceptChanges();
+								selectedTable.Rows.Remove(array[0]);
+								selectedTable.AcceptChanges();
+								availableTable.ImportRow(dataRow);
+								availableTable.AcceptChanges();
 								break;
 							}
 						}
 					}
 					lstSelectedPriorities.DataSource = null;
-					lstSelectedPriorities.DataSource = dataTable4;
+					lstSelectedPriorities.DataSource = selectedTable;
 					lstSelectedPriorities.DisplayMember = "FeeType";
 					lstSelectedPriorities.ValueMember = "FeeTypeID";
 					lstAvailablePriorities.DataSource = null;
-					lstAvailablePriorities.DataSource = dataTable3;
+					lstAvailablePriorities.DataSource = availableTable;
 					lstAvailablePriorities.DisplayMember = "FeeType";
 					lstAvailablePriorities.ValueMember = "FeeTypeID";
 				}
@@ -1065,37 +1065,37 @@ namespace NORDABEX.UMS.Client.Forms.Company
 						dataTable.AcceptChanges();
 					}
 				}
-				DataSet dataSet = new DataSet();
-				DataSet dataSet2 = new DataSet();
-				DataSet dataSet3 = new DataSet();
-				DataSet dataSet4 = new DataSet();
-				if (!dataSet.Tables.Contains(dtbCompanyDetails.TableName))
+				DataSet companySet = new DataSet();
+				DataSet serviceDetailsSet = new DataSet();
+				DataSet selectedPrioritySet = new DataSet();
+				DataSet serviceTypeDetailsSet = new DataSet();
+				if (!companySet.Tables.Contains(dtbCompanyDetails.TableName))
 				{
-					dataSet.Tables.Add(dtbCompanyDetails.Copy());
+					companySet.Tables.Add(dtbCompanyDetails.Copy());
 				}
-				if (!dataSet2.Tables.Contains(dtbServiceType.TableName))
+				if (!serviceDetailsSet.Tables.Contains(dtbServiceType.TableName))
 				{
-					dataSet2.Tables.Add(dtbServiceType.Copy());
+					serviceDetailsSet.Tables.Add(dtbServiceType.Copy());
 				}
-				if (!dataSet3.Tables.Contains(dataTable.TableName))
+				if (!selectedPrioritySet.Tables.Contains(dataTable.TableName))
 				{
-					dataSet3.Tables.Add(dataTable.Copy());
+					selectedPrioritySet.Tables.Add(dataTable.Copy());
 				}
 				if (!CallFromPropertyScreen)
 				{
 					RemoteObjects.Invoke(delegate(ICompany objSetupCompany)
 					{
-						objSetupCompany.EditPayoffOrder(dataSet.GetXml(), dataSet2.GetXml(), dataSet3.GetXml(), dataSet4.GetXml());
+						objSetupCompany.EditPayoffOrder(companySet.GetXml(), serviceDetailsSet.GetXml(), selectedPrioritySet.GetXml(), serviceTypeDetailsSet.GetXml());
 					});
 				}
 				else
 				{
-					PayOffOrder.Merge(dataSet.Tables[0]);
-					PayOffOrder.Merge(dataSet2.Tables[0]);
+					PayOffOrder.Merge(companySet.Tables[0]);
+					PayOffOrder.Merge(serviceDetailsSet.Tables[0]);
 					// The renamed table lets the property screen tell these priorities apart from
 					// other tables in the merged set.
-					dataSet3.Tables[0].TableName = "ProperySelectedPriorities";
-					PayOffOrder.Merge(dataSet3.Tables[0]);
+					selectedPrioritySet.Tables[0].TableName = "ProperySelectedPriorities";
+					PayOffOrder.Merge(selectedPrioritySet.Tables[0]);
 					SaveRecord = true;
 				}
 				return true;
