@@ -497,9 +497,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				_ = ex.ErrorCode;
 				return false;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(base.Owner, CustomMessage.Get(ex2), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(base.Owner, CustomMessage.Get(ex), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 		}
@@ -662,9 +662,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				MessageBox.Show(this, ex.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -799,9 +799,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				MessageBox.Show(this, ex.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -892,9 +892,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				MessageBox.Show(this, ex.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -923,9 +923,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				MessageBox.Show(this, ex.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -950,9 +950,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				MessageBox.Show(this, ex.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -1012,9 +1012,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				MessageBox.Show(this, ex.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -1105,9 +1105,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				MessageBox.Show(this, ex.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.Error), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.Error), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 		}
