@@ -567,9 +567,6 @@ namespace NORDABEX.UMS.Client.Forms.Company
 			{
 				btnMoveRight.Enabled = false;
 			}
-			_ = lstAvailablePriorities.Items.Count;
-			_ = lstSelectedPriorities.Items.Count;
-			_ = lstAvailablePriorities.SelectedIndex;
 			try
 			{
 				if (lstSelectedPriorities.DataSource != null)
@@ -678,7 +675,6 @@ namespace NORDABEX.UMS.Client.Forms.Company
 				DataTable availableCopy = dtbFeeTypeDetails.Copy();
 				foreach (int checkedIndex in checkedIndices)
 				{
-					_ = lstAvailablePriorities.Items.Count;
 					int count = lstSelectedPriorities.Items.Count;
 					int selectedIndex = lstAvailablePriorities.SelectedIndex;
 					if (!(lstAvailablePriorities.Text != ""))
@@ -981,7 +977,6 @@ namespace NORDABEX.UMS.Client.Forms.Company
 					}
 				}
 				lstSelectedPriorities.SetSelected(checkedIndex, value: true);
-				_ = lstSelectedPriorities.Items.Count;
 				// The row is copied value by value because a removed DataRow cannot be reinserted
 				// once AcceptChanges has detached it.
 				DataRow dataRow = dtbSelectedPrioritiesDetails.NewRow();
