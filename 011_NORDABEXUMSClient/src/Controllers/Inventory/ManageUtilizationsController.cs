@@ -209,10 +209,10 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
             {
                 messageService.ShowError(ex.Message);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                messageService.ShowError(ex2.Message);
-                NORDABEX.UMS.ExceptionManager.Publisher.Publish(ex2);
+                messageService.ShowError(ex.Message);
+                NORDABEX.UMS.ExceptionManager.Publisher.Publish(ex);
             }
             finally
             {
