@@ -722,9 +722,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                MessageBox.Show(this, CustomMessage.Get(ex2, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unknown), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unknown), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
@@ -805,9 +805,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
                 MessageBox.Show(this, CustomMessage.Get(ex, eprValidate, this), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                MessageBox.Show(this, CustomMessage.Get(ex2, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unknown), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, CustomMessage.Get(ex, NORDABEX.UMS.Client.Utils.Enumerations.ErrorType.Unknown), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
