@@ -330,9 +330,9 @@ namespace NORDABEX.UMS.Client.Forms.Company
 
 				PopulateGrid();
 			}
-			catch (FacadeException ex1)
+			catch (FacadeException ex)
 			{
-				MessageBox.Show(this, ex1.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// The grid is reloaded even when the delete is rejected so that it again shows
 				// what the server holds.
 				PopulateGrid();
