@@ -542,9 +542,9 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 		}
@@ -578,9 +578,9 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -649,9 +649,9 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			return false;
 		}
@@ -898,9 +898,9 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -962,9 +962,9 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -1005,9 +1005,9 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -1060,9 +1060,9 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(this, CustomMessage.Get(ex2, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, CustomMessage.Get(ex, Utils.Enumerations.ErrorType.General), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
