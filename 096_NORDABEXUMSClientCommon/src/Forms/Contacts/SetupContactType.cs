@@ -288,13 +288,13 @@ namespace NORDABEX.UMS.Client.Common.Forms.Contacts
 
                 return true;
             }
-            catch (FacadeException fe1)
+            catch (FacadeException fe)
             {
-                MessageBox.Show(this, fe1.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, fe.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 // Error code 90017 closes the form after the message; any other facade error
                 // leaves it open but reports the load as failed.
-                if (fe1.ErrorCode == 90017)
+                if (fe.ErrorCode == 90017)
                 {
                     Close();
                 }
@@ -302,9 +302,9 @@ namespace NORDABEX.UMS.Client.Common.Forms.Contacts
                 return false;
 
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                MessageBox.Show(this.Owner, CustomMessage.Get(ex1, ErrorType.Standard), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this.Owner, CustomMessage.Get(ex, ErrorType.Standard), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
