@@ -407,14 +407,14 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         DateTime maxEffectdate = GetMaxEffectiveDate();
                         if (maxEffectdate == dtpEffectiveDate1.DatePickerValue.Date) 
                         {
-                            foreach (DataRow dataRow1 in tblTiers.Rows)
+                            foreach (DataRow tierRow in tblTiers.Rows)
                             {
-                                DataRow drTier = dataRow1;
-                                if ((decimal)dataRow1["ServiceChargeto"] > ConvertStringToDecimal(ltgServiceChargeTo.TextBoxText))
+                                DataRow drTier = tierRow;
+                                if ((decimal)tierRow["ServiceChargeto"] > ConvertStringToDecimal(ltgServiceChargeTo.TextBoxText))
                                 {
-                                    if (System.Convert.ToDateTime(dataRow1["EffectiveFrom"]).Date == dtpEffectiveDate1.DatePickerValue.Date)
+                                    if (System.Convert.ToDateTime(tierRow["EffectiveFrom"]).Date == dtpEffectiveDate1.DatePickerValue.Date)
                                     {
-                                        dataRow1["Mode"] = GetRecordMode(ref drTier);
+                                        tierRow["Mode"] = GetRecordMode(ref drTier);
                                         FormMode = FormModes.Modify;
                                         overRideHistoryCheck = true;
                                     }
