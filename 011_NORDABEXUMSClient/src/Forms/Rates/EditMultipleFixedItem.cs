@@ -409,8 +409,8 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                         {
                             // Selects the row with the highest MFItemID. With an empty list
                             // nothing is selected.
-                            object obj2 = table.Compute("Max(MFItemID)", "");
-                            this.lcgMFItemID.ComboBoxSelectedValue = Convert.ToInt32(obj2);
+                            object maxItemId = table.Compute("Max(MFItemID)", "");
+                            this.lcgMFItemID.ComboBoxSelectedValue = Convert.ToInt32(maxItemId);
                             this.lcgMFItemID.Focus();
                         }
                     }
