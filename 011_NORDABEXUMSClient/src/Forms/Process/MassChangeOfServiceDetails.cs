@@ -265,12 +265,12 @@ namespace NORDABEX.UMS.Client.Forms.Process
 
             if ((drwSel == null) || (drwSel.Length == 0))
             {
-                MessageBox.Show((IWin32Window)this, Globalization.GetMessage(ClientExceptionName.cexNotInSelection), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Globalization.GetMessage(ClientExceptionName.cexNotInSelection), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
             string strMsg = Globalization.GetMessage(ClientExceptionName.cexMassDetailsConfirmation);
-            DialogResult dlgResultMsg = MessageBox.Show((IWin32Window)this, strMsg, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+            DialogResult dlgResultMsg = MessageBox.Show(this, strMsg, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 
             if (dlgResultMsg == DialogResult.Yes)
             {
@@ -300,7 +300,7 @@ namespace NORDABEX.UMS.Client.Forms.Process
 
             if (drwSelected == null || drwSelected.Length == 0)
             {
-                MessageBox.Show((IWin32Window)this, Globalization.GetMessage(ClientExceptionName.cexMassChangeOfServiceGrid), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Globalization.GetMessage(ClientExceptionName.cexMassChangeOfServiceGrid), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
