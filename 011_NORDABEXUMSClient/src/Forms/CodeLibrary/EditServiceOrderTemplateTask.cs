@@ -730,7 +730,7 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             {
                 ((NordabexBaseForm)objChild).FormMode = (int)FormModes.New;
                 ((NordabexBaseForm)objChild).FormID = this.FormID;
-                if (((Form)objChild).ShowDialog((IWin32Window)this) == DialogResult.OK)
+                if (((Form)objChild).ShowDialog(this) == DialogResult.OK)
                 {
                     // An ID of 0 skips the fetch, but the code list is still reloaded.
                     if (objChild.WorkOrderCodeID != 0)
