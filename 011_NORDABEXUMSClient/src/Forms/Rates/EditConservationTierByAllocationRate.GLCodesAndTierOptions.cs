@@ -54,7 +54,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
                 {
                     ((NordabexBaseForm)editGLCodeDetails).FormMode = 1;
                     ((EditGLCodeDetails)editGLCodeDetails).GLType = 1;
-                    if (((Form)editGLCodeDetails).ShowDialog((IWin32Window)this) == DialogResult.OK)
+                    if (((Form)editGLCodeDetails).ShowDialog(this) == DialogResult.OK)
                     {
                         // The active check box is looked up by name, so renaming it inside
                         // EditGLCodeDetails silently skips this check. An inactive new code
@@ -71,7 +71,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 			} catch (System.Exception ex) {
                 // Any failure here, from either accounting path, is reported to the user and the
                 // form stays open.
-                MessageBox.Show((IWin32Window)this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -187,7 +187,7 @@ namespace NORDABEX.UMS.Client.Forms.Rates
             }
             else
             {
-                MessageBox.Show((IWin32Window)this, Globalization.GetMessage(Enumerations.ClientExceptionName.E_SERVICETYPEISREQUIRED.ToString()), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, Globalization.GetMessage(Enumerations.ClientExceptionName.E_SERVICETYPEISREQUIRED.ToString()), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 		
