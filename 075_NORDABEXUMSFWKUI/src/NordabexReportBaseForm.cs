@@ -1529,7 +1529,7 @@ namespace NORDABEX.UMS.FWK.UI
                         icon = MessageBoxIcon.Exclamation;
                     }
 
-                    MessageBox.Show((IWin32Window)this, message, this.Text, MessageBoxButtons.OK, icon);
+                    MessageBox.Show(this, message, this.Text, MessageBoxButtons.OK, icon);
 
                     if (failed > 0)
                     {
@@ -1555,11 +1555,11 @@ namespace NORDABEX.UMS.FWK.UI
             {
                 // Argument exceptions from a malformed result are shown with their raw message
                 // rather than the general error text.
-                MessageBox.Show((IWin32Window)this, aex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, aex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                MessageBox.Show((IWin32Window)this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
