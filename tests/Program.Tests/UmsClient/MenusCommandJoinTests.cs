@@ -70,6 +70,33 @@ namespace Program.Tests.UmsClient
             }
         }
 
+        // The device testing reports only show data: a user with view rights on their activities
+        // can open them from the reports menu.
+        [Fact]
+        public void ViewRightsOpenTheDeviceTestingReports()
+        {
+            var previousUser = AccessManager.User;
+            var previousRights = AccessManager.Permissions;
+            var rights = new DataTable();
+            rights.Columns.Add("ActivityID", typeof(int));
+            rights.Columns.Add("PermissionID", typeof(int));
+            rights.Rows.Add((int)UMSActivity.DeviceTestingScheduleReport, (int)AccessPermission.View);
+            rights.Rows.Add((int)UMSActivity.DeviceTestingHistoryReport, (int)AccessPermission.View);
+            AccessManager.User = new User { UserType = new UserType { UserTypeID = (int)UserTypeType.UMSUser } };
+            AccessManager.Permissions = rights;
+            try
+            {
+                var reports = new BackflowReportCommandManager();
+                Assert.True(reports.FindCommand(MenuItemEntryType.DeviceTestingReport).CanExecute(null));
+                Assert.True(reports.FindCommand(MenuItemEntryType.DeviceTestingHistoryReport).CanExecute(null));
+            }
+            finally
+            {
+                AccessManager.Permissions = previousRights;
+                AccessManager.User = previousUser;
+            }
+        }
+
         // Rights come from the server under the activity codes it keeps: a saved meter size can be
         // changed by a user who holds the meter size setup with edit rights, and not with view
         // rights only.

@@ -80,12 +80,11 @@ namespace NORDABEX.UMS.Client.Commands.Managers
 
 
         /// <summary>
-        /// Enablement comes only from AccessHelper.CanDelete for this activity; nothing else is
-        /// checked.
+        /// The report only shows data, so view rights on its activity are enough to open it.
         /// </summary>
         private void DeviceTestingScheduleReport_CanExecute(object sender, SDK.Common.CanExecuteEventArgs<object> e)
         {
-            e.CanExecute = FWK.UI.AccessHelper.CanDelete(UMSActivity.DeviceTestingScheduleReport);
+            e.CanExecute = FWK.UI.AccessHelper.CanView(UMSActivity.DeviceTestingScheduleReport);
         }
 
 
@@ -100,7 +99,7 @@ namespace NORDABEX.UMS.Client.Commands.Managers
         /// </summary>
         private void DeviceTestingHistoryReport_CanExecute(object sender, SDK.Common.CanExecuteEventArgs<object> e)
         {
-            e.CanExecute = FWK.UI.AccessHelper.CanDelete(UMSActivity.DeviceTestingHistoryReport);
+            e.CanExecute = FWK.UI.AccessHelper.CanView(UMSActivity.DeviceTestingHistoryReport);
         }
 
         #endregion
