@@ -103,15 +103,13 @@ namespace NORDABEX.UMS.Client.Controllers.Common
                     {
                         for (int i = 0; i < amrComHds.Length; i++)
                         {
-                            // Each block has to start with at least four characters; a shorter
-                            // block would throw.
-                            string ltbID = amrComHds[i].Substring(0, 4);
-                            // The number is read from the last '0' onward. For example, "0012"
-                            // gives "012", which is 12, while "0120" gives "0", which is 0. A
-                            // block without a '0' would pass the whole four characters to the
-                            // conversion.
-                            int ltb = Convert.ToInt32(ltbID.Substring(ltbID.LastIndexOf('0')));
-                            if (ltb == NORDABEXInit.CompanyID)
+                            // The company number is the block's first four characters, leading
+                            // zeros included ("0012" is 12). A shorter block, or text that is not
+                            // a number (such as what stands before the first marker), matches no
+                            // company.
+                            string ltbID = amrComHds[i].Substring(0, Math.Min(4, amrComHds[i].Length));
+                            int ltb;
+                            if (int.TryParse(ltbID, out ltb) && ltb == NORDABEXInit.CompanyID)
                             {
                                 data = "COMHD" + amrComHds[i].ToString();
                                 break;
