@@ -421,21 +421,24 @@ namespace NORDABEX.UMS.Client.Controllers.Inventory
                    });
 
                     // Only the first item installed at the location is picked. A location with no
-                    // installations yields null, and the next line then fails.
+                    // installations yields null, and the dialog opens with no item.
                     CurrentSelection = itemsAtLocation.ElementAtOrDefault(0);
 
-                    // The item's UDCs are fetched fresh before used captions are collected, so the
-                    // exclusion below reflects what is stored on the server.
-                    CurrentSelection.InventoryItemUDCs = RemoteObjects.Invoke<IInventory, ModelCollection<InventoryItemUDC>>(objInventory =>
+                    if (CurrentSelection != null)
                     {
-                        return objInventory.ListInventoryItemUDCsByInventoryItem(currentSelection.InventoryItemID);
-                    });
+                        // The item's UDCs are fetched fresh before used captions are collected, so
+                        // the exclusion below reflects what is stored on the server.
+                        CurrentSelection.InventoryItemUDCs = RemoteObjects.Invoke<IInventory, ModelCollection<InventoryItemUDC>>(objInventory =>
+                        {
+                            return objInventory.ListInventoryItemUDCsByInventoryItem(currentSelection.InventoryItemID);
+                        });
 
-                    ViewModel.Model.InventoryItem = CurrentSelection;
+                        ViewModel.Model.InventoryItem = CurrentSelection;
 
-                    foreach (InventoryItemUDC item in ViewModel.Model.InventoryItem.InventoryItemUDCs)
-                    {
-                        currentCaptionsUsed.Add(item.Caption);
+                        foreach (InventoryItemUDC item in ViewModel.Model.InventoryItem.InventoryItemUDCs)
+                        {
+                            currentCaptionsUsed.Add(item.Caption);
+                        }
                     }
 
                     newInventoryItemUDC = true;
