@@ -338,7 +338,7 @@ namespace NORDABEX.UMS.Client.Controllers
 
             //define commands
             ShowDetailCommand = new DelegateCommand(DoShowDetailCommand, CanDoShowDetailCommand);
-            DeleteTransactionCommand = new DelegateCommand(DoDeleteTransactionCommand, CanDoDeleteTransactionCommand);
+            DeleteTransactionCommand = new DelegateCommand(DoDeleteTransactionCommand, () => SelectedTransactions.Any() && CanDoDeleteTransactionCommand());
             ViewAccountHistoryCommand = new DelegateCommand(DoViewAccountHistoryCommand, CanDoViewAccountHistoryCommand);
             ViewLocationDetailsCommand = new DelegateCommand(DoViewLocationDetailsCommand, CanDoViewLocationDetailsCommand);
             ViewNotesCommand = new DelegateCommand(DoViewNotesCommand, CanDoViewNotesCommand);
@@ -477,8 +477,8 @@ namespace NORDABEX.UMS.Client.Controllers
                 // Position to reselect after the refresh: the highest grid index among the
                 // selected rows, minus the number deleted, so the cursor lands on the row that
                 // moves up into the first freed slot. Example: selected rows at indexes 3, 4 and 7
-                // give 7 - (3 - 1) = 5. Throws if nothing is selected, because Max on an empty
-                // sequence has no value.
+                // give 7 - (3 - 1) = 5. The command is enabled only while a row is selected, so
+                // Max always has a value.
                 startPosition = SelectedTransactions.Max(t => TransactionsCollectionView.IndexOf(t)) - (transactionsToDelete.Count - 1);
                 StartProcess(() => SendTransactionsToServerForDeletion(transactionsToDelete));
             }
@@ -489,8 +489,8 @@ namespace NORDABEX.UMS.Client.Controllers
             AccessPermission permission = AccessManager.GetPermission(UMSActivity.DeleteTransaction, AccessManager.UserIDNo);
             // Loading and IsProcessing block deletes while a refresh or a delete is running. A
             // TranMasterID that is zero or below also blocks the delete. All is true for an empty
-            // selection, so the Max call in DoDeleteTransactionCommand can still be reached with
-            // no rows selected.
+            // selection; the delete command itself also asks for a selected row, while Process,
+            // which deletes every listed row, does not.
             return !Loading &&
                    !IsProcessing &&
                    (Transactions != null && Transactions.Any()) &&
