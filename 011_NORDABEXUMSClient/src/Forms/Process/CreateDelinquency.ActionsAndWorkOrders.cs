@@ -676,9 +676,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
         #region ReloadForms
         public override void ReloadForms()
         {
-            // This leaves the box enabled when suppression is not allowed and disabled when it is,
-            // the opposite of the action handler. It is unchecked in both cases.
-            if (NORDABEXInit.WillAllowBillSuppression)
+            // As in the action handler, the box is usable only when the company allows bill
+            // suppression. It is unchecked in both cases.
+            if (!NORDABEXInit.WillAllowBillSuppression)
             {
                 this.chkIncludeSuppressed.Checked = false;
                 this.chkIncludeSuppressed.Enabled = false;
