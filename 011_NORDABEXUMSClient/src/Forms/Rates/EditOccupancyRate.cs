@@ -594,13 +594,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         /// False - Otherwise </returns>
         protected override bool Save()
         {
-            // The XML is taken before UserAltered is set below, so the value stamped at line 585
-            // is not part of this save's XML.
-            string strRateEstXML = GetXML();
-
             try
             {
+                // UserAltered is stamped before the XML is taken, so the save carries the current user.
                 RateSource.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                string strRateEstXML = GetXML();
 
                 if (FormMode == (int)EFormEditMode.ADD)
                 {
