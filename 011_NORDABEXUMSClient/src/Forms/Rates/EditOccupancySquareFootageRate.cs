@@ -547,13 +547,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
 		/// <returns></returns>
 		protected override bool Save()
 		{
-			// The XML is taken before UserAltered is set, so the stamp made below is not part of
-			// what is sent.
-			string strXml = this.GetXML();
             try 
             {
-                // The altering user is stamped on the row before the XML is sent.
+                // The altering user is stamped on the row before the XML is taken.
                 this.RateSource.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                string strXml = this.GetXML();
 
 				if(base.FormMode == NordabexFormMode.AddMode)
 				{
