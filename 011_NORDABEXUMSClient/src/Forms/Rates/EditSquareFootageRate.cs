@@ -532,13 +532,11 @@ namespace NORDABEX.UMS.Client.Forms.Rates
         }
         protected override bool Save()
         {
-            // GetXML is taken before UserAltered is stamped on the next line, so the stamp is not
-            // part of the XML sent in this call.
-            string rateXML = this.GetXML();
-
             try
             {
+                // UserAltered is stamped before the XML is taken, so the save carries the current user.
                 this.RateSource.Rows[0]["UserAltered"] = NORDABEXInit.UserIDNo;
+                string rateXML = this.GetXML();
 
                 if (this.FormMode == NordabexFormMode.NEW)
                 {
