@@ -306,12 +306,13 @@ namespace NORDABEX.UMS.Client.Forms.Admin
                     string AccRights = "";
                     mod = new Module(dtbGroups.Rows[j]["GroupDesc"].ToString(), AccRights, hld);
                     mod.MaxPermissionID = (int)dtbGroups.Rows[j]["MaxPermissionID"];
-                    // This runs once per group row, so every group receives all activity rows
-                    // returned for the user and company.
+                    // This runs once per group row and returns the activity rows of every group
+                    // for the user and company; each group keeps only the rows of its own GroupID.
                     DataTable dtb = RemoteObjects.Invoke<IAdministration, DataTable>(r => r.FetchAccessRights(objAccessRights.UserIDNo, Convert.ToInt32(lcgCompany.ComboBoxSelectedValue)));
                     bool blnEqual = true;
                     for (int k = 0; k < dtb.Rows.Count; k++)
                     {
+                        if (dtb.Rows[k]["GroupID"].ToString() != dtbGroups.Rows[j]["GroupID"].ToString()) continue;
                         string AccessRights = GetAccessRights(dtb.Rows[k]["PermissionID"].ToString());
                         if (AccRights == "")
                         {
