@@ -7,6 +7,8 @@ using NORDABEX.UMS.Client.Forms.CodeLibrary;
 using NORDABEX.UMS.FWK.UI.ErrorProvider;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.FWK.UI.NordabexForms;
+using NORDABEX.UMS.Shared.Models;
+using Program.Tests.Modules;
 using Xunit;
 
 namespace Program.Tests.UmsClient
@@ -69,6 +71,39 @@ namespace Program.Tests.UmsClient
             Assert.Equal(new DateTime(2026, 3, 25), periods.Rows[2]["BillDate"]);
             Assert.Equal(new DateTime(2026, 2, 28), periods.Rows[2]["StartDate"]);
             Assert.Equal("CP0326", periods.Rows[2]["Code"]);
+        }
+
+        // Setup Account Status, edit or delete: a status listed without tooltip, highlight or row
+        // versions reads back from its grid row with those left empty.
+        [Fact]
+        public void StatusWithoutTooltipOrHighlightReadsBackFromItsRow()
+        {
+            var form = (SetupAccountStatus)FormatterServices.GetUninitializedObject(typeof(SetupAccountStatus));
+            var status = new AccountStatus
+            {
+                AccountStatusID = 4, AccountStatusDescription = "Closed", RowVersion = null,
+                ImageModel = new ImageModel
+                {
+                    StatusID = 4, RowVersion = null,
+                    ImageType = new ImageType { ImageTypeID = 1, ImageTypeName = "Account" },
+                    ImageResource = new ImageResource
+                    {
+                        ImageResourceID = 9, ImageResourceName = "closed.png", RowVersion = null,
+                        ImageResourceType = new ImageResourceType { ImageResourceTypeID = 2, ImageResourceTypeName = "Icon" }
+                    }
+                }
+            };
+            DataTable table;
+            using (new ModuleRule.Server(("ListAccountStatuses", new ModelCollection<AccountStatus> { status })))
+                table = (DataTable)ModuleRule.Run(form, "GetAccountStatusesAsTable");
+
+            var read = (AccountStatus)ModuleRule.Run(form, "GetAccountStatusModelFromRow", table.Rows[0]);
+
+            Assert.Equal(4, read.AccountStatusID);
+            Assert.Equal("closed.png", read.ImageModel.ImageResource.ImageResourceName);
+            Assert.Null(read.ImageModel.ImageType.ImageToolTip);
+            Assert.Null(read.ImageModel.ImageResource.ImageResourceHighlight);
+            Assert.Null(read.RowVersion);
         }
     }
 }

@@ -624,8 +624,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             row["ImageToolTip"] = AccountStatus.ImageModel.ImageType.ImageToolTip;
             row["ImageResourceID"] = AccountStatus.ImageModel.ImageResource.ImageResourceID;
             row["ImageResourceName"] = AccountStatus.ImageModel.ImageResource.ImageResourceName;
-            // Null model strings become DBNull through the indexer. Reading them back with a
-            // direct cast in GetAccountStatusModelFromRow would then fail.
+            // Null model strings become DBNull through the indexer; GetAccountStatusModelFromRow
+            // reads them back as null.
             row["ImageResourceHighlight"] = AccountStatus.ImageModel.ImageResource.ImageResourceHighlight;
             row["ImageResourceRowVersion"] = AccountStatus.ImageModel.ImageResource.RowVersion;
             row["ImageResourceTypeID"] = AccountStatus.ImageModel.ImageResource.ImageResourceType.ImageResourceTypeID;
@@ -683,37 +683,37 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
             if (Row != null)
             {
                 AccountStatus = new NORDABEX.UMS.Shared.Models.AccountStatus();
-                // These direct casts throw InvalidCastException if any cell holds DBNull. Both
-                // callers catch that through their general Exception handler and show it as a
-                // message. The row versions read at load are copied back unchanged, so the update
-                // or delete sends the versions the grid last loaded.
+                // Text and row-version cells are read with 'as', so a DBNull stored for a null
+                // model value reads back as null; the number and flag cells never hold DBNull.
+                // The row versions read at load are copied back unchanged, so the update or delete
+                // sends the versions the grid last loaded.
                 AccountStatus.AccountStatusID = (Int32)Row["AccountStatusID"];
-                AccountStatus.AccountStatusDescription = (String)Row["AccountStatus"];
+                AccountStatus.AccountStatusDescription = Row["AccountStatus"] as String;
                 AccountStatus.IsSystem = (Boolean)Row["IsSystem"];
-                AccountStatus.RowVersion = (byte[])Row["Version_No"];
+                AccountStatus.RowVersion = Row["Version_No"] as byte[];
                 AccountStatus.ImageModel = new NORDABEX.UMS.Shared.Models.ImageModel();
                 AccountStatus.ImageModel.ImageMappingID = (Int32)Row["ImageMappingID"];
                 AccountStatus.ImageModel.SortOrder = (Int32)Row["SortOrder"];
                 AccountStatus.ImageModel.StatusID = (Int32)Row["StatusID"];
-                AccountStatus.ImageModel.RowVersion = (byte[])Row["ImageMappingRowVersion"];
+                AccountStatus.ImageModel.RowVersion = Row["ImageMappingRowVersion"] as byte[];
                 // Altered date and user are not kept in the grid table. They are set to
                 // DateTime.MinValue and an empty User so the model never carries nulls for them.
                 AccountStatus.ImageModel.DateAltered = DateTime.MinValue;
                 AccountStatus.ImageModel.UserAltered = new NORDABEX.UMS.Shared.Models.User();
                 AccountStatus.ImageModel.ImageType = new NORDABEX.UMS.Shared.Models.ImageType();
                 AccountStatus.ImageModel.ImageType.ImageTypeID = (Int32)Row["ImageTypeID"];
-                AccountStatus.ImageModel.ImageType.ImageTypeName = (String)Row["ImageTypeName"];
-                AccountStatus.ImageModel.ImageType.ImageToolTip = (String)Row["ImageToolTip"];
+                AccountStatus.ImageModel.ImageType.ImageTypeName = Row["ImageTypeName"] as String;
+                AccountStatus.ImageModel.ImageType.ImageToolTip = Row["ImageToolTip"] as String;
                 AccountStatus.ImageModel.ImageResource = new NORDABEX.UMS.Shared.Models.ImageResource();
                 AccountStatus.ImageModel.ImageResource.ImageResourceID = (Int32)Row["ImageResourceID"];
-                AccountStatus.ImageModel.ImageResource.ImageResourceName = (String)Row["ImageResourceName"];
-                AccountStatus.ImageModel.ImageResource.ImageResourceHighlight = (String)Row["ImageResourceHighlight"];
-                AccountStatus.ImageModel.ImageResource.RowVersion = (byte[])Row["ImageResourceRowVersion"];
+                AccountStatus.ImageModel.ImageResource.ImageResourceName = Row["ImageResourceName"] as String;
+                AccountStatus.ImageModel.ImageResource.ImageResourceHighlight = Row["ImageResourceHighlight"] as String;
+                AccountStatus.ImageModel.ImageResource.RowVersion = Row["ImageResourceRowVersion"] as byte[];
                 AccountStatus.ImageModel.ImageResource.DateAltered = DateTime.MinValue;
                 AccountStatus.ImageModel.ImageResource.UserAltered = new NORDABEX.UMS.Shared.Models.User();
                 AccountStatus.ImageModel.ImageResource.ImageResourceType = new NORDABEX.UMS.Shared.Models.ImageResourceType();
                 AccountStatus.ImageModel.ImageResource.ImageResourceType.ImageResourceTypeID = (Int32)Row["ImageResourceTypeID"];
-                AccountStatus.ImageModel.ImageResource.ImageResourceType.ImageResourceTypeName = (String)Row["ImageResourceTypeName"];
+                AccountStatus.ImageModel.ImageResource.ImageResourceType.ImageResourceTypeName = Row["ImageResourceTypeName"] as String;
             }
             return AccountStatus;
         }
