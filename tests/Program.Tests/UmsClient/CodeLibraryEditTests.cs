@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -71,6 +72,45 @@ namespace Program.Tests.UmsClient
             Assert.Equal(new DateTime(2026, 3, 25), periods.Rows[2]["BillDate"]);
             Assert.Equal(new DateTime(2026, 2, 28), periods.Rows[2]["StartDate"]);
             Assert.Equal("CP0326", periods.Rows[2]["Code"]);
+        }
+
+        private static EditUDCValue UdcValueDialog(int parentMode, int mode, string text, params object[] row)
+        {
+            var parent = (EditUserDefinedCode)FormatterServices.GetUninitializedObject(typeof(EditUserDefinedCode));
+            Set(parent, typeof(NordabexBaseForm), "intFormMode", parentMode);
+            var form = (EditUDCValue)FormatterServices.GetUninitializedObject(typeof(EditUDCValue));
+            Set(form, typeof(NordabexBaseForm), "intFormMode", mode);
+            form.FormParent = parent;
+            Set(form, typeof(NordabexBaseEditForm), "eprValidate", new NordabexErrorProvider());
+            var value = new NordabexLblStrTxtGrp();
+            value.NordabexTextBox.Text = text;
+            Set(form, typeof(EditUDCValue), "ltgUDCVal", value);
+            var values = new DataTable("UDCValue");
+            values.Columns.Add("UDCValID", typeof(long));
+            values.Columns.Add("UDCVal", typeof(string));
+            values.Columns.Add("IsDefault", typeof(bool));
+            values.Columns.Add("UDCID", typeof(int));
+            values.Rows.Add(row);
+            form.DataSource = new DataSet();
+            ((DataSet)form.DataSource).Tables.Add(values);
+            return form;
+        }
+
+        // Edit User Defined Code, a saved code: a value added to it passes the dialog's check (the
+        // code hands no grid over in this mode) and goes to the server under the code's UDCID.
+        [Fact]
+        public void ValueAddedToASavedCodeIsSentWithTheCodesID()
+        {
+            var form = UdcValueDialog(NordabexBaseForm.FormModes.Edit, NordabexBaseForm.FormModes.Add, "Pump", 0L, "Pump", false, DBNull.Value);
+            form.UDCid = 5;
+
+            Assert.True(form.IsValidData());
+            using (var server = new ModuleRule.Server())
+            {
+                Assert.True((bool)ModuleRule.Run(typeof(EditUDCValue), form, "Save"));
+                Assert.Equal("ICodeLibrary.EditUDCVal", server.Calls.Single().Split('(')[0]);
+                Assert.Contains("<UDCID>5</UDCID>", (string)server.Arguments.Single()[0]);
+            }
         }
 
         // Setup Account Status, edit or delete: a status listed without tooltip, highlight or row

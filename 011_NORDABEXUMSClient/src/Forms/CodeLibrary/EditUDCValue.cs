@@ -49,16 +49,16 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
         {
             try
             {
-                // A parent in edit mode takes the row into its own data and saves it later;
-                // otherwise the value goes straight to the server.
-                if (FormParent.FormMode == NordabexFormMode.Edit)
+                // A parent in add mode (a code not saved yet) takes the row into its own data and
+                // saves it later; otherwise the value goes straight to the server.
+                if (FormParent.FormMode == NordabexFormMode.Add)
                 {
                     FormParent.MergeInfo((DataSet)DataSource);
                     FormParent.Refresh();
                 }
                 else
                 {
-                    if (base.FormMode == NordabexFormMode.Edit)
+                    if (base.FormMode == NordabexFormMode.Add)
                     {
                         ((DataSet)DataSource).Tables["UDCValue"].Rows[0]["UDCID"] = intudcid;
                     }
@@ -94,9 +94,10 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
 
         public override bool IsValidData()
         {
-            // Duplicates are only checked against the parent grid when the parent is in edit mode;
-            // otherwise validation always passes and dtbUDCVal is never read.
-            if (FormParent.FormMode == NordabexFormMode.Edit)
+            // Duplicates are only checked against the parent grid when the parent is in add mode,
+            // the only mode that hands its grid over; otherwise validation always passes and
+            // dtbUDCVal is never read.
+            if (FormParent.FormMode == NordabexFormMode.Add)
             {
                 DataRow[] drow = new DataRow[1];
                 // Escapes single quotes for the DataTable filter syntax, so a value like O'Brien
