@@ -104,12 +104,12 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                 // matches instead of breaking the expression. Leading and trailing spaces are
                 // trimmed before comparing.
                 drow = dtbUDCVal.Select("UDCVal = '" + ltgUDCVal.TextBoxText.Trim().Replace("'", "''") + "'");
-                // When editing, the row being edited is already in the parent table, so one match
-                // is itself and only more than one counts as a duplicate. A new value must match
-                // nothing.
+                // When editing, the row being edited is already in the parent table, so a match
+                // counts as a duplicate only if it is another row (another UDCValID). A new value
+                // must match nothing.
                 if (EditValue == true)
                 {
-                    if (drow.Length > 1)
+                    if (Array.Exists(drow, r => !r["UDCValID"].Equals(((DataSet)DataSource).Tables["UDCValue"].Rows[0]["UDCValID"])))
                     {
                         SetError(ltgUDCVal, Globalization.GetMessage(((int)Enumerations.ClientExceptionName.MSG_UNIQUE_UDCVALUES).ToString()));
                         return false;
