@@ -1,6 +1,11 @@
+using System.Reflection;
 using System.Windows.Forms;
+using NORDABEX.UMS.Client.Forms.Common;
 using NORDABEX.UMS.FWK.UI;
+using NORDABEX.UMS.FWK.UI.ErrorProvider;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
+using NORDABEX.UMS.FWK.UI.NordabexForms;
+using Program.Tests.Modules;
 using Xunit;
 
 namespace Program.Tests.UmsClient
@@ -35,6 +40,33 @@ namespace Program.Tests.UmsClient
                 code.NordabexTextBox.ValidateData();
                 Assert.True(code.NordabexTextBox.IsValid);
                 Assert.Equal("", code.NordabexTextBox.MessageKey);
+            }
+        }
+
+        // Location permit (AddEditLocationPermit), laid out by its own designer: a permit number with
+        // digits, as permit numbers are, and a description with them pass their boxes' checks.
+        [Fact]
+        public void LocationPermitNumberMayHoldDigits()
+        {
+            var form = ModuleRule.Without<AddEditLocationPermit>(typeof(Form));
+            using (form)
+            {
+                // The OK/Cancel buttons hold WPF elements, so the group is made without them.
+                var buttons = ModuleRule.Without<NordabexOKCancelBtnGrp>(typeof(NordabexUserControl));
+                form.Controls.Add(buttons);
+                typeof(NordabexBaseEditForm).GetField("ocgOKCancel", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(form, buttons);
+                typeof(NordabexBaseEditForm).GetField("eprValidate", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(form, new NordabexErrorProvider());
+                ModuleRule.Run(form, "InitializeComponent");
+                var permit = (NordabexLblStrTxtGrp)ModuleRule.Get(form, "ltgPermitNo");
+
+                permit.NordabexTextBox.Text = "BP-2024-17";
+                permit.NordabexTextBox.ValidateData();
+                Assert.True(permit.NordabexTextBox.IsValid, permit.NordabexTextBox.MessageKey);
+
+                var description = (NordabexLblStrTxtGrp)ModuleRule.Get(form, "ltgDescription");
+                description.NordabexTextBox.Text = "Sprinkler, 2nd floor";
+                description.NordabexTextBox.ValidateData();
+                Assert.True(description.NordabexTextBox.IsValid, description.NordabexTextBox.MessageKey);
             }
         }
     }

@@ -124,7 +124,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
             this.ltgPermitNo.TextBoxText = "";
             this.ltgPermitNo.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgPermitNo.TextBoxWidth = 278;
-            this.ltgPermitNo.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.LettersOnly;
+            this.ltgPermitNo.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.AlphaNumeric;
             this.ltgPermitNo.ViewEnabled = false;
             this.ltgPermitNo.Load += new System.EventHandler(this.ltgPermitNo_Load);
             // 
@@ -157,7 +157,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
             this.ltgDescription.TextBoxText = "";
             this.ltgDescription.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.ltgDescription.TextBoxWidth = 278;
-            this.ltgDescription.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.LettersOnly;
+            this.ltgDescription.Type = NORDABEX.UMS.FWK.UI.StringValidationExpression.AlphaNumeric;
             this.ltgDescription.ViewEnabled = false;
             // 
             // NordabexTextBox
