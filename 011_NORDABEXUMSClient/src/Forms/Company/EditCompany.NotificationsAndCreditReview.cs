@@ -270,9 +270,6 @@ namespace NORDABEX.UMS.Client.Forms.Company
             catch (FacadeException ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Unlike the other handlers, a FacadeException here is shown and then rethrown to
-                // the caller.
-                throw;
             }
             catch (Exception ex)
             {
