@@ -1414,6 +1414,8 @@ namespace NORDABEX.UMS.Client.Forms.Common
         public override bool IsValidData()
         {
             bool valid = true;
+            // Kept apart from valid, which the checks below set back to true.
+            bool fileFound = true;
             if (dialog.FileName.Trim() != String.Empty)
             {
                 // A path equal to the stored document name in Edit mode is not checked on disk,
@@ -1423,7 +1425,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                     if (!File.Exists(dialog.FileName))
                     {
                         base.SetError(dialog, Globalization.GetMessage(283.ToString()));
-                        valid = false;
+                        fileFound = false;
                     }
                 }
             }
@@ -1452,7 +1454,7 @@ namespace NORDABEX.UMS.Client.Forms.Common
                 }
             }
 
-            return valid;
+            return valid && fileFound;
         }
         private void chkIsGrace_CheckedChanged(System.Object sender, System.EventArgs e)
         {
