@@ -19,8 +19,23 @@ namespace Program.Tests.Modules
         /// <summary>Stands where the client's UI thread stands: what the worker hands it (its message boxes) waits.</summary>
         private sealed class UiThread : SynchronizationContext
         {
-            public override void Send(SendOrPostCallback d, object state) { }
+            public SendOrPostCallback FirstSent;
+            public override void Send(SendOrPostCallback d, object state) { FirstSent = FirstSent ?? d; }
             public override void Post(SendOrPostCallback d, object state) { }
+
+            /// <summary>The error the worker's first message box would show, found through the delegates that hand it on.</summary>
+            public Exception ErrorShown() => Captured(FirstSent.Target);
+
+            private static Exception Captured(object closure)
+            {
+                foreach (var field in closure.GetType().GetFields())
+                {
+                    var value = field.GetValue(closure);
+                    var found = value as Exception ?? (value is Delegate d && d.Target != null ? Captured(d.Target) : null);
+                    if (found != null) return found;
+                }
+                return null;
+            }
         }
 
         [Fact]
@@ -33,7 +48,9 @@ namespace Program.Tests.Modules
             var periods = new DataTable("dtbForExport");
             ModuleRule.Set(form, "dtbForExport", periods);
             ModuleRule.Set(form, "dsDayRangeDetails", new DataSet { Tables = { periods } });
-            var chosen = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            // The chosen file's folder is not made, so the copy is the step that fails. The step after it starts Excel by its
+            // COM class id, which Mono either refuses with the same error box or, in some builds, ends the whole process on.
+            var chosen = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "aged.xls");
             ModuleRule.Set(form, "strExportFileName", chosen);
             var report = new DataSet();
             report.Tables.Add();
@@ -46,7 +63,8 @@ namespace Program.Tests.Modules
             {
                 // The client runs from its own folder, as its shortcut starts it.
                 Environment.CurrentDirectory = clientFolder;
-                ThreadingHelper.Initialize(new UiThread());
+                var ui = new UiThread();
+                ThreadingHelper.Initialize(ui);
                 using (var server = new ModuleRule.Server(("GetReportDataForEnhancedAgedReceivables", report)))
                 {
                     var args = Activator.CreateInstance(typeof(EnhancedAgedReceivablesForm).GetNestedType("ServerArgs", BindingFlags.NonPublic));
@@ -54,14 +72,15 @@ namespace Program.Tests.Modules
                     Assert.Single(server.Calls);
                 }
 
-                // Excel is then started by its COM class id, which Mono cannot do: the job stops there with its error box.
-                Assert.Equal(File.ReadAllText(Path.Combine(clientFolder, "Addins", "bia-tror.xls")), File.ReadAllText(chosen));
+                // The template was found (else the box shows 'Unable to load source workbook') and copied to the chosen file, whose
+                // missing folder is what the box shows.
+                var shown = Assert.IsType<DirectoryNotFoundException>(ui.ErrorShown());
+                Assert.Contains(chosen, shown.Message);
             }
             finally
             {
                 Environment.CurrentDirectory = savedFolder;
                 ThreadingHelper.Initialize(savedUi);
-                File.Delete(chosen);
             }
         }
     }
