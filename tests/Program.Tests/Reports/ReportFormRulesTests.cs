@@ -89,5 +89,23 @@ namespace Program.Tests.Reports
             var fromDate = form.Report.ParameterFields.Find("prmFromDate", null);
             Assert.Equal(new DateTime(2024, 6, 30), ((ParameterDiscreteValue)fromDate.CurrentValues[0]).Value);
         }
+
+        // Mailing labels for new customers from 1 Jan to 31 Mar 2024: the report's from and
+        // through parameters get the From and To dates, not each other's.
+        [Fact]
+        public void MailingLabelsDateRangeParametersKeepTheirEnds()
+        {
+            var form = (CustomerMailingLabels)FormatterServices.GetUninitializedObject(typeof(CustomerMailingLabels));
+            ModuleRule.Set(form, "From", new NordabexLblDatePickerControl { DatePickerValue = new DateTime(2024, 1, 1) });
+            ModuleRule.Set(form, "ldpDateRangeTo", new NordabexLblDatePickerControl { DatePickerValue = new DateTime(2024, 3, 31) });
+            form.Report = new ReportDocument();
+
+            ModuleRule.Run(form, "SetParams");
+
+            var from = form.Report.ParameterFields.Find("prmDateServiceOnFrom", null);
+            var through = form.Report.ParameterFields.Find("prmDateServiceOnThrough", null);
+            Assert.Equal(new DateTime(2024, 1, 1), ((ParameterDiscreteValue)from.CurrentValues[0]).Value);
+            Assert.Equal(new DateTime(2024, 3, 31), ((ParameterDiscreteValue)through.CurrentValues[0]).Value);
+        }
     }
 }

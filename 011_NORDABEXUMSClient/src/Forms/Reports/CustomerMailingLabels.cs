@@ -907,7 +907,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 objPF.CurrentValues.Clear();
                 this.objDiscerete = null;
                 this.objDiscerete = new ParameterDiscreteValue();
-                this.objDiscerete.Value = From.DatePickerValue;
+                this.objDiscerete.Value = ldpDateRangeTo.DatePickerValue;
                 objPF.CurrentValues.Add(this.objDiscerete);
             }
 
@@ -918,7 +918,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
                 objPF.CurrentValues.Clear();
                 this.objDiscerete = null;
                 this.objDiscerete = new ParameterDiscreteValue();
-                this.objDiscerete.Value = ldpDateRangeTo.DatePickerValue;
+                this.objDiscerete.Value = From.DatePickerValue;
                 objPF.CurrentValues.Add(this.objDiscerete);
             }
         }
