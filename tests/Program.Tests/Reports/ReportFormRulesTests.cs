@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -9,6 +10,7 @@ using CrystalDecisions.Shared;
 using NORDABEX.UMS.Client.Forms.Reports;
 using NORDABEX.UMS.FWK.UI;
 using NORDABEX.UMS.FWK.UI.CheckBox;
+using NORDABEX.UMS.FWK.UI.ComboBox;
 using NORDABEX.UMS.FWK.UI.NordabexBtnGrp;
 using NORDABEX.UMS.Shared.Models.AMS;
 using Program.Tests.Modules;
@@ -106,6 +108,31 @@ namespace Program.Tests.Reports
             var through = form.Report.ParameterFields.Find("prmDateServiceOnThrough", null);
             Assert.Equal(new DateTime(2024, 1, 1), ((ParameterDiscreteValue)from.CurrentValues[0]).Value);
             Assert.Equal(new DateTime(2024, 3, 31), ((ParameterDiscreteValue)through.CurrentValues[0]).Value);
+        }
+
+        // Customer list or mailing labels run with Waiting checked, then again with it cleared:
+        // the second run sends only the blank waiting flag, not the first run's "1" as well.
+        [Theory]
+        [InlineData(typeof(CustomerMailingLabels), "nordabexCheckBox3")]
+        [InlineData(typeof(CustomerList), "chkWaiting")]
+        public void WaitingFlagIsNotKeptFromTheLastRun(Type report, string waitingBox)
+        {
+            var form = (NordabexReportBaseForm)FormatterServices.GetUninitializedObject(report);
+            foreach (var control in report.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (control.FieldType == typeof(NordabexCheckBox) || control.FieldType == typeof(NordabexCombo))
+                    control.SetValue(form, Activator.CreateInstance(control.FieldType));
+            foreach (var limit in new (string field, object value)[] { ("dsLimitOptionFilter", new DataSet()), ("dsCodeFilter", new DataSet()),
+                ("dtbSelectedCodeFilter", new DataTable("CodeFilter")), ("dtbCompany", new DataTable("tblCompany")), ("lcgLimitOptions", new NordabexLblComboGrp()) })
+                typeof(BaseLimitOptions).GetField(limit.field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, limit.value);
+            ModuleRule.Run(form, "CreateTables");
+            var waiting = (NordabexCheckBox)ModuleRule.Get(form, waitingBox);
+
+            waiting.Checked = true;
+            ModuleRule.Run(form, "PrepareReport");
+            waiting.Checked = false;
+            ModuleRule.Run(form, "PrepareReport");
+
+            Assert.Equal(new[] { " " }, form.DataSource.Tables["xyzUtilityStatusID"].Rows.Cast<DataRow>().Select(r => (string)r["UtilityStatusID"]));
         }
     }
 }

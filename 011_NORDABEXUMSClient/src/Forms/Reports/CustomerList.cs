@@ -309,6 +309,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             dtbDateServiceOn.Clear();
             dtbUtilityStatus.Clear();
             dtbCustomerIsActive.Clear();
+            dtbUtilityStatusID.Clear();
             dtbCustomerEmailLimit.Clear();
 
             // The report type's SelectedValue must parse as an int. If nothing is selected or the

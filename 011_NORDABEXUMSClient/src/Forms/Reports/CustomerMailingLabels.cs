@@ -751,6 +751,7 @@ namespace NORDABEX.UMS.Client.Forms.Reports
             dtbDateServiceOn.Clear();
             dtbUtilityStatus.Clear();
             dtbCustomerIsActive.Clear();
+            dtbUtilityStatusID.Clear();
             dtbCustomerEmailLimit.Clear();
             #endregion
 
