@@ -1726,10 +1726,9 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
             DataTable dtbPostDateRange = new DataTable();
             dtbPostDateRange = RemoteObjects.Invoke((IProcessUtils objProcessUtils) => objProcessUtils.GetCompanyPostDateRange(NORDABEXInit.CompanyID));
             // When the company has no posting date range, the range check is skipped and this
-            // method returns true at once.
+            // method returns the result of the grid date check above.
             if (dtbPostDateRange.Rows.Count == 0)
             {
-                blnV = true;
                 return blnV;
             }
             else
