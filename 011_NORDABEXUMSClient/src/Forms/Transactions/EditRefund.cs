@@ -1572,7 +1572,7 @@ namespace NORDABEX.UMS.Client.Forms.Transactions
                             drowRefund["TranTypeID"] = (int)Enumerations.TransactionType.CreditRefund;
                         }
 
-                        drowRefund["TransIdentifier"] = NORDABEXInit.UserIDNo;
+                        drowRefund["TransIdentifier"] = intCustomerID;
                         drowRefund["ServiceLocationID"] = dtbRefund.Rows[i]["ServiceLocationID"];
                         drowRefund["Amount"] = dtbRefund.Rows[i]["Refund"].ToString();
                         drowRefund["StatementID"] = 0;
