@@ -327,12 +327,11 @@ namespace NORDABEX.UMS.Client.Forms.WorkOrder
         }        
 
         /// <summary>
-        /// Cancel collects the ticks just as Save does, so the caller's selected-meters table is
-        /// rewritten whichever button is pressed.
+        /// Cancel leaves the caller's selected-meters table as it was; only Save collects the
+        /// ticks into it. The base form closes the window.
         /// </summary>
         private void ocgOKCancel_CancelClicked()
         {
-            dtbServiceOrderSelectedMeters = AddMetersToTable();
         }
 
 
