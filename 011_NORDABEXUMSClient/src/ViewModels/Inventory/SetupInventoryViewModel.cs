@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using System.Diagnostics.CodeAnalysis;
 using NORDABEX.UMS.Client.Common.ViewModels.Common.FilterConditions;
+using NORDABEX.UMS.SDK.Common.Utils.Extensions;
 
 namespace NORDABEX.UMS.Client.ViewModels.Inventory
 {
@@ -31,6 +32,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
             IsInventoryModelContext = false;
 
             _FilterConditions = new BindingListFilterConditionsViewModel<InventoryItemViewModel>();
+            _FilterConditions.AllItems.AddRange(InventoryItems);
         }
 
         public bool IsInventoryModelContext { get; set; }
