@@ -135,9 +135,8 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
         public CompanyStatementCustomFieldsViewModel SelectedCustomField
         {
             get { return _SelectedCustomField; }
-            // While nothing is selected yet, the backing field is not assigned and no change is
-            // raised. Only the filter's SelectedItem is set, and that raises SelectedItemChanged,
-            // which calls this setter again.
+            // Setting the filter's SelectedItem raises SelectedItemChanged, which calls this
+            // setter again.
             set
             {
                 if (_SelectedCustomField != null)
@@ -146,9 +145,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
                     // it.
                     SaveItem(_SelectedCustomField);
                     IsSaving = false;
-                    _SelectedCustomField = value;
-                    OnPropertyChanged(() => SelectedCustomField);
                 }
+                _SelectedCustomField = value;
+                OnPropertyChanged(() => SelectedCustomField);
 
                 _CustomFieldsFilterConditions.SelectedItem = value;
             }
