@@ -259,6 +259,20 @@ namespace Program.Tests.Modules
         }
 
         [Fact]
+        public void Cityworks_reads_a_service_request_s_id_and_address_from_the_request_s_own_field_names()
+        {
+            var settings = new Newtonsoft.Json.JsonSerializerSettings
+            {
+                ContractResolver = new CityworksModelContractResolver(NORDABEX.UMS.Shared.Models.ServiceOrders.ServiceOrderType.ServiceRequest)
+            };
+
+            var request = Newtonsoft.Json.JsonConvert.DeserializeObject<CityworksDisplayModel>("{\"RequestId\":\"12\",\"ProbAddress\":\"1 Main St\"}", settings);
+
+            Assert.Equal("12", request.Id);
+            Assert.Equal("1 Main St", request.Address);
+        }
+
+        [Fact]
         public void Adp_batch_process_wants_a_process_type_and_an_address_option_only_for_geocoding()
         {
             var viewModel = new AdpBatchProcessViewModel(new AdpBatchProcessModel()) { IsDataAnnotationValidationEnabled = true };

@@ -7,8 +7,7 @@ using System.Reflection;
 namespace NORDABEX.UMS.Cityworks.Shared.Utils
 {
     /// <summary>
-    /// Renames JSON properties per entity type so one display model can read Cityworks payloads;
-    /// only work orders have a rename map.
+    /// Renames JSON properties per entity type so one display model can read Cityworks payloads.
     /// </summary>
     public class CityworksModelContractResolver : DefaultContractResolver
     {
@@ -51,7 +50,15 @@ namespace NORDABEX.UMS.Cityworks.Shared.Utils
                 };
             }
 
-            // Null map means service requests keep the display model's own property names.
+            if (_entityType == ServiceOrderType.ServiceRequest)
+            {
+                return new Dictionary<string, string>
+                {
+                    { nameof(Models.CityworksDisplayModel.Id), nameof(Models.ServiceRequestProperty.RequestId) },
+                    { nameof(Models.CityworksDisplayModel.Address), nameof(Models.ServiceRequestProperty.ProbAddress) }
+                };
+            }
+
             return null;
         }
     }
