@@ -64,5 +64,21 @@ namespace Program.Tests.Foundation
                 Assert.Equal("", errors.GetError(months));
             }
         }
+
+        // A form checks several boxes with one validator: a box that fails after another already
+        // failed is refused too, so a chained check on it is not run.
+        [Fact]
+        public void IsValid_RefusesASecondFailingBoxInTheSamePass()
+        {
+            using (var errors = new NordabexErrorProvider())
+            using (var name = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblTxtGrp { LabelText = "Name:" })
+            using (var months = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblTxtGrp { LabelText = "Past no. of months:", TextBoxText = "abc" })
+            {
+                var validator = new Validator(errors);
+
+                Assert.False(validator.IsValid(name, ValidMethods.IsEmpty));
+                Assert.False(validator.IsValid(months, ValidMethods.IsNumeric));
+            }
+        }
     }
 }

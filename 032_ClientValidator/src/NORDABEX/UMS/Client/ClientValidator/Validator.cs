@@ -178,9 +178,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                 strErrMessage = Globalization.GetMessage(Enumerations.ClientExceptionName.EMPTY_VALIDATOR);
                 strErrMessage = this.GetValidMessage(strErrMessage, this.ctrlPlaceHolder1, ctrlName);
                 SetError(controlName, strErrMessage);
-                // After a failure in a case block, the return sits inside this if. Once the status
-                // is already false, a later failure falls through to break and the method returns
-                // true, even though the error is still shown.
+                // The first failure of a pass clears the status; every failure, first or later,
+                // returns false.
                 if (blnValidationStatus)
                 {
                     blnValidationStatus = false;
@@ -206,6 +205,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -226,6 +227,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -246,6 +249,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -266,6 +271,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -286,6 +293,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -308,6 +317,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -328,6 +339,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -359,6 +372,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -389,6 +404,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -460,6 +477,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -482,6 +501,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -504,6 +525,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -524,6 +547,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -545,6 +570,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -561,6 +588,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                                 blnValidationStatus = false;
                                 return false;
                             }
+
+                            return false;
                         }
                         else
                         {
@@ -630,6 +659,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -664,6 +695,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -681,6 +714,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                                 blnValidationStatus = false;
                                 return false;
                             }
+
+                            return false;
                         }
                         else
                         {
@@ -852,6 +887,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                             blnValidationStatus = false;
                             return false;
                         }
+
+                        return false;
                     }
                     else
                     {
@@ -902,6 +939,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                     blnValidationStatus = false;
                     return false;
                 }
+
+                return false;
             }
             else
             {
@@ -944,6 +983,8 @@ namespace NORDABEX.UMS.Client.ClientValidator
                     blnValidationStatus = false;
                     return false;
                 }
+
+                return false;
             }
             else
             {
