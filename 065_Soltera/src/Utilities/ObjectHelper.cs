@@ -206,7 +206,7 @@ namespace Soltera.Utilities
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="eventHandler"></param>
-        public static void RemoveEventSubscribers<T>(EventHandler<T> eventHandler) where T : EventArgs
+        public static void RemoveEventSubscribers<T>(ref EventHandler<T> eventHandler) where T : EventArgs
         {
             // A null handler returns at once, since it has no invocation list.
             if (eventHandler == null) return;
