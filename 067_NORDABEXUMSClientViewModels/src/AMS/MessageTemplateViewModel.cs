@@ -381,7 +381,7 @@ namespace NORDABEX.UMS.Client.ViewModels.AMS
 		}
 
 		public MessageTemplateViewModelCollection(IEnumerable<MessageTemplate> list)
-			: this(list.Select(p => new MessageTemplateViewModel()))
+			: this(list.Select(p => MessageTemplateViewModel.FromModel(p)))
 		{
 		}
 	}

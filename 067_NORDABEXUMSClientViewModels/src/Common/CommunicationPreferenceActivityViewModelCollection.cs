@@ -16,10 +16,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         { }
 
         /// <summary>
-        /// Each model yields a new, empty view model; no field of the model is copied here.
+        /// Each model is mapped into its view model, which starts with no changes.
         /// </summary>
         public CommunicationPreferenceActivityViewModelCollection(IEnumerable<CommunicationPreferenceActivity> list)
-            : this(list.Select(p => new CommunicationPreferenceActivityViewModel()))
+            : this(list.Select(p => CommunicationPreferenceActivityViewModel.FromModel(p)))
         { }
 
     }

@@ -247,9 +247,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         #region Constructors
         public CommunicationPreferenceMessageTemplateViewModelCollection(System.Collections.Generic.IEnumerable<CommunicationPreferenceMessageTemplateViewModel> list) : base(list) { }
         /// <summary>
-        /// Creates one view model per model, but the model values are not passed into them.
+        /// Creates one view model per model, mapped from it and starting with no changes.
         /// </summary>
-        public CommunicationPreferenceMessageTemplateViewModelCollection(System.Collections.Generic.IEnumerable<CommunicationPreferenceMessageTemplate> list) : this(list.Select(p => new CommunicationPreferenceMessageTemplateViewModel()))
+        public CommunicationPreferenceMessageTemplateViewModelCollection(System.Collections.Generic.IEnumerable<CommunicationPreferenceMessageTemplate> list) : this(list.Select(p => CommunicationPreferenceMessageTemplateViewModel.FromModel(p)))
         {
         }
         #endregion Constructors

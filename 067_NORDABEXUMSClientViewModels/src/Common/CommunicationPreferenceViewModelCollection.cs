@@ -16,10 +16,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Common
         { }
 
         /// <summary>
-        /// Each model yields a new, empty view model; no field of the model is copied here.
+        /// Each model is mapped into its view model.
         /// </summary>
         public CommunicationPreferenceViewModelCollection(IEnumerable<CommunicationPreference> list)
-            : this(list.Select(p => new CommunicationPreferenceViewModel()))
+            : this(list.Select(p => CommunicationPreferenceViewModel.FromModel(p)))
         { }
 
         /// <summary>

@@ -19,10 +19,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Inventory
         }
 
         /// <summary>
-        /// Each model yields a fresh HazardLevelViewModel; no values are copied from the model
-        /// here.
+        /// Each model is mapped into its HazardLevelViewModel, with its ID, code, description and
+        /// row version.
         /// </summary>
-        public HazardLevelViewModelCollection(IEnumerable<HazardLevel> list) : this(list.Select(p => new HazardLevelViewModel()))
+        public HazardLevelViewModelCollection(IEnumerable<HazardLevel> list) : this(list.Select(p => HazardLevelViewModel.FromModel(p)))
         {
 
         }

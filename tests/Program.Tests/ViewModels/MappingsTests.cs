@@ -1,7 +1,12 @@
 using NORDABEX.UMS.Client.ViewModels;
+using NORDABEX.UMS.Client.ViewModels.AMS;
+using NORDABEX.UMS.Client.ViewModels.Common;
+using NORDABEX.UMS.Client.ViewModels.Common.Information;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Shared.Models.AMS;
+using NORDABEX.UMS.Shared.Models.Common;
 using NORDABEX.UMS.Shared.Models.Inventory;
 using Xunit;
 
@@ -82,6 +87,23 @@ namespace Program.Tests.ViewModels
             Assert.Single(itemTested.InventoryItemUDCs);
             Assert.Single(itemTested.CustomFields);
             Assert.Single(itemTested.InventoryItemType.CompositeItemTemplates);
+        }
+
+        [Fact]
+        public void ACollectionBuiltFromModelsHoldsEachModelsValues()
+        {
+            var values = new object[]
+            {
+                new MessageTemplateViewModelCollection(new[] { new MessageTemplate { MessageTemplateID = 7 } })[0].MessageTemplateID,
+                new CommunicationPreferenceActivityViewModelCollection(new[] { new CommunicationPreferenceActivity { CommunicationActivityID = 7 } })[0].CommunicationActivityID,
+                new CommunicationPreferenceTypeViewModelCollection(new[] { new CommunicationPreferenceType { CommunicationTypeID = 7 } })[0].CommunicationTypeID,
+                new PhoneTypeViewModelCollection(new[] { new PhoneType { PhoneTypeID = 7 } })[0].PhoneTypeID,
+                new UserReportViewModelCollection(new[] { new UserReport { UserReportID = 7 } })[0].UserReportID,
+                new HazardLevelViewModelCollection(new[] { new HazardLevel { HazardLevelID = 7 } })[0].HazardLevelID,
+                new CommunicationPreferenceViewModelCollection(new[] { new CommunicationPreference { PersonID = 7 } })[0].PersonID,
+                new CommunicationPreferenceMessageTemplateViewModelCollection(new[] { new CommunicationPreferenceMessageTemplate { IsAutomatic = true } })[0].IsAutomatic
+            };
+            Assert.Equal(new object[] { 7, 7, 7, 7, 7, 7, 7, true }, values);
         }
     }
 }

@@ -18,11 +18,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
         }
 
         /// <summary>
-        /// Only the count carries over. Each source PhoneType produces a blank view model with ID 0
-        /// and no description.
+        /// Each source PhoneType is mapped into its view model, with its ID, description, system flag
+        /// and row version.
         /// </summary>
         public PhoneTypeViewModelCollection(IEnumerable<PhoneType> list)
-            : this(list.Select(p => new PhoneTypeViewModel()))
+            : this(list.Select(p => PhoneTypeViewModel.FromModel(p)))
         {
         }
     }

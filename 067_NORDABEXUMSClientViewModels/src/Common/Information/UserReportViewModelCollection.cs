@@ -18,11 +18,10 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Information
         }
 
         /// <summary>
-        /// Only the number of items carries over. Each source UserReport becomes a new, empty view
-        /// model, and none of its values are copied.
+        /// Each source UserReport is mapped into its view model, values and all.
         /// </summary>
         public UserReportViewModelCollection(IEnumerable<UserReport> list)
-            : this(list.Select(p => new UserReportViewModel()))
+            : this(list.Select(p => UserReportViewModel.FromModel(p)))
         {
         }
     }
