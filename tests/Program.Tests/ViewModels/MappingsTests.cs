@@ -2,6 +2,7 @@ using NORDABEX.UMS.Client.ViewModels;
 using NORDABEX.UMS.Client.ViewModels.AMS;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Client.ViewModels.Common.Information;
+using NORDABEX.UMS.Client.ViewModels.Common.Notes;
 using NORDABEX.UMS.Client.ViewModels.Inventory;
 using NORDABEX.UMS.Client.ViewModels.Utility;
 using NORDABEX.UMS.Shared.Models;
@@ -104,6 +105,20 @@ namespace Program.Tests.ViewModels
                 new CommunicationPreferenceMessageTemplateViewModelCollection(new[] { new CommunicationPreferenceMessageTemplate { IsAutomatic = true } })[0].IsAutomatic
             };
             Assert.Equal(new object[] { 7, 7, 7, 7, 7, 7, 7, true }, values);
+        }
+
+        [Fact]
+        public void ResetFromModelDiscardsAnAttachmentsEditedTypeAndLeavesTheRecordsType()
+        {
+            var type = new DocumentType { DocumentTypeID = 3, DocumentCode = "NOTE" };
+            var attachment = new InventoryItemDocumentViewModel(new Document { DocumentType = type });
+
+            attachment.DocumentCode = "PHOTO";
+            attachment.DocumentTypeID = 4;
+            attachment.ResetFromModel();
+
+            Assert.Equal("NOTE", attachment.DocumentCode);
+            Assert.Equal(3, attachment.DocumentTypeID);
         }
     }
 }

@@ -72,9 +72,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Notes
                 if (DocumentType.DocumentCode != value)
                 {
                     OnPropertyChanging("DocumentCode");
-                    // Writes onto the shared DocumentType object, so every holder of that type
-                    // sees the new code.
-                    DocumentType.DocumentCode = value;
+                    // Takes a copy of the type with the new code, so the record's own type and
+                    // every other holder of it keep theirs until ResetModelFromViewModel.
+                    DocumentType = CopyOfDocumentType(value, DocumentTypeID);
                     OnPropertyChanged("DocumentCode");
                 }
             }
@@ -88,7 +88,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Notes
                 if (DocumentType.DocumentTypeID != value)
                 {
                     OnPropertyChanging("DocumentTypeID");
-                    DocumentType.DocumentTypeID = value;
+                    DocumentType = CopyOfDocumentType(DocumentCode, value);
                     OnPropertyChanged("DocumentTypeID");
                 }
             }
@@ -177,6 +177,11 @@ namespace NORDABEX.UMS.Client.ViewModels.Common.Notes
             Model.DocumentContents = DocumentContents;
             Model.FileName = FileName;
             Model.UserAltered = UserAltered;
+        }
+
+        private DocumentType CopyOfDocumentType(string documentCode, int documentTypeID)
+        {
+            return new DocumentType { DocumentTypeID = documentTypeID, DocumentCode = documentCode, Company = DocumentType.Company, DocumentTypeDescription = DocumentType.DocumentTypeDescription, IsSecured = DocumentType.IsSecured, DateAltered = DocumentType.DateAltered, RowVersion = DocumentType.RowVersion };
         }
         #endregion
     }
