@@ -185,20 +185,20 @@ namespace NORDABEX.UMS.Client.ViewModels.Rates
 			get
 			{
 				//The minimum date for the rate
-				var rateMinDate = _rateModel.RateDetails.Where(d => d.RDTypeID == (int)RDType.Consumption).Min(d => d.EffectiveDate);
+				var rateMinDate = _rateModel.RateDetails.Where(d => d.RDTypeID == (int)RDType.Consumption).Min(d => (DateTime?)d.EffectiveDate) ?? DateTime.MinValue;
 
-				// The rate must have at least one Usage detail; Min over an empty sequence throws
-				// instead of returning a date.
+				// A rate with no Usage detail, or no detail for the listed sizes or items, sets no
+				// earliest date from them, so only the dates it has are checked.
 				if (_rateModel.RateType.RateTypeID == (int) RateType.Codes.MIN_CONS)
 				{
 					//Min allowed for consumption
-					var consMinDate = _rateModel.RateDetails.Where(d => RateMeterSizes.Any(s => s.MeterSizeID == d.MeterSizeID)).Min(d => d.EffectiveDate);
+					var consMinDate = _rateModel.RateDetails.Where(d => RateMeterSizes.Any(s => s.MeterSizeID == d.MeterSizeID)).Min(d => (DateTime?)d.EffectiveDate) ?? DateTime.MinValue;
 					return StartDate >= consMinDate && StartDate >= rateMinDate;
 				}
 				else if (_rateModel.RateType.RateTypeID == (int) RateType.Codes.MFI)
 				{
 					//Min allowed for multi-fixed
-					var mfMinDate = _rateModel.RateDetails.Where(d => RateMultiFixedItems.Any(s => s.MFItemID == d.MFItemID)).Min(d => d.EffectiveDate);
+					var mfMinDate = _rateModel.RateDetails.Where(d => RateMultiFixedItems.Any(s => s.MFItemID == d.MFItemID)).Min(d => (DateTime?)d.EffectiveDate) ?? DateTime.MinValue;
 					return StartDate >= mfMinDate && StartDate >= rateMinDate;
 				}
                 else if (_rateModel.RateType.RateTypeID == (int) RateType.Codes.CONS)
