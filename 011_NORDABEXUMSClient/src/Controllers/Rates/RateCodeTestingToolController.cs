@@ -84,10 +84,10 @@ namespace NORDABEX.UMS.Client.Controllers.Rates
                 // add an initial blank calc item
                 AddMeterUsageRow();
                 // if our rate is a fixed type, prefill the dropdown on the item
-                if (_rateModel.RateType.RateTypeID == (int)Enumerations.RateType.Fixed)
+                if (_rateModel.RateType.RateTypeID == (int)Enumerations.RateType.MultipleFixedItemAndConsumption)
                 {
-                    // Fixed-item rows exist only for fixed rates. Elsewhere MultiFixedItems stays
-                    // unset, which MapRateToTables checks for.
+                    // Fixed-item rows exist only for multi-fixed-item rates. Elsewhere
+                    // MultiFixedItems stays unset, which MapRateToTables checks for.
                     ViewModel.MultiFixedItems = new System.Collections.ObjectModel.ObservableCollection<MultiFixedItem>();
                     ViewModel.RateMultiFixedItems = RemoteObjects.Invoke((ICodeLibrary objLib) =>
                         objLib.ListMFItemsForService(_rateModel.Service.ServiceID).Where(m => _rateModel.RateDetails.Any(r => r.MFItemID == m.MFItemID))).ToModelCollection();
