@@ -97,9 +97,9 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 			if (!this.GetCanFinishCore())
 				return;
 
-			// Finish raises the close request with Cancel true and Cancel raises it with false;
+			// Finish raises the close request with Cancel false and Cancel raises it with true;
 			// listeners receive these values unchanged.
-			this.RaiseRequestCloseWizard(Cancel: true);
+			this.RaiseRequestCloseWizard(Cancel: false);
 		}
 
 		private void DoCancelCommand()
@@ -107,7 +107,7 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards
 			if (!this.GetCanCancelCore())
 				return;
 
-			this.RaiseRequestCloseWizard(Cancel: false);
+			this.RaiseRequestCloseWizard(Cancel: true);
 		}
 		#endregion
 

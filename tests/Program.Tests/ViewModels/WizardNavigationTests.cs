@@ -52,5 +52,23 @@ namespace Program.Tests.ViewModels
             wizard.MoveBack();
             Assert.Same(first, wizard.ActivePageModel);
         }
+
+        // The wizard form closes with OK for an uncancelled close request and with Cancel
+        // otherwise.
+        [Fact]
+        public void FinishAsksToCloseUncancelledAndCancelAsksToCloseCancelled()
+        {
+            var wizard = new Wizard();
+            var page = new Page();
+            wizard.PageModels.Add(page);
+            bool? cancelled = null;
+            wizard.RequestFormClose += (s, e) => cancelled = e.Cancel;
+
+            page.FinishCommand.Execute(null);
+            Assert.False(cancelled);
+
+            page.CancelCommand.Execute(null);
+            Assert.True(cancelled);
+        }
     }
 }
