@@ -21,8 +21,8 @@ namespace Nordabex.Extensions.Attributes
 		public NordabexUrlAttribute( params string[] schemes )
 			: base( DataType.Url )
 		{
-			// A call with no arguments yields an empty array, not null, so it rejects every URL;
-			// only an explicit null array accepts any scheme.
+			// A call with no arguments yields an empty array, which, like an explicit null array,
+			// accepts any scheme.
 			ValidSchemes = schemes;
 		}
 
@@ -41,9 +41,9 @@ namespace Nordabex.Extensions.Attributes
 			// invalid.
 			if( Uri.TryCreate( value as string, UriKind.Absolute, out var uri ) )
 			{
-				// Null means any scheme is accepted, while an empty array means none is; scheme
-				// names compare case-insensitively.
-				if( ValidSchemes == null || ( ValidSchemes.Length != 0 && ValidSchemes
+				// Null or an empty array means any scheme is accepted; scheme names compare
+				// case-insensitively.
+				if( ValidSchemes == null || ( ValidSchemes.Length == 0 || ValidSchemes
 					.Any( s => s.Equals( uri.Scheme, StringComparison.InvariantCultureIgnoreCase ) ) ) )
 				{
 					return true;

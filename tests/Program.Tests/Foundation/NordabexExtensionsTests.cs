@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using Nordabex.Extensions;
+using Nordabex.Extensions.Attributes;
 using Nordabex.Extensions.Http;
 using Program.Tests.Payments;
 using Xunit;
@@ -28,6 +29,17 @@ namespace Program.Tests.Foundation
                 Assert.Equal(HttpStatusCode.NotFound, ex.StatusCode);
                 Assert.Equal("{\"error\":\"no such account\"}", ex.Message);
             }
+        }
+
+        // Applied with no scheme arguments, the URL check takes any absolute URL and still
+        // rejects text that is not one.
+        [Fact]
+        public void UrlAttributeWithNoSchemes_AcceptsAnAbsoluteUrl_AndRejectsOtherText()
+        {
+            var attribute = new NordabexUrlAttribute();
+
+            Assert.True(attribute.IsValid("https://pay.example.com/checkout"));
+            Assert.False(attribute.IsValid("checkout page"));
         }
 
         // LormeRex sends report dates as Unix seconds and reads dispute dates back from them.
