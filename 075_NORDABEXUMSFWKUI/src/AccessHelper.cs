@@ -68,12 +68,12 @@ namespace NORDABEX.UMS.FWK.UI
         /// Checks the given activities against the lowest access level.
         /// </summary>
         /// <param name="Activities">Sequence of activities to check level.</param>
-        /// <returns>True if every activity in the given list has at least the lowest access level.</returns>
+        /// <returns>True if the user has no permissions for at least one activity in the given list.</returns>
         public static bool CanDoNothing(IEnumerable<UMSActivity> Activities)
         {
-            // Unlike the single-activity overload this one is inclusive, so a level equal to None
-            // passes; it does not mirror CanDoNothing(UMSActivity).
-            return HasPermission(Activities, AccessPermission.None, true);
+            // Mirrors CanDoNothing(UMSActivity): the strict check against None, negated, is true
+            // when any listed activity is at or below None.
+            return !HasPermission(Activities, AccessPermission.None, false);
         }
 
         /// <summary>

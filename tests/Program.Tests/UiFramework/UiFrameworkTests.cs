@@ -179,5 +179,30 @@ namespace Program.Tests.UiFramework
                 form.Close();
             }
         }
+
+        // A user with full rights on every listed activity can do something with the list; a
+        // listed activity with no rights row leaves the user able to do nothing, as the
+        // single-activity check says of it.
+        [Fact]
+        public void CanDoNothingOnAListIsFalseWithFullRightsOnEachAndTrueWhenOneHasNone()
+        {
+            var saved = AccessManager.Permissions;
+            try
+            {
+                var rights = new DataTable("Permissions");
+                rights.Columns.Add("ActivityID", typeof(int));
+                rights.Columns.Add("PermissionID", typeof(int));
+                rights.Rows.Add((int)UMSActivity.SETUP_RATE_CODES, (int)AccessPermission.Delete);
+                rights.Rows.Add((int)UMSActivity.SETUP_SERVICES, (int)AccessPermission.Delete);
+                AccessManager.Permissions = rights;
+
+                Assert.False(AccessHelper.CanDoNothing(new[] { UMSActivity.SETUP_RATE_CODES, UMSActivity.SETUP_SERVICES }));
+                Assert.True(AccessHelper.CanDoNothing(new[] { UMSActivity.SETUP_RATE_CODES, UMSActivity.SETUP_METER_SIZE_TYPES }));
+            }
+            finally
+            {
+                AccessManager.Permissions = saved;
+            }
+        }
     }
 }
