@@ -742,7 +742,7 @@ namespace NORDABEX.UMS.Client.VOIPModule
         /// <param name="notifyIcon">The notify icon.</param>
         /// <exception cref="System.ArgumentNullException">notifyIcon</exception>
 
-        private void AcceptNotifyCall(NotifyIcon notifyIcon)
+        internal void AcceptNotifyCall(NotifyIcon notifyIcon)
         {
             if (notifyIcon == null)
             {

@@ -66,8 +66,8 @@ namespace NORDABEX.UMS.Client.VOIPModule.Controllers
 
                     if (viewModel != null)
                     {
-                        // These values are captured before disposal, but nothing reads them after
-                        // the handler returns.
+                        // These values are captured before disposal and read below, once the
+                        // handler is removed.
                         callDetails = viewModel.CallDetails;
                         isCallAccepted = viewModel.IsAccepted;
                         viewModel.Dispose();
@@ -79,6 +79,9 @@ namespace NORDABEX.UMS.Client.VOIPModule.Controllers
                 //Remove the event once we are done.
                 form.FormClosed -= Form_FormClosed;
             }
+            // An accepted call is taken as a click on the notify icon takes it, through a
+            // temporary icon carrying the call in Tag.
+            if (isCallAccepted) VOIPModule.Instance.AcceptNotifyCall(new NotifyIcon { Tag = callDetails });
         }
 
         /// <summary> 
