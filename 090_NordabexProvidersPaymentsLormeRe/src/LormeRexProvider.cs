@@ -291,7 +291,7 @@ namespace Nordabex.Providers.Payments.LormeRex
                 token = parameter.CustomerToken,
                 gatewayId = parameter.Configuration.GatewayID,
                 vendor = "LormeRex",
-                application_fee = parameter.MerchantServicesFee ?? 0m,
+                application_fee = (parameter.MerchantServicesFee ?? 0m) * 100,
                 feeMetadata = parameter.MerchantServicesFee == null ? string.Empty : parameter.MerchantServicesFee.Value.ToString("C"),
                 invoice = parameter.Invoice,
                 companyId = parameter.CompanyId,

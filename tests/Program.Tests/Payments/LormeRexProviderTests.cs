@@ -80,5 +80,30 @@ namespace Program.Tests.Payments
                 Assert.Equal("ch_9", result.TransactionId);
             }
         }
+
+        [Fact]
+        public void ElectronicCheck_PostsTheMerchantServicesFeeInCents_AsTheAmount()
+        {
+            using (var gateway = new DecliningGatewayStandIn("application/json", DeclinedCharge))
+            {
+                var provider = new LormeRexProvider(null);
+                var parameter = new ElectronicCheckParameter
+                {
+                    Configuration = new ProviderConfiguration { Host = gateway.Url, AccountID = "acct_1", GatewayID = 3 },
+                    Amount = 50m,
+                    MerchantServicesFee = 2.50m,
+                    AccountNo = "000123456789",
+                    RoutingNo = "110000000",
+                    Invoice = "78"
+                };
+
+                provider.ProcessElectronicCheck(parameter).Wait();
+
+                Assert.Equal("/api/charges/process", gateway.LastPath);
+                var sent = JObject.Parse(gateway.LastBody);
+                Assert.Equal(5000m, (decimal)sent["amount"]);
+                Assert.Equal(250m, (decimal)sent["application_fee"]);
+            }
+        }
     }
 }
