@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Xml;
+using Nordabex.Ums.Security.Cryptography;
 using NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations;
 using Xunit;
 
@@ -43,6 +45,20 @@ namespace Program.Tests.Server
 
             Assert.Equal("12345", table.Rows[0]["Acct"]);
             Assert.Equal("678", table.Rows[0]["Amt"]);
+        }
+
+        [Fact]
+        public void ImportEncryptsAFieldWhoseLayoutSetsTheEncryptProvider()
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<ums:Field xmlns:ums=\"urn:UMS-Schema\" Name=\"Ssn\" MappingName=\"SSN\" DataType=\"String\" StartPosition=\"1\" Size=\"9\" CryptoProvider=\"Encrypt\"/>");
+            var namespaces = new XmlNamespaceManager(document.NameTable);
+            namespaces.AddNamespace("ums", "urn:UMS-Schema");
+            var field = new Field(document.DocumentElement, namespaces, FileDirection.Import);
+
+            field.Value = "123456789";
+
+            Assert.Equal("123456789", TripleDesCryptography.Decipher(System.Convert.FromBase64String((string)field.Value)));
         }
 
         [Fact]

@@ -276,7 +276,7 @@ namespace NORDABEX.UMS.SDK.Server.ExternalInterfaces.FileOperations
 
             if (this.Crypto == CryptoProviderEnum.Encrypt)
             {
-                value = this.Decrypt(value);
+                value = this.Encrypt(value);
             }
 
             return value;
