@@ -533,9 +533,8 @@ namespace NORDABEX.UMS.Client.Settings.Controllers
 
         public void SetBackgroundImageFile(int userIDNo, string value)
         {
-            // Throws NullReferenceException on a null value, unlike SetMainMenuBackgroundColor,
-            // which passes the string through unchanged.
-            SetApplicationSettingValue("BackgroundImageFile", userIDNo, null, value.ToString(CultureInfo.InvariantCulture));
+            // A null value is saved as empty, as in SetMainMenuBackgroundColor.
+            SetApplicationSettingValue("BackgroundImageFile", userIDNo, null, value);
         }
 
         public int GetBackgroundImageLayout(int userIDNo)
