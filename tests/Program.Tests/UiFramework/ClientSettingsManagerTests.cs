@@ -58,5 +58,16 @@ namespace Program.Tests.UiFramework
 
             Assert.Equal(string.Empty, manager.GetBackgroundImageFile(7));
         }
+
+        [Fact]
+        public void ClearingTheLastReportExportPath_SavesItEmpty()
+        {
+            var manager = ClientSettingsManager.Instance;
+            manager.SetLastReportExportPath(7, "C:\\Exports\\Bills.pdf");
+
+            manager.SetLastReportExportPath(7, null);
+
+            Assert.Equal(string.Empty, manager.GetLastReportExportPath(7));
+        }
     }
 }

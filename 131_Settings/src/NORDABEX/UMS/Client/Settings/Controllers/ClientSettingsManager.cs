@@ -677,8 +677,8 @@ namespace NORDABEX.UMS.Client.Settings.Controllers
 
         public void SetLastReportExportPath(int userIDNo, string value)
         {
-            // A null value throws NullReferenceException before anything is saved.
-            SetApplicationSettingValue("LastReportExportPath", userIDNo, null, value.ToString(CultureInfo.InvariantCulture));
+            // A null value is saved as empty.
+            SetApplicationSettingValue("LastReportExportPath", userIDNo, null, value);
         }
 
         public bool GetLastReportExportEmail(int userIDNo)
