@@ -47,7 +47,7 @@ namespace Nordabex.Providers.Payments.LormeRex
         private static string TokenEndpoint => "tokens";
         private static string ConnectTokenEndpoint => "Accounts/{" + AccountId + "}/terminal/connectiontokens";
         private static string ListReadersEndpoint => "accounts/{" + AccountId + "}/terminal/readers";
-        private static string GetReaderEndpoint => "{" + ListReadersEndpoint + "}/{" + ReaderId + "}";
+        private static string GetReaderEndpoint => ListReadersEndpoint + "/{" + ReaderId + "}";
         private static string PaymentIntentEndpoint => "Accounts/paymentIntents";
         private static string CapturePaymentEndpoint => PaymentIntentEndpoint + "/{" + PaymentIntentId + "}";
         private static string UpdatePaymentIntentEndpoint => PaymentIntentEndpoint + "/{" + PaymentIntentId + "}";

@@ -105,5 +105,20 @@ namespace Program.Tests.Payments
                 Assert.Equal(250m, (decimal)sent["application_fee"]);
             }
         }
+
+        [Fact]
+        public void TerminalReader_IsAskedForUnderTheAccountsReaders()
+        {
+            using (var gateway = new DecliningGatewayStandIn("application/json", "{\"id\":\"tmr_2\",\"label\":\"Drive-up\"}"))
+            {
+                var provider = new LormeRexProvider(null);
+                var setting = new Nordabex.Providers.Payments.LormeRex.Models.StripeSetting { BaseUrl = gateway.Url, AccountId = "acct_1" };
+
+                var reader = provider.GetTerminalReaders(setting, "tmr_2").Result;
+
+                Assert.Equal("/api/accounts/acct_1/terminal/readers/tmr_2", gateway.LastPath);
+                Assert.Equal("tmr_2", reader.id);
+            }
+        }
     }
 }
