@@ -1,4 +1,7 @@
+using NORDABEX.UMS.Client.Common.Controllers.Admin.Security;
 using NORDABEX.UMS.Client.ViewModels.Common;
+using NORDABEX.UMS.Shared.Models;
+using Program.Tests.Modules;
 using Xunit;
 
 namespace Program.Tests.ViewModels
@@ -50,5 +53,22 @@ namespace Program.Tests.ViewModels
                 Assert.True(vm.HasChanges);
             }
         }
+    
+
+        [Fact]
+        public void AnotherUsersIdTypedOverAnEditedUsersIdIsRejected()
+        {
+            var users = new ModelCollection<User> { new User { UserID = "jdoe" }, new User { UserID = "jsmith" } };
+            using (new ModuleRule.Server(("ListAllUsers", users)))
+            using (var vm = new UserViewModel(new User { UserID = "jdoe" }))
+            {
+                var validator = UMSUniqueUserIDValidator.Create();
+
+                // The typed value is checked before the view model's UserID takes it.
+                Assert.False(validator.IsValid(vm, "JSmith"));
+                Assert.True(validator.IsValid(vm, "jdoe"));
+            }
+        }
+
     }
 }

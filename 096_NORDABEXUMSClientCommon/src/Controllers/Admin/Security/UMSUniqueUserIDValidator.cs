@@ -55,9 +55,9 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Admin.Security
 
         private bool ValidateUserID(UserViewModel User, string UserID)
         {
-            // Uses the view model's UserID rather than the validated value; an unchanged ID,
-            // ignoring case, is accepted.
-            if (String.Equals(User.InitialUserID, User.UserID, StringComparison.OrdinalIgnoreCase)) return true;
+            // The validated value, ignoring case, is compared with the initial ID; an unchanged ID
+            // is accepted.
+            if (String.Equals(User.InitialUserID, UserID, StringComparison.OrdinalIgnoreCase)) return true;
             // The duplicate check ignores case, so "JSmith" clashes with "jsmith".
             if (ExistingUserIDs.Contains(UserID, StringComparer.OrdinalIgnoreCase)) return false;
 
