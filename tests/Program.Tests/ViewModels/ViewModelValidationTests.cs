@@ -1,6 +1,8 @@
 using NORDABEX.UMS.Client.Common.Controllers.Admin.Security;
+using NORDABEX.UMS.Client.ViewModels.Admin;
 using NORDABEX.UMS.Client.ViewModels.Common;
 using NORDABEX.UMS.Shared.Models;
+using NORDABEX.UMS.Shared.Models.Admin;
 using Program.Tests.Modules;
 using Xunit;
 
@@ -53,7 +55,6 @@ namespace Program.Tests.ViewModels
                 Assert.True(vm.HasChanges);
             }
         }
-    
 
         [Fact]
         public void AnotherUsersIdTypedOverAnEditedUsersIdIsRejected()
@@ -70,5 +71,18 @@ namespace Program.Tests.ViewModels
             }
         }
 
+        [Fact]
+        public void AnotherRolesNameTypedOverAnEditedRoleNameIsRejected()
+        {
+            var roles = new ModelCollection<Role> { new Role { RoleName = "Clerk" }, new Role { RoleName = "Admin" } };
+            using (new ModuleRule.Server(("ListRoles", roles)))
+            using (var vm = new RoleViewModel(new Role { RoleName = "Clerk" }))
+            {
+                var validator = UniqueRoleNameValidator.Create();
+
+                Assert.False(validator.IsValid(vm, "admin"));
+                Assert.True(validator.IsValid(vm, "Clerk"));
+            }
+        }
     }
 }

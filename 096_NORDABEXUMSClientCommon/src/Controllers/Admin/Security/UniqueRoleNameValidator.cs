@@ -61,9 +61,9 @@ namespace NORDABEX.UMS.Client.Common.Controllers.Admin.Security
 
         private bool ValidateRoleName(RoleViewModel Role, string RoleName)
         {
-            // Compares the view model's current RoleName, not the value being validated, ignoring
-            // case; an unchanged name is not flagged as a duplicate of itself.
-            if (String.Equals(Role.InitialRoleName, Role.RoleName, StringComparison.OrdinalIgnoreCase)) return true;
+            // Compares the value being validated with the initial name, ignoring case; an
+            // unchanged name is not flagged as a duplicate of itself.
+            if (String.Equals(Role.InitialRoleName, RoleName, StringComparison.OrdinalIgnoreCase)) return true;
             // Case is ignored, so "Admin" clashes with an existing "admin".
             if (ExistingRoleNames.Contains(RoleName, StringComparer.OrdinalIgnoreCase)) return false;
             
