@@ -106,7 +106,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Admin.ApplicationSetup
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.DataSource = table;
                     frmDocument.FormID = ActivityID;
-                    frmDocument.FormMode = NordabexBaseForm.FormModes.Add;
+                    frmDocument.FormMode = NordabexBaseForm.FormModes.Edit;
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.FormParent = this.FindFormEx() as NordabexBaseForm;
                     if (frmDocument.ShowDialog(this) != DialogResult.OK)
