@@ -73,8 +73,8 @@ namespace NORDABEX.UMS.Client.Common.Controls.Admin.ApplicationSetup
                     frmDocument.FormMode = NordabexBaseForm.FormModes.Add;
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.FormParent = this.FindFormEx() as NordabexBaseForm;
-                    // The list is reloaded only when the dialog does not return OK.
-                    if (frmDocument.ShowDialog(this) != DialogResult.OK)
+                    // The list is reloaded only when the dialog returns OK.
+                    if (frmDocument.ShowDialog(this) == DialogResult.OK)
                     {
                         RefreshDocuments();
                     }
@@ -109,7 +109,7 @@ namespace NORDABEX.UMS.Client.Common.Controls.Admin.ApplicationSetup
                     frmDocument.FormMode = NordabexBaseForm.FormModes.Edit;
                     frmDocument.StartPosition = FormStartPosition.CenterParent;
                     frmDocument.FormParent = this.FindFormEx() as NordabexBaseForm;
-                    if (frmDocument.ShowDialog(this) != DialogResult.OK)
+                    if (frmDocument.ShowDialog(this) == DialogResult.OK)
                     {
                         RefreshDocuments();
                     }
