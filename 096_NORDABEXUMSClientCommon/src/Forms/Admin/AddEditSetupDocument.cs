@@ -47,9 +47,9 @@ namespace NORDABEX.UMS.Client.Common.Forms.Admin
            
             if (dr != null)
             {
-                // In View mode the current file name and its extension are kept, so that a later
+                // In Edit mode the current file name and its extension are kept, so that a later
                 // rename can name the old file.
-                if (FormMode == FormModes.View)
+                if (FormMode == FormModes.Edit)
                 {
                     strPrevFilename = dr["Filename"].ToString();
                     strExtension = Path.GetExtension(strPrevFilename);
