@@ -142,9 +142,8 @@ namespace NORDABEX.UMS.Client.Controllers.Common
 		{
 			var mailModel = model ?? new MailMessageViewModel(new Shared.Models.Common.MailMessage());
 			var presenter = new ComposeEmailPresenter();
-			// A null error service is passed. StartProcess and QueryStatus call ErrorService
-			// without a null check.
-			var controller = new ComposeEmailController(presenter.View, new UmsMessageService(owner), null)
+			// The error service has no form to mark errors on; it only builds the messages shown.
+			var controller = new ComposeEmailController(presenter.View, new UmsMessageService(owner), new UmsErrorService())
 			{
 				ViewModel = mailModel
 			};
