@@ -171,9 +171,9 @@ namespace NORDABEX.UMS.Client.Common.Utils.ControlPanel
         private static void OnMdiClientSizeChanged(object sender, EventArgs e)
         {
             MdiClientSize = AccessManager.CUSIMDI.MdiClient.ClientSize;
-            // The client size is divided by the scale factor so it can be compared with the
-            // recommended sizes in the same units, as IsCompatible does.
-            _scaledMdiClientSize = new Size((int)(MdiClientSize.Width / _scaleFactor), (int)(MdiClientSize.Height / _scaleFactor));
+            // The recommended sizes are already scaled by the device DPI, so IsCompatible
+            // compares them with the client size as it is.
+            _scaledMdiClientSize = new Size(MdiClientSize.Width, MdiClientSize.Height);
 
             // Picks the largest size whose recommended window fits. When none fit, it falls back
             // to Small.
