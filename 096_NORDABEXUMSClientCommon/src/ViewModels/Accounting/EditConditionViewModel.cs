@@ -236,14 +236,16 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Accounting
         private void DoDeleteClauseCommand(ClauseViewModel Clause)
         {
             int ClauseIndex = _Condition.IndexOf(Clause);
+            bool OperatorFollows = ClauseIndex + 1 < _Condition.Count && _Condition[ClauseIndex + 1] is ChainOperatorClass;
 
             // The scan begins on the clause itself, which is never a chain operator, so it first
-            // steps back. Running past index 0 resets to 0 and falls through to the forward
-            // search.
+            // steps back. Running past index 0, or reaching the open parenthesis of a group in
+            // which an operator follows the clause, steps forward again and falls through to the
+            // forward search, so the operator outside the group is kept.
             while (!(_Condition[ClauseIndex] is ChainOperatorClass))
             {
                 ClauseIndex--;
-                if (ClauseIndex < 0)
+                if (ClauseIndex < 0 || (OperatorFollows && _Condition[ClauseIndex] is ParenthesesType))
                 {
                     ClauseIndex++;
                     break;
