@@ -200,10 +200,10 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Admin.ApplicationSetup
             try
             {
                 var openDocumentResult = DocumentUtils.OpenDocument(documentViewModel.Model);
-                // A NoPermission result is reported with the folder-does-not-exist message.
+                // A NoPermission result is reported with the no-permission message.
                 if (openDocumentResult == OpenDocumentResult.NoPermission)
                 {
-                    this.ShowMessageBox(ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.FolderDoesNotExist));
+                    this.ShowMessageBox(ResourceHolder.GetMessage(ControlEnumerations.ClientExceptionName.NoPermission));
                 }
             }
             catch (FacadeException fex)
