@@ -258,7 +258,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Demographics
 
         public Boolean HasViewPermission
         {
-            get { return AccessHelper.CanAdd(UMSActivity.CUSTOMERS_LOCATION_DEMOGRAPHICS); }
+            get { return AccessHelper.CanView(UMSActivity.CUSTOMERS_LOCATION_DEMOGRAPHICS); }
         }
         public Boolean HasAddPermission
         {
