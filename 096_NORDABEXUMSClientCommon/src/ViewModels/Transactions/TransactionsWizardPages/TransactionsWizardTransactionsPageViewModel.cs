@@ -293,8 +293,17 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardP
 			}
 		}
 
+		/// <summary>
+		/// Next taken without Add or Edit edits the selected record as the Edit button does; the
+		/// Edit handler moves on itself once the record is loaded, so this move is not made.
+		/// </summary>
 		protected override Boolean ValidateMoveNextCore()
 		{
+			if (SelectedAction == FormMode.None)
+			{
+				SelectTransactionWizardViewModel.EditCommand.Execute();
+				return false;
+			}
 			return true;
 		}
 
@@ -305,8 +314,8 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardP
 
 		/// <summary>
 		/// Which page follows depends on SelectedAction, set only by the Add or Edit handlers;
-		/// after OnActivated resets it to None, any other route forward throws
-		/// NotSupportedException.
+		/// None, after OnActivated resets it, is Next taken straight away, which edits the selected
+		/// record (see ValidateMoveNextCore).
 		/// </summary>
 		protected override Type GetNextPageModelCore()
 		{
@@ -314,6 +323,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.Transactions.TransactionsWizardP
 			{
 				case FormMode.Add:
 					return typeof(TransactionsWizardSelectAccountPaymentPageViewModel);
+				case FormMode.None:
 				case FormMode.Modify:
 					switch (SelectedTransactionsWizardType)
 					{
