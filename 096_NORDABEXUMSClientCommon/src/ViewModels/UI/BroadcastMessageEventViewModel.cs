@@ -29,7 +29,7 @@ namespace NORDABEX.UMS.Client.Common.ViewModels.UI
                 NoteText = broadcastMessage.NoteText,
                 Priority = broadcastMessage.Priority,
                 IsDisplayed = true,
-                EffectiveDate = broadcastMessage.ExpirationDate,
+                EffectiveDate = broadcastMessage.EffectiveDate,
                 IsExpiring = false,
                 NoteType = broadcastMessage.NoteType,
                 RowVersion = broadcastMessage.RowVersion
