@@ -230,6 +230,19 @@ namespace Program.Tests.Modules
         }
 
         [Fact]
+        public void Mumu_turns_the_update_command_back_on_and_hides_the_progress_when_a_running_update_is_cancelled()
+        {
+            var viewModel = ModuleRule.Without<MassUtilityMultiplierUpdaterViewModel>(typeof(NORDABEX.UMS.Client.ViewModels.ViewModelBase));
+            viewModel.ProcessingAvailable = false;
+            viewModel.DisplayProgress = true;
+
+            ModuleRule.Run(viewModel, "_updateMutliliersWorker_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, true));
+
+            Assert.True(viewModel.ProcessingAvailable);
+            Assert.False(viewModel.DisplayProgress);
+        }
+
+        [Fact]
         public void TwilioVoice_reads_a_saved_configuration_taking_the_default_for_an_unreadable_number_and_none_for_a_missing_one()
         {
             var saved = new TwilioVoiceConfigurationViewModel(new TwilioVoiceConfiguration

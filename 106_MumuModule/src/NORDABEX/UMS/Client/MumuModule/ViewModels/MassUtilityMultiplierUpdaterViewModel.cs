@@ -226,12 +226,12 @@ namespace NORDABEX.UMS.Client.MumuModule.ViewModels
 
         private void _updateMutliliersWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // On cancel the handler returns before the finally block runs, so ProcessingAvailable
-            // stays false and DisplayProgress stays true.
-            if (e.Cancelled)
-                return;
             try
             {
+                // On cancel there is no result to read; the finally block still turns the update
+                // command back on and hides the progress.
+                if (e.Cancelled)
+                    return;
                 if (e.Error != null)
                 {
                     // An exception thrown in DoWork arrives here as e.Error. Rethrowing it sends
