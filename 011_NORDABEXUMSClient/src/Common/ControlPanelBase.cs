@@ -462,9 +462,11 @@ namespace NORDABEX.UMS.Client.Common
                 // The tool strip container is disposed explicitly along with the handlers removed
                 // above.
                 tscControlPanel.Dispose();
-                // CompanyOptions is static, so without this unsubscribe it would keep this
-                // disposed form alive and keep calling it.
+                // CompanyOptions and ACPSizeManager are static, so without these unsubscribes they
+                // would keep this disposed form alive and keep calling it; a panel disposed without
+                // being closed never reaches OnFormClosed.
                 CompanyOptions.CompanyIDChanged -= CompanyOptions_CompanyIDChanged;
+                ACPSizeManager.MaximizedSizeChanged -= OnMaximizedSizeChanged;
             }
 
             base.Dispose(disposing);
