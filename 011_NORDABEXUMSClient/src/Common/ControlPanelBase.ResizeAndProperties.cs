@@ -238,6 +238,7 @@ namespace NORDABEX.UMS.Client.Common
             // form and sends it no more events.
             ACPSizeManager.MaximizedSizeChanged -= OnMaximizedSizeChanged;
             ACPSizeManager.IsEndingACPInstance();
+            _hasEndedACPInstance = true;
             base.OnFormClosed(e);
         }
 

@@ -93,6 +93,7 @@ namespace NORDABEX.UMS.Client.Common
 
         private bool _isResizing;
         private bool _isResumedForResize;
+        private bool _hasEndedACPInstance;
         private Size _minimumSize;
         private EsriConfiguration _esriConfiguration;
 
@@ -467,6 +468,9 @@ namespace NORDABEX.UMS.Client.Common
                 // being closed never reaches OnFormClosed.
                 CompanyOptions.CompanyIDChanged -= CompanyOptions_CompanyIDChanged;
                 ACPSizeManager.MaximizedSizeChanged -= OnMaximizedSizeChanged;
+                // Such a panel was counted when it was made, so it is uncounted here.
+                if (!_hasEndedACPInstance)
+                    ACPSizeManager.IsEndingACPInstance();
             }
 
             base.Dispose(disposing);
