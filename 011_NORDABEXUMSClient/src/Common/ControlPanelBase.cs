@@ -556,7 +556,7 @@ namespace NORDABEX.UMS.Client.Common
             {
                 // The location number is left-padded with zeros to the configured length before
                 // searching, e.g. "123" with a length of 6 becomes "000123".
-                dtbLocationSearchResult = Search(locationOwner.LocationNo.PadLeft(NORDABEXInit.LocationNoLength, '0'), NORDABEX.UMS.Shared.Models.Search.SearchType.Meter, false);
+                dtbLocationSearchResult = Search(locationOwner.LocationNo.PadLeft(NORDABEXInit.LocationNoLength, '0'), NORDABEX.UMS.Shared.Models.Search.SearchType.LocationNo, false);
                 LocationNumberSearchOperation();
             }
             catch (NORDABEX.UMS.ExceptionManager.FacadeException ex)
