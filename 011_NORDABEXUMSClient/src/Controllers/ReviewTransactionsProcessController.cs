@@ -728,7 +728,7 @@ namespace NORDABEX.UMS.Client.Controllers
                     // asked to requery CanExecute once loading ends.
                     CommandManager.InvalidateRequerySuggested();
                 });
-            });
+            }, () => ThreadingHelper.SyncInvoke(() => Loading = false));
         }
 
         private void UpdateTransactionsInPlace(IEnumerable<TransactionRecordViewModel> freshCopy)
