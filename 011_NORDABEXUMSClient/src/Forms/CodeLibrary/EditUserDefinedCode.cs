@@ -697,6 +697,8 @@ namespace NORDABEX.UMS.Client.Forms.CodeLibrary
                             FormMode = FormModeEnum.FormModeEdit;
                             ltgFor.TextBoxEnabled = true;
                             btnSearch.Enabled = true;
+                            grdUDCVal.PrimaryKey = "UDCValID";
+                            grdUDCVal.TableName = "UDCVal";
                             // Reloads the code from the service and replaces the "UDC" table, so
                             // the bindings show the stored state and hold no pending changes.
                             RefreshFrmData();
