@@ -478,7 +478,7 @@ namespace NORDABEX.UMS.Client.Forms.ExternalInterfaces
                 {
                     // A null ImportFileConfigID becomes -1, which skips the server lookup and
                     // leaves resequence disabled.
-                    var fileConfigID = ((long?)((DataRowView)this.lcgDeviceType.ComboBoxSelectedItem)["ImportFileConfigID"]).GetValueOrDefault(-1L);
+                    var fileConfigID = (((DataRowView)this.lcgDeviceType.ComboBoxSelectedItem)["ImportFileConfigID"] as long?).GetValueOrDefault(-1L);
                     if (fileConfigID > -1L)
                     {
                         IsResequenceEnabled = RemoteObjects.Invoke<ICommonUtils, bool?>(objCommon => objCommon.GetFileConfig(fileConfigID).IsResequence).GetValueOrDefault();
