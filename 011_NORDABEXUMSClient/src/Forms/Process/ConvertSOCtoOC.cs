@@ -177,9 +177,9 @@ namespace NORDABEX.UMS.Client.Forms.Process
 		{
 			DataSet dsLimitOptions = GetLimitOptions(true);
 			DataTable dtb = RemoteObjects.Invoke<ICommonUtils, DataTable>(obj => obj.GetDistinctServices(dsLimitOptions.GetXml()));
-			dtb.TableName = "dtbDistinctServices";
 			if (dtb != null)
 			{
+				dtb.TableName = "dtbDistinctServices";
 				lcgSelectService.Bind(dtb, "Service", "ServiceID");
 				// Clearing the selection after each rebind means the user must pick the service
 				// again whenever the limits change.
