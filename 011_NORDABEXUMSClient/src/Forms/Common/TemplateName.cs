@@ -588,10 +588,11 @@ namespace NORDABEX.UMS.Client.Forms.Common
 					string strMessage= NORDABEX.UMS.Client.Utils.Globalization.GetMessage(NORDABEX.UMS.Client.Utils.Enumerations.ClientExceptionName.IDS_DELETE_CONFIRMATION);
 					if (MessageBox.Show(this, strMessage, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
 					{
-						// Marks the current grid row deleted, then builds the delete XML. The
-						// order matters because the XML is built from the deletions.
+						// Marks the current grid row deleted, then builds the delete XML and hands it
+						// to the form the templates belong to. The order matters because the XML is
+						// built from the deletions.
 						grdTemplateName.Delete();
-						grdTemplateName.GetDeleteXML();
+						((ITemplate)TypeForm).DeleteTemplate(grdTemplateName.GetDeleteXML());
 						return true;
 
 					}
