@@ -434,59 +434,6 @@ namespace NORDABEX.UMS.Client.Forms.Property
 
 
 
-                // Add the endorsements if they were added to the community
-                if (checkEndorsementAdded == 1)
-                {
-                    try
-                    {
-                        CommunityEndorsement ce = new CommunityEndorsement();
-                        ce.CommunityID = intPropertyID;
-                        ce.EndorsementType = new Shared.Models.Admin.EndorsementType();
-                        ce.EndorsementType.EndtTypeID = Shared.Models.EndtTypeID.InvoiceEndorsement;
-                        ce.EndorsementDefinition = new Shared.Models.EndorsementDefinition();
-                        ce.EndorsementDefinition.EndorsementDefinitionID = Convert.ToInt16(lcgCheckEndorsements.SelectedValue);
-
-                        // Endorsements are persisted in their own server call before the property
-                        // itself. A failure is shown to the user but does not stop the rest of the
-                        // save.
-                        RemoteObjects.Invoke<IAdministration, CommunityEndorsement>((objAdmin) => objAdmin.PersistCommunityEndorsement(ce));
-                    }
-                    catch (FacadeException facadeExp)
-                    {
-                        MessageBox.Show(this, facadeExp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                }
-
-                // Add the endorsements if they were added to the community
-                if (paymentStubEndorsementAdded == 1)
-                {
-                    try
-                    {
-                        CommunityEndorsement ce = new CommunityEndorsement();
-                        ce.CommunityID = intPropertyID;
-                        ce.EndorsementType = new Shared.Models.Admin.EndorsementType();
-                        ce.EndorsementType.EndtTypeID = Shared.Models.EndtTypeID.PaymentStubEndorsement;
-                        ce.EndorsementDefinition = new Shared.Models.EndorsementDefinition();
-                        ce.EndorsementDefinition.EndorsementDefinitionID = Convert.ToInt16(lcgPaymentStubEndorsements.SelectedValue);
-
-                        // Same rule as the invoice endorsement: an error is reported and the save
-                        // continues.
-                        RemoteObjects.Invoke<IAdministration, CommunityEndorsement>((objAdmin) => objAdmin.PersistCommunityEndorsement(ce));
-                    }
-                    catch (FacadeException facadeExp)
-                    {
-                        MessageBox.Show(this, facadeExp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                }
-
                 // The XML is taken here. Tables added or changed after this point are not sent to
                 // CreateProperty or EditProperty.
                 string strPropertyxml = ((DataSet)DataSource).GetXml();
@@ -534,6 +481,60 @@ namespace NORDABEX.UMS.Client.Forms.Property
                     SaveUserShutOffNotification();
                     SaveUserAutoPaySignUpNotification();
                 }
+
+                // Add the endorsements if they were added to the community
+                if (checkEndorsementAdded == 1)
+                {
+                    try
+                    {
+                        CommunityEndorsement ce = new CommunityEndorsement();
+                        ce.CommunityID = intPropertyID;
+                        ce.EndorsementType = new Shared.Models.Admin.EndorsementType();
+                        ce.EndorsementType.EndtTypeID = Shared.Models.EndtTypeID.InvoiceEndorsement;
+                        ce.EndorsementDefinition = new Shared.Models.EndorsementDefinition();
+                        ce.EndorsementDefinition.EndorsementDefinitionID = Convert.ToInt16(lcgCheckEndorsements.SelectedValue);
+
+                        // Endorsements are persisted in their own server call after the property
+                        // itself, so a new property's ID is known. A failure is shown to the user
+                        // but does not stop the rest of the save.
+                        RemoteObjects.Invoke<IAdministration, CommunityEndorsement>((objAdmin) => objAdmin.PersistCommunityEndorsement(ce));
+                    }
+                    catch (FacadeException facadeExp)
+                    {
+                        MessageBox.Show(this, facadeExp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+
+                // Add the endorsements if they were added to the community
+                if (paymentStubEndorsementAdded == 1)
+                {
+                    try
+                    {
+                        CommunityEndorsement ce = new CommunityEndorsement();
+                        ce.CommunityID = intPropertyID;
+                        ce.EndorsementType = new Shared.Models.Admin.EndorsementType();
+                        ce.EndorsementType.EndtTypeID = Shared.Models.EndtTypeID.PaymentStubEndorsement;
+                        ce.EndorsementDefinition = new Shared.Models.EndorsementDefinition();
+                        ce.EndorsementDefinition.EndorsementDefinitionID = Convert.ToInt16(lcgPaymentStubEndorsements.SelectedValue);
+
+                        // Same rule as the invoice endorsement: an error is reported and the save
+                        // continues.
+                        RemoteObjects.Invoke<IAdministration, CommunityEndorsement>((objAdmin) => objAdmin.PersistCommunityEndorsement(ce));
+                    }
+                    catch (FacadeException facadeExp)
+                    {
+                        MessageBox.Show(this, facadeExp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(this, CustomMessage.Get(ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+
                 if (IsSaveClicked)
                 {
                     // The handler is detached before reloading so that repopulating the combo does
