@@ -924,6 +924,13 @@ namespace NORDABEX.UMS.Client.Forms.Wizards.FinalBillWizard
             // sent. Order matters: the building number goes in first, then the unit number.
             this.AppendBuildingNoToAdrs();
             this.AppendUnitNoToAdrs();
+            // Once folded into a line they are cleared, so another Next or CommitChanges does not
+            // append them again. Without a first line nothing was folded, and they are kept.
+            if (this.ltgCustomerAdrs1.NordabexTextBox.Text.Length > 0)
+            {
+                this.ltgBuildingNo.TextBoxText = string.Empty;
+                this.ltgUnitNo.TextBoxText = string.Empty;
+            }
             var addr = new Address
             {
                 StreetName = this.ltgCustomerAdrs1.TextBoxText.Trim(),
