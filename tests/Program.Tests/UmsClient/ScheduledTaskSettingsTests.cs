@@ -79,6 +79,25 @@ namespace Program.Tests.UmsClient
             }
         }
 
+        // A close-batches task whose stored user is no longer active opens with no user chosen, and saving it
+        // again does not write the old user back.
+        [Fact]
+        public void CloseBatchesTaskWhoseUserIsGoneSavesNoUser()
+        {
+            var stored = new NORDABEX.UMS.Shared.Models.Payments.CloseBatchesScheduledTaskParameters(1)
+                { UserIDNo = 99, EmailAddresses = "ops@example.com" };
+            using (new ModuleRule.Server(("ListActiveUmsUsers", new ModelCollection<User> { new User { UserIDNo = 5, UserID = "ann" } })))
+            {
+                var task = new CloseBatchesTaskConfigVM();
+                task.SetDefaults();
+                task.Deserialize("<config>" + NORDABEX.UMS.SDK.Common.Utils.ObjectSerializer.SerializeToDcsXml(stored) + "</config>");
+
+                Assert.Null(task.SelectedUser);
+                Assert.Equal("ops@example.com", task.EmailAddresses);
+                Assert.Equal("0", XElement.Parse(task.Serialize()).Element("UserIDNo").Value);
+            }
+        }
+
         // An expiring-card notification task that names a template opens when the template service returns nothing.
         [Fact]
         public void CardNotificationTaskOpensWhenNoTemplatesAreReturned()

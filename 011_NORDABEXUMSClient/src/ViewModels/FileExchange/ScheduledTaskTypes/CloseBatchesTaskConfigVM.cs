@@ -84,9 +84,9 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
                 {
                     OnPropertyChanging(() => SelectedUser);
                     _selectedUser = value;
-                    // The chosen user is copied into parameters so that it is saved; a null value
-                    // here would throw.
-                    parameters.UserIDNo = value.UserIDNo;
+                    // The chosen user is copied into parameters so that it is saved; no user saves
+                    // 0.
+                    parameters.UserIDNo = value?.UserIDNo ?? 0;
                     OnPropertyChanged(() => SelectedUser);
                 }
             }
@@ -130,7 +130,7 @@ namespace NORDABEX.UMS.Client.ViewModels.FileExchange.ScheduledTaskTypes
                     // discarded.
                     parameters = ObjectSerializer.DeserializeFromDcsXml<CloseBatchesScheduledTaskParameters>(configString);
                     // If the saved user is no longer in the active list, FirstOrDefault yields
-                    // null and the setter then throws; the catch below publishes that exception.
+                    // null, so no user is chosen and the stale user id is not saved again.
                     SelectedUser = Users?.FirstOrDefault(u => u.UserIDNo == parameters.UserIDNo);
                 }
             }
