@@ -249,11 +249,12 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.ConfigureStatements
 
         public void HandleEndGridEdit(CompanyStatementCustomFieldsViewModel RecordViewModel, EventArgs e)
         {
-            // After this loop _SelectedCustomField is the last item in AllItems, or stays
-            // unchanged if the list is empty, so the next line always copies the last row's value.
+            // After this loop _SelectedCustomField is the item in AllItems that wraps the edited
+            // record, or stays unchanged if there is none, so the edited row keeps its own value.
             foreach (CompanyStatementCustomFieldsViewModel objectViewModel in CustomFieldsFilterConditions.AllItems)
             {
-                _SelectedCustomField = objectViewModel;
+                if (objectViewModel.Item == RecordViewModel.Item)
+                    _SelectedCustomField = objectViewModel;
             }
 
             if (SelectedCustomField != null && SelectedCustomField.Value != null)
