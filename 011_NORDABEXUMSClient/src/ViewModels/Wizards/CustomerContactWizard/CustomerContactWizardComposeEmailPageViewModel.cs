@@ -529,14 +529,13 @@ namespace NORDABEX.UMS.Client.ViewModels.Wizards.CustomerContactWizard
             string accountNo, string locationNo, int personTypeID, string customerName, string subject, string messageBody, 
             AttachmentModel attachment = null) : this(isLaunchedFromACP)
         {
-            // Subject is set only when an attachment is passed, so without an attachment the
-            // subject stays empty.
+            // The attachment is added only when one is passed; the subject is set either way.
             if(attachment != null)
             {
                 var attachments = new AttachmentViewModel(attachment);
                 Attachments.Add(attachments);
-                Subject = subject;
             }
+            Subject = subject;
             // The plain message body is wrapped in a one-paragraph FlowDocument and stored as
             // XAML, the same form the body editor binds to.
             var fd = new System.Windows.Documents.FlowDocument();
