@@ -65,6 +65,23 @@ namespace Program.Tests.Foundation
             }
         }
 
+        // A currency box holding text that is not an amount is refused with the box's message, not a thrown
+        // FormatException, by the greater-than-zero, positive and range checks.
+        [Fact]
+        public void CurrencyChecks_RefuseTextThatIsNotAnAmount()
+        {
+            using (var errors = new NordabexErrorProvider())
+            using (var amount = new NORDABEX.UMS.FWK.UI.NordabexBtnGrp.NordabexLblTxtGrp { LabelText = "Amount:", ValueType = NORDABEX.UMS.FWK.UI.DataType.Currency })
+            {
+                amount.TextBoxText = "abc";
+
+                Assert.False(new Validator(errors).IsValid(amount, ValidMethods.GREATER_THAN_ZERO));
+                Assert.NotEqual("", errors.GetError(amount));
+                Assert.False(new Validator(errors).IsValid(amount, ValidMethods.IS_POSITIVE));
+                Assert.False(new Validator(errors).IsValid(amount, "0", "255", ValidMethods.RANGE_VALUE));
+            }
+        }
+
         // A form checks several boxes with one validator: a box that fails after another already
         // failed is refused too, so a chained check on it is not run.
         [Fact]

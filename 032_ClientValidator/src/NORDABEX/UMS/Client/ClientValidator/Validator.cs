@@ -350,15 +350,15 @@ namespace NORDABEX.UMS.Client.ClientValidator
                     break;
 
                 // A CURRENCY field is normalised to a plain decimal string before the comparison.
-                // decimal.Parse throws a FormatException if the text is not currency in the
-                // current culture, so CURRENCY should be validated first.
+                // Text that is not currency in the current culture is left as it is, so the
+                // comparison below refuses it.
                 case Enumerations.ValidMethods.GREATER_THAN_ZERO:
                     if (valueType == DataType.CURRENCY)
                     {
                         System.Globalization.NumberFormatInfo numFormat = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
-                        decimal numWithCurrency =
-                            decimal.Parse(controlValue.Trim(), System.Globalization.NumberStyles.Currency, numFormat);
-                        controlValue = numWithCurrency.ToString();
+                        decimal numWithCurrency;
+                        if (decimal.TryParse(controlValue.Trim(), System.Globalization.NumberStyles.Currency, numFormat, out numWithCurrency))
+                            controlValue = numWithCurrency.ToString();
                     }
 
                     if (!IsGreaterThanZero(controlValue))
@@ -382,15 +382,15 @@ namespace NORDABEX.UMS.Client.ClientValidator
 
                     break;
 
-                // The same currency normalisation applies here, with the same FormatException if
-                // the text cannot be parsed.
+                // The same currency normalisation applies here, and text that cannot be parsed is
+                // refused the same way.
                 case Enumerations.ValidMethods.IS_POSITIVE:
                     if (valueType == DataType.CURRENCY)
                     {
                         System.Globalization.NumberFormatInfo numFormat = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
-                        decimal numWithCurrency =
-                            decimal.Parse(controlValue.Trim(), System.Globalization.NumberStyles.Currency, numFormat);
-                        controlValue = numWithCurrency.ToString();
+                        decimal numWithCurrency;
+                        if (decimal.TryParse(controlValue.Trim(), System.Globalization.NumberStyles.Currency, numFormat, out numWithCurrency))
+                            controlValue = numWithCurrency.ToString();
                     }
 
                     if (!IsPositive(controlValue))
@@ -670,19 +670,21 @@ namespace NORDABEX.UMS.Client.ClientValidator
                     break;
 
                 // Currency text is first turned into a plain decimal string so the numeric check
-                // can pass. Parse throws if the text is not currency in the current culture.
+                // can pass. Text that is not currency in the current culture is left as it is, so
+                // the numeric check refuses it.
                 case Enumerations.ValidMethods.N:
                 case Enumerations.ValidMethods.RANGE_VALUE: // Range value
                     if (valueType == DataType.CURRENCY)
                     {
                         System.Globalization.NumberFormatInfo numFormat =
                             System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
-                        decimal numWithCurrency =
-                            decimal.Parse(
+                        decimal numWithCurrency;
+                        if (decimal.TryParse(
                                 controlValue.Trim(),
                                 System.Globalization.NumberStyles.Currency,
-                                numFormat);
-                        controlValue = numWithCurrency.ToString();
+                                numFormat,
+                                out numWithCurrency))
+                            controlValue = numWithCurrency.ToString();
                     }
 
                     if (!IsNumeric(controlValue))
