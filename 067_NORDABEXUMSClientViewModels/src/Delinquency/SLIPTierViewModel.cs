@@ -19,9 +19,6 @@ namespace NORDABEX.UMS.Client.ViewModels.Delinquency
         public SLIPTierViewModel(SLIPTier model)
             : base(model)
         {
-            // A tier built from a model is forced active, so the tier-number range check applies
-            // to it from the start.
-            IsActive = true;
         }
 
         public SLIPTierViewModel()

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Input;
 using NORDABEX.UMS.Client.ViewModels.Delinquency;
+using NORDABEX.UMS.Shared.Models.Delinquency;
 using Xunit;
 
 namespace Program.Tests.UmsClient
@@ -36,6 +37,21 @@ namespace Program.Tests.UmsClient
             Assert.Same(vm.SlipTier[0], vm.SelectedSlipTier);
             add.Execute(null);
             Assert.Equal(2, vm.SlipTier.Last().SLIPTierNo);
+        }
+
+        // A code opened for editing gets its tiers back from the server, a deleted one inactive
+        // with number 0: it stays inactive, so it is still valid and saved back as deleted.
+        [Fact]
+        public void ALoadedInactiveTierStaysInactive()
+        {
+            var tiers = new SLIPTierViewModelCollection(new[]
+            {
+                new SLIPTier { SLIPTierID = 5, SLIPTierNo = 1, SLIPPercent = 2m, IsActive = true },
+                new SLIPTier { SLIPTierID = 6, SLIPTierNo = 0, SLIPPercent = 2m, IsActive = false }
+            });
+
+            Assert.Equal(new[] { true, false }, tiers.ToListModel().Select(t => t.IsActive));
+            Assert.True(tiers[1].IsValid);
         }
     }
 }
