@@ -1243,9 +1243,16 @@ namespace Nordabex.Providers.Payments.LormeRex
             catch (Exception ex)
             {
                 // Charge failures come back as a failed result instead of an exception. The error
-                // text is taken from error.message when the message parses as JSON, and the raw
-                // message is kept in Response.
-                dynamic parseException = JsonConvert.DeserializeObject<ExpandoObject>(ex.Message);
+                // text is taken from error.message when the message parses as JSON, a message that
+                // is not JSON gets the generic text, and the raw message is kept in Response.
+                dynamic parseException = null;
+                try
+                {
+                    parseException = JsonConvert.DeserializeObject<ExpandoObject>(ex.Message);
+                }
+                catch (JsonException)
+                {
+                }
                 return new PaymentAuthorizationResult
                 {
                     ErrorMessage = parseException?.error?.message ?? "Error processing payment",

@@ -82,6 +82,22 @@ namespace Program.Tests.Payments
         }
 
         [Fact]
+        public void Charge_AnsweredWithAPlainTextError_IsAFailedResult()
+        {
+            using (var gateway = new DecliningGatewayStandIn("text/plain", "Bad Gateway", 502))
+            {
+                var setting = new Nordabex.Providers.Payments.LormeRex.Models.StripeSetting { BaseUrl = gateway.Url, AccountId = "acct_1" };
+                var charge = new Nordabex.Providers.Payments.LormeRex.Models.StripePayment { amount = 5000m, account_id = "acct_1", customer = "cus_1" };
+
+                var result = ((System.Threading.Tasks.Task<PaymentAuthorizationResult>)Program.Tests.Modules.ModuleRule.Run(new LormeRexProvider(null), "ProcessCharge", charge, setting)).Result;
+
+                Assert.False(result.Success);
+                Assert.Equal("Error processing payment", result.ErrorMessage);
+                Assert.Equal("Bad Gateway", result.Response);
+            }
+        }
+
+        [Fact]
         public void ElectronicCheck_PostsTheMerchantServicesFeeInCents_AsTheAmount()
         {
             using (var gateway = new DecliningGatewayStandIn("application/json", DeclinedCharge))
