@@ -224,13 +224,13 @@ namespace Nordabex.Providers.Payments.LormeRex
                 if (filter.ToDate is null)
                 {
                     url += "&date_to={date_to}";
-                    query.Add("date_to", filter.FromDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(25*60).ToUnixTimestamp().ToString());
+                    query.Add("date_to", filter.FromDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(59).ToUnixTimestamp().ToString());
                 }
             }
             if (filter.ToDate is {})
             {
                 url += "&date_to={date_to}";
-                query.Add("date_to", filter.ToDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(25*60).ToUnixTimestamp().ToString());
+                query.Add("date_to", filter.ToDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(59).ToUnixTimestamp().ToString());
                 // When only an end date is given, the exact end value is reused as the start
                 // bound.
                 if (filter.FromDate is null)
@@ -306,13 +306,13 @@ namespace Nordabex.Providers.Payments.LormeRex
                 if (toDate is null)
                 {
                     url += "&date_to={date_to}";
-                    query.Add("date_to", fromDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(25*60).ToUnixTimestamp().ToString());
+                    query.Add("date_to", fromDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(59).ToUnixTimestamp().ToString());
                 }
             }
             if (toDate is {})
             {
                 url += "&date_to={date_to}";
-                query.Add("date_to", toDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(25*60).ToUnixTimestamp().ToString());
+                query.Add("date_to", toDate.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(59).ToUnixTimestamp().ToString());
                 if (fromDate is null)
                 {
                     url += "&date_from={date_from}";

@@ -22,6 +22,7 @@ namespace Program.Tests.Payments
         public string Url { get; }
         public string LastBody { get; private set; }
         public string LastPath { get; private set; }
+        public string LastQuery { get; private set; }
         public string LastSoapAction { get; private set; }
         public System.Collections.Specialized.NameValueCollection LastHeaders { get; private set; }
 
@@ -57,6 +58,7 @@ namespace Program.Tests.Payments
                     LastBody = reader.ReadToEnd();
                 }
                 LastPath = context.Request.Url.AbsolutePath;
+                LastQuery = context.Request.Url.Query;
                 LastSoapAction = context.Request.Headers["SOAPAction"];
                 LastHeaders = context.Request.Headers;
 

@@ -5,11 +5,13 @@ using System.ComponentModel.Design;
 using System.Linq;
 using System.Threading;
 using Newtonsoft.Json.Linq;
+using Nordabex.Extensions;
 using Nordabex.Provider.Abstractions;
 using Nordabex.Provider.Abstractions.Helpers;
 using Nordabex.Providers.Payments.Core;
 using Nordabex.Providers.Payments.Core.Abstractions;
 using Nordabex.Providers.Payments.LormeRex;
+using Nordabex.Providers.Payments.LormeRex.Dtos;
 using Xunit;
 
 namespace Program.Tests.Payments
@@ -94,6 +96,20 @@ namespace Program.Tests.Payments
                 Assert.False(result.Success);
                 Assert.Equal("Error processing payment", result.ErrorMessage);
                 Assert.Equal("Bad Gateway", result.Response);
+            }
+        }
+
+        [Fact]
+        public void AccountHistory_FromOneDay_EndsAtTheLastSecondOfThatDay()
+        {
+            using (var gateway = new DecliningGatewayStandIn("application/json", "[]"))
+            {
+                var day = new DateTime(2024, 3, 5);
+
+                new PaymentServicesApi(gateway.Url, "acct_1").GetAccountHistoryAsync(new AccountHistoryFilterDto { AccountId = "acct_1", FromDate = day }).Wait();
+
+                Assert.Equal("/api/balances/history", gateway.LastPath);
+                Assert.EndsWith("&date_to=" + day.AddDays(1).AddSeconds(-1).ToUnixTimestamp(), gateway.LastQuery);
             }
         }
 
