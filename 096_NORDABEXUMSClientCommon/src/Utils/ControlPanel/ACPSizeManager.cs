@@ -173,7 +173,7 @@ namespace NORDABEX.UMS.Client.Common.Utils.ControlPanel
             MdiClientSize = AccessManager.CUSIMDI.MdiClient.ClientSize;
             // The recommended sizes are already scaled by the device DPI, so IsCompatible
             // compares them with the client size as it is.
-            _scaledMdiClientSize = new Size(MdiClientSize.Width, MdiClientSize.Height);
+            _scaledMdiClientSize = MdiClientSize;
 
             // Picks the largest size whose recommended window fits. When none fit, it falls back
             // to Small.
